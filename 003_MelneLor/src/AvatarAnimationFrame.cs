@@ -1,0 +1,8 @@
+using UnityEngine;
+
+[AddComponentMenu("QK/Animation/AvatarAnimationFrame")]
+public class AvatarAnimationFrame : MonoBehaviour
+{
+    public int xIndex;
+    public int yIndex;
+}

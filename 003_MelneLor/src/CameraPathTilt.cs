@@ -1,0 +1,11 @@
+using UnityEngine;
+using PathologicalGames;
+using QK;
+
+/// <summary>
+/// Camera path point that also carries a tilt value, 60 unless set otherwise.
+/// </summary>
+public class CameraPathTilt : CameraPathPoint
+{
+    public float tilt = 60;
+}

@@ -1,0 +1,15 @@
+public class DPKey_ScaleXYZ : DP_Key {
+	public float m_tox, m_fromx;
+	public float m_toy, m_fromy;
+	public float m_toz, m_fromz;
+	/// <summary>
+	/// One curve is shared by all three axes.
+	/// </summary>
+	public MakingUpFunc makingUpFunc;
+	
+	public override DPKeyType KeyType { get { return DPKeyType.ScaleXYZ; } }
+
+	public override void Cut(float endTime) {
+		Cut(endTime, StartTime, ref len, makingUpFunc, m_fromx, ref m_tox);
+	}
+}

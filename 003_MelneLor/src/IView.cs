@@ -1,0 +1,7 @@
+/// <summary>
+/// Receives messages through the single OnMessage entry point.
+/// </summary>
+public interface IView
+{
+	void OnMessage(IMessage message);
+}

@@ -1,0 +1,10 @@
+namespace LuaFramework
+{
+	/// <summary>
+	/// Implemented by anything that wants timer-driven updates.
+	/// </summary>
+	public interface ITimerBehaviour
+	{
+		void TimerUpdate();
+	}
+}

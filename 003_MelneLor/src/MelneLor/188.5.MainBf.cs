@@ -1,0 +1,326 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+using Object = UnityEngine.Object;
+
+using GB;
+using KWProtocol;
+
+namespace MelneLor
+{
+    class BindHeroTeamLine : ISelectableHeroObj, IDynamicObj
+    {
+        GameObject m_obj;
+        BFArmy m_consulBfArmy;
+        LineRenderer m_lineRenderer;
+        UICircularEagleEyeMap.ObjInfo m_objInfo;
+
+        Vector2 m_uvOffset = MemoryManage.Create<Vector2>(default(Vector2));
+        Vector2 m_uvScale = MemoryManage.Create<Vector2>(default(Vector2));
+
+        public BindHeroTeamLine(GameObject obj, BFArmy consulBfArmy)
+        {
+            m_obj = obj;
+            m_consulBfArmy = consulBfArmy;
+            m_obj.layer = 12;
+
+            m_lineRenderer = obj.AddComponent<LineRenderer>();
+            m_lineRenderer.material = BattlefieldSharedRes.Mtr_BindHeroLine;
+            m_lineRenderer.SetColors(Color.white, Color.white);
+            m_lineRenderer.SetWidth(1f, 1f);
+            m_lineRenderer.useWorldSpace = true;
+        }
+
+        public void OnTransformChanged() { }
+        public float alpha { set { } }
+        public bool active { set { } }
+        public void OnYChanged(float y) { }
+        public void Update(float deltaTime)
+        {
+            // The caller's deltaTime is replaced by unscaled time, so the line keeps scrolling
+            // when Time.timeScale is slowed or zero.
+            deltaTime = Time.unscaledDeltaTime;
+            Transform selfTr, targetTr;
+            float selfHeight, targetHeight;
+            DP_BattlefieldDraw.Single.VisibleMode.TryGetActorLoc(m_consulBfArmy.consulData.SelfActID, out selfTr, out selfHeight);
+            DP_BattlefieldDraw.Single.VisibleMode.TryGetActorLoc(m_consulBfArmy.consulData.TargetActID, out targetTr, out targetHeight);
+            if (selfTr != null && targetTr != null)
+            {	
+                m_lineRenderer.SetVertexCount(2);
+                Vector3 selfPos = selfTr.position;
+                Vector3 targetPos = targetTr.position;
+            	selfPos.y += 10;
+            	targetPos.y += 10;
+                m_lineRenderer.SetPosition(0, selfPos);
+                m_lineRenderer.SetPosition(1, targetPos);
+                float length = Vector3.Distance(selfPos, targetPos);
+            	// The texture repeats once per 10 world units so the pattern is not stretched. For
+            	// example, a length of 35 gives x scale 3.5.
+            	m_uvScale.x = length / 10f;
+            	m_uvScale.y = 1;
+            	m_lineRenderer.material.SetTextureScale("_MainTex", m_uvScale);
+            	m_uvOffset.x -= 0.8f * deltaTime;
+            	m_lineRenderer.material.SetTextureOffset("_MainTex", m_uvOffset);
+            }	
+            else
+            {	
+            	// Zero vertices hides the line whenever either actor cannot be located.
+            	m_lineRenderer.SetVertexCount(0);
+            }
+        }
+        public void OnKeyChanged(DP_Key key)
+        {
+            switch (key.KeyType)
+            {
+                case DPKeyType.SetOwnerHero:
+                    {
+                        DPKey_SetOwnerHero k = key as DPKey_SetOwnerHero;
+                        wnd_fight.Single.LeftHeroPanel.SetSelectHero(k.OwnerCid, this);
+                    }
+                    break;
+            }
+        }
+        public void SetAlpha(float alpha) { }
+        public void SetBrightness(float brightness) { }
+        public void Destroy()
+        {
+            if (m_objInfo != null)
+            {
+                wnd_fight.Single.EagleEyeMap.RemoveObj(m_objInfo.id);
+                m_objInfo = null;
+            }
+            wnd_fight.Single.LeftHeroPanel.RemoveSelected(this);
+        }
+        public float heroEffectBright
+        {
+        	set
+        	{
+        		m_lineRenderer.material.SetFloat("_HotWeight", value);
+        	}
+        }
+        public void OnUISet3DPos(Vector3 pos)
+        {
+        }
+        public float SelfSortingOrder
+        {
+            get { return 1; }
+        }
+    }
+
+    /// <summary>
+    /// 管理表现对象的创建，回收。
+    /// 表现对象被回收后，时间区间内再使用这个对象会重新分配一个新对象
+    /// </summary>
+    class ObjUsePool
+    {
+        float residenceTime;
+        GameObject preObj;
+        List<NodeData> usePool = MemoryManage.Create<List<NodeData>>(new List<NodeData>());
+
+        public ObjUsePool(float residenceTime, GameObject preObj)
+        {
+            this.residenceTime = residenceTime;
+            this.preObj = preObj;
+        }
+
+        public GameObject GetObj()
+        {
+            if (usePool.Count > 0)
+            {
+                NodeData nodeData = usePool[0];
+                // The list stays ordered by expiry because every entry is appended with now +
+                // residenceTime. So if the front entry has not expired, none has, and only index 0
+                // needs checking.
+                if (nodeData.expireTime <= Time.time)
+                {
+                    nodeData.expireTime = Time.time + residenceTime;
+                    usePool.RemoveAt(0);
+                    // A reused entry moves to the back with a fresh hold time, which keeps that
+                    // ordering.
+                    usePool.Add(nodeData);
+                    return nodeData.obj;
+                }
+            }
+
+            // Reached when the pool is empty or nothing has expired yet. Entries are only removed
+            // by ClearObj, so the list grows to the peak number in use.
+            GameObject iObj = preObj.InstantiateFromPreobj(null);
+            usePool.Add(MemoryManage.Create<NodeData>(new NodeData { obj = iObj, expireTime = Time.time + residenceTime }));
+            return iObj;
+        }
+
+        public void ClearObj()
+        {
+            for (int i = 0, imax = usePool.Count; i < imax; i++)
+            {
+                // Destroys every instance, including ones still inside their hold time.
+                UnityEngine.Object.DestroyImmediate(usePool[i].obj);
+            }
+            usePool.Clear();
+        }
+
+        public GameObject resource { get { return preObj; } }
+
+        class NodeData
+        {
+            public GameObject obj;
+            public float expireTime;
+        }
+    }
+
+    /// <summary>
+    /// 控制战场背景色
+    /// </summary>
+    public class WorldBrightnessCtrl
+    {
+        LinkList<AI_ControlWorldBrightness> AIs = PrivaLix.Create<LinkList<AI_ControlWorldBrightness>>(new LinkList<AI_ControlWorldBrightness>());
+
+        float zoomInTime = -1;
+        AI_ControlWorldBrightness zoomInActor;
+
+        float playSkillScreenStillCount = -1;
+
+        AI_Battlefield bf;
+
+        public WorldBrightnessCtrl(AI_Battlefield bf)
+        {
+            this.bf = bf;
+        }
+
+        public void Clear()
+        {
+            AIs.Clear();
+        }
+
+        public void Add(AI_Battlefield bf, AI_ControlWorldBrightness ai)
+        {
+            ai.OnJoin(bf, bf.TotalLostTime);
+            AIs.PushBack(ai);
+
+            if (ai.bfArmy.ArmyFlag == ArmyFlag.Attacker && ai.owner.ParamData != null && ai.owner.ParamData.Gensui && ai.selfActor != null)
+            {
+                ai.selfActor.AddAniTime_ChangeShader(ai.CurrTime, true, true);
+                zoomInActor = ai;
+                // Resetting to -1 cancels any restore countdown left by a previous zoom actor. A
+                // later qualifying actor replaces the current one.
+                zoomInTime = -1;
+            }
+        }
+
+        public bool hasWork { get { return AIs.Front != null; } }
+        public void Update(float deltaTime)
+        {
+            for (LinkList<AI_ControlWorldBrightness>.Node n = AIs.Front; n != null;)
+            {
+                AI_ControlWorldBrightness ai = n.v;
+                ai.Update(deltaTime);
+                if (!ai.IsRunning)
+                {
+                    // n takes RemoveNode's return value instead of n.next after the node is
+                    // removed.
+                    n = AIs.RemoveNode(n);
+                    if (ai == zoomInActor)
+                    {
+                        zoomInActor = null;
+                        float delay = ai.owner.ParamData.HuiguiYanchi;
+                        // A negative delay becomes 0, so the countdown below ends and CheckPlayEnd
+                        // runs in this same Update.
+                        zoomInTime = delay < 0 ? 0 : delay;
+                    }
+                }
+                else
+                {
+                    n = n.next;
+                }
+            }
+
+            if (zoomInTime >= 0)
+            {
+                zoomInTime -= deltaTime;
+                if (zoomInTime <= 0)
+                {
+                    CheckPlayEnd();
+                }
+            }
+            if (playSkillScreenStillCount >= 0)
+            {
+                playSkillScreenStillCount -= deltaTime;
+                if (playSkillScreenStillCount <= 0)
+                {
+                    CheckPlayEnd();
+                }
+            }
+        }
+
+        public bool playingSkillZoom { get { return zoomInActor != null; } }
+
+        public void SkillScreenStill(float deltaTime)
+        {
+            // Keeps the longest pending hold. With 0.5 remaining, a call with 0.2 leaves it at
+            // 0.5. The parameter is a duration, not a frame step.
+            if (deltaTime > playSkillScreenStillCount)
+            {
+                playSkillScreenStillCount = deltaTime;
+            }
+        }
+
+        void CheckPlayEnd()
+        {
+            // Brightness is restored only after all three holds are over. Both timers start at -1,
+            // which already counts as over. Whichever finishes last triggers the restore.
+            if (zoomInTime <= 0 && playSkillScreenStillCount <= 0 && zoomInActor == null)
+            {
+                // The fade is started with the current dimmed WorldBrightness before it is
+                // overwritten with 1.
+                bf.WorldActor.PlayWorldBright(MakingUpFunc.SlowDown, bf.TotalLostTime, bf.WorldBrightness, 1, 0.3f);
+                bf.WorldBrightness = 1;
+                bf.WorldActor.AddAniTime_ChangeShader(bf.TotalLostTime, false, true);
+            }
+        }
+    }
+
+    class SquareFlagActionCtrl : IDynamicObj
+    {
+        GameObject go;
+        Renderer[] renders;
+
+        public SquareFlagActionCtrl(GameObject obj, SquareFlagResources squareFlagResources)
+        {
+            go = obj;
+            // Renderers are collected once, so children added later are not affected by SetAlpha.
+            renders = go.GetComponentsInChildren<Renderer>();
+            CM_BillboardOnlyRotY sbY = go.AutoInstance<CM_BillboardOnlyRotY>();
+            sbY.EyeCamera = DP_BattlefieldDraw.Single.VisibleMode.eyeCamera;
+
+            if (squareFlagResources.FlogColorIndex == 1)
+            {
+                // Flags with color index 1 face the opposite way around Y.
+                sbY.InitialRotY = 180;
+            }
+        }
+
+        public void OnTransformChanged() { }
+        public void Update(float deltaTime) { }
+        public void OnKeyChanged(DP_Key key) { }
+        public void SetAlpha(float alpha)
+        {
+            for (int i = 0, imax = renders.Length; i < imax; i++)
+            {
+                // Reading Renderer.material gives each renderer its own material instance, so this
+                // alpha does not change the shared asset.
+                Color c = renders[i].material.color;
+                c.a = alpha;
+                renders[i].material.color = c;
+            }
+        }
+        public void OnYChanged(float y) { }
+        public void SetBrightness(float brightness) { }
+        public void Destroy() { }
+        public void OnUISet3DPos(Vector3 pos) { }
+        public float SelfSortingOrder
+        {
+            get { return 1; }
+        }
+    }
+}

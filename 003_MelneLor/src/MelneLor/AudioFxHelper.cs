@@ -1,0 +1,83 @@
+using QK;
+using QKUtils;
+using UnityEngine;
+
+namespace MelneLor
+{
+    public class AudioFxHelper
+    {
+        public AudioFxHelper()
+        {
+        }
+
+        /// <summary>
+        /// Spawns an effect mounted on the owner. Returns null when info is null. A forced removal
+        /// at time plus 30 seconds is scheduled only when limitLifetime is set and LiveTime exceeds
+        /// 60. Otherwise no removal is scheduled here.
+        /// </summary>
+        public static T7190 CreateMounted(float time, AudioFxInfo info, TA41 owner, float scale, float angle, bool limitLifetime = true)
+        {
+            if (info == null)
+                return null;
+
+            T7190 current = T22AC4B.M246F(owner.P9114, info.ID, 0f, false, owner.P9256.F528C, 0f, owner.P9256.F4449993, scale, angle, time);
+            current.M3358BCA(time);
+            owner.MountActor(time, current);
+            current.F3BE7 = false;
+            float num = info.LiveTime;
+            // Example: LiveTime 90 becomes 30, so removal lands at time + 30. LiveTime 60 is kept
+            // and nothing is scheduled.
+            if (limitLifetime && num > 60f)
+            {
+                CLog.LogWarning("AudioFX生命时间过长，强制设置为30秒 ID:" + info.ID);
+                num = 30f;
+                owner.P9114.WorldActor.M445D(time + num, current.FC74C);
+            }
+            return current;
+        }
+
+        /// <summary>
+        /// Same as CreateMounted, except the effect is spawned at the owner's position and is not
+        /// mounted.
+        /// </summary>
+        public static T7190 CreateAtActor(float time, AudioFxInfo info, TA41 owner, float scale, float angle, bool limitLifetime = true)
+        {
+            if (info == null)
+                return null;
+            T7190 current = T22AC4B.M246F(owner.P9114, info.ID, 0f, false, owner.P9256.F528C, 0f, owner.P9256.F4449993, scale, angle, time);
+            current.M3358BCA(time);
+            float num = info.LiveTime;
+            if (limitLifetime && num > 60f)
+            {
+                CLog.LogWarning("AudioFX生命时间过长，强制设置为30秒 ID:" + info.ID);
+                num = 30f;
+                owner.P9114.WorldActor.M445D(time + num, current.FC74C);
+            }
+            return current;
+        }
+
+        /// <summary>
+        /// Spawns an effect at a world position. With autoDestroy, removal is always scheduled at
+        /// time plus LiveTime, and a LiveTime over 60 is cut to 30. With autoDestroy off, nothing
+        /// is scheduled.
+        /// </summary>
+        public static T7190 CreateAtPosition(float time, AudioFxInfo info, AI_Battlefield battlefield, float x, float y, float z, float scale, float angle, bool autoDestroy = true)
+        {
+            if (info == null)
+                return null;
+            T7190 current = T22AC4B.M246F(battlefield, info.ID, 0f, false, x, y, z, scale, angle, time);
+            current.M3358BCA(time);
+            float num = info.LiveTime;
+            if (autoDestroy)
+            {
+                if (num > 60f)
+                {
+                    CLog.LogWarning("AudioFX生命时间过长，强制设置为30秒 ID:" + info.ID);
+                    num = 30f;
+                }
+                battlefield.WorldActor.M445D(time + num, current.FC74C);
+            }
+            return current;
+        }
+    }
+}

@@ -1,0 +1,66 @@
+using DG.Tweening;
+using UnityEngine;
+
+namespace MelneLor
+{
+	/// <summary>
+	/// Every callback does nothing; the only state read back is the direction.
+	/// </summary>
+	internal class AudioFxInMirror : T41E3
+	{
+		public AudioFxInMirror(YQ2AudioFx audioFx, EffectResources effectResources)
+		{
+			mAudioFx = audioFx;
+			mEffectResources = effectResources;
+
+			// Copied once at construction; later changes in the resources are not seen by P829A.
+			dirx = mEffectResources.dirx;
+		}
+
+		public void Update(float A_0)
+		{
+		}
+
+		public void OnYChanged(float A_0)
+		{
+		}
+
+		public void OnTransformChanged()
+		{
+		}
+
+		public void OnKeyChanged(DP_Key A_0)
+		{
+		}
+
+		public void SetAlpha(float A_0)
+		{
+		}
+
+		public void SetBrightness(float A_0)
+		{
+		}
+
+		public void Destroy()
+		{
+		}
+
+		public float P829A
+		{
+			get
+			{
+				return dirx;
+			}
+		}
+
+		public void OnUISet3DPos(Vector3 A_0)
+		{
+
+		}
+
+		YQ2AudioFx mAudioFx;
+		EffectResources mEffectResources;
+		float dirx;
+	}
+
+}

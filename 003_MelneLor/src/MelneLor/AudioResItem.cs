@@ -1,0 +1,35 @@
+using SmallJson;
+using System.IO;
+using UnityEngine;
+using Debugger;
+using UnityEngine.UI;
+using DG.Tweening;
+using UnityEngine.EventSystems;
+using QKSDKUtils;
+using XLua;
+using UnityEngine.Rendering;
+using CLog;
+using QK;
+using Qk.Tokenizer;
+using N5507;
+using N5569;
+
+namespace MelneLor
+{
+	/// <summary>
+	/// 音频资源
+	/// </summary>
+	public class AudioResItem : T7190
+	{
+		public AudioResources Audio = PrivaLix.Create<AudioResources>(default(AudioResources));
+		/// <summary>
+		/// The actor id goes to the base class, and the audio id is stored on the Audio resource
+		/// created with default values.
+		/// </summary>
+		public AudioResItem(int iAudioID, int actorid) : base(actorid)
+		{
+			FDE16 = T71F2.FC0A;
+			Audio.AudioID = iAudioID;
+		}
+	}
+}

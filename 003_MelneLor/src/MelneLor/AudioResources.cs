@@ -1,0 +1,10 @@
+namespace MelneLor
+{
+	/// <summary>
+	/// Holds only the audio id.
+	/// </summary>
+	public struct AudioResources
+	{
+		public int AudioID;
+	}
+}

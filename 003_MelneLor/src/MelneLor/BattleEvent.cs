@@ -1,0 +1,17 @@
+namespace MelneLor
+{
+    /// <summary>
+    /// Base class for battle events; EventType picks the handling branch in HandleEvent.
+    /// </summary>
+    public abstract class BattleEvent
+    {
+        public abstract TAC09 EventType
+        {
+            get;
+        }
+
+        protected BattleEvent()
+        {
+        }
+    }
+}

@@ -1,0 +1,178 @@
+using UnityEngine;
+using QK;
+using QKUtils;
+
+namespace MelneLor
+{
+    public static class BattlefieldEventHandler
+    {
+        #region 处理通用战斗事件
+
+
+        /// <summary>
+        /// Applies one battle event to the battlefield. Skill selection is handled in every fight
+        /// state; all other events are ignored once the fight state has reached Fight or beyond.
+        /// </summary>
+        public static void HandleEvent(this AI_Battlefield battlefield, BattleEvent battleEvent)
+        {
+            switch (battleEvent.EventType)
+            {
+                case TAC09.F2410:
+                    SkillSelectEvent operation = battleEvent as SkillSelectEvent;
+
+                    int instid = operation.SkillInstanceId;
+                    // Only the first matching attacker unit is acted on; the break stops the scan
+                    // after it.
+                    for (int i = battlefield.m_ArmySquareList.Count, iter = 0; iter < i; ++iter)
+                    {
+                        var unit = battlefield.m_ArmySquareList[iter];
+                        // The P91B2 flag is read before the null check on F6CDD on the next line,
+                        // so a unit without F6CDD reaches this member access first.
+                        if (unit.F4495B4 == ArmyFlag.Attacker && unit.F6CDD.P91B2 == false)
+                        {
+                            if (unit.F6CDD != null && unit.F6CDD.P125360D == instid)
+                            {
+                                if (operation.IsShieldUnit)  // 盾兵
+                                {
+                                    // Shield units are only acted on before the fight state
+                                    // reaches Fight; archers are acted on in any state that
+                                    // reaches this switch.
+                                    if (battlefield.FightST < FightST.Fight)
+                                    {
+                                        MonoEX.SingletonAuto<T98>.Single.ME494(unit.F6CDD);
+                                    }
+                                }
+                                else          // 弓兵
+                                {
+                                    MonoEX.SingletonAuto<T98>.Single.M216E494(unit.F6CDD);
+                                }
+                                break;
+                            }
+                        }
+                    }
+                    break;
+            };
+
+            // Every event type below this point is dropped from the Fight state onward.
+            if (battlefield.FightST >= FightST.Fight)
+            {
+                return;
+            }
+
+            switch (battleEvent.EventType)
+            {
+                case TAC09.F2428:
+                    ReleaseSkillEvent p = battleEvent as ReleaseSkillEvent;
+                    // Manual release needs the fight state to be at least Shoudong and, from the
+                    // check above, below Fight.
+                    if (battlefield.FightST >= FightST.Shoudong)
+                    {
+                        int skill = p.SkillInstanceId;
+                        for (int i = battlefield.m_ArmySquareList.Count, iter = 0; iter < i; ++iter)
+                        {
+                            var unit = battlefield.m_ArmySquareList[iter];
+                            // Matches units on the side carried by the event, not only attackers,
+                            // so either side can release a skill this way.
+                            if (unit.F4495B4 == p.Side && unit.F6CDD.P91B2 == false)
+                            {
+                                if (unit.F6CDD != null && unit.F6CDD.P125360D == skill)
+                                {
+                                    unit.F6CDD.UserReleaseShoudong(p);
+                                    break;
+                                }
+                            }
+                        }
+                    }
+                    break;
+
+                case TAC09.F23C8:
+                    ChargeEvent p2 = battleEvent as ChargeEvent;
+                    // Charge has no state gate of its own beyond the Fight check above.
+                    battlefield.Charge();
+                    break;
+
+                case TAC09.F2470:
+                    if (battlefield.FightST >= FightST.Shoudong)
+                    {
+                        FightResultEvent p3 = battleEvent as FightResultEvent;
+                        // The event's IsWin picks between Win and Failure; the result is only
+                        // applied inside the Shoudong-to-Fight window.
+                        battlefield.CheckFightResultSetFightST(p3.IsWin ? FightST.Win : FightST.Failure, true);
+                    }
+                    break;
+
+                case TAC09.F101651B:
+                    T21ABB1 p4 = battleEvent as T21ABB1;
+                    battlefield.NpcEventManage.M39946A7(p4.F655C);
+                    break;
+
+
+                case TAC09.F651B:
+                    if (battlefield.FightST >= FightST.Shoudong)
+                    {
+                        CommandEvent p5 = battleEvent as CommandEvent;
+                        CommandEvent.CommandType sttyp = p5.Command;
+                        // Retreat ends the fight through the result path and is never passed on to
+                        // units.
+                        if (sttyp == CommandEvent.CommandType.Retreat)
+                        {
+                            battlefield.CheckFightResultSetFightST(FightST.Retreat, true);
+                        }
+                        else
+                        {
+                            ApplyCommand(battlefield, p5);
+                        }
+                    }
+                    break;
+            };
+        }
+
+        /// <summary>
+        /// Updates the left-side hero and soldier charge flags first, then passes the command to
+        /// every attacker unit under user control. Units on other sides or not under user control
+        /// never receive it.
+        /// </summary>
+        static void ApplyCommand(AI_Battlefield battlefield, CommandEvent commandEvent)
+        {
+            switch (commandEvent.Command)
+            {
+                case CommandEvent.CommandType.RestrictHero:   // 英雄限制
+                    battlefield.LeftZhihui_HeroCharge = false;
+                    break;
+                case CommandEvent.CommandType.RestrictSoldier:   // 士兵限制
+                    battlefield.LeftZhihui_SBCharge = false;
+                    break;
+
+                case CommandEvent.CommandType.ReleaseHero:   // 英雄解除
+                    battlefield.LeftZhihui_HeroCharge = true;
+                    break;
+                case CommandEvent.CommandType.ReleaseSoldier:   // 士兵解除
+                    battlefield.LeftZhihui_SBCharge = true;
+                    break;
+
+                case CommandEvent.CommandType.ReleaseAll:   // 全体解除
+                    // The chained assignment sets both flags to the same value.
+                    battlefield.LeftZhihui_HeroCharge = battlefield.LeftZhihui_SBCharge = true;
+                    break;
+                case CommandEvent.CommandType.RestrictAll:   // 全体限制
+                    battlefield.LeftZhihui_HeroCharge = battlefield.LeftZhihui_SBCharge = false;
+                    break;
+            }
+
+            for (int i = battlefield.m_ArmySquareList.Count, iter = 0; iter < i; ++iter)
+            {
+                var unit = battlefield.m_ArmySquareList[iter];
+                if (unit.F4495B4 != ArmyFlag.Attacker)
+                {
+                    continue;
+                }
+                if (unit.F6CDC.UserCtrl == false)
+                {
+                    continue;
+                }
+                unit.M4071(commandEvent);
+            }
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,432 @@
+using System;
+using System.Collections.Generic;
+
+namespace MelneLor
+{
+    /// <summary>
+    /// 触发指定事件
+    /// </summary>
+    public class FightEventManager
+    {
+        private AI_Battlefield m_Battlefield;
+        /// <summary>
+        /// Events wait here until their trigger condition fires; TriggerEvent then moves them to
+        /// m_TriggeredEvents, where they wait for ReleaseEvent to deploy them.
+        /// </summary>
+        private List<T4C80> m_PendingEvents = PrivaLix.Create<List<T4C80>>();
+        private List<T4C80> m_TriggeredEvents = PrivaLix.Create<List<T4C80>>();
+
+        /// <summary>
+        /// Subscribes to three battlefield events and never unsubscribes, so the battlefield's
+        /// event source keeps this manager reachable for as long as it lives.
+        /// </summary>
+        public FightEventManager(AI_Battlefield battlefield)
+        {
+            this.m_Battlefield = battlefield;
+            this.m_Battlefield.Event.OnHeroDie += this.OnHeroDie;
+            this.m_Battlefield.Event.OnSkillRelease += this.OnSkillRelease;
+            this.m_Battlefield.Event.OnSoldiersDie += this.OnSoldiersDie;
+        }
+
+        //-----------------------------------------------------------------------
+        // 创建事件部队
+        public void CreateEvent(FightNpcEvent npcEvent, float time)
+        {
+            ZhenfaInfo zhenfa = MonoEX.Singleton<SData_Zhenfa>.Single.Get(npcEvent.ZhenfaID);
+            // ZhenfaIdx picks one layout out of the formation's ZhenInfo; each hero's fid and each
+            // soldier slot index is then looked up inside that layout.
+            TacticalDeployment zhen = zhenfa.ZhenInfo[(int)npcEvent.ZhenfaIdx];
+
+            T4C80 formation = PrivaLix.Create<T4C80>(new T4C80(npcEvent));
+            // 武将事件
+            for (int i = 0; i < npcEvent.HeroList.Count; i++)
+            {
+                ArmySquareInfo soldier = npcEvent.HeroList[i];
+                // The event's ShowFace flag is copied onto every hero entry, overwriting whatever
+                // UserCtrl value the entry held before.
+                soldier.UserCtrl = npcEvent.ShowFace;
+                FightFormation zhenInfo = zhen.formations[soldier.fid];
+                soldier.isNpc = true;
+                // 创建
+                formation.FE2E.Add(T7279.M8C2B(m_Battlefield, soldier, zhenInfo, npcEvent.HeroModulus, npcEvent.HeroModulus, 1.0F));
+            }
+            // 士兵事件
+            for (int i = 0; i < npcEvent.soldiers.Length; i++)
+            {
+                int armyId = npcEvent.soldiers[i];
+                // Ids below 1 or missing from army data are skipped, but the slot index still
+                // advances, so later soldiers keep their own independent-formation slot.
+                if (armyId < 1 || MonoEX.Singleton<SData_Army>.Single.Get(armyId) == null)
+                {
+                    continue;
+                }
+                // Independent slots are keyed from 1, so soldiers[0] uses slot 1 and soldiers[2]
+                // uses slot 3.
+                IndependentFightFormation zhenInfo = zhen.independentFormations[(byte)(i + 1)];
+                // 创建
+                T16B2F p16f = T7279.MC6(m_Battlefield, zhenInfo, npcEvent.Flag, armyId, 1000, npcEvent.ShowFace, npcEvent.HeroModulus, npcEvent.HeroModulus);
+                p16f.F6CDC.isNpc = true;
+                formation.FF4BB.Add(p16f);
+            }
+            // 唯一标示
+            T7279.M4524(m_Battlefield, time, formation.FE2E);
+            T7279.M4524(m_Battlefield, time, formation.FF4BB);
+            m_PendingEvents.Add(formation);
+        }
+
+        //-----------------------------------------------------------------------
+        // 获取事件中会用到的所有资源
+        public void CollectResources(HashSet<string> resources)
+        {
+            int count = m_PendingEvents.Count;
+            for (int i = 0; i < count; i++)
+            {
+                T4C80 p4c = m_PendingEvents[i];
+                T8A9E.M195E59E(p4c.FE2E, resources);
+                T8A9E.M195E59E(p4c.FF4BB, resources);
+
+                AudioInfo data = MonoEX.Singleton<SData_Audio>.Single.Get(p4c.F438DDD4.EventAudio);
+                // Audio whose m2Dor3D value is 2 is left out of the resource set.
+                if (data != null && data.m2Dor3D != 2) resources.Add(data.Sound);
+            }
+        }
+
+        /// <summary>
+        /// 跳过全部事件,杀死事件部队
+        /// </summary>
+        public void SkipAll(float time)
+        {
+            // Pending and triggered events are both killed, so events whose entry skill already
+            // played but that are not yet deployed also lose their troops.
+            this.KillEvents(time, m_PendingEvents);
+            this.KillEvents(time, m_TriggeredEvents);
+        }
+        
+        private void KillEvents(float time, List<T4C80> events)
+        {
+            int count = events.Count;
+            // The list is walked backwards and cleared only after every event has been killed.
+            for (int i = count - 1; i >= 0; i--)
+            {
+                T4C80 p4c = events[i];
+                KillEventTroops(p4c, time);
+            }
+            events.Clear();
+        }
+
+        /// <summary>
+        /// 时间触发事件
+        /// </summary>
+        public void CheckTimeTrigger()
+        {
+            int count = m_PendingEvents.Count;
+            // The list is walked backwards so RemoveAt(i) does not shift the entries that are
+            // still to be checked.
+            for (int i = count - 1; i >= 0; i--)
+            {
+                T4C80 p4c = m_PendingEvents[i];
+                if (p4c.F438DDD4.Trigger != FightNpcEvent.TriggerType.Time)
+                {
+                    continue;
+                }
+                // An event fires once FightLostTime reaches F526F; equal values already trigger
+                // it.
+                if (m_Battlefield.FightLostTime < p4c.F526F)
+                {
+                    continue;
+                }
+                // The trigger time is taken from TotalLostTime, not from the FightLostTime that
+                // was compared just above.
+                this.TriggerEvent(p4c, this.m_Battlefield.TotalLostTime);
+                m_PendingEvents.RemoveAt(i);
+            }
+        }
+
+        /// <summary>
+        /// 绝技触发事件
+        /// </summary>
+        public void ReleaseEvent(int eventId)
+        {
+            int count = this.m_TriggeredEvents.Count;
+            for (int i = count - 1; i >= 0; i--)
+            {
+                T4C80 p4c = this.m_TriggeredEvents[i];
+                if (p4c.F438DDD4.EventID != eventId)
+                {
+                    continue;
+                }
+                // More than one triggered event may share an EventID, and each of them is
+                // deployed.
+                this.DeployEvent(p4c);
+                this.m_TriggeredEvents.RemoveAt(i);
+            }
+        }
+
+        private void DeployEvent(T4C80 npcEvent)
+        {
+            float ElapsedTime = this.m_Battlefield.TotalLostTime;
+
+            for (int j = 0; j < npcEvent.FE2E.Count; j++)
+            {
+                T16B2F square = npcEvent.FE2E[j];
+                // Every square gets both calls before any square runs M406F, so all of the event's
+                // troops are placed before any of them starts.
+                T7279.M7561(this.m_Battlefield, square, ElapsedTime);
+                T7279.M1790(this.m_Battlefield, square, ElapsedTime);
+                this.ApplyCommandShadow(npcEvent.F438DDD4, square);
+            }
+            for (int i = 0; i < npcEvent.FF4BB.Count; i++)
+            {
+                T16B2F square = npcEvent.FF4BB[i];
+                T7279.M7561(this.m_Battlefield, square, ElapsedTime);
+                T7279.M1790(this.m_Battlefield, square, ElapsedTime);
+                this.ApplyCommandShadow(npcEvent.F438DDD4, square);
+            }
+            for (int j = 0; j < npcEvent.FE2E.Count; j++)
+            {
+                npcEvent.FE2E[j].M406F();
+            }
+            for (int i = 0; i < npcEvent.FF4BB.Count; i++)
+            {
+                npcEvent.FF4BB[i].M406F();
+            }
+
+            int EventAudio = npcEvent.F438DDD4.EventAudio;
+            if (EventAudio > 0)
+            {
+                AudioInfo p2b = MonoEX.Singleton<SData_Audio>.Single.Get(EventAudio);
+                if (p2b != null) m_Battlefield.AudioPool.M9927(ElapsedTime, p2b, m_Battlefield, -1);
+            }
+
+            // The statistic counts deployed events, not triggered ones.
+            m_Battlefield.FightStatistical.F2346503++;
+        }
+
+        private void ApplyCommandShadow(FightNpcEvent npcEvent, T16B2F square)
+        {
+            // The shadow is applied only to attacker events when the left side uses the Zhihui
+            // formation. Hidden-face events, or both charges being active, get the first kind;
+            // otherwise the hero charge is checked before the soldier charge.
+            if (npcEvent.Flag == ArmyFlag.Attacker && this.m_Battlefield.LeftZhenType == ZhenfaInfo.ZhenfaTypeEnum.Zhihui)
+            {
+                // 指挥虚影
+                if (npcEvent.ShowFace == false ||
+                    (this.m_Battlefield.LeftZhihui_HeroCharge && this.m_Battlefield.LeftZhihui_SBCharge))
+                {
+                    TAD16 p =  PrivaLix.Create<TAD16>();
+                    p.F11464BD = TAD16.TACB8.F11564BD;
+                    square.M4071(p);
+                }
+                else if (this.m_Battlefield.LeftZhihui_HeroCharge)
+                {
+                    TAD16 p =  PrivaLix.Create<TAD16>();
+                    p.F11464BD = TAD16.TACB8.F11664BD;
+                    square.M4071(p);
+                }
+                else if (this.m_Battlefield.LeftZhihui_SBCharge)
+                {
+                    TAD16 p =  PrivaLix.Create<TAD16>();
+                    p.F11464BD = TAD16.TACB8.F64BE;
+                    square.M4071(p);
+                }
+            }
+        }
+
+        /// <summary>
+        /// 剩余时间触发事件
+        /// </summary>
+        public void DeployInitialEvents(float time)
+        {
+            int count = m_PendingEvents.Count;
+            for (int i = count - 1; i >= 0; i--)
+            {
+                T4C80 p4c = m_PendingEvents[i];
+                if (p4c.F438DDD4.Trigger != FightNpcEvent.TriggerType.Time)
+                {
+                    continue;
+                }
+                if (p4c.F526F > 0)
+                {
+                    continue;
+                }
+
+                for (int j = 0; j < p4c.FE2E.Count; j++)
+                {
+                    T16B2F square = p4c.FE2E[j];
+                    T7279.M7561(this.m_Battlefield, square, time);
+                }
+                for (int j = 0; j < p4c.FF4BB.Count; j++)
+                {
+                    T16B2F square = p4c.FF4BB[j];
+                    T7279.M7561(this.m_Battlefield, square, time);
+                }
+                for (int j = 0; j < p4c.FE2E.Count; j++)
+                {
+                    p4c.FE2E[j].M406F();
+                }
+                for (int j = 0; j < p4c.FF4BB.Count; j++)
+                {
+                    p4c.FF4BB[j].M406F();
+                }
+                m_PendingEvents.RemoveAt(i);
+            }
+        }
+
+        public int PendingCount
+        {
+            get { return this.m_PendingEvents.Count; }
+        }
+
+        /// <summary>
+        /// 士兵数量触发事件
+        /// </summary>
+        private void OnSoldiersDie(TCDBD soldier, TA41 killer)
+        {
+            ArmyFlag fg = soldier.P9591DC;
+            // The live soldier total for this side is summed at most once per death, and only when
+            // a SoldiersNum event needs it; -1 marks it as not yet computed.
+            int num = -1;
+            int count = m_PendingEvents.Count;
+            for (int i = count - 1; i >= 0; i--)
+            {
+                T4C80 p4c = m_PendingEvents[i];
+                if (p4c.F438DDD4.Flag != fg)
+                {
+                    continue;
+                }
+                if (p4c.F438DDD4.Trigger == FightNpcEvent.TriggerType.SoldiersNum)
+                {
+                    if (num < 0)
+                    {
+                        num = 0;
+                        List<T16B2F> squares = m_Battlefield.m_ArmySquareList;
+                        int count3 = squares.Count;
+                        for (int j = 0; j < count3; j++)
+                        {
+                            T16B2F p16f = squares[j];
+                            if (p16f.F4495B4 != fg)
+                            {
+                                continue;
+                            }
+                            num += p16f.F49971C;
+                        }
+                    }
+                    // Fires when the remaining count drops strictly below F9993.
+                    if (num < p4c.F9993)
+                    {
+                        TriggerEvent(p4c, m_Battlefield.TotalLostTime);
+                        m_PendingEvents.RemoveAt(i);
+                    }
+                }
+
+                // The index i may already have been removed above, but p4c is a local copy and the
+                // trigger types differ, so this branch cannot remove it a second time.
+                if (p4c.F438DDD4.Trigger == FightNpcEvent.TriggerType.SoldiersDieNum)
+                {
+                    int dieSoldierNum = fg == ArmyFlag.Attacker ?
+                        m_Battlefield.FightStatistical.P103A :
+                        m_Battlefield.FightStatistical.P109A;
+
+                    // Fires only after deaths exceed F9993; equal counts do not trigger it.
+                    if (dieSoldierNum > p4c.F9993)
+                    {
+                        TriggerEvent(p4c, m_Battlefield.TotalLostTime);
+                        m_PendingEvents.RemoveAt(i);
+                    }
+                }
+            }
+        }
+        
+        /// <summary>
+        /// 武将死亡触发事件
+        /// </summary>
+        private void OnHeroDie(AI_Hero hero, TA41 killer)
+        {
+            ArmyFlag fg = hero.P9591DC;
+            int count = m_PendingEvents.Count;
+            for (int i = count - 1; i >= 0; i--)
+            {
+                T4C80 p4c = m_PendingEvents[i];
+                if (p4c.F438DDD4.Flag != fg)
+                {
+                    continue;
+                }
+                // When the hero that an SDRelease event is waiting on dies, that event's troops
+                // are killed instead, because the manual skill can no longer be released.
+                if (p4c.F438DDD4.Trigger != FightNpcEvent.TriggerType.HeroDie)
+                {
+                    if (p4c.F438DDD4.Trigger == FightNpcEvent.TriggerType.SDRelease &&
+                        p4c.F9993 == hero.Fid)
+                    {
+                        // 杀死部队,移除
+                        this.KillEventTroops(p4c, m_Battlefield.TotalLostTime);
+                        m_PendingEvents.RemoveAt(i);
+                    }
+                }
+                else if (p4c.F9993 == hero.Fid)
+                {
+                    TriggerEvent(p4c, m_Battlefield.TotalLostTime);
+                    m_PendingEvents.RemoveAt(i);
+                }
+            }
+        }
+
+        /// <summary>
+        /// 技能释放触发事件
+        /// </summary>
+        private void OnSkillRelease(AI_Hero hero, Skill skill)
+        {
+            // Only manual skills count; automatically cast skills never trigger events.
+            if (skill.IsShouDong == false) return;
+
+            ArmyFlag fg = hero.P9591DC;
+            int count = m_PendingEvents.Count;
+            for (int i = count - 1; i >= 0; i--)
+            {
+                T4C80 p4c = m_PendingEvents[i];
+                if (p4c.F438DDD4.Flag != fg || p4c.F438DDD4.Trigger != FightNpcEvent.TriggerType.SDRelease)
+                {
+                    continue;
+                }
+                if (p4c.F9993 == hero.Fid)
+                {
+                    TriggerEvent(p4c, m_Battlefield.TotalLostTime);
+                    m_PendingEvents.RemoveAt(i);
+                }
+            }
+        }
+        
+        /// <summary>
+        /// 事件跳过,杀死事件部队
+        /// </summary>
+        private void KillEventTroops(T4C80 npcEvent, float time)
+        {
+            for (int j = 0; j < npcEvent.FE2E.Count; j++)
+            {
+                T16B2F square = npcEvent.FE2E[j];
+                // Hero squares also kill their leader's shape, while soldier squares kill only
+                // their members.
+                square.F6CDD.Shape.M542511(this.m_Battlefield, time);
+                foreach (TCDBD sd in square.F419616)
+                {
+                    sd.F9F78.M542511(this.m_Battlefield, time);
+                }
+            }
+            for (int i = 0; i < npcEvent.FF4BB.Count; i++)
+            {
+                T16B2F square = npcEvent.FF4BB[i];
+                foreach (TCDBD sd in square.F419616)
+                {
+                    sd.F9F78.M542511(this.m_Battlefield, time);
+                }
+            }
+        }
+        
+        private void TriggerEvent(T4C80 npcEvent, float time)
+        {
+            // 登场绝技
+            this.m_Battlefield.WorldActor.M5DD0(time, npcEvent.F438DDD4);
+            this.m_TriggeredEvents.Add(npcEvent);
+        }
+    }
+}

@@ -1,0 +1,273 @@
+using CLUAEngine.CFightLua;
+using Debugger;
+using LuaInterface;
+using SmallJson;
+using System;
+using System.Collections.Generic;
+using System.IO;
+using UnityEngine;
+
+namespace MelneLor
+{
+    /**
+     * 知道BoxData,AudioFxData部分
+     **/
+	public class InspireBoxManager
+    {
+        AI_Battlefield battlefield;
+        /// <summary>
+        /// Grid boxes are keyed by F304719D, then F303719D. Empty inner lists and empty
+        /// dictionaries are pruned in RemovePending.
+        /// </summary>
+        Dictionary<byte,Dictionary<byte,List<TFF55>>> gridBoxes = PrivaLix.Create<Dictionary<byte,Dictionary<byte,List<TFF55>>>>(new Dictionary<byte,Dictionary<byte,List<TFF55>>>());
+        Dictionary<TA41,List<TFF55>> unitBoxes = PrivaLix.Create<Dictionary<TA41,List<TFF55>>>(new Dictionary<TA41,List<TFF55>>());
+        /// <summary>
+        /// Removals are queued and applied in RemovePending. This is needed because removing from
+        /// activeBoxes during the foreach loops would invalidate the enumeration.
+        /// </summary>
+        List<TFF55> pendingRemoval = PrivaLix.Create<List<TFF55>>(new List<TFF55>());
+        HashSet<TFF55> activeBoxes = PrivaLix.Create<HashSet<TFF55>>(new HashSet<TFF55>());
+        public InspireBoxManager(AI_Battlefield battlefield)
+        {
+            this.battlefield = battlefield;
+            battlefield.Event.OnHeroDie += OnHeroDie;
+        }
+
+        /// <summary>
+        /// Only queues the hero's boxes. They stay active until the next RemovePending.
+        /// </summary>
+        void OnHeroDie(AI_Hero hero,TA41 killer)
+        {
+            if (!unitBoxes.ContainsKey(hero))
+                return;
+            List<TFF55> boxes = unitBoxes[hero];
+            for (int index = 0; index < boxes.Count; ++index)
+            {
+                pendingRemoval.Add(boxes[index]);
+            }
+        }
+
+        public void AddTime(float deltaTime)
+        {
+            foreach (var item in activeBoxes)
+            {
+                SkillTriggerInfo startSkillDis = item.F719D.StartSkillTrigger;
+                if (startSkillDis != null && (startSkillDis.TriggerStart == ConditionTriggerEnum.CD || startSkillDis.TriggerStart == ConditionTriggerEnum.CD_StartFull))
+                    item.F30971A2 += deltaTime;
+                SkillTriggerInfo endSkillDis = item.F719D.EndSkillTrigger;
+                if (endSkillDis != null && endSkillDis.TriggerEnd == ConditionTriggerEnum.CD)
+                    item.F7183 += deltaTime;
+            }
+        }
+        /// <summary>
+        /// Cooldown timers are advanced by AddTime. This method fires the triggers and queues
+        /// expired boxes, then removes them.
+        /// </summary>
+        public void Update()
+        {
+            float lostTime = battlefield.TotalLostTime;
+            foreach (var item in activeBoxes)
+            {
+                SkillTriggerInfo startSkillDis = item.F719D.StartSkillTrigger;
+                if (startSkillDis != null && (startSkillDis.TriggerStart == ConditionTriggerEnum.CD || startSkillDis.TriggerStart == ConditionTriggerEnum.CD_StartFull))
+                    while (item.F30971A2 >= startSkillDis.Float_3rdTriggerStart)
+                    {
+                        float audioLostTime = lostTime - (item.F30971A2 - startSkillDis.Float_3rdTriggerStart);
+                        // After fighting reaches L_X_Fighting the triggers are skipped, but the
+                        // accumulator is still drained.
+                        if (battlefield.FightST < FightingStatus.L_X_Fighting)
+                            TriggerBox(audioLostTime, item);
+
+                        item.F30971A2 -= startSkillDis.Float_3rdTriggerStart;
+                    }
+
+                SkillTriggerInfo endSkillDis = item.F719D.EndSkillTrigger;
+                if (endSkillDis != null && endSkillDis.TriggerEnd == ConditionTriggerEnum.CD && item.F7183 >= endSkillDis.Float_3rdTriggerEnd)
+                    pendingRemoval.Add(item);
+                if (item.F301719D != null && item.F301719D.P91B2)
+                    pendingRemoval.Add(item);
+            }
+
+            RemovePending(lostTime);
+        }
+
+        public void AddBox(float time,TFF55 box)
+        {
+            // CD_StartFull boxes fire immediately when they are added, as well as on each later
+            // full cooldown.
+            SkillTriggerInfo startSkillDis = box.F719D.StartSkillTrigger;
+            if (startSkillDis != null && startSkillDis.TriggerStart == ConditionTriggerEnum.CD_StartFull)
+                TriggerBox(time,box);
+
+            activeBoxes.Add(box);
+            if (box.F719D.BoxDanwei == BoxDanweiEnum.Grid)
+            {
+                byte outerKey = box.F304719D;
+                byte innerKey = box.F303719D;
+                if (!gridBoxes.ContainsKey(outerKey))
+                    gridBoxes.Add(outerKey,PrivaLix.Create<Dictionary<byte,List<TFF55>>>(new Dictionary<byte,List<TFF55>>()));
+                Dictionary<byte,List<TFF55>> row = gridBoxes[outerKey];
+                if (!row.ContainsKey(innerKey))
+                    row.Add(innerKey,PrivaLix.Create<List<TFF55>>(new List<TFF55>()));
+                row[innerKey].Add(box);
+                box.F3117183 = PlayAudioFx(time,box,box.F719D.ShengcunAudioFxObj);
+            }
+            else
+            {
+                TA41 owner = box.F301719D;
+                if (!unitBoxes.ContainsKey(owner))
+                    unitBoxes.Add(owner,PrivaLix.Create<List<TFF55>>(new List<TFF55>()));
+                unitBoxes[owner].Add(box);
+                if (box.F719D.ShengcunAudioFxObj != null)
+                {
+                    // Hero boxes attach their ongoing effect to the owner and use the owner's
+                    // scale and rotation. F3117183 is set only when ShengcunAudioFxObj exists, and
+                    // RemovePending relies on this when it reads AvatarStyle1.
+                    box.F3117183 = TABE9.M248E(time,box.F719D.ShengcunAudioFxObj,battlefield,0,0,0,owner.F2447226,owner.F7227,false);
+                    owner.MountActor(time,box.F3117183);
+                    short avatarStyle = box.F719D.ShengcunAudioFxObj.AvatarStyle1;
+                    if (avatarStyle > 0)
+                    {
+                        AI_Hero hero = AI_Hero.As(owner);
+                        if (hero != null)
+                            hero.AddKey_AvatarStyleChange(time,box.F3117183.FC74C,avatarStyle,9999);
+                    }
+                }
+            }
+        }
+
+        public void TriggerBox(float time,TFF55 box)
+        {
+            PlayAudioFx(time,box,box.F719D.DiaoyongAudioFxObj);
+            T20A4 context = PrivaLix.Create<T20A4>(new T20A4(battlefield,time,box.F71A2,box.F30671A2));
+            List<T2B67> effectsA = PrivaLix.Create<List<T2B67>>(new List<T2B67>());
+            List<T2AFD> effectsB = PrivaLix.Create<List<T2AFD>>(new List<T2AFD>());
+            for (int index = 0; index < box.F719D.TakeEffectObjs.Count; ++index)
+            {
+                T2ADF.M256E515(box,box.F71A2,box.F719D.TakeEffectObjs[index],effectsA,effectsB);
+            }
+            if (effectsA.Count != 0)
+                box.M146D8B8(context,effectsA);
+            if (effectsB.Count != 0)
+                box.M144D8B8(context,effectsB);
+        }
+
+        ///<summary>播放音效</summary>
+        public T7190 PlayAudioFx(float time,TFF55 box,AudioFxInfo audioFx)
+        {
+            if (audioFx == null)
+                return null;
+
+            float scale = 1;
+            float rotation = (float)(0);
+            if (box.F719D.BoxDanwei == BoxDanweiEnum.Hero)
+            {
+                TA41 owner = box.F301719D;
+                if (owner != null && !owner.P91B2)
+                {
+                    scale = owner.F2447226;
+                    rotation = owner.F7227;
+                }
+                else
+                    return null;
+            }
+            T1047A14 cell = box.P9256;
+            return TABE9.M248E(time,audioFx,battlefield,cell.F528C,0,cell.F4449993,scale,rotation,true);
+        }
+
+        /// <summary>
+        /// Drops all boxes without playing end effects and without removing the OnHeroDie handler.
+        /// </summary>
+        public void Clear()
+        {
+            pendingRemoval.Clear();
+            activeBoxes.Clear();
+            gridBoxes.Clear();
+            unitBoxes.Clear();
+        }
+
+        /// <summary>
+        /// Passive persistent skills are left active. Only the other boxes get their end effect and
+        /// are removed.
+        /// </summary>
+        public void EndAll(float time)
+        {
+            foreach (var item in activeBoxes)
+            {
+                if (item.F71A2.SkillType != SkillType.BeiDongChiXu)//主动技能的消失效果，才播放。
+                    pendingRemoval.Add(item);
+            }
+            RemovePending(time);
+        }
+
+        /// <summary>
+        /// A box queued more than once is handled only once, because after the first removal it is
+        /// no longer in activeBoxes.
+        /// </summary>
+        internal void RemovePending(float time)
+        {
+            for (int count = pendingRemoval.Count,index=0; index < count; ++index)
+            {//遍历结束播放结束音效
+                TFF55 item = pendingRemoval[index];
+                if (!activeBoxes.Contains(item))
+                    continue;
+                PlayAudioFx(time,item,item.F719D.SiwangAudioFxObj);
+                if (item.F3117183 != null)
+                {
+                    battlefield.WorldActor.M445D(time,item.F3117183.FC74C);
+                    short avatarStyle = item.F719D.ShengcunAudioFxObj.AvatarStyle1;
+                    if (avatarStyle > 0)
+                    {
+                        AI_Hero hero = AI_Hero.As(item.F301719D);
+                        if (hero != null)
+                            hero.AddKey_AvatarStyleChange(time,item.F3117183.FC74C,0,9999);
+                    }
+                }
+
+                activeBoxes.Remove(item);
+                if (item.F719D.BoxDanwei == BoxDanweiEnum.Grid)
+                {
+                    List<TFF55> boxes = gridBoxes[item.F304719D][item.F303719D];
+                    boxes.Remove(item);
+                    if (boxes.Count == 0)
+                    {
+                        Dictionary<byte,List<TFF55>> row = gridBoxes[item.F304719D];
+                        row.Remove(item.F303719D);
+                        if (row.Count == 0)
+                            gridBoxes.Remove(item.F304719D);
+                    }
+                }
+                else
+                {
+                    List<TFF55> boxes = unitBoxes[item.F301719D];
+                    boxes.Remove(item);
+                    if (boxes.Count == 0)
+                        unitBoxes.Remove(item.F301719D);
+                }
+            }
+            pendingRemoval.Clear();
+        }
+
+        /// <summary>
+        /// Skips boxes that have no end trigger, and boxes whose end trigger's TriggerStart is CD.
+        /// </summary>
+        public void ForEachNonCdBox(Action<TFF55> action)
+        {
+            foreach (var item in activeBoxes)
+            {
+                SkillTriggerInfo endSkillDis = item.F719D.EndSkillTrigger;
+                if (endSkillDis == null || endSkillDis.TriggerStart == ConditionTriggerEnum.CD)
+                    continue;
+                action(item);
+            }
+        }
+
+        /// <summary>
+        /// Removal takes effect at the next Update, EndAll or RemovePending call.
+        /// </summary>
+        public void RemoveBox(TFF55 box)
+        {
+            pendingRemoval.Add(box);
+        }
+    }
+}

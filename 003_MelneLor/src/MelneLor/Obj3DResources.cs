@@ -1,0 +1,10 @@
+namespace MelneLor
+{
+	/// <summary>
+	/// Holds only the object type.
+	/// </summary>
+	public struct Obj3DResources
+	{
+		public Obj3DType ObjType;
+	}
+}

@@ -1,0 +1,289 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace MelneLor {
+    /// <summary>
+    /// 技能影响区计算算法
+    /// </summary>
+    internal class T9561 {
+        /// <summary>
+        /// Units already hit. Shared with the caller when a set is passed in, so one unit is hit
+        /// only once across users of the same set.
+        /// </summary>
+        private HashSet<TA41> armies = null;
+        private float previousX = -1;
+        private float previousY = -1;
+        private TEEAF gridMap = null;
+
+        /// <summary>
+        /// excludedArmy is pre-added so it never triggers the callback.
+        /// </summary>
+        public T9561(float currentSituationX, float currentSituationY, TEEAF map, TA41 excludedArmy, HashSet<TA41> previousHashset) {
+            this.armies = previousHashset == null ? PrivaLix.Create<HashSet<TA41>>(new HashSet<TA41>()) : previousHashset;
+            if (excludedArmy != null)
+                this.armies.Add(excludedArmy);
+            this.previousX = currentSituationX;
+            this.previousY = currentSituationY;
+            this.gridMap = map;
+        }
+
+        /// <summary>
+        /// Walks from the last sampled point toward (currx, curry) in steps of cell side × 0.866
+        /// and calls callback once for each newly found unit. For example, a side of 10 gives 8.66
+        /// steps, so a move of 20 samples 2 cells.
+        /// </summary>
+        public void UpdateRange(float current, float currx, float curry, Action<TA41> callback) {
+            float dfs = T8ABB.M173E4D2(previousX, previousY, currx, curry);
+            float del = SData_MapConstantData.Single.TerrainCellBianchang * 0.866f;
+            // Below one step nothing is sampled and the previous point is kept, so short moves add
+            // up across calls.
+            if (dfs < del)
+                return;
+            // The remainder after whole steps stays unsampled and carries into the next call.
+            int i = (int)(dfs / del);
+            float dx = currx - previousX;
+            float dy = curry - previousY;
+
+            T8ABB.M171E4D2(ref dx, ref dy);
+            dx *= del;
+            dy *= del;
+
+            for (int x = 0; x < i; x++) {
+                previousX += dx;
+                previousY += dy;
+                gridMap.M5E79(previousX, previousY, out int fx, out int fy);
+
+                T1047A14 bm = gridMap.M1772(fx, fy);
+                if (bm != null) {
+                    TA41 army = bm.M8C0D(current, gridMap);
+                    if (army != null && !armies.Contains(army)) {
+                        armies.Add(army);
+                        callback(army);
+                    }
+                }
+
+            }
+        }
+
+        public bool Contains(TA41 army) {
+            return armies.Contains(army);
+        }
+    }
+
+    /// <summary>
+    /// 飞行技能特效，飞过路径上的单位受到技能效果
+    /// </summary>
+    public class T95A4 : T214C {
+        /// <summary>
+        /// Projectile skill: units under the line from (startX, startY) to (endX, endY) are hit as
+        /// the projectile passes over them.
+        /// </summary>
+        private TADF7 feixingwuAFX;
+        private float feichuRFSTime;
+        private float feichuTime;
+        private float xDistance;
+        private float yDistance;
+        private float flyTime;
+        private float arriveDeltaTime;
+        private bool isOwnerMoved;
+
+        private T9561 feixingwuRangeUpdater;
+        public HashSet<TA41> includedArmies;
+        public float startX;
+        public float startY;
+        public float endX;
+        public float endY;
+
+        public T95A4() : base()
+        { }
+
+        public override void Update(float deltaTime) {
+            ReduceAllTime();
+
+            // Sampling starts only after the launch delay. t is clamped to 1, so once the end is
+            // reached the updater stops finding new cells.
+            if (feixingwuRangeUpdater != null && CurrTime - feichuTime >= feichuRFSTime) {
+                float t = Math.Min((CurrTime - feichuTime - feichuRFSTime) / arriveDeltaTime, 1.0f);
+                var nowPX = DP_TweenFuncs.Tween_Linear_Float(startX, endX, t);
+                var nowPY = DP_TweenFuncs.Tween_Linear_Float(startY, endY, t);
+                feixingwuRangeUpdater.UpdateRange(CurrTime, nowPX, nowPY, delegate (TA41 army) {
+                    ApplySkillToTarget(army, false);
+                });
+            }
+
+            if (HasJustArrived)
+                isOwnerMoved = true;
+
+            // The flight sound is released once the skill stops being active.
+            if (!P734070 && feixingwuAFX != null) {
+                F64F9.P9114.AudioFXCache.M998B(feixingwuAFX);
+                feixingwuAFX = null;
+            }
+        }
+
+        /// <summary>
+        /// Skips dead or ineligible units, and all units once the fight has ended. With checkCamp,
+        /// units of the owner's side are skipped too. This path always passes false.
+        /// </summary>
+        private void ApplySkillToTarget(TA41 A_0, bool checkCamp) {
+            if (A_0.P91B2 || !MAFEF(A_0)) {
+                return;
+            }
+            if (F64F9.P9114.FightST >= FightState.End || (checkCamp && A_0.P9591DC == F64F9.P9591DC))
+                return;
+
+            SkillRangeInfo skillRange = F659E.P4190;
+
+            if (TCD84.M3181358(F64F9, A_0, false, skillRange.SubRange, skillRange.IsSelf, skillRange._2rdSubRangeIntArray, skillRange._2rdSubRangeFloat, skillRange.HeroOrArmy, true)) {
+                // The normalized flight direction is passed as the effect's push direction.
+                F659E.DoSkillEffect(CurrTime, F64F9, A_0, F6599.F1466599, F6599.F1476599, checkCamp || F143659E, xDistance, yDistance, F6599.F1466599.ArmyDeadType, F142659E);
+
+                // A unit that this effect killed is reported with the battlefield's current time.
+                if (A_0.P91B2) {
+                    F6599.MAF91(A_0 as TCDBD, ownerBattlefield.TotalLostTime);
+                }
+            }
+        }
+
+        public bool HasJustArrived {
+            get {
+                return CurrTime - feichuTime - feichuRFSTime >= flyTime && !isOwnerMoved;
+            }
+        }
+
+        /// <summary>
+        /// Active for arriveDeltaTime after the launch delay. arriveDeltaTime already includes that
+        /// delay, so the active window lasts the delay twice plus the flight.
+        /// </summary>
+        public override bool P734070 {
+            get {
+                return CurrTime - feichuTime - feichuRFSTime < arriveDeltaTime;
+            }
+        }
+
+        public override void OnJoin(AI_Battlefield A_0, float A_1) {
+            base.OnJoin(A_0, A_1);
+            feichuTime = CurrTime;
+            SkillArriveInfo skillArriveInfo = F659E.P40FE;
+            AudioFxInfo audioFx = skillArriveInfo.FeixingwuAudioFxObj;
+
+            float distance = T8ABB.M173E4D2(startX, startY, endX, endY);
+
+            T8ABB.M172E4D2(startX, startY, endX, endY, out xDistance, out yDistance);
+            T8ABB.M171E4D2(ref xDistance, ref yDistance);
+
+            // A FlySpeed of 0 falls back to one grid unit (PA39F) per time unit. Otherwise
+            // FlySpeed is in grid units per time unit.
+            float reallyFlySpeed = skillArriveInfo.FlySpeed == 0 ? TEEAF.PA39F : skillArriveInfo.FlySpeed * TEEAF.PA39F;
+
+            // Zero distance gives zero duration; a flight time of zero would make the t division
+            // in Update divide by zero.
+            float flyDuration = distance / reallyFlySpeed;
+            feichuRFSTime = skillArriveInfo.FeichuYanchi;
+            flyTime = feichuRFSTime + flyDuration;
+            arriveDeltaTime = flyTime;
+
+            if (audioFx != null) {
+                float intendedStartTime = feichuTime + feichuRFSTime;
+                feixingwuAFX = A_0.AudioFXCache.M9A2D(audioFx.ID, intendedStartTime, startX, startY, skillArriveInfo.Gensui, xDistance, yDistance);
+                F141659E = feixingwuAFX.F8159;
+                F141659E.MD28F(MakingUpFunc.Linear, intendedStartTime, startX, endX, flyDuration);
+                F141659E.M16ED(MakingUpFunc.Linear, intendedStartTime, startY, endY, flyDuration);
+            }
+
+            // Passing includedArmies lets hit units be shared with, or preset by, the creator.
+            feixingwuRangeUpdater = PrivaLix.Create<T9561>(new T9561(startX, startY, F64F9.P9114.GridMap, null, includedArmies));
+        }
+    }
+
+    /// <summary>
+    /// Hits watched units and watched grid cells every update for ExistTime, measured from joining.
+    /// </summary>
+    public class T9603 : T214C {
+        /// <summary>
+        /// 小于0时取技能到达配置中的时间
+        /// </summary>
+        public float ExistTime = -1;
+        private float startTime;
+        private float ownerStartPosX;
+        private float ownerStartPosY;
+        private HashSet<TA41> listeningArmies = PrivaLix.Create<HashSet<TA41>>(new HashSet<TA41>());
+        private HashSet<T1047A14> listeningGrids = PrivaLix.Create<HashSet<T1047A14>>(new HashSet<T1047A14>());
+
+        public T9603() : base()
+        { }
+
+        public override void Update(float deltaTime) {
+            ReduceAllTime();
+
+            if (!P734070 && F64F9.P9114.FightST < FightState.End) {
+                //遍历监听的
+                foreach (TA41 army in listeningArmies) {
+                    if (army.P91B2 || !MAFEF(army)) {
+                        continue;
+                    }
+                    // Push direction is measured from where the owner stood at join time, not from
+                    // where it is now.
+                    float deltaX = army.P9256.F528C - ownerStartPosX;
+                    float deltaY = army.P9256.F4449993 - ownerStartPosY;
+                    F659E.DoSkillEffect(CurrTime, F64F9, army, F6599.F1466599, F6599.F1476599, F143659E, deltaX, deltaY, F6599.F1466599.ArmyDeadType, F142659E);
+
+                    if (army.P91B2) {
+                        // Deaths are reported at the scheduled end time, not the current time.
+                        F6599.MAF91(army as TCDBD, startTime + ExistTime);
+                    }
+                }
+
+                foreach (T1047A14 grid in listeningGrids) {
+                    // A grid cell hits whichever unit occupies it at the moment, after the same
+                    // range check used by the projectile skill.
+                    TA41 army = grid.M8C0D(CurrTime, F64F9.P9114.GridMap);
+                    if (army == null || !MAFEF(army)) {
+                        continue;
+                    }
+                    SkillRangeInfo skillRange = F659E.P4190;
+                    if (TCD84.M3181358(F64F9, army, false, skillRange.SubRange, skillRange.IsSelf,
+                        skillRange._2rdSubRangeIntArray, skillRange._2rdSubRangeFloat, skillRange.HeroOrArmy, true)) {
+                        float deltaX = grid.F528C - ownerStartPosX;
+                        float deltaY = grid.F4449993 - ownerStartPosY;
+                        F659E.DoSkillEffect(CurrTime, F64F9, army, F6599.F1466599, F6599.F1476599, F143659E, deltaX, deltaY, F6599.F1466599.ArmyDeadType, F142659E);
+
+                        if (army.P91B2) {
+                            F6599.MAF91(army as TCDBD, startTime + ExistTime);
+                        }
+                    }
+                }
+            }
+        }
+
+        public override void OnJoin(AI_Battlefield A_0, float A_1) {
+            base.OnJoin(A_0, A_1);
+            startTime = CurrTime;
+            // Read at join, so ExistTime must be set before joining to override the configured
+            // arrival time.
+            if (ExistTime < 0)
+                ExistTime = F659E.P40FE == null ? 0 : F659E.P40FE.ArriveTime;
+
+            if (F13964F9 != null) {
+                listeningArmies.Add(F13964F9);
+            }
+            ownerStartPosX = F64F9.P9256.F528C;
+            ownerStartPosY = F64F9.P9256.F4449993;
+        }
+
+        public void AddListeningArmy(TA41 army) {
+            listeningArmies.Add(army);
+        }
+
+        public void AddListeningGrid(T1047A14 grid) {
+            listeningGrids.Add(grid);
+        }
+
+        public override bool P734070 {
+            get {
+                return CurrTime - startTime < ExistTime;
+            }
+        }
+    }
+}

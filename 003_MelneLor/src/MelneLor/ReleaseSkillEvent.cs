@@ -1,0 +1,26 @@
+namespace MelneLor
+{
+    /// <summary>
+    /// A manual skill release. It is matched to a unit by SkillInstanceId and Side.
+    /// </summary>
+    public class ReleaseSkillEvent : StatefulBattleEvent
+    {
+        public int SkillInstanceId;
+        public ArmyFlag Side;
+        public AIDirection Direction;
+        public float Distance;
+        public bool HasTarget;
+        public T1047A14 Target;
+        public override TAC09 EventType
+        {
+            get
+            {
+                return TAC09.F2428;
+            }
+        }
+
+        public ReleaseSkillEvent()
+        {
+        }
+    }
+}

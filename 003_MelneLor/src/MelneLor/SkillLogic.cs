@@ -1,0 +1,950 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace MelneLor
+{
+	/// <summary>
+	/// Static helpers that pick skill targets, compute damage and apply skill effects to heroes and
+	/// troops.
+	/// </summary>
+	public class SkillLogic
+	{
+		public class TargetInfo
+		{
+			public byte Index;
+
+			public bool IsDirect;
+
+			public byte Factor;
+		}
+
+		private enum ApplyMode
+		{
+			HitOnly,
+			StateOnly,
+			Both
+		}
+
+		/// <summary>
+		/// Base stat scaled by a percentage multiplier; a multiplier of 150 gives 1.5x the base.
+		/// </summary>
+		public static float GetPhysicalAttack(TA41 unit)
+		{
+			return unit.P112362B.ToFloat() * ((float)unit.P362A.ToFloat() / 100f);
+		}
+
+		public static float GetPhysicalDefense(TA41 unit)
+		{
+			return unit.P122360D.ToFloat() * ((float)unit.P115362B.ToFloat() / 100f);
+		}
+
+		public static float GetMagicAttack(TA41 unit)
+		{
+			return (float)unit.P113362B.ToFloat() * ((float)unit.P117362A.ToFloat() / 100f);
+		}
+
+		/// <summary>
+		/// Troops contribute no magic attack, so army magic damage reduces to the flat skill hit
+		/// alone.
+		/// </summary>
+		public static float GetArmyMagicAttack(T16B2F army)
+		{
+			return 0f;
+		}
+
+		public static float GetMagicDefense(TA41 unit)
+		{
+			return (float)unit.P114362B.ToFloat() * ((float)unit.P117362A.ToFloat() / 100f);
+		}
+
+		/// <summary>
+		/// Hero attacker against a hero: returns the hero's own loss and a per-soldier loss for the
+		/// troops guarding it.
+		/// </summary>
+		public static void CalcPhysicalDamageToHero(TA41 attacker, SkillEffect effect, int level, AI_Hero target, out int heroDamage, out int soldierDamage)
+		{
+			int soldierCount = target.F7206.F49971C;
+			float defProportion = 0f;
+			if (soldierCount > 0)
+			{
+				defProportion = target.F7206.F519616.DefProportion;
+			}
+			float skillHit = effect.GetSkillHit(level);
+			float hitPercent = effect.GetHitPercent(level);
+			float attack = GetPhysicalAttack(attacker);
+			// Defense rate and troop share both scale down the hero's part; with no soldiers the
+			// share stays 0 so the hero takes all of it.
+			float damage = (skillHit + hitPercent * attack) * (1f - target.FangyuLv) * (1f - defProportion);
+			// Ceiling means any positive fraction costs at least 1 HP.
+			heroDamage = (int)Math.Ceiling(damage);
+			if (soldierCount > 0)
+			{
+				// The hero was charged damage*(1-p), so damage*p/(1-p) is the share the troops
+				// absorb, split evenly per soldier. Example: damage 60 at p 0.4 is 40 troop share,
+				// 4 each over 10 soldiers.
+				soldierDamage = (int)Math.Ceiling(damage * defProportion / (1f - defProportion) / (float)soldierCount);
+			}
+			else
+			{
+				soldierDamage = 0;
+			}
+		}
+
+		public static void CalcMagicDamageToHero(TA41 attacker, SkillEffect effect, int level, AI_Hero target, out int heroDamage, out int soldierDamage)
+		{
+			int soldierCount = target.F7206.F49971C;
+			float defProportion = 0f;
+			if (soldierCount > 0)
+			{
+				defProportion = target.F7206.F519616.DefProportion;
+			}
+			float skillHit = effect.GetSkillHit(level);
+			float hitPercent = effect.GetHitPercent(level);
+			float attack = GetMagicAttack(attacker);
+			float damage = (skillHit + hitPercent * attack) * (1f - target.FashuFangyulv) * (1f - defProportion);
+			heroDamage = (int)Math.Ceiling(damage);
+			if (soldierCount > 0)
+			{
+				soldierDamage = (int)Math.Ceiling(damage * defProportion / (1f - defProportion) / (float)soldierCount);
+			}
+			else
+			{
+				soldierDamage = 0;
+			}
+		}
+
+		/// <summary>
+		/// Damage to a troop is reduced only by its defense rate, with no troop share split.
+		/// </summary>
+		public static int CalcPhysicalDamageToArmy(TA41 attacker, SkillEffect effect, int level, T16B2F target)
+		{
+			float skillHit = effect.GetSkillHit(level);
+			float hitPercent = effect.GetHitPercent(level);
+			float attack = GetPhysicalAttack(attacker);
+			return (int)Math.Ceiling((skillHit + hitPercent * attack) * (1f - target.P5C8E));
+		}
+
+		public static int CalcMagicDamageToArmy(TA41 attacker, SkillEffect effect, int level, T16B2F target)
+		{
+			float skillHit = effect.GetSkillHit(level);
+			float hitPercent = effect.GetHitPercent(level);
+			float attack = GetMagicAttack(attacker);
+			return (int)Math.Ceiling((skillHit + hitPercent * attack) * (1f - target.PD129));
+		}
+
+		public static void CalcArmyPhysicalDamageToHero(T16B2F attacker, SkillEffect effect, int level, AI_Hero target, out int heroDamage, out int soldierDamage)
+		{
+			int soldierCount = target.F7206.F49971C;
+			float defProportion = 0f;
+			if (soldierCount > 0)
+			{
+				defProportion = target.F7206.F519616.DefProportion;
+			}
+			float skillHit = effect.GetSkillHit(level);
+			float hitPercent = effect.GetHitPercent(level);
+			float attack = attacker.F973C;
+			// Troop attacks on heroes are further scaled by the attacker's anti-hero multiplier.
+			float damage = (skillHit + hitPercent * attack) * (1f - target.FangyuLv) * (1f - defProportion) * attacker.F519616.AtkHeroXueruo;
+			heroDamage = (int)Math.Ceiling(damage);
+			if (soldierCount > 0)
+			{
+				soldierDamage = (int)Math.Ceiling(damage * defProportion / (1f - defProportion) / (float)soldierCount);
+			}
+			else
+			{
+				soldierDamage = 0;
+			}
+		}
+
+		public static void CalcArmyMagicDamageToHero(T16B2F attacker, SkillEffect effect, int level, AI_Hero target, out int heroDamage, out int soldierDamage)
+		{
+			int soldierCount = target.F7206.F49971C;
+			float defProportion = 0f;
+			if (soldierCount > 0)
+			{
+				defProportion = target.F7206.F519616.DefProportion;
+			}
+			float skillHit = effect.GetSkillHit(level);
+			float hitPercent = effect.GetHitPercent(level);
+			float attack = GetArmyMagicAttack(attacker);
+			float damage = (skillHit + hitPercent * attack) * (1f - target.FashuFangyulv) * (1f - defProportion) * attacker.F519616.AtkHeroXueruo;
+			heroDamage = (int)Math.Ceiling(damage);
+			if (soldierCount > 0)
+			{
+				soldierDamage = (int)Math.Ceiling(damage * defProportion / (1f - defProportion) / (float)soldierCount);
+			}
+			else
+			{
+				soldierDamage = 0;
+			}
+		}
+
+		public static int CalcArmyPhysicalDamageToArmy(T16B2F attacker, SkillEffect effect, int level, T16B2F target)
+		{
+			float skillHit = effect.GetSkillHit(level);
+			float hitPercent = effect.GetHitPercent(level);
+			float attack = attacker.F973C;
+			// A restraint entry against the target's type scales damage by its modulus; without
+			// one the factor is 1.
+			float modulus = (attacker.F519616.GetRestraintAttr(target.F519616.Type) == null) ? 1f : attacker.F519616.GetRestraintAttr(target.F519616.Type).Modulus;
+			return (int)Math.Ceiling((skillHit + hitPercent * attack) * (1f - target.P5C8E) * modulus);
+		}
+
+		public static int CalcArmyMagicDamageToArmy(T16B2F attacker, SkillEffect effect, int level, T16B2F target)
+		{
+			float skillHit = effect.GetSkillHit(level);
+			float hitPercent = effect.GetHitPercent(level);
+			float attack = GetArmyMagicAttack(attacker);
+			float modulus = (attacker.F519616.GetRestraintAttr(target.F519616.Type) == null) ? 1f : attacker.F519616.GetRestraintAttr(target.F519616.Type).Modulus;
+			return (int)Math.Ceiling((skillHit + hitPercent * attack) * (1f - target.PD129) * modulus);
+		}
+
+		/// <summary>
+		/// Collision loss is zero whenever the defender holds a restraint entry against the
+		/// attacker's type; otherwise it is capped at the configured maximum.
+		/// </summary>
+		public static int CalcCollisionLoss(T16B2F attacker, T16B2F defender)
+		{
+			ArmyRestraintOnce restraintAttr = defender.F519616.GetRestraintAttr(attacker.F519616.Type);
+			if (restraintAttr != null)
+			{
+				return 0;
+			}
+			// Integer truncation here, not ceiling, so small collisions can cost nothing.
+			int loss = (int)((float)attacker.F49971C * attacker.F973C * (1f - defender.P5C8E) * (float)MonoEX.Singleton<SData_FightKeyValue>.Single.DuizhuangXishu / (float)defender.F3695F4);
+			return Math.Min(loss, (int)MonoEX.Singleton<SData_FightKeyValue>.Single.DuizhuangMaxNo);
+		}
+
+		/// <summary>
+		/// Effects are collected before box objects, so any area an effect produces is tagged to
+		/// that effect first.
+		/// </summary>
+		public static void CollectSkillTargets(Skill skill, TA41 caster, List<EffectTarget> effectTargets, List<BoxTarget> boxTargets, List<SkillRangeArea> areas)
+		{
+			using (List<SkillEffect>.Enumerator enumerator = skill.TakeEffects.GetEnumerator())
+			{
+				while (enumerator.MoveNext())
+				{
+					SkillEffect current = enumerator.Current;
+					CollectEffectTargets(caster, skill, current, effectTargets, areas);
+				}
+			}
+			using (List<SkillBoxInfo>.Enumerator enumerator2 = skill.TakeBoxObjs.GetEnumerator())
+			{
+				while (enumerator2.MoveNext())
+				{
+					SkillBoxInfo current2 = enumerator2.Current;
+					CollectBoxTargets(caster, skill, current2, boxTargets, areas);
+				}
+			}
+		}
+
+		public static void CollectBoxTargets(TA41 caster, Skill skill, SkillBoxInfo boxInfo, List<BoxTarget> boxTargets, List<SkillRangeArea> areas)
+		{
+			List<KeyValuePair<TA41, TargetInfo>> list = GetTargets(caster, skill, boxInfo.SkillRange, areas);
+			using (List<KeyValuePair<TA41, TargetInfo>>.Enumerator enumerator = list.GetEnumerator())
+			{
+				while (enumerator.MoveNext())
+				{
+					KeyValuePair<TA41, TargetInfo> current = enumerator.Current;
+					TA41 key = current.Key;
+					byte index = current.Value.Index;
+					// Dead units are skipped, and hero-only boxes take heroes only.
+					if (key.P91B2 || (boxInfo.BoxDanwei == BoxDanweiEnum.Hero && key.P9691B2 != 0))
+					{
+						continue;
+					}
+					boxTargets.Add(PrivaLix.Create<BoxTarget>(new BoxTarget
+					{
+						Index = index,
+						BoxInfo = boxInfo,
+						Target = key
+					}));
+				}
+			}
+
+			// Areas just added by this call are the only ones with neither effect nor box, so this
+			// tags them to this box without touching earlier ones.
+			using (List<SkillRangeArea>.Enumerator enumerator2 = areas.GetEnumerator())
+			{
+				while (enumerator2.MoveNext())
+				{
+					SkillRangeArea current2 = enumerator2.Current;
+					if (current2.Effect == null && current2.BoxInfo == null)
+					{
+						current2.BoxInfo = boxInfo;
+						current2.SourceSkill = skill;
+					}
+				}
+			}
+		}
+
+		private static void AddEffectTarget(List<EffectTarget> targets, TA41 target, SkillEffect effect, byte index, bool isDirect, byte factor)
+		{
+			if (!target.P91B2)
+			{
+				targets.Add(PrivaLix.Create<EffectTarget>(new EffectTarget
+				{
+					Index = index,
+					Effect = effect,
+					Target = target,
+					IsDirect = isDirect,
+					Factor = factor
+				}));
+			}
+		}
+
+		/// <summary>
+		/// Shape and user-selected ranges only add areas and return an empty list; only object
+		/// ranges yield units, each with index 0, factor 1 and direct.
+		/// </summary>
+		public static List<KeyValuePair<TA41, TargetInfo>> GetTargets(TA41 caster, Skill skill, SkillRangeInfo range, List<SkillRangeArea> areas)
+		{
+			List<KeyValuePair<TA41, TargetInfo>> list = PrivaLix.Create<List<KeyValuePair<TA41, TargetInfo>>>(new List<KeyValuePair<TA41, TargetInfo>>());
+			list.Clear();
+			if (range.RangeType == RangeTypeEnum.Shape)
+			{
+				SkillRangeArea area = CreateRangeArea(caster.P9256, caster.P105364D, caster, skill.SkillType == SkillType.Shoudong360, range);
+				if (area != null)
+				{
+					areas.Add(area);
+				}
+			}
+			else if (range.RangeType == RangeTypeEnum.UserSelGrid)
+			{
+				AI_Hero hero = AI_Hero.As(caster);
+				T1047A14 grid = (hero != null) ? hero.GetSDGrid() : null;
+				// A user-selected range with no chosen grid produces no area at all.
+				if (hero != null && grid != null)
+				{
+					SkillRangeArea area2 = CreateRangeArea(grid, 0, caster, skill.SkillType == SkillType.Shoudong360, range);
+					if (area2 != null)
+					{
+						areas.Add(area2);
+					}
+				}
+			}
+			else
+			{
+				List<TA41> units = PrivaLix.Create<List<TA41>>(new List<TA41>());
+				units.Clear();
+				TCD84.M5E97(caster, range.SelfOrEnemy == SelfOrEnemyEnum.Self, range.ObjectType, range.SubObjectType, range.IsSelf, range._3rdObjectTypeIntArray, range._3rdObjectTypeFloat, range.HeroOrArmy, units);
+				if (units.Count > 0)
+				{
+					foreach (TA41 current in units)
+					{
+						list.Add(PrivaLix.Create<KeyValuePair<TA41, TargetInfo>>(new KeyValuePair<TA41, TargetInfo>(current, PrivaLix.Create<TargetInfo>(new TargetInfo
+						{
+							Index = 0,
+							Factor = 1,
+							IsDirect = true
+						}))));
+					}
+				}
+			}
+			return list;
+		}
+
+		private static SkillRangeArea CreateRangeArea(T1047A14 origin, short rangeOffset, TA41 caster, bool freeDirection, SkillRangeInfo range)
+		{
+			XingzhuangEnum xingzhuang = range.Xingzhuang;
+			TEEAF gridMap = caster.P9114.GridMap;
+			AIDirection direction = AIDirection.None;
+			float angle = T8ABB.M175E4D2(caster.F2447226, caster.F7227);
+			// Free-direction skills take the raw facing; others snap it, shift the origin by the
+			// range offset and then turn by the range's own direction.
+			if (freeDirection)
+			{
+				direction = T8ABB.M181E5C0(angle);
+			}
+			else
+			{
+				direction = T8ABB.ME5C0(angle);
+				origin = range.OffsetYuandian(gridMap, origin, direction);
+				// An offset that leaves the map cancels the area.
+				if (origin == null)
+				{
+					return null;
+				}
+				direction = T8ABB.ME4F8(direction, range.Direction);
+			}
+			byte gridIndex = origin.F446F4BB;
+			// Odd grid indices use the alternate shape table, as the rows are staggered.
+			bool isSpecial = gridIndex % 2 != 0;
+			RangeShape shape = MonoEX.Singleton<SData_RangeXingzhuang>.Single.Get(range.FanweiType, xingzhuang, isSpecial, direction);
+			// Only rectangles have a width; length and width are at least 1 before the offset is
+			// added.
+			short width = (xingzhuang != XingzhuangEnum.Rect) ? ((short)0) : Math.Max((short)1, range.XingzhuangCanshu2);
+			short length = Math.Max((short)1, range.XingzhuangCanshu1);
+			length += rangeOffset;
+			return PrivaLix.Create<SkillRangeArea>(new SkillRangeArea
+			{
+				Length = length,
+				Width = width,
+				Origin = origin,
+				Shape = shape,
+				Direction = direction
+			});
+		}
+
+		public static void CollectEffectTargets(TA41 caster, Skill skill, SkillEffect effect, List<EffectTarget> targets, List<SkillRangeArea> areas)
+		{
+			List<KeyValuePair<TA41, TargetInfo>> list = GetTargets(caster, skill, effect.SkillRange, areas);
+			foreach (KeyValuePair<TA41, TargetInfo> current in list)
+			{
+				TargetInfo value = current.Value;
+				AddEffectTarget(targets, current.Key, effect, value.Index, value.IsDirect, value.Factor);
+			}
+			// Areas still untagged after the target pass belong to this effect.
+			foreach (SkillRangeArea current2 in areas)
+			{
+				if (current2.Effect == null && current2.BoxInfo == null)
+				{
+					current2.Effect = effect;
+					current2.SourceSkill = skill;
+				}
+			}
+		}
+
+		public static void ApplyEffect(TA41 caster, TA41 target, Skill skill, SkillEffect effect, short level, DieEffect dieEffect, byte factor, bool directOnly)
+		{
+			HeroOrArmyEnum heroOrArmy = effect.SkillRange.HeroOrArmy;
+			if (!target.P91B2 && effect.SkillRange.CheckHeroOrArmy(target))
+			{
+				ApplyEffectByMode(caster, target, skill, effect, level, dieEffect, factor, directOnly ? ApplyMode.HitOnly : ApplyMode.Both);
+			}
+			// Troop spread applies only to heroes with living soldiers, when the effect is not
+			// hero-only and not direct-only.
+			if (target.P9691B2 != 0 || heroOrArmy == HeroOrArmyEnum.Hero || directOnly || target.F7206.F49971C <= 0)
+			{
+				return;
+			}
+			// Only the first living soldier gets the state, as the state is stored on the shared
+			// army object.
+			List<TCDBD>.Enumerator enumerator = target.F7206.F419616.GetEnumerator();
+			while (enumerator.MoveNext())
+			{
+				TCDBD current = enumerator.Current;
+				if (!current.P91B2)
+				{
+					ApplyEffectByMode(caster, current, skill, effect, level, dieEffect, factor, ApplyMode.StateOnly);
+					break;
+				}
+			}
+		}
+
+		private static void ApplyEffectByMode(TA41 caster, TA41 target, Skill skill, SkillEffect effect, short level, DieEffect dieEffect, byte factor, ApplyMode mode)
+		{
+			// Enemy effects do nothing to targets the check says are not hostile to the caster.
+			if (effect.SkillRange.SelfOrEnemy == SelfOrEnemyEnum.Enemy && !target.P9134.ME4F7(caster))
+			{
+				return;
+			}
+			// Instant effects (hits and energy or current-HP edits) are applied only in modes that
+			// allow hits, never as lasting states.
+			if (effect.EffectType == SkillEffectType.Hit || effect.EffectType == SkillEffectType.Zhili || ((effect.EffectType == SkillEffectType.ZhiliEditAttr || effect.EffectType == SkillEffectType.EditAttr) && (effect.ShuxingType == SkillDVType.nengliang || effect.ShuxingType == SkillDVType.currhp)))
+			{
+				if (mode == ApplyMode.HitOnly || mode == ApplyMode.Both)
+				{
+					ApplyInstantEffect(caster, target, skill, effect, level, true, dieEffect, factor);
+				}
+				return;
+			}
+			float totalLostTime = caster.P9114.TotalLostTime;
+			// Escape, refresh and charm are resolved at once and skip the lasting state.
+			if (effect.EffectType == SkillEffectType.State && TryApplySpecialState(caster, target, effect, level))
+			{
+				return;
+			}
+			if (mode == ApplyMode.StateOnly || mode == ApplyMode.Both)
+			{
+				if (effect.SkillRange.HeroOrArmy == HeroOrArmyEnum.Hero || effect.SkillRange.HeroOrArmy == HeroOrArmyEnum.HeroAndSoldiers)
+				{
+					if (!target.F7206.F6CDD.P91B2)
+					{
+						target.F7206.F6CDD.P127360E.M73246F(totalLostTime, caster, skill, effect, level);
+					}
+				}
+				if (effect.SkillRange.HeroOrArmy == HeroOrArmyEnum.Soldiers || effect.SkillRange.HeroOrArmy == HeroOrArmyEnum.HeroAndSoldiers)
+				{
+					target.F7206.P127360E.M73246F(totalLostTime, caster, skill, effect, level);
+				}
+			}
+		}
+
+		public static void ApplyInstantEffect(TA41 caster, TA41 target, Skill skill, SkillEffect effect, short level, bool isAdd, DieEffect dieEffect, byte factor)
+		{
+			switch (effect.EffectType)
+			{
+			case SkillEffectType.EditAttr:
+			case SkillEffectType.ZhiliEditAttr:
+				ApplyEditAttr(caster, target, skill, effect, level, isAdd, dieEffect, factor);
+				break;
+			case SkillEffectType.Hit:
+			case SkillEffectType.Zhili:
+				ApplyHit(caster, target, skill, effect, level, dieEffect, factor);
+				break;
+			case SkillEffectType.State:
+				ApplyStateEffect(caster, target, effect, level, isAdd, dieEffect);
+				break;
+			}
+		}
+
+		private static void ApplyStateEffect(TA41 caster, TA41 target, SkillEffect effect, int level, bool isAdd, DieEffect dieEffect)
+		{
+			SkillEffectBOOLST zhuangtai = effect.Zhuangtai;
+			if (zhuangtai != SkillEffectBOOLST.CDEditor)
+			{
+				return;
+			}
+			ApplyCDEdit(caster, target, effect, level, isAdd, dieEffect);
+		}
+
+		private static void ApplyCDEdit(TA41 caster, TA41 target, SkillEffect effect, int level, bool isAdd, DieEffect dieEffect)
+		{
+			if (target.P9691B2 != 0)
+			{
+				return;
+			}
+			// The unit-type check above means only heroes reach this cast.
+			AI_Hero hero = target as AI_Hero;
+			if (hero.ShoudongSkill == null)
+			{
+				return;
+			}
+			SkillTriggerInfo skillTrigger = hero.ShoudongSkill.SkillTrigger;
+			if (skillTrigger == null || (skillTrigger.TriggerStart != ConditionTriggerEnum.CD && skillTrigger.TriggerStart != ConditionTriggerEnum.CD_StartFull))
+			{
+				return;
+			}
+			// An already active manual skill is left as is; otherwise its cooldown timer is
+			// rebuilt from the current battle time.
+			if (!hero.ShoudongIsActived)
+			{
+				hero.ShoudongCDFullTime = hero.ShoudongCDStartTime + hero.ShoudongCDTime;
+				float totalLostTime = hero.P9114.TotalLostTime;
+				hero.F7206.F6CDE.ME978(totalLostTime, 0f, hero.ShoudongCDFullTime - (totalLostTime - hero.ShoudongCDStartTime));
+			}
+		}
+
+		private static bool TryApplySpecialState(TA41 caster, TA41 target, SkillEffect effect, int level)
+		{
+			switch (effect.Zhuangtai)
+			{
+			case SkillEffectBOOLST.Taopao:
+				// Escape removes all current HP of troops without immunity; heroes are unaffected
+				// but the state is still consumed.
+				if (target.P9691B2 == UnitType.Soldiers && !target.P127360E.M86B0B6(new SkillEffectBOOLST[]
+				{
+					SkillEffectBOOLST.Mianyi_Taopao,
+					SkillEffectBOOLST.Mianyi_All
+				}))
+				{
+					target.Lost_HP(target.P128360E, caster, DieEffect.Taopao, true, PiaoXueType.None, 0);
+				}
+				return true;
+			case SkillEffectBOOLST.Shuaxin:
+				target.F7206.F6CDD.ActiveShoudong(true);
+				return true;
+			case SkillEffectBOOLST.Meihuo:
+			{
+                if (target.P9691B2 == UnitType.Soldiers && !target.P127360E.M86B0B6(new SkillEffectBOOLST[]
+				{
+					SkillEffectBOOLST.Mianyi_Meihuo,
+					SkillEffectBOOLST.Mianyi_All
+				}))
+				{
+					(target as TCDBD).M30913BC(caster.P9114.TotalLostTime, caster);
+				}
+				return true;
+			}
+			default:
+				return false;
+			}
+		}
+
+		public static void ApplyPassiveSkillAttrs(Skill skill, short level, HeroOrArmyEnum heroOrArmy, I_AAttr hpMax, I_AAttr hpRecover, I_AAttr physicalAttack, I_AAttr physicalDefense, I_AAttr defenseRate, I_AAttr rage, I_AAttr critRate, I_AAttr speed, I_AAttr magicAttack, I_AAttr magicDefense, I_AAttr energy, I_AAttr energyRecover, I_AAttr constitution, I_AAttr strength, I_AAttr intelligence, I_AAttr command, I_AAttr currentHp)
+		{
+			// Only lasting passive skills adjust attributes.
+			if (skill == null || skill.SkillType != SkillType.BeiDongChiXu)
+			{
+				return;
+			}
+			using (List<SkillEffect>.Enumerator enumerator = skill.TakeEffects.GetEnumerator())
+			{
+				while (enumerator.MoveNext())
+				{
+					SkillEffect current = enumerator.Current;
+					ApplyPassiveEffectAttrs(current, level, heroOrArmy, hpMax, hpRecover, physicalAttack, physicalDefense, defenseRate, rage, critRate, speed, magicAttack, magicDefense, energy, energyRecover, constitution, strength, intelligence, command, currentHp);
+				}
+			}
+		}
+
+		public static void ApplyPassiveEffectAttrs(SkillEffect effect, short level, HeroOrArmyEnum heroOrArmy, I_AAttr hpMax, I_AAttr hpRecover, I_AAttr physicalAttack, I_AAttr physicalDefense, I_AAttr defenseRate, I_AAttr rage, I_AAttr critRate, I_AAttr speed, I_AAttr magicAttack, I_AAttr magicDefense, I_AAttr energy, I_AAttr energyRecover, I_AAttr constitution, I_AAttr strength, I_AAttr intelligence, I_AAttr command, I_AAttr currentHp)
+		{
+			SkillRangeInfo skillRange = effect.SkillRange;
+			// Passive edits apply only to attribute edits aimed at the caster alone.
+			if (effect.EffectType != SkillEffectType.EditAttr || skillRange.RangeType != RangeTypeEnum.Obj || skillRange.SelfOrEnemy != SelfOrEnemyEnum.Self || skillRange.ObjectType != RangeTriggerEnum.Onlyme)
+			{
+				return;
+			}
+			// A hero-only effect skips soldier attributes and a soldier-only effect skips hero
+			// ones.
+			if ((heroOrArmy == HeroOrArmyEnum.Hero && skillRange.HeroOrArmy == HeroOrArmyEnum.Soldiers) || (heroOrArmy == HeroOrArmyEnum.Soldiers && skillRange.HeroOrArmy == HeroOrArmyEnum.Hero))
+			{
+				return;
+			}
+			float value = effect.GetEditAttrV(level);
+			I_AAttr attr = null;
+			switch (effect.ShuxingType)
+			{
+			case SkillDVType.hpmap:
+				attr = hpMax;
+				break;
+			case SkillDVType.wugong:
+				attr = physicalAttack;
+				break;
+			case SkillDVType.wufang:
+				attr = physicalDefense;
+				break;
+			case SkillDVType.fyl:
+				attr = defenseRate;
+				break;
+			case SkillDVType.nu:
+				attr = rage;
+				break;
+			case SkillDVType.bsjgl:
+				attr = critRate;
+				break;
+			case SkillDVType.speed:
+				attr = speed;
+				break;
+			case SkillDVType.fagong:
+				attr = magicAttack;
+				break;
+			case SkillDVType.fafang:
+				attr = magicDefense;
+				break;
+			case SkillDVType.nengliang:
+				attr = energy;
+				break;
+			case SkillDVType.CurrHpWithOutMaxHP:
+				attr = currentHp;
+				break;
+			case SkillDVType.nenglianghuifu:
+			{
+				short maxNengliangHuifu = MonoEX.Singleton<SData_FightKeyValue>.Single.MaxNengliangHuifu;
+				// Energy recovery is capped at the configured maximum.
+				value = ((value <= maxNengliangHuifu) ? value : maxNengliangHuifu);
+				attr = energyRecover;
+				break;
+			}
+			case SkillDVType.hphuifu:
+				attr = hpRecover;
+				break;
+			case SkillDVType.tipo:
+				attr = constitution;
+				break;
+			case SkillDVType.wuli:
+				attr = strength;
+				break;
+			case SkillDVType.zhili:
+				attr = intelligence;
+				break;
+			case SkillDVType.tongshuai:
+				attr = command;
+				break;
+			default:
+				return;
+			}
+			switch (effect.HitType)
+			{
+			case SkillHitType.Jia:
+				attr.JiaAddV(value);
+				break;
+			case SkillHitType.JiaBfb:
+				attr.JiaAddBFB(value);
+				break;
+			case SkillHitType.Jian:
+				attr.JiaAddV(-value);
+				break;
+			case SkillHitType.JianBfb:
+				attr.JiaAddBFB(-value);
+				break;
+			}
+		}
+
+		private static void ApplyEditAttr(TA41 caster, TA41 target, Skill skill, SkillEffect effect, int level, bool isAdd, DieEffect dieEffect, byte factor)
+		{
+			// Magic-based edits scale with the caster's magic attack like a hit; plain edits use
+			// the table value.
+			float value = (effect.EffectType != SkillEffectType.ZhiliEditAttr) ? effect.GetEditAttrV(level) : (effect.GetHitPercent(level) * GetMagicAttack(caster) + effect.GetSkillHit(level));
+			I_AAttr aAttr;
+			switch (effect.ShuxingType)
+			{
+			case SkillDVType.currhp:
+			{
+				switch (effect.HitType)
+				{
+				case SkillHitType.Jia:
+					// Healing applies only when the target passes this flag; damage is applied
+					// without that check.
+					if (target.P9134.P13435E8)
+					{
+						int amount = (int)value;
+						target.Add_HP(caster, amount, effect.PiaoXue, true);
+					}
+					break;
+				case SkillHitType.JiaBfb:
+					if (target.P9134.P13435E8)
+					{
+						// Percent heal or damage is taken of current HP here, and of max HP in the
+						// next case.
+						int amount = (int)(target.P128360E * value);
+						target.Add_HP(caster, amount, effect.PiaoXue, true);
+					}
+					break;
+				case SkillHitType.Jian:
+				{
+					int amount = (int)value;
+					target.Lost_HP(amount, caster, dieEffect, skill.SkillType != SkillType.General, TA41.MD874(skill, effect), factor);
+					break;
+				}
+				case SkillHitType.JianBfb:
+				{
+					int amount = (int)(target.P128360E * value);
+					target.Lost_HP(amount, caster, dieEffect, skill.SkillType != SkillType.General, TA41.MD874(skill, effect), factor);
+					break;
+				}
+				}
+				return;
+			}
+			case SkillDVType.CurrHpWithOutMaxHP:
+			{
+				switch (effect.HitType)
+				{
+				case SkillHitType.Jia:
+					if (target.P9134.P13435E8)
+					{
+						int amount = (int)value;
+						target.Add_HP(caster, amount, effect.PiaoXue, true);
+					}
+					break;
+				case SkillHitType.JiaBfb:
+					if (target.P9134.P13435E8)
+					{
+						int amount = (int)(target.P111362B.ToFloat() * value);
+						target.Add_HP(caster, amount, effect.PiaoXue, true);
+					}
+					break;
+				case SkillHitType.Jian:
+				{
+					int amount = (int)value;
+					target.Lost_HP(amount, caster, dieEffect, skill.SkillType != SkillType.General, TA41.MD874(skill, effect), factor);
+					break;
+				}
+				case SkillHitType.JianBfb:
+				{
+					int amount = (int)(target.P111362B.ToFloat() * value);
+					target.Lost_HP(amount, caster, dieEffect, skill.SkillType != SkillType.General, TA41.MD874(skill, effect), factor);
+					break;
+				}
+				}
+				return;
+			}
+			case SkillDVType.nengliang:
+			{
+				AI_Hero hero = AI_Hero.As(target);
+				if (hero != null && hero.PowerAttr != null)
+				{
+					switch (effect.HitType)
+					{
+					case SkillHitType.Jia:
+						hero.PowerAttr.ME49B((int)value, effect.PiaoXue);
+						break;
+					case SkillHitType.JiaBfb:
+					{
+						int powerMax = hero.PowerAttr.P35EE;
+						int amount = (int)(powerMax * value);
+						hero.PowerAttr.ME49B(amount, effect.PiaoXue);
+						break;
+					}
+					case SkillHitType.Jian:
+						hero.PowerAttr.M212E49B((int)value, true);
+						break;
+					case SkillHitType.JianBfb:
+					{
+						int powerMax = hero.PowerAttr.P35EE;
+						int amount = (int)(powerMax * value);
+						hero.PowerAttr.M212E49B(amount, true);
+						break;
+					}
+					}
+				}
+				return;
+			}
+			case SkillDVType.hpmap:
+				aAttr = target.P111362B;
+				break;
+			case SkillDVType.wugong:
+				aAttr = target.P112362B;
+				break;
+			case SkillDVType.wufang:
+				aAttr = target.P122360D;
+				break;
+			case SkillDVType.fyl:
+				aAttr = target.P123360D;
+				break;
+			case SkillDVType.nu:
+				aAttr = target.P121360D;
+				break;
+			case SkillDVType.bsjgl:
+				aAttr = target.P124360D;
+				break;
+			case SkillDVType.speed:
+				aAttr = target.P362B;
+				break;
+			case SkillDVType.fagong:
+				aAttr = target.P113362B;
+				break;
+			case SkillDVType.fafang:
+				aAttr = target.P114362B;
+				break;
+			case SkillDVType.nenglianghuifu:
+			{
+				Debug.Log("<color=#FAd0e9>英雄-----------------------" + caster.P9491FC + "-----Add-----" + target.P9491FC + ">>>>>>>>>>>>>>>>>>>>" + value + "</color>");
+				short maxNengliangHuifu = MonoEX.Singleton<SData_FightKeyValue>.Single.MaxNengliangHuifu;
+				value = ((value <= maxNengliangHuifu) ? value : maxNengliangHuifu);
+				aAttr = target.P119362A;
+				break;
+			}
+			case SkillDVType.hphuifu:
+				aAttr = target.P360D;
+				break;
+			case SkillDVType.tipo:
+				aAttr = target.P115362B;
+				break;
+			case SkillDVType.wuli:
+				aAttr = target.P362A;
+				break;
+			case SkillDVType.zhili:
+				aAttr = target.P117362A;
+				break;
+			case SkillDVType.tongshuai:
+				aAttr = target.P118362A;
+				break;
+			default:
+				return;
+			}
+			// When a state is removed the sign flips, undoing the earlier change.
+			if (!isAdd)
+			{
+				value = -value;
+			}
+			float oldValue = aAttr.ToFloat();
+			switch (effect.HitType)
+			{
+			case SkillHitType.Jia:
+				aAttr.JiaAddV(value);
+				break;
+			case SkillHitType.JiaBfb:
+				aAttr.JiaAddBFB(value);
+				break;
+			case SkillHitType.Jian:
+				aAttr.JiaAddV(-value);
+				break;
+			case SkillHitType.JianBfb:
+				aAttr.JiaAddBFB(-value);
+				break;
+			}
+			target.OnAttrChanged();
+			// Raising max HP heals by the gain; lowering it trims current HP down to the new
+			// maximum.
+			if (aAttr == target.P111362B)
+			{
+				float newValue = aAttr.ToFloat();
+				float diff = newValue - oldValue;
+				if (diff > 0f)
+				{
+					target.Add_HP(caster, (int)diff, false, false);
+				}
+				else
+				{
+					int hpLoss = (target.P128360E > newValue) ? target.P128360E - (int)newValue : 0;
+					target.Lost_HP(hpLoss, caster, DieEffect.Putong, false, PiaoXueType.None, 0);
+				}
+			}
+		}
+
+		private static void ApplyHit(TA41 caster, TA41 target, Skill skill, SkillEffect effect, int level, DieEffect dieEffect, byte factor)
+		{
+			// Hero casters use hero stats; troop casters use army stats and never count as skill
+			// damage.
+			if (AI_Hero.As(caster) != null)
+			{
+				if (target.P9691B2 == UnitType.Soldiers)
+				{
+					int damage = (effect.EffectType == SkillEffectType.Zhili) ? CalcMagicDamageToArmy(caster, effect, level, (target as TCDBD).F7206) : CalcPhysicalDamageToArmy(caster, effect, level, (target as TCDBD).F7206);
+					if (damage > 0)
+					{
+						target.Lost_HP(damage, caster, dieEffect, skill.SkillType != SkillType.General, TA41.MD874(skill, effect), factor);
+					}
+				}
+				else if (target.P9691B2 == UnitType.Hero)
+				{
+					int heroDamage;
+					int soldierDamage;
+					if (effect.EffectType == SkillEffectType.Zhili)
+					{
+						CalcMagicDamageToHero(caster, effect, level, target as AI_Hero, out heroDamage, out soldierDamage);
+					}
+					else
+					{
+						CalcPhysicalDamageToHero(caster, effect, level, target as AI_Hero, out heroDamage, out soldierDamage);
+					}
+					if (heroDamage > 0)
+					{
+						target.Lost_HP(heroDamage, caster, dieEffect, skill.SkillType != SkillType.General, TA41.MD874(skill, effect), factor);
+					}
+					if (soldierDamage > 0)
+					{
+						(target as AI_Hero).F7206.M29BE(soldierDamage, caster);
+					}
+				}
+			}
+			else if (caster.P9691B2 == UnitType.Soldiers)
+			{
+				if (target.P9691B2 == UnitType.Soldiers)
+				{
+					int damage2 = (effect.EffectType == SkillEffectType.Zhili) ? CalcArmyMagicDamageToArmy((caster as TCDBD).F7206, effect, level, (target as TCDBD).F7206) : CalcArmyPhysicalDamageToArmy((caster as TCDBD).F7206, effect, level, (target as TCDBD).F7206);
+					if (damage2 > 0)
+					{
+						target.Lost_HP(damage2, caster, dieEffect, false, TA41.MD874(skill, effect), factor);
+					}
+				}
+				else if (target.P9691B2 == UnitType.Hero)
+				{
+					int heroDamage2;
+					int soldierDamage2;
+					if (effect.EffectType == SkillEffectType.Zhili)
+					{
+						CalcArmyMagicDamageToHero((caster as TCDBD).F7206, effect, level, target as AI_Hero, out heroDamage2, out soldierDamage2);
+					}
+					else
+					{
+						CalcArmyPhysicalDamageToHero((caster as TCDBD).F7206, effect, level, target as AI_Hero, out heroDamage2, out soldierDamage2);
+					}
+					if (heroDamage2 > 0)
+					{
+						target.Lost_HP(heroDamage2, caster, dieEffect, false, TA41.MD874(skill, effect), factor);
+					}
+					if (soldierDamage2 > 0)
+					{
+						(target as AI_Hero).F7206.M29BE(soldierDamage2, caster);
+					}
+				}
+			}
+		}
+	}
+}

@@ -1,0 +1,10 @@
+namespace MelneLor
+{
+	/// <summary>
+	/// Holds only the flag colour index.
+	/// </summary>
+	public struct SquareFlagResources
+	{
+		public byte FlogColorIndex;
+	}
+}

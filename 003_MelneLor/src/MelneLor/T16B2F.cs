@@ -1,0 +1,1346 @@
+namespace MelneLor
+{
+	using System.Collections.Generic;
+	using System;
+
+	public class T16B2F : TA41
+	{
+		public float F2897;
+
+		public float F6F9E;
+
+		public float FE439 = 0.2f;
+
+		public T25D8 F6CDF = PrivaLix.Create<T25D8>(new T25D8(Attr_Type.Speed));
+
+		public T25D8 F6CE8 = PrivaLix.Create<T25D8>(new T25D8(Attr_Type.MaxQiXue));
+
+		public T25D8 F6CE9 = PrivaLix.Create<T25D8>(new T25D8(Attr_Type.WuGong));
+
+		public T25D8 F6CE0 = PrivaLix.Create<T25D8>(new T25D8(Attr_Type.NuQi));
+
+		public T25D8 F6CE1 = PrivaLix.Create<T25D8>(new T25D8(Attr_Type.WuFang));
+
+		public T25D8 F6CE2 = PrivaLix.Create<T25D8>(new T25D8(Attr_Type.FaFang));
+
+		public T25D8 F6CE3 = PrivaLix.Create<T25D8>(new T25D8(Attr_Type.FaFang));
+
+		public TF0E F95B4 = PrivaLix.Create<TF0E>(new TF0E());
+
+		public TF0E F9594 = PrivaLix.Create<TF0E>(new TF0E());
+
+		public TF0E F95F4 = PrivaLix.Create<TF0E>(new TF0E());
+
+		public T107C11A F95D4 = PrivaLix.Create<T107C11A>(new T107C11A());
+
+		public List<T7190> F409636 = PrivaLix.Create<List<T7190>>(new List<T7190>());
+
+		public List<TCDBD> F419616 = PrivaLix.Create<List<TCDBD>>();
+
+		public HashSet<TA41> F429682 = PrivaLix.Create<HashSet<TA41>>();
+
+		public HashSet<TA41> F439662 = PrivaLix.Create<HashSet<TA41>>();
+
+		public int F48973C = -1;
+
+		public ArmySquareInfo F6CDC;
+
+		public AI_Hero F6CDD;
+
+		public T71D9 F6CDE;
+
+		private float staminaConst;
+
+		private float staminaFactor;
+
+		private float spiritConst;
+
+		private float spiritFactor;
+
+		public float F973C;
+
+		public float F971C;
+
+		public float F9636;
+
+		public float F9616;
+
+		public float F9682;
+
+		public float F9662;
+
+		public float F3495B4;
+
+		public float F359594;
+
+		public float F3695F4;
+
+		public int F3795D4;
+
+		public float F559594 = 999999f;
+
+		public TCDBD F38973C;
+
+		public T729D F39971C;
+
+		public ArmyFlag F4495B4;
+
+		public T6B2F F459594;
+
+		public bool F4695F4;
+
+		public bool F4795D4;
+
+		public int F49971C;
+
+		public T16B2F F509636;
+
+		public ArmyInfo F519616;
+
+		public TAC29 F529682;
+
+		private T8ADA actionHelper;
+
+		private float readyTime;
+
+		private TA41 enemyFrontUnit;
+
+		private TA41 ownFrontUnit;
+
+		private T7190 chargeSound;
+
+		private TA41 blockingEnemy;
+
+		private List<TAD16> pendingCommands = PrivaLix.Create<List<TAD16>>();
+
+		public T16B2F(AI_Battlefield A_0)
+		{
+			this.ownerBattlefield = A_0;
+			this.actionHelper = PrivaLix.Create<T8ADA>(new T8ADA(this));
+			this.F7206 = this;
+		}
+
+		public override short P105364D => this.F519616.ModelRange;
+
+		public override int P9491FC => this.F519616.ID;
+
+		public void ME51C()
+		{
+			this.staminaFactor = MelneLor.MonoEX.Singleton<SData_FightKeyValueMath>.Single.Get(this.P7358).NTiliBeishu;
+			this.staminaConst = MelneLor.MonoEX.Singleton<SData_FightKeyValue>.Single.CTili;
+			this.spiritFactor = MelneLor.MonoEX.Singleton<SData_FightKeyValueMath>.Single.Get(this.P7358).NJingshenBeishu;
+			this.spiritConst = MelneLor.MonoEX.Singleton<SData_FightKeyValue>.Single.Cjingshen;
+			this.F6CDF.SetV(this.F519616.Speed);
+			this.F529682 = PrivaLix.Create<TAC29>(new TAC29(this));
+			this.FE439 = ((this.P9591DC == ArmyFlag.Attacker) ? MelneLor.MonoEX.Singleton<SData_FightKeyValue>.Single.ArmyWaitTime : MelneLor.MonoEX.Singleton<SData_FightKeyValue>.Single.OtherArmyWaitTime);
+			this.M9E59();
+		}
+
+		public short P7358 
+		{
+			get
+			{
+				FightParameter fightParameter = this.P9114.GetFightParameter();
+				if (this.F4495B4 != ArmyFlag.Attacker)
+				{
+					return fightParameter.RightMajestyLevel;
+				}
+				return fightParameter.LeftMajestyLevel;
+			}
+		}
+
+		public void M9E59()
+		{
+			bool isFastCalculation = this.P9114.GetFightParameter().IsFastCalculation;
+			this.F4795D4 = (this.F4695F4 = T16B2F.M6E1C(isFastCalculation, (this.P9591DC == ArmyFlag.Attacker) ? this.P9114.LeftZhenType : this.P9114.RightZhenType));
+		}
+
+		public override float P9154 => this.FE439;
+
+		public float P5C8E
+        {
+			get
+			{
+				// Saturating curve: it approaches staminaConst as F9682 grows. For example, a
+				// constant of 10, a stat of 50 and a factor of 50 give 5, before F9662 is added.
+				var fSudu = this.staminaConst * this.F9682 / (this.F9682 + this.staminaFactor);
+				return fSudu + this.F9662;
+			}
+		}
+
+		public float PD129
+        {
+			get
+			{
+				var fSudu = this.spiritConst * this.F9636 / (this.F9636 + this.spiritFactor);
+				return fSudu + this.F9662;
+			}
+		}
+
+		public void M29BE(int A_0, TA41 A_1)
+		{
+			if (A_0 == 0)
+			{
+				return;
+			}
+			int waitingCount = 0;
+			foreach (TCDBD item in this.F419616)
+			{
+				if (item.P91B2)
+				{
+					continue;
+				}
+				if (item.P9276 != HeroST.Fighting)
+				{
+					waitingCount++;
+					continue;
+				}
+				// Damage is spread across fighting soldiers in list order, each taking at most its
+				// current value from P128360E.
+				int damage = Math.Min(item.P128360E, A_0);
+				A_0 -= damage;
+				item.Lost_HP(damage, A_1, DieEffect.Putong, false, PiaoXueType.None, 0);
+				if (A_0 <= 0)
+				{
+					break;
+				}
+			}
+			// The remainder is split evenly by integer division among waiting soldiers. For
+			// example, 7 left over 3 waiting gives 2 each. All soldiers receive that share, not
+			// only the waiting ones, with the flag set to true.
+			if (waitingCount > 0)
+			{
+				int share = A_0 / waitingCount;
+				if (share > 0)
+				{
+					foreach (TCDBD item2 in this.F419616)
+					{
+						item2.Lost_HP(share, A_1, DieEffect.Putong, true, PiaoXueType.None, 0);
+					}
+				}
+			}
+		}
+
+		public override I_AAttr P119362A => this.F95B4;
+
+		public override I_AAttr P360D => this.F95B4;
+
+		public void MB523()
+		{
+			// Without a hero, a default stat of 100 feeds the per-level formulas.
+			var heroStat = this.F6CDD == null ? 100 : (int)this.F6CDD.P118362A.ToFloat();
+			this.F6CE1.SetV((int)(this.F519616.CalculationWufang(this.F6CDC.soldiersLevel, heroStat) * F6F9E));
+			this.F6CE8.SetV((int)(this.F519616.CalculationHP(this.F6CDC.soldiersLevel, heroStat) * F6F9E));
+			this.F6CE9.SetV((int)(this.F519616.CalculationWugong(this.F6CDC.soldiersLevel, heroStat) * F6F9E));
+			this.F6CE2.SetV((int)(this.F519616.CalculationFafang(this.F6CDC.soldiersLevel, heroStat) * F6F9E));
+			this.F6CE3.SetV((int)(this.F519616.CalculationFagong(this.F6CDC.soldiersLevel, heroStat) * F6F9E));
+			this.F6CE0.SetV(this.F519616.CalculationNu(this.F6CDC.soldiersLevel, heroStat));
+			this.F973C = this.F6CE9.ToFloat();
+			this.F971C = this.F6CE3.ToFloat();
+			this.F9616 = this.F6CE0.ToFloat();
+			this.F9682 = this.F6CE1.ToFloat();
+			this.F9662 = this.F9594.ToFloat();
+			this.F3495B4 = this.F95F4.ToFloat();
+			this.F3695F4 = this.F6CE8.ToFloat();
+			this.F359594 = this.F6CDF.ToFloat();
+			this.F9636 = this.F6CE2.ToFloat();
+			// The Cnu constant divided by the sum of F9616 and the level value Nnu, with the
+			// bonuses then applied and the result scaled by 100 to an integer. For example, 2 /
+			// (10 + 10) = 0.1, which with zero bonuses gives 10.
+			float value = MelneLor.MonoEX.Singleton<SData_FightKeyValue>.Single.Cnu / (this.F9616 + MelneLor.MonoEX.Singleton<SData_FightKeyValueMath>.Single.Get(this.P7358).Nnu);
+			this.F3795D4 = (int)((value + this.F95F4.P6BBD) * (1f + this.F95F4.P6BDB) * 100f);
+		}
+
+		public void M4088(float A_0, float A_1)
+		{
+			this.F38973C = null;
+			float nearest = 1E+08f;
+			foreach (TCDBD item in this.F419616)
+			{
+				if (!item.P91B2)
+				{
+					float distance = T8ABB.M173E4D2(item.P9256.F528C, item.P9256.F4449993, A_0, A_1);
+					if (distance < nearest)
+					{
+						nearest = distance;
+						this.F38973C = item;
+					}
+				}
+			}
+		}
+
+		public bool P8A22 => this.P9114.LeftZhenType != ZhenfaInfo.ZhenfaTypeEnum.Zhihui;
+
+		public override bool P91B2
+		{
+			get
+			{
+				if ((this.F6CDD == null || this.F6CDD.P91B2) && this.F419616.Count < 1)
+				{
+					return true;
+				}
+				return false;
+			}
+		}
+
+		public override void OnAttrChanged()
+		{
+			this.MB523();
+		}
+
+		public override TAC29 P127360E => this.F529682;
+
+		public override void MountActor(float A_0, T7190 A_1)
+		{
+			this.ownerBattlefield.WorldActor.M445D(A_0, A_1.FC74C);
+		}
+
+		protected override void OnDie(TA41 A_0, float A_1)
+		{
+		}
+
+		public override void Lost_HP(int A_0, TA41 A_1, DieEffect A_2, bool A_3, PiaoXueType A_4, byte A_5)
+		{
+		}
+
+		public override void Add_HP(TA41 A_0, int A_1, bool A_2, bool A_3 = true)
+		{
+		}
+
+		protected override void PlayExplodedDieEffect(TA41 A_0)
+		{
+		}
+
+		protected override void PlayFlyDieEffect(TA41 A_0, byte A_1)
+		{
+		}
+
+		protected override void PlayEscapeEffect(float A_0, float A_1)
+		{
+		}
+
+		public override TA41 FindEnemy(bool A_0)
+		{
+			return null;
+		}
+
+		public override AI_Battlefield P9114 => this.ownerBattlefield;
+
+		public override float P989276 => this.F359594;
+
+		public override int P999256 => (int)this.F3695F4;
+
+		public override int P364D => this.F3795D4;
+
+		public override float P101364D => this.F9616;
+
+		public override void PlayHitAction(string A_0, float A_1, float A_2)
+		{
+			throw PrivaLix.Create<Exception>();
+		}
+
+		public override Skill[] P102364D => throw PrivaLix.Create<Exception>();
+
+		public override Skill[] P103364D => throw PrivaLix.Create<Exception>();
+
+		public override string[] P364A => throw PrivaLix.Create<Exception>();
+
+		public override short[] P107364A => throw PrivaLix.Create<Exception>();
+
+		public override short P108364A => throw PrivaLix.Create<Exception>();
+
+		public override int P109364A => 1;
+
+		public override T25D8 P362B => this.F6CDF;
+
+		public override T25D8 P111362B => this.F6CE8;
+
+		public override T25D8 P112362B => this.F6CE9;
+
+		public override T25D8 P113362B => this.F6CE3;
+
+		public override T25D8 P114362B => this.F6CE2;
+
+		public override T25D8 P121360D => this.F6CE0;
+
+		public override T25D8 P122360D => this.F6CE1;
+
+		public override TF0E P123360D => this.F9594;
+
+		public override TF0E P124360D => this.F95F4;
+
+		public override I_AAttr P115362B => this.F95B4;
+
+		public override I_AAttr P362A => this.F95B4;
+
+		public override I_AAttr P117362A => this.F95B4;
+
+		public override I_AAttr P118362A => this.F95B4;
+
+		public override Skill P104364D => null;
+
+		public override void SwapJinYuan(bool A_0)
+		{
+		}
+
+		public override T8ADA P9134 => this.actionHelper;
+
+		public void MCBED(float A_0)
+		{
+			this.P127360E.MB056(A_0);
+			if (this.F6CDD != null && !this.F6CDD.P91B2)
+			{
+				this.F6CDD.AddTime(A_0);
+			}
+		}
+
+		public void M5752()
+		{
+			foreach (var soldier in this.F419616)
+			{
+				if (!soldier.P91B2)
+				{
+					// Every live soldier must be the occupant of its own cell. Any mismatch
+					// throws.
+					if (soldier.P9256.F6956 == null || (object)soldier.P9256.F6956 != soldier)
+					{
+						throw PrivaLix.Create<Exception>(new Exception(string.Format(" sb x {0},z{1}", soldier.P9256.F445E2E, soldier.P9256.F446F4BB)));
+					}
+				}
+			}
+			// A live hero must occupy its own cell. A dead hero's cell may hold another unit, but
+			// only if it is empty.
+			if (this.F6CDD != null && (!this.F6CDD.P91B2 || (object)this.F6CDD.P9256.F6956 != this.F6CDD) && this.F6CDD.MD858().F6956 == null)
+			{
+				throw PrivaLix.Create<Exception>(new Exception(string.Format(" hero x {0},z{1}", this.F6CDD.P9256.F445E2E, this.F6CDD.P9256.F446F4BB)));
+			}
+		}
+
+		public override void DoAI()
+		{
+			this.P127360E.MB0FA();
+			// States F9E15 and F29E15 simply spend time. F39E15 tries to advance. F19E15 breaks
+			// out of the loop so that it can be switched to the fighting state below.
+			while (this.HasNotUsedTime)
+			{
+				if (this.F459594 == T6B2F.F19E15)
+				{
+					break;
+				}
+				switch (this.F459594)
+				{
+				case T6B2F.F9E15:
+				case T6B2F.F29E15:
+					this.ReduceAllTime();
+					break;
+				case T6B2F.F39E15:
+					T16B2F.MB516(this.P9114, this);
+					break;
+				default:
+					return;
+				}
+			}
+			if (this.F459594 == T6B2F.F19E15)
+			{
+				this.F459594 = T6B2F.F39E15;
+				this.MB50F(T6B2F.F49E15);
+			}
+		}
+
+		public static bool M6E1C(bool A_0, ZhenfaInfo.ZhenfaTypeEnum A_1)
+		{
+			// Zhihui stops the formation only when fast calculation is off. Chongfeng and Zhandou
+			// never stop, and every other type starts stopped.
+			if (A_1 == ZhenfaInfo.ZhenfaTypeEnum.Zhihui)
+			{
+				return !A_0;
+			}
+			return A_1 != ZhenfaInfo.ZhenfaTypeEnum.Chongfeng && A_1 != ZhenfaInfo.ZhenfaTypeEnum.Zhandou;
+		}
+
+		public void MF981()
+		{
+			if (this.F459594 < T6B2F.F49E15)
+			{
+				return;
+			}
+			if (this.F459594 == T6B2F.F49E15)
+			{
+				this.ReduceAllTime();
+			}
+			if (this.F459594 == T6B2F.F49E15 || this.F459594 == T6B2F.F59E15)
+			{
+				if (this.F6CDD != null && !this.F6CDD.P91B2)
+				{
+					this.F6CDD.DoAI();
+				}
+			}
+			if (this.F459594 == T6B2F.F49E15 || this.F459594 == T6B2F.F69E15)
+			{
+				foreach (var soldier in this.F419616)
+				{
+					if (!soldier.P91B2)
+					{
+						soldier.DoAI();
+					}
+				}
+			}
+		}
+
+		public void M29A9()
+		{
+			if (this.F459594 != T6B2F.F39E15 && this.F459594 != T6B2F.F59E15 && this.F459594 != T6B2F.F69E15)
+			{
+				return;
+			}
+			this.F459594 = T6B2F.F19E15;
+		}
+
+		/// <summary>
+		/// Requesting the hero-only state or the soldiers-only state while the other one is already
+		/// active merges into the combined state F49E15.
+		/// </summary>
+		public void MB50F(T6B2F A_0)
+		{
+			switch (A_0)
+			{
+			case T6B2F.F59E15:
+				if (this.F459594 != T6B2F.F39E15 && this.F459594 != T6B2F.F69E15)
+				{
+					return;
+				}
+				if (this.F459594 == T6B2F.F69E15)
+				{
+					A_0 = T6B2F.F49E15;
+				}
+				break;
+			case T6B2F.F69E15:
+				if (this.F459594 != T6B2F.F39E15 && this.F459594 != T6B2F.F59E15)
+				{
+					return;
+				}
+				if (this.F459594 == T6B2F.F59E15)
+				{
+					A_0 = T6B2F.F49E15;
+				}
+				break;
+			case T6B2F.F49E15:
+				if (this.F459594 != T6B2F.F39E15 && this.F459594 != T6B2F.F59E15 && this.F459594 != T6B2F.F69E15)
+				{
+					return;
+				}
+				break;
+			}
+			this.MB510();
+			// Units already active in the current state are not re-joined or reset.
+			bool soldiersJoin = (A_0 == T6B2F.F69E15 || A_0 == T6B2F.F49E15) && this.F459594 != T6B2F.F69E15;
+			bool heroJoins = (A_0 == T6B2F.F59E15 || A_0 == T6B2F.F49E15) && this.F459594 != T6B2F.F59E15;
+			if (soldiersJoin)
+			{
+				foreach (var soldier in this.F419616)
+				{
+					if (!soldier.P91B2)
+					{
+						soldier.OnJoin(this.P9114, this.P9114.TotalLostTime);
+					}
+				}
+			}
+			if (A_0 == T6B2F.F49E15)
+			{
+				// Entering the combined state clears the ready delay, so PCE67 reports this
+				// formation as ready at once.
+				this.readyTime = 0f;
+			}
+			this.F459594 = A_0;
+			if (heroJoins && this.F6CDD != null)
+			{
+				this.F6CDD.ResetTime(this.CurrTime);
+				this.F6CDD.P9276 = HeroST.Moveing;
+				if (this.F4695F4)
+				{
+					this.F6CDD.Wait(0.1f);
+				}
+			}
+		}
+
+		public void MB510()
+		{
+			if (this.chargeSound != null)
+			{
+				this.P9114.WorldActor.M445D(this.P9114.TotalLostTime, this.chargeSound.FC74C);
+				this.chargeSound = null;
+			}
+		}
+
+		public void MB511(float A_0)
+		{
+			// Stop orders suppress the charge sound only when both the hero and the soldiers are
+			// stopped.
+			this.F459594 = T6B2F.F39E15;
+			if (!this.F4695F4 || !this.F4795D4)
+			{
+				this.MB50A(true, A_0);
+			}
+			this.ApplyPendingCommands();
+		}
+
+		public void MB50A(bool A_0, float A_1)
+		{
+			if (this.F459594 != T6B2F.F39E15)
+			{
+				return;
+			}
+			if (A_0)
+			{
+				if (this.chargeSound == null)
+				{
+					int pFEA = this.PFEA7;
+					if (pFEA > 0 && this.F6CDD != null)
+					{
+						AudioFxInfo audio = MelneLor.MonoEX.Singleton<SData_AudioFx>.Single.Get(pFEA);
+						// The side sign, 1 for the attacker and -1 otherwise, is passed as a
+						// direction.
+						this.chargeSound = TABE9.M248E(A_1, audio, this.ownerBattlefield, 0f, 0f, 0f, (this.F4495B4 == ArmyFlag.Attacker) ? 1 : -1, 0f, false);
+						this.chargeSound.MFFE1(A_1 + 0.001f, this.F6CDD.P125360D);
+					}
+				}
+				else
+				{
+					this.P9114.WorldActor.MB95E(A_1, this.chargeSound.FC74C, 0f, 0f, 0f);
+				}
+			}
+			else if (this.chargeSound != null)
+			{
+				this.P9114.WorldActor.M7500(A_1, this.chargeSound.FC74C);
+			}
+		}
+
+		public int PFEA7
+		{
+			get
+			{
+				int result = -1;
+				ZhenfaInfo zhenfaInfo = (this.F4495B4 == ArmyFlag.Attacker) ? this.ownerBattlefield.LeftZhenfa : this.ownerBattlefield.RightZhenfa;
+				// fid is 1-based in this table, so a fid of 0 would index out of range.
+				ZhenfaInfo.chargeFx chargeFx = zhenfaInfo.ZhenweiChargeFx[this.F6CDC.fid - 1];
+				switch (this.F519616.Type)
+				{
+				case SoldierType.Dao:
+					result = chargeFx.Dao;
+					break;
+				case SoldierType.Qiang:
+					result = chargeFx.Qiang;
+					break;
+				case SoldierType.Qi:
+					result = chargeFx.Qi;
+					break;
+				}
+				return result;
+			}
+		}
+
+		public void MB50B()
+		{
+			if (this.F459594 != T6B2F.F39E15) 
+			{
+				return;
+			}
+			if (this.F6CDD != null && !this.F6CDD.P91B2)
+			{
+				this.F6CDD.DoAI();
+			}
+			bool blocked = false;
+			ArmyFlag enemyFlag = T8ABB.M191E59E(this.F4495B4);
+			// The scan stops at the first live front unit that has an enemy within its range.
+			// Because blockingEnemy is never reset in this method, a hit from an earlier call can
+			// still mark the formation as blocked.
+			foreach (var unit in this.F429682) {
+				this.FindEnemyAhead(unit, enemyFlag);
+				if (!unit.P91B2 && this.blockingEnemy != null)
+				{
+					blocked = true;
+					break;
+				}
+			}
+			if (this.F6CDD != null)
+			{
+				this.FindEnemyAhead(this.F6CDD, enemyFlag);
+				if (!blocked && !this.F6CDD.P91B2 && this.blockingEnemy != null)
+				{
+					blocked = true;
+				}
+			}
+			if (blocked)
+			{
+				this.M29A9();
+				return;
+			}
+			ZhenfaInfo.ZhenfaTypeEnum zhenfaTypeEnum = (this.F4495B4 == ArmyFlag.Attacker) ? this.ownerBattlefield.LeftZhenType : this.ownerBattlefield.RightZhenType;
+			// The Zhandou formation and ZhangAi units never advance and switch straight to the
+			// fighting state.
+			if (zhenfaTypeEnum == ZhenfaInfo.ZhenfaTypeEnum.Zhandou || this.F519616.Type == SoldierType.ZhangAi)
+			{
+				this.M29A9();
+				return;
+			}
+		}
+
+		private static T16B2F.AdvanceResult CheckAdvance(AI_Battlefield A_0, TEEAF A_1, short A_2, T16B2F A_3, HashSet<T16B2F> A_4, HashSet<T16B2F> A_5)
+		{
+			A_3.UpdateDisbandTime();
+			// The attacker in the Fang formation holds position. Every formation stops once the
+			// fight time reaches its expected contact deadline.
+			if ((A_3.F4495B4 == ArmyFlag.Attacker && A_0.LeftZhenType == ZhenfaInfo.ZhenfaTypeEnum.Fang) || A_3.P9114.FightLostTime >= A_3.F559594)
+			{
+				return T16B2F.AdvanceResult.Stop;
+			}
+			foreach (var unit in A_3.F429682)
+			{
+				T1047A14 cell = unit.P9256;
+				// Each front unit checks one cell ahead and the cell two steps ahead in its
+				// movement direction.
+				T1047A14 target = A_1.M1772((int)(cell.F445E2E + A_2), (int)cell.F446F4BB);
+				T16B2F.AdvanceResult result = T16B2F.CheckCell(A_3, target, A_4, A_5);
+				if (result != T16B2F.AdvanceResult.Continue)
+				{
+					return result;
+				}
+				target = A_1.M1772((int)(cell.F445E2E + A_2 + A_2), (int)cell.F446F4BB);
+				result = T16B2F.CheckCell(A_3, target, A_4, A_5);
+				if (result != T16B2F.AdvanceResult.Continue)
+				{
+					return result;
+				}
+			}
+			if (A_3.F6CDD != null)
+			{
+				short modelRange = A_3.F6CDD.P105364D;
+				// A hero with a positive model range covers several cells. The guide offsets are
+				// tested around its current cell and around the cell it would move into.
+				if (A_3.F429682.Contains(A_3.F6CDD) && modelRange > 0)
+				{
+					T1047A14 heroCell = A_3.F6CDD.P9256;
+					foreach (DamoxingYindaoInfo.Offset offset in MelneLor.MonoEX.Singleton<SData_DamoxingYindao>.Single.GetMoveGuideOffset(modelRange, (1 - heroCell.F446F4BB % 2), (A_2 < 0) ? 8 : 5))
+					{
+						T1047A14 target = A_1.M1772((int)(heroCell.F445E2E + offset.offsetX), (int)(heroCell.F446F4BB + offset.offsetZ));
+						T16B2F.AdvanceResult result = T16B2F.CheckCell(A_3, target, A_4, A_5);
+						if (result != T16B2F.AdvanceResult.Continue)
+						{
+							return result;
+						}
+					}
+					T1047A14 nextCell = A_1.M1772((int)(heroCell.F445E2E + A_2), (int)heroCell.F446F4BB);
+					foreach (DamoxingYindaoInfo.Offset offset in MelneLor.MonoEX.Singleton<SData_DamoxingYindao>.Single.GetMoveGuideOffset(modelRange, (1 - nextCell.F446F4BB % 2), (A_2 < 0) ? 8 : 5))
+					{
+						T1047A14 target = A_1.M1772((int)(nextCell.F445E2E + offset.offsetX), (int)(nextCell.F446F4BB + offset.offsetZ));
+						T16B2F.AdvanceResult result = T16B2F.CheckCell(A_3, target, A_4, A_5);
+						if (result != T16B2F.AdvanceResult.Continue)
+						{
+							return result;
+						}
+					}
+				}
+			}
+			return T16B2F.AdvanceResult.Clear;
+		}
+
+		private static T16B2F.AdvanceResult CheckCell(T16B2F A_0, T1047A14 A_1, HashSet<T16B2F> A_2, HashSet<T16B2F> A_3)
+		{
+			if (A_1 == null)
+			{
+				return T16B2F.AdvanceResult.Stop;
+			}
+			if (!A_1.P8CD8)
+			{
+				return T16B2F.AdvanceResult.Continue;
+			}
+			// A cell held by the enemy, or by a dead friendly unit, always stops the advance.
+			if (A_1.F6956.P9591DC != A_0.F4495B4)
+			{
+				return T16B2F.AdvanceResult.Stop;
+			}
+			if (A_1.F6956.P91B2)
+			{
+				return T16B2F.AdvanceResult.Stop;
+			}
+			T16B2F square = A_1.F6956.F7206;
+			// Formations already in the group or already queued are skipped, which prevents cycles
+			// in the breadth-first gathering.
+			if (A_2.Contains(square) || A_3.Contains(square))
+			{
+				return T16B2F.AdvanceResult.Continue;
+			}
+			if (square.F459594 != T6B2F.F39E15)
+			{
+				return T16B2F.AdvanceResult.Stop;
+			}
+			// A ready formation that is still inside its ready delay makes this one wait rather
+			// than stop.
+			if (!square.PCE67)
+			{
+				return T16B2F.AdvanceResult.Wait;
+			}
+			// The blocking friend joins the pending set and advances together with this formation.
+			A_3.Add(square);
+			return AdvanceResult.Continue;
+		}
+
+		private enum AdvanceResult
+		{
+			Clear,
+			Wait,
+			Stop,
+			Continue
+		}
+
+		public float PFEB0 => Math.Min(this.F6CDD == null ? 999999f : this.F6CDD.P989276, this.P989276);
+
+		public static void MB516(AI_Battlefield A_0, T16B2F A_1)
+		{
+			// With both stop flags set, the formation does not move and its remaining time is
+			// spent.
+			if (A_1.F4695F4 && A_1.F4795D4)
+			{
+				A_1.ReduceAllTime();
+				return;
+			}
+			short step = (short)((A_1.P9591DC == ArmyFlag.Attacker) ? 1 : -1);
+			TEEAF gridMap = A_0.GridMap;
+			bool canMove = true;
+			HashSet<T16B2F> moving = PrivaLix.Create<HashSet<T16B2F>>(new HashSet<T16B2F>());
+			HashSet<T16B2F> pending = PrivaLix.Create<HashSet<T16B2F>>(new HashSet<T16B2F>());
+			pending.Add(A_1);
+			// Breadth-first gathering of friendly formations that must move together. A ready
+			// formation directly ahead is pulled into the group, and its own front is checked on
+			// the next pass.
+			do
+			{
+				HashSet<T16B2F> checking = pending;
+				pending = PrivaLix.Create<HashSet<T16B2F>>(new HashSet<T16B2F>());
+				foreach (var square in checking)
+				{
+					moving.Add(square);
+				}
+				foreach (var square in checking)
+				{
+					// Any Stop stops the whole chain. Wait, or a Continue left over from the hero
+					// checks, marks the group as unable to move this turn, so every member spends
+					// its time in place.
+					T16B2F.AdvanceResult result = T16B2F.CheckAdvance(A_0, gridMap, step, square, moving, pending);
+					if (result == T16B2F.AdvanceResult.Stop)
+					{
+						A_1.M29A9();
+						return;
+					}
+					if (result != T16B2F.AdvanceResult.Clear)
+					{
+						canMove = false;
+						break;
+					}
+				}
+			}
+			while (pending.Count > 0);
+			if (canMove)
+			{
+				float moveSpeed = 99999f;
+				// In the Chongfeng formation, only the moving group shares its slowest speed.
+				// Otherwise the slowest formation on the whole side sets the pace, which keeps the
+				// line together.
+				if ((A_1.P9591DC == ArmyFlag.Attacker && A_0.LeftZhenType == ZhenfaInfo.ZhenfaTypeEnum.Chongfeng) || (A_1.P9591DC == ArmyFlag.Defender && A_0.RightZhenType == ZhenfaInfo.ZhenfaTypeEnum.Chongfeng))
+				{
+					foreach (var square in moving)
+					{
+						float speed = square.PFEB0 * TEEAF.PA39F;
+						if (speed < moveSpeed)
+						{
+							moveSpeed = speed;
+						}
+					}
+				}
+				else
+				{
+					List<T16B2F> armySquareList = A_0.m_ArmySquareList;
+					int count = armySquareList.Count;
+					for (int i = 0; i < count; i++)
+					{
+						var square = armySquareList[i];
+						if (square.F4495B4 == A_1.P9591DC)
+						{
+							float speed = square.PFEB0 * TEEAF.PA39F;
+							if (speed < moveSpeed)
+							{
+								moveSpeed = speed;
+							}
+						}
+					}
+				}
+				// All occupants are released from their cells before any are moved. Claiming the
+				// target cells first would collide with units of the same group that have not yet
+				// left.
+				foreach (var square in moving)
+				{
+					if (square.F6CDD != null && !square.F6CDD.P91B2)
+					{
+						square.F6CDD.M128D874(null);
+					}
+					foreach (var soldier in square.F419616)
+					{
+						if (!soldier.P91B2)
+						{
+							soldier.M128D874(null);
+						}
+					}
+				}
+				float moveTime = 0f;
+				float sideOffset = T8ABB.ME4D2(A_1.P9591DC);
+				foreach (var square in moving)
+				{
+					if (square.F6CDD != null && !square.F6CDD.P91B2)
+					{
+						// Units flagged with F25671FF are drawn shifted by the side offset. The
+						// grid target itself is unaffected.
+						float heroOffset = square.F6CDD.F25671FF ? sideOffset : 0f;
+						T1047A14 cell = square.F6CDD.P9256;
+						float oldPosX = cell.F528C + heroOffset;
+						float oldPosY = cell.F4449993;
+						T1047A14 target = gridMap.M1772((int)(cell.F445E2E + step), (int)cell.F446F4BB);
+						moveTime = square.F6CDD.Shape.M24ED(square.CurrTime, oldPosX, oldPosY, target.F528C + heroOffset, oldPosY, moveSpeed, out square.F6CDD.F2447226, out square.F6CDD.F7227);
+						square.F6CDE.M5DD1(square.CurrTime, oldPosX, oldPosY, target.F528C + heroOffset, oldPosY, moveSpeed, out square.F2447226, out square.F7227);
+						square.F6CDD.M126D874(target, square.CurrTime, moveTime);
+						square.F6CDD.M128D874(square.F6CDD);
+					}
+					foreach (var soldier in square.F419616)
+					{
+						if (!soldier.P91B2)
+						{
+							T1047A14 cell = soldier.P9256;
+							T1047A14 target = gridMap.M1772((int)(cell.F445E2E + step), (int)cell.F446F4BB);
+							float oldPosX = cell.F528C;
+							float oldPosY = cell.F4449993;
+							float soldierOffset = soldier.F25671FF ? sideOffset : 0f;
+							moveTime = soldier.F9F78.M24ED(square.CurrTime, oldPosX + soldierOffset, oldPosY, target.F528C + soldierOffset, oldPosY, moveSpeed, out soldier.F2447226, out soldier.F7227);
+							if (square.F38973C == soldier)
+							{
+								float ignored;
+								square.F39971C.M5DD1(square.CurrTime, oldPosX + soldierOffset, oldPosY, target.F528C + soldierOffset, oldPosY, moveSpeed, out ignored, out ignored);
+							}
+							soldier.M126D874(target, square.CurrTime, moveTime);
+							soldier.M128D874(soldier);
+						}
+					}
+					// If no unit moved, moveTime stays 0, so all time is spent instead of reducing
+					// by zero, which would loop forever in DoAI.
+					if (moveTime == 0f)
+					{
+						square.ReduceAllTime();
+					}
+					else
+					{
+						square.ReduceTime(moveTime);
+					}
+				}
+				return;
+			}
+			foreach (var square in moving)
+			{
+				foreach (var soldier in square.F419616)
+				{
+					if (!soldier.P91B2)
+					{
+						soldier.F9F78.F2367.MB93B(square.CurrTime);
+					}
+				}
+				if (square.F6CDD != null)
+				{
+					square.F6CDD.Shape.M2599(square.CurrTime);
+				}
+				square.ReduceAllTime();
+			}
+		}
+
+		public void MB517(float A_0)
+		{
+			this.blockingEnemy = null;
+			this.F459594 = T6B2F.F9E15;
+			foreach (var soldier in this.F419616)
+			{
+				soldier.P9174 = null;
+				soldier.M129D874(null, true);
+			}
+			if (this.F6CDD != null)
+			{
+				this.F6CDD.P9174 = null;
+				this.F6CDD.M129D874(null, true);
+				this.F6CDD.P127360E.M87B056(A_0);
+				this.F6CDD.RemoveStageEquips();
+			}
+			this.M9E59();
+			this.P127360E.M87B056(A_0);
+		}
+
+		private void FindEnemyAhead(TA41 A_0, ArmyFlag A_1)
+		{
+			T1047A14 cell = A_0.P9256;
+			int x = (int)cell.F445E2E;
+			int z = (int)cell.F446F4BB;
+			TEEAF gridMap = this.P9114.GridMap;
+			int range = A_0.P979192;
+			if (this.F4495B4 == ArmyFlag.Attacker)
+			{
+				for (int i = 1; i <= range; i++)
+				{
+					T1047A14 target = gridMap.M1772(x + i, z);
+					if (target != null && target.P8CD8 && target.F6956.P9591DC == A_1 && !target.F6956.P91B2)
+					{
+						this.blockingEnemy = target.F6956;
+						break;
+					}
+				}
+				return;
+			}
+			for (int i = 1; i <= range; i++)
+			{
+				T1047A14 target = gridMap.M1772(x - i, z);
+				if (target != null && target.P8CD8 && target.F6956.P9591DC == A_1 && !target.F6956.P91B2)
+				{
+					this.blockingEnemy = target.F6956;
+					break;
+				}
+			}
+		}
+
+		public void M4074()
+		{
+			// Front units are those with no live unit of the same formation in the next cell
+			// forward within the same row. Rows are keyed by z, and entries within a row are keyed
+			// by x.
+			this.F429682.Clear();
+			Dictionary<int, Dictionary<int, TA41>> rows = PrivaLix.Create<Dictionary<int, Dictionary<int, TA41>>>(new Dictionary<int, Dictionary<int, TA41>>());
+			foreach (var soldier in this.F419616)
+			{
+				this.AddToRows(soldier, rows);
+			}
+			if (this.F6CDD != null)
+			{
+				this.AddToRows(this.F6CDD, rows);
+			}
+			int forward = (this.F4495B4 == ArmyFlag.Attacker) ? 1 : -1;
+			foreach (KeyValuePair<int, Dictionary<int, TA41>> row in rows)
+			{
+				Dictionary<int, TA41> value = row.Value;
+				foreach (KeyValuePair<int, TA41> entry in value)
+				{
+					if (!value.ContainsKey(entry.Key + forward))
+					{
+						this.F429682.Add(entry.Value);
+					}
+				}
+			}
+		}
+
+		private void AddToRows(TA41 A_0, Dictionary<int, Dictionary<int, TA41>> A_1)
+		{
+			if (A_0.P91B2)
+			{
+				return;
+			}
+			T1047A14 cell = A_0.P9256;
+			if (!A_1.ContainsKey(cell.F446F4BB))
+			{
+				A_1.Add(cell.F446F4BB, PrivaLix.Create<Dictionary<int, TA41>>(new Dictionary<int, TA41>()));
+			}
+			// Dictionary.Add throws if two live units share a cell.
+			A_1[cell.F446F4BB].Add(cell.F445E2E, A_0);
+		}
+
+		public override int P360E => -1;
+
+		public override void HitMe(TA41 A_0)
+		{
+		}
+
+		protected override void PlayCommonDieEffect(TA41 A_0)
+		{
+		}
+
+		public override void Wait(float A_0)
+		{
+		}
+
+		public override ArmyFlag P9591DC => this.F4495B4;
+
+		public override UnitType P9691B2 => UnitType.Square;
+
+		public override int P979192 => throw PrivaLix.Create<Exception>(new Exception());
+
+		public override int P125360D => this.F6CDC.fid;
+
+		public void M4076(float A_0)
+		{
+			if (this.F459594 != T6B2F.F39E15)
+			{
+				return;
+			}
+			// When the target time is still ahead, soldiers idle until it arrives. The readiness
+			// threshold is set either way.
+			if (this.CurrTime < A_0)
+			{
+				foreach (var soldier in this.F419616)
+				{
+					if (!soldier.P91B2)
+					{
+						soldier.F9F78.F2367.MB93B(this.CurrTime);
+					}
+				}
+				this.ReduceTime((float)(A_0 - this.CurrTime));
+			}
+			this.readyTime = A_0;
+		}
+
+		public bool PCE67 => this.readyTime < this.ownerBattlefield.TotalLostTime;
+
+		public void M406F()
+		{
+			// A shared row gives a direct estimate. Otherwise the front units are recorded so that
+			// the disband time can be updated on each later advance.
+			if (this.EstimateContactTime())
+			{
+				return;
+			}
+			if (this.F4495B4 == ArmyFlag.Attacker)
+			{
+				this.enemyFrontUnit = this.P9114.m_BehindInfo.RightFrontUnit;
+				int frontX = 0;
+				foreach (var soldier in this.F419616)
+				{
+					byte x = soldier.P9256.F445E2E;
+					if ((int)x > frontX)
+					{
+						frontX = (int)x;
+						this.ownFrontUnit = soldier;
+					}
+				}
+				if (this.F6CDD != null)
+				{
+					byte x = this.F6CDD.P9256.F445E2E;
+					if ((int)x > frontX)
+					{
+						frontX = (int)x;
+						this.ownFrontUnit = this.F6CDD;
+					}
+				}
+			}
+			else
+			{
+				this.enemyFrontUnit = this.P9114.m_BehindInfo.LeftFrontUnit;
+				// The defender advances toward lower x, so its front is the smallest x. The
+				// starting value is larger than any byte coordinate.
+				int frontX = 99999;
+				foreach (var soldier in this.F419616)
+				{
+					byte x = soldier.P9256.F445E2E;
+					if ((int)x < frontX)
+					{
+						frontX = (int)x;
+						this.ownFrontUnit = soldier;
+					}
+				}
+				if (this.F6CDD != null)
+				{
+					byte x = this.F6CDD.P9256.F445E2E;
+					if ((int)x < frontX)
+					{
+						frontX = (int)x;
+						this.ownFrontUnit = this.F6CDD;
+					}
+				}
+			}
+		}
+
+		private void UpdateDisbandTime()
+		{
+			if (this.ownFrontUnit == null || this.ownFrontUnit.P91B2)
+			{
+				return;
+			}
+			TA41 enemyFront = this.enemyFrontUnit;
+			if (enemyFront == null)
+			{
+				return;
+			}
+			int distance = Math.Abs(this.ownFrontUnit.P9256.F445E2E - enemyFront.P9256.F445E2E);
+			// Once the fronts are within the disband distance, the deadline becomes the current
+			// fight time plus the delay. Both front references are then cleared, so this early
+			// branch is taken only once.
+			if (distance <= MelneLor.MonoEX.Singleton<SData_FightKeyValue>.Single.JiesanJvli)
+			{
+				this.F559594 = this.P9114.FightLostTime + MelneLor.MonoEX.Singleton<SData_FightKeyValue>.Single.JiesanYanchi;
+				this.enemyFrontUnit = null;
+				this.ownFrontUnit = null;
+				return;
+			}
+			// Expected contact time: distance over the summed speeds of both front units'
+			// formations, plus the disband delay. Example: distance 10, speeds 2 and 3, give 10 /
+			// 5 = 2 seconds after the current fight time, plus the delay.
+			this.F559594 = this.P9114.FightLostTime + (float)distance / (enemyFront.F7206.PFEB0 + this.PFEB0) + MelneLor.MonoEX.Singleton<SData_FightKeyValue>.Single.JiesanYanchi;
+		}
+
+		public void M4071(TAD16 A_0)
+		{
+			this.pendingCommands.Add(A_0);
+			this.ApplyPendingCommands();
+		}
+
+		private void ApplyPendingCommands()
+		{
+			// Commands are kept until the formation reaches state F39E15 or later. MB511 then
+			// applies them.
+			if (this.F459594 < T6B2F.F39E15)
+			{
+				return;
+			}
+			for (int i = 0; i < this.pendingCommands.Count; i++)
+			{
+				TAD16 command = this.pendingCommands[i];
+				switch (command.F11464BD)
+				{
+				// Most stop and resume orders first move a ready formation into the combined
+				// state.
+				case TAD16.TACB8.F11964BE:
+					if (this.F459594 == T6B2F.F39E15)
+					{
+						this.MB50F(T6B2F.F49E15);
+					}
+					this.F4695F4 = true;
+					if (this.F6CDD != null && !this.F6CDD.P91B2)
+					{
+						this.F6CDD.Shape.M2599(this.F6CDD.CurrTime);
+					}
+					break;
+				case TAD16.TACB8.F655D:
+				{
+					if (this.F459594 == T6B2F.F39E15)
+					{
+						this.MB50F(T6B2F.F49E15);
+					}
+					this.F4795D4 = true;
+					int count = this.F419616.Count;
+					for (int j = 0; j < count; j++)
+					{
+						var soldier = this.F419616[j];
+						if (!soldier.P91B2)
+						{
+							soldier.F9F78.M2599(soldier.CurrTime);
+						}
+					}
+					break;
+				}
+				case TAD16.TACB8.F11664BD:
+					if (this.F459594 == T6B2F.F39E15)
+					{
+						this.MB50F(T6B2F.F49E15);
+					}
+					this.F4695F4 = false;
+					break;
+				case TAD16.TACB8.F64BE:
+					if (this.F459594 == T6B2F.F39E15)
+					{
+						this.MB50F(T6B2F.F49E15);
+					}
+					this.F4795D4 = false;
+					break;
+				case TAD16.TACB8.F11564BD:
+					this.MB50A(true, this.P9114.TotalLostTime);
+					this.F4695F4 = false;
+					this.F4795D4 = false;
+					break;
+				case TAD16.TACB8.F11864BE:
+				{
+					this.MB50A(false, this.P9114.TotalLostTime);
+					this.F4795D4 = true;
+					this.F4695F4 = true;
+					int count = this.F419616.Count;
+					for (int j = 0; j < count; j++)
+					{
+						var soldier = this.F419616[j];
+						if (!soldier.P91B2)
+						{
+							// While ready, the formation's own time keeps units in step. Otherwise
+							// each unit uses its own time.
+							soldier.F9F78.M2599((this.F459594 == T6B2F.F39E15) ? this.CurrTime : soldier.CurrTime);
+						}
+					}
+					if (this.F6CDD != null && !this.F6CDD.P91B2)
+					{
+						this.F6CDD.Shape.M2599((this.F459594 == T6B2F.F39E15) ? this.CurrTime : this.F6CDD.CurrTime);
+					}
+					break;
+				}
+				}
+			}
+			this.pendingCommands.Clear();
+		}
+
+		private bool EstimateContactTime()
+		{
+			bool result = false;
+			float nearest = 999999f;
+			float attackerSpeed = 999999f;
+			float defenderSpeed = 999999f;
+			List<T16B2F> armySquareList = this.P9114.m_ArmySquareList;
+			int count = armySquareList.Count;
+			for (int i = 0; i < count; i++)
+			{
+				T16B2F square = armySquareList[i];
+				float speed = square.PFEB0;
+				if (square.F4495B4 == ArmyFlag.Attacker)
+				{
+					if (speed < attackerSpeed)
+					{
+						attackerSpeed = speed;
+					}
+				}
+				else if (speed < defenderSpeed)
+				{
+					defenderSpeed = speed;
+				}
+			}
+			// Only same-row pairs of front units from opposing formations are measured. If no row
+			// is shared, the result stays false and the deadline is left unchanged.
+			foreach (var unit in this.F429682)
+			{
+				byte row = unit.P9256.F446F4BB;
+				List<T16B2F> armySquareList2 = this.P9114.m_ArmySquareList;
+				int count2 = armySquareList2.Count;
+				for (int j = 0; j < count2; j++)
+				{
+					T16B2F other = armySquareList2[j];
+					if (other.F4495B4 != unit.P9591DC)
+					{
+						foreach (var enemy in other.F429682)
+						{
+							if (enemy.P9256.F446F4BB == row)
+							{
+								int distance = Math.Abs(unit.P9256.F445E2E - enemy.P9256.F445E2E);
+								if (distance < nearest)
+								{
+									nearest = (float)distance;
+								}
+								result = true;
+							}
+						}
+					}
+				}
+			}
+			if (result)
+			{
+				// Both sides close the gap at the same time, so the slowest speed on each side is
+				// summed. Example: nearest gap 12, slowest attacker 1.5, slowest defender 2.5,
+				// give 12 / 4 = 3.
+				float contactTime = nearest / (attackerSpeed + defenderSpeed);
+				this.F559594 = this.P9114.FightLostTime + contactTime;
+			}
+			return result;
+		}
+	}
+}

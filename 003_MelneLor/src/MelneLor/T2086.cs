@@ -1,0 +1,254 @@
+using Debugger;
+using DOTweenModels;
+using LuaDebuggerNM;
+using String_Class;
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+using UnityEngine;
+
+namespace MelneLor
+{
+	/// <summary>
+	/// Projectile that homes on a target actor, applies the skill effect on arrival (optionally
+	/// after a delay), and can hit actors it passes through.
+	/// </summary>
+	public class T2086 : T214C
+	{
+		private float launchDelay;
+
+		private float arriveDelay;
+
+		private float directionX;
+
+		private float directionY;
+
+		public HashSet<TA41> F1756586;
+
+		private AudioFxInfo flyAudioFx;
+
+		private float endOffsetX;
+
+		private float flySpeed;
+
+		private float positionX;
+
+		private float positionY;
+
+		private bool arrived;
+
+		private bool effectApplied;
+
+		private float arriveTime;
+
+		private T9561 hitDetector;
+
+		private float targetX;
+
+		private float targetY;
+
+		private float joinTime;
+
+		private float initialDirectionX;
+
+		private float initialDirectionY;
+
+		private T2086.FlyState state;
+
+		public override bool P734070
+		{
+			get
+			{
+				// Stays active until it has arrived and the arrival effect has been applied;
+				// arriving alone is not enough when an arrival delay is set.
+				return !this.arrived || !this.effectApplied;
+			}
+		}
+
+		public T2086()
+		{
+		}
+
+		private void ApplyEffect(TA41 target, float dirX, float dirY, bool isPassHit)
+		{
+			// Skips targets already recorded in the hit list, so one projectile hits each actor at
+			// most once.
+			if (!this.MAFEF(target))
+			{
+				return;
+			}
+			SkillRangeInfo rangeInfo = this.F659E.P4190;
+			// Pass-through hits must also pass the sub-range filter; the direct arrival hit skips
+			// this check.
+			if (isPassHit && !TCD84.M3181358(this.F64F9, target, false, rangeInfo.SubRange, rangeInfo.IsSelf, rangeInfo._2rdSubRangeIntArray, rangeInfo._2rdSubRangeFloat, rangeInfo.HeroOrArmy, true))
+			{
+				return;
+			}
+			this.F659E.DoSkillEffect(this.CurrTime, this.F64F9, target, this.F6599.F1466599, this.F6599.F1476599, (isPassHit ? true : this.F143659E), dirX, dirY, this.F6599.F1466599.ArmyDeadType, this.F142659E);
+			// Dead-army audio is requested only when this hit left the target dead.
+			if (target.P91B2)
+			{
+				this.F6599.MAF91(target as TCDBD, this.ownerBattlefield.TotalLostTime);
+			}
+		}
+
+		public override void OnJoin(AI_Battlefield battlefield, float time)
+		{
+			base.OnJoin(battlefield, time);
+			this.joinTime = this.CurrTime;
+			this.targetX = this.F13964F9.P9256.F528C;
+			this.targetY = this.F13964F9.P9256.F4449993;
+			this.positionX = this.F64F9.P9256.F528C;
+			this.positionY = this.F64F9.P9256.F4449993;
+			SkillArriveInfo arriveInfo = this.F659E.P40FE;
+			this.flyAudioFx = arriveInfo.FeixingwuAudioFxObj;
+			if (this.flyAudioFx == null || this.flyAudioFx.Texiaos.Length == 0 || this.flyAudioFx.Texiaos[0] == null)
+			{
+				this.endOffsetX = 0f;
+			}
+			else
+			{
+				this.endOffsetX = this.flyAudioFx.Texiaos[0].OffSetXEnd;
+			}
+			this.launchDelay = arriveInfo.FeichuYanchi;
+			this.arriveDelay = arriveInfo.ArriveTime;
+			// A fly speed of zero means one unit per second; otherwise the configured speed is
+			// scaled by the same unit.
+			this.flySpeed = (arriveInfo.FlySpeed == 0f ? TEEAF.PA39F : arriveInfo.FlySpeed * TEEAF.PA39F);
+			float xx = this.F13964F9.P9256.F528C;
+			float yy = this.F13964F9.P9256.F4449993;
+			float dirX = xx - this.positionX;
+			float dirY = yy - this.positionY;
+			T8ABB.M171E4D2(ref dirX, ref dirY);
+			// Caster and target share a position, so the caster's own facing is used to keep the
+			// direction non-zero.
+			if (dirX == dirY && dirX == 0f)
+			{
+				dirX = this.F64F9.F2447226;
+				dirY = this.F64F9.F7227;
+			}
+			// The flying effect is only shown when the flight would last longer than the
+			// configured minimum display time.
+			if (this.flyAudioFx != null && T8ABB.M173E4D2(this.positionX, this.positionY, xx, yy) / this.flySpeed > arriveInfo.FlyXianshiMinTime)
+			{
+				this.F141659E = T22AC4B.M246F(this.F64F9.P9114, this.flyAudioFx.ID, 0f, arriveInfo.Gensui, this.positionX, 0f, this.positionY, dirX, dirY, this.CurrTime);
+				this.F141659E.M3358BCA(this.CurrTime);
+			}
+			this.initialDirectionX = dirX;
+			this.initialDirectionY = dirY;
+			if (this.F659E.P4190.RangeType == RangeTypeEnum.ObjFlyHit)
+			{
+				this.hitDetector = PrivaLix.Create<T9561>(new T9561(this.positionX, this.positionY, this.F64F9.P9114.GridMap, this.F13964F9, this.F1756586));
+			}
+		}
+
+		public override void Update(float deltaTime)
+		{
+			this.ReduceAllTime();
+			if (this.arrived)
+			{
+				if (this.effectApplied)
+				{
+					return;
+				}
+				// The arrival effect waits for arriveDelay after the arrival moment, then fires
+				// once.
+				if (this.CurrTime - this.arriveTime >= this.arriveDelay)
+				{
+					this.ApplyEffect(this.F13964F9, this.directionX, this.directionY, false);
+					this.effectApplied = true;
+				}
+			}
+			else
+			{
+				if (this.state == T2086.FlyState.Waiting)
+				{
+					// Nothing moves until the launch delay measured from joining has passed.
+					if (this.CurrTime - this.joinTime < this.launchDelay)
+					{
+						return;
+					}
+					this.state = T2086.FlyState.Flying;
+				}
+				float startX = this.positionX;
+				float startY = this.positionY;
+				float xx;
+				float yy;
+				// A living target is tracked every frame; once it dies the projectile keeps flying
+				// to its last known position.
+				if (!this.F13964F9.P91B2)
+				{
+					this.F13964F9.M127D874(this.CurrTime, out xx, out yy);
+					this.targetX = xx;
+					this.targetY = yy;
+				}
+				else
+				{
+					xx = this.targetX;
+					yy = this.targetY;
+				}
+				this.directionX = xx - startX;
+				this.directionY = yy - startY;
+				T8ABB.M171E4D2(ref this.directionX, ref this.directionY);
+				// The end point is pulled back along the flight line by endOffsetX, so the
+				// projectile stops short of the target. Direction is then recomputed toward that
+				// adjusted point.
+				xx -= this.endOffsetX * this.directionX;
+				yy -= this.endOffsetX * this.directionY;
+				this.directionX = xx - startX;
+				this.directionY = yy - startY;
+				T8ABB.M171E4D2(ref this.directionX, ref this.directionY);
+				float step = this.flySpeed * deltaTime;
+				// Snaps onto the end point when this frame's step would reach or pass it, so it
+				// never overshoots.
+				if (T8ABB.M173E4D2(startX, startY, xx, yy) <= step)
+				{
+					this.arrived = true;
+					this.positionX = xx;
+					this.positionY = yy;
+				}
+				else
+				{
+					this.positionX += this.directionX * step;
+					this.positionY += this.directionY * step;
+				}
+				if (this.F141659E != null)
+				{
+					this.F141659E.MD28F(MakingUpFunc.Linear, this.CurrTime, startX, this.positionX, deltaTime);
+					this.F141659E.M16ED(MakingUpFunc.Linear, this.CurrTime, startY, this.positionY, deltaTime);
+				}
+				this.ReduceTime(deltaTime);
+				if (this.hitDetector != null)
+				{
+					// Pass-through hits are tested at the position after this frame's move.
+					this.hitDetector.M3C03(this.CurrTime, this.positionX, this.positionY, delegate(TA41 f)
+					{
+						this.ApplyEffect(f, this.directionX, this.directionY, true);
+					});
+				}
+				if (this.arrived)
+				{
+					if (this.F141659E != null)
+					{
+						this.ownerBattlefield.WorldActor.M445D(this.CurrTime, this.F141659E.FC74C);
+					}
+					// With no arrival delay the effect is applied in the same frame as arrival.
+					if (this.arriveDelay > 0f)
+					{
+						this.arriveTime = this.CurrTime;
+					}
+					else
+					{
+						this.ApplyEffect(this.F13964F9, this.directionX, this.directionY, false);
+						this.effectApplied = true;
+					}
+				}
+			}
+		}
+
+		private enum FlyState
+		{
+			Waiting,
+			Flying
+		}
+	}
+}

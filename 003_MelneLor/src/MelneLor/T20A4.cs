@@ -1,0 +1,93 @@
+using Debugger;
+using DOTweenModels;
+using LuaDebuggerNM;
+using String_Class;
+using System.Runtime.CompilerServices;
+using UnityEngine;
+
+namespace MelneLor
+{
+	/// <summary>
+	/// Per-skill state that limits how often and how many times army death sounds play.
+	/// </summary>
+	public class T20A4
+	{
+		public readonly Skill F1466599;
+
+		public readonly short F1476599;
+
+		private float startTime;
+
+		private float lastPlayTime;
+
+		private int playCount;
+
+		private AI_Battlefield battlefield;
+
+		public T20A4(AI_Battlefield battlefield, float startTime, Skill skill, short level)
+		{
+			this.F1466599 = skill;
+			this.F1476599 = level;
+			this.startTime = startTime;
+			this.battlefield = battlefield;
+		}
+
+		public void MAF91(TCDBD army, float time)
+		{
+			if (army == null)
+			{
+				return;
+			}
+			DeadAudioInfo armyDeadAudioObj = this.F1466599.ArmyDeadAudioObj;
+			// Plays only inside the skill's start and end window, after the last play, and below
+			// the maximum play count.
+			if (armyDeadAudioObj == null || time < this.startTime + armyDeadAudioObj.StartTime || time > this.startTime + armyDeadAudioObj.EndTime || time < this.lastPlayTime || this.playCount >= armyDeadAudioObj.MaxPlay)
+			{
+				return;
+			}
+			float intervalRandom = this.battlefield.RandomInt(0, 1000) / 1000f;
+			// A random gap between the min and max play times is drawn on each call, so the
+			// required spacing varies from call to call.
+			float interval = T8ABB.M168E4F8(armyDeadAudioObj.MinTimePlay, armyDeadAudioObj.MaxTimePlay, intervalRandom);
+			if (time - this.lastPlayTime < interval)
+			{
+				return;
+			}
+			AudioInfo[] deadAudios = army.P209654E.DeadAudios;
+			// The play count and last play time still advance when the army has no death sounds.
+			if (deadAudios.Length > 0)
+			{
+				AudioInfo audio;
+				if (armyDeadAudioObj.PlayMod == DeadAudioPlayMod.order)
+				{
+					audio = deadAudios[0];
+				}
+				else
+				{
+					// RandomInt's upper bound is assumed inclusive here, since the index goes up
+					// to Length - 1.
+					audio = deadAudios[this.battlefield.RandomInt(0, deadAudios.Length - 1)];
+				}
+				float delayRandom = this.battlefield.RandomInt(0, 1000) / 1000f;
+				float delay = T8ABB.M168E4F8(0f, armyDeadAudioObj.YanchiTime, delayRandom);
+				// The sound attaches to the first actor present, checked in a fixed order.
+				int actorId;
+				if (army.F9F78.F2309 != null)
+				{
+					actorId = army.F9F78.F2309.FC74C;
+				}
+				else if (army.F9F78.F2367 != null)
+				{
+					actorId = army.F9F78.F2367.FC74C;
+				}
+				else
+				{
+					actorId = army.F9F78.F23A7.FC74C;
+				}
+				this.battlefield.AudioPool.M9927(time + delay, audio, army.P9114, actorId);
+			}
+			this.playCount++;
+			this.lastPlayTime = time;
+		}
+	}
+}

@@ -1,0 +1,198 @@
+using Debugger;
+using DOTweenModels;
+using LuaDebuggerNM;
+using String_Class;
+using System;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using UnityEngine;
+
+namespace MelneLor
+{
+	/// <summary>
+	/// Projectile flown to a fixed grid point along a precomputed straight or arced path, with
+	/// optional pass-through hits on the grid.
+	/// </summary>
+	public class T20E5 : T214C
+	{
+		private TADF7 flyAudioFx;
+
+		private float launchDelay;
+
+		private float joinTime;
+
+		private float directionX;
+
+		private float directionY;
+
+		private float flyDuration;
+
+		private float totalDuration;
+
+		private bool arrived;
+
+		public T1047A14 F16565D8;
+
+		private T9561 hitDetector;
+
+		private float startX;
+
+		private float startY;
+
+		private float endX;
+
+		private float endY;
+
+		public bool P4153
+		{
+			get
+			{
+				// True once, on the first update after the flight time has passed, because arrived
+				// is set when it fires.
+				return this.CurrTime - this.joinTime - this.launchDelay >= this.flyDuration && !this.arrived;
+			}
+		}
+
+		public override bool P734070
+		{
+			get
+			{
+				// Stays active for totalDuration, which can extend past the flight for the arc's
+				// extra time.
+				return this.CurrTime - this.joinTime - this.launchDelay < this.totalDuration;
+			}
+		}
+
+		public T20E5()
+		{
+		}
+
+		public override void Update(float deltaTime)
+		{
+			this.ReduceAllTime();
+			// Detector position is interpolated along the straight start-to-end line, even when
+			// the visual flies an arc.
+			if (this.hitDetector != null && this.CurrTime - this.joinTime >= this.launchDelay)
+			{
+				float progress = Math.Min((this.CurrTime - this.joinTime - this.launchDelay) / this.totalDuration, 1f);
+				float x = DP_TweenFuncs.Tween_Linear_Float(this.startX, this.endX, progress);
+				float y = DP_TweenFuncs.Tween_Linear_Float(this.startY, this.endY, progress);
+				this.hitDetector.M3C03(this.CurrTime, x, y, delegate(TA41 e)
+				{
+					this.ApplyEffect(e, true);
+				});
+			}
+			if (this.P4153)
+			{
+				this.arrived = true;
+				// The landing target is looked up at the grid point on arrival, not taken from the
+				// original target.
+				this.F13964F9 = this.F16565D8.M8C0D(this.CurrTime, this.F64F9.P9114.GridMap);
+				// A target already hit in passing does not take the landing effect a second time.
+				if (this.F13964F9 != null && (this.hitDetector == null || !this.hitDetector.MD832(this.F13964F9)))
+				{
+					// Resetting totalDuration ends the projectile right after a successful landing
+					// hit, dropping the arc's extra time.
+					this.totalDuration = this.flyDuration;
+					this.ApplyEffect(this.F13964F9, false);
+				}
+			}
+			// The flying effect is returned to the cache once the projectile is no longer active.
+			if (!this.P734070 && this.flyAudioFx != null)
+			{
+				this.F64F9.P9114.AudioFXCache.M998B(this.flyAudioFx);
+				this.flyAudioFx = null;
+			}
+		}
+
+		private void ApplyEffect(TA41 target, bool isPassHit)
+		{
+			if (target.P91B2 || !this.MAFEF(target))
+			{
+				return;
+			}
+			// Nothing applies after the fight has ended. Pass-through hits ignore actors with the
+			// caster's value of P9591DC.
+			if (this.F64F9.P9114.FightST >= BTState.End || (isPassHit && target.P9591DC == this.F64F9.P9591DC))
+			{
+				return;
+			}
+			SkillRangeInfo rangeInfo = this.F659E.P4190;
+			if (TCD84.M3181358(this.F64F9, target, false, rangeInfo.SubRange, rangeInfo.IsSelf, rangeInfo._2rdSubRangeIntArray, rangeInfo._2rdSubRangeFloat, rangeInfo.HeroOrArmy, true))
+			{
+				this.F659E.DoSkillEffect(this.CurrTime, this.F64F9, target, this.F6599.F1466599, this.F6599.F1476599, (isPassHit ? true : this.F143659E), this.directionX, this.directionY, this.F6599.F1466599.ArmyDeadType, this.F142659E);
+				if (target.P91B2)
+				{
+					this.F6599.MAF91(target as TCDBD, this.ownerBattlefield.TotalLostTime);
+				}
+			}
+		}
+
+		public override void OnJoin(AI_Battlefield battlefield, float time)
+		{
+			base.OnJoin(battlefield, time);
+			this.joinTime = this.CurrTime;
+			SkillArriveInfo arriveInfo = this.F659E.P40FE;
+			AudioFxInfo feixingwuAudioFxObj = arriveInfo.FeixingwuAudioFxObj;
+			TexiaoInfo texiaoInfo = (feixingwuAudioFxObj != null && feixingwuAudioFxObj.Texiaos.Length > 0) ? feixingwuAudioFxObj.Texiaos[0] : null;
+			this.startX = this.F64F9.P9256.F528C;
+			this.startY = this.F64F9.P9256.F4449993;
+			if (this.F16565D8 == null)
+			{
+				this.F16565D8 = this.F13964F9.P9256;
+			}
+			// The landing point is shifted on X by the effect's start-to-end offset difference.
+			this.endX = this.F16565D8.F528C - ((texiaoInfo == null) ? 0f : (texiaoInfo.OffSetX - texiaoInfo.OffSetXEnd));
+			this.endY = this.F16565D8.F4449993;
+			// Random scatter of up to half a unit each way. For example, with a unit of 1 the
+			// range is 0..50, so the offset is from -0.5 to 0.
+			float scatter = TEEAF.PA39F / 2f;
+			int scatterRange = (int)(scatter * 100f);
+			this.endX += battlefield.RandomInt(0, scatterRange) / 100f - scatter;
+			this.endY += battlefield.RandomInt(0, scatterRange) / 100f - scatter;
+			float heightOffset = (texiaoInfo == null) ? 0f : (texiaoInfo.OffSetYEnd - texiaoInfo.OffSetY);
+			float distance = T8ABB.M173E4D2(this.startX, this.startY, this.endX, this.endY);
+			T8ABB.M172E4D2(this.startX, this.startY, this.endX, this.endY, out this.directionX, out this.directionY);
+			T8ABB.M171E4D2(ref this.directionX, ref this.directionY);
+			float speed = (arriveInfo.FlySpeed != 0f) ? (arriveInfo.FlySpeed * TEEAF.PA39F) : TEEAF.PA39F;
+			float flyTime = distance / speed;
+			this.launchDelay = arriveInfo.FeichuYanchi;
+			this.flyDuration = this.launchDelay + flyTime;
+			this.totalDuration = this.flyDuration;
+			if (feixingwuAudioFxObj != null)
+			{
+				float launchTime = this.CurrTime + this.launchDelay;
+				this.flyAudioFx = battlefield.AudioFXCache.M9A2D(feixingwuAudioFxObj.ID, launchTime, this.startX, this.startY, arriveInfo.Gensui, this.directionX, this.directionY);
+				this.F141659E = this.flyAudioFx.F8159;
+				if (arriveInfo.FlyArc > 0f)
+				{
+					// The arc adds 3 / FlySpeed seconds to the flight, plus 1 more second of
+					// lifetime below.
+					float extraTime = 3f / arriveInfo.FlySpeed;
+					this.totalDuration += extraTime;
+					float unit = TEEAF.PA39F;
+					// The arc height grows with distance and is capped at full height from 12
+					// units on.
+					float arcScale = distance / (12f * unit);
+					if (arcScale > 1f)
+					{
+						arcScale = 1f;
+					}
+					float arcHeight = arriveInfo.FlyArc * arcScale;
+					// The arc aims 0.2 units past the landing point along the flight direction.
+					this.F141659E.M472A(launchTime, this.startX, this.startY, this.endX + this.directionX * unit * 0.2f, this.endY + this.directionY * unit * 0.2f, arcHeight, heightOffset, flyTime + extraTime);
+					this.totalDuration += 1f;
+				}
+				else
+				{
+					this.F141659E.MD28F(MakingUpFunc.Linear, launchTime, this.startX, this.endX, flyTime);
+					this.F141659E.M16ED(MakingUpFunc.Linear, launchTime, this.startY, this.endY, flyTime);
+				}
+			}
+			if (this.F659E.P4190.RangeType == RangeTypeEnum.GridFlyHit)
+			{
+				this.hitDetector = PrivaLix.Create<T9561>(new T9561(this.startX, this.startY, this.F64F9.P9114.GridMap, null, null));
+			}
+		}
+	}
+}

@@ -1,0 +1,58 @@
+using Debugger;
+using DOTweenModels;
+using LuaDebuggerNM;
+using String_Class;
+using System.Runtime.CompilerServices;
+using UnityEngine;
+
+namespace MelneLor
+{
+	/// <summary>
+	/// Skill effect applied directly: it resolves the effect, plays the hit effect, and may disable
+	/// the hero's retaliation.
+	/// </summary>
+	public class T210A : T2164
+	{
+		private SkillEffect skillEffect;
+
+		public SkillArriveInfo P413A
+		{
+			get
+			{
+				return this.skillEffect.SkillArriveObj;
+			}
+		}
+
+		public SkillRangeInfo P4092
+		{
+			get
+			{
+				return this.skillEffect.SkillRange;
+			}
+		}
+
+		public T210A(SkillEffect skillEffect)
+		{
+			this.skillEffect = skillEffect;
+		}
+
+		public SkillEffect MB098()
+		{
+			return this.skillEffect;
+		}
+
+		public void DoSkillEffect(float time, TA41 caster, TA41 target, Skill skill, short level, bool isPassHit, float dirX, float dirY, DieEffect dieEffect, byte flag)
+		{
+			T2ADF.M257E515(caster, target, skill, this.skillEffect, level, dieEffect, flag, isPassHit);
+			// The hit effect faces back against the flight direction, toward the caster.
+			TABE9.M2594(time, this.skillEffect.BeijiAudioFxObj, target, -dirX, -dirY, true);
+			AI_Hero ai_Hero = AI_Hero.As(caster);
+			// A non-general skill that kills the caster's P9174 target disables the hero's
+			// retaliation.
+			if (ai_Hero != null && skill.SkillType != SkillType.General && target == caster.P9174 && target.P91B2)
+			{
+				ai_Hero.DisableRetaliate();
+			}
+		}
+	}
+}

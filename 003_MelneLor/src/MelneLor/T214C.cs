@@ -1,0 +1,52 @@
+using System;
+using System.Collections.Generic;
+
+namespace MelneLor
+{
+	/// <summary>
+	/// Base for skill projectiles; holds the caster, the target, the effect and the shared audio
+	/// limiter.
+	/// </summary>
+	public abstract class T214C : AI_Object
+	{
+		public TA41 F64F9;
+
+		public TA41 F13964F9;
+
+		public T2164 F659E;
+
+		public T7190 F141659E;
+
+		public byte F142659E;
+
+		public bool F143659E;
+
+		public List<TA41> F144659E;
+
+		public T20A4 F6599;
+
+		public abstract bool P734070
+		{
+			get;
+		}
+
+		public abstract void Update(float deltaTime);
+
+		public bool MAFEF(TA41 target)
+		{
+			// With no hit list, or when the target's P105364D is zero, repeat hits are always
+			// allowed and nothing is recorded.
+			if (this.F144659E == null || target.P105364D == 0)
+			{
+				return true;
+			}
+			if (this.F144659E.Contains(target))
+			{
+				return false;
+			}
+			// Records the target, so this check also marks it as hit.
+			this.F144659E.Add(target);
+			return true;
+		}
+	}
+}

@@ -1,0 +1,19 @@
+using System.Runtime.CompilerServices;
+using UnityEngine;
+using String_Class;
+
+namespace MelneLor
+{
+	public class T21ABB1 : TAC4B
+	{
+		public int F655C;
+
+		public override TAC09 PCC9F
+		{
+			get
+			{
+				return TAC09.F101651B;
+			}
+		}
+	}
+}

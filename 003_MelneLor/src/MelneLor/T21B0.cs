@@ -1,0 +1,63 @@
+using Debugger;
+using DOTweenModels;
+using LuaDebuggerNM;
+using String_Class;
+using System.Runtime.CompilerServices;
+using UnityEngine;
+
+namespace MelneLor
+{
+	/// <summary>
+	/// Skill effect that spawns a skill box at the target instead of applying damage directly.
+	/// </summary>
+	public class T21B0 : T2164
+	{
+		private SkillBoxInfo boxInfo;
+
+		private AI_Battlefield battlefield;
+
+		public SkillArriveInfo P4036
+		{
+			get
+			{
+				return this.boxInfo.SkillArriveObj;
+			}
+		}
+
+		public SkillRangeInfo P40D4
+		{
+			get
+			{
+				return this.boxInfo.SkillRange;
+			}
+		}
+
+		public T21B0(SkillBoxInfo boxInfo, AI_Battlefield battlefield)
+		{
+			this.boxInfo = boxInfo;
+			this.battlefield = battlefield;
+		}
+
+		public void DoSkillEffect(float time, TA41 caster, TA41 target, Skill skill, short level, bool isPassHit, float dirX, float dirY, DieEffect dieEffect, byte flag)
+		{
+			TFF55 box;
+			// Grid boxes take the target's grid cell; other boxes bind to the target actor itself.
+			if (this.boxInfo.BoxDanwei == BoxDanweiEnum.Grid)
+			{
+				box = PrivaLix.Create<TFF55>(new TFF55(this.boxInfo, caster, target.P9256.F445E2E, target.P9256.F446F4BB, this.battlefield));
+			}
+			else
+			{
+				box = PrivaLix.Create<TFF55>(new TFF55(this.boxInfo, caster, target));
+			}
+			box.F7206 = caster.F7206;
+			box.M126D874(target.P9256, 0f, 0f);
+			box.F71A2 = skill;
+			box.F30671A2 = level;
+			box.F30771A2 = isPassHit;
+			box.F30871A2 = dieEffect;
+			// The box is handed to the battlefield's skill box manager at the given time.
+			caster.P9114.SkillBoxManage.M229E47A(time, box);
+		}
+	}
+}

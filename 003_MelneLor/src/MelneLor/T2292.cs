@@ -1,0 +1,77 @@
+using Debugger;
+using DOTweenModels;
+using LuaDebuggerNM;
+using String_Class;
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+using UnityEngine;
+
+namespace MelneLor
+{
+	/// <summary>
+	/// Pool of audio players reused in order of expiry.
+	/// </summary>
+	public class T2292
+	{
+		private List<T2292.AudioEntry> entries = PrivaLix.Create<List<T2292.AudioEntry>>(new List<T2292.AudioEntry>());
+
+		public T2292()
+		{
+		}
+
+		public void M9927(float time, AudioInfo audio, AI_Battlefield battlefield, int actorId = -1)
+		{
+			// The lifetime is capped at 60 seconds, so a pooled player is freed for reuse within a
+			// minute.
+			float liveTime = (audio.LiveTime > 60f) ? 60f : audio.LiveTime;
+			// Only the oldest entry is checked. It is reused when expired and moved to the back
+			// with its new expiry, so the list stays ordered by expiry time.
+			if (this.entries.Count > 0 && this.entries[0].expireTime <= time)
+			{
+				T2292.AudioEntry item = this.entries[0];
+				T7190 player = item.player;
+				this.entries.RemoveAt(0);
+				item.expireTime = time + liveTime;
+				this.entries.Add(item);
+				if (actorId >= 0)
+				{
+					player.MFFE1(time, actorId);
+				}
+				player.M747C(time, audio.ID);
+			}
+			else
+			{
+				T7190 newPlayer = T22AC4B.M2517(battlefield, audio.ID, time);
+				newPlayer.M3358BCA(time);
+				if (actorId >= 0)
+				{
+					newPlayer.MFFE1(time, actorId);
+				}
+				this.entries.Add(PrivaLix.Create<T2292.AudioEntry>(new T2292.AudioEntry
+				{
+					player = newPlayer,
+					expireTime = time + liveTime
+				}));
+			}
+		}
+
+		/// <summary>
+		/// Clears the entries without stopping their players.
+		/// </summary>
+		public void M98C9()
+		{
+			this.entries.Clear();
+		}
+
+		private class AudioEntry
+		{
+			public T7190 player;
+
+			public float expireTime;
+
+			public AudioEntry()
+			{
+			}
+		}
+	}
+}

@@ -1,0 +1,33 @@
+using Debugger;
+using DOTweenModels;
+using LuaDebuggerNM;
+using String_Class;
+using System.Runtime.CompilerServices;
+using UnityEngine;
+
+namespace MelneLor
+{
+	/// <summary>
+	/// Plain data holder with public fields and no behaviour.
+	/// </summary>
+	public class T24AC8C
+	{
+		public float F6563;
+
+		public TA41 F1256563;
+
+		public Skill F1266563;
+
+		public SkillEffect F6562;
+
+		public short F1286562;
+
+		public T7190 F1296562;
+
+		public int F6503;
+
+		public T24AC8C()
+		{
+		}
+	}
+}

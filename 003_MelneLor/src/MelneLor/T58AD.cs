@@ -1,0 +1,94 @@
+using System;
+using UnityEngine;
+namespace MelneLor
+{
+	/// <summary>
+	/// Hero-panel visual driven by recorded keys; most display hooks are no-ops.
+	/// </summary>
+	internal class T58AD : T192144E, T41E3
+	{
+		private GameObject root;
+
+		private Renderer[] renderers;
+		public T58AD(GameObject target)
+		{
+			this.root = target;
+			// Renderers are captured once; children added later are not faded or highlighted.
+			this.renderers = this.root.GetComponentsInChildren<Renderer>();
+		}
+		public void Update(float dt)
+		{
+		}
+		public void OnYChanged(float y)
+		{
+		}
+		public void OnTransformChanged()
+		{
+		}
+		public void OnKeyChanged(DP_Key key)
+		{
+			DPKeyType keyType = key.KeyType;
+			// Only SetOwnerHero keys matter; they register this visual with the left hero panel.
+			if (keyType != DPKeyType.SetOwnerHero)
+			{
+				return;
+			}
+			DPKey_SetOwnerHero dPKey_SetOwnerHero = (DPKey_SetOwnerHero)key;
+			MelneLor.wnd_fight.Single.LeftHeroPanel.M49F8(dPKey_SetOwnerHero.OwnerCid, this);
+		}
+		public void SetAlpha(float alpha)
+		{
+			int num = this.renderers.Length;
+			for (int i = 0; i < num; i++)
+			{
+				// Accessing material creates a per-renderer instance; the same alpha is written to
+				// all four channels.
+				this.renderers[i].material.color = MemoryManage.Create<Color>(new Color(alpha, alpha, alpha, alpha));
+			}
+		}
+		public float P2845565
+		{
+			set
+			{
+			}
+		}
+		public bool P285B336
+		{
+			set
+			{
+			}
+		}
+		public void SetBrightness(float brightness)
+		{
+		}
+		/// <summary>
+		/// Unregisters from the left hero panel; the GameObject itself is not destroyed here.
+		/// </summary>
+		public void Destroy()
+		{
+			MelneLor.wnd_fight.Single.LeftHeroPanel.MD55D(this);
+		}
+		public void OnUISet3DPos(Vector3 position)
+		{
+		}
+		public float P2863E9B
+		{
+			get
+			{
+				return 1f;
+			}
+		}
+		public float P287F794
+		{
+			set
+			{
+				int num = this.renderers.Length;
+				for (int i = 0; i < num; i++)
+				{
+					// Sets the shader's _HotWeight on every renderer's material instance.
+					this.renderers[i].material.SetFloat("_HotWeight", value);
+				}
+			}
+		}
+	}
+}

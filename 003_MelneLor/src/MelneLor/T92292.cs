@@ -1,0 +1,575 @@
+namespace MelneLor {
+    /// <summary>
+    /// Holds up to three effect actors for one unit: fxWorldActor for non-hero units (and heroes
+    /// whose fight animation has played), heroFxWorldActor plus shadowFxWorldActor for a hero still
+    /// waiting to play it. Most helpers below route calls to fxWorldActor alone when it exists,
+    /// otherwise to both of the other two.
+    /// </summary>
+    public class T92292 {
+        /// <summary>
+        /// 非英雄单位\打斗动画播放过的英雄单位的fxWorldActor
+        /// </summary>
+        public T72FD fxWorldActor = null;
+
+        /// <summary>
+        /// 待播放打斗动画的英雄单位的fxWorldActor
+        /// </summary>
+        public T72FD heroFxWorldActor = null;
+
+        public T72FD shadowFxWorldActor = null;
+
+        /// <summary>
+        /// Stored so that shadow and fenshi actors created later reuse the same play mode as the
+        /// ones built in the constructor.
+        /// </summary>
+        private byte playMode = 0;
+
+        #region 特效相关方法
+
+        private bool isLoop = false;
+        private bool isHero = false;
+
+        /// <summary>
+        /// A hero looping its shadow gets a separate hero actor and shadow actor. Every other case
+        /// gets a single fxWorldActor. Each actor is attached to the battlefield world actor at
+        /// startTime.
+        /// </summary>
+        public T92292(AI_Battlefield battlefield, float startTime, string normalFxName, string shadowFxName,
+            T7236 worldBasis, byte playMode, bool IsShadowLoop, bool hasShadow, int arrayIndexOfSDATA) {
+            // isLoop and isHero decide the branches in KnockBack, FlyAway and PlayFenshi, so both
+            // must be set before any of those run.
+            isLoop = IsShadowLoop;
+            this.playMode = playMode;
+            // The second effect name is always the normal name with "_t" appended, for example
+            // "foo" becomes "foo_t".
+            string tFxName = normalFxName + "_t";
+
+            // Without a shadow the unit is treated as Army and SData_Hero is never read, so
+            // arrayIndexOfSDATA only matters when hasShadow is true.
+            BaoType baot = hasShadow ? SData_Hero.Get(arrayIndexOfSDATA).BaoType : BaoType.Army;
+            if (baot == BaoType.Hero) {
+                isHero = true;
+                if (IsShadowLoop) {
+                    heroFxWorldActor = T22AC4B.M2595(battlefield, AIDirection.Right, startTime, hasShadow, normalFxName, tFxName, playMode, T71D8.FDD6E, true, hasShadow, arrayIndexOfSDATA);
+                    shadowFxWorldActor = T22AC4B.M2595(battlefield, AIDirection.Right, startTime, false, shadowFxName, tFxName, playMode, T71D8.F51A8, true, hasShadow, arrayIndexOfSDATA);
+                    battlefield.WorldActor.M7500(startTime, heroFxWorldActor.FC74C);
+                    battlefield.WorldActor.M7500(startTime, shadowFxWorldActor.FC74C);
+                }
+                else {
+                    fxWorldActor = T22AC4B.M2595(battlefield, AIDirection.Right, startTime, hasShadow, normalFxName, tFxName, playMode, T71D8.F7F9D, false, hasShadow, arrayIndexOfSDATA);
+                    battlefield.WorldActor.M7500(startTime, fxWorldActor.FC74C);
+                }
+            }
+            else {
+                isHero = false;
+                if (IsShadowLoop) {
+                    fxWorldActor = T22AC4B.M2595(battlefield, AIDirection.Right, startTime, hasShadow, normalFxName, tFxName, playMode, T71D8.F3B3F, false, hasShadow, arrayIndexOfSDATA);
+                    battlefield.WorldActor.M7500(startTime, fxWorldActor.FC74C);
+                }
+                else {
+                    fxWorldActor = T22AC4B.M2595(battlefield, AIDirection.Right, startTime, hasShadow, normalFxName, tFxName, playMode, T71D8.FB02, false, hasShadow, arrayIndexOfSDATA);
+                    battlefield.WorldActor.M7500(startTime, fxWorldActor.FC74C);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Three effect sets of four stages each. FlyAway picks one set and plays stages a to d in
+        /// order.
+        /// </summary>
+        private static string[][] flyEffectTypes = { new string[] { "flya_1", "flyb_1", "flyc_1", "flyd_1" }, new string[] { "flya_2", "flyb_2", "flyc_2", "flyd_2" }, new string[] { "flya_3", "flyb_3", "flyc_3", "flyd_3" } };
+
+        /// <summary>
+        /// Moves the effect in a straight line 1.5 grid units (PA39F) sideways from the target's
+        /// position while fading out, then removes it on arrival. Attackers move in the negative x
+        /// direction.
+        /// </summary>
+        public void HotMoveBegin(float startTime, TA41 targetArmy, float playSpeed) {
+            float speed = TEEAF.PA39F * 1.5f;
+            float tx = targetArmy.P9256.F528C;
+            float ty = targetArmy.P9256.F4449993;
+            // Distance and speed both come from PA39F * 1.5. Only the distance is scaled by
+            // playSpeed, so the travel time scales with playSpeed.
+            float dx = playSpeed * speed;
+            if (targetArmy.P9591DC == ArmyFlag.Attacker) {
+                dx = -dx;
+            }
+
+            T7239 wa = targetArmy.P9114.WorldActor;
+            if (fxWorldActor != null) {
+                fxWorldActor.MD26C(startTime);
+                // The move time returned here drives both the fade duration and the removal time,
+                // so the effect disappears exactly when it arrives.
+                float dti = fxWorldActor.M5DD1(startTime, tx, ty, tx + dx, ty, speed, out _, out _);
+                float realArriveTime = startTime + dti;
+                fxWorldActor.M5E13(MakingUpFunc.Linear, startTime, 1f, 0f, dti);
+                wa.M445D(realArriveTime, fxWorldActor.FC74C);
+                fxWorldActor.F3BE7 = false;
+
+                // Once fxWorldActor exists, any remaining hero or shadow actor is only scheduled
+                // for removal and dropped, never moved.
+                if (heroFxWorldActor != null) {
+                    wa.M445D(realArriveTime, heroFxWorldActor.FC74C);
+                    heroFxWorldActor = null;
+                }
+                if (shadowFxWorldActor != null) {
+                    wa.M445D(realArriveTime, shadowFxWorldActor.FC74C);
+                    shadowFxWorldActor = null;
+                }
+            }
+            else {
+                // This path assumes the hero and shadow pair from the constructor. Both must be
+                // non-null here.
+                heroFxWorldActor.MD26C(startTime);
+                float dti = heroFxWorldActor.M5DD1(startTime, tx, ty, tx + dx, ty, speed, out _, out _);
+                float realArriveTime = startTime + dti;
+                heroFxWorldActor.M5E13(MakingUpFunc.Linear, startTime, 1f, 0f, dti);
+                wa.M445D(realArriveTime, heroFxWorldActor.FC74C);
+                heroFxWorldActor.F3BE7 = false;
+
+                shadowFxWorldActor.MD26C(startTime);
+                // The shadow fade and removal reuse the hero's travel time dti. Its own result is
+                // discarded, so the two stay in sync only while both moves cover the same
+                // distance.
+                shadowFxWorldActor.M5DD1(startTime, tx, ty, tx + dx, ty, TEEAF.PA39F * 1.5f, out _, out _);
+                shadowFxWorldActor.M5E13(MakingUpFunc.Linear, startTime, 1f, 0f, dti);
+                wa.M445D(realArriveTime, shadowFxWorldActor.FC74C);
+                shadowFxWorldActor.F3BE7 = false;
+            }
+        }
+
+        /// <summary>
+        /// Plays the knock-back animation, fades it out over 0.3 s starting 1.5 s later, and
+        /// removes it at startTime + 1.8. A shadow, if present, slides 1.5 grid units against the
+        /// target's facing while fading.
+        /// </summary>
+        public void KnockBack(TA41 currArmy, TA41 targetArmy, string beginString, string firstString, string endString) {
+            AI_Battlefield wbt = currArmy.P9114;
+            float startTime = wbt.TotalLostTime;
+            T7239 wa = wbt.WorldActor;
+            float ax = targetArmy.P9256.F528C;
+            float ay = targetArmy.P9256.F4449993;
+            T72FD fxWA;
+            // A looping non-hero effect is switched to another mode, and a fresh shadow actor is
+            // built from endString. Its second name is firstString + "_t".
+            if (isLoop && !isHero) {
+                fxWorldActor.MD26C(startTime);
+                fxWorldActor.MB8F8(startTime, T71D8.FC6A4);
+                fxWorldActor.F3BE7 = false;
+                fxWA = fxWorldActor;
+                shadowFxWorldActor = T22AC4B.M2595(wbt, AIDirection.Right, startTime, false, endString, firstString + "_t", playMode, T71D8.F98AF, true, false, 0);
+                shadowFxWorldActor.M3358BCA(startTime);
+            }
+            else if (fxWorldActor != null) {
+                fxWorldActor.MD26C(startTime);
+                fxWorldActor.M84(startTime);
+                fxWA = fxWorldActor;
+                fxWorldActor.F3BE7 = false;
+            }
+            else {
+                // With neither a looping non-hero actor nor fxWorldActor, the hero actor must
+                // exist, otherwise fxWA is null below.
+                fxWA = heroFxWorldActor;
+            }
+
+            if (heroFxWorldActor != null) {
+                heroFxWorldActor.F3BE7 = false;
+            }
+
+            fxWA.MD2F0(startTime, beginString, false, 0f, targetArmy.F2447226, targetArmy.F7227, 1f);
+            fxWA.M5E13(MakingUpFunc.Acceleration, startTime + 1.5f, 1f, 0f, 0.3f);
+            wa.M445D(startTime + 1.5f + 0.3f, fxWA.FC74C);
+
+            if (shadowFxWorldActor != null) {
+                shadowFxWorldActor.F3BE7 = false;
+                wbt.WorldActor.MB95E(startTime, shadowFxWorldActor.FC74C, ax, 0f, ay);
+
+                float dt = TEEAF.PA39F * 1.5f;
+                // The shadow slides opposite to the target's x facing. Speed equals |dt|, so the
+                // slide always takes about one time unit.
+                if (targetArmy.F2447226 > 0f) {
+                    dt = -dt;
+                }
+
+                float ttDelata = shadowFxWorldActor.M5DD1(startTime, ax, ay, ax + dt, ay, System.Math.Abs(dt), out _, out _);
+                shadowFxWorldActor.M5E13(MakingUpFunc.Linear, startTime, 1f, 0f, ttDelata);
+                wa.M445D(startTime + ttDelata, shadowFxWorldActor.FC74C);
+            }
+        }
+
+        /// <summary>
+        /// flyLevel 为0时原地淡出，否则按飞行等级（1~3时在配置区间内随机）飞出
+        /// </summary>
+        public void FlyAway(TA41 currArmy, TA41 targetArmy, byte flyLevel, string beginString, string firstString, string endString) {
+            AI_Battlefield wbt = currArmy.P9114;
+            float startTime = wbt.TotalLostTime;
+            float ttDelata;
+            T7239 wa = wbt.WorldActor;
+            float ax = targetArmy.P9256.F528C;
+            float ay = targetArmy.P9256.F4449993;
+            T72FD fxWA;
+            if (isLoop && !isHero) {
+                fxWorldActor.MD26C(startTime);
+                fxWorldActor.MB8F8(startTime, T71D8.FC6A4);
+                fxWorldActor.F3BE7 = false;
+                fxWA = fxWorldActor;
+                shadowFxWorldActor = T22AC4B.M2595(wbt, AIDirection.Right, startTime, false, endString, firstString + "_t", playMode, T71D8.F98AF, true, false, 0);
+                shadowFxWorldActor.M3358BCA(startTime);
+            }
+            else if (fxWorldActor != null) {
+                fxWorldActor.MD26C(startTime);
+                fxWorldActor.M84(startTime);
+                fxWorldActor.F3BE7 = false;
+                fxWA = fxWorldActor;
+            }
+            else {
+                fxWA = heroFxWorldActor;
+            }
+
+            if (heroFxWorldActor != null) {
+                heroFxWorldActor.F3BE7 = false;
+            }
+
+            if (flyLevel == 0) {
+                fxWA.MD2F0(startTime, beginString, false, 0f, targetArmy.F2447226, targetArmy.F7227, 1f);
+                fxWA.M5E13(MakingUpFunc.Acceleration, startTime + 1f, 1f, 0f, 0.3f);
+                wa.M445D(startTime + 1f + 0.3f, fxWA.FC74C);
+            }
+            else {
+                // Levels 1 to 3 are replaced by a random level from the configured range for that
+                // level. Levels of 4 and above are used as given. Height and distance scale with
+                // level / 9.
+                if (flyLevel < 4) {
+                    int index = flyLevel - 1;
+                    flyLevel = (byte)wbt.RandomInt(SData_FightKeyValue.Single.DafeiQujianMin[index], SData_FightKeyValue.Single.DafeiQujianMax[index]);
+                }
+                //飞的高度
+                float dh = SData_FightKeyValue.Single.DafeiGaodu / 9f * flyLevel;
+                //飞的距离
+                float defaultFlyArea = SData_FightKeyValue.Single.DafeiYuandu / 9f * flyLevel;
+
+                float realSelfX = currArmy.P9256.F528C;
+                float realSelfY = currArmy.P9256.F4449993;
+
+                float deltaX = ax - realSelfX;
+                float deltaY = ay - realSelfY;
+                // Normalizes the direction from the attacker to the target, so the unit flies
+                // straight away from the attacker.
+                T8ABB.M171E4D2(ref deltaX, ref deltaY);
+
+                //落点坐标X & Y。
+                float endX = ax + deltaX * defaultFlyArea;
+                float endY = ay + deltaY * defaultFlyArea;
+
+                float secondX = ax + deltaX * defaultFlyArea;
+                float secondY = ay + deltaY * defaultFlyArea;
+
+                // Bounce time is twice the M174E4D2 result between the landing point at height dh
+                // and the ground start, divided by DafeiSudu.
+                float totalTime = T8ABB.M174E4D2(secondX, dh, secondY, ax, 0f, ay) * 2f;
+                float exceedTime = totalTime / SData_FightKeyValue.Single.DafeiSudu;
+                float lastX = ax;
+                float lastY = ay;
+
+                float aPercentage = SData_FightKeyValue.Single.DafeiAPercentage;
+                float bPercentage = SData_FightKeyValue.Single.DafeiBPercentage;
+                // The three animation phases share exceedTime, so aPercentage + bPercentage must
+                // be below 1 or the third phase gets zero or negative time. A zero phase time
+                // makes 1/time infinite.
+                float cPercentage = 1f - aPercentage - bPercentage;
+
+                float timeX = exceedTime * aPercentage;
+                float timeY = exceedTime * bPercentage;
+                float timeZ = exceedTime * cPercentage;
+
+                float currTime = startTime;
+                // Each bounce is 1/20 as high and 1/20 as long as the previous one, and lands 1/20
+                // further out. For example, a height of 4 gives bounces at 4 and 0.2, then stops
+                // because 0.01 is not above 0.1. currTime ends after all bounces.
+                while (dh > 0.1f) {
+                    fxWA.M472A(currTime, lastX, lastY, endX, endY, dh, 0f, exceedTime);
+                    currTime += exceedTime;
+                    dh /= 20f;
+                    exceedTime /= 20f;
+                    lastX = endX;
+                    lastY = endY;
+                    endX += (endX - ax) / 20f;
+                    endY += (endY - ay) / 20f;
+                }
+
+                // Rotation covers the whole bounce sequence, and motion blur for the target's
+                // battlefield stays off until the last landing.
+                fxWA.M5E55(startTime, fxWA.FC74C, 5, currTime - startTime);
+                targetArmy.P9114.SetMotionBlurDisableTime(currTime);
+
+                // RandomInt(0, 2) picks the set index; its upper bound decides whether the third
+                // set can ever be chosen.
+                string[] s = flyEffectTypes[wbt.RandomInt(0, 2)];
+                fxWA.MD2F0(startTime, s[0], false, 0f, -deltaX, -deltaY, 1f / timeX);
+                fxWA.MD2F0(startTime + timeX, s[1], false, 0f, -deltaX, -deltaY, 1f / timeY);
+                fxWA.MD2F0(startTime + timeX + timeY, s[2], false, 0f, -deltaX, -deltaY, 1f / timeZ);
+                // exceedTime has already been divided down in the loop, so this final stage starts
+                // relative to the last (smallest) bounce time, not the first flight time.
+                fxWA.MD2F0(startTime + exceedTime, s[3], false, 0f, -deltaX, -deltaY, 1f);
+
+                // Fade-out starts 1 s after the final landing and removal follows 0.3 s later.
+                fxWA.M5E13(MakingUpFunc.Acceleration, currTime + 1f, 1f, 0f, 0.3f);
+                wa.M445D(currTime + 1f + 0.3f, fxWA.FC74C);
+            }
+
+            if (isLoop && shadowFxWorldActor == null) {
+                shadowFxWorldActor = T22AC4B.M2595(wbt, AIDirection.Right, startTime, false, endString, firstString + "_t", playMode, T71D8.F98AF, true, false, 0);
+                shadowFxWorldActor.M3358BCA(startTime);
+            }
+
+            if (shadowFxWorldActor != null) {
+                shadowFxWorldActor.F3BE7 = false;
+                wbt.WorldActor.MB95E(startTime, shadowFxWorldActor.FC74C, ax, 0f, ay);
+
+                float dt = TEEAF.PA39F * 1.5f;
+                if (targetArmy.F2447226 > 0f) {
+                    dt = -dt;
+                }
+
+                ttDelata = shadowFxWorldActor.M5DD1(startTime, ax, ay, ax + dt, ay, System.Math.Abs(dt), out _, out _);
+                shadowFxWorldActor.M5E13(MakingUpFunc.Linear, startTime, 1f, 0f, ttDelata);
+                wa.M445D(startTime + ttDelata, shadowFxWorldActor.FC74C);
+            }
+        }
+
+        /// <summary>
+        /// Replaces the unit's effect with a "fenshi" shatter effect. The old actors are removed
+        /// now, and the new actor becomes fxWorldActor at the end.
+        /// </summary>
+        public void PlayFenshi(TA41 currArmy, TA41 targetArmy, string fxName) {
+            AI_Battlefield wbt = targetArmy.P9114;
+            float currTime = wbt.TotalLostTime;
+            T7239 wa = wbt.WorldActor;
+            if (heroFxWorldActor != null) {
+                wa.M445D(currTime, heroFxWorldActor.FC74C);
+                heroFxWorldActor.F3BE7 = false;
+                heroFxWorldActor = null;
+            }
+            if (fxWorldActor != null) {
+                wa.M445D(currTime, fxWorldActor.FC74C);
+                fxWorldActor.F3BE7 = false;
+            }
+
+            float ax = targetArmy.P9256.F528C;
+            float ay = targetArmy.P9256.F4449993;
+            float dirX, dirY;
+            // Without an attacker, direction comes from the target's own facing, negated.
+            if (currArmy != null) {
+                T8ABB.M172E4D2(currArmy.P9256.F528C, currArmy.P9256.F4449993, ax, ay, out dirX, out dirY);
+            }
+            else {
+                dirX = -targetArmy.F2447226;
+                dirY = -targetArmy.F7227;
+            }
+
+            T72FD fenshiFx;
+            if (isLoop) {
+                fenshiFx = T22AC4B.M2595(targetArmy.P9114, AIDirection.Right, currTime, false, "fenshi", "fenshi_t", playMode, T71D8.FD4A, true, false, 0);
+            }
+            else {
+                fenshiFx = T22AC4B.M2595(targetArmy.P9114, AIDirection.Right, currTime, false, "fenshi", "fenshi_t", playMode, T71D8.FF3D7, true, false, 0);
+            }
+
+            if (fenshiFx != null) {
+                fenshiFx.F3BE7 = false;
+                // Random drift of up to 1 % of PA39F in x, pointed along dirX, and up to 30 % of
+                // PA39F in y with a random sign. It eases out over 0.6 s.
+                float offsetX = targetArmy.P9114.RandomInt(0, (int)TEEAF.PA39F) / 100f;
+                float offsetY = targetArmy.P9114.RandomInt(0, (int)(TEEAF.PA39F * 30f)) / 100f;
+                if (dirX < 0f) {
+                    offsetX = -offsetX;
+                }
+                if (targetArmy.P9114.RandomInt(0, 1) == 0) {
+                    offsetY = -offsetY;
+                }
+                wbt.WorldActor.MB95E(currTime, fenshiFx.FC74C, ax, 0f, ay);
+                fenshiFx.MD28F(MakingUpFunc.SlowDown, currTime, ax, ax + offsetX, 0.6f);
+                fenshiFx.M16ED(MakingUpFunc.SlowDown, currTime, ay, ay + offsetY, 0.6f);
+                fenshiFx.MD2F0(currTime, fxName, false, 0f, -dirX, -dirY, 1f);
+                // Plays for 2 s, fades for 0.5 s, and is removed at currTime + 2.5 so the removal
+                // matches the fade end.
+                fenshiFx.M5E13(MakingUpFunc.Linear, currTime + 2f, 1f, 0f, 0.5f);
+                fenshiFx.F3BE7 = false;
+                wa.M445D(currTime + 2.5f, fenshiFx.FC74C);
+            }
+
+            if (shadowFxWorldActor != null) {
+                shadowFxWorldActor.F3BE7 = false;
+                // Normalized so the shadow moves exactly 1.5 grid units along the push direction.
+                T8ABB.M171E4D2(ref dirX, ref dirY);
+                float distance = TEEAF.PA39F * 1.5f;
+                float endX = ax + distance * dirX;
+                float endY = ay + distance * dirY;
+                wbt.WorldActor.MB95E(currTime, shadowFxWorldActor.FC74C, ax, 0f, ay);
+                float moveTime = shadowFxWorldActor.M5DD1(currTime, ax, ay, endX, endY, TEEAF.PA39F * 1.5f, out _, out _);
+                shadowFxWorldActor.M5E13(MakingUpFunc.Linear, currTime, 1f, 0f, moveTime);
+                wa.M445D(currTime + moveTime, shadowFxWorldActor.FC74C);
+            }
+
+            fxWorldActor = fenshiFx;
+        }
+
+        /// <summary>
+        /// This and the following forwarders share one rule: fxWorldActor alone if set, otherwise
+        /// hero then shadow. Where values are returned, the shadow's result wins over the hero's.
+        /// </summary>
+        public void AddFxFlayData(float time, string fxName, bool loop, float delay, float dirX, float dirY, float speed = 1f) {
+            if (fxWorldActor != null) {
+                fxWorldActor.MD2F0(time, fxName, loop, delay, dirX, dirY, speed);
+            }
+            else {
+                if (heroFxWorldActor != null) {
+                    heroFxWorldActor.MD2F0(time, fxName, loop, delay, dirX, dirY, speed);
+                }
+                if (shadowFxWorldActor != null) {
+                    shadowFxWorldActor.MD2F0(time, fxName, loop, delay, dirX, dirY, speed);
+                }
+            }
+        }
+
+        public float TimeNeededToMove(float time, float fromX, float fromY, float toX, float toY, float speed, out float dirX, out float dirY) {
+            if (fxWorldActor != null) {
+                return fxWorldActor.M5DD1(time, fromX, fromY, toX, toY, speed, out dirX, out dirY);
+            }
+            // Default direction when no actor exists: +x with zero time.
+            dirX = 1f;
+            dirY = 0f;
+            float result = 0f;
+            if (heroFxWorldActor != null) {
+                result = heroFxWorldActor.M5DD1(time, fromX, fromY, toX, toY, speed, out dirX, out dirY);
+            }
+            if (shadowFxWorldActor != null) {
+                result = shadowFxWorldActor.M5DD1(time, fromX, fromY, toX, toY, speed, out dirX, out dirY);
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// 返回当前要播放的特效持续时间（注意不一定是满时间）
+        /// </summary>
+        public float GetFxDuration(float time) {
+            if (fxWorldActor != null) {
+                return fxWorldActor.MB93B(time);
+            }
+            float result = 0f;
+            if (heroFxWorldActor != null) {
+                result = heroFxWorldActor.MB93B(time);
+            }
+            if (shadowFxWorldActor != null) {
+                result = shadowFxWorldActor.MB93B(time);
+            }
+            return result;
+        }
+
+        public float ApplyTween(MakingUpFunc func, float time, float from, float to, float duration) {
+            if (fxWorldActor != null) {
+                return fxWorldActor.M44A0(func, time, from, to, duration);
+            }
+            float result = 0f;
+            if (heroFxWorldActor != null) {
+                result = heroFxWorldActor.M44A0(func, time, from, to, duration);
+            }
+            if (shadowFxWorldActor != null) {
+                result = shadowFxWorldActor.M44A0(func, time, from, to, duration);
+            }
+            return result;
+        }
+
+        public float Rotate(float time, int uid, short mode, float duration) {
+            if (fxWorldActor != null) {
+                return fxWorldActor.M5E55(time, uid, mode, duration);
+            }
+            float result = 0f;
+            if (heroFxWorldActor != null) {
+                result = heroFxWorldActor.M5E55(time, uid, mode, duration);
+            }
+            if (shadowFxWorldActor != null) {
+                result = shadowFxWorldActor.M5E55(time, uid, mode, duration);
+            }
+            return result;
+        }
+
+        public float SetState(float time, bool value) {
+            if (fxWorldActor != null) {
+                return fxWorldActor.M478B(time, value);
+            }
+            float result = 0f;
+            if (heroFxWorldActor != null) {
+                result = heroFxWorldActor.M478B(time, value);
+            }
+            if (shadowFxWorldActor != null) {
+                result = shadowFxWorldActor.M478B(time, value);
+            }
+            return result;
+        }
+
+        public void StopGoForward(float time) {
+            if (fxWorldActor != null) {
+                fxWorldActor.MD26C(time);
+            }
+            else {
+                if (heroFxWorldActor != null) {
+                    heroFxWorldActor.MD26C(time);
+                }
+                if (shadowFxWorldActor != null) {
+                    shadowFxWorldActor.MD26C(time);
+                }
+            }
+        }
+
+        public float StopFx(float time, bool option1, bool option2) {
+            if (fxWorldActor != null) {
+                return fxWorldActor.M8BE9(time, option1, option2);
+            }
+            float result = 0f;
+            if (heroFxWorldActor != null) {
+                result = heroFxWorldActor.M8BE9(time, option1, option2);
+            }
+            if (shadowFxWorldActor != null) {
+                result = shadowFxWorldActor.M8BE9(time, option1, option2);
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Schedules every actor for removal at time and clears all references, so later calls on
+        /// this object do nothing.
+        /// </summary>
+        public void DestroyAll(AI_Battlefield battlefield, float time) {
+            T7239 wa = battlefield.WorldActor;
+            if (fxWorldActor != null) {
+                wa.M445D(time, fxWorldActor.FC74C);
+                fxWorldActor = null;
+            }
+            if (heroFxWorldActor != null) {
+                wa.M445D(time, heroFxWorldActor.FC74C);
+                heroFxWorldActor = null;
+            }
+            if (shadowFxWorldActor != null) {
+                wa.M445D(time, shadowFxWorldActor.FC74C);
+                shadowFxWorldActor = null;
+            }
+        }
+
+        public void SetPosition(AI_Battlefield battlefield, float time, float x, float y, float z) {
+            T7239 wa = battlefield.WorldActor;
+            if (fxWorldActor != null) {
+                wa.MB95E(time, fxWorldActor.FC74C, x, y, z);
+            }
+            else {
+                if (heroFxWorldActor != null) {
+                    wa.MB95E(time, heroFxWorldActor.FC74C, x, y, z);
+                }
+                if (shadowFxWorldActor != null) {
+                    wa.MB95E(time, shadowFxWorldActor.FC74C, x, y, z);
+                }
+            }
+        }
+        #endregion
+    } 
+}

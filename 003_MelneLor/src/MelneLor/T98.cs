@@ -1,0 +1,511 @@
+namespace MelneLor
+{
+    using MonoEX;
+    using System;
+    using System.Collections;
+    using System.Collections.Generic;
+
+    /// <summary>
+    /// Per-frame preview of the current hero's manual skill: ground shapes for Shape ranges and
+    /// target marks for the other range types. Only one hero is previewed at a time.
+    /// </summary>
+    internal class T98 : SingletonAuto<T98>
+    {
+        private TargetSelection targetSelection;
+        private MonoEX.Coroutine updateCoroutine;
+        private AI_Hero currentHero;
+        /// <summary>
+        /// Indicators queued for removal from the world. This list is always emptied by
+        /// RemoveStaleIndicators, so it never carries over between frames.
+        /// </summary>
+        private List<RangeIndicator> staleIndicators = PrivaLix.Create<List<RangeIndicator>>(new List<RangeIndicator>());
+        private List<RangeIndicator> activeIndicators = PrivaLix.Create<List<RangeIndicator>>(new List<RangeIndicator>());
+
+        /// <summary>
+        /// Tears down the preview only if the given hero is the one being previewed, so a stale
+        /// call for another hero does nothing.
+        /// </summary>
+        public void M216E494(AI_Hero hero)
+        {
+            // Active indicators are moved to the stale list first, because RemoveStaleIndicators
+            // only despawns what is in that list.
+            if ((this.currentHero != null) && (this.currentHero == hero))
+            {
+                foreach (RangeIndicator indicator in this.activeIndicators)
+                {
+                    this.staleIndicators.Add(indicator);
+                }
+                this.activeIndicators.Clear();
+                this.RemoveStaleIndicators();
+                // Must run before M217E494, because clearing marks reads currentHero's
+                // battlefield, and M217E494 nulls currentHero.
+                this.ClearTargetSelection();
+                this.M217E494();
+            }
+        }
+
+        /// <summary>
+        /// Resets state without despawning world actors. Call M216E494 first if anything is shown.
+        /// </summary>
+        public void M217E494()
+        {
+            this.currentHero = null;
+            if (this.updateCoroutine != null)
+            {
+                CoroutineManage.Single.StopCoroutine(this.updateCoroutine);
+                this.updateCoroutine = null;
+            }
+            this.staleIndicators.Clear();
+            this.activeIndicators.Clear();
+            this.targetSelection = null;
+        }
+
+        /// <summary>
+        /// Switching heroes tears down the old hero's preview, then reuses the running loop. The
+        /// coroutine is started only once.
+        /// </summary>
+        public void ME494(AI_Hero hero)
+        {
+            if (this.currentHero != hero)
+            {
+                if (this.currentHero != null)
+                {
+                    this.M216E494(this.currentHero);
+                }
+                this.currentHero = hero;
+                if (this.updateCoroutine == null)
+                {
+                    this.updateCoroutine = CoroutineManage.Single.StartCoroutine(this.UpdateLoop());
+                }
+            }
+        }
+
+        private IEnumerator UpdateLoop()
+        {
+            while (true)
+            {
+                this.Refresh();
+                yield return null;
+            }
+        }
+
+        /// <summary>
+        /// Mark-and-sweep. Every indicator starts the frame as unused, ShowShape reclaims the ones
+        /// still needed, and the leftovers are despawned.
+        /// </summary>
+        private void Refresh()
+        {
+            if (this.activeIndicators.Count > 0)
+            {
+                foreach (RangeIndicator indicator in this.activeIndicators)
+                {
+                    indicator.IsUnused = true;
+                }
+            }
+            if (this.currentHero != null)
+            {
+                // When P91B2 is set, the preview is torn down; elsewhere it is described as the
+                // hero stopping or dying. Afterwards currentHero is null, and the sweep below
+                // finds nothing active.
+                if (!this.currentHero.P91B2)
+                {
+                    Skill shoudongSkill = this.currentHero.ShoudongSkill;
+                    int num = shoudongSkill.TakeEffects.Length;
+                    for (int i = 0; i < num; i++)
+                    {
+                        SkillEffect effect = shoudongSkill.TakeEffects[i];
+                        switch (effect.SkillRange.RangeType)
+                        {
+                            case RangeTypeEnum.Shape:
+                                this.ShowShape(this.currentHero, effect.SkillRange);
+                                break;
+
+                            // UserSelGrid ranges get no preview here.
+                            case RangeTypeEnum.UserSelGrid:
+                                break;
+
+                            default:
+                                this.CollectTargets(effect.SkillRange);
+                                break;
+                        }
+                    }
+                    num = shoudongSkill.TakeBoxObjs.Length;
+                    for (int j = 0; j < num; j++)
+                    {
+                        SkillBoxInfo info = shoudongSkill.TakeBoxObjs[j];
+                        switch (info.SkillRange.RangeType)
+                        {
+                            case RangeTypeEnum.Shape:
+                                this.ShowShape(this.currentHero, info.SkillRange);
+                                break;
+
+                            case RangeTypeEnum.UserSelGrid:
+                                break;
+
+                            // A box's targets are marked. Each Shape effect of the box is then
+                            // drawn around every hit hero for which P91B2 is not set, so one range
+                            // can show on several heroes.
+                            default:
+                            {
+                                List<TA41> unitList = this.CollectTargets(info.SkillRange);
+                                // The loop is bounded by TakeEffects but indexes TakeEffectObjs,
+                                // so both arrays are assumed to have the same length.
+                                int effectCount = info.TakeEffects.Length;
+                                for (int k = 0; k < effectCount; k++)
+                                {
+                                    SkillEffect boxEffect = info.TakeEffectObjs[k];
+                                    if (boxEffect.SkillRange.RangeType == RangeTypeEnum.Shape)
+                                    {
+                                        int unitCount = unitList.Count;
+                                        for (int m = 0; m < unitCount; m++)
+                                        {
+                                            AI_Hero hero = AI_Hero.As(unitList[m]);
+                                            if ((hero != null) && !hero.P91B2)
+                                            {
+                                                this.ShowShape(hero, boxEffect.SkillRange);
+                                            }
+                                        }
+                                    }
+                                }
+                                break;
+                            }
+                        }
+                    }
+                }
+                else
+                {
+                    this.M216E494(this.currentHero);
+                }
+            }
+            if (this.activeIndicators.Count > 0)
+            {
+                foreach (RangeIndicator indicator in this.activeIndicators)
+                {
+                    if (indicator.IsUnused)
+                    {
+                        this.staleIndicators.Add(indicator);
+                    }
+                }
+            }
+            // Stale indicators are removed from the active list before despawn, so none is
+            // despawned twice on the next frame.
+            if (this.staleIndicators.Count > 0)
+            {
+                foreach (RangeIndicator indicator in this.staleIndicators)
+                {
+                    this.activeIndicators.Remove(indicator);
+                }
+            }
+            this.RemoveStaleIndicators();
+        }
+
+        /// <summary>
+        /// Fills a new list with the units the range selects from the current hero's position. It
+        /// also refreshes target marks to exactly this set.
+        /// </summary>
+        private List<TA41> CollectTargets(SkillRangeInfo range)
+        {
+            List<TA41> unitList = PrivaLix.Create<List<TA41>>(new List<TA41>());
+            TCD84.M5E97(this.currentHero, range.SelfOrEnemy == SelfOrEnemyEnum.Self, range.ObjectType, range.SubObjectType, range.IsSelf, range._3rdObjectTypeIntArray, range._3rdObjectTypeFloat, range.HeroOrArmy, unitList);
+            this.UpdateTargetMarks(unitList);
+            return unitList;
+        }
+
+        /// <summary>
+        /// Builds the indicator geometry from the range data. The primary size grows by the hero's
+        /// P105364D bonus. The secondary size is used only for Rect and is 0 otherwise.
+        /// </summary>
+        private void ShowShape(AI_Hero hero, SkillRangeInfo range)
+        {
+            T1047A14 shape = hero.MD858();
+            TEEAF gridMap = hero.P9114.GridMap;
+            XingzhuangEnum xingzhuang = range.Xingzhuang;
+            short sizeSecondary = (xingzhuang != XingzhuangEnum.Rect) ? ((short) 0) : range.XingzhuangCanshu2;
+            short sizePrimary = range.XingzhuangCanshu1;
+            sizePrimary = (short) (sizePrimary + hero.P105364D);
+            float z = 0f;
+            float x = 0f;
+            short yuandianDis = range.YuandianDis;
+            // The origin is moved YuandianDis cells along a direction. For example, 2 cells with a
+            // unit vector (1,0) and width w gives z=2w, x=0.
+            if (yuandianDis > 0)
+            {
+                float dirZ = 0f;
+                float dirX = 0f;
+                float cellWidth = TEEAF.PA39F;
+                switch (range.YuandianDirection)
+                {
+                    case SkillRangeDirection.Front:
+                        T8ABB.M183E5C0(AIDirection.Right, out dirZ, out dirX);
+                        break;
+
+                    case SkillRangeDirection.Back:
+                        T8ABB.M183E5C0(AIDirection.Left, out dirZ, out dirX);
+                        break;
+
+                    case SkillRangeDirection.Left:
+                        T8ABB.M183E5C0(AIDirection.Up, out dirZ, out dirX);
+                        // Sideways steps use twice PD3DC as the cell spacing instead of PA39F.
+                        cellWidth = TEEAF.PD3DC * 2f;
+                        break;
+
+                    case SkillRangeDirection.Right:
+                        T8ABB.M183E5C0(AIDirection.Down, out dirZ, out dirX);
+                        cellWidth = TEEAF.PD3DC * 2f;
+                        break;
+
+                    case SkillRangeDirection.FrontLeft:
+                        T8ABB.M183E5C0(AIDirection.UpRight, out dirZ, out dirX);
+                        break;
+
+                    case SkillRangeDirection.BackLeft:
+                        T8ABB.M183E5C0(AIDirection.LeftUp, out dirZ, out dirX);
+                        break;
+
+                    case SkillRangeDirection.FrontRight:
+                        T8ABB.M183E5C0(AIDirection.RightDown, out dirZ, out dirX);
+                        break;
+
+                    default:
+                        T8ABB.M183E5C0(AIDirection.DownLeft, out dirZ, out dirX);
+                        break;
+                }
+                // The direction is normalized so diagonal steps cover the same distance as
+                // straight ones.
+                T8ABB.M171E4D2(ref dirZ, ref dirX);
+                z = (yuandianDis * dirZ) * cellWidth;
+                x = (yuandianDis * dirX) * cellWidth;
+            }
+            float angle = 0f;
+            // Facing is in 60° steps. Directions that are not listed, including Front, face 0°.
+            switch (range.Direction)
+            {
+                case SkillRangeDirection.FrontLeft:
+                    angle = 60f;
+                    break;
+
+                case SkillRangeDirection.BackLeft:
+                    angle = 120f;
+                    break;
+
+                case SkillRangeDirection.Back:
+                    angle = 180f;
+                    break;
+
+                case SkillRangeDirection.BackRight:
+                    angle = 240f;
+                    break;
+
+                case SkillRangeDirection.FrontRight:
+                    angle = 300f;
+                    break;
+
+                default:
+                    angle = 0f;
+                    break;
+            }
+            this.ShowRangeIndicator(sizeSecondary, sizePrimary, z, x, angle, range, hero);
+        }
+
+        private void ClearTargetSelection()
+        {
+            if (this.targetSelection != null)
+            {
+                // The 0.02 lead puts these removals just after events queued at TotalLostTime-1 in
+                // the same frame.
+                float time = (this.currentHero.P9114.TotalLostTime - 1f) + 0.02f;
+                T7239 worldActor = this.currentHero.P9114.WorldActor;
+                worldActor.M445D(time, this.targetSelection.SelfMarker.FC74C);
+                List<TargetMark> targets = this.targetSelection.Targets;
+                int count = targets.Count;
+                for (int i = 0; i < count; i++)
+                {
+                    TargetMark mark = targets[i];
+                    worldActor.M445D(time, mark.Link.FC74C);
+                    worldActor.M445D(time, mark.Marker.FC74C);
+                    mark.Hero.Shape.M2433(time, false);
+                    mark.Hero.F7206.F6CDE.M478B(time, false);
+                }
+                this.targetSelection = null;
+            }
+        }
+
+        /// <summary>
+        /// Reuses an unclaimed indicator for the same range when one exists, so each frame moves
+        /// actors instead of re-creating them. A new one is spawned only when none matches.
+        /// </summary>
+        private void ShowRangeIndicator(short sizeSecondary, short sizePrimary, float offsetZ, float offsetX, float angle, SkillRangeInfo range, AI_Hero hero)
+        {
+            float timePos = hero.P9114.TotalLostTime - 1f;
+            foreach (RangeIndicator indicator in this.activeIndicators)
+            {
+                if (indicator.IsUnused && (indicator.Range == range))
+                {
+                    indicator.IsUnused = false;
+                    // If the indicator passed to another hero, it is re-attached to the new
+                    // owner's actor.
+                    if (hero != indicator.Owner)
+                    {
+                        indicator.Actor.MB8DA(timePos, hero.P125360D);
+                        indicator.Actor.M445E(timePos, this.currentHero.P125360D);
+                    }
+                    if ((sizeSecondary != indicator.SizeSecondary) || (sizePrimary != indicator.SizePrimary))
+                    {
+                        indicator.SizeSecondary = sizeSecondary;
+                        indicator.SizePrimary = sizePrimary;
+                    }
+                    if (((hero != indicator.Owner) || (offsetZ != indicator.OffsetZ)) || (offsetX != indicator.OffsetX))
+                    {
+                        indicator.OffsetZ = offsetZ;
+                        indicator.OffsetX = offsetX;
+                    }
+                    indicator.Owner = hero;
+                    return;
+                }
+            }
+            RangeIndicator item = PrivaLix.Create<RangeIndicator>(new RangeIndicator {
+                OffsetZ = offsetZ,
+                OffsetX = offsetX,
+                SizeSecondary = sizeSecondary,
+                SizePrimary = sizePrimary,
+                Range = range,
+                IsUnused = false,
+                Owner = hero
+            });
+            this.activeIndicators.Add(item);
+            // Sizes are cast to byte, so values above 255 wrap.
+            item.Actor = T22AC4B.M248F(this.currentHero.P125360D, hero.P9114, timePos, range.Xingzhuang, (byte) sizePrimary, (byte) sizeSecondary, 0, offsetZ, offsetX, angle);
+            item.Actor.MB8DA(timePos, hero.P125360D);
+            item.Actor.M445E(timePos, this.currentHero.P125360D);
+        }
+
+        private void RemoveStaleIndicators()
+        {
+            int count = this.staleIndicators.Count;
+            if (count > 0)
+            {
+                for (int i = 0; i < count; i++)
+                {
+                    RangeIndicator indicator = this.staleIndicators[i];
+                    // The owner's battlefield is used, not currentHero's, because currentHero may
+                    // already be null.
+                    AI_Battlefield battlefield = indicator.Owner.P9114;
+                    float time = battlefield.TotalLostTime - 1f;
+                    battlefield.WorldActor.M445D(time, indicator.Actor.FC74C);
+                }
+                this.staleIndicators.Clear();
+            }
+        }
+
+        /// <summary>
+        /// Diffs the marked heroes against the units. Marks for units no longer hit are removed.
+        /// New marks and links are added only for units whose P9691B2 equals F4BAF and which are
+        /// not the current hero.
+        /// </summary>
+        private void UpdateTargetMarks(List<TA41> units)
+        {
+            List<AI_Hero> newTargets = PrivaLix.Create<List<AI_Hero>>(new List<AI_Hero>());
+            float time = this.currentHero.P9114.TotalLostTime - 1f;
+            if (this.targetSelection != null)
+            {
+                T7239 worldActor = this.currentHero.P9114.WorldActor;
+                int index = 0;
+                // The index is not advanced after RemoveAt, so the element shifted into this slot
+                // is still checked.
+                while (index < this.targetSelection.Targets.Count)
+                {
+                    bool stillTargeted = units.Contains(this.targetSelection.Targets[index].Hero);
+                    if (!stillTargeted)
+                    {
+                        TargetMark mark = this.targetSelection.Targets[index];
+                        worldActor.M445D(time, mark.Link.FC74C);
+                        worldActor.M445D(time, mark.Marker.FC74C);
+                        mark.Hero.Shape.M2433(time, false);
+                        mark.Hero.F7206.F6CDE.M478B(time, false);
+                        this.targetSelection.Targets.RemoveAt(index);
+                        continue;
+                    }
+                    index++;
+                }
+                for (int i = 0; i < units.Count; i++)
+                {
+                    if ((units[i].P9691B2 == E88C24253.F4BAF) && (units[i] != this.currentHero))
+                    {
+                        bool alreadyMarked = false;
+                        for (int j = 0; j < this.targetSelection.Targets.Count; j++)
+                        {
+                            if (this.targetSelection.Targets[j].Hero == units[i])
+                            {
+                                alreadyMarked = true;
+                                break;
+                            }
+                        }
+                        if (!alreadyMarked)
+                        {
+                            // A unit that passes the check but is not an AI_Hero becomes a null
+                            // entry here.
+                            newTargets.Add(units[i] as AI_Hero);
+                        }
+                    }
+                }
+            }
+            else
+            {
+                // The first call creates the self marker over the current hero. Every qualifying
+                // unit is then new.
+                this.targetSelection = PrivaLix.Create<TargetSelection>(new TargetSelection());
+                this.targetSelection.SelfMarker = T22AC4B.M24CF(this.currentHero.P9114, time, T7278.F52CE, 1f);
+                this.targetSelection.SelfMarker.MFFE1(time + 0.01f, this.currentHero.P125360D);
+                this.targetSelection.SelfMarker.M445E(time, this.currentHero.P125360D);
+                for (int k = 0; k < units.Count; k++)
+                {
+                    if ((units[k].P9691B2 == E88C24253.F4BAF) && (units[k] != this.currentHero))
+                    {
+                        newTargets.Add(units[k] as AI_Hero);
+                    }
+                }
+            }
+            int count = newTargets.Count;
+            for (int n = 0; n < count; n++)
+            {
+                AI_Hero hero = newTargets[n];
+                TargetMark item = PrivaLix.Create<TargetMark>(new TargetMark());
+                item.Hero = hero;
+                item.Marker = T22AC4B.M24CF(this.currentHero.P9114, time, T7278.F99D5, 1f);
+                // Attachment is scheduled 0.01 after creation so the spawn is processed first.
+                item.Marker.MFFE1(time + 0.01f, hero.P125360D);
+                item.Marker.M445E(time, this.currentHero.P125360D);
+                item.Link = T22AC4B.M242F(this.currentHero.P125360D, this.currentHero.P9114, time, this.currentHero.P125360D, hero.P125360D);
+                item.Link.M445E(time, this.currentHero.P125360D);
+                item.Hero.Shape.M2433(time, true);
+                item.Hero.F7206.F6CDE.M478B(time, true);
+                this.targetSelection.Targets.Add(item);
+            }
+        }
+
+        private class RangeIndicator
+        {
+            public float OffsetZ;
+            public float OffsetX;
+            public short SizeSecondary;
+            public short SizePrimary;
+            public SkillRangeInfo Range;
+            public bool IsUnused;
+            public AI_Hero Owner;
+            public T7190 Actor;
+        }
+
+        private class TargetMark
+        {
+            public AI_Hero Hero;
+            public T7190 Marker;
+            public T7190 Link;
+        }
+
+        private class TargetSelection
+        {
+            public T7190 SelfMarker;
+            public List<T98.TargetMark> Targets = PrivaLix.Create<List<T98.TargetMark>>(new List<T98.TargetMark>());
+        }
+    }
+}

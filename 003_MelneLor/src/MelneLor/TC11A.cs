@@ -1,0 +1,117 @@
+namespace MelneLor
+{
+    /// <summary>
+    /// 部队的出发点和投射点的特效组
+    /// </summary>
+    public class TC11A
+    {
+        private AI_Hero hero;
+        private T7216 secondActor;
+        private T7216 _otherActor;
+        private T7216 endActor;
+
+        public TC11A()
+        {
+        }
+
+        /// <summary>
+        /// This must run before the other methods, which all use the stored hero and the three
+        /// actors. The 0.01 offset schedules setup just after creation at time.
+        /// </summary>
+        public void M67(AI_Hero hero, float time)
+        {
+            this.hero = hero;
+
+            _otherActor = T22AC4B.M24CF(this.hero.Node, time, T7278.FE70, 1f); //加载第一个效果
+            _otherActor.MFFE1(time + 0.01f, hero.P125360D);
+            float startTime, duration;
+            // -1 and 10000 are passed as open or long bounds. The start and duration outputs are
+            // not used.
+            _otherActor.M5DD1(time + 0.01f, -1f, 0f, 0f, 0f, 10000f, out startTime, out duration);
+            this.hero.Node.WorldActor.M7500(time + 0.01f, _otherActor.FC74C); 
+            this.secondActor = T22AC4B.M24CF(this.hero.Node, time, T7278.FF4FD, 1f);
+            this.secondActor.MFFE1(time + 0.01f, hero.P125360D);
+            float startTime2, duration2;
+            this.secondActor.M5DD1(time + 0.01f, -1f, 0f, 0f, 0f, 10000f, out startTime2, out duration2);
+            this.hero.Node.WorldActor.M7500(time + 0.01f, this.secondActor.FC74C);
+            T7278 actorType;
+            if (hero.P9591DC == ArmyFlag.Attacker)
+            {
+                actorType = T7278.FBC7;
+            }
+            else
+            {
+                // Defenders pick a colour-coded end effect by QuanStyle 0 to 3. Any other value
+                // falls back to the style 0 effect.
+                switch (hero.Data.QuanStyle)
+                {
+                    case 0:
+                        actorType = T7278.F3C04;
+                        break;
+
+                    case 1:
+                        actorType = T7278.F6998;
+                        break;
+
+                    case 2:
+                        actorType = T7278.F8062;
+                        break;
+
+                    case 3:
+                        actorType = T7278.FC769;
+                        break;
+
+                    default:
+                        actorType = T7278.F3C04;
+                        break;
+                }
+            }
+            this.endActor = T22AC4B.M24CF(this.hero.Node, time, actorType, 1f);
+            this.endActor.MFFE1(time + 0.01f, hero.P125360D);
+
+            this.hero.Node.WorldActor.M7500(time + 0.01f, this.endActor.FC74C);
+        }
+
+        public void MB960(float time)
+        {
+            // This shows the start effects and hides the end effect at the same time.
+            _otherActor.MD26C(time);
+            this.hero.Node.WorldActor.M7500(time, _otherActor.FC74C);
+            this.hero.Node.WorldActor.M7500(time, this.secondActor.FC74C);
+            this.hero.Node.WorldActor.MB95E(time, this.endActor.FC74C, 0f, 0f, 0f);
+        }
+
+        /// <summary>
+        /// This is the reverse of MB960: the start effects are hidden and the end effect is shown.
+        /// It then issues two M65 calls on the first actor, the second carrying time1.
+        /// </summary>
+        public void M44C5(float time, float time1)
+        {
+            this.hero.Node.WorldActor.MB95E(time, _otherActor.FC74C, 0f, 0f, 0f);
+            this.hero.Node.WorldActor.MB95E(time, this.secondActor.FC74C, 0f, 0f, 0f);
+            this.hero.Node.WorldActor.M7500(time, this.endActor.FC74C);
+            _otherActor.M65(time + 0.01f, 1, -1f);
+            _otherActor.M65(time + 0.01f, 2, time1);
+        }
+
+        /// <summary>
+        /// The 0.02 offset orders these after anything scheduled at time + 0.01.
+        /// </summary>
+        public void M5E38(float time)
+        {
+            this.hero.Node.WorldActor.M7500(time + 0.02f, this.secondActor.FC74C);
+            this.hero.Node.WorldActor.MB95E(time + 0.02f, this.endActor.FC74C, 0f, 0f, 0f);
+            _otherActor.M65(time + 0.02f, 3, -1f);
+        }
+
+        /// <summary>
+        /// Called last, this sends all three actors through M445D at the same instant.
+        /// </summary>
+        public void ME99D(float time)
+        {
+            this.hero.Node.WorldActor.M445D(time + 0.02f, _otherActor.FC74C);
+            this.hero.Node.WorldActor.M445D(time + 0.02f, this.secondActor.FC74C);
+            this.hero.Node.WorldActor.M445D(time + 0.02f, this.endActor.FC74C);
+        }
+    }
+}

@@ -1,0 +1,1169 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+namespace MelneLor
+{
+    internal class TCB88 : TCB89
+    {
+        public int F5E58;
+        public int FD2F3;
+        private bool modelsPrepared;
+        private Camera sceneryCamera;
+        private ShakeManage shakeManage;
+        private MotionBlurEffect motionBlurEffect;
+        private Camera uiCamera;
+        private Dictionary<int, DPKey_EnableInstance> pendingEnables = new Dictionary<int, DPKey_EnableInstance>();
+        private List<int> pendingDestroyIds = MemoryManage.Create<List<int>>(new List<int>());
+        private Dictionary<int, T56EE> activeActors = MemoryManage.Create<Dictionary<int, T56EE>>(new Dictionary<int, T56EE>());
+        private List<T56EE> activeActorList = MemoryManage.Create<List<T56EE>>(new List<T56EE>());
+        private List<GameObject> pendingSoldierModels = MemoryManage.Create<List<GameObject>>(new List<GameObject>());
+        private List<GameObject> pendingHeroModels = MemoryManage.Create<List<GameObject>>(new List<GameObject>());
+        private List<KeyValuePair<int, int>> parentLinks = MemoryManage.Create<List<KeyValuePair<int, int>>>(new List<KeyValuePair<int, int>>());
+        private Dictionary<int, T56EE> disabledActors = MemoryManage.Create<Dictionary<int, T56EE>>(new Dictionary<int, T56EE>());
+        private Vector3 tempPosition = MemoryManage.Create<Vector3>(default(Vector3));
+        private PosTrack2DManage posTrackManage = MemoryManage.Create<PosTrack2DManage>(new PosTrack2DManage());
+        public TCB88()
+        {
+        }
+        private void CreateSceneObject(T56EE actor, T7216 data)
+        {
+            actor.F19C3 = T144E.M8094(data.F42952CE.ObjType);
+            // The object starts far out on x at horizon height, so it is not seen at the origin
+            // until a position key moves it.
+            actor.F19C3.transform.localPosition = MemoryManage.Create<Vector3>(new Vector3(-999999f, MonoEX.SingletonAuto<DP_Battlefield>.Single.Horizon, 0f));
+            float scale = data.F8045;
+            actor.F19C3.transform.localScale = MemoryManage.Create<Vector3>(new Vector3(scale, scale, scale));
+            actor.F60CA = MemoryManage.Create<T58AD>(new T58AD(actor.F19C3));
+        }
+        private void CreateFlag(T56EE actor, T729D data)
+        {
+            actor.F19C3 = T144E.M3C36(data.F417697B.FlogColorIndex);
+            actor.F19C3.transform.localPosition = MemoryManage.Create<Vector3>(new Vector3(-999999f, MonoEX.SingletonAuto<DP_Battlefield>.Single.Horizon, 0f));
+            actor.F60CA = MemoryManage.Create<T2072030>(new T2072030(actor.F19C3, data.F417697B));
+        }
+        public static void M5966B07(T56EE actor, T725B data)
+        {
+            actor.F19C3 = T144E.MBF9(data.F4193BE7.tp, data.F4193BE7.changOrRadius, data.F4193BE7.kuan, data.F4193BE7.offsetx, data.F4193BE7.offsetz, data.F4193BE7.StyleID);
+            // The range marker sits one unit above the horizon. FE986 holds that full height and
+            // is applied unchanged.
+            actor.FE986 = MemoryManage.Create<Vector3>(new Vector3(0f, MonoEX.SingletonAuto<DP_Battlefield>.Single.Horizon + 1f, 0f));
+            actor.F19C3.transform.localPosition = actor.FE986;
+            actor.F60CA = MemoryManage.Create<T9FB4>(new T9FB4(actor.F19C3, data.F4193BE7));
+        }
+        private void CreateLine(T56EE actor, T72BA data)
+        {
+            actor.F19C3 = MemoryManage.Create<GameObject>(new GameObject("ObjLine"));
+            actor.F60CA = MemoryManage.Create<T2022A80>(new T2022A80(actor.F19C3, data));
+        }
+        private void CreateModel(T56EE actor, T72FD data)
+        {
+            bool isHero = data.FE53.IsHero;
+            actor.F19C3 = T144E.MB0D1(data.FE53.cmType, data.FE53.colorMat, data.FE53.FlogColorIndex, data.FE53.MeshPackName, data.FE53.TexturePackName, isHero);
+            actor.F19C3.transform.localPosition = MemoryManage.Create<Vector3>(new Vector3(-999999f, MonoEX.SingletonAuto<DP_Battlefield>.Single.Horizon, 0f));
+            actor.F60CA = MemoryManage.Create<TCD48>(new TCD48(actor.F19C3, data.FE53, actor.F306E.FC74C));
+            actor.F4757 = data.FE53.NeedPostMoveEvent;
+            // Models are queued so that Update0 can initialise their renderers in batches.
+            if (isHero)
+            {
+                pendingHeroModels.Add(actor.F19C3);
+            }
+            else
+            {
+                pendingSoldierModels.Add(actor.F19C3);
+            }
+            // The handler is told about the initial placement once here, before any key runs.
+            actor.F60CA.OnTransformChanged();
+        }
+        private void CreateOverhead(T56EE actor, T71D9 data)
+        {
+            OverheadPanelResources resources = data.FC70A;
+            actor.F19C3 = wnd_scene.Single.CreateOverhead(SData_Hero.Get(resources.DataID).OverheadStyle);
+            actor.FE986 = MemoryManage.Create<Vector3>(new Vector3(resources.x, MonoEX.SingletonAuto<DP_Battlefield>.Single.Horizon, resources.z));
+            actor.F60CA = MemoryManage.Create<TB5E5>(new TB5E5(sceneryCamera, uiCamera, posTrackManage, data.FC70A, actor.F19C3));
+            // FD2BC routes this actor's position through OnUISet3DPos instead of its transform.
+            actor.FD2BC = true;
+        }
+        private void CreateBelow(T56EE actor, T9871F2 data)
+        {
+            BelowPanelResources resources = data.FDDD4;
+            actor.F19C3 = wnd_fight.Single.CreateBelow();
+            actor.FE986 = Vector3.zero;
+            actor.F60CA = MemoryManage.Create<T198CD48>(new T198CD48(sceneryCamera, uiCamera, posTrackManage, data.FDDD4, actor.F19C3));
+            actor.FD2BC = true;
+        }
+        private void CreateLight(T56EE actor, T7239 data)
+        {
+            actor.F19C3 = MemoryManage.Create<GameObject>(new GameObject());
+            actor.F60CA = MemoryManage.Create<T648E>(new T648E());
+        }
+        private void CreateEffect(T56EE actor, T7193 data)
+        {
+            EffectResources resources = data.F9976;
+            YQ2AudioFx effect = M5394(resources.AudioFxID, resources.LiveTime, resources.dirx, resources.dirz);
+            actor.F19C3 = effect.gameObject;
+            actor.F19C3.transform.localPosition = MemoryManage.Create<Vector3>(new Vector3(resources.x, resources.y + MonoEX.SingletonAuto<DP_Battlefield>.Single.Horizon, resources.z));
+            float angle = T8ABB.M175E4D2(resources.dirx, resources.dirz);
+            // 57.295776 is degrees per radian. The sign flip converts the angle into Unity's
+            // clockwise yaw about Y.
+            float yaw = angle == 0f ? 0f : -(57.295776f * angle);
+            actor.F19C3.transform.rotation = Quaternion.Euler(0f, yaw, 0f);
+            actor.F60CA = MemoryManage.Create<T2A80>(new T2A80(effect, resources));
+            actor.F4757 = data.F9976.NeedPostMoveEvent;
+            // Effects and audio start inactive and are shown by an ActiveInstance key.
+            actor.F19C3.SetActive(false);
+        }
+        private void CreateAudio(T56EE actor, T1EEC data)
+        {
+            AudioResources resources = data.FF49E;
+            GameObject audioObject = MemoryManage.Create<GameObject>(new GameObject());
+            audioObject.name = "Audio";
+            YQ2LightAudio audio = audioObject.AddComponent<YQ2LightAudio>();
+            audio.AudioID = resources.AudioID;
+            actor.F19C3 = audioObject;
+            actor.F60CA = MemoryManage.Create<T19558AD>(new T19558AD(audio));
+            actor.F19C3.SetActive(false);
+        }
+        public YQ2AudioFx M5394(int audioFxId, float liveTime, float dirX, float dirZ)
+        {
+            GameObject effectObject = MemoryManage.Create<GameObject>(new GameObject());
+            effectObject.name = "Effect";
+            YQ2AudioFx effect = effectObject.AddComponent<YQ2AudioFx>();
+            effect.AudioFxID = audioFxId;
+            effect.LiveTime = liveTime;
+            effect.DirX = dirX;
+            effect.DirZ = dirZ;
+            effect.shakeManage = shakeManage;
+            return effect;
+        }
+        /// <summary>
+        /// Applies every active actor's keys for the current total time, then applies the frame's
+        /// deferred enables and destroys in that order.
+        /// </summary>
+        public void DrawActors(float deltaTime, bool forceUpdate)
+        {
+            float totalTime = DP_BattlefieldDraw.Single.TotalLostTime;
+            pendingEnables.Clear();
+            for (int actorIndex = 0; actorIndex < activeActorList.Count; actorIndex++)
+            {
+                T56EE actor = activeActorList[actorIndex];
+                bool posChanged = false;
+                bool yChanged = false;
+                bool alphaChanged = false;
+                bool rotZChanged = false;
+                bool brightnessChanged = false;
+                float alpha = 0f;
+                float brightness = 0f;
+                float rotZ = 0f;
+                List<DP_Key> keys = actor.F306E.F5311;
+                for (int keyIndex = 0; keyIndex < keys.Count; keyIndex++)
+                {
+                    DP_Key key = keys[keyIndex];
+                    // Actors with no handler or no object still stay in the list, but all of their
+                    // keys are skipped. Those keys are never marked as called, so they run in full
+                    // once the object exists.
+                    if (actor.F60CA == null || actor.F19C3 == null)
+                    {
+                        continue;
+                    }
+                    // OnKeyChanged fires only on the key's first processed frame, before the
+                    // switch and before isCalld is set below. The one-shot cases below rely on
+                    // that same flag.
+                    if (!key.isCalld)
+                    {
+                        actor.F60CA.OnKeyChanged(key);
+                    }
+                    switch (key.KeyType)
+                    {
+                        case DPKeyType.MoveTo:
+                        {
+                            DPKey_MoveTo moveKey = key as DPKey_MoveTo;
+                            float moveElapsed = totalTime - moveKey.StartTime;
+                            // A zero-length key jumps straight to its end value. Mathf.Lerp clamps
+                            // progress to 0..1, so after the key ends the actor holds at the
+                            // target, and before it starts the actor holds at the source.
+                            float moveProgress = moveKey.len == 0f ? 1f : moveElapsed / moveKey.len;
+                            actor.FE986.x = Mathf.Lerp(moveKey.m_fromx, moveKey.m_tox, moveProgress);
+                            actor.FE986.z = Mathf.Lerp(moveKey.m_fromz, moveKey.m_toz, moveProgress);
+                            posChanged = true;
+                            break;
+                        }
+                        case DPKeyType.ArcMoveTo:
+                        {
+                            DPKey_ArcMoveTo arcKey = key as DPKey_ArcMoveTo;
+                            // Elapsed time is capped at len but divided by m_MoveTotaltime. When
+                            // the two differ, the arc can stop before or past its end point.
+                            float arcElapsed = Mathf.Min(totalTime - arcKey.StartTime, arcKey.len);
+                            float arcProgress = arcKey.m_MoveTotaltime == 0f ? 1f : arcElapsed / arcKey.m_MoveTotaltime;
+                            float lineX = Mathf.Lerp(arcKey.m_fromx, arcKey.m_tox, arcProgress);
+                            float lineZ = Mathf.Lerp(arcKey.m_fromz, arcKey.m_toz, arcProgress);
+                            float arcHeight = MonoEX.Singleton<SData_MapConstantData>.Single.TerrainCellBianchang / 2f;
+                            // The distance, curve coefficient and sideways direction are computed
+                            // once, on the key's first frame, and cached on the key for later
+                            // frames.
+                            if (!arcKey.isCalld)
+                            {
+                                arcKey.temp_distance = T8ABB.M173E4D2(arcKey.m_fromx, arcKey.m_fromz, arcKey.m_tox, arcKey.m_toz);
+                                float arcHalfDistance = arcKey.temp_distance / 2f;
+                                // If the start and end points match, the distance is 0 and this
+                                // divides by zero, so temp_a becomes infinite.
+                                arcKey.temp_a = -arcHeight / (arcHalfDistance * arcHalfDistance);
+                                Vector3 moveDir = MemoryManage.Create<Vector3>(new Vector3(arcKey.DirX, 0f, arcKey.DirZ));
+                                // Rotating the move direction 90 degrees about Y gives the
+                                // horizontal perpendicular that the arc bows along. A zero
+                                // DirX/DirZ leaves this vector zero, which means no bow.
+                                Vector3 sideDir = Quaternion.Euler(0f, 90f, 0f) * moveDir;
+                                sideDir.Normalize();
+                                arcKey.temp_cxDirX = sideDir.x;
+                                arcKey.temp_cxDirZ = sideDir.z;
+                            }
+                            // The side offset is a downward parabola over the straight path. With
+                            // a = -h/(d/2)^2 it is 0 at both ends and h at the midpoint. For
+                            // example, d = 10 and h = 2 give a = -0.08: at progress 0 the offset
+                            // is -0.08*25 + 2 = 0, and at progress 0.5 it is 2.
+                            float arcMidOffset = (arcProgress - 0.5f) * arcKey.temp_distance;
+                            float sideOffset = arcKey.temp_a * arcMidOffset * arcMidOffset + arcHeight;
+                            actor.FE986.x = lineX + sideOffset * arcKey.temp_cxDirX;
+                            actor.FE986.z = lineZ + sideOffset * arcKey.temp_cxDirZ;
+                            posChanged = true;
+                            break;
+                        }
+                        case DPKeyType.Wait:
+                        {
+                            break;
+                        }
+                        case DPKeyType.MountParabolicTrajectory:
+                        {
+                            DPKey_MountParabolicTrajectory parabolaKey = key as DPKey_MountParabolicTrajectory;
+                            float topY = parabolaKey.m_topY;
+                            if (!parabolaKey.isCalld)
+                            {
+                                parabolaKey.temp_distance = T8ABB.M173E4D2(parabolaKey.m_startX, parabolaKey.m_startZ, parabolaKey.m_endX, parabolaKey.m_endZ);
+                                float parabolaHalfDistance = parabolaKey.temp_distance / 2f;
+                                parabolaKey.temp_a = -topY / (parabolaHalfDistance * parabolaHalfDistance);
+                            }
+                            float parabolaElapsed = totalTime - parabolaKey.StartTime;
+                            float parabolaProgress = parabolaKey.len == 0f ? 1f : parabolaElapsed / parabolaKey.len;
+                            if (parabolaProgress > 1f)
+                            {
+                                parabolaProgress = 1f;
+                            }
+                            // The first half eases out and the second half eases in, so horizontal
+                            // motion slows near the apex and speeds up on the way down. The
+                            // progress stays in 0..1 and is continuous at 0.5.
+                            if (parabolaProgress <= 0.5f)
+                            {
+                                parabolaProgress = DP_TweenFuncs.Tween_Deceleration_Float(0f, 0.5f, parabolaProgress * 2f);
+                            }
+                            else
+                            {
+                                parabolaProgress = DP_TweenFuncs.Tween_Accelerated_Float(0.5f, 1f, (parabolaProgress - 0.5f) * 2f);
+                            }
+                            float parabolaMidOffset = (parabolaProgress - 0.5f) * parabolaKey.temp_distance;
+                            float parabolaHeight = parabolaKey.temp_a * parabolaMidOffset * parabolaMidOffset + topY;
+                            actor.FE986.x = Mathf.Lerp(parabolaKey.m_startX, parabolaKey.m_endX, parabolaProgress);
+                            actor.FE986.z = Mathf.Lerp(parabolaKey.m_startZ, parabolaKey.m_endZ, parabolaProgress);
+                            // The height is the parabola (0 at both ends, m_topY at the middle)
+                            // plus a linear climb from 0 to m_toY. With m_topY = 3 and m_toY = 1,
+                            // the midpoint height is 3 + 0.5 = 3.5.
+                            actor.FE986.y = parabolaHeight + Mathf.Lerp(0f, parabolaKey.m_toY, parabolaProgress);
+                            posChanged = true;
+                            yChanged = true;
+                            break;
+                        }
+                        case DPKeyType.ToX:
+                        {
+                            DPKey_ToX toXKey = key as DPKey_ToX;
+                            float toXElapsed = totalTime - toXKey.StartTime;
+                            float toXProgress = toXKey.len == 0f ? 1f : toXElapsed / toXKey.len;
+                            switch (toXKey.makingUpFunc)
+                            {
+                                case MakingUpFunc.Linear:
+                                {
+                                    actor.FE986.x = DP_TweenFuncs.Tween_Linear_Float(toXKey.m_fromx, toXKey.m_tox, toXProgress);
+                                    break;
+                                }
+                                case MakingUpFunc.Acceleration:
+                                {
+                                    actor.FE986.x = DP_TweenFuncs.Tween_Accelerated_Float(toXKey.m_fromx, toXKey.m_tox, toXProgress);
+                                    break;
+                                }
+                                default:
+                                {
+                                    actor.FE986.x = DP_TweenFuncs.Tween_Deceleration_Float(toXKey.m_fromx, toXKey.m_tox, toXProgress);
+                                    break;
+                                }
+                            }
+                            posChanged = true;
+                            break;
+                        }
+                        case DPKeyType.ToY:
+                        {
+                            DPKey_ToY toYKey = key as DPKey_ToY;
+                            float toYElapsed = totalTime - toYKey.StartTime;
+                            float toYProgress = toYKey.len == 0f ? 1f : toYElapsed / toYKey.len;
+                            switch (toYKey.makingUpFunc)
+                            {
+                                case MakingUpFunc.Linear:
+                                {
+                                    actor.FE986.y = DP_TweenFuncs.Tween_Linear_Float(toYKey.m_fromy, toYKey.m_toy, toYProgress);
+                                    break;
+                                }
+                                case MakingUpFunc.Acceleration:
+                                {
+                                    actor.FE986.y = DP_TweenFuncs.Tween_Accelerated_Float(toYKey.m_fromy, toYKey.m_toy, toYProgress);
+                                    break;
+                                }
+                                default:
+                                {
+                                    actor.FE986.y = DP_TweenFuncs.Tween_Deceleration_Float(toYKey.m_fromy, toYKey.m_toy, toYProgress);
+                                    break;
+                                }
+                            }
+                            posChanged = true;
+                            yChanged = true;
+                            break;
+                        }
+                        case DPKeyType.ToZ:
+                        {
+                            DPKey_ToZ toZKey = key as DPKey_ToZ;
+                            float toZElapsed = totalTime - toZKey.StartTime;
+                            float toZProgress = toZKey.len == 0f ? 1f : toZElapsed / toZKey.len;
+                            switch (toZKey.makingUpFunc)
+                            {
+                                case MakingUpFunc.Linear:
+                                {
+                                    actor.FE986.z = DP_TweenFuncs.Tween_Linear_Float(toZKey.m_fromz, toZKey.m_toz, toZProgress);
+                                    break;
+                                }
+                                case MakingUpFunc.Acceleration:
+                                {
+                                    actor.FE986.z = DP_TweenFuncs.Tween_Accelerated_Float(toZKey.m_fromz, toZKey.m_toz, toZProgress);
+                                    break;
+                                }
+                                default:
+                                {
+                                    actor.FE986.z = DP_TweenFuncs.Tween_Deceleration_Float(toZKey.m_fromz, toZKey.m_toz, toZProgress);
+                                    break;
+                                }
+                            }
+                            posChanged = true;
+                            break;
+                        }
+                        case DPKeyType.OffsetToX:
+                        {
+                            DPKey_OffsetToX offsetXKey = key as DPKey_OffsetToX;
+                            float offsetXElapsed = totalTime - offsetXKey.StartTime;
+                            float offsetXProgress = offsetXKey.len == 0f ? 1f : offsetXElapsed / offsetXKey.len;
+                            switch (offsetXKey.makingUpFunc)
+                            {
+                                case MakingUpFunc.Linear:
+                                {
+                                    actor.F5E21.x = DP_TweenFuncs.Tween_Linear_Float(offsetXKey.m_fromx, offsetXKey.m_tox, offsetXProgress);
+                                    break;
+                                }
+                                case MakingUpFunc.Acceleration:
+                                {
+                                    actor.F5E21.x = DP_TweenFuncs.Tween_Accelerated_Float(offsetXKey.m_fromx, offsetXKey.m_tox, offsetXProgress);
+                                    break;
+                                }
+                                default:
+                                {
+                                    actor.F5E21.x = DP_TweenFuncs.Tween_Deceleration_Float(offsetXKey.m_fromx, offsetXKey.m_tox, offsetXProgress);
+                                    break;
+                                }
+                            }
+                            posChanged = true;
+                            break;
+                        }
+                        case DPKeyType.OffsetToY:
+                        {
+                            DPKey_OffsetToY offsetYKey = key as DPKey_OffsetToY;
+                            float offsetYElapsed = totalTime - offsetYKey.StartTime;
+                            float offsetYProgress = offsetYKey.len == 0f ? 1f : offsetYElapsed / offsetYKey.len;
+                            switch (offsetYKey.makingUpFunc)
+                            {
+                                case MakingUpFunc.Linear:
+                                {
+                                    actor.F5E21.y = DP_TweenFuncs.Tween_Linear_Float(offsetYKey.m_fromy, offsetYKey.m_toy, offsetYProgress);
+                                    break;
+                                }
+                                case MakingUpFunc.Acceleration:
+                                {
+                                    actor.F5E21.y = DP_TweenFuncs.Tween_Accelerated_Float(offsetYKey.m_fromy, offsetYKey.m_toy, offsetYProgress);
+                                    break;
+                                }
+                                default:
+                                {
+                                    actor.F5E21.y = DP_TweenFuncs.Tween_Deceleration_Float(offsetYKey.m_fromy, offsetYKey.m_toy, offsetYProgress);
+                                    break;
+                                }
+                            }
+                            posChanged = true;
+                            break;
+                        }
+                        case DPKeyType.OffsetToZ:
+                        {
+                            DPKey_OffsetToZ offsetZKey = key as DPKey_OffsetToZ;
+                            float offsetZElapsed = totalTime - offsetZKey.StartTime;
+                            float offsetZProgress = offsetZKey.len == 0f ? 1f : offsetZElapsed / offsetZKey.len;
+                            switch (offsetZKey.makingUpFunc)
+                            {
+                                case MakingUpFunc.Linear:
+                                {
+                                    actor.F5E21.z = DP_TweenFuncs.Tween_Linear_Float(offsetZKey.m_fromz, offsetZKey.m_toz, offsetZProgress);
+                                    break;
+                                }
+                                case MakingUpFunc.Acceleration:
+                                {
+                                    actor.F5E21.z = DP_TweenFuncs.Tween_Accelerated_Float(offsetZKey.m_fromz, offsetZKey.m_toz, offsetZProgress);
+                                    break;
+                                }
+                                default:
+                                {
+                                    actor.F5E21.z = DP_TweenFuncs.Tween_Deceleration_Float(offsetZKey.m_fromz, offsetZKey.m_toz, offsetZProgress);
+                                    break;
+                                }
+                            }
+                            posChanged = true;
+                            break;
+                        }
+                        case DPKeyType.SetParent:
+                        {
+                            if (!key.isCalld)
+                            {
+                                DPKey_SetParent parentKey = key as DPKey_SetParent;
+                                int parentId = parentKey.ParentID;
+                                bool attached = false;
+                                if (activeActors.ContainsKey(parentId))
+                                {
+                                    GameObject parentObject = activeActors[parentId].F19C3;
+                                    if (parentObject != null)
+                                    {
+                                        attached = true;
+                                        actor.F19C3.transform.parent = parentObject.transform;
+                                        actor.FA509 = true;
+                                    }
+                                    else
+                                    {
+                                        actor.F19C3.transform.parent = null;
+                                        actor.FA509 = false;
+                                    }
+                                    yChanged = true;
+                                }
+                                else
+                                {
+                                    actor.F19C3.transform.parent = null;
+                                    actor.FA509 = false;
+                                    yChanged = true;
+                                }
+                                // A re-parented object is reset to the parent's origin with a
+                                // fixed -90 degree yaw. This happens whether or not a parent was
+                                // found.
+                                actor.F19C3.transform.localRotation = Quaternion.Euler(0f, -90f, 0f);
+                                actor.F19C3.transform.localPosition = Vector3.zero;
+                                actor.F60CA.OnTransformChanged();
+                                int childId = actor.F306E.FC74C;
+                                // Each child keeps at most one parent link. The old link is
+                                // removed first, and the loop breaks right after Remove so the
+                                // enumerator is never advanced over a changed list.
+                                foreach (KeyValuePair<int, int> link in parentLinks)
+                                {
+                                    int linkedChildId = link.Value;
+                                    if (linkedChildId == childId)
+                                    {
+                                        parentLinks.Remove(link);
+                                        break;
+                                    }
+                                }
+                                // A link is recorded only when actually attached, so DestroyActor
+                                // detaches only real children.
+                                if (attached)
+                                {
+                                    parentLinks.Add(MemoryManage.Create<KeyValuePair<int, int>>(new KeyValuePair<int, int>(parentId, childId)));
+                                }
+                            }
+                            break;
+                        }
+                        case DPKeyType.RotZ:
+                        {
+                            DPKey_RotZ rotKey = key as DPKey_RotZ;
+                            float rotElapsed = totalTime - rotKey.StartTime;
+                            float rotProgress = rotKey.len == 0f ? 1f : rotElapsed / rotKey.len;
+                            switch (rotKey.makingUpFunc)
+                            {
+                                case MakingUpFunc.Linear:
+                                {
+                                    rotZ = DP_TweenFuncs.Tween_Linear_Float(rotKey.m_fromZ, rotKey.m_toZ, rotProgress);
+                                    break;
+                                }
+                                case MakingUpFunc.Acceleration:
+                                {
+                                    rotZ = DP_TweenFuncs.Tween_Accelerated_Float(rotKey.m_fromZ, rotKey.m_toZ, rotProgress);
+                                    break;
+                                }
+                                default:
+                                {
+                                    rotZ = DP_TweenFuncs.Tween_Deceleration_Float(rotKey.m_fromZ, rotKey.m_toZ, rotProgress);
+                                    break;
+                                }
+                            }
+                            rotZChanged = true;
+                            break;
+                        }
+                        case DPKeyType.SetDir:
+                        {
+                            if (!key.isCalld)
+                            {
+                                DPKey_SetDir dirKey = key as DPKey_SetDir;
+                                // A zero direction is ignored because it has no angle, so the
+                                // previous yaw is kept.
+                                if (dirKey.DirX != 0f || dirKey.DirZ != 0f)
+                                {
+                                    float dirYaw = -(57.295776f * T8ABB.M175E4D2(dirKey.DirX, dirKey.DirZ));
+                                    Vector3 euler = actor.F19C3.transform.localEulerAngles;
+                                    actor.F19C3.transform.localRotation = Quaternion.Euler(euler.x, dirYaw, euler.z);
+                                    actor.F60CA.OnTransformChanged();
+                                }
+                            }
+                            break;
+                        }
+                        case DPKeyType.SetNeedPostMoveEvent:
+                        {
+                            if (!key.isCalld)
+                            {
+                                DPKey_SetNeedPostMoveEvent postMoveKey = key as DPKey_SetNeedPostMoveEvent;
+                                actor.F4757 = postMoveKey.NeedPostMoveEvent;
+                            }
+                            break;
+                        }
+                        case DPKeyType.Alpha:
+                        {
+                            DPKey_AlphaTo alphaKey = key as DPKey_AlphaTo;
+                            float alphaElapsed = totalTime - alphaKey.StartTime;
+                            float alphaProgress = alphaKey.len == 0f ? 1f : alphaElapsed / alphaKey.len;
+                            switch (alphaKey.makingUpFunc)
+                            {
+                                case MakingUpFunc.Linear:
+                                {
+                                    alpha = DP_TweenFuncs.Tween_Linear_Float(alphaKey.m_fromAlpha, alphaKey.m_toAlpha, alphaProgress);
+                                    break;
+                                }
+                                case MakingUpFunc.Acceleration:
+                                {
+                                    alpha = DP_TweenFuncs.Tween_Accelerated_Float(alphaKey.m_fromAlpha, alphaKey.m_toAlpha, alphaProgress);
+                                    break;
+                                }
+                                default:
+                                {
+                                    alpha = DP_TweenFuncs.Tween_Deceleration_Float(alphaKey.m_fromAlpha, alphaKey.m_toAlpha, alphaProgress);
+                                    break;
+                                }
+                            }
+                            alphaChanged = true;
+                            break;
+                        }
+                        case DPKeyType.Brightness:
+                        {
+                            DPKey_BrightnessTo brightnessKey = key as DPKey_BrightnessTo;
+                            float brightnessElapsed = totalTime - brightnessKey.StartTime;
+                            float brightnessProgress = brightnessKey.len == 0f ? 1f : brightnessElapsed / brightnessKey.len;
+                            switch (brightnessKey.makingUpFunc)
+                            {
+                                case MakingUpFunc.Linear:
+                                {
+                                    brightness = DP_TweenFuncs.Tween_Linear_Float(brightnessKey.m_from, brightnessKey.m_to, brightnessProgress);
+                                    break;
+                                }
+                                case MakingUpFunc.Acceleration:
+                                {
+                                    brightness = DP_TweenFuncs.Tween_Accelerated_Float(brightnessKey.m_from, brightnessKey.m_to, brightnessProgress);
+                                    break;
+                                }
+                                default:
+                                {
+                                    brightness = DP_TweenFuncs.Tween_Deceleration_Float(brightnessKey.m_from, brightnessKey.m_to, brightnessProgress);
+                                    break;
+                                }
+                            }
+                            brightnessChanged = true;
+                            break;
+                        }
+                        case DPKeyType.ActiveInstance:
+                        {
+                            if (!key.isCalld)
+                            {
+                                actor.F19C3.SetActive(true);
+                            }
+                            break;
+                        }
+                        case DPKeyType.DisableInstance:
+                        {
+                            if (!key.isCalld)
+                            {
+                                DPKey_DisableInstance disableKey = key as DPKey_DisableInstance;
+                                int disableId = disableKey.actorID;
+                                // An id that is already disabled, or not active, is skipped. The
+                                // pending enable is still cancelled, so within one frame a disable
+                                // processed after an enable wins.
+                                if (!disabledActors.ContainsKey(disableId) && activeActors.ContainsKey(disableId))
+                                {
+                                    T56EE disabledActor = activeActors[disableId];
+                                    disabledActors.Add(disableId, disabledActor);
+                                    if (disabledActor.F19C3 != null)
+                                    {
+                                        disabledActor.F19C3.SetActive(false);
+                                    }
+                                    activeActors.Remove(disableId);
+                                    activeActorList.Remove(disabledActor);
+                                }
+                                if (pendingEnables.ContainsKey(disableId))
+                                {
+                                    pendingEnables.Remove(disableId);
+                                }
+                            }
+                            break;
+                        }
+                        case DPKeyType.EnableInstance:
+                        {
+                            if (!key.isCalld)
+                            {
+                                DPKey_EnableInstance enableKey = key as DPKey_EnableInstance;
+                                int enableId = enableKey.actorID;
+                                // Enables are collected and applied after the actor loop, because
+                                // adding to activeActorList while it is being indexed would change
+                                // the loop. Two enable keys for the same id in one frame make
+                                // Dictionary.Add throw.
+                                pendingEnables.Add(enableId, enableKey);
+                            }
+                            break;
+                        }
+                        case DPKeyType.DestroyInstance:
+                        {
+                            if (!key.isCalld)
+                            {
+                                DPKey_DestroyInstance destroyKey = key as DPKey_DestroyInstance;
+                                // Destroys are deferred until every actor has run its keys for
+                                // this frame. Duplicate ids in the list are tolerated by
+                                // DestroyActor.
+                                pendingDestroyIds.Add(destroyKey.actorID);
+                            }
+                            break;
+                        }
+                        case DPKeyType.CameraTrack:
+                        {
+                            if (!key.isCalld)
+                            {
+                                DPKey_CameraTrack cameraKey = key as DPKey_CameraTrack;
+                                if (cameraKey.IsTrack)
+                                {
+                                    // When tracking succeeds, break skips the M3C78 call below.
+                                    // The key is still marked as called after the switch.
+                                    MonoEX.SingletonAuto<DP_Battlefield>.Single.CameraFocusActorID(actor.F306E.P183C, actor.F306E.FC74C, true, cameraKey.force);
+                                    break;
+                                }
+                                MonoEX.Singleton<T295A>.Single.M3C78();
+                            }
+                            break;
+                        }
+                        case DPKeyType.CutKeys:
+                        {
+                            if (!key.isCalld)
+                            {
+                                float cutTime = key.StartTime;
+                                // Cutting applies only when the actor's F3BE7 is set. Only keys
+                                // that started before this key are cut at its start time, and the
+                                // CutKeys key itself is not.
+                                if (actor.F306E.F3BE7)
+                                {
+                                    foreach (DP_Key otherKey in keys)
+                                    {
+                                        if (otherKey.StartTime < cutTime)
+                                        {
+                                            otherKey.Cut(cutTime);
+                                        }
+                                    }
+                                }
+                            }
+                            break;
+                        }
+                        case DPKeyType.PlayTween:
+                        {
+                            DPKey_PlayTween tweenKey = key as DPKey_PlayTween;
+                            if (!tweenKey.isCalld)
+                            {
+                                UITweener[] tweeners = actor.F19C3.GetComponentsInChildren<UITweener>();
+                                foreach (UITweener tweener in tweeners)
+                                {
+                                    if (tweener.tweenGroup != tweenKey.group)
+                                    {
+                                        continue;
+                                    }
+                                    tweener.ResetToBeginning();
+                                    // A negative tweenTime keeps each tweener's own duration. Only
+                                    // tweeners in the matching group restart.
+                                    if (tweenKey.tweenTime >= 0f)
+                                    {
+                                        tweener.duration = tweenKey.tweenTime;
+                                    }
+                                    tweener.PlayForward();
+                                }
+                            }
+                            break;
+                        }
+                        case DPKeyType.SetAnimationSpeed:
+                        {
+                            break;
+                        }
+                        default:
+                        {
+                            break;
+                        }
+                    }
+                    // This flag must be set after the switch. One-shot cases such as SetParent or
+                    // ActiveInstance check !isCalld to run exactly once.
+                    if (!key.isCalld)
+                    {
+                        key.isCalld = true;
+                    }
+                }
+                if (actor.F19C3 != null)
+                {
+                    // UI panels (FD2BC) are repositioned every frame even without a move key,
+                    // because their screen position follows the cameras.
+                    if (posChanged || actor.FD2BC)
+                    {
+                        tempPosition.x = actor.FE986.x + actor.F5E21.x;
+                        // The horizon height is added only to unparented actors. A parented
+                        // actor's position is local to its parent, which already includes the
+                        // horizon.
+                        tempPosition.y = actor.FE986.y + actor.F5E21.y + (actor.FA509 ? 0f : MonoEX.SingletonAuto<DP_Battlefield>.Single.Horizon);
+                        tempPosition.z = actor.FE986.z + actor.F5E21.z;
+                        // UI panels get a 3D point for their handler to project. Other actors get
+                        // their transform set directly.
+                        if (actor.FD2BC)
+                        {
+                            actor.F60CA.OnUISet3DPos(tempPosition);
+                        }
+                        else
+                        {
+                            actor.F19C3.transform.localPosition = tempPosition;
+                            actor.F60CA.OnTransformChanged();
+                        }
+                        if (yChanged)
+                        {
+                            actor.F60CA.OnYChanged(actor.FE986.y);
+                        }
+                        // A move event is posted each frame the position is rewritten while F4757
+                        // is set, not only when a movement key ends.
+                        if (actor.F4757)
+                        {
+                            T17956EE.M80F5(actor.F306E.FC74C);
+                        }
+                    }
+                    if (rotZChanged)
+                    {
+                        // Only Z is replaced, so a yaw set earlier by SetDir or SetParent is kept.
+                        Vector3 rotEuler = actor.F19C3.transform.localRotation.eulerAngles;
+                        actor.F19C3.transform.localRotation = Quaternion.Euler(rotEuler.x, rotEuler.y, rotZ);
+                        actor.F60CA.OnTransformChanged();
+                    }
+                    if (alphaChanged)
+                    {
+                        actor.F60CA.SetAlpha(alpha);
+                    }
+                    if (brightnessChanged)
+                    {
+                        actor.F60CA.SetBrightness(brightness);
+                    }
+                    actor.F60CA.Update(deltaTime);
+                    actor.F306E.M4707(totalTime, forceUpdate);
+                }
+            }
+            if (pendingEnables.Count > 0)
+            {
+                foreach (KeyValuePair<int, DPKey_EnableInstance> entry in pendingEnables)
+                {
+                    DPKey_EnableInstance enable = entry.Value;
+                    int enabledId = enable.actorID;
+                    if (disabledActors.ContainsKey(enabledId))
+                    {
+                        T56EE enabledActor = disabledActors[enabledId];
+                        if (enabledActor.F19C3 != null)
+                        {
+                            enabledActor.F19C3.transform.localPosition = MemoryManage.Create<Vector3>(new Vector3(enable.x, enable.y + (enabledActor.FA509 ? 0f : MonoEX.SingletonAuto<DP_Battlefield>.Single.Horizon), enable.z));
+                            enabledActor.F19C3.SetActive(true);
+                        }
+                        activeActors.Add(enabledId, enabledActor);
+                        activeActorList.Add(enabledActor);
+                        disabledActors.Remove(enabledId);
+                    }
+                }
+            }
+            if (pendingDestroyIds.Count > 0)
+            {
+                for (int destroyCount = pendingDestroyIds.Count, destroyIndex = 0; destroyIndex < destroyCount; destroyIndex++)
+                {
+                    DestroyActor(pendingDestroyIds[destroyIndex]);
+                }
+                pendingDestroyIds.Clear();
+            }
+        }
+        /// <summary>
+        /// Creates the visual for one newly born actor by type and registers it as active. An
+        /// unknown type still registers the actor, but with no object or handler, so its keys are
+        /// skipped. A duplicate actor id makes Dictionary.Add throw.
+        /// </summary>
+        public void OnActorBirth(T7190 actorData)
+        {
+            float time = DP_BattlefieldDraw.Single.TotalLostTime;
+            T56EE actor = MemoryManage.Create<T56EE>(new T56EE());
+            actor.F306E = actorData;
+            switch (actor.F306E.P183C)
+            {
+                case T71F2.FC643:
+                {
+                    T72FD modelData = actor.F306E as T72FD;
+                    CreateModel(actor, modelData);
+                    break;
+                }
+                case T71F2.F3ADE:
+                {
+                    T7193 effectData = actor.F306E as T7193;
+                    CreateEffect(actor, effectData);
+                    break;
+                }
+                case T71F2.FC0A:
+                {
+                    T1EEC audioData = actor.F306E as T1EEC;
+                    CreateAudio(actor, audioData);
+                    break;
+                }
+                case T71F2.FDD0D:
+                {
+                    T71D9 overheadData = actor.F306E as T71D9;
+                    CreateOverhead(actor, overheadData);
+                    break;
+                }
+                case T71F2.F39951A8:
+                {
+                    T9871F2 belowData = actor.F306E as T9871F2;
+                    CreateBelow(actor, belowData);
+                    break;
+                }
+                case T71F2.F7F3C:
+                {
+                    T7239 lightData = actor.F306E as T7239;
+                    CreateLight(actor, lightData);
+                    break;
+                }
+                case T71F2.F9A18:
+                {
+                    T7216 objectData = actor.F306E as T7216;
+                    CreateSceneObject(actor, objectData);
+                    break;
+                }
+                case T71F2.FEB3:
+                {
+                    T729D flagData = actor.F306E as T729D;
+                    CreateFlag(actor, flagData);
+                    break;
+                }
+                case T71F2.FF540:
+                {
+                    T725B rangeData = actor.F306E as T725B;
+                    M5966B07(actor, rangeData);
+                    break;
+                }
+                case T71F2.F69DB:
+                {
+                    T72BA lineData = actor.F306E as T72BA;
+                    CreateLine(actor, lineData);
+                    break;
+                }
+                default:
+                {
+                    break;
+                }
+            }
+            activeActors.Add(actor.F306E.FC74C, actor);
+            activeActorList.Add(actor);
+        }
+        /// <summary>
+        /// Returns null for unknown ids and also for disabled ones, because only activeActors is
+        /// searched.
+        /// </summary>
+        public T41E3 MDEF9(int actorId)
+        {
+            if (!activeActors.ContainsKey(actorId))
+            {
+                return null;
+            }
+            return activeActors[actorId].F60CA;
+        }
+        /// <summary>
+        /// Searches active actors, then disabled ones. If nothing is found, or the actor has no
+        /// object, it outputs null and 0.
+        /// </summary>
+        public void M6A5E(int actorId, out Transform transform, out float value)
+        {
+            T56EE actor = null;
+            if (activeActors.ContainsKey(actorId))
+            {
+                actor = activeActors[actorId];
+            }
+            else if (disabledActors.ContainsKey(actorId))
+            {
+                actor = disabledActors[actorId];
+            }
+            if (actor == null || actor.F19C3 == null)
+            {
+                transform = null;
+                value = 0f;
+                return;
+            }
+            transform = actor.F19C3.transform;
+            value = actor.F60CA.P3E3C;
+        }
+        private void DestroyActor(int actorId)
+        {
+            T56EE actor = null;
+            // Disabled actors are checked first because they are no longer in activeActorList. An
+            // id found in neither collection is ignored, so destroying the same id twice is
+            // harmless.
+            if (disabledActors.ContainsKey(actorId))
+            {
+                actor = disabledActors[actorId];
+            }
+            else
+            {
+                for (int count = activeActorList.Count, index = 0; index < count; index++)
+                {
+                    if (activeActorList[index].F306E.FC74C == actorId)
+                    {
+                        actor = activeActorList[index];
+                        break;
+                    }
+                }
+                if (actor == null)
+                {
+                    return;
+                }
+            }
+            bool removed;
+            do
+            {
+                removed = false;
+                // The scan restarts after every removal because removing from parentLinks inside a
+                // running foreach would invalidate the enumerator. The loop ends only when a full
+                // pass finds no link whose parent is this actor, so every child is detached before
+                // the parent object is destroyed.
+                foreach (KeyValuePair<int, int> link in parentLinks)
+                {
+                    int parentId = link.Key;
+                    if (parentId == actorId)
+                    {
+                        if (activeActors.ContainsKey(link.Value))
+                        {
+                            T56EE child = activeActors[link.Value];
+                            if (child.F19C3 != null)
+                            {
+                                // Children are unparented so they are not destroyed along with
+                                // this actor's object. Their FA509 flag is left as it is.
+                                child.F19C3.transform.parent = null;
+                            }
+                        }
+                        parentLinks.Remove(link);
+                        removed = true;
+                        break;
+                    }
+                }
+            }
+            while (removed);
+            actor.F60CA.Destroy();
+            if (actor.F19C3 != null)
+            {
+                // The visual object is destroyed at once rather than at frame end, so later
+                // lookups of this actor in the same frame find F19C3 already null.
+                UnityEngine.Object.DestroyImmediate(actor.F19C3);
+                actor.F19C3 = null;
+            }
+            actor.F60CA = null;
+            if (activeActors.ContainsKey(actorId))
+            {
+                activeActors.Remove(actorId);
+                activeActorList.Remove(actor);
+            }
+            else
+            {
+                disabledActors.Remove(actorId);
+            }
+        }
+        /// <summary>
+        /// Ids are copied into pendingDestroyIds first, because DestroyActor removes from the
+        /// dictionaries that are being enumerated. The clears afterwards also drop entries
+        /// DestroyActor skipped.
+        /// </summary>
+        public void Reset()
+        {
+            pendingDestroyIds.Clear();
+            foreach (KeyValuePair<int, T56EE> activePair in activeActors)
+            {
+                pendingDestroyIds.Add(activePair.Value.F306E.FC74C);
+            }
+            foreach (KeyValuePair<int, T56EE> disabledPair in disabledActors)
+            {
+                pendingDestroyIds.Add(disabledPair.Value.F306E.FC74C);
+            }
+            for (int count = pendingDestroyIds.Count, index = 0; index < count; index++)
+            {
+                DestroyActor(pendingDestroyIds[index]);
+            }
+            activeActors.Clear();
+            activeActorList.Clear();
+            disabledActors.Clear();
+            pendingDestroyIds.Clear();
+            pendingSoldierModels.Clear();
+            pendingHeroModels.Clear();
+            modelsPrepared = false;
+            parentLinks.Clear();
+            F5E58 = 0;
+            FD2F3 = 0;
+            // Brightness and motion blur are restored only if Update0 has already found the
+            // effect.
+            if (PB117 != null)
+            {
+                PB117.Brightness = 1;
+                PB117.EnableMotionBlur = false;
+            }
+        }
+        public void Update0(float deltaTime)
+        {
+            if (pendingSoldierModels.Count > 0)
+            {
+                // This becomes true as soon as any model batch runs, and only Reset clears it.
+                modelsPrepared = true;
+                // At most 40 soldier models are initialised per call, and the rest wait for later
+                // frames. The list is consumed from the front, so models are set up in birth
+                // order.
+                for (int count = Mathf.Min(pendingSoldierModels.Count, 40), index = 0; index < count; index++)
+                {
+                    GameObject model = pendingSoldierModels[0];
+                    pendingSoldierModels.RemoveAt(0);
+                    if (model == null)
+                    {
+                        continue;
+                    }
+                    if (GameConfig.GPUInstance)
+                    {
+                        GIRender[] giRenders = model.GetComponentsInChildren<GIRender>();
+                        for (int giCount = giRenders.Length, giIndex = 0; giIndex < giCount; giIndex++)
+                        {
+                            GIRender giRender = giRenders[giIndex];
+                            giRender.Init();
+                            giRender.SetShaderParam("_Brightness", 1.2f);
+                        }
+                        continue;
+                    }
+                    MFAModelRender[] renders = model.GetComponentsInChildren<MFAModelRender>();
+                    for (int renderCount = renders.Length, renderIndex = 0; renderIndex < renderCount; renderIndex++)
+                    {
+                        MFAModelRender render = renders[renderIndex];
+                        render.Init(false, true);
+                        render.SetShaderParam("_Brightness", 1.2f);
+                    }
+                }
+            }
+            if (pendingHeroModels.Count > 0)
+            {
+                modelsPrepared = true;
+                // Heroes are all initialised in one call. Unlike soldiers they also receive the
+                // light direction and colour, and they use Init(false, false).
+                for (int heroCount = pendingHeroModels.Count, heroIndex = 0; heroIndex < heroCount; heroIndex++)
+                {
+                    GameObject heroModel = pendingHeroModels[0];
+                    pendingHeroModels.RemoveAt(0);
+                    if (heroModel == null)
+                    {
+                        continue;
+                    }
+                    if (GameConfig.GPUInstance)
+                    {
+                        GIRender[] heroGiRenders = heroModel.GetComponentsInChildren<GIRender>();
+                        for (int heroGiCount = heroGiRenders.Length, heroGiIndex = 0; heroGiIndex < heroGiCount; heroGiIndex++)
+                        {
+                            GIRender heroGiRender = heroGiRenders[heroGiIndex];
+                            heroGiRender.Init();
+                            heroGiRender.SetShaderParam("_LightDir", T648E.P60E7.FF683);
+                            heroGiRender.SetShaderParam("_LightColor", T648E.P60E7.F6B1E.color);
+                            heroGiRender.SetShaderParam("_Brightness", 1.2f);
+                        }
+                        continue;
+                    }
+                    MFAModelRender[] heroRenders = heroModel.GetComponentsInChildren<MFAModelRender>();
+                    for (int heroRenderCount = heroRenders.Length, heroRenderIndex = 0; heroRenderIndex < heroRenderCount; heroRenderIndex++)
+                    {
+                        MFAModelRender heroRender = heroRenders[heroRenderIndex];
+                        heroRender.Init(false, false);
+                        heroRender.SetShaderParam("_LightDir", T648E.P60E7.FF683);
+                        heroRender.SetShaderParam("_LightColor", T648E.P60E7.F6B1E.color);
+                        heroRender.SetShaderParam("_Brightness", 1.2f);
+                    }
+                }
+            }
+            // The cameras and shake manager are looked up once by path. Effects made before this
+            // get a null shakeManage.
+            if (sceneryCamera == null)
+            {
+                sceneryCamera = GameObject.Find("/PTZCamera/SceneryCamera").GetComponent<Camera>();
+                GameObject uiCameraObject = GameObject.Find("/UIRoot/Camera_UI");
+                uiCamera = uiCameraObject.GetComponent<Camera>();
+                shakeManage = GameObject.Find("/ShakeManage").GetComponent<ShakeManage>();
+            }
+            if (PB117 == null)
+            {
+                GameObject cameraRoot = GameObject.Find("PTZCamera");
+                motionBlurEffect = cameraRoot.GetComponentInChildren<MotionBlurEffect>();
+            }
+        }
+        public void Update2(float deltaTime)
+        {
+            posTrackManage.UpdatePos();
+        }
+        public bool P2742309
+        {
+            get
+            {
+                // True while soldier models still wait for initialisation.
+                return pendingSoldierModels.Count > 0;
+            }
+        }
+        public bool PAE6E
+        {
+            get
+            {
+                return modelsPrepared;
+            }
+        }
+        public Camera PC7E1
+        {
+            get
+            {
+                return uiCamera;
+            }
+        }
+        public Camera P5346
+        {
+            get
+            {
+                return sceneryCamera;
+            }
+        }
+        public MotionBlurEffect PB117
+        {
+            get
+            {
+                return motionBlurEffect;
+            }
+        }
+    }
+}

@@ -1,0 +1,1017 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using QK;
+using QK.PropEvent;
+using Skill;
+using BaseDefine;
+using Skill.BaseSkill;
+using Debugger;
+using LuaDebugger;
+using Qarth;
+namespace MelneLor
+{
+	public class TCD84
+	{
+		/// <summary>
+		/// Picks at most one unit from the squares by a ranking rule, or returns null when the
+		/// trigger is not a ranking rule so callers fall back to MatchesTrigger. Every ranking case
+		/// uses the same filter: the square's side must equal targetFlag, its hero must exist and
+		/// not be flagged P91B2, the caster's own square counts only when includeSelf is set, and
+		/// HasLivingUnits must pass for heroOrArmy. nameIds and hpRatio are not read here.
+		/// </summary>
+		private static TA41 SelectTarget(List<T16B2F> squares, TA41 caster, bool sameSide, RangeTriggerEnum trigger, bool includeSelf, int[] nameIds, float hpRatio, HeroOrArmyEnum heroOrArmy)
+		{
+			T16B2F selfSquare = caster.F7206;
+			// When sameSide is false, the flag is mapped through T8ABB.M191E59E to get the other
+			// side. When it is true, the caster's own flag is used.
+			ArmyFlag targetFlag = (!sameSide) ? T8ABB.M191E59E(caster.P9591DC) : caster.P9591DC;
+			switch (trigger)
+			{
+			case RangeTriggerEnum.Random:
+			{
+				// The list comes from PrivaLix.Create and is cleared before use, so entries
+				// left from an earlier use never become candidates.
+				List<TA41> candidates = PrivaLix.Create<List<TA41>>(new List<TA41>());
+				candidates.Clear();
+				int count = squares.Count;
+				for (int i = 0; i < count; i++)
+				{
+					T16B2F square = squares[i];
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && TCD84.HasLivingUnits(heroOrArmy, square.F6CDD))
+					{
+						candidates.Add((TA41)square.F6CDD);
+					}
+				}
+				// With no candidates this returns null. The caller then treats Random like a
+				// filter trigger and runs MatchesTrigger.
+				if (candidates.Count <= 0)
+				{
+					return null;
+				}
+				// The bounds are passed as 0 and Count - 1. Whether the upper bound is inclusive
+				// depends on RandomInt; if it were exclusive, the last candidate could never be
+				// picked.
+				return candidates[caster.P9114.RandomInt(0, candidates.Count - 1)];
+			}
+			case RangeTriggerEnum.CurrHeroOrMinDistance:
+			{
+				// The current enemy is used directly only when P9192 is set and that enemy's
+				// P9691B2 is Center. It then skips the side, self and living checks the nearest
+				// search applies. In every other case this behaves like MinDistance.
+				bool hasCenterEnemy = caster.P9192 && caster.P9174.P9691B2 == ArmySquareEnum.Center;
+				TA41 best;
+				if (hasCenterEnemy)
+				{
+					best = caster.P9174;
+				}
+				else
+				{
+					best = TCD84.FindNearest(caster, squares, targetFlag, heroOrArmy);
+				}
+				return best;
+			}
+			case RangeTriggerEnum.MinDistance:
+				return TCD84.FindNearest(caster, squares, targetFlag, heroOrArmy);
+			case RangeTriggerEnum.MostCurrHPV:
+			{
+				// Every Most* case uses a strict greater-than against a seed of 0. Units whose
+				// value is 0 or below are never picked, so if every value is 0 or below the result
+				// is null. On equal values, the first square in list order wins.
+				int bestValue = 0;
+				TA41 best = null;
+				int count = squares.Count;
+				for (int i = 0; i < count; i++)
+				{
+					T16B2F square = squares[i];
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && TCD84.HasLivingUnits(heroOrArmy, square.F6CDD))
+					{
+						if (square.F6CDD.P128360E > bestValue)
+						{
+							bestValue = square.F6CDD.P128360E;
+							best = square.F6CDD;
+						}
+					}
+				}
+				return best;
+			}
+			case RangeTriggerEnum.LeastCurrHPV:
+			{
+				// Every Least* case uses a strict less-than against a large seed. A value at or
+				// above the seed is never picked, and on ties the first square in list order wins.
+				int bestValue = 99999999;
+				TA41 best = null;
+				int count = squares.Count;
+				for (int i = 0; i < count; i++)
+				{
+					T16B2F square = squares[i];
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && TCD84.HasLivingUnits(heroOrArmy, square.F6CDD))
+					{
+						if (square.F6CDD.P128360E < bestValue)
+						{
+							bestValue = square.F6CDD.P128360E;
+							best = square.F6CDD;
+						}
+					}
+				}
+				return best;
+			}
+			case RangeTriggerEnum.MostCurrHPBFB:
+			{
+				// The ratio is current over maximum, so 300 of 1200 gives 0.25. If the maximum is
+				// 0, float division gives infinity, or NaN when both are 0. A NaN ratio fails
+				// every comparison, so that unit is never picked.
+				float bestValue = 0f;
+				TA41 best = null;
+				int count = squares.Count;
+				for (int i = 0; i < count; i++)
+				{
+					T16B2F square = squares[i];
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && TCD84.HasLivingUnits(heroOrArmy, square.F6CDD))
+					{
+						float value = (float)square.F6CDD.P128360E / (float)square.F6CDD.P999256;
+						if (value > bestValue)
+						{
+							bestValue = value;
+							best = square.F6CDD;
+						}
+					}
+				}
+				return best;
+			}
+			case RangeTriggerEnum.LeastCurrHPBFB:
+			{
+				// The seed is 99, so any ratio of 99 or more, including infinity from a zero
+				// maximum, is never picked here.
+				float bestValue = 99f;
+				TA41 best = null;
+				int count = squares.Count;
+				for (int i = 0; i < count; i++)
+				{
+					T16B2F square = squares[i];
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && TCD84.HasLivingUnits(heroOrArmy, square.F6CDD))
+					{
+						float value = (float)square.F6CDD.P128360E / (float)square.F6CDD.P999256;
+						if (value < bestValue)
+						{
+							bestValue = value;
+							best = square.F6CDD;
+						}
+					}
+				}
+				return best;
+			}
+			case RangeTriggerEnum.MostMaxHP:
+			{
+				int bestValue = 0;
+				TA41 best = null;
+				int count = squares.Count;
+				for (int i = 0; i < count; i++)
+				{
+					T16B2F square = squares[i];
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && TCD84.HasLivingUnits(heroOrArmy, square.F6CDD))
+					{
+						if (square.F6CDD.P999256 > bestValue)
+						{
+							bestValue = square.F6CDD.P999256;
+							best = square.F6CDD;
+						}
+					}
+				}
+				return best;
+			}
+			case RangeTriggerEnum.LeastMaxHP:
+			{
+				int bestValue = 99999999;
+				TA41 best = null;
+				int count = squares.Count;
+				for (int i = 0; i < count; i++)
+				{
+					T16B2F square = squares[i];
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && TCD84.HasLivingUnits(heroOrArmy, square.F6CDD))
+					{
+						if (square.F6CDD.P999256 < bestValue)
+						{
+							bestValue = square.F6CDD.P999256;
+							best = square.F6CDD;
+						}
+					}
+				}
+				return best;
+			}
+			case RangeTriggerEnum.MostPower:
+			{
+				int bestValue = 0;
+				TA41 best = null;
+				int count = squares.Count;
+				for (int i = 0; i < count; i++)
+				{
+					T16B2F square = squares[i];
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && TCD84.HasLivingUnits(heroOrArmy, square.F6CDD))
+					{
+						if (square.F6CDD.PowerAttr.P35EE > bestValue)
+						{
+							bestValue = square.F6CDD.PowerAttr.P35EE;
+							best = square.F6CDD;
+						}
+					}
+				}
+				return best;
+			}
+			case RangeTriggerEnum.LeastPower:
+			{
+				int bestValue = 99999999;
+				TA41 best = null;
+				int count = squares.Count;
+				for (int i = 0; i < count; i++)
+				{
+					T16B2F square = squares[i];
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && TCD84.HasLivingUnits(heroOrArmy, square.F6CDD))
+					{
+						if (square.F6CDD.PowerAttr.P35EE < bestValue)
+						{
+							bestValue = square.F6CDD.PowerAttr.P35EE;
+							best = square.F6CDD;
+						}
+					}
+				}
+				return best;
+			}
+			case RangeTriggerEnum.MostFagong:
+			{
+				float bestValue = 0f;
+				TA41 best = null;
+				int count = squares.Count;
+				for (int i = 0; i < count; i++)
+				{
+					T16B2F square = squares[i];
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && TCD84.HasLivingUnits(heroOrArmy, square.F6CDD))
+					{
+						// Stat values are converted with ToFloat before comparing. The 1E+08 seeds
+						// in the Least* cases mean a converted value of 100000000 or more can
+						// never be chosen.
+						float value = square.F6CDD.P113362B.ToFloat();
+						if (value > bestValue)
+						{
+							bestValue = value;
+							best = square.F6CDD;
+						}
+					}
+				}
+				return best;
+			}
+			case RangeTriggerEnum.LeastFagong:
+			{
+				float bestValue = 1E+08f;
+				TA41 best = null;
+				int count = squares.Count;
+				for (int i = 0; i < count; i++)
+				{
+					T16B2F square = squares[i];
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && TCD84.HasLivingUnits(heroOrArmy, square.F6CDD))
+					{
+						float value = square.F6CDD.P113362B.ToFloat();
+						if (value < bestValue)
+						{
+							bestValue = value;
+							best = square.F6CDD;
+						}
+					}
+				}
+				return best;
+			}
+			case RangeTriggerEnum.MostFafang:
+			{
+				float bestValue = 0f;
+				TA41 best = null;
+				int count = squares.Count;
+				for (int i = 0; i < count; i++)
+				{
+					T16B2F square = squares[i];
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && TCD84.HasLivingUnits(heroOrArmy, square.F6CDD))
+					{
+						float value = square.F6CDD.P114362B.ToFloat();
+						if (value > bestValue)
+						{
+							bestValue = value;
+							best = square.F6CDD;
+						}
+					}
+				}
+				return best;
+			}
+			case RangeTriggerEnum.LeastFafang:
+			{
+				float bestValue = 1E+08f;
+				TA41 best = null;
+				int count = squares.Count;
+				for (int i = 0; i < count; i++)
+				{
+					T16B2F square = squares[i];
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && TCD84.HasLivingUnits(heroOrArmy, square.F6CDD))
+					{
+						float value = square.F6CDD.P114362B.ToFloat();
+						if (value < bestValue)
+						{
+							bestValue = value;
+							best = square.F6CDD;
+						}
+					}
+				}
+				return best;
+			}
+			case RangeTriggerEnum.MostTipo:
+			{
+				float bestValue = 0f;
+				TA41 best = null;
+				int count = squares.Count;
+				for (int i = 0; i < count; i++)
+				{
+					T16B2F square = squares[i];
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && TCD84.HasLivingUnits(heroOrArmy, square.F6CDD))
+					{
+						float value = square.F6CDD.P115362B.ToFloat();
+						if (value > bestValue)
+						{
+							bestValue = value;
+							best = square.F6CDD;
+						}
+					}
+				}
+				return best;
+			}
+			case RangeTriggerEnum.LeastTipo:
+			{
+				float bestValue = 1E+08f;
+				TA41 best = null;
+				int count = squares.Count;
+				for (int i = 0; i < count; i++)
+				{
+					T16B2F square = squares[i];
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && TCD84.HasLivingUnits(heroOrArmy, square.F6CDD))
+					{
+						float value = square.F6CDD.P115362B.ToFloat();
+						if (value < bestValue)
+						{
+							bestValue = value;
+							best = square.F6CDD;
+						}
+					}
+				}
+				return best;
+			}
+			case RangeTriggerEnum.MostWuli:
+			{
+				float bestValue = 0f;
+				TA41 best = null;
+				int count = squares.Count;
+				for (int i = 0; i < count; i++)
+				{
+					T16B2F square = squares[i];
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && TCD84.HasLivingUnits(heroOrArmy, square.F6CDD))
+					{
+						float value = square.F6CDD.P362A.ToFloat();
+						if (value > bestValue)
+						{
+							bestValue = value;
+							best = square.F6CDD;
+						}
+					}
+				}
+				return best;
+			}
+			case RangeTriggerEnum.LeastWuli:
+			{
+				float bestValue = 1E+08f;
+				TA41 best = null;
+				int count = squares.Count;
+				for (int i = 0; i < count; i++)
+				{
+					T16B2F square = squares[i];
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && TCD84.HasLivingUnits(heroOrArmy, square.F6CDD))
+					{
+						float value = square.F6CDD.P362A.ToFloat();
+						if (value < bestValue)
+						{
+							bestValue = value;
+							best = square.F6CDD;
+						}
+					}
+				}
+				return best;
+			}
+			case RangeTriggerEnum.MostZhili:
+			{
+				float bestValue = 0f;
+				TA41 best = null;
+				int count = squares.Count;
+				for (int i = 0; i < count; i++)
+				{
+					T16B2F square = squares[i];
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && TCD84.HasLivingUnits(heroOrArmy, square.F6CDD))
+					{
+						float value = square.F6CDD.P117362A.ToFloat();
+						if (value > bestValue)
+						{
+							bestValue = value;
+							best = square.F6CDD;
+						}
+					}
+				}
+				return best;
+			}
+			case RangeTriggerEnum.LeastZhili:
+			{
+				float bestValue = 1E+08f;
+				TA41 best = null;
+				int count = squares.Count;
+				for (int i = 0; i < count; i++)
+				{
+					T16B2F square = squares[i];
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && TCD84.HasLivingUnits(heroOrArmy, square.F6CDD))
+					{
+						float value = square.F6CDD.P117362A.ToFloat();
+						if (value < bestValue)
+						{
+							bestValue = value;
+							best = square.F6CDD;
+						}
+					}
+				}
+				return best;
+			}
+			case RangeTriggerEnum.MostTongshuai:
+			{
+				float bestValue = 0f;
+				TA41 best = null;
+				int count = squares.Count;
+				for (int i = 0; i < count; i++)
+				{
+					T16B2F square = squares[i];
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && TCD84.HasLivingUnits(heroOrArmy, square.F6CDD))
+					{
+						float value = square.F6CDD.P118362A.ToFloat();
+						if (value > bestValue)
+						{
+							bestValue = value;
+							best = square.F6CDD;
+						}
+					}
+				}
+				return best;
+			}
+			case RangeTriggerEnum.LeastTongshuai:
+			{
+				float bestValue = 1E+08f;
+				TA41 best = null;
+				int count = squares.Count;
+				for (int i = 0; i < count; i++)
+				{
+					T16B2F square = squares[i];
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && TCD84.HasLivingUnits(heroOrArmy, square.F6CDD))
+					{
+						float value = square.F6CDD.P118362A.ToFloat();
+						if (value < bestValue)
+						{
+							bestValue = value;
+							best = square.F6CDD;
+						}
+					}
+				}
+				return best;
+			}
+			case RangeTriggerEnum.MostWugong:
+			{
+				float bestValue = 0f;
+				TA41 best = null;
+				int count = squares.Count;
+				for (int i = 0; i < count; i++)
+				{
+					T16B2F square = squares[i];
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && TCD84.HasLivingUnits(heroOrArmy, square.F6CDD))
+					{
+						// ToFloat is called twice, once to compare and once to store. Both calls
+						// read the same member, so the stored value matches the one compared.
+						if (square.F6CDD.P112362B.ToFloat() > bestValue)
+						{
+							bestValue = square.F6CDD.P112362B.ToFloat();
+							best = square.F6CDD;
+						}
+					}
+				}
+				return best;
+			}
+			case RangeTriggerEnum.LeastWugong:
+			{
+				float bestValue = 1E+08f;
+				TA41 best = null;
+				int count = squares.Count;
+				for (int i = 0; i < count; i++)
+				{
+					T16B2F square = squares[i];
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && TCD84.HasLivingUnits(heroOrArmy, square.F6CDD))
+					{
+						if (square.F6CDD.P112362B.ToFloat() < bestValue)
+						{
+							bestValue = square.F6CDD.P112362B.ToFloat();
+							best = square.F6CDD;
+						}
+					}
+				}
+				return best;
+			}
+			case RangeTriggerEnum.MostTili:
+			{
+				float bestValue = 0f;
+				TA41 best = null;
+				int count = squares.Count;
+				for (int i = 0; i < count; i++)
+				{
+					T16B2F square = squares[i];
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && TCD84.HasLivingUnits(heroOrArmy, square.F6CDD))
+					{
+						if (square.F6CDD.P122360D.ToFloat() > bestValue)
+						{
+							bestValue = square.F6CDD.P122360D.ToFloat();
+							best = square.F6CDD;
+						}
+					}
+				}
+				return best;
+			}
+			case RangeTriggerEnum.LeastTili:
+			{
+				float bestValue = 1E+08f;
+				TA41 best = null;
+				int count = squares.Count;
+				for (int i = 0; i < count; i++)
+				{
+					T16B2F square = squares[i];
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && TCD84.HasLivingUnits(heroOrArmy, square.F6CDD))
+					{
+						if (square.F6CDD.P122360D.ToFloat() < bestValue)
+						{
+							bestValue = square.F6CDD.P122360D.ToFloat();
+							best = square.F6CDD;
+						}
+					}
+				}
+				return best;
+			}
+			case RangeTriggerEnum.MostNu:
+			{
+				float bestValue = 0f;
+				TA41 best = null;
+				int count = squares.Count;
+				for (int i = 0; i < count; i++)
+				{
+					T16B2F square = squares[i];
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && TCD84.HasLivingUnits(heroOrArmy, square.F6CDD))
+					{
+						if (square.F6CDD.P121360D.ToFloat() > bestValue)
+						{
+							bestValue = square.F6CDD.P121360D.ToFloat();
+							best = square.F6CDD;
+						}
+					}
+				}
+				return best;
+			}
+			case RangeTriggerEnum.LeastNu:
+			{
+				float bestValue = 1E+08f;
+				TA41 best = null;
+				int count = squares.Count;
+				for (int i = 0; i < count; i++)
+				{
+					T16B2F square = squares[i];
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && TCD84.HasLivingUnits(heroOrArmy, square.F6CDD))
+					{
+						if (square.F6CDD.P121360D.ToFloat() < bestValue)
+						{
+							bestValue = square.F6CDD.P121360D.ToFloat();
+							best = square.F6CDD;
+						}
+					}
+				}
+				return best;
+			}
+			case RangeTriggerEnum.MostSpeed:
+			{
+				float bestValue = 0f;
+				TA41 best = null;
+				int count = squares.Count;
+				for (int i = 0; i < count; i++)
+				{
+					T16B2F square = squares[i];
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && TCD84.HasLivingUnits(heroOrArmy, square.F6CDD))
+					{
+						if (square.F6CDD.P362B.ToFloat() > bestValue)
+						{
+							bestValue = square.F6CDD.P362B.ToFloat();
+							best = square.F6CDD;
+						}
+					}
+				}
+				return best;
+			}
+			case RangeTriggerEnum.LeastSpeed:
+			{
+				float bestValue = 1E+08f;
+				TA41 best = null;
+				int count = squares.Count;
+				for (int i = 0; i < count; i++)
+				{
+					T16B2F square = squares[i];
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && TCD84.HasLivingUnits(heroOrArmy, square.F6CDD))
+					{
+						if (square.F6CDD.P362B.ToFloat() < bestValue)
+						{
+							bestValue = square.F6CDD.P362B.ToFloat();
+							best = square.F6CDD;
+						}
+					}
+				}
+				return best;
+			}
+			case RangeTriggerEnum.MostSoldiers:
+			{
+				// The soldier count here is the square's F49971C, not a stat on the hero.
+				int bestValue = 0;
+				TA41 best = null;
+				int count = squares.Count;
+				for (int i = 0; i < count; i++)
+				{
+					T16B2F square = squares[i];
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && TCD84.HasLivingUnits(heroOrArmy, square.F6CDD))
+					{
+						if (square.F49971C > bestValue)
+						{
+							bestValue = square.F49971C;
+							best = square.F6CDD;
+						}
+					}
+				}
+				return best;
+			}
+			case RangeTriggerEnum.LeastSoldiers:
+			{
+				// The seed is 99999, far lower than the other Least* seeds. A square holding 99999
+				// or more soldiers is never picked.
+				int bestValue = 99999;
+				TA41 best = null;
+				int count = squares.Count;
+				for (int i = 0; i < count; i++)
+				{
+					T16B2F square = squares[i];
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && TCD84.HasLivingUnits(heroOrArmy, square.F6CDD))
+					{
+						if (square.F49971C < bestValue)
+						{
+							bestValue = square.F49971C;
+							best = square.F6CDD;
+						}
+					}
+				}
+				return best;
+			}
+			}
+			// Reached for filter triggers such as None, All, CurrEnemy or the trait checks. The
+			// null result tells callers to filter instead of picking one unit.
+			return null;
+		}
+
+		/// <summary>
+		/// Returns the closest matching unit by T8ABB.M173E4D2 over the F528C and F4449993
+		/// coordinates of P9256. It has no includeSelf parameter and always skips the caster's own
+		/// square. On equal distances, the earlier square wins.
+		/// </summary>
+		private static TA41 FindNearest(TA41 caster, List<T16B2F> squares, ArmyFlag targetFlag, HeroOrArmyEnum heroOrArmy)
+		{
+			T16B2F selfSquare = caster.F7206;
+			T1047A14 casterPos = caster.P9256;
+			// The 1E+08 seed means a unit at that distance or farther is never returned.
+			float minDistance = 1E+08f;
+			TA41 nearest = null;
+			int count = squares.Count;
+			for (int i = 0; i < count; i++)
+			{
+				T16B2F square = squares[i];
+				if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && square != selfSquare && TCD84.HasLivingUnits(heroOrArmy, square.F6CDD))
+				{
+					T1047A14 targetPos = square.F6CDD.P9256;
+					float distance = T8ABB.M173E4D2(casterPos.F528C, casterPos.F4449993, targetPos.F528C, targetPos.F4449993);
+					if (distance < minDistance)
+					{
+						minDistance = distance;
+						nearest = square.F6CDD;
+					}
+				}
+			}
+			return nearest;
+		}
+
+		/// <summary>
+		/// Checks the unit's own square, F7206, not the unit itself. Hero mode needs the square's
+		/// hero to be live. Soldiers mode needs at least one soldier. Any other mode accepts
+		/// either.
+		/// </summary>
+		private static bool HasLivingUnits(HeroOrArmyEnum heroOrArmy, TA41 unit)
+		{
+			bool isHero = heroOrArmy == HeroOrArmyEnum.Hero;
+			bool result;
+			if (isHero)
+			{
+				// F6CDD is dereferenced without a null check. Every caller shown has already
+				// checked F6CDD on the same square, which keeps this from throwing.
+				result = !unit.F7206.F6CDD.P91B2;
+			}
+			else
+			{
+				bool isSoldiers = heroOrArmy == HeroOrArmyEnum.Soldiers;
+				if (isSoldiers)
+				{
+					result = (unit.F7206.F49971C > 0);
+				}
+				else
+				{
+					// The null check matters here because this branch can pass with soldiers only
+					// and no hero present.
+					result = ((unit.F7206.F6CDD != null && !unit.F7206.F6CDD.P91B2) || unit.F7206.F49971C > 0);
+				}
+			}
+			return result;
+		}
+
+		/// <summary>
+		/// The filter test for one candidate. The side and self checks run first so that even None
+		/// and All only accept units on the requested side.
+		/// </summary>
+		private static bool MatchesTrigger(TA41 caster, TA41 candidate, bool sameSide, RangeTriggerEnum trigger, bool includeSelf, int[] nameIds, float hpRatio, HeroOrArmyEnum heroOrArmy, bool checkAll)
+		{
+			ArmyFlag targetFlag = sameSide ? caster.P9591DC : T8ABB.M191E59E(caster.P9591DC);
+			// Self is decided by comparing squares, so any unit sharing the caster's F7206 square
+			// counts as the caster.
+			bool excluded = candidate.P9591DC != targetFlag || (!includeSelf && caster.F7206 == candidate.F7206);
+			if (excluded)
+			{
+				return false;
+			}
+			switch (trigger)
+			{
+			case RangeTriggerEnum.None:
+				return true;
+			case RangeTriggerEnum.CurrEnemy:
+			{
+				bool hasEnemy = caster.P9192;
+				if (!hasEnemy)
+				{
+					return false;
+				}
+				// Without a current enemy (P9192 false), nothing matches, not even a candidate on
+				// the right side.
+				return caster.P9174 == candidate;
+			}
+			case RangeTriggerEnum.Onlyme:
+			{
+				// When the caster is a TFF55, Onlyme matches the unit in its F301719D instead of
+				// the caster itself.
+				TFF55 owner = caster as TFF55;
+				if (owner == null)
+				{
+					return candidate == caster;
+				}
+				return candidate == owner.F301719D;
+			}
+			case RangeTriggerEnum.All:
+				return true;
+			}
+			// Every trigger past this point reads hero data. A candidate whose square has no hero
+			// fails all of them instead of throwing.
+			AI_Hero hero = candidate.F7206.F6CDD;
+			if (hero == null)
+			{
+				return false;
+			}
+			switch (trigger)
+			{
+			case RangeTriggerEnum.MingziID:
+			{
+				// A null id list matches nothing. An empty one also matches nothing, because the
+				// loop does not run.
+				if (nameIds == null)
+				{
+					return false;
+				}
+				int count = nameIds.Length;
+				for (int i = 0; i < count; i++)
+				{
+					if (nameIds[i] == hero.Data.MingziID)
+					{
+						return true;
+					}
+				}
+				return false;
+			}
+			case RangeTriggerEnum.Man:
+				return hero.Data.Sex == Sex.Man;
+			case RangeTriggerEnum.Woman:
+				return hero.Data.Sex == Sex.Woman;
+			case RangeTriggerEnum.Wei:
+				return hero.Data.HeroZhenying == HeroZhenyingEnum.Wei;
+			case RangeTriggerEnum.Shu:
+				return hero.Data.HeroZhenying == HeroZhenyingEnum.Shu;
+			case RangeTriggerEnum.Wu:
+				return hero.Data.HeroZhenying == HeroZhenyingEnum.Wu;
+			case RangeTriggerEnum.Qunxiong:
+				return hero.Data.HeroZhenying == HeroZhenyingEnum.Qunxiong;
+			case RangeTriggerEnum.DaiDao:
+				return hero.F7206.F519616.Type == SoldierType.Dao;
+			case RangeTriggerEnum.DaiQiang:
+				return hero.F7206.F519616.Type == SoldierType.Qiang;
+			case RangeTriggerEnum.DaiQi:
+				return hero.F7206.F519616.Type == SoldierType.Qi;
+			case RangeTriggerEnum.DaiGong:
+				return hero.F7206.F519616.Type == SoldierType.Gong;
+			case RangeTriggerEnum.SoldiersNUMComplete:
+				// True only when the current soldier count equals soldiersCount from the square's
+				// F6CDC, so a square that has lost even one soldier fails.
+				return hero.F7206.F49971C == hero.F7206.F6CDC.soldiersCount;
+			case RangeTriggerEnum.SoldiersNUMZero:
+				return hero.F7206.F49971C == 0;
+			case RangeTriggerEnum.Mou:
+				return hero.Data.Type == HeroType.Moushi;
+			case RangeTriggerEnum.FashuBing:
+				return hero.F7206.F519616.Type == SoldierType.Fa;
+			case RangeTriggerEnum.MengOrMou:
+				return hero.Data.Type == HeroType.Moushi || hero.Data.Type == HeroType.Meng;
+			case RangeTriggerEnum.YongOrMou:
+				return hero.Data.Type == HeroType.Moushi || hero.Data.Type == HeroType.Yong;
+			case RangeTriggerEnum.GongOrMou:
+				return hero.Data.Type == HeroType.Moushi || hero.Data.Type == HeroType.Gong;
+			case RangeTriggerEnum.Meng:
+				return hero.Data.Type == HeroType.Meng;
+			case RangeTriggerEnum.Yong:
+				return hero.Data.Type == HeroType.Yong;
+			case RangeTriggerEnum.Gong:
+				return hero.Data.Type == HeroType.Gong;
+			case RangeTriggerEnum.MengOrYong:
+				return hero.Data.Type == HeroType.Meng || hero.Data.Type == HeroType.Yong;
+			case RangeTriggerEnum.MengOrGong:
+				return hero.Data.Type == HeroType.Meng || hero.Data.Type == HeroType.Gong;
+			case RangeTriggerEnum.YongOrGong:
+				return hero.Data.Type == HeroType.Yong || hero.Data.Type == HeroType.Gong;
+			case RangeTriggerEnum.HPLess:
+			{
+				// Uses the same current-over-maximum ratio as the ranking cases. With hpRatio 0.5,
+				// a hero at 400 of 1000 (0.4) passes HPLess and fails HPGreater. A zero maximum
+				// gives infinity or NaN, and a NaN fails both checks.
+				float ratio = (float)hero.P128360E / (float)hero.P999256;
+				return ratio < hpRatio;
+			}
+			case RangeTriggerEnum.HPGreater:
+			{
+				float ratio = (float)hero.P128360E / (float)hero.P999256;
+				return ratio > hpRatio;
+			}
+			case RangeTriggerEnum.NegativeState:
+				// MAFD4 is called with no argument. The other status cases below each test one
+				// SkillEffectBOOLST flag through MB034.
+				return hero.P127360E.MAFD4();
+			case RangeTriggerEnum.FengJi:
+				return hero.P127360E.MB034(SkillEffectBOOLST.Fengji);
+			case RangeTriggerEnum.DingShen:
+				return hero.P127360E.MB034(SkillEffectBOOLST.Dingshen);
+			case RangeTriggerEnum.Yun:
+				return hero.P127360E.MB034(SkillEffectBOOLST.Yun);
+			case RangeTriggerEnum.Zhongdu:
+				return hero.P127360E.MB034(SkillEffectBOOLST.Zhongdu);
+			case RangeTriggerEnum.Bianxing:
+				return hero.P127360E.MB034(SkillEffectBOOLST.Bianxing);
+			case RangeTriggerEnum.LostEquip:
+				return hero.P127360E.MB034(SkillEffectBOOLST.Jiaoxie);
+			case RangeTriggerEnum.Qixi:
+				// Qixi never matches any candidate.
+				return false;
+			default:
+				return false;
+			}
+		}
+
+		/// <summary>
+		/// Tests whether one candidate is targeted. If the trigger picks a single unit, only that
+		/// unit matches. Otherwise the filter rules in MatchesTrigger decide. Each call runs
+		/// SelectTarget again on the battle's full square list.
+		/// </summary>
+		public static bool M3181358(TA41 caster, TA41 candidate, bool sameSide, RangeTriggerEnum trigger, bool includeSelf, int[] nameIds, float hpRatio, HeroOrArmyEnum heroOrArmy, bool checkAll)
+		{
+			TA41 target = TCD84.SelectTarget(caster.P9114.m_ArmySquareList, caster, sameSide, trigger, includeSelf, nameIds, hpRatio, heroOrArmy);
+			bool result;
+			if (target != null)
+			{
+				// When a ranking trigger yields a unit, every other candidate fails even if it
+				// would pass the filter.
+				result = (target == candidate);
+			}
+			else
+			{
+				result = TCD84.MatchesTrigger(caster, candidate, sameSide, trigger, includeSelf, nameIds, hpRatio, heroOrArmy, checkAll);
+			}
+			return result;
+		}
+
+		/// <summary>
+		/// Collects targets from the battle's full square list, m_ArmySquareList on P9114.
+		/// </summary>
+		public static void M3191358(TA41 caster, bool sameSide, RangeTriggerEnum trigger, bool includeSelf, int[] nameIds, float hpRatio, HeroOrArmyEnum heroOrArmy, List<TA41> results)
+		{
+			TCD84.M1375(caster.P9114.m_ArmySquareList, caster, sameSide, trigger, includeSelf, nameIds, hpRatio, heroOrArmy, results);
+		}
+
+		/// <summary>
+		/// Appends targets to results without clearing it first, so callers must pass a list in the
+		/// state they want. Each square contributes at most one unit, its hero.
+		/// </summary>
+		public static void M1375(List<T16B2F> squares, TA41 caster, bool sameSide, RangeTriggerEnum trigger, bool includeSelf, int[] nameIds, float hpRatio, HeroOrArmyEnum heroOrArmy, List<TA41> results)
+		{
+			TA41 target = TCD84.SelectTarget(squares, caster, sameSide, trigger, includeSelf, nameIds, hpRatio, heroOrArmy);
+			if (target != null)
+			{
+				// A ranking trigger that found a unit adds exactly that one unit and nothing else.
+				results.Add(target);
+			}
+			else
+			{
+				// When CurrEnemy has an enemy, that enemy is added directly. It does not have to
+				// be in squares or on the requested side.
+				bool useCurrentEnemy = trigger == RangeTriggerEnum.CurrEnemy && caster.P9192;
+				if (useCurrentEnemy)
+				{
+					results.Add(caster.P9174);
+				}
+				else
+				{
+					int count = squares.Count;
+					for (int i = 0; i < count; i++)
+					{
+						T16B2F square = squares[i];
+						// The skip reads P91B2 on the square, while the other checks in this file
+						// read P91B2 on the square's hero.
+						bool skip = square.F6CDD == null || square.P91B2;
+						if (skip)
+						{
+							continue;
+						}
+						// M3181358 runs SelectTarget on the battle's full list, not on squares.
+						// For a Random trigger with candidates in the full list, only that one
+						// re-rolled unit can match here. When squares holds fewer squares than the
+						// full list, as in M5E97, a pick from the full list can also miss squares
+						// entirely, leaving nothing to add.
+						if (TCD84.M3181358(caster, square.F6CDD, sameSide, trigger, includeSelf, nameIds, hpRatio, heroOrArmy, true))
+						{
+							results.Add((TA41)square.F6CDD);
+						}
+					}
+				}
+			}
+		}
+
+		/// <summary>
+		/// Applies one trigger, or two in sequence. With a second trigger, it is applied only to
+		/// the squares of the units the first trigger found.
+		/// </summary>
+		public static void M5E97(TA41 caster, bool sameSide, RangeTriggerEnum firstTrigger, RangeTriggerEnum secondTrigger, bool includeSelf, int[] nameIds, float hpRatio, HeroOrArmyEnum heroOrArmy, List<TA41> results)
+		{
+			// A None second trigger means one pass straight into results.
+			bool singlePass = secondTrigger == RangeTriggerEnum.None;
+			if (singlePass)
+			{
+				TCD84.M3191358(caster, sameSide, firstTrigger, includeSelf, nameIds, hpRatio, heroOrArmy, results);
+			}
+			else
+			{
+				// The pooled lists are cleared after Create so earlier contents cannot leak into
+				// this pass.
+				List<TA41> firstResults = PrivaLix.Create<List<TA41>>(new List<TA41>());
+				firstResults.Clear();
+				TCD84.M3191358(caster, sameSide, firstTrigger, includeSelf, nameIds, hpRatio, heroOrArmy, firstResults);
+				List<T16B2F> tmpSquares = PrivaLix.Create<List<T16B2F>>(new List<T16B2F>());
+				tmpSquares.Clear();
+				// The second pass works on squares, so each first-pass unit is reduced to its
+				// F7206 square. Units that share a square add that square more than once.
+				firstResults.ForEach(delegate(TA41 u)
+				{
+					tmpSquares.Add(u.F7206);
+				});
+				// This reaches M3181358, which ranks against the battle's full square list and not
+				// just tmpSquares. A single-target second trigger therefore adds a unit only if
+				// the unit picked from the full list is also in the narrowed set.
+				TCD84.M1375(tmpSquares, caster, sameSide, secondTrigger, includeSelf, nameIds, hpRatio, heroOrArmy, results);
+			}
+		}
+
+		public TCD84()
+		{
+		}
+	}
+}

@@ -1,0 +1,40 @@
+using System.Collections.Generic;
+using QKEnum;
+using QKData;
+using UnityEngine;
+using QKExt;
+namespace MelneLor{
+	/// <summary>
+	/// Only passes changes on to the display. Each squad is pushed only when its live count differs
+	/// from the last value sent.
+	/// </summary>
+	public class TCDDB {
+		private int m_LastStatValue;
+		public TCDDB() {
+		}
+		public void M1357(AI_Battlefield A_0) {
+			float tm = A_0.TotalLostTime;
+			List<T16B2F> ls = A_0.m_ArmySquareList;
+			int n = ls.Count;
+			for (int i = 0; i < n; i++) {
+				T16B2F lsItem = ls[i];
+				int num = lsItem.F49971C;
+				if (lsItem.F48973C != num) {
+					lsItem.F48973C = num;
+					if (lsItem.F6CDE != null) {
+						lsItem.F6CDE.M8B46(tm, num);
+					}
+				}
+			}
+			// The statistic is also sent only on change. M1358 resets the cache to 0, so after the
+			// reset any nonzero value is sent again.
+			if (A_0.FightStatistical.P109A != m_LastStatValue) {
+				m_LastStatValue = A_0.FightStatistical.P109A;
+				A_0.WorldActor.M16AB(tm, m_LastStatValue);
+			}
+		}
+		public void M1358() {
+			m_LastStatValue = 0;
+		}
+	}
+}

@@ -1,0 +1,135 @@
+using System;
+using UnityEngine;
+using DG.Tweening;
+
+using QKEnum;
+using QKData;
+using QKExt;
+
+namespace MelneLor{
+	/// <summary>
+	/// 饭堂战骑身
+	/// </summary>
+	internal class TD929
+	{
+		/// <summary>
+		/// Shows a hero's charge-up power bar, fading it in and out and telling the left hero panel
+		/// when m_NotifyPanel is set.
+		/// </summary>
+		private GameObject m_Root;
+		private UIProgressBar m_PowerBar;
+		private float m_HideCountdown;
+		private DG.Tweening.Tweener m_AlphaTween;
+		private DG.Tweening.Tweener m_ValueTween;
+		private bool m_NotifyPanel;
+		private int m_Index;
+		private GameObject m_PowerObj;
+
+		public TD929(GameObject A_0, bool A_1, int A_2){
+			m_Root = A_0;
+			m_PowerObj = A_0.transform.Find("power").gameObject;
+			m_PowerBar = m_PowerObj.GetComponent<UIProgressBar>();
+			m_PowerBar.alpha = 0.0F;
+			m_PowerObj.SetActive(false);
+			m_NotifyPanel = A_1;
+			m_Index = A_2;
+		}
+		
+		/// <summary>
+		/// A_0 is the frame time. When the countdown runs out, the bar fades over 0.3s and is
+		/// deactivated when the fade tween is killed.
+		/// </summary>
+		public void M6081(float A_0){
+			if (m_HideCountdown > 0.0F){
+				m_HideCountdown -= A_0;
+				if (m_HideCountdown <= 0.0F){
+					if (m_AlphaTween != null){
+						m_AlphaTween.Kill(false);
+					}
+					m_AlphaTween = DG.Tweening.DOTween.To(()=>{return m_PowerBar.alpha;}, (float v)=>{m_PowerBar.alpha = v;}, 0.0F, 0.3F).SetEase(DG.Tweening.Ease.Linear).SetAutoKill(true).OnKill(delegate{
+						m_AlphaTween = null;
+						m_PowerObj.SetActive(false);
+					});
+					if (m_NotifyPanel){
+						wnd_fight.Single.LeftHeroPanel.M332E(m_Index, 0.0F, false);
+					}
+				}
+			}
+		}
+		
+		public void MEBE6(DP_Key A_0){
+			DPKeyType a = A_0.KeyType;
+			if (a == DPKeyType.Yinchang){
+				DPKey_Yinchang dPKey_Yinchang = (DPKey_Yinchang)A_0;
+				// A positive len restarts the bar from 0 up to 1 over len seconds, with the hide
+				// countdown set to that same length. A length of zero or less cancels the charge,
+				// and the bar hides after 0.1s.
+				if (dPKey_Yinchang.len > 0.0F){
+					m_PowerObj.SetActive(true);
+					// The old tween is killed before a new one is made, so two tweens never drive
+					// the same value.
+					if (m_ValueTween != null){
+						m_ValueTween.Kill(false);
+					}
+					m_PowerBar.value = 0.0F;
+					m_ValueTween = DG.Tweening.DOTween.To(()=>{return m_PowerBar.value;}, (float v)=>{m_PowerBar.value = v;}, 1F, dPKey_Yinchang.len).SetEase(DG.Tweening.Ease.Linear).SetAutoKill(true).OnKill(delegate{
+						m_ValueTween = null;
+						if (m_NotifyPanel){
+							wnd_fight.Single.LeftHeroPanel.MD51C(m_Index, false);
+						}
+					});
+					if (m_AlphaTween != null){
+						m_AlphaTween.Kill(false);
+					}
+					m_AlphaTween = DG.Tweening.DOTween.To(()=>{return m_PowerBar.alpha;}, (float v)=>{m_PowerBar.alpha = v;}, 1F, 0.3F).SetEase(DG.Tweening.Ease.Linear).SetAutoKill(true).OnKill(delegate{
+						m_AlphaTween = null;
+					});
+					m_HideCountdown = dPKey_Yinchang.len;
+					if (m_NotifyPanel){
+						wnd_fight.Single.LeftHeroPanel.M332E(m_Index, dPKey_Yinchang.len, false);
+					}
+				}
+				else{
+					if (m_AlphaTween != null){
+						m_AlphaTween.Kill(false);
+						m_AlphaTween = null;
+					}
+					if (m_ValueTween != null){
+						m_ValueTween.Kill(false);
+						m_ValueTween = null;
+					}
+					m_HideCountdown = 0.1F;
+					if (m_NotifyPanel){
+						wnd_fight.Single.LeftHeroPanel.M332E(m_Index, 0.0F, true);
+					}
+					if (m_NotifyPanel){
+						wnd_fight.Single.LeftHeroPanel.MD51C(m_Index, false);
+					}
+				}
+			}
+		}
+		
+		/// <summary>
+		/// Setting the alpha directly also toggles the object: it is inactive only when alpha is 0
+		/// or less.
+		/// </summary>
+		public void M774B(float A_0){
+			m_PowerBar.alpha = A_0;
+			m_PowerObj.SetActive(m_PowerBar.alpha > 0.0F);
+		}
+		
+		/// <summary>
+		/// Kills both tweens without completing them, so the bar stays at its current values.
+		/// </summary>
+		public void M2B0(){
+			if (m_AlphaTween != null){
+				m_AlphaTween.Kill(false);
+				m_AlphaTween = null;
+			}
+			if (m_ValueTween != null){
+				m_ValueTween.Kill(false);
+				m_ValueTween = null;
+			}
+		}
+	}
+}

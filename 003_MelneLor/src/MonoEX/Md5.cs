@@ -1,0 +1,8 @@
+using System.Security.Cryptography;
+
+namespace MonoEX
+{
+    public class Md5
+    {
+    }
+}

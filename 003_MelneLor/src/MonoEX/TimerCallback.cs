@@ -1,0 +1,7 @@
+namespace MonoEX
+{
+	/// <summary>
+	/// Takes no arguments.
+	/// </summary>
+	public delegate void TimerCallback();
+}

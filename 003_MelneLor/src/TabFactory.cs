@@ -1,0 +1,7 @@
+/// <summary>
+/// Creates a reader for the given table format.
+/// </summary>
+public interface TabFactory
+{
+	ITabReader CreateTab(TabType type);
+}

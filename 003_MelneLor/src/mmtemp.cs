@@ -1,0 +1,5 @@
+ 
+/// <summary>
+/// An empty class that declares no fields, methods or base type.
+/// </summary>
+class mmtemp{}
