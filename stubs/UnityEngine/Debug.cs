@@ -1,4 +1,5 @@
-// Stand-in for the Unity engine's logging (Debug, ILogger, ILogHandler, LogType): messages are written to the console.
+// Stand-in for the Unity engine's logging (Debug, ILogger, ILogHandler, LogType): messages are written to the console
+// and passed to Application.logMessageReceived.
 using System;
 
 namespace UnityEngine
@@ -25,7 +26,7 @@ namespace UnityEngine
         void Log(LogType logType, object message);
     }
 
-    public class Logger : ILogger
+    public partial class Logger : ILogger
     {
         public Logger(ILogHandler logHandler)
         {
@@ -55,21 +56,24 @@ namespace UnityEngine
         }
     }
 
-    class ConsoleLogHandler : ILogHandler
+    // The engine's own handler: writes to the console and raises Application.logMessageReceived.
+    partial class ConsoleLogHandler : ILogHandler
     {
         public void LogFormat(LogType logType, Object context, string format, params object[] args)
         {
             string text = args == null || args.Length == 0 ? format : string.Format(format, args);
             Console.WriteLine(logType == LogType.Log ? text : logType + ": " + text);
+            Application.CallLogCallback(text, logType == LogType.Log ? "" : Environment.StackTrace, logType);
         }
 
         public void LogException(Exception exception, Object context)
         {
             Console.WriteLine("Exception: " + exception);
+            Application.CallLogCallback(exception.GetType().Name + ": " + exception.Message, exception.StackTrace ?? "", LogType.Exception);
         }
     }
 
-    public static class Debug
+    public static partial class Debug
     {
         static readonly ILogger s_Logger = new Logger(new ConsoleLogHandler());
 
