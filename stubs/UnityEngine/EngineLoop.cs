@@ -6,7 +6,7 @@
 //       Resources.Load reads, from the player's settings.
 //   EngineLoop.RunFrame(deltaTime)
 //       runs one frame: Start of new scripts, FixedUpdate steps, Update, Invoke calls, coroutines, LateUpdate,
-//       coroutines waiting for the end of the frame, then the Destroy calls that are due.
+//       coroutines waiting for the end of the frame, then the Destroy calls that are due and the scene loads.
 //   EngineLoop.QuitRequested / EngineLoop.ExitCode
 //       set by Application.Quit; the player stops running frames when it sees it.
 //
@@ -81,6 +81,7 @@ namespace UnityEngine
                 s_Phase = Phase.EndOfFrame;
                 RunCoroutines(Phase.EndOfFrame);
                 ProcessDestroys();
+                SceneManagement.SceneManager.RunPendingLoads();
             }
             finally
             {
@@ -256,7 +257,7 @@ namespace UnityEngine
             c.m_GameObject = go;
             go.m_Components.Add(c);
             MonoBehaviour mb = c as MonoBehaviour;
-            if (mb != null) s_Behaviours.Add(mb);
+            if (mb != null && !go.m_IsAsset) s_Behaviours.Add(mb);
             return c;
         }
 
@@ -325,7 +326,7 @@ namespace UnityEngine
 
         static void CollectActiveChanges(GameObject go, bool parentActive, List<MonoBehaviour> changed)
         {
-            bool active = go.m_ActiveSelf && parentActive;
+            bool active = go.m_ActiveSelf && parentActive && !go.m_IsAsset;
             if (active == go.m_ActiveInHierarchy) return;
             go.m_ActiveInHierarchy = active;
             foreach (Component c in go.m_Components)

@@ -12,22 +12,31 @@ namespace UnityEngine
         internal bool m_ActiveInHierarchy;
         internal bool m_DontDestroyOnLoad;
         internal int m_SceneHandle;
+        internal bool m_IsAsset;
         Transform m_Transform;
         string m_Tag = "Untagged";
 
         public GameObject() : this("New Game Object") { }
         public GameObject(string name) : this(name, null) { }
 
-        public GameObject(string name, params Type[] components)
+        public GameObject(string name, params Type[] components) : this(name, false)
         {
-            this.name = name;
-            m_Transform = new Transform();
-            m_Transform.m_GameObject = this;
-            m_Components.Add(m_Transform);
             EngineLoop.OnGameObjectCreated(this);
             if (components != null)
                 foreach (Type t in components) AddComponent(t);
         }
+
+        GameObject(string name, bool asset)
+        {
+            this.name = name;
+            m_IsAsset = asset;
+            m_Transform = new Transform();
+            m_Transform.m_GameObject = this;
+            m_Components.Add(m_Transform);
+        }
+
+        // A GameObject asset (a loaded prefab): outside every scene, never active in the hierarchy; Instantiate copies it.
+        internal static GameObject CreateAsset(string name) { return new GameObject(name, true); }
 
         public Transform transform { get { return m_Transform; } }
         public GameObject gameObject { get { return this; } }

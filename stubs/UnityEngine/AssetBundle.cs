@@ -1,0 +1,198 @@
+// Stand-in for the Unity engine (UnityEngine.AssetBundle, AssetBundleRequest, AssetBundleCreateRequest): a bundle is
+// a zip archive. An entry ending in ".prefab" is a GameObject asset written as JSON (see PrefabJson); any other entry
+// loads as a TextAsset, or, when another engine type is asked for, as an empty object of that type with the entry's name.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.IO.Compression;
+
+namespace UnityEngine
+{
+    public partial class AssetBundle : Object
+    {
+        ZipArchive m_Archive;
+        readonly Dictionary<string, Object> m_Loaded = new Dictionary<string, Object>(StringComparer.OrdinalIgnoreCase);
+
+        AssetBundle(string name, Stream stream)
+        {
+            this.name = name;
+            m_Archive = new ZipArchive(stream, ZipArchiveMode.Read);
+        }
+
+        public static AssetBundle LoadFromFile(string path)
+        {
+            if (!File.Exists(path))
+            {
+                Debug.LogError("Unable to open archive file: " + path);
+                return null;
+            }
+            try
+            {
+                return new AssetBundle(Path.GetFileName(path), new MemoryStream(File.ReadAllBytes(path)));
+            }
+            catch (InvalidDataException)
+            {
+                Debug.LogError("Failed to read data for the AssetBundle '" + path + "'.");
+                return null;
+            }
+        }
+
+        public static AssetBundle LoadFromMemory(byte[] binary)
+        {
+            try
+            {
+                return new AssetBundle("", new MemoryStream(binary));
+            }
+            catch (InvalidDataException)
+            {
+                Debug.LogError("Failed to decompress data for the AssetBundle 'Memory'.");
+                return null;
+            }
+        }
+
+        public static AssetBundleCreateRequest LoadFromFileAsync(string path) { return new AssetBundleCreateRequest(LoadFromFile(path)); }
+        public static AssetBundleCreateRequest LoadFromMemoryAsync(byte[] binary) { return new AssetBundleCreateRequest(LoadFromMemory(binary)); }
+
+        ZipArchiveEntry FindEntry(string assetName)
+        {
+            if (m_Archive == null || assetName == null) return null;
+            string wanted = assetName.Replace('\\', '/');
+            foreach (ZipArchiveEntry e in m_Archive.Entries)
+                if (e.FullName.Length > 0 && !e.FullName.EndsWith("/") && string.Equals(e.FullName, wanted, StringComparison.OrdinalIgnoreCase))
+                    return e;
+            foreach (ZipArchiveEntry e in m_Archive.Entries)
+                if (e.FullName.Length > 0 && !e.FullName.EndsWith("/") && string.Equals(AssetName(e.FullName), wanted, StringComparison.OrdinalIgnoreCase))
+                    return e;
+            return null;
+        }
+
+        static string AssetName(string entryName)
+        {
+            string file = entryName.Substring(entryName.LastIndexOf('/') + 1);
+            int dot = file.IndexOf('.');
+            return dot > 0 ? file.Substring(0, dot) : file;
+        }
+
+        public bool Contains(string name) { return FindEntry(name) != null; }
+
+        public string[] GetAllAssetNames()
+        {
+            List<string> names = new List<string>();
+            if (m_Archive != null)
+                foreach (ZipArchiveEntry e in m_Archive.Entries)
+                    if (!e.FullName.EndsWith("/")) names.Add(e.FullName.ToLowerInvariant());
+            return names.ToArray();
+        }
+
+        public Object LoadAsset(string name) { return LoadAsset(name, typeof(Object)); }
+        public T LoadAsset<T>(string name) where T : Object { return (T)LoadAsset(name, typeof(T)); }
+
+        public Object LoadAsset(string name, Type type)
+        {
+            ZipArchiveEntry entry = FindEntry(name);
+            return entry == null ? null : Load(entry, type);
+        }
+
+        Object Load(ZipArchiveEntry entry, Type type)
+        {
+            string key = entry.FullName + "|" + type.FullName;
+            Object asset;
+            if (m_Loaded.TryGetValue(key, out asset) && asset) return asset;
+            byte[] data;
+            using (Stream s = entry.Open())
+            using (MemoryStream ms = new MemoryStream())
+            {
+                s.CopyTo(ms);
+                data = ms.ToArray();
+            }
+            asset = AssetFromBytes(AssetName(entry.FullName), entry.FullName, data, type);
+            if (asset != null) m_Loaded[key] = asset;
+            return asset;
+        }
+
+        // Makes the asset of one file (bundle entry or Resources file) of the type asked for; null if it isn't one.
+        internal static Object AssetFromBytes(string assetName, string fileName, byte[] data, Type type)
+        {
+            bool prefab = fileName.EndsWith(".prefab", StringComparison.OrdinalIgnoreCase);
+            if (prefab && (type.IsAssignableFrom(typeof(GameObject)) || typeof(Component).IsAssignableFrom(type)))
+            {
+                GameObject go = PrefabJson.Read(data);
+                if (typeof(Component).IsAssignableFrom(type)) return go.GetComponent(type);
+                return go;
+            }
+            if (prefab) return null;
+            if (type.IsAssignableFrom(typeof(TextAsset))) return new TextAsset(assetName, data);
+            if (!type.IsAbstract && typeof(Object).IsAssignableFrom(type) && type.GetConstructor(Type.EmptyTypes) != null
+                && !typeof(Component).IsAssignableFrom(type) && type != typeof(GameObject))
+            {
+                Object holder = (Object)Activator.CreateInstance(type);
+                holder.name = assetName;
+                return holder;
+            }
+            return null;
+        }
+
+        public Object[] LoadAllAssets() { return LoadAllAssets(typeof(Object)); }
+        public T[] LoadAllAssets<T>() where T : Object
+        {
+            Object[] all = LoadAllAssets(typeof(T));
+            T[] result = new T[all.Length];
+            for (int i = 0; i < all.Length; i++) result[i] = (T)all[i];
+            return result;
+        }
+
+        public Object[] LoadAllAssets(Type type)
+        {
+            List<Object> result = new List<Object>();
+            if (m_Archive != null)
+                foreach (ZipArchiveEntry e in m_Archive.Entries)
+                {
+                    if (e.FullName.EndsWith("/")) continue;
+                    Object asset = Load(e, type);
+                    if (asset != null && type.IsInstanceOfType(asset)) result.Add(asset);
+                }
+            return result.ToArray();
+        }
+
+        public AssetBundleRequest LoadAssetAsync(string name) { return LoadAssetAsync(name, typeof(Object)); }
+        public AssetBundleRequest LoadAssetAsync<T>(string name) { return LoadAssetAsync(name, typeof(T)); }
+        public AssetBundleRequest LoadAssetAsync(string name, Type type) { return new AssetBundleRequest(LoadAsset(name, type)); }
+
+        public void Unload(bool unloadAllLoadedObjects)
+        {
+            if (unloadAllLoadedObjects)
+                foreach (Object asset in m_Loaded.Values)
+                    if (asset) EngineLoop.DestroyNow(asset);
+            m_Loaded.Clear();
+            if (m_Archive != null) m_Archive.Dispose();
+            m_Archive = null;
+        }
+    }
+
+    public partial class AssetBundleRequest : AsyncOperation
+    {
+        readonly Object m_Asset;
+
+        internal AssetBundleRequest(Object asset)
+        {
+            m_Asset = asset;
+            Finish();
+        }
+
+        public Object asset { get { return m_Asset; } }
+        public Object[] allAssets { get { return m_Asset != null ? new Object[] { m_Asset } : new Object[0]; } }
+    }
+
+    public partial class AssetBundleCreateRequest : AsyncOperation
+    {
+        readonly AssetBundle m_Bundle;
+
+        internal AssetBundleCreateRequest(AssetBundle bundle)
+        {
+            m_Bundle = bundle;
+            Finish();
+        }
+
+        public AssetBundle assetBundle { get { return m_Bundle; } }
+    }
+}
