@@ -6,7 +6,7 @@
 //       Resources.Load reads, from the player's settings.
 //   EngineLoop.RunFrame(deltaTime)
 //       runs one frame: Start of new scripts, FixedUpdate steps, Update, Invoke calls, coroutines, LateUpdate,
-//       coroutines waiting for the end of the frame, then the Destroy calls that are due and the scene loads.
+//       OnGUI (nothing is drawn), coroutines waiting for the end of the frame, then the Destroy calls that are due and the scene loads.
 //   EngineLoop.QuitRequested / EngineLoop.ExitCode
 //       set by Application.Quit; the player stops running frames when it sees it.
 //
@@ -78,6 +78,7 @@ namespace UnityEngine
                 RunCoroutines(Phase.Coroutines);
                 s_Phase = Phase.Late;
                 CallAll("LateUpdate");
+                CallAll("OnGUI");
                 s_Phase = Phase.EndOfFrame;
                 RunCoroutines(Phase.EndOfFrame);
                 ProcessDestroys();
