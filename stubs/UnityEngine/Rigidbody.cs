@@ -1,0 +1,24 @@
+// Stand-in for the Unity engine's Rigidbody: keeps its settings; no forces are simulated.
+namespace UnityEngine
+{
+    public partial class Rigidbody : Component
+    {
+        public Vector3 velocity;
+        public Vector3 angularVelocity;
+        public bool isKinematic;
+        public bool useGravity = true;
+        public float mass = 1f;
+
+        public Vector3 position
+        {
+            get { return transform.position; }
+            set { transform.position = value; }
+        }
+
+        public Quaternion rotation
+        {
+            get { return transform.rotation; }
+            set { transform.rotation = value; }
+        }
+    }
+}
