@@ -1,8 +1,46 @@
 // Stand-in for the Unity engine's UnityEngine.AI.NavMeshAgent: with no baked mesh, the agent walks
 // straight along its path (its position, then its destination) at its speed, one step each frame,
-// moving its transform while it is enabled, not stopped and its object is active.
+// moving its transform while it is enabled, not stopped and its object is active. The frame loop has no
+// hook for engine components, so a hidden object (NavMeshAgentDriver) steps the agents that have a path
+// in its Update.
+using System.Collections.Generic;
+
 namespace UnityEngine.AI
 {
+    sealed class NavMeshAgentDriver : MonoBehaviour
+    {
+        static NavMeshAgentDriver s_Driver;
+        internal static readonly List<NavMeshAgent> s_Agents = new List<NavMeshAgent>();
+
+        internal static void Track(NavMeshAgent agent)
+        {
+            if (!s_Agents.Contains(agent))
+                s_Agents.Add(agent);
+            if (s_Driver == null)
+            {
+                GameObject go = new GameObject("NavMeshAgentDriver");
+                go.hideFlags = HideFlags.HideAndDontSave;
+                DontDestroyOnLoad(go);
+                s_Driver = go.AddComponent<NavMeshAgentDriver>();
+            }
+        }
+
+        void Update()
+        {
+            foreach (NavMeshAgent agent in s_Agents.ToArray())
+            {
+                if (agent == null)
+                {
+                    s_Agents.Remove(agent);
+                    continue;
+                }
+                agent.Step(Time.deltaTime);
+                if (!agent.hasPath)
+                    s_Agents.Remove(agent);
+            }
+        }
+    }
+
     public partial class NavMeshAgent : Behaviour
     {
         public float speed = 3.5f;
@@ -87,6 +125,7 @@ namespace UnityEngine.AI
             }
             m_Corners = new Vector3[] { nextPosition, target };
             m_Next = 1;
+            NavMeshAgentDriver.Track(this);
             return true;
         }
 
@@ -96,6 +135,7 @@ namespace UnityEngine.AI
                 return false;
             m_Corners = path.corners;
             m_Next = 1;
+            NavMeshAgentDriver.Track(this);
             return true;
         }
 
