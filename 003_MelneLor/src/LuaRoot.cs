@@ -10,7 +10,7 @@ using UnityEngine;
 /// Owns one Lua registry reference. Only positive refs are released, and Dispose resets the ref to
 /// 0 so a second Dispose does nothing.
 /// </summary>
-class LuaObjRef: IDisposable
+class LuaObjRef: IDisposable, ILuaValue
 {
     public const int EmptyObj = 0;
     public LuaObjRef(int refObj)
