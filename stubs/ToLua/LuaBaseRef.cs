@@ -31,7 +31,7 @@ namespace LuaInterface
             reference = 0;
         }
 
-        internal void Push(KLua.Lua k)
+        internal void PushRef(KLua.Lua k)
         {
             if (reference > 0) k.RawGetInteger(KLua.LuaRegistry.Index, reference);
             else k.PushNil();

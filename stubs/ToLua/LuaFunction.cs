@@ -21,7 +21,7 @@ namespace LuaInterface
         {
             int oldTop = K.GetTop();
             luaState.ToLuaPushTraceback();
-            Push(K);
+            PushRef(K);
             frames.Push(new int[] { oldTop, 0 });
         }
 

@@ -14,7 +14,7 @@ namespace LuaInterface
         {
             get
             {
-                Push(K);
+                PushRef(K);
                 int n = (int)K.RawLen(-1);
                 K.Pop(1);
                 return n;
@@ -25,7 +25,7 @@ namespace LuaInterface
         {
             get
             {
-                Push(K);
+                PushRef(K);
                 K.RawGetInteger(-1, i);
                 object o = ToLua.ToVarObject(luaState.L, -1);
                 K.Pop(2);
@@ -33,7 +33,7 @@ namespace LuaInterface
             }
             set
             {
-                Push(K);
+                PushRef(K);
                 ToLua.Push(luaState.L, value);
                 K.RawSetInteger(-2, i);
                 K.Pop(1);
@@ -44,7 +44,7 @@ namespace LuaInterface
         {
             get
             {
-                Push(K);
+                PushRef(K);
                 K.PushString(key);
                 K.RawGet(-2);
                 object o = ToLua.ToVarObject(luaState.L, -1);
@@ -53,7 +53,7 @@ namespace LuaInterface
             }
             set
             {
-                Push(K);
+                PushRef(K);
                 K.PushString(key);
                 ToLua.Push(luaState.L, value);
                 K.RawSet(-3);
@@ -64,7 +64,7 @@ namespace LuaInterface
         public LuaDictTable ToDictTable()
         {
             LuaDictTable d = new LuaDictTable();
-            Push(K);
+            PushRef(K);
             K.PushNil();
             while (K.Next(-2))
             {

@@ -262,7 +262,7 @@ namespace LuaInterface
                 case TypeCode.Single: case TypeCode.Double: case TypeCode.Decimal:
                     LuaDLL.lua_pushnumber(L, Convert.ToDouble(o)); return;
             }
-            if (o is LuaBaseRef) { ((LuaBaseRef)o).Push(k); return; }
+            if (o is LuaBaseRef) { ((LuaBaseRef)o).PushRef(k); return; }
             if (o is IntPtr) { k.PushLightUserData((IntPtr)o); return; }
             if (PushUnityValue(L, o)) return;
             LuaState.Get(L).PushObject(k, o);
