@@ -86,6 +86,7 @@ namespace LuaInterface
         public double CheckNumber() { return LuaDLL.luaL_checknumber(L, NextResult()); }
         public bool CheckBoolean() { return LuaDLL.luaL_checkboolean(L, NextResult()); }
         public string CheckString() { return ToLua.CheckString(L, NextResult()); }
+        public object CheckObject(Type t) { return ToLua.CheckObject(L, NextResult(), t); }
         public object CheckVariant() { return ToLua.ToVarObject(L, NextResult()); }
     }
 }
