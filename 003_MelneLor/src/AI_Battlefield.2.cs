@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using MelneLor;
-using QKCSharp.QKEnum;
 
 public partial class AI_Battlefield
 {

@@ -1,6 +1,5 @@
 using System;
 using QKSDK;
-using UnityEngine.SocialPlatforms;
 
 /// <summary>
 /// 技能属性 中的各种属性值

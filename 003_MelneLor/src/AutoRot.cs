@@ -1,5 +1,4 @@
 using UnityEngine;
-using LuaMiddleware;
 
 /// <summary>
 /// Each frame, turns to face TargetObj with world up kept. It does nothing while the target is

@@ -1,5 +1,4 @@
 using UnityEngine;
-using LuaMiddleware;
 
 [AddComponentMenu("QK/Animation/AvatarAnimator_Auto")]
 public class AvatarAnimator_Auto : AvatarAnimator_Manual

@@ -6,7 +6,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using LuaInterface;
-using MFA;
 using MelneLor;
 
 
@@ -82,7 +81,7 @@ public class Battlefield {
         m_CurrFightNpcEventNum++;
 
 
-        var events = MelneLor.AI_Single.Battlefield.GetFightParameter().NpcEvents;
+        var events = AI_Single.Battlefield.GetFightParameter().NpcEvents;
         for (int i = 0, max = events.Count; i < max; i++) {
             FightNpcEvent evt = events[i];
             // Only the first event with a matching id is started.
@@ -1008,7 +1007,7 @@ public class Battlefield {
 
         //开场鼓声(非必须)
         if (MonoEX.Singleton<SData_FightKeyValue>.Single.ZhanqianAllAudioFxObj != null) {
-            var ArmySquareList = MelneLor.AI_Single.Battlefield.m_ArmySquareList;
+            var ArmySquareList = AI_Single.Battlefield.m_ArmySquareList;
             ArmyGrid heroSoundGrid = null;
             int len2 = ArmySquareList.Count;
             for (int i = 0; i < len2; i++) {

@@ -1,6 +1,5 @@
 using System;
 using LuaInterface;
-using LuaCsFramework;
 
 /// <summary>
 /// Exposes CFileDownload.ContainUrl and Start to Lua as static functions of a table named

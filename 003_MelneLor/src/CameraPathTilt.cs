@@ -1,6 +1,4 @@
 using UnityEngine;
-using PathologicalGames;
-using QK;
 
 /// <summary>
 /// Camera path point that also carries a tilt value, 60 unless set otherwise.

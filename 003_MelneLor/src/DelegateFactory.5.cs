@@ -967,7 +967,7 @@ public partial class DelegateFactory {
 		/// Forwards one incoming message to the script as two arguments. Nothing is returned, so
 		/// the script's results are discarded at EndPCall.
 		/// </summary>
-		public void Call(FightLibrary.TC97F param0,System.IO.BinaryReader param1)
+		public void Call(FightLibrary.UdpMessageType param0,System.IO.BinaryReader param1)
 		{
 			func.BeginPCall();
 			// param0 takes a typed Push overload and param1, the reader, goes through PushObject.
@@ -980,7 +980,7 @@ public partial class DelegateFactory {
 			func.EndPCall();			
 		}	
 		
-		public void CallWithSelf(FightLibrary.TC97F param0,System.IO.BinaryReader param1)
+		public void CallWithSelf(FightLibrary.UdpMessageType param0,System.IO.BinaryReader param1)
 		{
 			func.BeginPCall();
 			func.Push(self);

@@ -11,7 +11,7 @@ public class FightLibrary_ClientUdpMessageTypeWrap
 	{
 		// BeginEnum must come before the RegVar calls and EndEnum after them; entries registered
 		// outside that pair land on whatever table is open at the time.
-		L.BeginEnum(typeof(FightLibrary.ClientUdpMessageType));
+		L.BeginEnum(typeof(FightLibrary.UdpMessageType));
 		L.RegVar("None", get_None, null);
 		L.RegVar("BuildLink", get_BuildLink, null);
 		L.RegVar("BuildLinkOK", get_BuildLinkOK, null);
@@ -50,15 +50,15 @@ public class FightLibrary_ClientUdpMessageTypeWrap
 		L.EndEnum();
 		// These traits let generic tolua# code check and push this enum without reflection; they
 		// are set after EndEnum so the Lua table already exists when they are used.
-		TypeTraits<FightLibrary.ClientUdpMessageType>.Check = CheckType;
-		StackTraits<FightLibrary.ClientUdpMessageType>.Push = Push;
+		TypeTraits<FightLibrary.UdpMessageType>.Check = CheckType;
+		StackTraits<FightLibrary.UdpMessageType>.Push = Push;
 	}
 
 	/// <summary>
 	/// Pushes the enum as a tolua# enum value rather than a plain number, so Lua comparisons
 	/// against the registered names keep working.
 	/// </summary>
-	static void Push(IntPtr L, FightLibrary.ClientUdpMessageType arg)
+	static void Push(IntPtr L, FightLibrary.UdpMessageType arg)
 	{
 		ToLua.Push(L, arg);
 	}
@@ -68,7 +68,7 @@ public class FightLibrary_ClientUdpMessageTypeWrap
 	/// </summary>
 	static bool CheckType(IntPtr L, int pos)
 	{
-		return TypeChecker.CheckEnumType(typeof(FightLibrary.ClientUdpMessageType), L, pos);
+		return TypeChecker.CheckEnumType(typeof(FightLibrary.UdpMessageType), L, pos);
 	}
 
 	/// <summary>
@@ -77,224 +77,224 @@ public class FightLibrary_ClientUdpMessageTypeWrap
 	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
 	static int get_None(IntPtr L)
 	{
-		ToLua.Push(L, FightLibrary.ClientUdpMessageType.None);
+		ToLua.Push(L, FightLibrary.UdpMessageType.None);
 		return 1;
 	}
 
 	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
 	static int get_BuildLink(IntPtr L)
 	{
-		ToLua.Push(L, FightLibrary.ClientUdpMessageType.BuildLink);
+		ToLua.Push(L, FightLibrary.UdpMessageType.BuildLink);
 		return 1;
 	}
 
 	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
 	static int get_BuildLinkOK(IntPtr L)
 	{
-		ToLua.Push(L, FightLibrary.ClientUdpMessageType.BuildLinkOK);
+		ToLua.Push(L, FightLibrary.UdpMessageType.BuildLinkOK);
 		return 1;
 	}
 
 	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
 	static int get_UploadPosition(IntPtr L)
 	{
-		ToLua.Push(L, FightLibrary.ClientUdpMessageType.UploadPosition);
+		ToLua.Push(L, FightLibrary.UdpMessageType.UploadPosition);
 		return 1;
 	}
 
 	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
 	static int get_UpdatePosition(IntPtr L)
 	{
-		ToLua.Push(L, FightLibrary.ClientUdpMessageType.UpdatePosition);
+		ToLua.Push(L, FightLibrary.UdpMessageType.UpdatePosition);
 		return 1;
 	}
 
 	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
 	static int get_BackPosition(IntPtr L)
 	{
-		ToLua.Push(L, FightLibrary.ClientUdpMessageType.BackPosition);
+		ToLua.Push(L, FightLibrary.UdpMessageType.BackPosition);
 		return 1;
 	}
 
 	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
 	static int get_FighterEnterBattle(IntPtr L)
 	{
-		ToLua.Push(L, FightLibrary.ClientUdpMessageType.FighterEnterBattle);
+		ToLua.Push(L, FightLibrary.UdpMessageType.FighterEnterBattle);
 		return 1;
 	}
 
 	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
 	static int get_FighterDeath(IntPtr L)
 	{
-		ToLua.Push(L, FightLibrary.ClientUdpMessageType.FighterDeath);
+		ToLua.Push(L, FightLibrary.UdpMessageType.FighterDeath);
 		return 1;
 	}
 
 	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
 	static int get_FighterRevive(IntPtr L)
 	{
-		ToLua.Push(L, FightLibrary.ClientUdpMessageType.FighterRevive);
+		ToLua.Push(L, FightLibrary.UdpMessageType.FighterRevive);
 		return 1;
 	}
 
 	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
 	static int get_BuildProgressChange(IntPtr L)
 	{
-		ToLua.Push(L, FightLibrary.ClientUdpMessageType.BuildProgressChange);
+		ToLua.Push(L, FightLibrary.UdpMessageType.BuildProgressChange);
 		return 1;
 	}
 
 	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
 	static int get_PK(IntPtr L)
 	{
-		ToLua.Push(L, FightLibrary.ClientUdpMessageType.PK);
+		ToLua.Push(L, FightLibrary.UdpMessageType.PK);
 		return 1;
 	}
 
 	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
 	static int get_PKEnd(IntPtr L)
 	{
-		ToLua.Push(L, FightLibrary.ClientUdpMessageType.PKEnd);
+		ToLua.Push(L, FightLibrary.UdpMessageType.PKEnd);
 		return 1;
 	}
 
 	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
 	static int get_FlagOwnerChange(IntPtr L)
 	{
-		ToLua.Push(L, FightLibrary.ClientUdpMessageType.FlagOwnerChange);
+		ToLua.Push(L, FightLibrary.UdpMessageType.FlagOwnerChange);
 		return 1;
 	}
 
 	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
 	static int get_FlagPickerChange(IntPtr L)
 	{
-		ToLua.Push(L, FightLibrary.ClientUdpMessageType.FlagPickerChange);
+		ToLua.Push(L, FightLibrary.UdpMessageType.FlagPickerChange);
 		return 1;
 	}
 
 	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
 	static int get_BoxHide(IntPtr L)
 	{
-		ToLua.Push(L, FightLibrary.ClientUdpMessageType.BoxHide);
+		ToLua.Push(L, FightLibrary.UdpMessageType.BoxHide);
 		return 1;
 	}
 
 	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
 	static int get_BoxPreShow(IntPtr L)
 	{
-		ToLua.Push(L, FightLibrary.ClientUdpMessageType.BoxPreShow);
+		ToLua.Push(L, FightLibrary.UdpMessageType.BoxPreShow);
 		return 1;
 	}
 
 	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
 	static int get_BoxShow(IntPtr L)
 	{
-		ToLua.Push(L, FightLibrary.ClientUdpMessageType.BoxShow);
+		ToLua.Push(L, FightLibrary.UdpMessageType.BoxShow);
 		return 1;
 	}
 
 	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
 	static int get_BoxPickerChange(IntPtr L)
 	{
-		ToLua.Push(L, FightLibrary.ClientUdpMessageType.BoxPickerChange);
+		ToLua.Push(L, FightLibrary.UdpMessageType.BoxPickerChange);
 		return 1;
 	}
 
 	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
 	static int get_RedScoreChange(IntPtr L)
 	{
-		ToLua.Push(L, FightLibrary.ClientUdpMessageType.RedScoreChange);
+		ToLua.Push(L, FightLibrary.UdpMessageType.RedScoreChange);
 		return 1;
 	}
 
 	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
 	static int get_BlueScoreChange(IntPtr L)
 	{
-		ToLua.Push(L, FightLibrary.ClientUdpMessageType.BlueScoreChange);
+		ToLua.Push(L, FightLibrary.UdpMessageType.BlueScoreChange);
 		return 1;
 	}
 
 	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
 	static int get_FighterSpeedChange(IntPtr L)
 	{
-		ToLua.Push(L, FightLibrary.ClientUdpMessageType.FighterSpeedChange);
+		ToLua.Push(L, FightLibrary.UdpMessageType.FighterSpeedChange);
 		return 1;
 	}
 
 	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
 	static int get_NotifyRoomLog(IntPtr L)
 	{
-		ToLua.Push(L, FightLibrary.ClientUdpMessageType.NotifyRoomLog);
+		ToLua.Push(L, FightLibrary.UdpMessageType.NotifyRoomLog);
 		return 1;
 	}
 
 	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
 	static int get_QuickReturn(IntPtr L)
 	{
-		ToLua.Push(L, FightLibrary.ClientUdpMessageType.QuickReturn);
+		ToLua.Push(L, FightLibrary.UdpMessageType.QuickReturn);
 		return 1;
 	}
 
 	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
 	static int get_ExParam1(IntPtr L)
 	{
-		ToLua.Push(L, FightLibrary.ClientUdpMessageType.ExParam1);
+		ToLua.Push(L, FightLibrary.UdpMessageType.ExParam1);
 		return 1;
 	}
 
 	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
 	static int get_ExParam2(IntPtr L)
 	{
-		ToLua.Push(L, FightLibrary.ClientUdpMessageType.ExParam2);
+		ToLua.Push(L, FightLibrary.UdpMessageType.ExParam2);
 		return 1;
 	}
 
 	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
 	static int get_ExParam3(IntPtr L)
 	{
-		ToLua.Push(L, FightLibrary.ClientUdpMessageType.ExParam3);
+		ToLua.Push(L, FightLibrary.UdpMessageType.ExParam3);
 		return 1;
 	}
 
 	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
 	static int get_ExParam4(IntPtr L)
 	{
-		ToLua.Push(L, FightLibrary.ClientUdpMessageType.ExParam4);
+		ToLua.Push(L, FightLibrary.UdpMessageType.ExParam4);
 		return 1;
 	}
 
 	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
 	static int get_ExParam5(IntPtr L)
 	{
-		ToLua.Push(L, FightLibrary.ClientUdpMessageType.ExParam5);
+		ToLua.Push(L, FightLibrary.UdpMessageType.ExParam5);
 		return 1;
 	}
 
 	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
 	static int get_ExParam6(IntPtr L)
 	{
-		ToLua.Push(L, FightLibrary.ClientUdpMessageType.ExParam6);
+		ToLua.Push(L, FightLibrary.UdpMessageType.ExParam6);
 		return 1;
 	}
 
 	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
 	static int get_ExParam7(IntPtr L)
 	{
-		ToLua.Push(L, FightLibrary.ClientUdpMessageType.ExParam7);
+		ToLua.Push(L, FightLibrary.UdpMessageType.ExParam7);
 		return 1;
 	}
 
 	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
 	static int get_ExParam8(IntPtr L)
 	{
-		ToLua.Push(L, FightLibrary.ClientUdpMessageType.ExParam8);
+		ToLua.Push(L, FightLibrary.UdpMessageType.ExParam8);
 		return 1;
 	}
 
 	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
 	static int get_ExParam9(IntPtr L)
 	{
-		ToLua.Push(L, FightLibrary.ClientUdpMessageType.ExParam9);
+		ToLua.Push(L, FightLibrary.UdpMessageType.ExParam9);
 		return 1;
 	}
 
@@ -308,7 +308,7 @@ public class FightLibrary_ClientUdpMessageTypeWrap
 		// lua_tonumber returns 0 for a non-number argument, and the int cast truncates, so 3.7
 		// becomes 3 and then maps to the member with value 3.
 		int arg0 = (int)LuaDLL.lua_tonumber(L, 1);
-		FightLibrary.ClientUdpMessageType o = (FightLibrary.ClientUdpMessageType)arg0;
+		FightLibrary.UdpMessageType o = (FightLibrary.UdpMessageType)arg0;
 		ToLua.Push(L, o);
 		return 1;
 	}

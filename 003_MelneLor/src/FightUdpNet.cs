@@ -5,7 +5,6 @@ using System.Collections;
 using System.Collections.Generic;
 using SynNet;
 
-public delegate void OnUdpMessage(ushort index, System.IO.BinaryReader reader);
 public class FightUdpNet : MonoBehaviour
 {
     public static uint MaxMessageCount = 100; //单次Update最大的消息处理数量
@@ -231,7 +230,7 @@ public class FightUdpNet : MonoBehaviour
                         // whatever one listener reads is already consumed for the next listener.
                         for (int i = 0; i < mListeners.Count; ++i)
                         {
-                            try { mListeners[i].Invoke((ushort)st_opCode, br); }
+                            try { mListeners[i].Invoke((FightLibrary.UdpMessageType)(ushort)st_opCode, br); }
                             catch (Exception ex) { CLog.LogError("udp lua  read is err " + st_opCode + " err:" + ex.ToString()); }
                         }
                         break;

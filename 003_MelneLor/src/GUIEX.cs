@@ -1,7 +1,4 @@
 using UnityEngine;
-using QK;
-using QK.Scene;
-using QuestAcceptSystem;
 using DG.Tweening;
 
 class GUIEX

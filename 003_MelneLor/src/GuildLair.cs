@@ -1,5 +1,4 @@
 using UnityEngine;
-using QKCommonFunc;
 using System;
 
 public class GuildLair : MonoBehaviour {

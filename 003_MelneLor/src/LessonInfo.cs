@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using CSTable;
 
 /// <summary>
 /// 指引的一个demo

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using ULDebug;
+using static ULDebug;
 using LuaInterface;
 using SevenZip;
 using System.IO;

@@ -1,4 +1,3 @@
-using DependenceLibrary;
 using DG.Tweening;
 using LuaInterface;
 using System;

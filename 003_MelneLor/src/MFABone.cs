@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Debugger;
 
 /// <summary>
 /// MeshFrameAnimation骨 动画骨架

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 
 /// <summary>
 /// Tutorial mask: it lifts one target button above the mask, either by reparenting it under this

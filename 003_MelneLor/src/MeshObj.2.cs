@@ -1,12 +1,9 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using Kernel;
 using LuaInterface;
 using LuaInterface.LuaHelperClass;
 using System;
-using GameCore;
-using Hotfix_LT.UI;
 
 /// <summary>
 /// Class MeshObj.

@@ -1,8 +1,5 @@
 using UnityEngine;
 using System;
-using QKDefines;
-using QK;
-using QS;
 using MelneLor;
 
 /// <summary>

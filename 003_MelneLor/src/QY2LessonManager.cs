@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using System;
-using QKSDK.SDKCommand;
+using static QKSDK.SDKCommand;
 
 public class QY2LessonManager : MonoBehaviour {
     private static QKEvent evt_LessonInfo = new QKEvent ();

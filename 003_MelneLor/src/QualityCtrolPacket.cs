@@ -2,13 +2,6 @@ using System;
 using UnityEngine;
 using System.Collections.Generic;
 
-public enum PackType : int
-{
-    Res = 0,
-    Script = 1,
-    Video = 2,
-}
-
 /// <summary>
 /// One instance per type and name. After loading, an idle packet with no holders and a Dyn copy
 /// unloads its bundle after 200 idle frames. It reloads on next access. After 2000 idle frames

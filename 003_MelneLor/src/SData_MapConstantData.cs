@@ -1,6 +1,5 @@
 using System;
 using System.Text;
-using CLRSharp;
 
 /// <summary>
 /// Map constants read from the MapConstantData table, plus a fixed grid size.

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
-using CLRSharp;
 
 [ClassStyle(WrapStyle.Custom)]
 public partial class SData_MonsterData : MonoEX.Singleton<SData_MonsterData>

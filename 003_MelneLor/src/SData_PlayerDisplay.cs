@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using CLRSharp;
 
 /// <summary>
 /// Display model rows loaded from the MoxingData table.

@@ -1,5 +1,4 @@
 using System.IO;
-using CLRSharp;
 
 /// <summary>
 /// Target-area shape tables deserialized from RangeXingzhuang.bytes.

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using CLRSharp;
 
 /// <summary>
 /// Skills and skill effects, each keyed by its own ID.

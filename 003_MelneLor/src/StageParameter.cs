@@ -1,6 +1,3 @@
-using Data;
-using Data.Logic;
-using Network;
 using System.Collections.Generic;
 
 public class StageParameter

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using QKSDK.Event;
-using QKSDK.Event.EventBus;
 using DG.Tweening;
 
 public class wndShowHideInfo

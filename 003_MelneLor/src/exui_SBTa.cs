@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using MelneLor;
-using QK;
 
 
 public class exui_SBTa {

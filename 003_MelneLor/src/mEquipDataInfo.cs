@@ -1,12 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using Kernel;
-using Debugger;
 using UnityEngine;
 using LuaInterface;
 using LuaInterface.LuaHelperClass;
-using Hotfix_LT.UI;
 using Object = System.Object;
 
 /// <summary>

@@ -40,7 +40,7 @@ namespace Log
             m_sender.Connect(host, port);
         }
 
-        public int LogLevel
+        public int Level
         {
             get
             {
@@ -69,7 +69,7 @@ namespace Log
         {
             // Entries whose numeric type is below the level are dropped; for example, level 2
             // drops types 0 and 1.
-            if ((int)type >= LogLevel)
+            if ((int)type >= Level)
             {
                 QK_JsonValue_Map map = MemoryManage.Create<QK_JsonValue_Map>(new QK_JsonValue_Map());
                 map.addStrValue("n", "RemoteLog");

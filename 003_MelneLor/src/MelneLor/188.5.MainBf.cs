@@ -4,8 +4,6 @@ using UnityEngine;
 
 using Object = UnityEngine.Object;
 
-using GB;
-using KWProtocol;
 
 namespace MelneLor
 {

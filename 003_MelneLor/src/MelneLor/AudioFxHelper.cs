@@ -1,5 +1,3 @@
-using QK;
-using QKUtils;
 using UnityEngine;
 
 namespace MelneLor

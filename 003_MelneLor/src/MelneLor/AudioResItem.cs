@@ -1,18 +1,9 @@
 using SmallJson;
 using System.IO;
 using UnityEngine;
-using Debugger;
-using UnityEngine.UI;
 using DG.Tweening;
-using UnityEngine.EventSystems;
 using QKSDKUtils;
-using XLua;
 using UnityEngine.Rendering;
-using CLog;
-using QK;
-using Qk.Tokenizer;
-using N5507;
-using N5569;
 
 namespace MelneLor
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using SmallJson;
-using Debugger;
 using LuaInterface;
 using System.IO;
 

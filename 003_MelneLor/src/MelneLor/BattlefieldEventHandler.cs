@@ -1,6 +1,4 @@
 using UnityEngine;
-using QK;
-using QKUtils;
 
 namespace MelneLor
 {

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Battlefield;
-using QK;
 namespace MelneLor
 {
 	/// <summary>

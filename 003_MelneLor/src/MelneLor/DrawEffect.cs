@@ -1,4 +1,3 @@
-using CString;
 
 namespace MelneLor
 {

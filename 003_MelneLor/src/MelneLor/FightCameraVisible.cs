@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using DG.Tweening;
-using Debugger;
 using UnityEngine;
 
 namespace MelneLor

@@ -1,5 +1,3 @@
-using CLUAEngine.CFightLua;
-using Debugger;
 using LuaInterface;
 using SmallJson;
 using System;

@@ -1,4 +1,3 @@
-using QKUtils;
 
 namespace MelneLor
 {

@@ -1,6 +1,4 @@
 using System;
-using QK;
-using Battlefield;
 namespace MelneLor
 {
 	public class T1047A14

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using QK;
-using Battlefield;
 namespace MelneLor
 {
 	public class T107C11A

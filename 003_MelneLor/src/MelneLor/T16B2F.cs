@@ -126,13 +126,13 @@ namespace MelneLor
 
 		public void ME51C()
 		{
-			this.staminaFactor = MelneLor.MonoEX.Singleton<SData_FightKeyValueMath>.Single.Get(this.P7358).NTiliBeishu;
-			this.staminaConst = MelneLor.MonoEX.Singleton<SData_FightKeyValue>.Single.CTili;
-			this.spiritFactor = MelneLor.MonoEX.Singleton<SData_FightKeyValueMath>.Single.Get(this.P7358).NJingshenBeishu;
-			this.spiritConst = MelneLor.MonoEX.Singleton<SData_FightKeyValue>.Single.Cjingshen;
+			this.staminaFactor = MonoEX.Singleton<SData_FightKeyValueMath>.Single.Get(this.P7358).NTiliBeishu;
+			this.staminaConst = MonoEX.Singleton<SData_FightKeyValue>.Single.CTili;
+			this.spiritFactor = MonoEX.Singleton<SData_FightKeyValueMath>.Single.Get(this.P7358).NJingshenBeishu;
+			this.spiritConst = MonoEX.Singleton<SData_FightKeyValue>.Single.Cjingshen;
 			this.F6CDF.SetV(this.F519616.Speed);
 			this.F529682 = PrivaLix.Create<TAC29>(new TAC29(this));
-			this.FE439 = ((this.P9591DC == ArmyFlag.Attacker) ? MelneLor.MonoEX.Singleton<SData_FightKeyValue>.Single.ArmyWaitTime : MelneLor.MonoEX.Singleton<SData_FightKeyValue>.Single.OtherArmyWaitTime);
+			this.FE439 = ((this.P9591DC == ArmyFlag.Attacker) ? MonoEX.Singleton<SData_FightKeyValue>.Single.ArmyWaitTime : MonoEX.Singleton<SData_FightKeyValue>.Single.OtherArmyWaitTime);
 			this.M9E59();
 		}
 
@@ -247,7 +247,7 @@ namespace MelneLor
 			// The Cnu constant divided by the sum of F9616 and the level value Nnu, with the
 			// bonuses then applied and the result scaled by 100 to an integer. For example, 2 /
 			// (10 + 10) = 0.1, which with zero bonuses gives 10.
-			float value = MelneLor.MonoEX.Singleton<SData_FightKeyValue>.Single.Cnu / (this.F9616 + MelneLor.MonoEX.Singleton<SData_FightKeyValueMath>.Single.Get(this.P7358).Nnu);
+			float value = MonoEX.Singleton<SData_FightKeyValue>.Single.Cnu / (this.F9616 + MonoEX.Singleton<SData_FightKeyValueMath>.Single.Get(this.P7358).Nnu);
 			this.F3795D4 = (int)((value + this.F95F4.P6BBD) * (1f + this.F95F4.P6BDB) * 100f);
 		}
 
@@ -597,7 +597,7 @@ namespace MelneLor
 					int pFEA = this.PFEA7;
 					if (pFEA > 0 && this.F6CDD != null)
 					{
-						AudioFxInfo audio = MelneLor.MonoEX.Singleton<SData_AudioFx>.Single.Get(pFEA);
+						AudioFxInfo audio = MonoEX.Singleton<SData_AudioFx>.Single.Get(pFEA);
 						// The side sign, 1 for the attacker and -1 otherwise, is passed as a
 						// direction.
 						this.chargeSound = TABE9.M248E(A_1, audio, this.ownerBattlefield, 0f, 0f, 0f, (this.F4495B4 == ArmyFlag.Attacker) ? 1 : -1, 0f, false);
@@ -720,7 +720,7 @@ namespace MelneLor
 				if (A_3.F429682.Contains(A_3.F6CDD) && modelRange > 0)
 				{
 					T1047A14 heroCell = A_3.F6CDD.P9256;
-					foreach (DamoxingYindaoInfo.Offset offset in MelneLor.MonoEX.Singleton<SData_DamoxingYindao>.Single.GetMoveGuideOffset(modelRange, (1 - heroCell.F446F4BB % 2), (A_2 < 0) ? 8 : 5))
+					foreach (DamoxingYindaoInfo.Offset offset in MonoEX.Singleton<SData_DamoxingYindao>.Single.GetMoveGuideOffset(modelRange, (1 - heroCell.F446F4BB % 2), (A_2 < 0) ? 8 : 5))
 					{
 						T1047A14 target = A_1.M1772((int)(heroCell.F445E2E + offset.offsetX), (int)(heroCell.F446F4BB + offset.offsetZ));
 						T16B2F.AdvanceResult result = T16B2F.CheckCell(A_3, target, A_4, A_5);
@@ -730,7 +730,7 @@ namespace MelneLor
 						}
 					}
 					T1047A14 nextCell = A_1.M1772((int)(heroCell.F445E2E + A_2), (int)heroCell.F446F4BB);
-					foreach (DamoxingYindaoInfo.Offset offset in MelneLor.MonoEX.Singleton<SData_DamoxingYindao>.Single.GetMoveGuideOffset(modelRange, (1 - nextCell.F446F4BB % 2), (A_2 < 0) ? 8 : 5))
+					foreach (DamoxingYindaoInfo.Offset offset in MonoEX.Singleton<SData_DamoxingYindao>.Single.GetMoveGuideOffset(modelRange, (1 - nextCell.F446F4BB % 2), (A_2 < 0) ? 8 : 5))
 					{
 						T1047A14 target = A_1.M1772((int)(nextCell.F445E2E + offset.offsetX), (int)(nextCell.F446F4BB + offset.offsetZ));
 						T16B2F.AdvanceResult result = T16B2F.CheckCell(A_3, target, A_4, A_5);
@@ -1172,9 +1172,9 @@ namespace MelneLor
 			// Once the fronts are within the disband distance, the deadline becomes the current
 			// fight time plus the delay. Both front references are then cleared, so this early
 			// branch is taken only once.
-			if (distance <= MelneLor.MonoEX.Singleton<SData_FightKeyValue>.Single.JiesanJvli)
+			if (distance <= MonoEX.Singleton<SData_FightKeyValue>.Single.JiesanJvli)
 			{
-				this.F559594 = this.P9114.FightLostTime + MelneLor.MonoEX.Singleton<SData_FightKeyValue>.Single.JiesanYanchi;
+				this.F559594 = this.P9114.FightLostTime + MonoEX.Singleton<SData_FightKeyValue>.Single.JiesanYanchi;
 				this.enemyFrontUnit = null;
 				this.ownFrontUnit = null;
 				return;
@@ -1182,7 +1182,7 @@ namespace MelneLor
 			// Expected contact time: distance over the summed speeds of both front units'
 			// formations, plus the disband delay. Example: distance 10, speeds 2 and 3, give 10 /
 			// 5 = 2 seconds after the current fight time, plus the delay.
-			this.F559594 = this.P9114.FightLostTime + (float)distance / (enemyFront.F7206.PFEB0 + this.PFEB0) + MelneLor.MonoEX.Singleton<SData_FightKeyValue>.Single.JiesanYanchi;
+			this.F559594 = this.P9114.FightLostTime + (float)distance / (enemyFront.F7206.PFEB0 + this.PFEB0) + MonoEX.Singleton<SData_FightKeyValue>.Single.JiesanYanchi;
 		}
 
 		public void M4071(TAD16 A_0)

@@ -1,7 +1,3 @@
-using Debugger;
-using DOTweenModels;
-using LuaDebuggerNM;
-using String_Class;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using UnityEngine;

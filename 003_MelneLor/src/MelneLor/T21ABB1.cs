@@ -1,6 +1,5 @@
 using System.Runtime.CompilerServices;
 using UnityEngine;
-using String_Class;
 
 namespace MelneLor
 {

@@ -1,14 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using QK;
-using QK.PropEvent;
-using Skill;
-using BaseDefine;
-using Skill.BaseSkill;
-using Debugger;
-using LuaDebugger;
-using Qarth;
 namespace MelneLor
 {
 	public class TCD84

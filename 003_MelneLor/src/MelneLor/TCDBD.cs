@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using QKEnum;
-using QKData;
-using QKExt;
 
 namespace MelneLor {
 

@@ -1,8 +1,5 @@
 using System.Collections.Generic;
-using QKEnum;
-using QKData;
 using UnityEngine;
-using QKExt;
 namespace MelneLor{
 	/// <summary>
 	/// Only passes changes on to the display. Each squad is pushed only when its live count differs

@@ -2,9 +2,6 @@ using System;
 using UnityEngine;
 using DG.Tweening;
 
-using QKEnum;
-using QKData;
-using QKExt;
 
 namespace MelneLor{
 	/// <summary>

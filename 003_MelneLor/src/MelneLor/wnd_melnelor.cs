@@ -1,7 +1,5 @@
-using XLua;
 using System;
 using DG.Tweening;
-using N5563;
 
 namespace MelneLor
 {

@@ -589,7 +589,7 @@ namespace MonoEX
 						recvStateObject.readPos += (int)num2;
 						NetThreadEventBackUp netThreadEventBackUp = new NetThreadEventBackUp();
 						netThreadEventBackUp.action = "Recv";
-						netThreadEventBackUp.param = new NetThreadEvent_RecvParamBackUp
+						netThreadEventBackUp.param = new NetThreadEvent_RecvParam
 						{
 							param = array2,
 							buff = array

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Text;
-using UnityEngine.UI;
 using UnityEngine;
 using Debug = UnityEngine.Debug;
 
@@ -19,7 +18,7 @@ namespace YQ2Common.CObjects
         /// </summary>
         public static List<YQ2Common.JLItem> TryToJLItemList(this string str)
         {
-            List<YQ2Common.JLItem> list = YQ2Common.MemoryManage.Create<List<YQ2Common.JLItem>>(new List<YQ2Common.JLItem>());
+            List<YQ2Common.JLItem> list = MemoryManage.Create<List<YQ2Common.JLItem>>(new List<YQ2Common.JLItem>());
 
             string[] sar = str.Split(';');
 

@@ -1,4 +1,3 @@
-using EventLibrary;
 using System;
 using System.Collections.Generic;
 using System.Reflection;
