@@ -4,6 +4,7 @@ using DG.Tweening;
 using MonoEX;
 using UnityEngine;
 using Object = UnityEngine.Object;
+using Debug = UnityEngine.Debug;
 
 /// <summary>
 /// Plays the effect bundle configured under AudioFxID on this object. Every particle, arrow, sound
