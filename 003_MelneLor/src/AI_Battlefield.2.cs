@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using MelneLor;
-using QKCSharp.QKEnum;
 
 public partial class AI_Battlefield
 {
@@ -387,7 +386,7 @@ public partial class AI_Battlefield
             {
                 return ZhenfaInfo.ZhenfaTypeEnum.Chongfeng;
             }
-            return AI_ArmySquare.IsLeftSameWith(m_FightParameter.IsFastCalculation, LeftZhenType)
+            return T16B2F.IsLeftSameWith(m_FightParameter.IsFastCalculation, LeftZhenType)
                 ? ZhenfaInfo.ZhenfaTypeEnum.Chongfeng
                 : m_RightZhenfa.ZhenfaType;
         }
@@ -411,7 +410,7 @@ public partial class AI_Battlefield
     /// </summary>
     public void _CheckArmys(string dbgtxt)
     {
-        Dictionary<MapGrid, AI_Unit> apple = PrivaLix.Create<Dictionary<MapGrid, AI_Unit>>(new Dictionary<MapGrid, AI_Unit>());
+        Dictionary<MapGrid, TA41> apple = PrivaLix.Create<Dictionary<MapGrid, TA41>>(new Dictionary<MapGrid, TA41>());
         for (int i = 0, iMax = m_ArmySquareList.Count; i < iMax; i++)
         {
             var item = m_ArmySquareList[i];
@@ -438,8 +437,8 @@ public partial class AI_Battlefield
     #region Update逻辑
     public class BehindInfo
     {
-        public AI_Unit LeftFrontUnit;
-        public AI_Unit RightFrontUnit;
+        public TA41 LeftFrontUnit;
+        public TA41 RightFrontUnit;
         public BehindInfo()
         {
             
@@ -506,8 +505,8 @@ public partial class AI_Battlefield
 
     public HashSet<string> m_PackList = PrivaLix.Create<HashSet<string>>(new HashSet<string>());
 
-    public List<AI_ArmySquare> m_LeftPreList = PrivaLix.Create<List<AI_ArmySquare>>(new List<AI_ArmySquare>());
-    public List<AI_ArmySquare> m_RightPreList = PrivaLix.Create<List<AI_ArmySquare>>(new List<AI_ArmySquare>());
+    public List<T16B2F> m_LeftPreList = PrivaLix.Create<List<T16B2F>>(new List<T16B2F>());
+    public List<T16B2F> m_RightPreList = PrivaLix.Create<List<T16B2F>>(new List<T16B2F>());
     private ZhenfaInfo m_LeftZhenfa;
     private ZhenfaInfo m_RightZhenfa;
     public GridMap GridMap;
@@ -531,7 +530,7 @@ public partial class AI_Battlefield
     /// </summary>
     private BattlefieldSync m_Sync = PrivaLix.Create<BattlefieldSync>();
 
-    public List<AI_ArmySquare> m_ArmySquareList = PrivaLix.Create<List<AI_ArmySquare>>(new List<AI_ArmySquare>());
+    public List<T16B2F> m_ArmySquareList = PrivaLix.Create<List<T16B2F>>(new List<T16B2F>());
 
     public AudioFXCache AudioFXCache = PrivaLix.Create<AudioFXCache>(new AudioFXCache());
     public AudioPool AudioPool = PrivaLix.Create<AudioPool>(new AudioPool());

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using MelneLor;
-using QKCSharp.QKEnum;
 
 public partial class AI_Battlefield
 {
@@ -20,7 +19,7 @@ public partial class AI_Battlefield
     /// </summary>
     private class UnitLeaveGridT
     {
-        public AI_Unit unit;
+        public TA41 unit;
         public int t = 10;
     }
     
@@ -497,7 +496,7 @@ public partial class AI_Battlefield
 
         // right tracks the living attacking hero with the smallest z. It ends up as the one whose
         // movement is limited for StageEndDelay below.
-        AI_ArmySquare right = null;
+        T16B2F right = null;
         for (int i = 0, iMax = m_ArmySquareList.Count; i < iMax; i++)
         {
             var item = m_ArmySquareList[i];
@@ -790,13 +789,13 @@ public partial class AI_Battlefield
         return fightResult;
     }
 
-    private List<AI_Unit> FindEnemyCache = PrivaLix.Create<List<AI_Unit>>(new List<AI_Unit>());
+    private List<TA41> FindEnemyCache = PrivaLix.Create<List<TA41>>(new List<TA41>());
 
     /// <summary>
     /// Queued once per unit, since InFindEnemyCache guards against duplicates. The search runs
     /// later, in DoFindEnemyCache.
     /// </summary>
-    public void AddToFindEnemyCache(AI_Unit unit)
+    public void AddToFindEnemyCache(TA41 unit)
     {
         if (unit.InFindEnemyCache)
         {
@@ -839,7 +838,7 @@ public partial class AI_Battlefield
 
                 if (!(item is AI_Hero))
                 {
-                    var sb = item as AI_Soldier;
+                    var sb = item as TCDBD;
                     var squareInfo = sb.Owner;
                     squareInfo.m_Soldiers.Remove(sb);
                 }
@@ -853,8 +852,8 @@ public partial class AI_Battlefield
         }
     }
 
-    private List<AI_Unit> DieUnitCache = PrivaLix.Create<List<AI_Unit>>(new List<AI_Unit>());
-    public void OnUnityDie(AI_Unit unit)
+    private List<TA41> DieUnitCache = PrivaLix.Create<List<TA41>>(new List<TA41>());
+    public void OnUnityDie(TA41 unit)
     {
         // Squares and skill boxes never go through the death queue.
         if (unit.Type == UnitType.Square || unit.Type == UnitType.SkillBox)

@@ -1,6 +1,5 @@
 using System;
 using QKSDK;
-using UnityEngine.SocialPlatforms;
 
 /// <summary>
 /// 技能属性 中的各种属性值
@@ -172,6 +171,21 @@ public class Attr_Skill : I_AAttr
     public float Value
     {
         get { return V; }
+    }
+
+    public float BaseV
+    {
+        get { return V; }
+    }
+
+    public float addV
+    {
+        get { return vv; }
+    }
+
+    public float addBFB
+    {
+        get { return bfb; }
     }
     #endregion
 

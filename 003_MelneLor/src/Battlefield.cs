@@ -337,7 +337,7 @@ public class Battlefield {
         // 启动战略移动计时器
         var _ArmySquareList = AI_Single.Battlefield.m_ArmySquareList;
         for (int i = 0, max = _ArmySquareList.Count; i < max; i++) {
-            ArmySquare armySquare = _ArmySquareList[i];
+            T16B2F armySquare = _ArmySquareList[i];
             // Only attacking squares start their strategic move timers, each offset by the
             // battlefield's time already elapsed.
             if (armySquare.ArmyFlag != ArmyFlag.Attacker) continue;
@@ -407,7 +407,7 @@ public class Battlefield {
             // 启动战略移动计时器
             var _ArmySquareList = AI_Single.Battlefield.m_ArmySquareList;
             for (int i = 0, max = _ArmySquareList.Count; i < max; i++) {
-                ArmySquare armySquare = _ArmySquareList[i];
+                T16B2F armySquare = _ArmySquareList[i];
                 if (armySquare.ArmyFlag != ArmyFlag.Attacker) continue;
                 armySquare.CurrForcesCamp.StartMoveForces(AI_Single.Battlefield.TotalLostTime);
             }
@@ -1012,7 +1012,7 @@ public class Battlefield {
             ArmyGrid heroSoundGrid = null;
             int len2 = ArmySquareList.Count;
             for (int i = 0; i < len2; i++) {
-                ArmySquare armysq = ArmySquareList[i];
+                T16B2F armysq = ArmySquareList[i];
                 // The drum sound is placed at the attacking leader hero with the largest X
                 // position; squares without leader forces are skipped.
                 if (armysq.ArmyFlag != ArmyFlag.Attacker || armysq.LeaderForces == null) { continue; }

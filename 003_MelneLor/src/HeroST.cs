@@ -1,0 +1,10 @@
+/// <summary>
+/// State of a fighting unit.
+/// </summary>
+public enum HeroST
+{
+    None,
+    Wait,
+    Moveing,
+    Fighting,
+}

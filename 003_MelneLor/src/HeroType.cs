@@ -1,0 +1,10 @@
+/// <summary>
+/// Kind of hero.
+/// </summary>
+public enum HeroType
+{
+    Yong,
+    Gong,
+    Meng,
+    Moushi,
+}

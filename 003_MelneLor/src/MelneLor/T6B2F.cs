@@ -1,0 +1,16 @@
+namespace MelneLor
+{
+    /// <summary>
+    /// State of an army square (T16B2F.F459594).
+    /// </summary>
+    public enum T6B2F
+    {
+        F9E15,
+        F19E15,
+        F29E15,
+        F39E15,
+        F49E15,
+        F59E15,
+        F69E15,
+    }
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Time marks of a fight.
+/// </summary>
+public enum TimeStatus
+{
+    FightEnd,
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Icon of a skill effect.
+/// </summary>
+public enum XGICO
+{
+    NONE,
+}
