@@ -1,0 +1,43 @@
+namespace MelneLor
+{
+    /// <summary>
+    /// The battle grid under the name the obfuscated units use; BaseMap holds the grid itself.
+    /// </summary>
+    public class TEEAF : BaseMap
+    {
+        /// <summary>
+        /// World distance between two columns (x): one cell forward.
+        /// </summary>
+        public static float PA39F { get { return ColumnSpacing; } }
+
+        /// <summary>
+        /// World distance between two rows (z): half a step sideways.
+        /// </summary>
+        public static float PD3DC { get { return RowSpacing; } }
+
+        public static MapDataInfo F9931 { get { return MapInfo; } }
+
+        public T1047A14[,] F7FBE { get { return Cells; } }
+
+        public int FC6C5 { get { return ColumnCount; } }
+
+        public int F3B60 { get { return RowCount; } }
+
+        public T1047A14 M1772(int column, int row) { return GetCell(column, row); }
+
+        public T1047A14 MD331(int column, int row, int direction) { return GetNeighbor(column, row, direction); }
+
+        public int M178F(float x, float z) { return DirectionFromVector(x, z); }
+
+        public bool M476E(T1047A14 cell) { return cell == null || IsBlocked(cell); }
+
+        public T1047A14 M7560(int column, int row, AIDirection direction) { return GetCellInDirection(column, row, direction); }
+
+        public void M5E79(float x, float z, out int column, out int row) { WorldToGrid(x, z, out column, out row); }
+
+        public T1047A14 MC5(short bodySize, DirectionGuideSchemeType schemeType, T1047A14 from, T1047A14 previous, T1047A14 target, out bool movedBehind, out TA41 enemyUnit, out TA41 allyUnit)
+        {
+            return FindNextCell(bodySize, schemeType, from, previous, target, out movedBehind, out enemyUnit, out allyUnit);
+        }
+    }
+}
