@@ -202,7 +202,7 @@ namespace MelneLor
             }
             // In the main city, the listed states interrupt a hero's manual action. The cast
             // assumes the owner there is an AI_Hero.
-            if (this.owner.P9691B2 == SceneType.MAIN_CITY)
+            if (this.owner.P9691B2 == UnitType.Hero)
             {
                 switch (effect.Zhuangtai)
                 {
@@ -215,7 +215,7 @@ namespace MelneLor
                         break;
                 }
             }
-            if (effect.Zhuangtai == SkillEffectBOOLST.Yun && this.owner.P9691B2 == SceneType.MAIN_CITY)
+            if (effect.Zhuangtai == SkillEffectBOOLST.Yun && this.owner.P9691B2 == UnitType.Hero)
             {
                 this.owner.P9114.Event.MD7D5(this.owner as AI_Hero);
             }

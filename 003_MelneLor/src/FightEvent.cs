@@ -1,0 +1,64 @@
+using System;
+using MelneLor;
+
+/// <summary>
+/// Events of one fight: the units raise them, and the event router (T2A81), the NPC events, the skill
+/// boxes, the power gauges and the statistics listen. A new FightEvent is made for each fight (AI_Battlefield.Reset).
+/// </summary>
+public class FightEvent
+{
+    public event Action<AI_Hero, TA41> OnHeroDie;
+    public event Action<TCDBD, TA41> OnSoldiersDie;
+    public event Action<AI_Hero, Skill> OnSkillRelease;
+    /// <summary>
+    /// Unit, streak id, streak count; a count of -1 closes the streak.
+    /// </summary>
+    public event Action<TA41, int, int> OnLianzhan;
+    /// <summary>
+    /// Hero, HP lost, HP left.
+    /// </summary>
+    public event Action<AI_Hero, int, int> OnHeroLostHP;
+    public event Action<T16B2F> OnArmyZero;
+    public event Action<AI_Hero, AI_Hero> OnHeroKillHero;
+    public event Action<AI_Hero, TCDBD> OnHeroKillSoldiers;
+    public event Action<T16B2F, TA41> OnSquareKill;
+    public event Action<AI_Hero> OnHPFirstLower;
+    public event Action OnBattlefieldStart;
+    public event Action<AI_Hero> OnHeroHitFirst;
+    public event Action<T16B2F> OnArmySoldiersFirstLower;
+    public event Action<AI_Hero> OnYun;
+    public event Action<AI_Hero> OnYinchangInterrupt;
+    public event Action<AI_Hero> OnPowerFull;
+
+    public void SetLianZhan(TA41 unit, int id, int count) { if (OnLianzhan != null) OnLianzhan(unit, id, count); }
+
+    public void HeroDie(AI_Hero hero, TA41 killer) { if (OnHeroDie != null) OnHeroDie(hero, killer); }
+
+    public void HeroLostHP(AI_Hero hero, int lost, int left) { if (OnHeroLostHP != null) OnHeroLostHP(hero, lost, left); }
+
+    public void HeroKillHero(AI_Hero killer, AI_Hero victim) { if (OnHeroKillHero != null) OnHeroKillHero(killer, victim); }
+
+    public void HPFirstLower(AI_Hero hero) { if (OnHPFirstLower != null) OnHPFirstLower(hero); }
+
+    public void HeroHitFirst(AI_Hero hero) { if (OnHeroHitFirst != null) OnHeroHitFirst(hero); }
+
+    public void BattlefieldStart() { if (OnBattlefieldStart != null) OnBattlefieldStart(); }
+
+    public void YinchangInterrupt(AI_Hero hero) { if (OnYinchangInterrupt != null) OnYinchangInterrupt(hero); }
+
+    public void M106D836(TCDBD soldier, TA41 killer) { if (OnSoldiersDie != null) OnSoldiersDie(soldier, killer); }
+
+    public void M107D836(AI_Hero hero) { if (OnPowerFull != null) OnPowerFull(hero); }
+
+    public void M113D7D6(AI_Hero caster, Skill skill) { if (OnSkillRelease != null) OnSkillRelease(caster, skill); }
+
+    public void M114D7D6(T16B2F square) { if (OnArmyZero != null) OnArmyZero(square); }
+
+    public void M115D7D6(T16B2F square) { if (OnArmySoldiersFirstLower != null) OnArmySoldiersFirstLower(square); }
+
+    public void M118D7D6(AI_Hero killer, TCDBD victim) { if (OnHeroKillSoldiers != null) OnHeroKillSoldiers(killer, victim); }
+
+    public void MD836(T16B2F killerSquare, TA41 victim) { if (OnSquareKill != null) OnSquareKill(killerSquare, victim); }
+
+    public void MD7D5(AI_Hero hero) { if (OnYun != null) OnYun(hero); }
+}

@@ -1,0 +1,37 @@
+using System;
+using System.Collections.Generic;
+
+namespace MelneLor
+{
+    /// <summary>
+    /// A unit's buffs under the names the obfuscated units use; BuffManager holds them.
+    /// </summary>
+    public class TAC29 : BuffManager
+    {
+        public TAC29(TA41 owner) : base(owner)
+        {
+        }
+
+        public void M73246F(float time, TA41 caster, Skill skill, SkillEffect effect, short level) { AddBuff(time, caster, skill, effect, level); }
+
+        public bool MB034(SkillEffectBOOLST state) { return HasState(state); }
+
+        public bool M86B0B6(params SkillEffectBOOLST[] states) { return HasAnyState(states); }
+
+        public bool MAFD4() { return HasControlState(); }
+
+        public void MB01C(SkillEffectBOOLST state, List<T24AC8C> result) { CollectBuffsWithState(state, result); }
+
+        public void M742517(Action<T24AC8C> action) { ForEachBuff(action); }
+
+        public void M88B0FA(Action<T24AC8C> action) { ForEachConditionalBuff(action); }
+
+        public void MB056(float deltaTime) { UpdateTimers(deltaTime); }
+
+        public void MB0FA() { RemoveExpiredBuffs(); }
+
+        public void M87B056(float time) { RemoveAllBuffs(time); }
+
+        public void MAFF4(T24AC8C buff, float time) { RemoveBuff(buff, time); }
+    }
+}
