@@ -207,7 +207,7 @@ namespace MelneLor
             }
             for (int i = 0; i < A_0.Texiaos.Length; i++)
             {
-                TexiaoInfomation texiaoInfomation = A_0.Texiaos[i];
+                TexiaoInfo texiaoInfomation = A_0.Texiaos[i];
                 // Arrow-type effects all share the single "gongjian" bundle; particle effects add
                 // each named bundle.
                 if (texiaoInfomation.ZiyuanType == ZiyuanTypeEnum.Jianyu)
