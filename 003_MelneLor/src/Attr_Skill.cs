@@ -172,6 +172,21 @@ public class Attr_Skill : I_AAttr
     {
         get { return V; }
     }
+
+    public float BaseV
+    {
+        get { return V; }
+    }
+
+    public float addV
+    {
+        get { return vv; }
+    }
+
+    public float addBFB
+    {
+        get { return bfb; }
+    }
     #endregion
 
 
