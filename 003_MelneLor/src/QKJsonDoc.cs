@@ -15,7 +15,7 @@ public class QKJsonDoc
         {
             // Calls the Lua function with each key and value; an exception is logged and then
             // thrown again.
-            foreach (var item in value)
+            foreach (System.Collections.Generic.KeyValuePair<string, QK_JsonValue> item in value)
             {
                 luaFun.BeginPCall();
                 luaFun.Push(item.Key);

@@ -4,7 +4,7 @@ namespace SynNet
 	{
 		private readonly int m_port;
         private readonly string m_host = string.Empty;
-        private readonly ReceiveBuffer m_receiveBuffer = new ReceiveBuffer();
+        private readonly PacketReceiver m_receiveBuffer = new PacketReceiver();
         private readonly System.Net.Sockets.Socket m_socket;
         
         public TCPClient(string remoteip, int remoteport)
@@ -37,7 +37,7 @@ namespace SynNet
             {
                 return;
             }
-            var data = new SendBuffer(bytes);
+            var data = new PacketFrame(bytes);
             StartSending(data);
         }
 
@@ -54,12 +54,12 @@ namespace SynNet
         }
 
         /// <summary>
-        /// Pulls packets that were collected on the socket thread; the same GetBuffers is also
+        /// Pulls packets that were collected on the socket thread; the same GetPackets is also
         /// called from the receive callback.
         /// </summary>
         public System.Collections.Generic.List<byte[]> Receive()
         {
-            return m_receiveBuffer.GetBuffers();
+            return m_receiveBuffer.GetPackets();
         }
 
         private void StartReceiving()
@@ -69,9 +69,9 @@ namespace SynNet
             System.Net.Sockets.SocketError error = System.Net.Sockets.SocketError.SocketError;
             try
             {
-                m_socket.BeginReceive(m_receiveBuffer.CacheBuffer,
+                m_socket.BeginReceive(m_receiveBuffer.Buffer,
                                 0,
-                                m_receiveBuffer.CacheBuffer.Length,
+                                m_receiveBuffer.Buffer.Length,
                                 System.Net.Sockets.SocketFlags.None,
                                 out error,
                                 this.OnReceiveCallback,
@@ -93,15 +93,15 @@ namespace SynNet
                                     null);
         }
 
-        private void StartSending(SendBuffer sendData)
+        private void StartSending(PacketFrame sendData)
         {
             try
             {
                 // Sends from the first unsent byte; with a 10-byte packet and 4 already sent, this
                 // sends 6 bytes from offset 4.
                 m_socket.BeginSend(sendData.Data,
-                                    sendData.WaitSendLen,
-                                    sendData.Data.Length - sendData.WaitSendLen,
+                                    sendData.Offset,
+                                    sendData.Data.Length - sendData.Offset,
                                     System.Net.Sockets.SocketFlags.None,
                                     this.OnSendCallback,
                                     sendData);
@@ -126,7 +126,7 @@ namespace SynNet
 
         private void OnSendCallback(System.IAsyncResult asyncResult)
         {
-            SendBuffer sendResult = asyncResult.AsyncState as SendBuffer;
+            PacketFrame sendResult = asyncResult.AsyncState as PacketFrame;
             System.Net.Sockets.SocketError error = System.Net.Sockets.SocketError.Success;
             try
             {
@@ -135,10 +135,10 @@ namespace SynNet
                 // error EndSend reported.
                 if (len > 0)
                 {
-                    // A partial send re-issues the remainder with the same SendBuffer, so one
+                    // A partial send re-issues the remainder with the same PacketFrame, so one
                     // packet is always sent whole before its callback chain ends.
-                    sendResult.WaitSendLen += len;
-                    if (sendResult.WaitSendLen != sendResult.Data.Length)
+                    sendResult.Offset += len;
+                    if (sendResult.Offset != sendResult.Data.Length)
                     {
                         StartSending(sendResult);
                     }
@@ -161,10 +161,10 @@ namespace SynNet
                 int len = m_socket.EndReceive(asyncResult,out error);
                 if (len > 0)
                 {
-                    // Only the first len bytes of CacheBuffer hold new data; it must be consumed
+                    // Only the first len bytes of Buffer hold new data; it must be consumed
                     // before the next BeginReceive reuses it.
-                    m_receiveBuffer.AddBuffer(len);
-                    System.Collections.Generic.List<byte[]> result = m_receiveBuffer.GetBuffers();
+                    m_receiveBuffer.Append(len);
+                    System.Collections.Generic.List<byte[]> result = m_receiveBuffer.GetPackets();
                     // A null result means no complete packet is ready yet; the receive loop still
                     // continues.
                     if (result != null)
