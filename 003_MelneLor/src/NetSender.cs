@@ -1,8 +1,8 @@
 using System.IO;
 
 /// <summary>
-/// Sends the local player's moves to the guild-war UDP server: opcode MoveOpt, then uid (ushort),
-/// yaw, x, y, z and speed (floats), the layout FightUdpNet reads for MoveOpt.
+/// Sends the local player's moves to the guild-war UDP server: opcode UploadPosition, then yaw, x, y,
+/// z and speed (floats), the layout FightUdpNet reads back for SelfMoveOpt.
 /// </summary>
 public class NetSender
 {
@@ -23,8 +23,7 @@ public class NetSender
         using (MemoryStream ms = new MemoryStream())
         using (BinaryWriter bw = new BinaryWriter(ms))
         {
-            bw.Write((ushort)FightLibrary.ST_FightOPCode.MoveOpt);
-            bw.Write((ushort)info.uid);
+            bw.Write((ushort)FightLibrary.UdpMessageType.UploadPosition);
             bw.Write(info.yaw);
             bw.Write(info.pos.x);
             bw.Write(info.pos.y);

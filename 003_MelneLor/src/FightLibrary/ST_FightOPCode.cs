@@ -1,13 +1,15 @@
 namespace FightLibrary
 {
 	/// <summary>
-	/// Opcode at the head of each guild-war UDP packet (a ushort); other values go to the Lua listeners.
+	/// Opcodes of the guild-war UDP packets that FightUdpNet handles itself; they share the number
+	/// space of UdpMessageType (BuildLinkOK, UpdatePosition, BackPosition, QuickReturn), and every
+	/// other value goes to the Lua listeners.
 	/// </summary>
 	public enum ST_FightOPCode : ushort
 	{
-		JoinOpt,
-		MoveOpt,
-		SelfMoveOpt,
-		CallBackOpt,
+		JoinOpt = UdpMessageType.BuildLinkOK,
+		MoveOpt = UdpMessageType.UpdatePosition,
+		SelfMoveOpt = UdpMessageType.BackPosition,
+		CallBackOpt = UdpMessageType.QuickReturn,
 	}
 }
