@@ -3,14 +3,14 @@ using LuaInterface;
 using Object=UnityEngine.Object;
 
 /// <summary>
-/// Exposes SynData.RevPacket to Lua as a class with New, Close, Dispose and the m_PacketType and
+/// Exposes SynData.ReceivePacket to Lua as a class with New, Close, Dispose and the m_PacketType and
 /// reader fields.
 /// </summary>
 public class SynData_RevPacketWrap
 {
 	public static void Register(LuaState L)
 	{
-		L.BeginClass(typeof(SynData.RevPacket), typeof(System.Object));
+		L.BeginClass(typeof(SynData.ReceivePacket), typeof(System.Object));
 		L.RegFunction("Close", Close);
 		L.RegFunction("Dispose", Dispose);
 		L.RegFunction("New", _CreateSynData_RevPacket);
@@ -30,13 +30,13 @@ public class SynData_RevPacketWrap
 			if (count == 1)
 			{
 				byte[] arg0 = ToLua.CheckByteBuffer(L, 1);
-				SynData.RevPacket obj = new SynData.RevPacket(arg0);
+				SynData.ReceivePacket obj = new SynData.ReceivePacket(arg0);
 				ToLua.PushObject(L, obj);
 				return 1;
 			}
 			// A wrong argument count is reported as a Lua error here rather than thrown as a C#
 			// exception.
-			return LuaDLL.luaL_throw(L, "invalid arguments to ctor method: SynData.RevPacket.New");
+			return LuaDLL.luaL_throw(L, "invalid arguments to ctor method: SynData.ReceivePacket.New");
 		}
 		catch(Exception e)
 		{
@@ -52,7 +52,7 @@ public class SynData_RevPacketWrap
 		try
 		{
 			ToLua.CheckArgsCount(L, 1);
-			SynData.RevPacket obj = (SynData.RevPacket)ToLua.CheckObject<SynData.RevPacket>(L, 1);
+			SynData.ReceivePacket obj = (SynData.ReceivePacket)ToLua.CheckObject<SynData.ReceivePacket>(L, 1);
 			obj.Close();
 			return 0;
 		}
@@ -68,8 +68,8 @@ public class SynData_RevPacketWrap
 		try
 		{
 			ToLua.CheckArgsCount(L, 1);
-			SynData.RevPacket obj = (SynData.RevPacket)ToLua.CheckObject<SynData.RevPacket>(L, 1);
-			obj.Dispose();
+			SynData.ReceivePacket obj = (SynData.ReceivePacket)ToLua.CheckObject<SynData.ReceivePacket>(L, 1);
+			obj.Release();
 			return 0;
 		}
 		catch(Exception e)
@@ -86,8 +86,8 @@ public class SynData_RevPacketWrap
 		try
 		{
 			o = ToLua.ToObject(L, 1);
-			SynData.RevPacket obj = (SynData.RevPacket)o;
-			ushort ret = obj.m_PacketType;
+			SynData.ReceivePacket obj = (SynData.ReceivePacket)o;
+			ushort ret = obj.Id;
 			// The ushort goes to Lua as a plain number.
 			LuaDLL.lua_pushnumber(L, ret);
 			return 1;
@@ -106,8 +106,8 @@ public class SynData_RevPacketWrap
 		try
 		{
 			o = ToLua.ToObject(L, 1);
-			SynData.RevPacket obj = (SynData.RevPacket)o;
-			System.IO.BinaryReader ret = obj.reader;
+			SynData.ReceivePacket obj = (SynData.ReceivePacket)o;
+			System.IO.BinaryReader ret = obj.Reader;
 			ToLua.PushObject(L, ret);
 			return 1;
 		}
@@ -125,10 +125,10 @@ public class SynData_RevPacketWrap
 		try
 		{
 			o = ToLua.ToObject(L, 1);
-			SynData.RevPacket obj = (SynData.RevPacket)o;
+			SynData.ReceivePacket obj = (SynData.ReceivePacket)o;
 			// The Lua number is cast to ushort, so any fractional part is dropped.
 			ushort arg0 = (ushort)LuaDLL.luaL_checknumber(L, 2);
-			obj.m_PacketType = arg0;
+			obj.Id = arg0;
 			return 0;
 		}
 		catch(Exception e)
@@ -145,11 +145,11 @@ public class SynData_RevPacketWrap
 		try
 		{
 			o = ToLua.ToObject(L, 1);
-			SynData.RevPacket obj = (SynData.RevPacket)o;
+			SynData.ReceivePacket obj = (SynData.ReceivePacket)o;
 			// Unlike the numeric setter, this one requires a BinaryReader (or a subclass) in
 			// argument 2.
 			System.IO.BinaryReader arg0 = (System.IO.BinaryReader)ToLua.CheckObject<System.IO.BinaryReader>(L, 2);
-			obj.reader = arg0;
+			obj.Reader = arg0;
 			return 0;
 		}
 		catch(Exception e)

@@ -61,7 +61,7 @@ public class SynData_SendPacketWrap
 			// Only the packet itself may be passed. Extra arguments are rejected.
 			ToLua.CheckArgsCount(L, 1);
 			SynData.SendPacket obj = (SynData.SendPacket)ToLua.CheckObject<SynData.SendPacket>(L, 1);
-			byte[] o = obj.GetBuffer();
+			byte[] o = obj.Serialize();
 			ToLua.Push(L, o);
 			return 1;
 		}
@@ -94,7 +94,7 @@ public class SynData_SendPacketWrap
 		{
 			ToLua.CheckArgsCount(L, 1);
 			SynData.SendPacket obj = (SynData.SendPacket)ToLua.CheckObject<SynData.SendPacket>(L, 1);
-			obj.Dispose();
+			obj.Release();
 			return 0;
 		}
 		catch(Exception e)
@@ -112,7 +112,7 @@ public class SynData_SendPacketWrap
 		{
 			o = ToLua.ToObject(L, 1);
 			SynData.SendPacket obj = (SynData.SendPacket)o;
-			ushort ret = obj.m_PacketType;
+			ushort ret = obj.Id;
 			LuaDLL.lua_pushnumber(L, ret);
 			return 1;
 		}
@@ -131,7 +131,7 @@ public class SynData_SendPacketWrap
 		{
 			o = ToLua.ToObject(L, 1);
 			SynData.SendPacket obj = (SynData.SendPacket)o;
-			ushort ret = obj.m_RoomID;
+			ushort ret = obj.Src;
 			LuaDLL.lua_pushnumber(L, ret);
 			return 1;
 		}
@@ -150,7 +150,7 @@ public class SynData_SendPacketWrap
 		{
 			o = ToLua.ToObject(L, 1);
 			SynData.SendPacket obj = (SynData.SendPacket)o;
-			ushort ret = obj.m_GWUID;
+			ushort ret = obj.Dst;
 			LuaDLL.lua_pushnumber(L, ret);
 			return 1;
 		}
@@ -169,7 +169,7 @@ public class SynData_SendPacketWrap
 		{
 			o = ToLua.ToObject(L, 1);
 			SynData.SendPacket obj = (SynData.SendPacket)o;
-			byte ret = obj.m_IsViewer;
+			byte ret = obj.Status;
 			LuaDLL.lua_pushnumber(L, ret);
 			return 1;
 		}
@@ -188,7 +188,7 @@ public class SynData_SendPacketWrap
 		{
 			o = ToLua.ToObject(L, 1);
 			SynData.SendPacket obj = (SynData.SendPacket)o;
-			List<byte[]> ret = obj.Content;
+			List<byte[]> ret = obj.colStream;
 			// PushSealed hands Lua the List itself, not a copy. Changes made from Lua are visible
 			// to the packet.
 			ToLua.PushSealed(L, ret);
@@ -211,7 +211,7 @@ public class SynData_SendPacketWrap
 			SynData.SendPacket obj = (SynData.SendPacket)o;
 			// Lua receives the packet's own BinaryWriter. Writes from Lua go straight into the
 			// packet body.
-			System.IO.BinaryWriter ret = obj.writer;
+			System.IO.BinaryWriter ret = obj.Writer;
 			ToLua.PushObject(L, ret);
 			return 1;
 		}
@@ -231,7 +231,7 @@ public class SynData_SendPacketWrap
 			o = ToLua.ToObject(L, 1);
 			SynData.SendPacket obj = (SynData.SendPacket)o;
 			ushort arg0 = (ushort)LuaDLL.luaL_checknumber(L, 2);
-			obj.m_PacketType = arg0;
+			obj.Id = arg0;
 			return 0;
 		}
 		catch(Exception e)
@@ -250,7 +250,7 @@ public class SynData_SendPacketWrap
 			o = ToLua.ToObject(L, 1);
 			SynData.SendPacket obj = (SynData.SendPacket)o;
 			ushort arg0 = (ushort)LuaDLL.luaL_checknumber(L, 2);
-			obj.m_RoomID = arg0;
+			obj.Src = arg0;
 			return 0;
 		}
 		catch(Exception e)
@@ -269,7 +269,7 @@ public class SynData_SendPacketWrap
 			o = ToLua.ToObject(L, 1);
 			SynData.SendPacket obj = (SynData.SendPacket)o;
 			ushort arg0 = (ushort)LuaDLL.luaL_checknumber(L, 2);
-			obj.m_GWUID = arg0;
+			obj.Dst = arg0;
 			return 0;
 		}
 		catch(Exception e)
@@ -289,7 +289,7 @@ public class SynData_SendPacketWrap
 			SynData.SendPacket obj = (SynData.SendPacket)o;
 			// The value is cast to byte. Only the low part of a larger number survives the cast.
 			byte arg0 = (byte)LuaDLL.luaL_checknumber(L, 2);
-			obj.m_IsViewer = arg0;
+			obj.Status = arg0;
 			return 0;
 		}
 		catch(Exception e)
@@ -310,7 +310,7 @@ public class SynData_SendPacketWrap
 			// Content must be a List of byte arrays. The list is stored by reference, replacing
 			// the current one.
 			List<byte[]> arg0 = (List<byte[]>)ToLua.CheckObject(L, 2, typeof(List<byte[]>));
-			obj.Content = arg0;
+			obj.colStream = arg0;
 			return 0;
 		}
 		catch(Exception e)
@@ -331,7 +331,7 @@ public class SynData_SendPacketWrap
 			// Replacing the writer only changes where later writes go. Bytes already written
 			// through the old writer are not moved.
 			System.IO.BinaryWriter arg0 = (System.IO.BinaryWriter)ToLua.CheckObject<System.IO.BinaryWriter>(L, 2);
-			obj.writer = arg0;
+			obj.Writer = arg0;
 			return 0;
 		}
 		catch(Exception e)
