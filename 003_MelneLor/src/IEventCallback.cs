@@ -1,9 +1,7 @@
-using System;
-
 /// <summary>
-/// A callback that a QKEvent calls with one value or with an array of values.
+/// A callback an event calls with one value or with several.
 /// </summary>
-public interface IEventCallback : IDisposable
+public interface IEventCallback
 {
     void Call(object param);
 

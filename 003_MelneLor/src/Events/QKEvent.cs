@@ -46,7 +46,10 @@ public class QKEvent : IQKEvent
     public void Dispose()
     {
         foreach (IEventCallback callBack in m_Callbacks.ToArray())
-            callBack.Dispose();
+        {
+            System.IDisposable disposable = callBack as System.IDisposable;
+            if (disposable != null) disposable.Dispose();
+        }
         m_Callbacks.Clear();
     }
 }
