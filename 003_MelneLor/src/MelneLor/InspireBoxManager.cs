@@ -73,7 +73,7 @@ namespace MelneLor
                         float audioLostTime = lostTime - (item.F30971A2 - startSkillDis.Float_3rdTriggerStart);
                         // After fighting reaches L_X_Fighting the triggers are skipped, but the
                         // accumulator is still drained.
-                        if (battlefield.FightST < FightingStatus.L_X_Fighting)
+                        if (battlefield.FightST < FightST.FightEnd)
                             TriggerBox(audioLostTime, item);
 
                         item.F30971A2 -= startSkillDis.Float_3rdTriggerStart;

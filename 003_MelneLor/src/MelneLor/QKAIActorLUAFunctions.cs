@@ -130,7 +130,7 @@ namespace MelneLor {
             if (A_0.P91B2 || !MAFEF(A_0)) {
                 return;
             }
-            if (F64F9.P9114.FightST >= FightState.End || (checkCamp && A_0.P9591DC == F64F9.P9591DC))
+            if (F64F9.P9114.FightST >= FightST.FightEnd || (checkCamp && A_0.P9591DC == F64F9.P9591DC))
                 return;
 
             SkillRangeInfo skillRange = F659E.P4190;
@@ -217,7 +217,7 @@ namespace MelneLor {
         public override void Update(float deltaTime) {
             ReduceAllTime();
 
-            if (!P734070 && F64F9.P9114.FightST < FightState.End) {
+            if (!P734070 && F64F9.P9114.FightST < FightST.FightEnd) {
                 //遍历监听的
                 foreach (TA41 army in listeningArmies) {
                     if (army.P91B2 || !MAFEF(army)) {

@@ -109,7 +109,7 @@ namespace MelneLor
 			}
 			// Nothing applies after the fight has ended. Pass-through hits ignore actors with the
 			// caster's value of P9591DC.
-			if (this.F64F9.P9114.FightST >= BTState.End || (isPassHit && target.P9591DC == this.F64F9.P9591DC))
+			if (this.F64F9.P9114.FightST >= FightST.FightEnd || (isPassHit && target.P9591DC == this.F64F9.P9591DC))
 			{
 				return;
 			}

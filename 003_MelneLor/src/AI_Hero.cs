@@ -1,0 +1,511 @@
+using System;
+using System.Collections.Generic;
+using MelneLor;
+
+/// <summary>
+/// AI单位。
+/// 武将: the hero that leads an army square (T16B2F.F6CDD). It fights with its own skills and
+/// attributes, carries the manual skill (Shoudong) and its cooldown, the energy gauge, and the
+/// statistics that go into the fight result.
+/// </summary>
+public class AI_Hero : TA41
+{
+    public readonly int Fid;
+    public readonly int staticID;
+    public readonly int IndentValue;
+    public readonly HeroDataInfo Data;
+
+    public float Lvmod = 1f;
+    public float posXOffset;
+    public float posZOffset;
+
+    /// <summary>
+    /// Actor that shows the hero; hit, move and die effects go through it.
+    /// </summary>
+    public T92292 Shape;
+    public TC11A SpotlightShape;
+
+    public HeroPowerAttr PowerAttr;
+
+    /// <summary>
+    /// Skills that went off on falling below an HP rate; each goes off once.
+    /// </summary>
+    public T107C11A triggerMinHP = PrivaLix.Create<T107C11A>(new T107C11A());
+
+    public Skill ShoudongSkill;
+    public Skill[] TexingSkill = new Skill[0];
+    public bool ShoudongIsActived;
+    public bool ShoudongIsCD;
+    public bool ShoudongIsPower;
+    public float ShoudongCDTime;
+    public float ShoudongCDStartTime;
+    public float ShoudongCDFullTime;
+    public bool Yinchanging;
+    public List<T2B67> ShoudongTargetList = PrivaLix.Create<List<T2B67>>(new List<T2B67>());
+    public List<T2B83> ShoudongBoxList = PrivaLix.Create<List<T2B83>>(new List<T2B83>());
+    public List<T2AFD> ShoudongShapeHitList = PrivaLix.Create<List<T2AFD>>(new List<T2AFD>());
+
+    public int HitCount;
+    public int TotalHerohits;
+    public int NursedCount;
+    public int YiChuNursed;
+    public int KillSoldiersCount;
+
+    T25D8 m_Speed = PrivaLix.Create<T25D8>(new T25D8(Attr_Type.Speed));
+    T25D8 m_MaxHP = PrivaLix.Create<T25D8>(new T25D8(Attr_Type.MaxQiXue));
+    T25D8 m_Wugong = PrivaLix.Create<T25D8>(new T25D8(Attr_Type.WuGong));
+    T25D8 m_Nu = PrivaLix.Create<T25D8>(new T25D8(Attr_Type.NuQi));
+    T25D8 m_Wufang = PrivaLix.Create<T25D8>(new T25D8(Attr_Type.WuFang));
+    T25D8 m_Fagong = PrivaLix.Create<T25D8>(new T25D8(Attr_Type.FaFang));
+    T25D8 m_Fafang = PrivaLix.Create<T25D8>(new T25D8(Attr_Type.FaFang));
+    TF0E m_HPHuifu = PrivaLix.Create<TF0E>(new TF0E());
+    TF0E m_PWHuifu = PrivaLix.Create<TF0E>(new TF0E());
+
+    Skill[] m_NormalSkills = new Skill[0];
+    Skill[] m_BishaSkills = new Skill[0];
+    Skill m_JinshenSkill;
+    string[] m_SkillAtks = new string[0];
+    short[] m_SkillWeights = new short[0];
+    TAC29 m_Buffs;
+    TA41 m_CachedEnemy;
+    Dictionary<int, int> m_LianzhanRelease = PrivaLix.Create<Dictionary<int, int>>(new Dictionary<int, int>());
+    bool m_HitFirst;
+
+    /// <summary>
+    /// The hero's table row is looked up by its static id; its skills are sorted by kind: general
+    /// skills are its normal attacks, unique ones its special attacks, trait and lasting passive ones
+    /// go through the event router, and the manual one becomes ShoudongSkill.
+    /// </summary>
+    public AI_Hero(int fid, int staticHeroID, int indent)
+    {
+        Fid = fid;
+        staticID = staticHeroID;
+        IndentValue = indent;
+        Data = SData_Hero.Get(staticHeroID);
+        List<Skill> normal = new List<Skill>(), bisha = new List<Skill>(), texing = new List<Skill>();
+        List<string> atks = new List<string>();
+        List<short> weights = new List<short>();
+        int[] ids = Data.Skills ?? new int[0];
+        for (int i = 0; i < ids.Length; i++)
+        {
+            Skill skill = MonoEX.Singleton<SData_Skill>.Single.Get(ids[i]);
+            if (skill == null)
+                continue;
+            if (skill.IsShouDong)
+                ShoudongSkill = skill;
+            else if (skill.SkillType == SkillType.General)
+            {
+                normal.Add(skill);
+                atks.Add(Data.SkillAtks != null && i < Data.SkillAtks.Length ? Data.SkillAtks[i].ToString() : null);
+            }
+            else if (skill.SkillType == SkillType.Unique)
+            {
+                bisha.Add(skill);
+                weights.Add(1);
+            }
+            else if (skill.SkillType == SkillType.Texing || skill.SkillType == SkillType.BeiDongChiXu)
+                texing.Add(skill);
+            else if (skill.SkillType == SkillType.JiaQiang)
+                m_JinshenSkill = skill;
+        }
+        m_NormalSkills = normal.ToArray();
+        m_BishaSkills = bisha.ToArray();
+        TexingSkill = texing.ToArray();
+        m_SkillAtks = atks.ToArray();
+        m_SkillWeights = weights.ToArray();
+    }
+
+    public static AI_Hero As(TA41 unit)
+    {
+        return unit as AI_Hero;
+    }
+
+    /// <summary>
+    /// Takes the hero's base values from its table row, scaled by the level modulus and the side's
+    /// hero modulus, and puts it in the square; hp is the HP it starts with (0 or less: full).
+    /// </summary>
+    public void InitAttrs(T16B2F square, int hp, float dirX, float dirZ)
+    {
+        F7206 = square;
+        ownerBattlefield = square.P9114;
+        F2447226 = dirX;
+        F7227 = dirZ;
+        m_Speed.SetV(Data.Speed);
+        m_MaxHP.SetV((int)(Data.HP * Lvmod));
+        m_Wugong.SetV((int)(Data.Wugong * Lvmod));
+        m_Fagong.SetV((int)(Data.Fagong * Lvmod));
+        m_Wufang.SetV((int)(Data.Wufang * Lvmod));
+        m_Fafang.SetV((int)(Data.Fafang * Lvmod));
+        m_Nu.SetV(Data.Nu);
+        m_Buffs = PrivaLix.Create<TAC29>(new TAC29(this));
+        P128360E = hp > 0 ? Math.Min(hp, P999256) : P999256;
+        PowerAttr = PrivaLix.Create<HeroPowerAttr>(new HeroPowerAttr(this, P119362A));
+        if (ShoudongSkill != null)
+            ShoudongCDTime = ShoudongSkill.CD;
+    }
+
+    public AI_Battlefield Node { get { return P9114; } }
+
+    public override AI_Battlefield P9114 { get { return ownerBattlefield != null ? ownerBattlefield : F7206.P9114; } }
+    public override ArmyFlag P9591DC { get { return F7206.F4495B4; } }
+    public override int P9491FC { get { return Data.ID; } }
+    public override UnitType P9691B2 { get { return UnitType.Hero; } }
+    public override T8ADA P9134 { get { return F7206.P9134; } }
+    public override float P9154 { get { return F7206.FE439; } }
+    public override int P979192 { get { return Data.AtkRange; } }
+    public override float P989276 { get { return m_Speed.ToFloat(); } }
+    public override int P999256 { get { return (int)m_MaxHP.ToFloat(); } }
+    public override int P364D { get { return F7206.F3795D4; } }
+    public override float P101364D { get { return F7206.F9616; } }
+    public override Skill[] P102364D { get { return m_BishaSkills; } }
+    public override Skill[] P103364D { get { return m_NormalSkills; } }
+    public override Skill P104364D { get { return m_JinshenSkill; } }
+    public override short P105364D { get { return Data.ModelRange; } }
+    public override string[] P364A { get { return m_SkillAtks; } }
+    public override short[] P107364A { get { return m_SkillWeights; } }
+    public override short P108364A { get { return 1; } }
+    public override int P109364A { get { return F7206.F6CDC.heroLevel; } }
+    public override T25D8 P362B { get { return m_Speed; } }
+    public override T25D8 P111362B { get { return m_MaxHP; } }
+    public override T25D8 P112362B { get { return m_Wugong; } }
+    public override T25D8 P113362B { get { return m_Fagong; } }
+    public override T25D8 P114362B { get { return m_Fafang; } }
+    public override T25D8 P121360D { get { return m_Nu; } }
+    public override T25D8 P122360D { get { return m_Wufang; } }
+    public override I_AAttr P115362B { get { return F7206.P115362B; } }
+    public override I_AAttr P118362A { get { return F7206.P118362A; } }
+    public override I_AAttr P362A { get { return F7206.P362A; } }
+    public override I_AAttr P117362A { get { return F7206.P117362A; } }
+    public override I_AAttr P119362A { get { return F7206.P119362A; } }
+    public override I_AAttr P360D { get { return F7206.P360D; } }
+    public override TF0E P123360D { get { return m_HPHuifu; } }
+    public override TF0E P124360D { get { return m_PWHuifu; } }
+    public override int P125360D { get { return Fid; } }
+    public override int P360E { get { return m_JinshenSkill != null ? m_JinshenSkill.id : -1; } }
+    public override TAC29 P127360E { get { return m_Buffs; } }
+
+    public override void Wait(float seconds)
+    {
+        ReduceTime(seconds);
+    }
+
+    public override void MountActor(float time, T7190 actor)
+    {
+        actor.MFFE1(time, Fid);
+    }
+
+    public override void PlayHitAction(string action, float dirX, float dirZ)
+    {
+        Shape.MD2F0(CurrTime, action, false, 0.1f, dirX, dirZ, 1f);
+    }
+
+    public override void SwapJinYuan(bool restore)
+    {
+        Shape.M174E(CurrTime, restore);
+    }
+
+    public override void HitMe(TA41 attacker)
+    {
+        // A hero answers the first attacker when it has no live target of its own.
+        if (!P9192)
+        {
+            P9174 = attacker;
+            P9276 = HeroST.Fighting;
+        }
+    }
+
+    protected override void PlayCommonDieEffect(TA41 killer)
+    {
+        Shape.M246D(killer, this, "die", Data._ZiyuanBaoming, Data._ZiyuanBaomingZuoqi);
+    }
+
+    protected override void PlayFlyDieEffect(TA41 killer, byte flyPower)
+    {
+        Shape.M2511(killer, this, flyPower, "die", Data._ZiyuanBaoming, Data._ZiyuanBaomingZuoqi);
+    }
+
+    protected override void PlayExplodedDieEffect(TA41 killer)
+    {
+        Shape.M24B1(killer, this, "die");
+    }
+
+    protected override void PlayEscapeEffect(float time, float speed)
+    {
+        Shape.M24CD(time, this, speed);
+    }
+
+    /// <summary>
+    /// A dead hero ends its manual skill and lets the listeners know; a hero killed by another hero
+    /// is also told as a hero kill.
+    /// </summary>
+    protected override void OnDie(TA41 killer, float time)
+    {
+        if (Yinchanging)
+            InterruptShoudong(time);
+        AI_Hero killerHero = As(killer);
+        if (killerHero != null)
+            P9114.Event.HeroKillHero(killerHero, this);
+        P9114.Event.HeroDie(this, killer);
+    }
+
+    public override void Lost_HP(int damage, TA41 attacker, DieEffect dieEffect, bool option, PiaoXueType piaoXue, byte flyPower)
+    {
+        if (P91B2)
+            return;
+        int before = P128360E;
+        base.Lost_HP(damage, attacker, dieEffect, option, piaoXue, flyPower);
+        int lost = before - P128360E;
+        if (lost <= 0 || P91B2)
+            return;
+        if (!m_HitFirst)
+        {
+            m_HitFirst = true;
+            P9114.Event.HeroHitFirst(this);
+        }
+        P9114.Event.HeroLostHP(this, lost, P128360E);
+        P9114.Event.HPFirstLower(this);
+    }
+
+    public void AddHitCount(int hits) { HitCount += hits; }
+    public void AddHeroHits(int hits) { TotalHerohits += hits; }
+    public void AddNursedCount(int amount) { NursedCount += amount; }
+    public void AddYiChuNursed(int amount) { YiChuNursed += amount; }
+    public void AddKillSoldiersCount(int count) { KillSoldiersCount += count; }
+
+    /// <summary>
+    /// The manual skill's cooldown runs with the fight's time.
+    /// </summary>
+    public void AddTime(float time)
+    {
+        if (ShoudongSkill == null || ShoudongIsActived)
+            return;
+        ShoudongIsCD = P9114.TotalLostTime < ShoudongCDFullTime;
+    }
+
+    public void StartCD(float time)
+    {
+        ShoudongCDStartTime = time;
+        ShoudongCDFullTime = time + ShoudongCDTime;
+        ShoudongIsCD = ShoudongCDTime > 0;
+    }
+
+    public void ActiveShoudong(bool active)
+    {
+        ShoudongIsActived = active;
+    }
+
+    /// <summary>
+    /// Casting (yinchang) of the manual skill is broken off; listeners of the interruption are told.
+    /// </summary>
+    public void InterruptShoudong(float time)
+    {
+        if (!Yinchanging)
+            return;
+        Yinchanging = false;
+        ShoudongTargetList.Clear();
+        ShoudongBoxList.Clear();
+        ShoudongShapeHitList.Clear();
+        P9114.Event.YinchangInterrupt(this);
+    }
+
+    /// <summary>
+    /// The player releases the manual skill: it is cast at once and its cooldown starts again.
+    /// </summary>
+    public void UserReleaseShoudong(ReleaseSkillEvent p)
+    {
+        if (ShoudongSkill == null || P91B2 || ShoudongIsCD)
+            return;
+        ShoudongTargetList.Clear();
+        ShoudongBoxList.Clear();
+        ShoudongShapeHitList.Clear();
+        SelectSkillTargets(ShoudongSkill, ShoudongTargetList, ShoudongBoxList, false, ShoudongShapeHitList);
+        M134D814(ShoudongSkill, false, true);
+        StartCD(P9114.TotalLostTime);
+    }
+
+    /// <summary>
+    /// The grid a user-ranged manual skill aims at: the target's cell, or the hero's own.
+    /// </summary>
+    public T1047A14 GetSDGrid()
+    {
+        return P9192 ? P9174.P9256 : P9256;
+    }
+
+    /// <summary>
+    /// Turns the facing to the nearest of the six directions of the grid.
+    /// </summary>
+    public void CorrectDir()
+    {
+        float angle = T8ABB.M175E4D2(F2447226, F7227);
+        T8ABB.M183E5C0(T8ABB.ME5C0(angle), out F2447226, out F7227);
+    }
+
+    /// <summary>
+    /// Removes the hero's effects (TX) when it leaves the field without dying.
+    /// </summary>
+    public void RemoveTX(float time)
+    {
+        P127360E.M87B056(time);
+    }
+
+    public void RemoveStageEquips()
+    {
+    }
+
+    public void AddKey_AvatarStyleChange(float time, int actorId, short style, float duration)
+    {
+        Shape.M2595(time, actorId, style, duration);
+    }
+
+    public int GetLianzhanReleaseCount(int lianzhanID, Skill skill)
+    {
+        int count;
+        return m_LianzhanRelease.TryGetValue(Key(lianzhanID, skill), out count) ? count : 0;
+    }
+
+    public void OnLianzhanSkillRelease(int lianzhanID, Skill skill)
+    {
+        int key = Key(lianzhanID, skill);
+        m_LianzhanRelease[key] = GetLianzhanReleaseCount(lianzhanID, skill) + 1;
+    }
+
+    /// <summary>
+    /// A streak that ended forgets how often its skills went off.
+    /// </summary>
+    public void OnLianzhanDestroy(int lianzhanID)
+    {
+        List<int> keys = new List<int>(m_LianzhanRelease.Keys);
+        foreach (int key in keys)
+        {
+            if (key / 100000 == lianzhanID)
+                m_LianzhanRelease.Remove(key);
+        }
+    }
+
+    static int Key(int lianzhanID, Skill skill)
+    {
+        return lianzhanID * 100000 + skill.id % 100000;
+    }
+
+    /// <summary>
+    /// Nearest live enemy, soldier or hero, on the other side.
+    /// </summary>
+    public override TA41 FindEnemy(bool withSoldiers)
+    {
+        float minLen = 10000000;
+        TA41 result = null;
+        T1047A14 cur = P9256;
+        List<T16B2F> ls = P9114.m_ArmySquareList;
+        for (int i = 0, n = ls.Count; i < n; i++)
+        {
+            T16B2F nei = ls[i];
+            if (nei.F4495B4 == P9591DC)
+                continue;
+            if (withSoldiers)
+            {
+                foreach (TCDBD e in nei.F419616)
+                {
+                    if (e.P91B2)
+                        continue;
+                    float d = T8ABB.M173E4D2(cur.F528C, cur.F4449993, e.P9256.F528C, e.P9256.F4449993);
+                    if (d < minLen)
+                    {
+                        minLen = d;
+                        result = e;
+                    }
+                }
+            }
+            if (nei.F6CDD != null && !nei.F6CDD.P91B2)
+            {
+                T1047A14 to = nei.F6CDD.P9256;
+                float d = T8ABB.M173E4D2(cur.F528C, cur.F4449993, to.F528C, to.F4449993);
+                if (d < minLen)
+                {
+                    minLen = d;
+                    result = nei.F6CDD;
+                }
+            }
+        }
+        return result;
+    }
+
+    /// <summary>
+    /// Spends the hero's time: queued skills first, then moving toward the enemy or fighting it;
+    /// once the fight is over (FightST 10 or more) the hero stops.
+    /// </summary>
+    public override void DoAI()
+    {
+        while (HasNotUsedTime && !P91B2)
+        {
+            if (M149D8B8())
+            {
+            }
+            else if ((int)ownerBattlefield.FightST >= 10)
+            {
+                break;
+            }
+            else
+            {
+                switch (P9276)
+                {
+                    case HeroST.Moveing:
+                        SeekAndMove();
+                        break;
+                    case HeroST.None:
+                        ReduceAllTime();
+                        break;
+                    case HeroST.Wait:
+                        P9276 = HeroST.Moveing;
+                        break;
+                    case HeroST.Fighting:
+                        M136D814(Shape);
+                        break;
+                }
+            }
+        }
+    }
+
+    void SeekAndMove()
+    {
+        TA41 target = P9174;
+        if (!ME515(Shape, null))
+        {
+            if (m_CachedEnemy == null || m_CachedEnemy.P91B2)
+                m_CachedEnemy = FindEnemy(true);
+            target = P9174 = m_CachedEnemy;
+        }
+        if (target == null)
+        {
+            Wait(P9154);
+            return;
+        }
+        if (T8ABB.ME4D1(this, target, P979192))
+        {
+            P9276 = HeroST.Fighting;
+            Wait(P9154);
+            return;
+        }
+        if (!P9134.P3608 || target.P91B2)
+        {
+            Wait(P9154);
+            return;
+        }
+        bool needMoveNow;
+        TA41 enemy, ally;
+        T1047A14 next = P9114.GridMap.MC5(P105364D, DirectionGuideSchemeType.YongJiang, P9256, F71FF, target.P9256, out needMoveNow, out enemy, out ally);
+        if (next != null)
+        {
+            M125D874(next, Shape, F7206.F409636);
+            return;
+        }
+        if (enemy != null)
+        {
+            P9174 = enemy;
+            P9276 = HeroST.Fighting;
+            Wait(0.1f);
+            return;
+        }
+        P9276 = HeroST.Wait;
+        Wait(P9154);
+    }
+}

@@ -1,0 +1,40 @@
+using System.Collections.Generic;
+using MelneLor;
+
+/// <summary>
+/// Flying effects of the projectiles in flight. Each is put on the display timeline when its
+/// projectile is launched and taken off when it lands, or all at once when the wave or fight ends.
+/// </summary>
+public class AudioFXCache
+{
+    List<TADF7> m_Fx = PrivaLix.Create<List<TADF7>>(new List<TADF7>());
+    AI_Battlefield m_Battlefield;
+
+    public TADF7 M9A2D(int fxId, float time, float x, float z, bool follow, float dirX, float dirZ)
+    {
+        m_Battlefield = AI_Single.Battlefield;
+        T7193 actor = T22AC4B.M246F(m_Battlefield, fxId, 0f, follow, x, 0f, z, dirX, dirZ, time);
+        TADF7 fx = PrivaLix.Create<TADF7>(new TADF7(actor));
+        m_Fx.Add(fx);
+        return fx;
+    }
+
+    /// <summary>
+    /// The projectile landed: its effect ends now.
+    /// </summary>
+    public void M998B(TADF7 fx)
+    {
+        if (!m_Fx.Remove(fx))
+            return;
+        m_Battlefield.WorldActor.M445D(m_Battlefield.TotalLostTime, fx.F8159.FC74C);
+    }
+
+    public void DropAllFX(AI_Battlefield battlefield)
+    {
+        for (int i = 0; i < m_Fx.Count; i++)
+        {
+            battlefield.WorldActor.M445D(battlefield.TotalLostTime, m_Fx[i].F8159.FC74C);
+        }
+        m_Fx.Clear();
+    }
+}
