@@ -492,7 +492,7 @@ public class AI_Hero : TA41
         }
         bool needMoveNow;
         TA41 enemy, ally;
-        T1047A14 next = P9114.GridMap.MC5(P105364D, DirectionGuideSchemeType.YongJiang, P9256, F71FF, target.P9256, out needMoveNow, out enemy, out ally);
+        T1047A14 next = P9114.GridMap.MC5(P105364D, EquipSkillHelper.GetDirectionGuideScheme(Data), P9256, F71FF, target.P9256, out needMoveNow, out enemy, out ally);
         if (next != null)
         {
             M125D874(next, Shape, F7206.F409636);

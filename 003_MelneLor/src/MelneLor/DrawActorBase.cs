@@ -26,6 +26,11 @@ namespace MelneLor
         public float Scale = 1;
         public bool IsEnabled = true;
         public readonly int ActorID;
+        /// <summary>
+        /// Birth time: DPTimeLine hands the actor to the drawing once its clock reaches it.
+        /// </summary>
+        public float FDE76;
+        public int FC74C { get { return ActorID; } }
         protected T71F2 actorType;
         public DrawActorBase(int actorID)
         {

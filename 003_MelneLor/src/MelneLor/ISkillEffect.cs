@@ -1,3 +1,4 @@
+global using T2164 = MelneLor.ISkillEffect;
 namespace MelneLor
 {
 	/// <summary>

@@ -133,7 +133,7 @@ namespace MelneLor {
             if (F64F9.P9114.FightST >= FightST.FightEnd || (checkCamp && A_0.P9591DC == F64F9.P9591DC))
                 return;
 
-            SkillRangeInfo skillRange = F659E.P4190;
+            SkillRangeInfo skillRange = F659E.RangeInfo;
 
             if (TCD84.M3181358(F64F9, A_0, false, skillRange.SubRange, skillRange.IsSelf, skillRange._2rdSubRangeIntArray, skillRange._2rdSubRangeFloat, skillRange.HeroOrArmy, true)) {
                 // The normalized flight direction is passed as the effect's push direction.
@@ -165,7 +165,7 @@ namespace MelneLor {
         public override void OnJoin(AI_Battlefield A_0, float A_1) {
             base.OnJoin(A_0, A_1);
             feichuTime = CurrTime;
-            SkillArriveInfo skillArriveInfo = F659E.P40FE;
+            SkillArriveInfo skillArriveInfo = F659E.ArriveInfo;
             AudioFxInfo audioFx = skillArriveInfo.FeixingwuAudioFxObj;
 
             float distance = T8ABB.M173E4D2(startX, startY, endX, endY);
@@ -242,7 +242,7 @@ namespace MelneLor {
                     if (army == null || !MAFEF(army)) {
                         continue;
                     }
-                    SkillRangeInfo skillRange = F659E.P4190;
+                    SkillRangeInfo skillRange = F659E.RangeInfo;
                     if (TCD84.M3181358(F64F9, army, false, skillRange.SubRange, skillRange.IsSelf,
                         skillRange._2rdSubRangeIntArray, skillRange._2rdSubRangeFloat, skillRange.HeroOrArmy, true)) {
                         float deltaX = grid.F528C - ownerStartPosX;
@@ -263,7 +263,7 @@ namespace MelneLor {
             // Read at join, so ExistTime must be set before joining to override the configured
             // arrival time.
             if (ExistTime < 0)
-                ExistTime = F659E.P40FE == null ? 0 : F659E.P40FE.ArriveTime;
+                ExistTime = F659E.ArriveInfo == null ? 0 : F659E.ArriveInfo.ArriveTime;
 
             if (F13964F9 != null) {
                 listeningArmies.Add(F13964F9);

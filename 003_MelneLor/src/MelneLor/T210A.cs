@@ -19,6 +19,10 @@ namespace MelneLor
 			}
 		}
 
+		SkillArriveInfo ISkillEffect.ArriveInfo => P413A;
+
+		SkillRangeInfo ISkillEffect.RangeInfo => P4092;
+
 		public SkillRangeInfo P4092
 		{
 			get

@@ -20,6 +20,10 @@ namespace MelneLor
 			}
 		}
 
+		SkillArriveInfo ISkillEffect.ArriveInfo => P4036;
+
+		SkillRangeInfo ISkillEffect.RangeInfo => P40D4;
+
 		public SkillRangeInfo P40D4
 		{
 			get
