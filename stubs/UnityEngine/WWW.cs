@@ -10,7 +10,7 @@ namespace UnityEngine
 {
     public partial class WWW : CustomYieldInstruction, IDisposable
     {
-        internal static readonly HttpClient s_Client = new HttpClient();
+        internal static readonly HttpClient s_Client = EngineLoop.CreateHttpClient();
 
         readonly string m_Url;
         Task<KeyValuePair<byte[], string>> m_Task;

@@ -1,0 +1,104 @@
+using System.Collections;
+using LuaInterface;
+using QKSDK;
+using UnityEngine;
+
+/// <summary>
+/// The first component of the first scene: it adds the components and named objects that the code expects to
+/// find already there, then runs the start chain: modules, text, windows, the battle simulation, the server
+/// list, the update, the script packets and Lua with its entry script.
+/// </summary>
+public class Boot : MonoBehaviour
+{
+    /// <summary>
+    /// Size in MB of the first-run copy of the bundles; GameEnterProgress and wnd_update show it.
+    /// </summary>
+    public static float mTotalUnZipSize = 0;
+
+    /// <summary>
+    /// The entry script and its function, as ToLua's LuaClient names them.
+    /// </summary>
+    public const string EntryScript = "Main.lua";
+    public const string EntryFunction = "Main";
+
+    public static LuaClient Lua;
+
+    void Awake()
+    {
+        CLog.AutoInit();
+        // The listener must be set before SDKInstance wakes: CFunction reads its AppKey and AppSecret.
+        SDKInstance.SetListener(GameQKSDKListener.Single);
+        gameObject.AddComponent<CMDontDestroy>();
+        gameObject.AddComponent<GameLoop>();
+        gameObject.AddComponent<GameGC>();
+        gameObject.AddComponent<HttpService>();
+        gameObject.AddComponent<GameNetService>();
+        gameObject.AddComponent<LogCommitOnClick>();
+        new GameObject("SDKInstance").AddComponent<SDKInstance>();
+
+        GameObject uiRoot = new GameObject("UIRoot");
+        new GameObject("Camera_UI").transform.SetParent(uiRoot.transform);
+        uiRoot.transform.Find("Camera_UI").gameObject.AddComponent<Camera>();
+        GameObject ptz = new GameObject("PTZCamera");
+        GameObject scenery = new GameObject("SceneryCamera");
+        scenery.transform.SetParent(ptz.transform);
+        scenery.AddComponent<Camera>();
+        new GameObject("SceneRoot");
+
+        FileSystem.InitSystemPath();
+        GameUpdate.CheckLocalResource();
+    }
+
+    void Start()
+    {
+        StartCoroutine(Run());
+    }
+
+    IEnumerator Run()
+    {
+        yield return new Module_U3DEX().Init();
+        yield return new Module_NGui().Init();
+        yield return new Module_OOSyncClient().Init();
+        yield return new Module_UniLua().Init();
+
+        WordConfig.Load(Packet.GetPacket(PackType.Res, "rom_share").LoadAsset<TextAsset>("WordConfig"));
+        new wnd_update();
+        new wnd_MsgBox();
+        new wnd_poptip();
+
+        AI_Single.Init(1);
+        new AI_Thread();
+        Battlefield.BindEvt();
+        UI_ModelManager.Init();
+
+        bool? listed = null;
+        ServerList.Single.AddListener(ok => { listed = ok; return false; });
+        ServerList.Single.Update();
+        while (listed == null)
+        {
+            yield return null;
+        }
+        if (listed == true)
+        {
+            VersionConfig vc = ServerList.Single.GetVersionConfig(SDKInstance.Adapter.ChannelName);
+            yield return GameUpdate.AutoUpdate(vc, (text, progress) => wnd_update.Single.SetJD(text, progress));
+        }
+        else
+        {
+            CLog.LogError("Boot: the server list could not be read");
+        }
+
+        CMLuaCodeCache codeCache = gameObject.AddComponent<CMLuaCodeCache>();
+        while (!codeCache.IsDone)
+        {
+            yield return null;
+        }
+
+        Lua = new LuaClient();
+        LuaState state = LuaClient.GetMainState();
+        state.DoFile(EntryScript);
+        LuaFunction main = state.GetFunction(EntryFunction);
+        main.Call();
+        main.Dispose();
+    }
+}
