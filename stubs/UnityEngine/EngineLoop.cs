@@ -514,7 +514,7 @@ namespace UnityEngine
         {
             foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
             {
-                if (f.IsInitOnly || f.IsNotSerialized) continue;
+                if (f.IsInitOnly || f.IsDefined(typeof(NonSerializedAttribute), false)) continue;
                 bool backing = f.Name.EndsWith(">k__BackingField");
                 if (!f.IsPublic && !backing && !f.IsDefined(typeof(SerializeField), true)) continue;
                 object value;
@@ -536,7 +536,7 @@ namespace UnityEngine
                 if (map.TryGetValue(obj, out mapped)) result = mapped;
                 return true;
             }
-            if (type.IsValueType) return type.Assembly == typeof(Object).Assembly || type.IsSerializable;
+            if (type.IsValueType) return type.Assembly == typeof(Object).Assembly || type.IsDefined(typeof(SerializableAttribute), false);
             if (type.IsArray)
             {
                 Array source = (Array)value;
@@ -565,7 +565,7 @@ namespace UnityEngine
                 result = copy;
                 return true;
             }
-            if (type.IsSerializable && !type.IsAbstract && type.Namespace != "System" && !(value is IDictionary))
+            if (type.IsDefined(typeof(SerializableAttribute), false) && !type.IsAbstract && type.Namespace != "System" && !(value is IDictionary))
             {
                 object copy;
                 try { copy = Activator.CreateInstance(value.GetType(), true); }
