@@ -139,10 +139,11 @@ namespace UnityEngine
             return null;
         }
 
+        // An engine message (Awake, Update, ...): a method without parameters.
         static void CallMessage(MonoBehaviour mb, string name)
         {
             MethodInfo m = FindMethod(mb.GetType(), name);
-            if (m == null) return;
+            if (m == null || m.GetParameters().Length != 0) return;
             object result = Call(mb, m, null);
             IEnumerator routine = result as IEnumerator;
             if (routine != null && !mb.m_Destroyed && mb.gameObject.activeInHierarchy)
