@@ -411,9 +411,9 @@ namespace UnityEngine
             {
                 g.m_Destroyed = true;
                 foreach (Component c in g.m_Components) c.m_Destroyed = true;
-                s_GameObjects.Remove(g);
             }
-            foreach (MonoBehaviour mb in scripts) s_Behaviours.Remove(mb);
+            s_GameObjects.RemoveAll(g => g.m_Destroyed);
+            s_Behaviours.RemoveAll(mb => mb.m_Destroyed);
         }
 
         static void DestroyComponent(Component c)
@@ -426,10 +426,10 @@ namespace UnityEngine
                 mb.m_Enabled = false;
                 UpdateEnabledState(mb);
                 if (mb.m_Awoken) CallMessage(mb, "OnDestroy");
-                s_Behaviours.Remove(mb);
+                s_Behaviours.RemoveAll(x => ReferenceEquals(x, mb));
             }
+            if (c.m_GameObject != null) c.m_GameObject.m_Components.RemoveAll(x => ReferenceEquals(x, c));
             c.m_Destroyed = true;
-            if (c.m_GameObject != null) c.m_GameObject.m_Components.Remove(c);
         }
 
         // ---- Instantiate ----
@@ -680,7 +680,7 @@ namespace UnityEngine
         internal static void StopCoroutines(MonoBehaviour owner, Predicate<Coroutine> match)
         {
             foreach (Coroutine c in s_Coroutines.ToArray())
-                if (c.m_Owner == owner && !c.m_Done && match(c)) Finish(c);
+                if (ReferenceEquals(c.m_Owner, owner) && !c.m_Done && match(c)) Finish(c);
         }
 
         // ---- Invoke ----
@@ -698,14 +698,14 @@ namespace UnityEngine
         internal static void CancelInvoke(MonoBehaviour target, string methodName)
         {
             foreach (InvokeEntry e in s_Invokes)
-                if (e.target == target && (methodName == null || e.methodName == methodName)) e.cancelled = true;
+                if (ReferenceEquals(e.target, target) && (methodName == null || e.methodName == methodName)) e.cancelled = true;
             s_Invokes.RemoveAll(e => e.cancelled);
         }
 
         internal static bool IsInvoking(MonoBehaviour target, string methodName)
         {
             foreach (InvokeEntry e in s_Invokes)
-                if (!e.cancelled && e.target == target && (methodName == null || e.methodName == methodName)) return true;
+                if (!e.cancelled && ReferenceEquals(e.target, target) && (methodName == null || e.methodName == methodName)) return true;
             return false;
         }
 
