@@ -621,6 +621,9 @@ namespace UnityEngine
                     if (c.m_Stack.Count == 0)
                     {
                         Finish(c);
+                        // A coroutine that yielded this one goes on at once, in the same frame.
+                        foreach (Coroutine waiter in s_Coroutines.ToArray())
+                            if (!waiter.m_Done && ReferenceEquals(waiter.m_Wait, c)) Step(waiter);
                         return;
                     }
                     continue;
