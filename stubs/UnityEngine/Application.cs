@@ -35,9 +35,9 @@ namespace UnityEngine
         {
             get
             {
-                if (RuntimeInformation.IsOSPlatform(OSPlatform.Windows)) return RuntimePlatform.WindowsPlayer;
-                if (RuntimeInformation.IsOSPlatform(OSPlatform.OSX)) return RuntimePlatform.OSXPlayer;
-                return RuntimePlatform.LinuxPlayer;
+                // The game knows Windows and macOS desktops only; any other Unix desktop plays as the macOS one
+                // (same paths and file:// URLs).
+                return RuntimeInformation.IsOSPlatform(OSPlatform.Windows) ? RuntimePlatform.WindowsPlayer : RuntimePlatform.OSXPlayer;
             }
         }
 
@@ -96,8 +96,6 @@ namespace UnityEngine
         WindowsEditor = 7,
         IPhonePlayer = 8,
         Android = 11,
-        LinuxPlayer = 13,
-        LinuxEditor = 16,
         WebGLPlayer = 17,
     }
 
