@@ -139,10 +139,11 @@ namespace UnityEngine
             return null;
         }
 
+        // An engine message (Awake, Update, ...): a method without parameters.
         static void CallMessage(MonoBehaviour mb, string name)
         {
             MethodInfo m = FindMethod(mb.GetType(), name);
-            if (m == null) return;
+            if (m == null || m.GetParameters().Length != 0) return;
             object result = Call(mb, m, null);
             IEnumerator routine = result as IEnumerator;
             if (routine != null && !mb.m_Destroyed && mb.gameObject.activeInHierarchy)
@@ -410,9 +411,9 @@ namespace UnityEngine
             {
                 g.m_Destroyed = true;
                 foreach (Component c in g.m_Components) c.m_Destroyed = true;
-                s_GameObjects.Remove(g);
             }
-            foreach (MonoBehaviour mb in scripts) s_Behaviours.Remove(mb);
+            s_GameObjects.RemoveAll(g => g.m_Destroyed);
+            s_Behaviours.RemoveAll(mb => mb.m_Destroyed);
         }
 
         static void DestroyComponent(Component c)
@@ -425,10 +426,10 @@ namespace UnityEngine
                 mb.m_Enabled = false;
                 UpdateEnabledState(mb);
                 if (mb.m_Awoken) CallMessage(mb, "OnDestroy");
-                s_Behaviours.Remove(mb);
+                s_Behaviours.RemoveAll(x => ReferenceEquals(x, mb));
             }
+            if (c.m_GameObject != null) c.m_GameObject.m_Components.RemoveAll(x => ReferenceEquals(x, c));
             c.m_Destroyed = true;
-            if (c.m_GameObject != null) c.m_GameObject.m_Components.Remove(c);
         }
 
         // ---- Instantiate ----
@@ -514,7 +515,7 @@ namespace UnityEngine
         {
             foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
             {
-                if (f.IsInitOnly || f.IsNotSerialized) continue;
+                if (f.IsInitOnly || f.IsDefined(typeof(NonSerializedAttribute), false)) continue;
                 bool backing = f.Name.EndsWith(">k__BackingField");
                 if (!f.IsPublic && !backing && !f.IsDefined(typeof(SerializeField), true)) continue;
                 object value;
@@ -536,7 +537,7 @@ namespace UnityEngine
                 if (map.TryGetValue(obj, out mapped)) result = mapped;
                 return true;
             }
-            if (type.IsValueType) return type.Assembly == typeof(Object).Assembly || type.IsSerializable;
+            if (type.IsValueType) return type.Assembly == typeof(Object).Assembly || type.IsDefined(typeof(SerializableAttribute), false);
             if (type.IsArray)
             {
                 Array source = (Array)value;
@@ -565,7 +566,7 @@ namespace UnityEngine
                 result = copy;
                 return true;
             }
-            if (type.IsSerializable && !type.IsAbstract && type.Namespace != "System" && !(value is IDictionary))
+            if (type.IsDefined(typeof(SerializableAttribute), false) && !type.IsAbstract && type.Namespace != "System" && !(value is IDictionary))
             {
                 object copy;
                 try { copy = Activator.CreateInstance(value.GetType(), true); }
@@ -620,6 +621,9 @@ namespace UnityEngine
                     if (c.m_Stack.Count == 0)
                     {
                         Finish(c);
+                        // A coroutine that yielded this one goes on at once, in the same frame.
+                        foreach (Coroutine waiter in s_Coroutines.ToArray())
+                            if (!waiter.m_Done && ReferenceEquals(waiter.m_Wait, c)) Step(waiter);
                         return;
                     }
                     continue;
@@ -679,7 +683,7 @@ namespace UnityEngine
         internal static void StopCoroutines(MonoBehaviour owner, Predicate<Coroutine> match)
         {
             foreach (Coroutine c in s_Coroutines.ToArray())
-                if (c.m_Owner == owner && !c.m_Done && match(c)) Finish(c);
+                if (ReferenceEquals(c.m_Owner, owner) && !c.m_Done && match(c)) Finish(c);
         }
 
         // ---- Invoke ----
@@ -697,14 +701,14 @@ namespace UnityEngine
         internal static void CancelInvoke(MonoBehaviour target, string methodName)
         {
             foreach (InvokeEntry e in s_Invokes)
-                if (e.target == target && (methodName == null || e.methodName == methodName)) e.cancelled = true;
+                if (ReferenceEquals(e.target, target) && (methodName == null || e.methodName == methodName)) e.cancelled = true;
             s_Invokes.RemoveAll(e => e.cancelled);
         }
 
         internal static bool IsInvoking(MonoBehaviour target, string methodName)
         {
             foreach (InvokeEntry e in s_Invokes)
-                if (!e.cancelled && e.target == target && (methodName == null || e.methodName == methodName)) return true;
+                if (!e.cancelled && ReferenceEquals(e.target, target) && (methodName == null || e.methodName == methodName)) return true;
             return false;
         }
 
