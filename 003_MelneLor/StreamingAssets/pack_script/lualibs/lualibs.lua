@@ -1,0 +1,1 @@
+-- The lualibs script packet: nothing in it yet.

@@ -1,0 +1,1 @@
+-- The pack_script script packet: nothing in it yet.

@@ -1,0 +1,1 @@
+-- The tabs script packet: nothing in it yet.

@@ -1,0 +1,1 @@
+-- The tolua script packet: nothing in it yet.

@@ -1,0 +1,1 @@
+-- The zblualibs script packet: nothing in it yet.
