@@ -10,6 +10,7 @@ namespace UnityEngine
 
         public Shader shader;
         public int renderQueue = -1;
+        public bool enableInstancing;
 
         public Material(Shader shader)
         {
