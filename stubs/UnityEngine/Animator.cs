@@ -6,8 +6,6 @@ namespace UnityEngine
 {
     public partial class AnimationClip : Object
     {
-        public float length;
-        public float frameRate = 30f;
     }
 
     public partial struct AnimatorClipInfo
@@ -22,7 +20,6 @@ namespace UnityEngine
         readonly Dictionary<int, string> m_States = new Dictionary<int, string>();
 
         public float speed = 1f;
-        public bool applyRootMotion;
 
         public void Play(string stateName) { Play(stateName, 0, float.NegativeInfinity); }
         public void Play(string stateName, int layer) { Play(stateName, layer, float.NegativeInfinity); }
@@ -49,19 +46,8 @@ namespace UnityEngine
             return new AnimatorClipInfo[] { new AnimatorClipInfo { clip = clip, weight = 1f } };
         }
 
-        T Get<T>(string name)
-        {
-            object v;
-            return m_Params.TryGetValue(name, out v) && v is T ? (T)v : default(T);
-        }
-
         public void SetFloat(string name, float value) { m_Params[name] = value; }
-        public float GetFloat(string name) { return Get<float>(name); }
         public void SetInteger(string name, int value) { m_Params[name] = value; }
-        public int GetInteger(string name) { return Get<int>(name); }
-        public void SetBool(string name, bool value) { m_Params[name] = value; }
-        public bool GetBool(string name) { return Get<bool>(name); }
         public void SetTrigger(string name) { m_Params[name] = true; }
-        public void ResetTrigger(string name) { m_Params[name] = false; }
     }
 }

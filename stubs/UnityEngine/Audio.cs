@@ -2,22 +2,10 @@
 // playing makes isPlaying true until stopped; no sound is made.
 namespace UnityEngine
 {
-    public enum AudioRolloffMode
-    {
-        Logarithmic = 0,
-        Linear = 1,
-        Custom = 2,
-    }
-
     public partial class AudioClip : Object
     {
         public delegate void PCMReaderCallback(float[] data);
         public delegate void PCMSetPositionCallback(int position);
-
-        public float length;
-        public int samples;
-        public int channels = 1;
-        public int frequency = 44100;
     }
 
     public partial class AudioSource : Behaviour
@@ -28,22 +16,17 @@ namespace UnityEngine
         public float volume = 1f;
         public float pitch = 1f;
         public bool loop;
-        public bool mute;
-        public bool playOnAwake = true;
         public float time;
         public float spatialBlend;
         public float dopplerLevel = 1f;
         public float minDistance = 1f;
         public float maxDistance = 500f;
-        public AudioRolloffMode rolloffMode = AudioRolloffMode.Logarithmic;
 
         public bool isPlaying { get { return m_Playing && isActiveAndEnabled; } }
 
         public void Play() { m_Playing = clip != null; }
         public void Stop() { m_Playing = false; time = 0f; }
         public void Pause() { m_Playing = false; }
-        public void PlayOneShot(AudioClip clip) { }
-        public void PlayOneShot(AudioClip clip, float volumeScale) { }
     }
 
     public partial class AudioListener : Behaviour

@@ -1,8 +1,5 @@
 // Stand-in for the Unity engine's Camera: keeps its projection settings and computes its ray and point
 // conversions from its transform and those settings; nothing is rendered.
-using System;
-using System.Collections.Generic;
-
 namespace UnityEngine
 {
     public enum CameraClearFlags
@@ -54,29 +51,6 @@ namespace UnityEngine
 
         public int pixelWidth { get { return (int)(rect.width * TargetWidth); } }
         public int pixelHeight { get { return (int)(rect.height * TargetHeight); } }
-
-        public static Camera main
-        {
-            get
-            {
-                foreach (Camera cam in allCameras)
-                    if (cam.gameObject.tag == "MainCamera")
-                        return cam;
-                return null;
-            }
-        }
-
-        public static Camera[] allCameras
-        {
-            get
-            {
-                List<Camera> list = new List<Camera>();
-                foreach (Camera cam in FindObjectsOfType<Camera>())
-                    if (cam.isActiveAndEnabled)
-                        list.Add(cam);
-                return list.ToArray();
-            }
-        }
 
         // Nothing is drawn.
         public void Render() { }

@@ -7,16 +7,7 @@ namespace UnityEngine
         public Vector3 center = Vector3.zero;
         public float radius = 0.5f;
         public float height = 2f;
-        public float skinWidth = 0.08f;
-        public float slopeLimit = 45f;
-        public float stepOffset = 0.3f;
-
-        CollisionFlags m_Flags;
-        Vector3 m_Velocity;
-
-        public bool isGrounded { get { return (m_Flags & CollisionFlags.Below) != 0; } }
-        public CollisionFlags collisionFlags { get { return m_Flags; } }
-        public Vector3 velocity { get { return m_Velocity; } }
+        const float skinWidth = 0.08f;
 
         protected override Bounds LocalBounds
         {
@@ -50,9 +41,6 @@ namespace UnityEngine
                 }
             }
             t.position = target;
-            m_Flags = flags;
-            float dt = Time.deltaTime;
-            m_Velocity = dt > 0f ? (target - start) / dt : Vector3.zero;
             return flags;
         }
     }

@@ -30,8 +30,6 @@ namespace UnityEngine
                 return new Bounds((min + max) * 0.5f, max - min);
             }
         }
-
-        public Rigidbody attachedRigidbody { get { return GetComponentInParent<Rigidbody>(); } }
     }
 
     public partial class BoxCollider : Collider
@@ -71,7 +69,6 @@ namespace UnityEngine
     public partial class MeshCollider : Collider
     {
         public Mesh sharedMesh;
-        public bool convex;
 
         protected override Bounds LocalBounds
         {

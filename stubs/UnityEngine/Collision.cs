@@ -13,11 +13,9 @@ namespace UnityEngine
     public partial class Collision
     {
         public Collider collider;
-        public Vector3 relativeVelocity;
 
         public GameObject gameObject { get { return collider != null ? collider.gameObject : null; } }
         public Transform transform { get { return collider != null ? collider.transform : null; } }
-        public Rigidbody rigidbody { get { return collider != null ? collider.attachedRigidbody : null; } }
     }
 
     public partial class ControllerColliderHit
@@ -26,8 +24,6 @@ namespace UnityEngine
         public Collider collider;
         public Vector3 point;
         public Vector3 normal;
-        public Vector3 moveDirection;
-        public float moveLength;
 
         public GameObject gameObject { get { return collider != null ? collider.gameObject : null; } }
         public Transform transform { get { return collider != null ? collider.transform : null; } }

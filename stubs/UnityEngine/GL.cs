@@ -5,10 +5,7 @@ namespace UnityEngine
     public static partial class GL
     {
         public const int LINES = 1;
-        public const int LINE_STRIP = 2;
         public const int TRIANGLES = 4;
-        public const int TRIANGLE_STRIP = 5;
-        public const int QUADS = 7;
 
         public static void Begin(int mode) { }
         public static void End() { }
@@ -17,8 +14,5 @@ namespace UnityEngine
         public static void Vertex3(float x, float y, float z) { }
         public static void TexCoord2(float x, float y) { }
         public static void Color(Color c) { }
-        public static void PushMatrix() { }
-        public static void PopMatrix() { }
-        public static void LoadOrtho() { }
     }
 }

@@ -17,17 +17,6 @@ namespace UnityEngine
             s_Names[5] = "UI";
         }
 
-        public int value;
-
-        public static implicit operator int(LayerMask mask) { return mask.value; }
-        public static implicit operator LayerMask(int intVal) { LayerMask m; m.value = intVal; return m; }
-
-        public static string LayerToName(int layer)
-        {
-            lock (s_Names)
-                return layer >= 0 && layer < 32 ? (s_Names[layer] ?? "") : "";
-        }
-
         // -1 for an empty name or when all 24 user layers are taken.
         public static int NameToLayer(string layerName)
         {

@@ -5,7 +5,5 @@ namespace UnityEngine
     {
         public LightShadows shadows = LightShadows.None;
         public int cullingMask = -1;
-        public float intensity = 1f;
-        public Color color = Color.white;
     }
 }

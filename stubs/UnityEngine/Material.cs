@@ -33,9 +33,6 @@ namespace UnityEngine
             return m_Values.TryGetValue(id, out v) && v is T ? (T)v : default(T);
         }
 
-        public bool HasProperty(string name) { return m_Values.ContainsKey(Shader.PropertyToID(name)); }
-        public bool HasProperty(int nameID) { return m_Values.ContainsKey(nameID); }
-
         public void SetFloat(string name, float value) { m_Values[Shader.PropertyToID(name)] = value; }
         public void SetFloat(int nameID, float value) { m_Values[nameID] = value; }
         public float GetFloat(string name) { return Get<float>(Shader.PropertyToID(name)); }
@@ -51,17 +48,13 @@ namespace UnityEngine
 
         public void SetVector(string name, Vector4 value) { m_Values[Shader.PropertyToID(name)] = value; }
         public void SetVector(int nameID, Vector4 value) { m_Values[nameID] = value; }
-        public Vector4 GetVector(string name) { return Get<Vector4>(Shader.PropertyToID(name)); }
-        public Vector4 GetVector(int nameID) { return Get<Vector4>(nameID); }
 
         public void SetTexture(string name, Texture value) { m_Values[Shader.PropertyToID(name)] = value; }
         public void SetTexture(int nameID, Texture value) { m_Values[nameID] = value; }
-        public Texture GetTexture(string name) { return Get<Texture>(Shader.PropertyToID(name)); }
-        public Texture GetTexture(int nameID) { return Get<Texture>(nameID); }
 
         public Texture mainTexture
         {
-            get { return GetTexture("_MainTex"); }
+            get { return Get<Texture>(Shader.PropertyToID("_MainTex")); }
             set { SetTexture("_MainTex", value); }
         }
 

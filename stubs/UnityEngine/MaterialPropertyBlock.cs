@@ -14,7 +14,5 @@ namespace UnityEngine
         public void SetFloatArray(string name, float[] values) { SetFloatArray(Shader.PropertyToID(name), values); }
         public void SetVectorArray(int nameID, Vector4[] values) { m_Values[nameID] = (Vector4[])values.Clone(); }
         public void SetVectorArray(string name, Vector4[] values) { SetVectorArray(Shader.PropertyToID(name), values); }
-
-        public bool isEmpty { get { return m_Values.Count == 0; } }
     }
 }

@@ -91,9 +91,5 @@ namespace UnityEngine
                 n[i] = n[i].normalized;
             m_Normals = n;
         }
-
-        public void RecalculateTangents() { }
-
-        public void MarkDynamic() { }
     }
 }

@@ -7,11 +7,8 @@ namespace UnityEngine
 {
     public static partial class Physics
     {
-        public const int IgnoreRaycastLayer = 1 << 2;
-        public const int DefaultRaycastLayers = ~IgnoreRaycastLayer;
-        public const int AllLayers = ~0;
-
-        public static bool queriesHitTriggers = true;
+        // Every layer but "Ignore Raycast" (2).
+        public const int DefaultRaycastLayers = ~(1 << 2);
 
         // Where the ray enters the box (slab test), or false when it misses it within maxDistance.
         static bool Intersect(Ray ray, Bounds b, float maxDistance, out float distance, out Vector3 normal)
@@ -61,8 +58,6 @@ namespace UnityEngine
             foreach (Collider c in Object.FindObjectsOfType<Collider>())
             {
                 if (!c.enabled || !c.gameObject.activeInHierarchy || (layerMask & (1 << c.gameObject.layer)) == 0)
-                    continue;
-                if (c.isTrigger && !queriesHitTriggers)
                     continue;
                 float distance;
                 Vector3 normal;

@@ -1,11 +1,10 @@
 // Stand-in for the Unity engine's RaycastHit, the collider side that Physics fills: the collider hit and
-// its transform and rigidbody.
+// its transform.
 namespace UnityEngine
 {
     public partial struct RaycastHit
     {
         public Collider collider { get; set; }
         public Transform transform { get { return collider != null ? collider.transform : null; } }
-        public Rigidbody rigidbody { get { return collider != null ? collider.attachedRigidbody : null; } }
     }
 }

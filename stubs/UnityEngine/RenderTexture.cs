@@ -13,11 +13,8 @@ namespace UnityEngine
     public partial class RenderTexture : Texture
     {
         public int depth;
-        public RenderTextureFormat format;
         public bool useMipMap;
         bool m_Created;
-
-        public static RenderTexture active;
 
         public RenderTexture(int width, int height, int depth) : this(width, height, depth, RenderTextureFormat.Default) { }
 
@@ -26,7 +23,6 @@ namespace UnityEngine
             m_Width = width;
             m_Height = height;
             this.depth = depth;
-            this.format = format;
         }
 
         public bool Create()
@@ -34,8 +30,6 @@ namespace UnityEngine
             m_Created = true;
             return true;
         }
-
-        public bool IsCreated() { return m_Created; }
 
         public void Release() { m_Created = false; }
     }

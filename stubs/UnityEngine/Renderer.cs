@@ -19,10 +19,6 @@ namespace UnityEngine
 
         public bool enabled = true;
         public ShadowCastingMode shadowCastingMode = ShadowCastingMode.On;
-        public bool receiveShadows = true;
-        public int sortingOrder;
-        public int sortingLayerID;
-        public string sortingLayerName = "Default";
 
         // Nothing is drawn, so nothing is ever seen by a camera.
         public bool isVisible { get { return false; } }
@@ -84,19 +80,16 @@ namespace UnityEngine
     public partial class SkinnedMeshRenderer : Renderer
     {
         public Mesh sharedMesh;
-        public Transform[] bones = new Transform[0];
-        public Transform rootBone;
     }
 
     public partial class LineRenderer : Renderer
     {
         Vector3[] m_Positions = new Vector3[0];
 
+        Color m_StartColor = Color.white, m_EndColor = Color.white;
+        float m_StartWidth = 1f, m_EndWidth = 1f;
+
         public bool useWorldSpace = true;
-        public Color startColor = Color.white;
-        public Color endColor = Color.white;
-        public float startWidth = 1f;
-        public float endWidth = 1f;
 
         public int positionCount
         {
@@ -106,9 +99,8 @@ namespace UnityEngine
 
         public void SetVertexCount(int count) { positionCount = count; }
         public void SetPosition(int index, Vector3 position) { m_Positions[index] = position; }
-        public Vector3 GetPosition(int index) { return m_Positions[index]; }
-        public void SetColors(Color start, Color end) { startColor = start; endColor = end; }
-        public void SetWidth(float start, float end) { startWidth = start; endWidth = end; }
+        public void SetColors(Color start, Color end) { m_StartColor = start; m_EndColor = end; }
+        public void SetWidth(float start, float end) { m_StartWidth = start; m_EndWidth = end; }
     }
 
     public partial class TrailRenderer : Renderer
@@ -116,8 +108,6 @@ namespace UnityEngine
         readonly List<Vector3> m_Positions = new List<Vector3>();
 
         public float time = 5f;
-        public float startWidth = 1f;
-        public float endWidth = 1f;
 
         public int positionCount { get { return m_Positions.Count; } }
 

@@ -12,7 +12,6 @@ namespace UnityEngine
     {
         Color[] m_Pixels;
         public TextureFormat format = TextureFormat.RGBA32;
-        public bool mipmap;
 
         public Texture2D(int width, int height) : this(width, height, TextureFormat.RGBA32, true) { }
 
@@ -21,7 +20,6 @@ namespace UnityEngine
             m_Width = width;
             m_Height = height;
             format = textureFormat;
-            mipmap = mipChain;
             m_Pixels = new Color[width * height];
         }
 

@@ -12,8 +12,6 @@ namespace UnityEngine.AI
 
     public static partial class NavMesh
     {
-        public const int AllAreas = -1;
-
         static readonly string[] s_Areas = new string[32];
 
         static NavMesh()
@@ -51,7 +49,7 @@ namespace UnityEngine.AI
         public Vector3[] corners { get { return (Vector3[])m_Corners.Clone(); } }
         public NavMeshPathStatus status = NavMeshPathStatus.PathInvalid;
 
-        public void ClearCorners()
+        internal void ClearCorners()
         {
             m_Corners = new Vector3[0];
             status = NavMeshPathStatus.PathInvalid;
@@ -71,10 +69,5 @@ namespace UnityEngine.AI
 
     public partial class NavMeshObstacle : Behaviour
     {
-        public bool carving;
-        public Vector3 center = Vector3.zero;
-        public Vector3 size = Vector3.one;
-        public float radius = 0.5f;
-        public float height = 1f;
     }
 }

@@ -45,21 +45,13 @@ namespace UnityEngine.AI
     {
         public float speed = 3.5f;
         public float acceleration = 8f;
-        public float angularSpeed = 120f;
-        public float stoppingDistance;
-        public bool updatePosition = true;
-        public bool updateRotation = true;
-        public bool autoBraking = true;
-        public int areaMask = NavMesh.AllAreas;
-        public float radius = 0.5f;
-        public float height = 2f;
+        // Every area.
+        public int areaMask = -1;
 
         Vector3[] m_Corners = new Vector3[0];
         int m_Next;
         bool m_Stopped;
         Vector3 m_Velocity;
-        Vector3 m_NextPosition;
-        bool m_HasNextPosition;
 
         public bool isStopped
         {
@@ -69,41 +61,13 @@ namespace UnityEngine.AI
 
         public bool isOnNavMesh { get { return enabled && gameObject.activeInHierarchy; } }
         public bool hasPath { get { return m_Next < m_Corners.Length; } }
-        public bool pathPending { get { return false; } }
-        public Vector3 velocity { get { return m_Velocity; } set { m_Velocity = value; } }
+        public Vector3 velocity { get { return m_Velocity; } }
 
-        public Vector3 destination
-        {
-            get { return m_Corners.Length > 0 ? m_Corners[m_Corners.Length - 1] : transform.position; }
-            set { SetDestination(value); }
-        }
-
-        // The simulated position; it is the transform's unless updatePosition was turned off.
+        // The agent's simulated position, which it keeps its transform at.
         public Vector3 nextPosition
         {
-            get { return m_HasNextPosition ? m_NextPosition : transform.position; }
-            set
-            {
-                if (updatePosition)
-                    transform.position = value;
-                m_NextPosition = value;
-                m_HasNextPosition = !updatePosition;
-            }
-        }
-
-        public float remainingDistance
-        {
-            get
-            {
-                float d = 0f;
-                Vector3 p = nextPosition;
-                for (int i = m_Next; i < m_Corners.Length; i++)
-                {
-                    d += Vector3.Distance(p, m_Corners[i]);
-                    p = m_Corners[i];
-                }
-                return d;
-            }
+            get { return transform.position; }
+            set { transform.position = value; }
         }
 
         public bool CalculatePath(Vector3 targetPosition, NavMeshPath path)
@@ -147,20 +111,11 @@ namespace UnityEngine.AI
         }
 
         public void Stop() { isStopped = true; }
-        public void Resume() { isStopped = false; }
 
         // No off-mesh links exist here.
         public void ActivateCurrentOffMeshLink(bool activated) { }
 
-        public bool Warp(Vector3 newPosition)
-        {
-            ResetPath();
-            transform.position = newPosition;
-            m_HasNextPosition = false;
-            return true;
-        }
-
-        // One frame's walk: speed * deltaTime along the remaining corners.
+        // One frame's walk: speed * deltaTime along the remaining corners, turning to face the way it goes.
         internal void Step(float deltaTime)
         {
             if (!isActiveAndEnabled || m_Stopped || !hasPath)
@@ -168,44 +123,21 @@ namespace UnityEngine.AI
                 m_Velocity = Vector3.zero;
                 return;
             }
-            Vector3 pos = nextPosition;
+            Vector3 start = nextPosition, pos = start;
             float budget = speed * deltaTime;
-            Vector3 start = pos;
             while (m_Next < m_Corners.Length && budget > 0f)
             {
-                Vector3 corner = m_Corners[m_Next];
-                float d = Vector3.Distance(pos, corner);
-                bool last = m_Next == m_Corners.Length - 1;
-                float stopAt = last ? stoppingDistance : 0f;
-                if (d - stopAt <= budget)
-                {
-                    pos = d > stopAt ? Vector3.MoveTowards(pos, corner, d - stopAt) : pos;
-                    budget -= d > stopAt ? d - stopAt : 0f;
+                float d = Vector3.Distance(pos, m_Corners[m_Next]);
+                pos = Vector3.MoveTowards(pos, m_Corners[m_Next], budget);
+                if (d <= budget)
                     m_Next++;
-                }
-                else
-                {
-                    pos = Vector3.MoveTowards(pos, corner, budget);
-                    budget = 0f;
-                }
+                budget -= d;
             }
             m_Velocity = deltaTime > 0f ? (pos - start) / deltaTime : Vector3.zero;
-            if (updateRotation && (pos - start).sqrMagnitude > 0f)
-            {
-                Vector3 flat = new Vector3(pos.x - start.x, 0f, pos.z - start.z);
-                if (flat.sqrMagnitude > 0f)
-                    transform.rotation = Quaternion.LookRotation(flat);
-            }
-            if (updatePosition)
-            {
-                transform.position = pos;
-                m_HasNextPosition = false;
-            }
-            else
-            {
-                m_NextPosition = pos;
-                m_HasNextPosition = true;
-            }
+            Vector3 flat = new Vector3(pos.x - start.x, 0f, pos.z - start.z);
+            if (flat.sqrMagnitude > 0f)
+                transform.rotation = Quaternion.LookRotation(flat);
+            nextPosition = pos;
         }
     }
 }

@@ -174,21 +174,6 @@ namespace UnityEngine
             return null;
         }
 
-        public static object Construct(Type type, object[] args, out bool found)
-        {
-            args = args ?? new object[0];
-            foreach (ConstructorInfo c in type.GetConstructors())
-            {
-                ParameterInfo[] ps = c.GetParameters();
-                if (!Fits(ps, args))
-                    continue;
-                found = true;
-                return c.Invoke(Coerce(ps, args));
-            }
-            found = false;
-            return null;
-        }
-
         // A public field or property `name` of the stand-in type (static when target is null).
         public static object GetField(Type type, object target, string name, out bool found)
         {
@@ -207,24 +192,6 @@ namespace UnityEngine
             }
             found = false;
             return null;
-        }
-
-        public static bool SetField(Type type, object target, string name, object value)
-        {
-            BindingFlags flags = BindingFlags.Public | (target == null ? BindingFlags.Static : BindingFlags.Instance);
-            FieldInfo f = type.GetField(name, flags);
-            if (f != null)
-            {
-                f.SetValue(target, value == null || f.FieldType.IsInstanceOfType(value) ? value : System.Convert.ChangeType(value, f.FieldType));
-                return true;
-            }
-            PropertyInfo p = type.GetProperty(name, flags);
-            if (p != null && p.CanWrite)
-            {
-                p.SetValue(target, value == null || p.PropertyType.IsInstanceOfType(value) ? value : System.Convert.ChangeType(value, p.PropertyType), null);
-                return true;
-            }
-            return false;
         }
 
         // A stand-in's result as the game asked for it: a Java object comes back wrapped in an

@@ -11,20 +11,6 @@ namespace UnityEngine
         internal JavaClassRef m_Class;
         internal object Instance;
 
-        public AndroidJavaObject(string className, params object[] args)
-        {
-            m_Class = AndroidJavaBridge.ClassOf(className);
-            if (m_Class.Type == null)
-            {
-                AndroidJavaBridge.Log("new " + m_Class.Name);
-                return;
-            }
-            bool found;
-            Instance = AndroidJavaBridge.Construct(m_Class.Type, Unwrap(args), out found);
-            if (!found)
-                AndroidJavaBridge.Log("new " + m_Class.Name + " with " + (args == null ? 0 : args.Length) + " arguments");
-        }
-
         // A Java object that a stand-in gave back.
         internal AndroidJavaObject(object instance)
         {
@@ -76,7 +62,6 @@ namespace UnityEngine
 
         public void Call(string methodName, params object[] args) { CallAs<object>(false, methodName, args); }
         public T Call<T>(string methodName, params object[] args) { return CallAs<T>(false, methodName, args); }
-        public void CallStatic(string methodName, params object[] args) { CallAs<object>(true, methodName, args); }
         public T CallStatic<T>(string methodName, params object[] args) { return CallAs<T>(true, methodName, args); }
 
         T GetAs<T>(bool isStatic, string fieldName)
@@ -93,11 +78,9 @@ namespace UnityEngine
             return AndroidJavaBridge.ConvertResult<T>(value);
         }
 
-        public T Get<T>(string fieldName) { return GetAs<T>(false, fieldName); }
         public T GetStatic<T>(string fieldName) { return GetAs<T>(true, fieldName); }
 
         public IntPtr GetRawObject() { return AndroidJavaBridge.NewRef(Instance); }
-        public IntPtr GetRawClass() { return AndroidJavaBridge.NewRef(m_Class); }
 
         public void Dispose() { }
     }

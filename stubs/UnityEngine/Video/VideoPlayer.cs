@@ -14,9 +14,6 @@ namespace UnityEngine.Video
 
         public VideoSource source = VideoSource.VideoClip;
         public string url;
-        public bool isLooping;
-        public bool playOnAwake = true;
-        public float playbackSpeed = 1f;
         public double time;
 
         public bool isPlaying { get { return m_Playing; } }
