@@ -74,5 +74,52 @@ namespace UnityEngine
         {
             get { return sharedMesh != null ? sharedMesh.bounds : new Bounds(Vector3.zero, Vector3.zero); }
         }
+
+        internal bool HasTriangles { get { return sharedMesh != null && sharedMesh.triangles.Length >= 3; } }
+
+        // The nearest triangle of the mesh, as placed by the transform, that the ray meets within maxDistance
+        // (Moller-Trumbore); the hit carries the texture coordinate there.
+        internal bool RaycastTriangles(Ray ray, float maxDistance, out RaycastHit hit)
+        {
+            hit = new RaycastHit();
+            Vector3[] verts = sharedMesh.vertices;
+            Vector2[] uv = sharedMesh.uv;
+            int[] tris = sharedMesh.triangles;
+            for (int i = 0; i < verts.Length; i++)
+                verts[i] = transform.TransformPoint(verts[i]);
+            float best = maxDistance;
+            bool found = false;
+            for (int t = 0; t + 2 < tris.Length; t += 3)
+            {
+                Vector3 a = verts[tris[t]], b = verts[tris[t + 1]], c = verts[tris[t + 2]];
+                Vector3 e1 = b - a, e2 = c - a;
+                Vector3 p = Vector3.Cross(ray.direction, e2);
+                float det = Vector3.Dot(e1, p);
+                if (Mathf.Abs(det) < 1e-9f)
+                    continue;
+                Vector3 s = ray.origin - a;
+                float u = Vector3.Dot(s, p) / det;
+                if (u < 0f || u > 1f)
+                    continue;
+                Vector3 q = Vector3.Cross(s, e1);
+                float v = Vector3.Dot(ray.direction, q) / det;
+                if (v < 0f || u + v > 1f)
+                    continue;
+                float d = Vector3.Dot(e2, q) / det;
+                if (d < 0f || d > best)
+                    continue;
+                best = d;
+                found = true;
+                hit.distance = d;
+                hit.point = ray.GetPoint(d);
+                hit.normal = Vector3.Cross(e1, e2).normalized;
+                hit.triangleIndex = t / 3;
+                hit.barycentricCoordinate = new Vector3(1f - u - v, u, v);
+                if (uv.Length == verts.Length)
+                    hit.textureCoord = uv[tris[t]] * (1f - u - v) + uv[tris[t + 1]] * u + uv[tris[t + 2]] * v;
+            }
+            hit.collider = this;
+            return found;
+        }
     }
 }

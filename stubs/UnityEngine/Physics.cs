@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine's Physics queries: a ray is tested against the world-space bounds of every
-// enabled collider on an active object whose layer is in the mask; hits come nearest first.
+// enabled collider on an active object whose layer is in the mask (against the triangles of a mesh
+// collider's mesh); hits come nearest first.
 using System;
 using System.Collections.Generic;
 
@@ -59,6 +60,14 @@ namespace UnityEngine
             {
                 if (!c.enabled || !c.gameObject.activeInHierarchy || (layerMask & (1 << c.gameObject.layer)) == 0)
                     continue;
+                MeshCollider mc = c as MeshCollider;
+                if (mc != null && mc.HasTriangles)
+                {
+                    RaycastHit meshHit;
+                    if (mc.RaycastTriangles(ray, maxDistance, out meshHit))
+                        hits.Add(meshHit);
+                    continue;
+                }
                 float distance;
                 Vector3 normal;
                 if (!Intersect(ray, c.bounds, maxDistance, out distance, out normal))
