@@ -1,75 +1,37 @@
 // Stand-in for the Unity engine's Renderer and its kinds (MeshRenderer, SkinnedMeshRenderer, LineRenderer,
 // TrailRenderer): they keep their materials and settings; nothing is drawn.
 using System.Collections.Generic;
-using UnityEngine.Rendering;
 
 namespace UnityEngine
 {
-    public enum LightShadows
-    {
-        None = 0,
-        Hard = 1,
-        Soft = 2,
-    }
-
     public partial class Renderer : Component
     {
-        Material[] m_Materials = new Material[0];
+        Material m_Material;
         bool m_Instanced;
 
         public bool enabled = true;
-        public ShadowCastingMode shadowCastingMode = ShadowCastingMode.On;
-
-        // Nothing is drawn, so nothing is ever seen by a camera.
-        public bool isVisible { get { return false; } }
 
         public Material sharedMaterial
         {
-            get { return m_Materials.Length > 0 ? m_Materials[0] : null; }
-            set
-            {
-                if (m_Materials.Length == 0)
-                    m_Materials = new Material[1];
-                m_Materials[0] = value;
-            }
+            get { return m_Material; }
+            set { m_Material = value; m_Instanced = false; }
         }
 
-        public Material[] sharedMaterials
-        {
-            get { return (Material[])m_Materials.Clone(); }
-            set { m_Materials = value == null ? new Material[0] : (Material[])value.Clone(); m_Instanced = false; }
-        }
-
-        // Reading `material(s)` gives this renderer its own copies the first time, as the engine does.
-        void Instance()
-        {
-            if (m_Instanced)
-                return;
-            for (int i = 0; i < m_Materials.Length; i++)
-                if (m_Materials[i] != null)
-                {
-                    string n = m_Materials[i].name;
-                    m_Materials[i] = new Material(m_Materials[i]);
-                    m_Materials[i].name = n + " (Instance)";
-                }
-            m_Instanced = true;
-        }
-
+        // Reading `material` gives this renderer its own copy the first time, as the engine does.
         public Material material
         {
-            get { Instance(); return sharedMaterial; }
-            set { sharedMaterial = value; }
-        }
-
-        public Material[] materials
-        {
-            get { Instance(); return (Material[])m_Materials.Clone(); }
-            set { sharedMaterials = value; m_Instanced = true; }
-        }
-
-        public Bounds bounds
-        {
-            get { return new Bounds(transform.position, Vector3.zero); }
+            get
+            {
+                if (!m_Instanced && m_Material != null)
+                {
+                    string n = m_Material.name;
+                    m_Material = new Material(m_Material);
+                    m_Material.name = n + " (Instance)";
+                    m_Instanced = true;
+                }
+                return m_Material;
+            }
+            set { m_Material = value; m_Instanced = true; }
         }
     }
 
