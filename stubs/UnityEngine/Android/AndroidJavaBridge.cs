@@ -29,13 +29,15 @@ namespace UnityEngine
         static readonly Dictionary<long, object> s_Refs = new Dictionary<long, object>();
         static long s_NextRef = 1;
         static readonly Dictionary<string, Type> s_Types = new Dictionary<string, Type>();
+        // For a name that no type stands in for: how many assemblies were loaded when that was found.
+        static readonly Dictionary<string, int> s_Misses = new Dictionary<string, int>();
 
         public static string Normalize(string javaName)
         {
             return javaName == null ? null : javaName.Replace('/', '.');
         }
 
-        // The stand-in type for a Java class name, or null. Assemblies loaded later are scanned on a miss.
+        // The stand-in type for a Java class name, or null. A miss is scanned again once more assemblies are loaded.
         public static Type FindType(string javaName)
         {
             javaName = Normalize(javaName);
@@ -44,7 +46,11 @@ namespace UnityEngine
                 Type t;
                 if (s_Types.TryGetValue(javaName, out t))
                     return t;
-                foreach (Assembly asm in AppDomain.CurrentDomain.GetAssemblies())
+                Assembly[] assemblies = AppDomain.CurrentDomain.GetAssemblies();
+                int scanned;
+                if (s_Misses.TryGetValue(javaName, out scanned) && scanned == assemblies.Length)
+                    return null;
+                foreach (Assembly asm in assemblies)
                 {
                     Type[] types;
                     try { types = asm.GetTypes(); }
@@ -61,6 +67,7 @@ namespace UnityEngine
                             }
                     }
                 }
+                s_Misses[javaName] = assemblies.Length;
                 return null;
             }
         }
