@@ -71,7 +71,7 @@ namespace UnityEngine
             return new Vector3((v.x * 2f - 1f) * halfW * scale, (v.y * 2f - 1f) * halfH * scale, v.z);
         }
 
-        public Vector3 ViewportToWorldPoint(Vector3 position)
+        Vector3 ViewportToWorldPoint(Vector3 position)
         {
             return transform.position + transform.rotation * ViewportToLocal(position);
         }
@@ -87,14 +87,14 @@ namespace UnityEngine
             return new Vector3((local.x / (halfW * scale) + 1f) * 0.5f, (local.y / (halfH * scale) + 1f) * 0.5f, local.z);
         }
 
-        public Vector3 ScreenToViewportPoint(Vector3 position)
+        Vector3 ScreenToViewportPoint(Vector3 position)
         {
             float w = pixelWidth, h = pixelHeight;
             return new Vector3(w == 0f ? 0f : (position.x - rect.x * TargetWidth) / w,
                 h == 0f ? 0f : (position.y - rect.y * TargetHeight) / h, position.z);
         }
 
-        public Vector3 ViewportToScreenPoint(Vector3 position)
+        Vector3 ViewportToScreenPoint(Vector3 position)
         {
             return new Vector3(position.x * pixelWidth + rect.x * TargetWidth, position.y * pixelHeight + rect.y * TargetHeight, position.z);
         }

@@ -11,7 +11,6 @@ namespace UnityEngine
     public partial class Texture2D : Texture
     {
         Color[] m_Pixels;
-        public TextureFormat format = TextureFormat.RGBA32;
 
         public Texture2D(int width, int height) : this(width, height, TextureFormat.RGBA32, true) { }
 
@@ -19,7 +18,6 @@ namespace UnityEngine
         {
             m_Width = width;
             m_Height = height;
-            format = textureFormat;
             m_Pixels = new Color[width * height];
         }
 
@@ -61,7 +59,7 @@ namespace UnityEngine
 
         public void SetPixels(Color[] colors)
         {
-            if (colors == null || colors.Length != m_Pixels.Length)
+            if (colors == null || colors.Length < m_Pixels.Length)
                 throw new ArgumentException("Array size must be at least width*height");
             Array.Copy(colors, m_Pixels, m_Pixels.Length);
         }
