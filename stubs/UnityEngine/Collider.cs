@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's colliders (Collider, BoxCollider, SphereCollider, CapsuleCollider,
+// Stand-in for the Unity engine's colliders (Collider, BoxCollider, CapsuleCollider,
 // MeshCollider): each gives its world-space bounds, which Physics.Raycast tests against.
 namespace UnityEngine
 {
@@ -38,14 +38,6 @@ namespace UnityEngine
         public Vector3 size = Vector3.one;
 
         protected override Bounds LocalBounds { get { return new Bounds(center, size); } }
-    }
-
-    public partial class SphereCollider : Collider
-    {
-        public Vector3 center = Vector3.zero;
-        public float radius = 0.5f;
-
-        protected override Bounds LocalBounds { get { return new Bounds(center, Vector3.one * (radius * 2f)); } }
     }
 
     public partial class CapsuleCollider : Collider

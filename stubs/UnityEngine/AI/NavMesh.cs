@@ -3,7 +3,7 @@
 // area name gets the next free number (3 to 31) the first time it is named, and keeps it.
 namespace UnityEngine.AI
 {
-    public enum NavMeshPathStatus
+    enum NavMeshPathStatus
     {
         PathComplete = 0,
         PathPartial = 1,
@@ -47,7 +47,7 @@ namespace UnityEngine.AI
         internal Vector3[] m_Corners = new Vector3[0];
 
         public Vector3[] corners { get { return (Vector3[])m_Corners.Clone(); } }
-        public NavMeshPathStatus status = NavMeshPathStatus.PathInvalid;
+        internal NavMeshPathStatus status = NavMeshPathStatus.PathInvalid;
 
         internal void ClearCorners()
         {
