@@ -29,13 +29,15 @@ namespace UnityEngine
         static readonly Dictionary<long, object> s_Refs = new Dictionary<long, object>();
         static long s_NextRef = 1;
         static readonly Dictionary<string, Type> s_Types = new Dictionary<string, Type>();
+        // For a name that no type stands in for: how many assemblies were loaded when that was found.
+        static readonly Dictionary<string, int> s_Misses = new Dictionary<string, int>();
 
         public static string Normalize(string javaName)
         {
             return javaName == null ? null : javaName.Replace('/', '.');
         }
 
-        // The stand-in type for a Java class name, or null. Assemblies loaded later are scanned on a miss.
+        // The stand-in type for a Java class name, or null. A miss is scanned again once more assemblies are loaded.
         public static Type FindType(string javaName)
         {
             javaName = Normalize(javaName);
@@ -44,7 +46,11 @@ namespace UnityEngine
                 Type t;
                 if (s_Types.TryGetValue(javaName, out t))
                     return t;
-                foreach (Assembly asm in AppDomain.CurrentDomain.GetAssemblies())
+                Assembly[] assemblies = AppDomain.CurrentDomain.GetAssemblies();
+                int scanned;
+                if (s_Misses.TryGetValue(javaName, out scanned) && scanned == assemblies.Length)
+                    return null;
+                foreach (Assembly asm in assemblies)
                 {
                     Type[] types;
                     try { types = asm.GetTypes(); }
@@ -61,6 +67,7 @@ namespace UnityEngine
                             }
                     }
                 }
+                s_Misses[javaName] = assemblies.Length;
                 return null;
             }
         }
@@ -174,21 +181,6 @@ namespace UnityEngine
             return null;
         }
 
-        public static object Construct(Type type, object[] args, out bool found)
-        {
-            args = args ?? new object[0];
-            foreach (ConstructorInfo c in type.GetConstructors())
-            {
-                ParameterInfo[] ps = c.GetParameters();
-                if (!Fits(ps, args))
-                    continue;
-                found = true;
-                return c.Invoke(Coerce(ps, args));
-            }
-            found = false;
-            return null;
-        }
-
         // A public field or property `name` of the stand-in type (static when target is null).
         public static object GetField(Type type, object target, string name, out bool found)
         {
@@ -207,24 +199,6 @@ namespace UnityEngine
             }
             found = false;
             return null;
-        }
-
-        public static bool SetField(Type type, object target, string name, object value)
-        {
-            BindingFlags flags = BindingFlags.Public | (target == null ? BindingFlags.Static : BindingFlags.Instance);
-            FieldInfo f = type.GetField(name, flags);
-            if (f != null)
-            {
-                f.SetValue(target, value == null || f.FieldType.IsInstanceOfType(value) ? value : System.Convert.ChangeType(value, f.FieldType));
-                return true;
-            }
-            PropertyInfo p = type.GetProperty(name, flags);
-            if (p != null && p.CanWrite)
-            {
-                p.SetValue(target, value == null || p.PropertyType.IsInstanceOfType(value) ? value : System.Convert.ChangeType(value, p.PropertyType), null);
-                return true;
-            }
-            return false;
         }
 
         // A stand-in's result as the game asked for it: a Java object comes back wrapped in an
