@@ -1,0 +1,26 @@
+// Stand-in for NGUI's TweenAlpha: tweens the alpha of the object's widget or panel from `from` to `to`.
+using UnityEngine;
+
+public class TweenAlpha : UITweener
+{
+    public float from = 1f;
+    public float to = 1f;
+
+    UIRect mRect;
+
+    public float value
+    {
+        get
+        {
+            if (mRect == null) mRect = GetComponent<UIRect>();
+            return mRect != null ? mRect.alpha : 1f;
+        }
+        set
+        {
+            if (mRect == null) mRect = GetComponent<UIRect>();
+            if (mRect != null) mRect.alpha = value;
+        }
+    }
+
+    protected override void OnUpdate(float factor, bool isFinished) { value = Mathf.Lerp(from, to, factor); }
+}
