@@ -6,7 +6,7 @@
 //       Resources.Load reads, from the player's settings.
 //   EngineLoop.RunFrame(deltaTime)
 //       runs one frame: Start of new scripts, FixedUpdate steps, Update, Invoke calls, coroutines, LateUpdate,
-//       coroutines waiting for the end of the frame, then the Destroy calls that are due.
+//       OnGUI (nothing is drawn), coroutines waiting for the end of the frame, then the Destroy calls that are due and the scene loads.
 //   EngineLoop.QuitRequested / EngineLoop.ExitCode
 //       set by Application.Quit; the player stops running frames when it sees it.
 //
@@ -78,9 +78,11 @@ namespace UnityEngine
                 RunCoroutines(Phase.Coroutines);
                 s_Phase = Phase.Late;
                 CallAll("LateUpdate");
+                CallAll("OnGUI");
                 s_Phase = Phase.EndOfFrame;
                 RunCoroutines(Phase.EndOfFrame);
                 ProcessDestroys();
+                SceneManagement.SceneManager.RunPendingLoads();
             }
             finally
             {
@@ -256,7 +258,7 @@ namespace UnityEngine
             c.m_GameObject = go;
             go.m_Components.Add(c);
             MonoBehaviour mb = c as MonoBehaviour;
-            if (mb != null) s_Behaviours.Add(mb);
+            if (mb != null && !go.m_IsAsset) s_Behaviours.Add(mb);
             return c;
         }
 
@@ -325,7 +327,7 @@ namespace UnityEngine
 
         static void CollectActiveChanges(GameObject go, bool parentActive, List<MonoBehaviour> changed)
         {
-            bool active = go.m_ActiveSelf && parentActive;
+            bool active = go.m_ActiveSelf && parentActive && !go.m_IsAsset;
             if (active == go.m_ActiveInHierarchy) return;
             go.m_ActiveInHierarchy = active;
             foreach (Component c in go.m_Components)
@@ -512,7 +514,7 @@ namespace UnityEngine
         {
             foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
             {
-                if (f.IsInitOnly || f.IsNotSerialized) continue;
+                if (f.IsInitOnly || f.IsDefined(typeof(NonSerializedAttribute), false)) continue;
                 bool backing = f.Name.EndsWith(">k__BackingField");
                 if (!f.IsPublic && !backing && !f.IsDefined(typeof(SerializeField), true)) continue;
                 object value;
@@ -534,7 +536,7 @@ namespace UnityEngine
                 if (map.TryGetValue(obj, out mapped)) result = mapped;
                 return true;
             }
-            if (type.IsValueType) return type.Assembly == typeof(Object).Assembly || type.IsSerializable;
+            if (type.IsValueType) return type.Assembly == typeof(Object).Assembly || type.IsDefined(typeof(SerializableAttribute), false);
             if (type.IsArray)
             {
                 Array source = (Array)value;
@@ -563,7 +565,7 @@ namespace UnityEngine
                 result = copy;
                 return true;
             }
-            if (type.IsSerializable && !type.IsAbstract && type.Namespace != "System" && !(value is IDictionary))
+            if (type.IsDefined(typeof(SerializableAttribute), false) && !type.IsAbstract && type.Namespace != "System" && !(value is IDictionary))
             {
                 object copy;
                 try { copy = Activator.CreateInstance(value.GetType(), true); }
