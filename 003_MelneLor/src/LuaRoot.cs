@@ -1,8 +1,7 @@
 using System;
 using System.Collections.Generic;
-using ULDebug;
+using static ULDebug;
 using LuaInterface;
-using SevenZip;
 using System.IO;
 using UnityEngine;
 

@@ -1,6 +1,7 @@
 using LuaDebugger;
 using UnityEngine;
 using Debug = LuaDebugger.Debug;
+using Logger = LuaDebugger.Logger;
 
 /// <summary>
 /// Static fields hold the entry points as delegates, so callers keep one name while the target can
