@@ -68,6 +68,7 @@ namespace LuaInterface
                 return null;
             }
             if (t.IsEnum && lt == KLua.LuaType.Number) return Enum.ToObject(t, (long)k.ToNumber(pos));
+            if (lt == KLua.LuaType.Table && IsUnityValueType(t)) return ToUnityValue(L, pos, t);
             object o = lt == KLua.LuaType.UserData ? ToObject(L, pos) : ToVarObject(L, pos);
             if (o != null && t.IsInstanceOfType(o)) return o;
             throw TypeError(L, pos, LuaMisc.GetTypeName(t));
