@@ -60,4 +60,42 @@ return tostring(h.HitCount), SoldierType.Qi == SoldierType.IntToEnum(4), Soldier
         f.EndPCall();
         Assert.Equal(0, Lua.LuaGetTop());
     }
+
+    [Fact]
+    public void CreateCMFuncsBindsAScriptsMethodsToANewInstance()
+    {
+        string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "lua-cm-" + Guid.NewGuid().ToString("N"));
+        System.IO.Directory.CreateDirectory(dir);
+        System.IO.File.WriteAllText(System.IO.Path.Combine(dir, "Panel.lua"),
+            "local Panel = {}\nfunction Panel:Update(n) self.count = (self.count or 0) + n end\nreturn Panel\n");
+        Lua.LuaPath = dir;
+        try
+        {
+            CMLuaFuns a = LuaRoot.CreateCMFuncs(Lua, "Panel.lua");
+            CMLuaFuns b = LuaRoot.CreateCMFuncs(Lua, "Panel.lua");
+            Assert.True(a.UpdateRef > 0 && a.ClassRef > 0 && a.ClassRef != b.ClassRef);
+            LuaRoot.CallMember(a.UpdateRef, a.ClassRef, 5);
+            LuaRoot.CallMember(a.UpdateRef, a.ClassRef, 2);
+            LuaRoot.CallMember(b.UpdateRef, b.ClassRef, 1);
+            Assert.Equal(7.0, Count(a));
+            Assert.Equal(1.0, Count(b));
+            Assert.Equal(0, Lua.LuaGetTop());
+            a.Destroy(Lua);
+            b.Destroy(Lua);
+        }
+        finally
+        {
+            LuaRoot.UpdateCMFactory(Lua, "Panel.lua");
+            System.IO.Directory.Delete(dir, true);
+        }
+    }
+
+    double Count(CMLuaFuns cm)
+    {
+        Lua.LuaRawGetI(LuaIndexes.LUA_REGISTRYINDEX, cm.ClassRef);
+        Lua.LuaGetField(-1, "count");
+        object n = ToLua.ToVarObject(Lua.L, -1);
+        Lua.LuaPop(2);
+        return (double)n;
+    }
 }
