@@ -24,7 +24,8 @@ assert(h.HitCount == 7 and h.currPower == 1.5 and h.ShoudongIsCD == true)
 local ok, e = pcall(HeroFightResult.New, 1)
 local ok2, e2 = pcall(function() h.HitCount = 'x' end)
 return tostring(h.HitCount), SoldierType.Qi == SoldierType.IntToEnum(4), SoldierType.Qi == SoldierType.Dao,
-    ok, e, ok2, e2, h");
+    ok, e, ok2, e2, h,
+    QKSDKUtils.QKSDKUser ~= nil and System.Net.Dns ~= nil and MonoEX.Singleton_SData_Id2String ~= nil and QKSDKUser == nil");
         Assert.Equal("7", r[0]);
         Assert.Equal(true, r[1]);
         Assert.Equal(false, r[2]);
@@ -35,6 +36,8 @@ return tostring(h.HitCount), SoldierType.Qi == SoldierType.IntToEnum(4), Soldier
         HeroFightResult h = Assert.IsType<HeroFightResult>(r[7]);
         Assert.Equal(7, h.HitCount);
         Assert.Equal(1.5f, h.currPower);
+        // LuaBinder puts each wrap under the module of its class's namespace.
+        Assert.Equal(true, r[8]);
     }
 
     [Fact]
