@@ -1,3 +1,4 @@
+global using TAC4B = MelneLor.BattleEvent;
 namespace MelneLor
 {
     /// <summary>

@@ -7,7 +7,7 @@ namespace MelneLor
 	{
 		public int F655C;
 
-		public override TAC09 PCC9F
+		public override TAC09 EventType
 		{
 			get
 			{

@@ -14,3 +14,7 @@ global using T1EEC = MelneLor.AudioResItem;
 global using T71D8 = MelneLor.AvatarMaterialType;
 global using T71F2 = MelneLor.ResourceCategory;
 global using T7278 = MelneLor.Obj3DType;
+global using FightActor = MelneLor.DrawActorBase;
+// The colour material of an avatar change (ChangeAvatarEvInfo's cmType) under the key's names.
+global using ArmyType = MelneLor.AvatarMaterialType;
+global using FriendlyPerformer = MelneLor.AvatarMaterialType;
