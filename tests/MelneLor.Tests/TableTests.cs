@@ -1,0 +1,113 @@
+using System;
+using MonoEX;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The tables as the program loads them: LogicInit.InitLogic on the frame loop reads the "bsv" and
+/// "csv" packets that the build zips into StreamingAssets/pack_res, through the reader that
+/// TabReaderManage makes with U3dTabFactory (as Module_U3DEX.Init builds it).
+/// </summary>
+public class TableTests
+{
+    static readonly object s_Lock = new object();
+    static bool s_Loaded;
+
+    static void LoadTables()
+    {
+        lock (s_Lock)
+        {
+            if (s_Loaded) return;
+            if (GameLoop.Single == null) new GameObject("GameLoop").AddComponent<GameLoop>();
+            FileSystem.InitSystemPath();
+            new TabReaderManage(new U3dTabFactory());
+            GameCoroutine.StartCoroutine(LogicInit.InitLogic());
+            for (int i = 0; i < 500 && LogicInit.LogicInitProgress < 1f; i++)
+            {
+                EngineLoop.RunFrame(0.02f);
+            }
+            Assert.Equal(1f, LogicInit.LogicInitProgress);
+            s_Loaded = true;
+        }
+    }
+
+    [Fact]
+    public void LogicInit_LoadsTablesFromThePacket_AndBuildLinksResolvesRows()
+    {
+        LoadTables();
+        Assert.Equal("Stand-in text 2911", Singleton<SData_Id2String>.Single.Get(2911));
+        Assert.Equal("Stand-in tip two", Singleton<SData_LoadingTips>.Single.Get(2));
+
+        AudioFxInfo fx = Singleton<SData_AudioFx>.Single.Get(4001);
+        Assert.Same(Singleton<SData_Audio>.Single.Get(1002), fx.Audios[0]);
+        Assert.Equal(3001, fx.Texiaos[0].ID);
+        Assert.Equal("shake_small", fx.Vibrations[0].Vibration);
+        // The longest linked lifetime: the effect's 1.2 s against the sound's 1.6 s and the shake's 0.3 s.
+        Assert.Equal(1.6f, fx.LiveTime, 3);
+
+        SkillBoxInfo box = Singleton<SData_SkillBox>.Single.Get(10001);
+        Assert.Equal(8001, box.SkillArriveObj.ID);
+        Assert.Equal(SkillArriveInfo.ArriveTypeEnum.Fly, box.SkillArriveObj.ArriveType);
+        Assert.Same(Singleton<SData_AudioFx>.Single.Get(4002), box.SkillArriveObj.FeixingwuAudioFxObj);
+        Assert.Equal(7001, box.EndSkillTrigger.ID);
+        Assert.Equal(9001, box.TakeEffectObjs[0].EffectID);
+        Assert.Same(box, Singleton<SData_Skill>.Single.Get(101).TakeBoxObjs[0]);
+    }
+
+    [Fact]
+    public void MissingIds_GiveWhatEachTableGives()
+    {
+        LoadTables();
+        Assert.Null(Singleton<SData_Id2String>.Single.Get(12345));
+        Assert.Null(Singleton<SData_AudioFx>.Single.Get(12345));
+        // SkillTrigger and the skill effects throw for an unknown id instead.
+        Assert.Throws<Exception>(() => Singleton<SData_SkillTrigger>.Single.Get(12345));
+        Assert.Throws<Exception>(() => Singleton<SData_Skill>.Single.GetEffect(12345));
+    }
+
+    [Fact]
+    public void SkillTrigger_EndValueGrowsWithTheLevel()
+    {
+        LoadTables();
+        SkillTriggerInfo trigger = Singleton<SData_SkillTrigger>.Single.Get(7001);
+        Assert.Equal(ConditionTriggerEnum.CD, trigger.TriggerEnd);
+        Assert.Equal(5f, trigger.Float3rdTriggerEnd_Lv(1));
+        Assert.Equal(6.5f, trigger.Float3rdTriggerEnd_Lv(4));
+    }
+
+    [Fact]
+    public void IllegalWord_FindsMasksAndPassesWords()
+    {
+        LoadTables();
+        Assert.True(Sdata_IllegalWord.CheckWordCan("a friendly greeting"));
+        Assert.False(Sdata_IllegalWord.CheckWordCan("you badword you"));
+        Assert.Equal("you ******* and ********", Sdata_IllegalWord.CheckWord("you badword and rudeword"));
+    }
+
+    [Fact]
+    public void WordConfig_FillsArgumentsFromTheShippedText()
+    {
+        LoadTables();
+        PacketLoader loader = PacketLoader.BuildLoader(new System.Collections.Generic.List<string> { "rom_share" });
+        for (int i = 0; i < 200 && !loader.Ready; i++) EngineLoop.RunFrame(0.02f);
+        WordConfig.Load(Packet.GetPacket("rom_share").LoadAsset<TextAsset>("WordConfig"));
+        Assert.Equal("Downloaded 3 MB of 10 MB", WordConfig.GetText(25, "3 MB", "10 MB"));
+        Assert.Equal("A new version 2.0 is out (you have 1.0).\nPlease download it.", WordConfig.GetText(19, "2.0", "1.0"));
+        Assert.Equal("Can't Found [ZH_CN_99999] in WordConfig", WordConfig.GetText(99999));
+    }
+
+    [Fact]
+    public void Reader_ReportsAMissingTableAndColumn()
+    {
+        LoadTables();
+        using (ITabReader reader = TabReaderManage.Single.CreateInstance())
+        {
+            Assert.False(reader.Load("bsv", "NoSuchTable"));
+            Assert.False(reader.Load("no_such_packet", "Audio"));
+            Assert.True(reader.Load("bsv", "Audio"));
+            Assert.Equal(3, reader.GetRowCount());
+            Assert.Equal(-1, reader.ColumnName2Index("NoSuchColumn"));
+            Assert.Equal("snd_hit", reader.GetS(reader.ColumnName2Index("Sound"), 1));
+        }
+    }
+}
