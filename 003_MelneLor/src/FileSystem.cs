@@ -9,6 +9,7 @@ public class FileSystem
         Net = 0, // 网络路径
         Dyn = 1, // 持久化下载
         Normal = 2,
+        SysNLBuff = 3,
     }
     private static string mNetPath = string.Empty;
     private static string mDynPath = string.Empty;

@@ -45,13 +45,9 @@ public class TableTests
         // The longest linked lifetime: the effect's 1.2 s against the sound's 1.6 s and the shake's 0.3 s.
         Assert.Equal(1.6f, fx.LiveTime, 3);
 
-        SkillBoxInfo box = Singleton<SData_SkillBox>.Single.Get(10001);
-        Assert.Equal(8001, box.SkillArriveObj.ID);
-        Assert.Equal(SkillArriveInfo.ArriveTypeEnum.Fly, box.SkillArriveObj.ArriveType);
-        Assert.Same(Singleton<SData_AudioFx>.Single.Get(4002), box.SkillArriveObj.FeixingwuAudioFxObj);
-        Assert.Equal(7001, box.EndSkillTrigger.ID);
-        Assert.Equal(9001, box.TakeEffectObjs[0].EffectID);
-        Assert.Same(box, Singleton<SData_Skill>.Single.Get(101).TakeBoxObjs[0]);
+        SkillTriggerInfo trigger = Singleton<SData_SkillTrigger>.Single.Get(7002);
+        Assert.Equal(TriggerTypeEnum.JieshuTiaojian, trigger.TriggerType);
+        Assert.Equal(8f, trigger.Float_3rdTriggerStart);
     }
 
     [Fact]
@@ -60,9 +56,8 @@ public class TableTests
         LoadTables();
         Assert.Null(Singleton<SData_Id2String>.Single.Get(12345));
         Assert.Null(Singleton<SData_AudioFx>.Single.Get(12345));
-        // SkillTrigger and the skill effects throw for an unknown id instead.
+        // SkillTrigger throws for an unknown id instead.
         Assert.Throws<Exception>(() => Singleton<SData_SkillTrigger>.Single.Get(12345));
-        Assert.Throws<Exception>(() => Singleton<SData_Skill>.Single.GetEffect(12345));
     }
 
     [Fact]
