@@ -1,3 +1,4 @@
+global using T2164 = MelneLor.ISkillEffect;
 namespace MelneLor
 {
 	/// <summary>
@@ -9,6 +10,6 @@ namespace MelneLor
 
 		SkillRangeInfo RangeInfo { get; }
 
-		void DoSkillEffect(float time, FightUnit attacker, FightUnit target, Skill skill, short effectIndex, bool isPassive, float x, float z, DieEffect dieEffect, byte flag);
+		void DoSkillEffect(float time, TA41 attacker, TA41 target, Skill skill, short effectIndex, bool isPassive, float x, float z, DieEffect dieEffect, byte flag);
 	}
 }

@@ -1,7 +1,3 @@
-using Debugger;
-using DOTweenModels;
-using LuaDebuggerNM;
-using String_Class;
 using System.Runtime.CompilerServices;
 using UnityEngine;
 
@@ -22,6 +18,10 @@ namespace MelneLor
 				return this.skillEffect.SkillArriveObj;
 			}
 		}
+
+		SkillArriveInfo ISkillEffect.ArriveInfo => P413A;
+
+		SkillRangeInfo ISkillEffect.RangeInfo => P4092;
 
 		public SkillRangeInfo P4092
 		{

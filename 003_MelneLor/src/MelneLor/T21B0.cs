@@ -1,7 +1,3 @@
-using Debugger;
-using DOTweenModels;
-using LuaDebuggerNM;
-using String_Class;
 using System.Runtime.CompilerServices;
 using UnityEngine;
 
@@ -23,6 +19,10 @@ namespace MelneLor
 				return this.boxInfo.SkillArriveObj;
 			}
 		}
+
+		SkillArriveInfo ISkillEffect.ArriveInfo => P4036;
+
+		SkillRangeInfo ISkillEffect.RangeInfo => P40D4;
 
 		public SkillRangeInfo P40D4
 		{
