@@ -101,4 +101,22 @@ return tostring(h.HitCount), SoldierType.Qi == SoldierType.IntToEnum(4), Soldier
         Lua.LuaPop(2);
         return (double)n;
     }
+
+    [Fact]
+    public void GameEventCallsTheLuaHandlerWithItsObjectAndValues()
+    {
+        Lua.DoString("seen = {} panel = { name = 'panel' } function onEvt(self, a, b) seen[#seen + 1] = self.name .. ':' .. tostring(a) .. ':' .. tostring(b) end");
+        LuaEventCallback cb = GameEvent.RegGameEvent(GameEventType.GET_Other, Lua.GetTable("panel"), Lua.GetFunction("onEvt"));
+        try
+        {
+            GameEvent.TriggerEvent(GameEventType.GET_Other, 7, "x");
+        }
+        finally
+        {
+            GameEvent.UnRegGameEvent(GameEventType.GET_Other, cb);
+        }
+        GameEvent.TriggerEvent(GameEventType.GET_Other, 8, "y");
+        Assert.Equal(new object[] { 1.0, "panel:7:x" }, Lua.DoString("return #seen, seen[1]"));
+    }
 }
+
