@@ -50,7 +50,7 @@ public class SData_SenceDefine : MonoEX.Singleton<SData_SenceDefine>
             for (int i = 0, c = info.SenceMusicAudiofxID.Length; i < c; i++)
             {
                 var audioInfo = MonoEX.Singleton<SData_AudioFx>.Single.Get(info.SenceMusicAudiofxID[i]);
-                MelneLor.T8A9E.M202E4B6(audioInfo, dependpacks);
+                MelneLor.DataLoader.AudioDependFileCollecter(audioInfo, dependpacks);
             }
             // The extra slot holds the scene's own level name. Example: 2 DependPacks and 1 audio
             // pack give length 4, and the name goes at index 3.

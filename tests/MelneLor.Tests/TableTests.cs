@@ -8,6 +8,7 @@ using Xunit;
 /// "csv" packets that the build zips into StreamingAssets/pack_res, through the reader that
 /// TabReaderManage makes with U3dTabFactory (as Module_U3DEX.Init builds it).
 /// </summary>
+[Collection("Engine")]
 public class TableTests
 {
     static readonly object s_Lock = new object();
@@ -20,6 +21,9 @@ public class TableTests
             if (s_Loaded) return;
             if (GameLoop.Single == null) new GameObject("GameLoop").AddComponent<GameLoop>();
             FileSystem.InitSystemPath();
+            // A packet loaded from StreamingAssets is copied to the Dyn path and read from there
+            // next time; drop those copies so this build's data is read.
+            foreach (string pack in new[] { "bsv", "csv", "rom_share" }) FileSystem.DeleteFile("pack_res/" + pack);
             new TabReaderManage(new U3dTabFactory());
             GameCoroutine.StartCoroutine(LogicInit.InitLogic());
             for (int i = 0; i < 500 && LogicInit.LogicInitProgress < 1f; i++)
@@ -44,6 +48,13 @@ public class TableTests
         Assert.Equal("shake_small", fx.Vibrations[0].Vibration);
         // The longest linked lifetime: the effect's 1.2 s against the sound's 1.6 s and the shake's 0.3 s.
         Assert.Equal(1.6f, fx.LiveTime, 3);
+
+        SkillArriveInfo arrive = Singleton<SData_SkillArrive>.Single.Get(8001);
+        Assert.Equal(SkillArriveInfo.ArriveTypeEnum.Fly, arrive.ArriveType);
+        Assert.Same(Singleton<SData_AudioFx>.Single.Get(4002), arrive.FeixingwuAudioFxObj);
+        Assert.Same(Singleton<SData_AudioFx>.Single.Get(4002), Singleton<SData_FightKeyValue>.Single.LianzhanAudioFxObj[1]);
+        Assert.Equal(2f, Singleton<SData_FightKeyValue>.Single.GetArmyTonghangByType(SoldierType.Gong));
+        Assert.Equal(HeroType.Meng, Singleton<SData_HeroData>.Single.GetHeroData(2).Type);
 
         SkillTriggerInfo trigger = Singleton<SData_SkillTrigger>.Single.Get(7002);
         Assert.Equal(TriggerTypeEnum.JieshuTiaojian, trigger.TriggerType);
