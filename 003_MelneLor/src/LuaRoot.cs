@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using static ULDebug;
 using LuaInterface;
-using SevenZip;
 using System.IO;
 using UnityEngine;
 

@@ -68,6 +68,7 @@ namespace LuaInterface
                 return null;
             }
             if (t.IsEnum && lt == KLua.LuaType.Number) return Enum.ToObject(t, (long)k.ToNumber(pos));
+            if (lt == KLua.LuaType.Table && IsUnityValueType(t)) return ToUnityValue(L, pos, t);
             object o = lt == KLua.LuaType.UserData ? ToObject(L, pos) : ToVarObject(L, pos);
             if (o != null && t.IsInstanceOfType(o)) return o;
             throw TypeError(L, pos, LuaMisc.GetTypeName(t));
@@ -262,7 +263,7 @@ namespace LuaInterface
                 case TypeCode.Single: case TypeCode.Double: case TypeCode.Decimal:
                     LuaDLL.lua_pushnumber(L, Convert.ToDouble(o)); return;
             }
-            if (o is LuaBaseRef) { ((LuaBaseRef)o).Push(k); return; }
+            if (o is LuaBaseRef) { ((LuaBaseRef)o).PushRef(k); return; }
             if (o is IntPtr) { k.PushLightUserData((IntPtr)o); return; }
             if (PushUnityValue(L, o)) return;
             LuaState.Get(L).PushObject(k, o);
