@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine's Physics queries: a ray is tested against the world-space bounds of every
-// enabled collider on an active object whose layer is in the mask; hits come nearest first.
+// enabled collider on an active object whose layer is in the mask (against the triangles of a mesh
+// collider's mesh); hits come nearest first.
 using System;
 using System.Collections.Generic;
 
@@ -7,11 +8,8 @@ namespace UnityEngine
 {
     public static partial class Physics
     {
-        public const int IgnoreRaycastLayer = 1 << 2;
-        public const int DefaultRaycastLayers = ~IgnoreRaycastLayer;
-        public const int AllLayers = ~0;
-
-        public static bool queriesHitTriggers = true;
+        // Every layer but "Ignore Raycast" (2).
+        public const int DefaultRaycastLayers = ~(1 << 2);
 
         // Where the ray enters the box (slab test), or false when it misses it within maxDistance.
         static bool Intersect(Ray ray, Bounds b, float maxDistance, out float distance, out Vector3 normal)
@@ -62,8 +60,14 @@ namespace UnityEngine
             {
                 if (!c.enabled || !c.gameObject.activeInHierarchy || (layerMask & (1 << c.gameObject.layer)) == 0)
                     continue;
-                if (c.isTrigger && !queriesHitTriggers)
+                MeshCollider mc = c as MeshCollider;
+                if (mc != null && mc.HasTriangles)
+                {
+                    RaycastHit meshHit;
+                    if (mc.RaycastTriangles(ray, maxDistance, out meshHit))
+                        hits.Add(meshHit);
                     continue;
+                }
                 float distance;
                 Vector3 normal;
                 if (!Intersect(ray, c.bounds, maxDistance, out distance, out normal))
