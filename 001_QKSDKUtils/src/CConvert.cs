@@ -22,11 +22,11 @@ namespace QKSDKUtils
 			return UTF8Encoding.UTF8.GetString(System.Convert.FromBase64String(encodeString));
 		}
 		
-		public static string ToMd5String(string str) {
+		public static string ToMd5String(this string str) {
 			return ToMd5String(UTF8Encoding.UTF8.GetBytes(str));
 		}
 		
-		public static string ToMd5String(byte[] Bytes) {
+		public static string ToMd5String(this byte[] Bytes) {
 			using (var MD5 = new MD5CryptoServiceProvider ()) {
 				var Result = MD5.ComputeHash (Bytes);
 				var ResultStringBuilder = new StringBuilder ();
