@@ -81,7 +81,7 @@ public class AI_Hero : TA41
         Fid = fid;
         staticID = staticHeroID;
         IndentValue = indent;
-        Data = SData_Hero.Get(staticHeroID);
+        Data = SData_Hero.Get(staticHeroID) as HeroDataInfo;
         List<Skill> normal = new List<Skill>(), bisha = new List<Skill>(), texing = new List<Skill>();
         List<string> atks = new List<string>();
         List<short> weights = new List<short>();
@@ -121,27 +121,23 @@ public class AI_Hero : TA41
     }
 
     /// <summary>
-    /// Takes the hero's base values from its table row, scaled by the level modulus and the side's
-    /// hero modulus, and puts it in the square; hp is the HP it starts with (0 or less: full).
+    /// Puts the hero in its square, facing (dirX, dirZ). hp is its full HP (at least 1) and
+    /// the manual skill's cooldown is the one the square's info carries. Speed comes from
+    /// the hero's table row; the fight attributes start at their base and are raised through their
+    /// merges (equipment, buffs).
     /// </summary>
-    public void InitAttrs(T16B2F square, int hp, float dirX, float dirZ)
+    public void InitAttrs(T16B2F square, float hp, float dirX, float dirZ)
     {
         F7206 = square;
         ownerBattlefield = square.P9114;
         F2447226 = dirX;
         F7227 = dirZ;
         m_Speed.SetV(Data.Speed);
-        m_MaxHP.SetV((int)(Data.HP * Lvmod));
-        m_Wugong.SetV((int)(Data.Wugong * Lvmod));
-        m_Fagong.SetV((int)(Data.Fagong * Lvmod));
-        m_Wufang.SetV((int)(Data.Wufang * Lvmod));
-        m_Fafang.SetV((int)(Data.Fafang * Lvmod));
-        m_Nu.SetV(Data.Nu);
+        m_MaxHP.SetV(Math.Max((int)hp, 1));
         m_Buffs = PrivaLix.Create<TAC29>(new TAC29(this));
-        P128360E = hp > 0 ? Math.Min(hp, P999256) : P999256;
+        P128360E = P999256;
         PowerAttr = PrivaLix.Create<HeroPowerAttr>(new HeroPowerAttr(this, P119362A));
-        if (ShoudongSkill != null)
-            ShoudongCDTime = ShoudongSkill.CD;
+        ShoudongCDTime = square.F6CDC.cd;
     }
 
     public AI_Battlefield Node { get { return P9114; } }
@@ -216,12 +212,12 @@ public class AI_Hero : TA41
 
     protected override void PlayCommonDieEffect(TA41 killer)
     {
-        Shape.M246D(killer, this, "die", Data._ZiyuanBaoming, Data._ZiyuanBaomingZuoqi);
+        Shape.M246D(killer, this, "die", Data.ZiyuanBaoming, Data.ZiyuanBaomingZuoqi);
     }
 
     protected override void PlayFlyDieEffect(TA41 killer, byte flyPower)
     {
-        Shape.M2511(killer, this, flyPower, "die", Data._ZiyuanBaoming, Data._ZiyuanBaomingZuoqi);
+        Shape.M2511(killer, this, flyPower, "die", Data.ZiyuanBaoming, Data.ZiyuanBaomingZuoqi);
     }
 
     protected override void PlayExplodedDieEffect(TA41 killer)

@@ -140,7 +140,7 @@ namespace MelneLor
             T20A4 context = PrivaLix.Create<T20A4>(new T20A4(battlefield,time,box.F71A2,box.F30671A2));
             List<T2B67> effectsA = PrivaLix.Create<List<T2B67>>(new List<T2B67>());
             List<T2AFD> effectsB = PrivaLix.Create<List<T2AFD>>(new List<T2AFD>());
-            for (int index = 0; index < box.F719D.TakeEffectObjs.Count; ++index)
+            for (int index = 0; index < box.F719D.TakeEffectObjs.Length; ++index)
             {
                 T2ADF.M256E515(box,box.F71A2,box.F719D.TakeEffectObjs[index],effectsA,effectsB);
             }
