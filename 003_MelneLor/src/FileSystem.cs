@@ -9,6 +9,7 @@ public class FileSystem
         Net = 0, // 网络路径
         Dyn = 1, // 持久化下载
         Normal = 2,
+        SysNLBuff = 3,
     }
     private static string mNetPath = string.Empty;
     private static string mDynPath = string.Empty;
@@ -456,6 +457,8 @@ public class FileSystem
             case RuntimePlatform.Android:
             case RuntimePlatform.IPhonePlayer:
             case RuntimePlatform.WebGLPlayer:
+            case RuntimePlatform.LinuxPlayer:
+            case RuntimePlatform.LinuxEditor:
                 return string.Format("file://{0}", path);
             default:
                 return path;
