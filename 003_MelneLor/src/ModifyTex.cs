@@ -26,9 +26,15 @@ public class ModifyTex
     protected int m_startX;
     protected int m_startY;
 
-    protected List<PixelPos> posList = MemoryManage.Create<List<PixelPos>>(new List<PixelPos>());
+    protected List<ZhenFaPixelPos> posList = MemoryManage.Create<List<ZhenFaPixelPos>>(new List<ZhenFaPixelPos>());
 
     protected TTType m_OutLineType;
+
+    /// <summary>
+    /// The shared instance the UI recolours with.
+    /// </summary>
+    public static ModifyTex Single { get { return MonoEX.SingletonAuto<ModifyTex>.Single; } }
+
     public ModifyTex()
     {
     }
@@ -154,7 +160,7 @@ public class ModifyTex
                             SetRight(j);
                             SetTop(i);
                             SetBottom(i);
-                            PixelPos p = MemoryManage.Create<PixelPos>(new PixelPos(j, i));
+                            ZhenFaPixelPos p = MemoryManage.Create<ZhenFaPixelPos>(new ZhenFaPixelPos(i, j, false));
                             posList.Add(p);
                         }
 
@@ -384,7 +390,7 @@ public class ModifyTex
                             SetRight(j);
                             SetTop(i);
                             SetBottom(i);
-                            PixelPos p = MemoryManage.Create<PixelPos>(new PixelPos(j, i));
+                            ZhenFaPixelPos p = MemoryManage.Create<ZhenFaPixelPos>(new ZhenFaPixelPos(i, j, false));
                             posList.Add(p);
                         }
 
@@ -563,7 +569,7 @@ public class ModifyTex
                             SetRight(j);
                             SetTop(i);
                             SetBottom(i);
-                            PixelPos p = MemoryManage.Create<PixelPos>(new PixelPos(j, i));
+                            ZhenFaPixelPos p = MemoryManage.Create<ZhenFaPixelPos>(new ZhenFaPixelPos(i, j, false));
                             posList.Add(p);
                         }
                         SetAphla(j, i, aphlas[0]);

@@ -41,7 +41,7 @@ public class QKModifyPartTex : MonoBehaviour
 
     public int m_curId = 10;
 
-    ModifyPartTex m_modifyPartTex;
+    ModifyTex m_modifyPartTex;
 
     public bool Scratch = false;
     // Use this for initialization
@@ -53,7 +53,7 @@ public class QKModifyPartTex : MonoBehaviour
         // the inspector.
         m_tempTex = (Texture2D)uiTexture.mainTexture;
 
-        m_modifyPartTex = MemoryManage.Create<ModifyPartTex>(new ModifyPartTex());
+        m_modifyPartTex = MemoryManage.Create<ModifyTex>(new ModifyTex());
 
         // Scratch chooses the mode used here and again on every later refresh.
         if (!Scratch)

@@ -28,7 +28,7 @@ public class QKModifyPixel : MonoBehaviour
 
     public int m_curID = 1;
 
-    ModifyPixel m_modifyPixel;
+    ModifyTex m_modifyPixel;
 
     
     // Use this for initialization
@@ -38,7 +38,7 @@ public class QKModifyPixel : MonoBehaviour
 
         m_tempTex = (Texture2D)uiTexture.mainTexture;
 
-        m_modifyPixel = MemoryManage.Create<ModifyPixel>(new ModifyPixel());
+        m_modifyPixel = MemoryManage.Create<ModifyTex>(new ModifyTex());
         m_modifyPixel.InitAll(m_tex, (Texture2D)uiTexture.mainTexture, lineSize, pointNum, off, 1);
     }
 
@@ -53,7 +53,7 @@ public class QKModifyPixel : MonoBehaviour
             {
                 UITexture uiTexture = this.gameObject.GetComponent<UITexture>();
                 m_tempTex = (Texture2D)uiTexture.mainTexture;
-                m_modifyPixel = MemoryManage.Create<ModifyPixel>(new ModifyPixel());
+                m_modifyPixel = MemoryManage.Create<ModifyTex>(new ModifyTex());
                 m_modifyPixel.InitAll(m_tex, (Texture2D)uiTexture.mainTexture, lineSize, pointNum, off, 1);
                 
             }

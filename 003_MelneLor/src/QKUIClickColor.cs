@@ -141,8 +141,8 @@ public class QKUIClickColor : MonoBehaviour
             {
                 QKUICopyQuad.Single.Play();
             }
-            ModifyAllTex.Single.InitAll(m_tex, m_DriftCloud.mainTexture as Texture2D, ProvinceID, 8, 0, 1);
-            ModifyAllTex.Single.StartCalcAll();
+            ModifyTex.Single.InitAll(m_tex, m_DriftCloud.mainTexture as Texture2D, ProvinceID, 8, 0, 1);
+            ModifyTex.Single.StartCalcAll();
         }
     }
 

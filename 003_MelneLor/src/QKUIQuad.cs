@@ -242,8 +242,8 @@ public class QKUIQuad : MonoBehaviour {
                 m_tex.enabled = isEnable;
                 if (isEnable)
                 {
-                    ModifyPartTex.Single.InitPart(QKUIClickColor.Single.m_tex, m_tex, m_ID, 3, TTType.TT_NEI, 0, 1);
-                    ModifyPartTex.Single.StartCalcPart();
+                    ModifyTex.Single.InitPart(QKUIClickColor.Single.m_tex, m_tex, m_ID, 3, TTType.TT_NEI, 0, 1);
+                    ModifyTex.Single.StartCalcPart();
                     QKUICopyQuad.Single.Init(m_ID, this, m_tex);
                     
                 }

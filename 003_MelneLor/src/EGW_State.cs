@@ -1,0 +1,7 @@
+/// <summary>
+/// Guild-war state NavManager keeps.
+/// </summary>
+public enum EGW_State
+{
+    None
+}
