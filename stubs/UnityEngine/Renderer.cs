@@ -11,6 +11,9 @@ namespace UnityEngine
 
         public bool enabled = true;
 
+        // Nothing is drawn, so no camera ever sees it.
+        public bool isVisible { get { return false; } }
+
         public Material sharedMaterial
         {
             get { return m_Material; }
