@@ -14,6 +14,7 @@ namespace LuaInterface
         {
             get
             {
+                if (!IsAlive) return 0;
                 PushRef(K);
                 int n = (int)K.RawLen(-1);
                 K.Pop(1);
@@ -25,6 +26,7 @@ namespace LuaInterface
         {
             get
             {
+                if (!IsAlive) return null;
                 PushRef(K);
                 K.RawGetInteger(-1, i);
                 object o = ToLua.ToVarObject(luaState.L, -1);
@@ -33,6 +35,7 @@ namespace LuaInterface
             }
             set
             {
+                if (!IsAlive) throw new LuaException("the table was disposed");
                 PushRef(K);
                 ToLua.Push(luaState.L, value);
                 K.RawSetInteger(-2, i);
@@ -44,6 +47,7 @@ namespace LuaInterface
         {
             get
             {
+                if (!IsAlive) return null;
                 PushRef(K);
                 K.PushString(key);
                 K.RawGet(-2);
@@ -53,6 +57,7 @@ namespace LuaInterface
             }
             set
             {
+                if (!IsAlive) throw new LuaException("the table was disposed");
                 PushRef(K);
                 K.PushString(key);
                 ToLua.Push(luaState.L, value);
@@ -64,6 +69,7 @@ namespace LuaInterface
         public LuaDictTable ToDictTable()
         {
             LuaDictTable d = new LuaDictTable();
+            if (!IsAlive) return d;
             PushRef(K);
             K.PushNil();
             while (K.Next(-2))
