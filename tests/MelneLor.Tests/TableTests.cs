@@ -8,6 +8,7 @@ using Xunit;
 /// "csv" packets that the build zips into StreamingAssets/pack_res, through the reader that
 /// TabReaderManage makes with U3dTabFactory (as Module_U3DEX.Init builds it).
 /// </summary>
+[Collection("Engine")]
 public class TableTests
 {
     static readonly object s_Lock = new object();
