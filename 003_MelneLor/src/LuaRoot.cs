@@ -162,7 +162,7 @@ public class LuaRoot
     {
         if (!m_LuaCMFactorys.ContainsKey(scriptFile))
         {
-            Log.Invoke(string.Format("未更新组件 {0}，组件不在缓存中", scriptFile));
+            ULDebug.Log.Invoke(string.Format("未更新组件 {0}，组件不在缓存中", scriptFile));
             return;
         }
         var cmf = m_LuaCMFactorys[scriptFile];

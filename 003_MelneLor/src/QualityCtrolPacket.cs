@@ -169,7 +169,7 @@ public class Packet
 
             // Compression is allowed only when the bundle can be reloaded from the Dyn path, which
             // ToWorkingState reads.
-            if (mPathType == FileSystem.PathType.Dyn)
+            if (mPathType == FileSystem.PathType.Dyn || mPathType == FileSystem.PathType.SysNLBuff)
             {
                 return true;
             }
