@@ -1,13 +1,10 @@
 /// <summary>
-/// Makes a fight's world actor and puts it on the fight's display record.
+/// Makes a fight's world actor; it goes on the fight's display record at this time (T22AC4B).
 /// </summary>
 public static class FightWorldActorFactory
 {
     public static FightWorldActor Create(AI_Battlefield battlefield, float time)
     {
-        FightWorldActor actor = PrivaLix.Create<FightWorldActor>(new FightWorldActor(battlefield.NewDPID));
-        actor.FDE76 = time;
-        battlefield.DPTimeLine.M46A7(actor);
-        return actor;
+        return MelneLor.T22AC4B.M2551(battlefield, time);
     }
 }

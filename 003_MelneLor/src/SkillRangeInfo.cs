@@ -146,9 +146,9 @@ public class SkillRangeInfo
     {
         if (HeroOrArmy == HeroOrArmyEnum.HeroAndSoldiers)
             return true;
-        if (HeroOrArmy == HeroOrArmyEnum.Hero && unit.unitType != UnitType.Hero)
+        if (HeroOrArmy == HeroOrArmyEnum.Hero && unit.P9691B2 != UnitType.Hero)
             return false;
-        if (HeroOrArmy == HeroOrArmyEnum.Soldiers && unit.unitType != UnitType.Soldiers)
+        if (HeroOrArmy == HeroOrArmyEnum.Soldiers && unit.P9691B2 != UnitType.Soldiers)
             return false;
 
         return true;
@@ -191,15 +191,15 @@ public class SkillRangeInfo
     {
         MelneLor.T1047A14 final = yuandian;
         if (YuandianDis > 0
-            && YuandianDirection != SkillRangeDirection.Nowhere)
+            && YuandianDirection != SkillRangeDirection.None)
         {
             // The facing is turned first by Direction, then by YuandianDirection, so the origin's
             // direction is measured from the range's direction, not from the role.
-            roleDir = DirectionHelper.Rotate(roleDir, this.Direction);
-            AIDirection aidirection = DirectionHelper.Rotate(roleDir, YuandianDirection);
+            roleDir = MelneLor.AIExtension.CombineDirection(roleDir, this.Direction);
+            AIDirection aidirection = MelneLor.AIExtension.CombineDirection(roleDir, YuandianDirection);
             for (int k = 0; k < YuandianDis; k++)
             {
-                var next = map.GetNeighbor(final.X, final.Y, aidirection);
+                var next = map.GetCellInDirection(final.F445E2E, final.F446F4BB, aidirection);
                 if (next != null)
                 {
                     final = next;

@@ -72,7 +72,7 @@ namespace MelneLor
 			{
 				return;
 			}
-			SkillRangeInfo rangeInfo = this.F659E.P4190;
+			SkillRangeInfo rangeInfo = this.F659E.RangeInfo;
 			// Pass-through hits must also pass the sub-range filter; the direct arrival hit skips
 			// this check.
 			if (isPassHit && !TCD84.M3181358(this.F64F9, target, false, rangeInfo.SubRange, rangeInfo.IsSelf, rangeInfo._2rdSubRangeIntArray, rangeInfo._2rdSubRangeFloat, rangeInfo.HeroOrArmy, true))
@@ -95,7 +95,7 @@ namespace MelneLor
 			this.targetY = this.F13964F9.P9256.F4449993;
 			this.positionX = this.F64F9.P9256.F528C;
 			this.positionY = this.F64F9.P9256.F4449993;
-			SkillArriveInfo arriveInfo = this.F659E.P40FE;
+			SkillArriveInfo arriveInfo = this.F659E.ArriveInfo;
 			this.flyAudioFx = arriveInfo.FeixingwuAudioFxObj;
 			if (this.flyAudioFx == null || this.flyAudioFx.Texiaos.Length == 0 || this.flyAudioFx.Texiaos[0] == null)
 			{
@@ -131,7 +131,7 @@ namespace MelneLor
 			}
 			this.initialDirectionX = dirX;
 			this.initialDirectionY = dirY;
-			if (this.F659E.P4190.RangeType == RangeTypeEnum.ObjFlyHit)
+			if (this.F659E.RangeInfo.RangeType == RangeTypeEnum.ObjFlyHit)
 			{
 				this.hitDetector = PrivaLix.Create<T9561>(new T9561(this.positionX, this.positionY, this.F64F9.P9114.GridMap, this.F13964F9, this.F1756586));
 			}

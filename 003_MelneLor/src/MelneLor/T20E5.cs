@@ -113,7 +113,7 @@ namespace MelneLor
 			{
 				return;
 			}
-			SkillRangeInfo rangeInfo = this.F659E.P4190;
+			SkillRangeInfo rangeInfo = this.F659E.RangeInfo;
 			if (TCD84.M3181358(this.F64F9, target, false, rangeInfo.SubRange, rangeInfo.IsSelf, rangeInfo._2rdSubRangeIntArray, rangeInfo._2rdSubRangeFloat, rangeInfo.HeroOrArmy, true))
 			{
 				this.F659E.DoSkillEffect(this.CurrTime, this.F64F9, target, this.F6599.F1466599, this.F6599.F1476599, (isPassHit ? true : this.F143659E), this.directionX, this.directionY, this.F6599.F1466599.ArmyDeadType, this.F142659E);
@@ -128,7 +128,7 @@ namespace MelneLor
 		{
 			base.OnJoin(battlefield, time);
 			this.joinTime = this.CurrTime;
-			SkillArriveInfo arriveInfo = this.F659E.P40FE;
+			SkillArriveInfo arriveInfo = this.F659E.ArriveInfo;
 			AudioFxInfo feixingwuAudioFxObj = arriveInfo.FeixingwuAudioFxObj;
 			TexiaoInfo texiaoInfo = (feixingwuAudioFxObj != null && feixingwuAudioFxObj.Texiaos.Length > 0) ? feixingwuAudioFxObj.Texiaos[0] : null;
 			this.startX = this.F64F9.P9256.F528C;
@@ -185,7 +185,7 @@ namespace MelneLor
 					this.F141659E.M16ED(MakingUpFunc.Linear, launchTime, this.startY, this.endY, flyTime);
 				}
 			}
-			if (this.F659E.P4190.RangeType == RangeTypeEnum.GridFlyHit)
+			if (this.F659E.RangeInfo.RangeType == RangeTypeEnum.GridFlyHit)
 			{
 				this.hitDetector = PrivaLix.Create<T9561>(new T9561(this.startX, this.startY, this.F64F9.P9114.GridMap, null, null));
 			}

@@ -246,7 +246,7 @@ namespace MelneLor {
 		/// reaches exactly 0, and one whenever F95D4 accepts the new count.
 		/// </summary>
 		protected override void OnDie(TA41 A_0, float A_1) {
-			if (A_0 != null && A_0.P9691B2 == UnitType.Fighter){
+			if (A_0 != null && A_0.P9691B2 == UnitType.Hero){
 				((AI_Hero)A_0).AddKillSoldiersCount(1);
 			}
 			F7206.F49971C--;
