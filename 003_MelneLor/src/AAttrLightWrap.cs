@@ -371,7 +371,7 @@ public class AAttrLightWrap
 		{
 			obj = ToLua.ToObject(luaState, 1);
 			global::AAttrLight light = (global::AAttrLight)obj;
-			float value = light.ADDV;
+			float value = light.AddV;
 			LuaDLL.lua_pushnumber(luaState, value);
 			return 1;
 		}
@@ -389,7 +389,7 @@ public class AAttrLightWrap
 		{
 			obj = ToLua.ToObject(luaState, 1);
 			global::AAttrLight light = (global::AAttrLight)obj;
-			float value = light.ADDBFB;
+			float value = light.AddBFB;
 			LuaDLL.lua_pushnumber(luaState, value);
 			return 1;
 		}
@@ -407,7 +407,7 @@ public class AAttrLightWrap
 		{
 			obj = ToLua.ToObject(luaState, 1);
 			global::AAttrLight light = (global::AAttrLight)obj;
-			float baseV = light.baseV;
+			float baseV = light.BaseV;
 			LuaDLL.lua_pushnumber(luaState, baseV);
 			return 1;
 		}
