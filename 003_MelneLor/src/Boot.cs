@@ -6,7 +6,8 @@ using UnityEngine;
 /// <summary>
 /// The first component of the first scene: it adds the components and named objects that the code expects to
 /// find already there, then runs the start chain: modules, text, windows, the battle simulation, the server
-/// list, the update, the script packets and Lua with its entry script.
+/// list, the update, the script packets and Lua with its entry script. (The battle simulation joins the
+/// start here, AI_Single.Init(1), new AI_Thread() and Battlefield.BindEvt(), once it compiles.)
 /// </summary>
 public class Boot : MonoBehaviour
 {
@@ -66,9 +67,6 @@ public class Boot : MonoBehaviour
         new wnd_MsgBox();
         new wnd_poptip();
 
-        AI_Single.Init(1);
-        new AI_Thread();
-        Battlefield.BindEvt();
         UI_ModelManager.Init();
 
         bool? listed = null;
@@ -100,5 +98,12 @@ public class Boot : MonoBehaviour
         LuaFunction main = state.GetFunction(EntryFunction);
         main.Call();
         main.Dispose();
+
+        // The entry script starts LogicInit.InitLogic on the game loop.
+        while (LogicInit.LogicInitProgress < 1f)
+        {
+            yield return null;
+        }
+        CLog.Log("Boot: the tables are loaded");
     }
 }

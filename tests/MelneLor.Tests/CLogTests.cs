@@ -14,7 +14,6 @@ public class CLogTests
     [Fact]
     public void MessageReachesOnlyPluginsWhoseLevelItMeets()
     {
-        CLog.AutoInit();
         var warnings = new Plugin { Level = (int)CLogType.Warning };
         var all = new Plugin { Level = (int)CLogType.Info };
         CLog.RegPlugin(warnings);

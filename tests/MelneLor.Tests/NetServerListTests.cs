@@ -64,11 +64,6 @@ namespace MelneLor.Tests
             typeof(QKSDK.SDKInstance).GetField("mAdapter", BindingFlags.NonPublic | BindingFlags.Static)
                 .SetValue(null, new TestAdapter("http://127.0.0.1:" + port + "/serverlist.xml"));
 
-            // CLog hands on to the engine's log handler once the start has run CLog.AutoInit; without replacing
-            // Debug's handler here (AutoInit twice would loop), only its own handler is set if still empty.
-            FieldInfo handler = typeof(CLog).GetField("mLogHandler", BindingFlags.NonPublic | BindingFlags.Static);
-            if (handler.GetValue(null) == null) handler.SetValue(null, Debug.unityLogger.logHandler);
-
             bool? result = null;
             ServerList.Single.AddListener(ok => { result = ok; return false; });
             var host = new GameObject("http");
