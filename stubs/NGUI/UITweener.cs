@@ -36,10 +36,11 @@ public abstract class UITweener : MonoBehaviour
 
     public float tweenFactor { get { return mFactor; } set { mFactor = Mathf.Clamp01(value); } }
 
+    /// Shows the starting value at once; the first step comes with the first Update.
     protected virtual void Start()
     {
         if (!mStarted) { mStarted = true; mDelayLeft = delay; }
-        Update();
+        Sample(mFactor, false);
     }
 
     protected virtual void Update()
@@ -88,7 +89,7 @@ public abstract class UITweener : MonoBehaviour
         mAmountPerDelta = Mathf.Abs(amountPerDelta);
         if (!forward) mAmountPerDelta = -mAmountPerDelta;
         if (!enabled) { enabled = true; mStarted = false; }
-        Update();
+        Sample(mFactor, false);
     }
 
     /// Back to the start of the played direction, shown at once.

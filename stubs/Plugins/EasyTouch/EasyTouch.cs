@@ -10,15 +10,32 @@ public class EasyTouch : MonoBehaviour
 {
     public delegate void TouchHandler(Gesture gesture);
 
-    public static event TouchHandler On_TouchDown;
-    public static event TouchHandler On_TouchUp;
-    public static event TouchHandler On_TouchDown2Fingers;
-    public static event TouchHandler On_TouchUp2Fingers;
-    public static event TouchHandler On_PinchIn;
-    public static event TouchHandler On_PinchOut;
+    static TouchHandler s_TouchDown, s_TouchUp, s_TouchDown2Fingers, s_TouchUp2Fingers, s_PinchIn, s_PinchOut;
+    static EasyTouch s_Instance;
+
+    // Subscribing makes sure a reading component exists (on a hidden "[EasyTouch]" object when the scene has none).
+    public static event TouchHandler On_TouchDown { add { Ensure(); s_TouchDown += value; } remove { s_TouchDown -= value; } }
+    public static event TouchHandler On_TouchUp { add { Ensure(); s_TouchUp += value; } remove { s_TouchUp -= value; } }
+    public static event TouchHandler On_TouchDown2Fingers { add { Ensure(); s_TouchDown2Fingers += value; } remove { s_TouchDown2Fingers -= value; } }
+    public static event TouchHandler On_TouchUp2Fingers { add { Ensure(); s_TouchUp2Fingers += value; } remove { s_TouchUp2Fingers -= value; } }
+    public static event TouchHandler On_PinchIn { add { Ensure(); s_PinchIn += value; } remove { s_PinchIn -= value; } }
+    public static event TouchHandler On_PinchOut { add { Ensure(); s_PinchOut += value; } remove { s_PinchOut -= value; } }
 
     static Gesture s_Finger1 = new Gesture();
     static Gesture s_Finger2 = new Gesture();
+
+    static void Ensure()
+    {
+        if (s_Instance != null) return;
+        GameObject go = new GameObject("[EasyTouch]");
+        Object.DontDestroyOnLoad(go);
+        go.AddComponent<EasyTouch>();
+    }
+
+    void Awake()
+    {
+        if (s_Instance == null) s_Instance = this;
+    }
 
     int mLastCount;
     Vector2 mStart;
@@ -53,13 +70,14 @@ public class EasyTouch : MonoBehaviour
 
     void Update()
     {
+        if (s_Instance != this) return;
         List<Vector2> fingers = ReadFingers();
         int count = fingers.Count;
 
-        if (mLastCount == 1 && count != 1 && On_TouchUp != null)
-            On_TouchUp(new Gesture { touchCount = 1, position = mLast, startPosition = mStart });
-        if (mLastCount >= 2 && count < 2 && On_TouchUp2Fingers != null)
-            On_TouchUp2Fingers(new Gesture { touchCount = 2, position = mLast, startPosition = mStart });
+        if (mLastCount == 1 && count != 1 && s_TouchUp != null)
+            s_TouchUp(new Gesture { touchCount = 1, position = mLast, startPosition = mStart });
+        if (mLastCount >= 2 && count < 2 && s_TouchUp2Fingers != null)
+            s_TouchUp2Fingers(new Gesture { touchCount = 2, position = mLast, startPosition = mStart });
 
         if (count == 1)
         {
@@ -67,7 +85,7 @@ public class EasyTouch : MonoBehaviour
             if (mLastCount != 1) { mStart = pos; mLast = pos; }
             Gesture g = new Gesture { touchCount = 1, position = pos, startPosition = mStart, deltaPosition = pos - mLast };
             mLast = pos;
-            if (On_TouchDown != null) On_TouchDown(g);
+            if (s_TouchDown != null) s_TouchDown(g);
         }
         else if (count >= 2)
         {
@@ -78,12 +96,12 @@ public class EasyTouch : MonoBehaviour
             if (mLastCount < 2) { mStart = center; mLast = center; mLastDistance = distance; }
             Gesture g = new Gesture { touchCount = count, position = center, startPosition = mStart, deltaPosition = center - mLast };
             mLast = center;
-            if (On_TouchDown2Fingers != null) On_TouchDown2Fingers(g);
+            if (s_TouchDown2Fingers != null) s_TouchDown2Fingers(g);
             float pinch = distance - mLastDistance;
             mLastDistance = distance;
             Gesture p = new Gesture { touchCount = count, position = center, startPosition = mStart, deltaPinch = Mathf.Abs(pinch) };
-            if (pinch < 0f && On_PinchIn != null) On_PinchIn(p);
-            else if (pinch > 0f && On_PinchOut != null) On_PinchOut(p);
+            if (pinch < 0f && s_PinchIn != null) s_PinchIn(p);
+            else if (pinch > 0f && s_PinchOut != null) s_PinchOut(p);
         }
         mLastCount = count;
     }
