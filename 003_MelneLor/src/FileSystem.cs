@@ -457,8 +457,6 @@ public class FileSystem
             case RuntimePlatform.Android:
             case RuntimePlatform.IPhonePlayer:
             case RuntimePlatform.WebGLPlayer:
-            case RuntimePlatform.LinuxPlayer:
-            case RuntimePlatform.LinuxEditor:
                 return string.Format("file://{0}", path);
             default:
                 return path;

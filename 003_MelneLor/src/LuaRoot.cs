@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using static ULDebug;
 using LuaInterface;
 using System.IO;
 using UnityEngine;
@@ -162,7 +161,7 @@ public class LuaRoot
     {
         if (!m_LuaCMFactorys.ContainsKey(scriptFile))
         {
-            Log.Invoke(string.Format("未更新组件 {0}，组件不在缓存中", scriptFile));
+            ULDebug.Log.Invoke(string.Format("未更新组件 {0}，组件不在缓存中", scriptFile));
             return;
         }
         var cmf = m_LuaCMFactorys[scriptFile];
