@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using static ULDebug;
 using LuaInterface;
 using System.IO;
 using UnityEngine;
