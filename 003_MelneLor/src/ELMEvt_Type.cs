@@ -1,5 +1,6 @@
 /// <summary>
-/// Lesson trigger events (QY2LessonManager.OnLessonEvt...).
+/// Lesson trigger events (LessonInfo.EventTrigger1). The lesson table code reads 2 as the stage
+/// won (GuanQia) and 15 as the story closed (JuQingClose).
 /// </summary>
 public enum ELMEvt_Type
 {
@@ -9,7 +10,7 @@ public enum ELMEvt_Type
     ELMET_LastFinish,
     ELMET_Camera,
     ELMET_OpenWnd,
-    ELMET_JuQingClose,
+    ELMET_CilckGK,
     ELMET_StartJuQing,
     ELMET_CharLvl,
     ELMET_Skill,
@@ -18,5 +19,5 @@ public enum ELMEvt_Type
     ELMET_LeftHero,
     ELMET_BattleCharge,
     ELMET_BuyHero,
-    ELMET_CilckGK
+    ELMET_JuQingClose
 }

@@ -25,7 +25,7 @@ public static class GameObjectExtension
         }
     }
 
-    public static Transform FindChild(GameObject obj, string objName) // 基于路径查找
+    public static Transform FindChild(this GameObject obj, string objName) // 基于路径查找
     {
         if (obj != null) 
         {
@@ -266,7 +266,7 @@ public static class GameObjectExtension
 		return obj;
 	}
 
-    public static GameObject InstantiateFromPreobj(UnityEngine.Object preObj, GameObject parent)
+    public static GameObject InstantiateFromPreobj(this UnityEngine.Object preObj, GameObject parent)
     {
         if (preObj == null)
         {

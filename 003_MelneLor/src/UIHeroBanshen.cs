@@ -37,7 +37,7 @@ internal class UIHeroBanshen : MonoBehaviour
             int heroid = m_SetID;
             bool isZhuanshen = m_SetIsZhuanshen;
             m_SetID = -1;
-            string newPackName = SData_Hero.Get(heroid).HeroBanshen;
+            string newPackName = ((HeroDataInfo)SData_Hero.Get(heroid)).HeroBanshen;
             Packet heroPacket = Packet.LoadPacket(newPackName);
             while (!heroPacket.Ready) { yield return null; }
             Texture texture = heroPacket.Load(newPackName + (isZhuanshen ? "_2" : "_1")) as Texture;

@@ -6,7 +6,7 @@ using UnityEngine;
 /// One live window: the object made from its prefab under its UIRoot, with the wndInfo it was
 /// registered with. WndManage keeps it by name from construction until Dispose.
 /// </summary>
-public class Wnd : IDisposable
+public partial class Wnd : IDisposable
 {
     public const float DefaultDuration = 0.5f;
 
@@ -41,8 +41,6 @@ public class Wnd : IDisposable
     public bool IsNewInstance { get { return m_isNewInstance; } }
 
     public bool IsVisible { get { return m_isVisible; } }
-
-    public UIAudioFx AudioFx { get { return m_obj == null ? null : m_obj.GetComponent<UIAudioFx>(); } }
 
     public GameObject GetGameObject()
     {

@@ -1,0 +1,7 @@
+/// <summary>
+/// A guild-war player's property that a ClsProp changes.
+/// </summary>
+public enum EPlayerProp
+{
+    None
+}

@@ -1,0 +1,130 @@
+using System;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// Windows and recolouring through the game's own code. The windows come from
+/// their prefabs in the stand-in bundles (StreamingAssets/pack_res/rom_share), loaded by WndManage
+/// on the frame loop under the scene's UIRoot.
+/// </summary>
+[Collection("Engine")]
+public class UiTests
+{
+    static void Frames(int n)
+    {
+        for (int i = 0; i < n; i++) EngineLoop.RunFrame(0.05f);
+    }
+
+    static void FramesUntil(Func<bool> done)
+    {
+        for (int i = 0; i < 400 && !done(); i++) EngineLoop.RunFrame(0.05f);
+        Assert.True(done());
+    }
+
+    static bool s_TimeLine;
+
+    static void EnsureUIRoot()
+    {
+        if (GameLoop.Single == null) new GameObject("GameLoop").AddComponent<GameLoop>();
+        // The timers' clock, as Module_U3DEX.Init registers it at start.
+        if (!s_TimeLine) GameLoop.RegUpdate(MonoEX.TimeLine.Single.Update);
+        s_TimeLine = true;
+        FileSystem.InitSystemPath();
+        // A packet read from StreamingAssets is copied to the Dyn path; drop that copy so this
+        // build's prefabs are read.
+        if (Packet.GetPacket("rom_share") == null) FileSystem.DeleteFile("pack_res/rom_share");
+        if (GameObject.Find("UIRoot") == null) new GameObject("UIRoot");
+    }
+
+    [Fact]
+    public void MsgBox_ShowsTheMessageWithTwoButtons_AndCallsBackWithTheButtonPressed()
+    {
+        EnsureUIRoot();
+        wnd_MsgBox box = new wnd_MsgBox();
+        int pressed = 0;
+        box.SetTitle("Title");
+        box.ShowMsgBox("Leave the game?", "Stay", "Leave", r => pressed = r);
+        FramesUntil(() => box.Instance != null && box.Instance.IsVisible);
+        Frames(1);
+
+        Wnd wnd = box.Instance;
+        Assert.Same(wnd, WndManage.Single._GetWnd("ui_msgbox"));
+        Assert.Same(GameObject.Find("UIRoot").transform, wnd.GetGameObject().transform.parent);
+        Assert.Equal("Leave the game?", wnd.FindWidget("msg").GetComponent<UILabel>().text);
+        Assert.Equal("Title", wnd.FindWidget("title_bg/txt").GetComponent<UILabel>().text);
+        Assert.Equal("Stay", wnd.FindWidget("btLabel1").GetComponent<UILabel>().text);
+        Assert.Equal("Leave", wnd.FindWidget("btLabel2").GetComponent<UILabel>().text);
+        Assert.True(wnd.FindWidget("btn1").activeSelf);
+
+        UICamera.Notify(wnd.FindWidget("btn2"), "OnClick", null);
+        Assert.Equal(2, pressed);
+        Assert.False(box.IsVisible);
+        Frames(20);
+        Assert.False(WndManage.Single.IsShow("ui_msgbox"));
+        Assert.False(wnd.GetGameObject().activeSelf);
+
+        // Shown again, with one button only: the first is hidden and its press reports 1 from back.
+        box.ShowMsgBox("Saved", "", "OK", r => pressed = r);
+        FramesUntil(() => box.IsVisible && wnd.IsVisible);
+        Frames(1);
+        Assert.False(wnd.FindWidget("btn1").activeSelf);
+        Assert.Equal(new Vector3(0, -90, 0), wnd.FindWidget("btn2").transform.localPosition);
+        UICamera.Notify(wnd.FindWidget("back_btn"), "OnClick", null);
+        Assert.Equal(1, pressed);
+    }
+
+    [Fact]
+    public void Poptip_PopsAMessageThatRisesAndFades()
+    {
+        EnsureUIRoot();
+        wnd_poptip tip = new wnd_poptip();
+        FramesUntil(() => tip.Instance != null && tip.Instance.IsVisible);
+
+        tip.PopMsg("Not enough gold", Color.red);
+        GameObject template = tip.Instance.FindWidget("item");
+        Transform parent = template.transform.parent;
+        GameObject popped = null;
+        for (int i = 0; i < parent.childCount; i++)
+        {
+            GameObject child = parent.GetChild(i).gameObject;
+            if (child != template && child.activeSelf && child.GetComponentInChildren<UILabel>() != null) popped = child;
+        }
+        Assert.NotNull(popped);
+        UILabel label = popped.GetComponentInChildren<UILabel>();
+        Assert.Equal("Not enough gold", label.text);
+        Assert.Equal(Color.red, label.color);
+        // The same text again only restarts the tip's clock.
+        Assert.True(tip.IsSameItem("Not enough gold"));
+
+        // After 1.5 s (of frame time) it rises toward "hidepos" while it fades out.
+        float startY = popped.transform.localPosition.y;
+        Frames(20);
+        Assert.Equal(startY, popped.transform.localPosition.y);
+        Frames(30);
+        Assert.True(popped.transform.localPosition.y > startY);
+        Assert.True(popped.GetComponent<UIWidget>().alpha < 1f);
+    }
+
+    [Fact]
+    public void ModifyTex_RecoloursTheRegionsPixels_FadingItsEdge()
+    {
+        // A 12x12 picture: black all round, a pure blue 4x4 square in the middle (region id 5).
+        Texture2D tex = new Texture2D(12, 12);
+        for (int y = 0; y < 12; y++)
+            for (int x = 0; x < 12; x++)
+                tex.SetPixel(x, y, x >= 4 && x < 8 && y >= 4 && y < 8 ? Color.blue : Color.black);
+        Texture2D target = new Texture2D(12, 12);
+
+        ModifyTex.Single.InitAll(tex, target, 5, 3, 0, 1);
+        ModifyTex.Single.StartCalcAll();
+
+        // Inside the region the picture turns transparent; outside it stays opaque far away and
+        // fades in towards the region's edge.
+        Assert.Equal(0f, target.GetPixel(5, 5).a);
+        Assert.Equal(Color.blue.b, target.GetPixel(5, 5).b);
+        Assert.Equal(1f, target.GetPixel(0, 0).a);
+        float nearEdge = target.GetPixel(3, 5).a;
+        Assert.InRange(nearEdge, 0.01f, 0.99f);
+        Assert.True(target.GetPixel(2, 5).a > nearEdge);
+    }
+}
