@@ -365,7 +365,7 @@ public class CharacterManager : MonoBehaviour
 
                 MainModelMoveAudioEffect(anim);
                 m_CurrentAnimationName = anim;
-                MFAModelRender m_pRender = m_curPlayerObj.Obj.GetComponent<MFAModelRender>();
+                MARender m_pRender = m_curPlayerObj.Obj.GetComponent<MARender>();
                 // When the MFA renderer is enabled it takes precedence. Otherwise the object must
                 // carry an MARender, or this throws.
                 if (m_pRender.enabled)
@@ -373,7 +373,7 @@ public class CharacterManager : MonoBehaviour
                     m_pRender.SetLostTime(0.0f);
                     m_pRender.SetClip(anim);
                     m_pRender.IsLoop = true;
-                    m_pRender.speedScale = 1;
+                    m_pRender.SpeedScale = 1;
                     return;
                 }
                 MARender render = m_curPlayerObj.Obj.GetComponent<MARender>();

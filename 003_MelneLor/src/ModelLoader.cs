@@ -213,7 +213,7 @@ public class ModelLoader : MonoBehaviour
     {
         if (obj != null)
         {
-            MFAModelRender mxRender = obj.GetComponent<MFAModelRender>();
+            MARender mxRender = obj.GetComponent<MARender>();
             if (mxRender != null)
             {
                 if (mxRender.enabled)
@@ -221,7 +221,7 @@ public class ModelLoader : MonoBehaviour
                     mxRender.SetLostTime(0.0f);
                     mxRender.SetClip(anim);
                     mxRender.IsLoop = true;
-                    mxRender.speedScale = 1.0f;
+                    mxRender.SpeedScale = 1.0f;
                 }
                 else
                 {
@@ -232,7 +232,7 @@ public class ModelLoader : MonoBehaviour
                 }
             }
             else
-                UnityEngine.Debug.LogError("ModelLoader SetAnimation MFAModelRender is null by object name is " + obj.name);
+                UnityEngine.Debug.LogError("ModelLoader SetAnimation MARender is null by object name is " + obj.name);
         }
     }
 

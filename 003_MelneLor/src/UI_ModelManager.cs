@@ -98,7 +98,7 @@ public class UI_ModelManager  {
 		}
 		else
 		{
-			var r=reObj.GetComponent<MFAModelRender>();
+			var r=reObj.GetComponent<MARender>();
 			r.MeshPackName = cmeshObj.meshObj.PlayInfo.DisplayName+"_ri";
 			r.TexturePackName = cmeshObj.meshObj.PlayInfo.DisplayName+"_t";
 			r.Init(true,false);
