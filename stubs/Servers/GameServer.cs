@@ -119,8 +119,11 @@ namespace Servers
 
         void OnControl(Link link, byte[] body)
         {
+            // QKNodeClient writes its control messages as a keyed QK-JSON array ["n":"_cl",...].
+            var arr = new QK_JsonValue_Array();
+            arr.Parse(Encoding.UTF8.GetString(body));
             var m = new QK_JsonValue_Map();
-            m.Parse(Encoding.UTF8.GetString(body));
+            foreach (var kv in arr) m.addValue(kv.Key, kv.Value);
             var reply = new QK_JsonValue_Map();
             switch (m.StrValue("n"))
             {
