@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
+using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 
@@ -17,7 +18,7 @@ namespace Servers
         /// <summary>Stats queries and crash reports, in arrival order.</summary>
         public List<string> Received { get; } = new List<string>();
 
-        readonly List<HttpListener> mListeners = new List<HttpListener>();
+        readonly List<TcpListener> mListeners = new List<TcpListener>();
 
         public static LoopbackServers Start(ServerSettings settings)
         {
@@ -35,7 +36,7 @@ namespace Servers
 
         public void Stop()
         {
-            foreach (var l in mListeners) l.Close();
+            foreach (var l in mListeners) l.Stop();
             mListeners.Clear();
             Game.Stop();
         }
@@ -53,33 +54,65 @@ namespace Servers
             servers.Stop();
         }
 
+        /// <summary>
+        /// A plain HTTP/1.1 listener on the loopback address (one request a connection). The client names the game's
+        /// host in its Host header (account.example, ...), which a host-bound HttpListener would refuse.
+        /// </summary>
         void Listen(int port, Func<string, byte[], string> handler)
         {
-            var listener = new HttpListener();
-            listener.Prefixes.Add(string.Format("http://{0}:{1}/", Settings.Host, port));
+            var listener = new TcpListener(IPAddress.Parse(Settings.Host), port);
             listener.Start();
             mListeners.Add(listener);
             new Thread(() =>
             {
-                while (listener.IsListening)
+                while (true)
                 {
-                    HttpListenerContext ctx;
-                    try { ctx = listener.GetContext(); }
+                    TcpClient c;
+                    try { c = listener.AcceptTcpClient(); }
                     catch (Exception) { return; }
-                    byte[] body;
-                    using (var ms = new MemoryStream()) { ctx.Request.InputStream.CopyTo(ms); body = ms.ToArray(); }
-                    string answer;
-                    int status = 200;
-                    try { answer = handler(ctx.Request.Url.PathAndQuery, body); }
-                    catch (Exception ex) { answer = ex.Message; status = 400; }
-                    if (answer == null) { answer = "not found"; status = 404; }
-                    byte[] buff = Encoding.UTF8.GetBytes(answer);
-                    ctx.Response.StatusCode = status;
-                    ctx.Response.ContentLength64 = buff.Length;
-                    try { ctx.Response.OutputStream.Write(buff, 0, buff.Length); ctx.Response.Close(); }
-                    catch (Exception) { }
+                    ThreadPool.QueueUserWorkItem(_ => Serve(c, handler));
                 }
             }) { IsBackground = true, Name = "Servers:" + port }.Start();
+        }
+
+        static void Serve(TcpClient c, Func<string, byte[], string> handler)
+        {
+            using (c)
+            {
+                try
+                {
+                    NetworkStream stream = c.GetStream();
+                    var head = new List<byte>();
+                    while (head.Count < 4 || head[head.Count - 4] != '\r' || head[head.Count - 3] != '\n' || head[head.Count - 2] != '\r' || head[head.Count - 1] != '\n')
+                    {
+                        int b = stream.ReadByte();
+                        if (b < 0) return;
+                        head.Add((byte)b);
+                    }
+                    string[] lines = Encoding.ASCII.GetString(head.ToArray()).Split(new[] { "\r\n" }, StringSplitOptions.None);
+                    string path = lines[0].Split(' ')[1];
+                    int length = 0;
+                    foreach (string line in lines)
+                        if (line.StartsWith("Content-Length:", StringComparison.OrdinalIgnoreCase)) length = int.Parse(line.Substring(15).Trim());
+                    byte[] body = new byte[length];
+                    for (int got = 0; got < length; )
+                    {
+                        int n = stream.Read(body, got, length - got);
+                        if (n <= 0) return;
+                        got += n;
+                    }
+                    string answer;
+                    string status = "200 OK";
+                    try { answer = handler(path, body); }
+                    catch (Exception ex) { answer = ex.Message; status = "400 Bad Request"; }
+                    if (answer == null) { answer = "not found"; status = "404 Not Found"; }
+                    byte[] buff = Encoding.UTF8.GetBytes(answer);
+                    byte[] header = Encoding.ASCII.GetBytes(string.Format("HTTP/1.1 {0}\r\nContent-Type: text/plain; charset=utf-8\r\nContent-Length: {1}\r\nConnection: close\r\n\r\n", status, buff.Length));
+                    stream.Write(header, 0, header.Length);
+                    stream.Write(buff, 0, buff.Length);
+                }
+                catch (Exception ex) { Console.WriteLine("http: " + ex.Message); }
+            }
         }
 
         string Url(int port) { return string.Format("http://{0}:{1}", Settings.Host, port); }

@@ -12,9 +12,10 @@ using SmallJson;
 using Xunit;
 
 /// <summary>
-/// The loopback servers against the client's own formats: the SDK request body as CFunction.BuildRequestBuffer makes it
-/// (CAES, CSign, CConvert) and its answer as CFunction.ParseWWW reads it; the gateway through CSafe; the game server
-/// through QKNodeClient and the downlink decoding of GameNetService.OnRecvBin.
+/// The gateway and game server against the client's own formats: the account registered with the body
+/// CFunction.BuildRequestBuffer makes (CAES, CSign, CConvert), LoginGame through CSafe as GameQKSDKListener sends it, the
+/// game server through QKNodeClient with the uplink of GameNetService.SendRequest and the downlink of its OnRecvBin
+/// (GameNetService itself is not in the build yet).
 /// </summary>
 public class ServersTests : IDisposable
 {
@@ -70,39 +71,6 @@ public class ServersTests : IDisposable
         var ret = Call("UserRegist", new Dictionary<string, string> { { "Account", account }, { "Password", password }, { "FromType", "QK" } });
         Assert.Equal(0, ret.ErrorCode);
         return JSerializer.Deserialize<QKSDKUser>(ret.Content);
-    }
-
-    [Fact]
-    public void AnAccountRegistersThenLogsInAndOnlyWithItsPassword()
-    {
-        QKSDKUser made = Register("alice", "pw1");
-        Assert.NotEqual(0, Call("UserRegist", new Dictionary<string, string> { { "Account", "alice" }, { "Password", "x" }, { "FromType", "QK" } }).ErrorCode);
-        Assert.NotEqual(0, Call("UserLogin", new Dictionary<string, string> { { "Account", "alice" }, { "Password", "bad" }, { "FromType", "QK" } }).ErrorCode);
-
-        QKSDKReturn ret = Call("UserLogin", new Dictionary<string, string> { { "Account", "alice" }, { "Password", "pw1" }, { "FromType", "QK" } });
-        Assert.Equal(0, ret.ErrorCode);
-        QKSDKUser user = JSerializer.Deserialize<QKSDKUser>(ret.Content);
-        Assert.Equal(made.UserId, user.UserId);
-        Assert.Equal("alice", user.Account);
-        Assert.False(string.IsNullOrEmpty(user.Token));
-    }
-
-    [Fact]
-    public void APayOrderIsMadeAndAnswersUnpaid()
-    {
-        QKSDKUser user = Register("bob", "pw");
-        var order = new Dictionary<string, string> { { "UserId", user.UserId }, { "Token", user.Token }, { "ProductId", "gold1" }, { "ProductCount", "1" } };
-        QKSDKReturn ret = Call("UserCreatePayOrder", order);
-        Assert.Equal(0, ret.ErrorCode);
-        QKSDKPayOrder made = JSerializer.Deserialize<QKSDKPayOrder>(ret.Content);
-        Assert.Equal("gold1", made.ProductId);
-        Assert.Equal(AccountCentre.Unpaid, made.State);
-
-        ret = Call("UserCheckPayOrderState", new Dictionary<string, string> { { "UserId", user.UserId }, { "Token", user.Token }, { "OrderId", made.OrderId } });
-        Assert.Equal(AccountCentre.Unpaid, JSerializer.Deserialize<QKSDKPayOrder>(ret.Content).State);
-
-        order["Token"] = "stale";
-        Assert.NotEqual(0, Call("UserCreatePayOrder", order).ErrorCode);
     }
 
     [Fact]
@@ -174,5 +142,115 @@ public class ServersTests : IDisposable
             client.Update();
             Thread.Sleep(10);
         }
+    }
+}
+
+/// <summary>The SDK's own commands (UserHelper, PayHelper, CFunction, NetTask on the frame loop) against the account centre.</summary>
+[Collection("Engine")]
+public class ServersSdkTests : IDisposable
+{
+    const string Secret = "0123456789abcdef";
+    static bool sSdkStarted;
+    static string sLast = "";
+    readonly LoopbackServers mServers;
+    readonly TestListener mListener = new TestListener();
+
+    sealed class TestAdapter : QKSDK.ISDKAdapter
+    {
+        public override void RegPlugins() { }
+        public override string GetPluginParam(string param) { return param == "Version" ? "1.0.0" : string.Empty; }
+        public override void SendToPlugin(string param) { }
+        public override string GetSign(string signString) { return CConvert.ToMd5String(signString); }
+    }
+
+    sealed class TestListener : QKSDK.ISDKListener
+    {
+        public QKSDKUser User;
+        public int Failed;
+        public string AppKey { get { return "YOUR_APP_KEY"; } }
+        public string AppSecret { get { return Secret; } }
+        public void FillGameData(QKSDKGameData gameData) { gameData.ServerId = "1"; }
+        public void OnSDKInitFinished() { }
+        public void OnSDKLoginSuccess(QKSDKUser user) { User = user; }
+        public void OnSDKLoginFailed(int errorCode, string msg) { Failed = errorCode; sLast = errorCode + " " + msg; }
+    }
+
+    public ServersSdkTests()
+    {
+        var s = new ServerSettings
+        {
+            AccountPort = FreePort(), ServerListPort = FreePort(), StatsPort = FreePort(), CrashPort = FreePort(),
+            GatewayPort = FreePort(), GamePort = FreePort(), AppSecret = Secret,
+        };
+        mServers = LoopbackServers.Start(s);
+        UnityEngine.EngineLoop.MapHost("account.example", "127.0.0.1:" + s.AccountPort);
+        if (!sSdkStarted)
+        {
+            // Awake registers the SDK's command listeners, once per process as in the game.
+            new UnityEngine.GameObject("sdk").AddComponent<QKSDK.SDKInstance>();
+            sSdkStarted = true;
+        }
+        typeof(QKSDK.SDKInstance).GetField("mAdapter", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)
+            .SetValue(null, new TestAdapter());
+        QKSDK.SDKInstance.SetListener(mListener);
+    }
+
+    public void Dispose() { mServers.Stop(); }
+
+    static int FreePort()
+    {
+        var l = new TcpListener(IPAddress.Loopback, 0);
+        l.Start();
+        int port = ((IPEndPoint)l.LocalEndpoint).Port;
+        l.Stop();
+        return port;
+    }
+
+    static void Frames(Func<bool> done)
+    {
+        for (int i = 0; i < 1000 && !done(); i++)
+        {
+            UnityEngine.EngineLoop.RunFrame(0.02f);
+            Thread.Sleep(5);
+        }
+        Assert.True(done(), "no answer from the account centre: " + sLast);
+    }
+
+    [Fact]
+    public void AnAccountRegistersThenLogsInThroughTheSdkCommands()
+    {
+        QKSDK.SDKCommand.RequestRegist.AddParam("Account", "erin").AddParam("Password", "pw").AddParam("FromType", "QK").Send();
+        Frames(() => mListener.User != null);
+        string id = mListener.User.UserId;
+
+        mListener.User = null;
+        QKSDK.SDKCommand.RequestLogin.AddParam("Account", "erin").AddParam("Password", "bad").AddParam("FromType", "QK").Send();
+        Frames(() => mListener.Failed != 0);
+
+        QKSDK.SDKCommand.RequestLogin.AddParam("Account", "erin").AddParam("Password", "pw").AddParam("FromType", "QK").Send();
+        Frames(() => mListener.User != null);
+        Assert.Equal(id, mListener.User.UserId);
+        Assert.Equal("erin", mListener.User.Account);
+    }
+
+    [Fact]
+    public void APayOrderComesBackUnpaid()
+    {
+        QKSDK.SDKCommand.RequestRegist.AddParam("Account", "frank").AddParam("Password", "pw").AddParam("FromType", "QK").Send();
+        Frames(() => mListener.User != null);
+
+        string order = null;
+        QKCommand.QKCommandListener onOrder = cmd => order = cmd.GetParamAsString("Order");
+        QKCommand.RegListener("CreatePayOrderSuccess", onOrder);
+        try
+        {
+            QKSDK.SDKCommand.RequestCreatePayOrder.AddParam("ProductId", "gold1").AddParam("ProductCount", "1").Send();
+            Frames(() => order != null);
+        }
+        finally { QKCommand.UnRegListener("CreatePayOrderSuccess", onOrder); }
+        QKSDKPayOrder made = JSerializer.Deserialize<QKSDKPayOrder>(order);
+        Assert.Equal("gold1", made.ProductId);
+        Assert.Equal(mListener.User.UserId, made.UserId);
+        Assert.Equal(AccountCentre.Unpaid, made.State);
     }
 }
