@@ -28,6 +28,8 @@ namespace Servers
         public string AppVersion { get; set; } = "1.0.0";
         public string PacketVersion { get; set; } = "1";
         public string LogFolder { get; set; } = "servers_log";
+        /// <summary>Folder of packets (pack_res/..., pack_script/...) served as the hot-update resources.</summary>
+        public string ResourceFolder { get; set; } = "";
 
         public static ServerSettings Load(string path)
         {

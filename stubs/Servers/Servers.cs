@@ -15,6 +15,7 @@ namespace Servers
         public ServerSettings Settings { get; private set; }
         public AccountCentre Accounts { get; private set; }
         public GameServer Game { get; private set; }
+        public ResourceFolder Resources { get; private set; }
         /// <summary>Stats queries and crash reports, in arrival order.</summary>
         public List<string> Received { get; } = new List<string>();
 
@@ -25,11 +26,12 @@ namespace Servers
             var s = new LoopbackServers { Settings = settings };
             s.Accounts = new AccountCentre(settings);
             s.Game = new GameServer(settings) { CheckUser = s.Accounts.CheckToken };
+            s.Resources = new ResourceFolder(settings.ResourceFolder);
             s.Listen(settings.ServerListPort, s.OnServerList);
-            s.Listen(settings.AccountPort, s.Accounts.Handle);
-            s.Listen(settings.StatsPort, s.OnStats);
-            s.Listen(settings.CrashPort, s.OnCrash);
-            s.Listen(settings.GatewayPort, s.OnGateway);
+            s.Listen(settings.AccountPort, Text(s.Accounts.Handle));
+            s.Listen(settings.StatsPort, Text(s.OnStats));
+            s.Listen(settings.CrashPort, Text(s.OnCrash));
+            s.Listen(settings.GatewayPort, Text(s.OnGateway));
             s.Game.Start();
             return s;
         }
@@ -58,7 +60,7 @@ namespace Servers
         /// A plain HTTP/1.1 listener on the loopback address (one request a connection). The client names the game's
         /// host in its Host header (account.example, ...), which a host-bound HttpListener would refuse.
         /// </summary>
-        void Listen(int port, Func<string, byte[], string> handler)
+        void Listen(int port, Func<string, byte[], byte[]> handler)
         {
             var listener = new TcpListener(IPAddress.Parse(Settings.Host), port);
             listener.Start();
@@ -75,7 +77,7 @@ namespace Servers
             }) { IsBackground = true, Name = "Servers:" + port }.Start();
         }
 
-        static void Serve(TcpClient c, Func<string, byte[], string> handler)
+        static void Serve(TcpClient c, Func<string, byte[], byte[]> handler)
         {
             using (c)
             {
@@ -101,12 +103,11 @@ namespace Servers
                         if (n <= 0) return;
                         got += n;
                     }
-                    string answer;
+                    byte[] buff;
                     string status = "200 OK";
-                    try { answer = handler(path, body); }
-                    catch (Exception ex) { answer = ex.Message; status = "400 Bad Request"; }
-                    if (answer == null) { answer = "not found"; status = "404 Not Found"; }
-                    byte[] buff = Encoding.UTF8.GetBytes(answer);
+                    try { buff = handler(path, body); }
+                    catch (Exception ex) { buff = Encoding.UTF8.GetBytes(ex.Message); status = "400 Bad Request"; }
+                    if (buff == null) { buff = Encoding.UTF8.GetBytes("not found"); status = "404 Not Found"; }
                     byte[] header = Encoding.ASCII.GetBytes(string.Format("HTTP/1.1 {0}\r\nContent-Type: text/plain; charset=utf-8\r\nContent-Length: {1}\r\nConnection: close\r\n\r\n", status, buff.Length));
                     stream.Write(header, 0, header.Length);
                     stream.Write(buff, 0, buff.Length);
@@ -115,11 +116,22 @@ namespace Servers
             }
         }
 
+        static Func<string, byte[], byte[]> Text(Func<string, byte[], string> handler)
+        {
+            return (path, body) =>
+            {
+                string answer = handler(path, body);
+                return answer == null ? null : Encoding.UTF8.GetBytes(answer);
+            };
+        }
+
         string Url(int port) { return string.Format("http://{0}:{1}", Settings.Host, port); }
 
         /// <summary>The server list as ServerList parses it; the update and the one server point back at these stand-ins.</summary>
-        string OnServerList(string path, byte[] body)
+        byte[] OnServerList(string path, byte[] body)
         {
+            path = path.Split('?')[0];
+            if (path.StartsWith("/res/")) return Resources.Get(path.Substring(5));
             string ver = Settings.AppVersion.Replace(".", "0");
             var sb = new StringBuilder();
             sb.Append("<root>");
@@ -130,7 +142,7 @@ namespace Servers
             sb.AppendFormat("<servers><a id=\"{0}\" PointID=\"{1}\" name=\"{2}\" domain=\"{3}/LoginGame\" ver=\"{4}\" comp=\"equal\" state=\"1\" notice=\"\" StartTime=\"{5}\" MultPay=\"0\"/></servers>",
                 Settings.ServerId, Settings.PointID, SecurityElement(Settings.ServerName), Url(Settings.GatewayPort), ver, DateTime.Now.ToString("yyyy:MM:dd:HH:mm"));
             sb.Append("</root>");
-            return sb.ToString();
+            return Encoding.UTF8.GetBytes(sb.ToString());
         }
 
         static string SecurityElement(string s) { return System.Security.SecurityElement.Escape(s); }

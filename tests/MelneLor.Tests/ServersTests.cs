@@ -157,8 +157,9 @@ public class ServersSdkTests : IDisposable
 
     sealed class TestAdapter : QKSDK.ISDKAdapter
     {
+        public string ListUrl;
         public override void RegPlugins() { }
-        public override string GetPluginParam(string param) { return param == "Version" ? "1.0.0" : string.Empty; }
+        public override string GetPluginParam(string param) { return param == "Version" ? "1.0.0" : param == "ServerListUrl" ? ListUrl : string.Empty; }
         public override void SendToPlugin(string param) { }
         public override string GetSign(string signString) { return CConvert.ToMd5String(signString); }
     }
@@ -191,7 +192,8 @@ public class ServersSdkTests : IDisposable
             sSdkStarted = true;
         }
         typeof(QKSDK.SDKInstance).GetField("mAdapter", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)
-            .SetValue(null, new TestAdapter());
+            .SetValue(null, new TestAdapter { ListUrl = "http://serverlist.example/list.xml" });
+        UnityEngine.EngineLoop.MapHost("serverlist.example", "127.0.0.1:" + s.ServerListPort);
         QKSDK.SDKInstance.SetListener(mListener);
     }
 
@@ -213,7 +215,7 @@ public class ServersSdkTests : IDisposable
             UnityEngine.EngineLoop.RunFrame(0.02f);
             Thread.Sleep(5);
         }
-        Assert.True(done(), "no answer from the account centre: " + sLast);
+        Assert.True(done(), "no answer: " + sLast);
     }
 
     [Fact]
@@ -252,5 +254,29 @@ public class ServersSdkTests : IDisposable
         Assert.Equal("gold1", made.ProductId);
         Assert.Equal(mListener.User.UserId, made.UserId);
         Assert.Equal(AccountCentre.Unpaid, made.State);
+    }
+
+    [Fact]
+    public void TheServerListPointsTheGameAtTheGatewayAndTheResources()
+    {
+        // CLog hands on to the engine's log handler once the start has run CLog.AutoInit (as NetServerListTests does).
+        var handler = typeof(CLog).GetField("mLogHandler", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+        if (handler.GetValue(null) == null) handler.SetValue(null, UnityEngine.Debug.unityLogger.logHandler);
+        bool? result = null;
+        ServerList.Single.AddListener(ok => { result = ok; return false; });
+        var host = new UnityEngine.GameObject("http");
+        host.AddComponent<HttpService>();
+        try
+        {
+            ServerList.Single.Update();
+            Frames(() => result != null);
+        }
+        finally { UnityEngine.Object.Destroy(host); }
+
+        Assert.True(result);
+        ServerItem item = ServerList.Single.GetItmeFromPointId(mServers.Settings.PointID);
+        Assert.Equal("http://127.0.0.1:" + mServers.Settings.GatewayPort + "/LoginGame", item.EntryDomain);
+        Assert.Contains(ServerList.Single.ServerItemsArray, i => i.ServerId == mServers.Settings.ServerId);
+        Assert.Equal("http://127.0.0.1:" + mServers.Settings.ServerListPort + "/res", ServerList.Single.GetVersionConfig("any").ResourceUrl);
     }
 }
