@@ -25,10 +25,10 @@ public class ServersTests : IDisposable
 
     public ServersTests()
     {
+        int[] p = FreePorts();
         var s = new ServerSettings
         {
-            AccountPort = FreePort(), ServerListPort = FreePort(), StatsPort = FreePort(), CrashPort = FreePort(),
-            GatewayPort = FreePort(), GamePort = FreePort(), AppSecret = Secret,
+            AccountPort = p[0], ServerListPort = p[1], StatsPort = p[2], CrashPort = p[3], GatewayPort = p[4], GamePort = p[5], AppSecret = Secret,
             SceneEnterName_S = "enterS", SceneEnterName_X = "enterX", SceneGameName_S = "gameS", SceneGameName_X = "gameX",
         };
         mServers = LoopbackServers.Start(s);
@@ -36,13 +36,19 @@ public class ServersTests : IDisposable
 
     public void Dispose() { mServers.Stop(); mHttp.Dispose(); }
 
-    static int FreePort()
+    /// <summary>Six distinct free loopback ports: all are held until the last is picked.</summary>
+    internal static int[] FreePorts()
     {
-        var l = new TcpListener(IPAddress.Loopback, 0);
-        l.Start();
-        int port = ((IPEndPoint)l.LocalEndpoint).Port;
-        l.Stop();
-        return port;
+        var held = new List<TcpListener>();
+        for (int i = 0; i < 6; i++)
+        {
+            var l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            held.Add(l);
+        }
+        int[] ports = held.ConvertAll(l => ((IPEndPoint)l.LocalEndpoint).Port).ToArray();
+        held.ForEach(l => l.Stop());
+        return ports;
     }
 
     class PluginSign : CISignMethod { public string Sign(string str) { return CConvert.ToMd5String(str); } }
@@ -178,10 +184,10 @@ public class ServersSdkTests : IDisposable
 
     public ServersSdkTests()
     {
+        int[] p = ServersTests.FreePorts();
         var s = new ServerSettings
         {
-            AccountPort = FreePort(), ServerListPort = FreePort(), StatsPort = FreePort(), CrashPort = FreePort(),
-            GatewayPort = FreePort(), GamePort = FreePort(), AppSecret = Secret,
+            AccountPort = p[0], ServerListPort = p[1], StatsPort = p[2], CrashPort = p[3], GatewayPort = p[4], GamePort = p[5], AppSecret = Secret,
         };
         mServers = LoopbackServers.Start(s);
         UnityEngine.EngineLoop.MapHost("account.example", "127.0.0.1:" + s.AccountPort);
@@ -199,14 +205,6 @@ public class ServersSdkTests : IDisposable
 
     public void Dispose() { mServers.Stop(); }
 
-    static int FreePort()
-    {
-        var l = new TcpListener(IPAddress.Loopback, 0);
-        l.Start();
-        int port = ((IPEndPoint)l.LocalEndpoint).Port;
-        l.Stop();
-        return port;
-    }
 
     static void Frames(Func<bool> done)
     {
