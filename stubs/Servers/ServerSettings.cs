@@ -13,6 +13,8 @@ namespace Servers
         public int CrashPort { get; set; }
         public int GatewayPort { get; set; }
         public int GamePort { get; set; }
+        /// <summary>The guild-war fight server's UDP port; 0 starts none.</summary>
+        public int FightPort { get; set; }
         public string AppSecret { get; set; } = "";
         public byte[] SceneEnterID_S { get; set; } = new byte[0];
         public string SceneEnterName_S { get; set; } = "";

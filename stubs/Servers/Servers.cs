@@ -16,6 +16,7 @@ namespace Servers
         public AccountCentre Accounts { get; private set; }
         public GameServer Game { get; private set; }
         public ResourceFolder Resources { get; private set; }
+        public FightServer Fight { get; private set; }
         /// <summary>Stats queries and crash reports, in arrival order.</summary>
         public List<string> Received { get; } = new List<string>();
 
@@ -33,6 +34,11 @@ namespace Servers
             s.Listen(settings.CrashPort, Text(s.OnCrash));
             s.Listen(settings.GatewayPort, Text(s.OnGateway));
             s.Game.Start();
+            if (settings.FightPort > 0)
+            {
+                s.Fight = new FightServer(settings);
+                s.Fight.Start();
+            }
             return s;
         }
 
@@ -41,6 +47,7 @@ namespace Servers
             foreach (var l in mListeners) l.Stop();
             mListeners.Clear();
             Game.Stop();
+            if (Fight != null) Fight.Stop();
         }
 
         public static void Main(string[] args)
@@ -159,9 +166,18 @@ namespace Servers
             return "ok";
         }
 
+        /// <summary>Kept in memory, written to the console and appended to LogFolder/received.log.</summary>
         void Keep(string line)
         {
-            lock (Received) Received.Add(line);
+            lock (Received)
+            {
+                Received.Add(line);
+                if (!string.IsNullOrEmpty(Settings.LogFolder))
+                {
+                    Directory.CreateDirectory(Settings.LogFolder);
+                    File.AppendAllText(Path.Combine(Settings.LogFolder, "received.log"), DateTime.Now.ToString("s") + " " + line + Environment.NewLine);
+                }
+            }
             Console.WriteLine(line);
         }
 
