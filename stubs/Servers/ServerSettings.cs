@@ -15,6 +15,9 @@ namespace Servers
         public int GamePort { get; set; }
         /// <summary>The guild-war fight server's UDP port; 0 starts none.</summary>
         public int FightPort { get; set; }
+        /// <summary>The remote-log sink's TCP port (0: none, and the server list turns remote logging off) and the lowest CLogType it asks for.</summary>
+        public int LogPort { get; set; }
+        public int LogLevel { get; set; } = 3;
         public string AppSecret { get; set; } = "";
         public byte[] SceneEnterID_S { get; set; } = new byte[0];
         public string SceneEnterName_S { get; set; } = "";

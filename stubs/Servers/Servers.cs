@@ -17,6 +17,7 @@ namespace Servers
         public GameServer Game { get; private set; }
         public ResourceFolder Resources { get; private set; }
         public FightServer Fight { get; private set; }
+        public LogSink Log { get; private set; }
         /// <summary>Stats queries and crash reports, in arrival order.</summary>
         public List<string> Received { get; } = new List<string>();
 
@@ -34,6 +35,11 @@ namespace Servers
             s.Listen(settings.CrashPort, Text(s.OnCrash));
             s.Listen(settings.GatewayPort, Text(s.OnGateway));
             s.Game.Start();
+            if (settings.LogPort > 0)
+            {
+                s.Log = new LogSink(settings, s.Keep);
+                s.Log.Start();
+            }
             if (settings.FightPort > 0)
             {
                 s.Fight = new FightServer(settings);
@@ -48,6 +54,7 @@ namespace Servers
             mListeners.Clear();
             Game.Stop();
             if (Fight != null) Fight.Stop();
+            if (Log != null) Log.Stop();
         }
 
         public static void Main(string[] args)
@@ -143,7 +150,11 @@ namespace Servers
             var sb = new StringBuilder();
             sb.Append("<root>");
             sb.Append("<MaskTag><a p=\"Android\" tag=\"0\"/></MaskTag>");
-            sb.Append("<LogPlugins v=\"0\" closepd=\"0\"></LogPlugins>");
+            if (Settings.LogPort > 0)
+                sb.AppendFormat("<LogPlugins v=\"1\" closepd=\"0\"><a addr=\"{0}\" name=\"loopback\" zone=\"{1}\" id=\"\" port=\"{2}\" level=\"{3}\"/></LogPlugins>",
+                    Settings.Host, Settings.PointID, Settings.LogPort, Settings.LogLevel);
+            else
+                sb.Append("<LogPlugins v=\"0\" closepd=\"0\"></LogPlugins>");
             sb.AppendFormat("<update><a p=\"\" url=\"{0}/res\" url2=\"{0}/res\" code=\"0\" dlmsg=\"0\" v=\"{1}\" pv=\"{2}\" appurl=\"{0}/app\" unzipmsg=\"0\" luzmsg=\"0\"/></update>",
                 Url(Settings.ServerListPort), Settings.AppVersion, Settings.PacketVersion);
             sb.AppendFormat("<servers><a id=\"{0}\" PointID=\"{1}\" name=\"{2}\" domain=\"{3}/LoginGame\" ver=\"{4}\" comp=\"equal\" state=\"1\" notice=\"\" StartTime=\"{5}\" MultPay=\"0\"/></servers>",
