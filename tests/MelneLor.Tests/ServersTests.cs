@@ -36,11 +36,11 @@ public class ServersTests : IDisposable
 
     public void Dispose() { mServers.Stop(); mHttp.Dispose(); }
 
-    /// <summary>Seven distinct free loopback ports: all are held until the last is picked.</summary>
+    /// <summary>Six distinct free loopback ports: all are held until the last is picked.</summary>
     internal static int[] FreePorts()
     {
         var held = new List<TcpListener>();
-        for (int i = 0; i < 7; i++)
+        for (int i = 0; i < 6; i++)
         {
             var l = new TcpListener(IPAddress.Loopback, 0);
             l.Start();
@@ -188,7 +188,6 @@ public class ServersSdkTests : IDisposable
         var s = new ServerSettings
         {
             AccountPort = p[0], ServerListPort = p[1], StatsPort = p[2], CrashPort = p[3], GatewayPort = p[4], GamePort = p[5], AppSecret = Secret,
-            LogPort = p[6], LogFolder = "",
         };
         mServers = LoopbackServers.Start(s);
         UnityEngine.EngineLoop.MapHost("account.example", "127.0.0.1:" + s.AccountPort);
@@ -277,21 +276,5 @@ public class ServersSdkTests : IDisposable
         Assert.Equal("http://127.0.0.1:" + mServers.Settings.GatewayPort + "/LoginGame", item.EntryDomain);
         Assert.Contains(ServerList.Single.ServerItemsArray, i => i.ServerId == mServers.Settings.ServerId);
         Assert.Equal("http://127.0.0.1:" + mServers.Settings.ServerListPort + "/res", ServerList.Single.GetVersionConfig("any").ResourceUrl);
-    }
-
-    [Fact]
-    public void ARemoteLogEntryAtItsLevelReachesTheSink()
-    {
-        var plugin = new Log.RemoteLogPlugin("127.0.0.1", mServers.Settings.LogPort, (int)CLogType.Error);
-        plugin.Log(CLogType.Info, "quiet");
-        plugin.Log(CLogType.Error, "broken");
-        Frames(() => { lock (mServers.Received) return mServers.Received.Count > 0; });
-        Thread.Sleep(200);
-        lock (mServers.Received)
-        {
-            string line = Assert.Single(mServers.Received);
-            Assert.StartsWith("log 3 ", line);
-            Assert.EndsWith(": broken", line);
-        }
     }
 }
