@@ -1,3 +1,5 @@
+global using T2030 = MelneLor.ObjUsePool;
+global using T2072030 = MelneLor.SquareFlagActionCtrl;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

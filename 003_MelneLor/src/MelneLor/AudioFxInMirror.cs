@@ -1,3 +1,4 @@
+global using T2A80 = MelneLor.AudioFxInMirror;
 using DG.Tweening;
 using UnityEngine;
 
@@ -13,7 +14,7 @@ namespace MelneLor
 			mAudioFx = audioFx;
 			mEffectResources = effectResources;
 
-			// Copied once at construction; later changes in the resources are not seen by P829A.
+			// Copied once at construction; later changes in the resources are not seen by P3E3C.
 			dirx = mEffectResources.dirx;
 		}
 
@@ -45,7 +46,7 @@ namespace MelneLor
 		{
 		}
 
-		public float P829A
+		public float P3E3C
 		{
 			get
 			{

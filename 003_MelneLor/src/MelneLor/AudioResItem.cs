@@ -19,7 +19,7 @@ namespace MelneLor
 		/// </summary>
 		public AudioResItem(int iAudioID, int actorid) : base(actorid)
 		{
-			FDE16 = T71F2.FC0A;
+			actorType = T71F2.FC0A;
 			Audio.AudioID = iAudioID;
 		}
 	}

@@ -1,19 +1,19 @@
 namespace MelneLor
 {
 	/// <summary>
-	/// Type0 to Type9 equal their numbers 0 to 9.
+	/// The colour material of an avatar change (ChangeAvatarEvInfo cmType), under the names its users give the values; the last one is used by no one.
 	/// </summary>
 	public enum AvatarMaterialType : int
 	{
-		Type0 = 0,
-		Type1 = 1,
-		Type2 = 2,
-		Type3 = 3,
-		Type4 = 4,
-		Type5 = 5,
-		Type6 = 6,
-		Type7 = 7,
-		Type8 = 8,
+		FDD6E = 0,
+		F51A8 = 1,
+		F7F9D = 2,
+		F3B3F = 3,
+		FB02 = 4,
+		FC6A4 = 5,
+		F98AF = 6,
+		FD4A = 7,
+		FF3D7 = 8,
 		Type9 = 9,
 	}
 }

@@ -166,7 +166,7 @@ namespace MelneLor
         {
         }
 
-        public float PBEB8
+        public float P3E3C
         {
             get
             {

@@ -1,3 +1,4 @@
+global using TCB89 = MelneLor.IActorDrawer;
 namespace MelneLor
 {
 	/// <summary>

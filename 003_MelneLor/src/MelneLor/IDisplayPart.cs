@@ -1,9 +1,10 @@
+global using T41E3 = MelneLor.IDisplayPart;
 using UnityEngine;
 
 namespace MelneLor
 {
 	/// <summary>
-	/// Height is the only readable member; every other member is an update or a notification.
+	/// P3E3C (the height) is the only readable member; every other member is an update or a notification.
 	/// </summary>
 	internal interface IDisplayPart
 	{
@@ -21,7 +22,7 @@ namespace MelneLor
 
 		void OnYChanged(float y);
 
-		float Height { get; }
+		float P3E3C { get; }
 
 		void OnTransformChanged();
 	}

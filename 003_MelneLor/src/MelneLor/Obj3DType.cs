@@ -1,18 +1,18 @@
 namespace MelneLor
 {
 	/// <summary>
-	/// Type0 to Type8 equal their numbers 0 to 8.
+	/// The kind of a 3D object actor (DrawObj3D), under the names its users give the values.
 	/// </summary>
 	public enum Obj3DType : int
 	{
-		Type0 = 0,
-		Type1 = 1,
-		Type2 = 2,
-		Type3 = 3,
-		Type4 = 4,
-		Type5 = 5,
-		Type6 = 6,
-		Type7 = 7,
-		Type8 = 8,
+		F52CE = 0,
+		F99D5 = 1,
+		FE70 = 2,
+		FF4FD = 3,
+		FBC7 = 4,
+		F3C04 = 5,
+		F6998 = 6,
+		F8062 = 7,
+		FC769 = 8,
 	}
 }

@@ -1,19 +1,23 @@
+global using FriendlyEvType = MelneLor.ResourceCategory;
 namespace MelneLor
 {
 	/// <summary>
-	/// Category0 to Category9 equal their numbers 0 to 9.
+	/// The kind of a display actor (DrawActorBase.actorType), under the names its users give the values.
 	/// </summary>
 	public enum ResourceCategory : int
 	{
-		Category0 = 0,
-		Category1 = 1,
-		Category2 = 2,
-		Category3 = 3,
-		Category4 = 4,
-		Category5 = 5,
-		Category6 = 6,
-		Category7 = 7,
-		Category8 = 8,
-		Category9 = 9,
+		FC643 = 0,
+		F3ADE = 1,
+		FC0A = 2,
+		FDD0D = 3,
+		F39951A8 = 4,
+		F7F3C = 5,
+		F9A18 = 6,
+		FEB3 = 7,
+		FF540 = 8,
+		F69DB = 9,
+		ChangeAvatarEvInfo = FC643,
+		ObjLine = F69DB,
+		FlogColor = FEB3,
 	}
 }

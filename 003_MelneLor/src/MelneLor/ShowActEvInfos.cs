@@ -11,7 +11,7 @@ namespace MelneLor
         public ChangeAvatarEvInfo(AIDirection A_0, bool A_1, int A_2, bool A_3, int A_4)
             : base(A_4)
         {
-            evType = FriendlyEvType.ChangeAvatarEvInfo;
+            actorType = FriendlyEvType.ChangeAvatarEvInfo;
             Resources.IsHero = A_1;
             Resources.DataID = A_2;
             Resources.NeedPostMoveEvent = A_3;
@@ -24,7 +24,7 @@ namespace MelneLor
         {
             DPKey_ChangeAvatarCM _cacm = PrivaLix.Create<DPKey_ChangeAvatarCM>(new DPKey_ChangeAvatarCM(A_1));
             _cacm.StartTime = A_TT;
-            CountInfluenceEnd(_cacm);
+            AddKey(_cacm);
             return 0;
         }
 
@@ -43,7 +43,7 @@ namespace MelneLor
         public ObjLineEvInfo(int A_0, int A_1, int A_2, int A_pid)
             : base(A_pid)
         {
-            evType = FriendlyEvType.ObjLine;
+            actorType = FriendlyEvType.ObjLine;
             Resources.SelfActID = A_1;
             Resources.TargetActID = A_2;
             Resources.cid = A_0;
@@ -66,7 +66,7 @@ namespace MelneLor
         public SquareFlogEvInfo(byte A_0, int A_1)
             : base(A_1)
         {
-            evType = FriendlyEvType.FlogColor;
+            actorType = FriendlyEvType.FlogColor;
             Resources.FlogColorIndex = A_0;
         }
     }

@@ -71,7 +71,7 @@ namespace MelneLor
 		public void OnUISet3DPos(Vector3 position)
 		{
 		}
-		public float P2863E9B
+		public float P3E3C
 		{
 			get
 			{

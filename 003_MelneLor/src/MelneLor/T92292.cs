@@ -154,7 +154,7 @@ namespace MelneLor {
             // built from endString. Its second name is firstString + "_t".
             if (isLoop && !isHero) {
                 fxWorldActor.MD26C(startTime);
-                fxWorldActor.MB8F8(startTime, T71D8.FC6A4);
+                fxWorldActor.CountInTimeline(startTime, T71D8.FC6A4);
                 fxWorldActor.F3BE7 = false;
                 fxWA = fxWorldActor;
                 shadowFxWorldActor = T22AC4B.M2595(wbt, AIDirection.Right, startTime, false, endString, firstString + "_t", playMode, T71D8.F98AF, true, false, 0);
@@ -210,7 +210,7 @@ namespace MelneLor {
             T72FD fxWA;
             if (isLoop && !isHero) {
                 fxWorldActor.MD26C(startTime);
-                fxWorldActor.MB8F8(startTime, T71D8.FC6A4);
+                fxWorldActor.CountInTimeline(startTime, T71D8.FC6A4);
                 fxWorldActor.F3BE7 = false;
                 fxWA = fxWorldActor;
                 shadowFxWorldActor = T22AC4B.M2595(wbt, AIDirection.Right, startTime, false, endString, firstString + "_t", playMode, T71D8.F98AF, true, false, 0);

@@ -11,7 +11,7 @@ namespace MelneLor
 
         public T9871F2(int dataId, int cid, int heroActorId, bool isAttack, int id) : base(id)
         {
-            base.FDE16 = T71F2.F39951A8;
+            base.actorType = T71F2.F39951A8;
             this.FDDD4.DataID = dataId;
             this.FDDD4.Cid = cid;
             this.FDDD4.IsAttack = isAttack;

@@ -112,7 +112,7 @@ namespace MelneLor
             this.UpdateRotation();
         }
 
-        public float PB08D =>
+        public float P3E3C =>
             1f;
 
         public float PCA00

@@ -805,7 +805,7 @@ namespace MelneLor
             tborderRapirs.M774B(value);
         }
 
-        public float PC901
+        public float P3E3C
         {
             get { return 0f; }
         }

@@ -1,3 +1,5 @@
+global using T19558AD = MelneLor.AnimAudioTrigger;
+global using T198CD48 = MelneLor.HeroPowerBar;
 using System;
 using DG.Tweening;
 
@@ -38,7 +40,7 @@ namespace MelneLor
 
 		public void OnUISet3DPos(UnityEngine.Vector3 pos) { }
 
-		public float BaseValue
+		public float P3E3C
 		{
 			get
 			{
@@ -197,7 +199,7 @@ namespace MelneLor
 				m_valueTween = null;
 			}
 		}
-		public float BaseValue
+		public float P3E3C
 		{
 			get
 			{
