@@ -585,7 +585,7 @@ namespace MelneLor
             this.KeyList.Insert(back.next, key);
         }
 
-        public T71F2 ActorType
+        public T71F2 P183C
         {
             get
             {

@@ -1,0 +1,68 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using MelneLor;
+
+/// <summary>
+/// The battle scene's host on the display side: which fight scene is loaded (SwapScene; scene 0 unloads it),
+/// the ground height the actors stand on (Horizon), and pausing, resuming and speeding up the drawn fight.
+/// </summary>
+public class DP_Battlefield : MonoEX.SingletonAuto<DP_Battlefield>
+{
+    public float Horizon;
+    string m_levelName;
+    bool m_isPause;
+
+    public bool IsPause { get { return m_isPause; } }
+
+    public void Pause(bool isPause)
+    {
+        m_isPause = isPause;
+        if (DP_BattlefieldDraw.Single != null) DP_BattlefieldDraw.Single.OnPause(isPause);
+    }
+
+    public void Play()
+    {
+        Pause(false);
+    }
+
+    public void SetSpeed(float scale)
+    {
+        Time.timeScale = scale;
+    }
+
+    /// <summary>
+    /// Between two fights: the draw side is resumed at normal speed.
+    /// </summary>
+    public void Reset()
+    {
+        Pause(false);
+        Time.timeScale = 1f;
+    }
+
+    /// <summary>
+    /// Before a fight starts: as Reset, and the fight is held until the loading is done.
+    /// </summary>
+    public void _Reset()
+    {
+        Reset();
+        Pause(true);
+    }
+
+    public void SwapScene(int sceneID, List<string> dyPacks, Action recall)
+    {
+        if (m_levelName != null)
+        {
+            SceneManage.Single.Unload(m_levelName);
+            m_levelName = null;
+        }
+        if (sceneID == 0)
+        {
+            if (recall != null) recall();
+            return;
+        }
+        m_levelName = SData_SenceDefine.SceneID2LevelName(sceneID);
+        SceneManage.Single.Load(m_levelName, dyPacks, LoadSceneMode.Additive, recall, null, true);
+    }
+}
