@@ -31,7 +31,7 @@ namespace QKSDKExtend
             return jMap.ToString();
         }
 
-        public static string ToQKJsonString(QKSDKUser user)
+        public static string ToQKJsonString(this QKSDKUser user)
         {
             QK_JsonValue_Map jMap = new QK_JsonValue_Map();
             jMap.addStrValue("UserId", user.UserId);
