@@ -1,0 +1,61 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Text.Json.Nodes;
+using Xunit;
+
+// The start, as the player runs it: a process of its own, since Boot sets the game's static state once.
+public class StartTests
+{
+    static string PlayerDir()
+    {
+        string dir = AppContext.BaseDirectory;
+        string config = new DirectoryInfo(dir).Parent.Name;
+        while (!File.Exists(Path.Combine(dir, "MelneLor.slnx"))) dir = Path.GetDirectoryName(dir);
+        return Path.Combine(dir, "example", "Player", "bin", config, "net10.0");
+    }
+
+    [Fact]
+    public void BootLoadsTheTablesAndStartsLuaWithNoServerListHost()
+    {
+        string player = PlayerDir();
+        string work = Path.Combine(Path.GetTempPath(), "melnelor-start-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(work);
+        JsonNode settings = JsonNode.Parse(File.ReadAllText(Path.Combine(player, "settings.json")));
+        // The shipped data, copied so that the packets the start writes back (to PersistentData beside it) are fresh.
+        string streaming = Path.Combine(work, "StreamingAssets");
+        foreach (string file in Directory.GetFiles(Path.Combine(player, "StreamingAssets"), "*", SearchOption.AllDirectories))
+        {
+            string to = Path.Combine(streaming, Path.GetRelativePath(Path.Combine(player, "StreamingAssets"), file));
+            Directory.CreateDirectory(Path.GetDirectoryName(to));
+            File.Copy(file, to);
+        }
+        settings["StreamingAssets"] = streaming;
+        settings["FrameRate"] = 200;
+        // Nothing listens on the server list's host.
+        settings["Hosts"]["serverlist.example"] = "127.0.0.1:9";
+        string settingsFile = Path.Combine(work, "settings.json");
+        File.WriteAllText(settingsFile, settings.ToJsonString());
+
+        ProcessStartInfo start = new ProcessStartInfo("dotnet");
+        foreach (string arg in new[] { "exec", Path.Combine(player, "Player.dll"), "--frames", "400", "--settings", settingsFile, "--data", work })
+            start.ArgumentList.Add(arg);
+        start.RedirectStandardOutput = true;
+        start.RedirectStandardError = true;
+        using (Process p = Process.Start(start))
+        {
+            var stderr = p.StandardError.ReadToEndAsync();
+            string log = p.StandardOutput.ReadToEnd();
+            Assert.True(p.WaitForExit(120000));
+            Assert.True(p.ExitCode == 0, log + stderr.Result);
+            Assert.Contains("DynPath:", log);
+            Assert.Contains("Boot: the server list could not be read", log);
+            Assert.Contains("Boot: the tables are loaded", log);
+            // The entry script asked for the login window, which the SDK plug-in answers.
+            Assert.Contains("RequestAutoRegistLogin", log);
+            Assert.DoesNotContain("资源装载失败", log);
+            Assert.DoesNotContain("Unhandled exception", log + stderr.Result);
+        }
+        Directory.Delete(work, true);
+    }
+}
