@@ -45,9 +45,9 @@ namespace LuaInterface
         const string Prelude = @"
 local rawget, rawset, getmetatable, error, tostring = rawget, rawset, getmetatable, error, tostring
 local ERR = {}
-local function chk(a, b, ...)
-    if a == ERR then error(b, 2) end
-    return a, b, ...
+local function chk(a, ...)
+    if a == ERR then error((...), 2) end
+    return a, ...
 end
 local function mk(f) return function(...) return chk(f(...)) end end
 local function iindex(o, k)

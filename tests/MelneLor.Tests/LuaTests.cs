@@ -21,6 +21,8 @@ public class LuaTests : IDisposable
 local h = HeroFightResult.New()
 h.HitCount = 7; h.currPower = 1.5; h.ShoudongIsCD = true
 assert(h.HitCount == 7 and h.currPower == 1.5 and h.ShoudongIsCD == true)
+-- A wrapped call gives back just its own values, so its result can be the last argument of another call.
+assert(select('#', HeroFightResult.New()) == 1)
 local ok, e = pcall(HeroFightResult.New, 1)
 local ok2, e2 = pcall(function() h.HitCount = 'x' end)
 return tostring(h.HitCount), SoldierType.Qi == SoldierType.IntToEnum(4), SoldierType.Qi == SoldierType.Dao,
