@@ -14,8 +14,8 @@ using Xunit;
 /// <summary>
 /// The gateway and game server against the client's own formats: the account registered with the body
 /// CFunction.BuildRequestBuffer makes (CAES, CSign, CConvert), LoginGame through CSafe as GameQKSDKListener sends it, the
-/// game server through QKNodeClient with the uplink of GameNetService.SendRequest and the downlink of its OnRecvBin
-/// (GameNetService itself is not in the build yet).
+/// game server through QKNodeClient with the uplink of GameNetService.SendRequest and the downlink of its OnRecvBin;
+/// GameNetService itself logs in on the frame loop in ServersSdkTests.
 /// </summary>
 public class ServersTests : IDisposable
 {
@@ -165,7 +165,7 @@ public class ServersSdkTests : IDisposable
     {
         public string ListUrl;
         public override void RegPlugins() { }
-        public override string GetPluginParam(string param) { return param == "Version" ? "1.0.0" : param == "ServerListUrl" ? ListUrl : string.Empty; }
+        public override string GetPluginParam(string param) { return param == "Version" ? "1.0.0" : param == "ServerListUrl" ? ListUrl : param == "AdInfo" ? "{}" : string.Empty; }
         public override void SendToPlugin(string param) { }
         public override string GetSign(string signString) { return CConvert.ToMd5String(signString); }
     }
@@ -188,6 +188,7 @@ public class ServersSdkTests : IDisposable
         var s = new ServerSettings
         {
             AccountPort = p[0], ServerListPort = p[1], StatsPort = p[2], CrashPort = p[3], GatewayPort = p[4], GamePort = p[5], AppSecret = Secret,
+            SceneGameName_S = "gameS", SceneGameName_X = "gameX",
         };
         mServers = LoopbackServers.Start(s);
         UnityEngine.EngineLoop.MapHost("account.example", "127.0.0.1:" + s.AccountPort);
@@ -231,6 +232,48 @@ public class ServersSdkTests : IDisposable
         Frames(() => mListener.User != null);
         Assert.Equal(id, mListener.User.UserId);
         Assert.Equal("erin", mListener.User.Account);
+    }
+
+    [Fact]
+    public void GameNetServiceConnectsAndLogsInToTheGameServer()
+    {
+        QKSDK.SDKCommand.RequestRegist.AddParam("Account", "gina").AddParam("Password", "pw").AddParam("FromType", "QK").Send();
+        Frames(() => mListener.User != null);
+        QKSDKUser user = mListener.User;
+
+        // The link keys as the entry script fills them through ClassCfg.InitCharS.
+        ClassCfg.SceneGameName_S.Clear(); ClassCfg.SceneGameName_S.AddRange("gameS");
+        ClassCfg.SceneGameName_X.Clear(); ClassCfg.SceneGameName_X.AddRange("gameX");
+        QK_JsonValue_Map reply = null;
+        bool relink = true;
+        // GameQKSDKListener.OnGameNetConnected: UserLogin on router 99 once the link is ready.
+        QKCommand.QKCommandListener onReady = cmd =>
+        {
+            relink = cmd.GetParamAsBool("ReLink");
+            var arg = new QK_JsonValue_Map();
+            arg.addStrValue("n", "UserLogin");
+            arg.addStrValue("User", user.ToJsonMap().ToString());
+            arg.addStrValue("Terminal", QKSDK.SDKInstance.Terminal.ToJsonMap().ToString());
+            arg.addStrValue("Ad", QKSDK.SDKInstance.CurrentAdInfo.ToJsonMap().ToString());
+            GameNetService.SendRequest(99, arg, r => reply = r);
+        };
+        QKCommand.RegListener(NetCommand.ServerLinkReady.Name, onReady);
+        var host = new UnityEngine.GameObject("net");
+        host.AddComponent<GameNetService>();
+        try
+        {
+            GameNetService.Connect("127.0.0.1", mServers.Settings.GamePort);
+            Frames(() => reply != null && GameNetService.NetState == GameNetState.Working);
+        }
+        finally
+        {
+            QKCommand.UnRegListener(NetCommand.ServerLinkReady.Name, onReady);
+            GameNetService.Close();
+            UnityEngine.Object.Destroy(host);
+        }
+        Assert.False(relink);
+        Assert.Equal("0", reply.StrValue("r"));
+        Assert.False(string.IsNullOrEmpty(reply.StrValue("Token")));
     }
 
     [Fact]
