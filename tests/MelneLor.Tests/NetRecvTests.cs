@@ -32,6 +32,8 @@ namespace MelneLor.Tests
 
             typeof(GameNetService).GetMethod("OnRecvBin", BindingFlags.NonPublic | BindingFlags.Static)
                 .Invoke(null, new object[] { frameBody, 0u });
+            ClassCfg.SceneGameID_X.Clear();
+            ClassCfg.SceneGameName_X.Clear();
             Assert.Equal(new[] { "ReSguide:12", "ReShop:opaque" }, got);
         }
     }
