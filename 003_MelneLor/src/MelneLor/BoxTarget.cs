@@ -1,3 +1,4 @@
+global using T2B83 = MelneLor.BoxTarget;
 using System;
 namespace MelneLor
 {

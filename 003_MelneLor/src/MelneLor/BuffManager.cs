@@ -147,7 +147,7 @@ namespace MelneLor
                 // removed explicitly.
                 this.conditionalBuffs.Add(buff);
             }
-            T2ADF.M259E515(attacker, this.owner, buff.F1266563, buff.F6562, buff.F1286562, true, DieEffect.Putong, 0);
+            SkillLogic.ApplyInstantEffect(attacker, this.owner, buff.F1266563, buff.F6562, buff.F1286562, true, DieEffect.Putong, 0);
             if (buff.F6562.ShengcunAudioFxObj != null)
             {
                 buff.F1296562 = T22AC4B.M246F(this.owner.P9114, buff.F6562.ShengcunAudioFxObj.ID, 0f, false, 0f, 0f, 0f, 1f, 0f, time);
@@ -331,7 +331,7 @@ namespace MelneLor
         {
             this.conditionalBuffs.Remove(buff);
             this.timedBuffs.Remove(buff);
-            T2ADF.M259E515(buff.F1256563, this.owner, buff.F1266563, buff.F6562, buff.F1286562, false, DieEffect.Putong, 0);
+            SkillLogic.ApplyInstantEffect(buff.F1256563, this.owner, buff.F1266563, buff.F6562, buff.F1286562, false, DieEffect.Putong, 0);
             if (buff.F1296562 != null)
             {
                 this.owner.P9114.WorldActor.M445D(time, buff.F1296562.FC74C);

@@ -1,3 +1,4 @@
+global using T2B67 = MelneLor.EffectTarget;
 using System;
 namespace MelneLor
 {

@@ -82,8 +82,8 @@ namespace MelneLor
             for (int i = 0; i < count; i++)
             {
                 T4C80 p4c = m_PendingEvents[i];
-                T8A9E.M195E59E(p4c.FE2E, resources);
-                T8A9E.M195E59E(p4c.FF4BB, resources);
+                DataLoader.AssetBundleDependJasonCollecter(p4c.FE2E, resources);
+                DataLoader.AssetBundleDependJasonCollecter(p4c.FF4BB, resources);
 
                 AudioInfo data = MonoEX.Singleton<SData_Audio>.Single.Get(p4c.F438DDD4.EventAudio);
                 // Audio whose m2Dor3D value is 2 is left out of the resource set.

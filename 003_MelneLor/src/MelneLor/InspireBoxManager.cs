@@ -121,7 +121,7 @@ namespace MelneLor
                     // Hero boxes attach their ongoing effect to the owner and use the owner's
                     // scale and rotation. F3117183 is set only when ShengcunAudioFxObj exists, and
                     // RemovePending relies on this when it reads AvatarStyle1.
-                    box.F3117183 = TABE9.M248E(time,box.F719D.ShengcunAudioFxObj,battlefield,0,0,0,owner.F2447226,owner.F7227,false);
+                    box.F3117183 = AudioFxHelper.CreateAtPosition(time,box.F719D.ShengcunAudioFxObj,battlefield,0,0,0,owner.F2447226,owner.F7227,false);
                     owner.MountActor(time,box.F3117183);
                     short avatarStyle = box.F719D.ShengcunAudioFxObj.AvatarStyle1;
                     if (avatarStyle > 0)
@@ -138,11 +138,11 @@ namespace MelneLor
         {
             PlayAudioFx(time,box,box.F719D.DiaoyongAudioFxObj);
             T20A4 context = PrivaLix.Create<T20A4>(new T20A4(battlefield,time,box.F71A2,box.F30671A2));
-            List<T2B67> effectsA = PrivaLix.Create<List<T2B67>>(new List<T2B67>());
-            List<T2AFD> effectsB = PrivaLix.Create<List<T2AFD>>(new List<T2AFD>());
+            List<EffectTarget> effectsA = PrivaLix.Create<List<EffectTarget>>(new List<EffectTarget>());
+            List<SkillRangeArea> effectsB = PrivaLix.Create<List<SkillRangeArea>>(new List<SkillRangeArea>());
             for (int index = 0; index < box.F719D.TakeEffectObjs.Length; ++index)
             {
-                T2ADF.M256E515(box,box.F71A2,box.F719D.TakeEffectObjs[index],effectsA,effectsB);
+                SkillLogic.CollectEffectTargets(box,box.F71A2,box.F719D.TakeEffectObjs[index],effectsA,effectsB);
             }
             if (effectsA.Count != 0)
                 box.M146D8B8(context,effectsA);
@@ -170,7 +170,7 @@ namespace MelneLor
                     return null;
             }
             T1047A14 cell = box.P9256;
-            return TABE9.M248E(time,audioFx,battlefield,cell.F528C,0,cell.F4449993,scale,rotation,true);
+            return AudioFxHelper.CreateAtPosition(time,audioFx,battlefield,cell.F528C,0,cell.F4449993,scale,rotation,true);
         }
 
         /// <summary>

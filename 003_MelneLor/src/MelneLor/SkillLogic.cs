@@ -222,21 +222,13 @@ namespace MelneLor
 		/// </summary>
 		public static void CollectSkillTargets(Skill skill, TA41 caster, List<EffectTarget> effectTargets, List<BoxTarget> boxTargets, List<SkillRangeArea> areas)
 		{
-			using (List<SkillEffect>.Enumerator enumerator = skill.TakeEffects.GetEnumerator())
+			foreach (SkillEffect current in skill.TakeEffects)
 			{
-				while (enumerator.MoveNext())
-				{
-					SkillEffect current = enumerator.Current;
-					CollectEffectTargets(caster, skill, current, effectTargets, areas);
-				}
+				CollectEffectTargets(caster, skill, current, effectTargets, areas);
 			}
-			using (List<SkillBoxInfo>.Enumerator enumerator2 = skill.TakeBoxObjs.GetEnumerator())
+			foreach (SkillBoxInfo current2 in skill.TakeBoxObjs)
 			{
-				while (enumerator2.MoveNext())
-				{
-					SkillBoxInfo current2 = enumerator2.Current;
-					CollectBoxTargets(caster, skill, current2, boxTargets, areas);
-				}
+				CollectBoxTargets(caster, skill, current2, boxTargets, areas);
 			}
 		}
 
@@ -266,16 +258,12 @@ namespace MelneLor
 
 			// Areas just added by this call are the only ones with neither effect nor box, so this
 			// tags them to this box without touching earlier ones.
-			using (List<SkillRangeArea>.Enumerator enumerator2 = areas.GetEnumerator())
+			foreach (SkillRangeArea current2 in areas)
 			{
-				while (enumerator2.MoveNext())
+				if (current2.Effect == null && current2.BoxInfo == null)
 				{
-					SkillRangeArea current2 = enumerator2.Current;
-					if (current2.Effect == null && current2.BoxInfo == null)
-					{
-						current2.BoxInfo = boxInfo;
-						current2.SourceSkill = skill;
-					}
+					current2.BoxInfo = boxInfo;
+					current2.SourceSkill = skill;
 				}
 			}
 		}
@@ -571,13 +559,9 @@ namespace MelneLor
 			{
 				return;
 			}
-			using (List<SkillEffect>.Enumerator enumerator = skill.TakeEffects.GetEnumerator())
+			foreach (SkillEffect current in skill.TakeEffects)
 			{
-				while (enumerator.MoveNext())
-				{
-					SkillEffect current = enumerator.Current;
-					ApplyPassiveEffectAttrs(current, level, heroOrArmy, hpMax, hpRecover, physicalAttack, physicalDefense, defenseRate, rage, critRate, speed, magicAttack, magicDefense, energy, energyRecover, constitution, strength, intelligence, command, currentHp);
-				}
+				ApplyPassiveEffectAttrs(current, level, heroOrArmy, hpMax, hpRecover, physicalAttack, physicalDefense, defenseRate, rage, critRate, speed, magicAttack, magicDefense, energy, energyRecover, constitution, strength, intelligence, command, currentHp);
 			}
 		}
 

@@ -1,3 +1,4 @@
+global using T2AFD = MelneLor.SkillRangeArea;
 namespace MelneLor
 {
 	/// <summary>

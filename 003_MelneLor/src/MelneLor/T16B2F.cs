@@ -120,6 +120,18 @@ namespace MelneLor
 			this.F7206 = this;
 		}
 
+		/// <summary>
+		/// The names AI_Battlefield gives the hero, the side, the soldiers and the square's own
+		/// data.
+		/// </summary>
+		public AI_Hero Hero { get => this.F6CDD; set => this.F6CDD = value; }
+
+		public ArmyFlag Flag { get => this.F4495B4; set => this.F4495B4 = value; }
+
+		public List<TCDBD> m_Soldiers => this.F419616;
+
+		public ArmySquareInfo Soldier_OrigData { get => this.F6CDC; set => this.F6CDC = value; }
+
 		public override short P105364D => this.F519616.ModelRange;
 
 		public override int P9491FC => this.F519616.ID;
@@ -600,7 +612,7 @@ namespace MelneLor
 						AudioFxInfo audio = MonoEX.Singleton<SData_AudioFx>.Single.Get(pFEA);
 						// The side sign, 1 for the attacker and -1 otherwise, is passed as a
 						// direction.
-						this.chargeSound = TABE9.M248E(A_1, audio, this.ownerBattlefield, 0f, 0f, 0f, (this.F4495B4 == ArmyFlag.Attacker) ? 1 : -1, 0f, false);
+						this.chargeSound = AudioFxHelper.CreateAtPosition(A_1, audio, this.ownerBattlefield, 0f, 0f, 0f, (this.F4495B4 == ArmyFlag.Attacker) ? 1 : -1, 0f, false);
 						this.chargeSound.MFFE1(A_1 + 0.001f, this.F6CDD.P125360D);
 					}
 				}

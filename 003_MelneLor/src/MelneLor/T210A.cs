@@ -43,9 +43,9 @@ namespace MelneLor
 
 		public void DoSkillEffect(float time, TA41 caster, TA41 target, Skill skill, short level, bool isPassHit, float dirX, float dirY, DieEffect dieEffect, byte flag)
 		{
-			T2ADF.M257E515(caster, target, skill, this.skillEffect, level, dieEffect, flag, isPassHit);
+			SkillLogic.ApplyEffect(caster, target, skill, this.skillEffect, level, dieEffect, flag, isPassHit);
 			// The hit effect faces back against the flight direction, toward the caster.
-			TABE9.M2594(time, this.skillEffect.BeijiAudioFxObj, target, -dirX, -dirY, true);
+			AudioFxHelper.CreateMounted(time, this.skillEffect.BeijiAudioFxObj, target, -dirX, -dirY, true);
 			AI_Hero ai_Hero = AI_Hero.As(caster);
 			// A non-general skill that kills the caster's P9174 target disables the hero's
 			// retaliation.

@@ -429,7 +429,7 @@ namespace MelneLor
                 }
                 for (int i = 0; i < units.Count; i++)
                 {
-                    if ((units[i].P9691B2 == E88C24253.F4BAF) && (units[i] != this.currentHero))
+                    if ((units[i].P9691B2 == UnitType.Hero) && (units[i] != this.currentHero))
                     {
                         bool alreadyMarked = false;
                         for (int j = 0; j < this.targetSelection.Targets.Count; j++)
@@ -459,7 +459,7 @@ namespace MelneLor
                 this.targetSelection.SelfMarker.M445E(time, this.currentHero.P125360D);
                 for (int k = 0; k < units.Count; k++)
                 {
-                    if ((units[k].P9691B2 == E88C24253.F4BAF) && (units[k] != this.currentHero))
+                    if ((units[k].P9691B2 == UnitType.Hero) && (units[k] != this.currentHero))
                     {
                         newTargets.Add(units[k] as AI_Hero);
                     }

@@ -28,6 +28,13 @@ namespace MelneLor
 
 		public T16B2F F7206;
 
+		/// <summary>
+		/// The names AI_Battlefield gives the pending enemy search and the owning square.
+		/// </summary>
+		public bool InFindEnemyCache { get => F2397141; set => F2397141 = value; }
+
+		public T16B2F Owner => F7206;
+
 		private TA41 firstFollower;
 
 		private TA41 secondFollower;
@@ -975,12 +982,12 @@ namespace MelneLor
 
 		public void M139D814(AudioFxInfo sound)
 		{
-			TABE9.M248E(CurrTime, sound, P9114, P9256.F528C, 0f, P9256.F4449993, F2447226, F7227, true);
+			AudioFxHelper.CreateAtPosition(CurrTime, sound, P9114, P9256.F528C, 0f, P9256.F4449993, F2447226, F7227, true);
 		}
 
-		protected virtual void SelectSkillTargets(Skill skill, List<T2B67> targets, List<T2B83> boxes, bool forceAddEffects, List<T2AFD> shapeHits)
+		protected virtual void SelectSkillTargets(Skill skill, List<EffectTarget> targets, List<BoxTarget> boxes, bool forceAddEffects, List<SkillRangeArea> shapeHits)
 		{
-			T2ADF.M251E516(skill, this, targets, boxes, shapeHits);
+			SkillLogic.CollectSkillTargets(skill, this, targets, boxes, shapeHits);
 			// Additional take-effects are added only when forced or when AddSkillTrigger passes.
 			if (!forceAddEffects && (skill.AddSkillTrigger == null || !M138D814(skill.AddSkillTrigger)))
 			{
@@ -988,11 +995,11 @@ namespace MelneLor
 			}
 			for (int i = 0; i < skill.AddTakeEffects.Length; i++)
 			{
-				T2ADF.M256E515(this, skill, skill.AddTakeEffects[i], targets, shapeHits);
+				SkillLogic.CollectEffectTargets(this, skill, skill.AddTakeEffects[i], targets, shapeHits);
 			}
 		}
 
-		protected void MD8B8(List<T2B67> targets, List<T2B83> boxes, List<T2AFD> shapeHits)
+		protected void MD8B8(List<EffectTarget> targets, List<BoxTarget> boxes, List<SkillRangeArea> shapeHits)
 		{
 			TA41 faceTarget = P9174;
 			// The facing target is taken from the first target hit, or else the first box hit, but
@@ -1001,11 +1008,11 @@ namespace MelneLor
 			{
 				if (targets.Count > 0)
 				{
-					faceTarget = targets[0].F336713C;
+					faceTarget = targets[0].Target;
 				}
 				else if (boxes.Count > 0)
 				{
-					faceTarget = boxes[0].F333713C;
+					faceTarget = boxes[0].Target;
 				}
 			}
 			if (faceTarget != null && faceTarget != this)
@@ -1027,9 +1034,9 @@ namespace MelneLor
 				P9114.EffectTrackManage.MB016(0.0001f);
 				return;
 			}
-			List<T2B67> targets;
-			List<T2B83> boxes;
-			List<T2AFD> shapeHits;
+			List<EffectTarget> targets;
+			List<BoxTarget> boxes;
+			List<SkillRangeArea> shapeHits;
 			// Manual skills reuse the hero's preset lists, so a manual skill requires this unit to
 			// be an AI_Hero.
 			if (skill.IsShouDong)
@@ -1052,9 +1059,9 @@ namespace MelneLor
 					}
 					((AI_Hero)this).CorrectDir();
 				}
-				targets = PrivaLix.Create<List<T2B67>>(new List<T2B67>());
-				boxes = PrivaLix.Create<List<T2B83>>(new List<T2B83>());
-				shapeHits = PrivaLix.Create<List<T2AFD>>(new List<T2AFD>());
+				targets = PrivaLix.Create<List<EffectTarget>>(new List<EffectTarget>());
+				boxes = PrivaLix.Create<List<BoxTarget>>(new List<BoxTarget>());
+				shapeHits = PrivaLix.Create<List<SkillRangeArea>>(new List<SkillRangeArea>());
 				SelectSkillTargets(skill, targets, boxes, forceAddEffects, shapeHits);
 			}
 			bool isPassive = skill.SkillType == SkillType.BeiDongChiXu;
@@ -1115,7 +1122,7 @@ namespace MelneLor
 					// ShoudongUserRange skills play their cast sound at the grid the hero
 					// selected, not at the caster.
 					T1047A14 sDGrid = caster.GetSDGrid();
-					TABE9.M248E(CurrTime, shifaAudioFxObj, P9114, sDGrid.F528C, 0f, sDGrid.F4449993, F2447226, F7227, true);
+					AudioFxHelper.CreateAtPosition(CurrTime, shifaAudioFxObj, P9114, sDGrid.F528C, 0f, sDGrid.F4449993, F2447226, F7227, true);
 				}
 				if (caster != null)
 				{
@@ -1173,7 +1180,7 @@ namespace MelneLor
 			}
 		}
 
-		private void LaunchBoxHits(T20A4 hitContext, List<T2B83> boxes)
+		private void LaunchBoxHits(T20A4 hitContext, List<BoxTarget> boxes)
 		{
 			for (int i = 0; i < boxes.Count; i++)
 			{
@@ -1181,10 +1188,10 @@ namespace MelneLor
 			}
 		}
 
-		private void LaunchBoxHit(T2B83 boxHit, T20A4 hitContext, List<TA41> groupBigModels = null)
+		private void LaunchBoxHit(BoxTarget boxHit, T20A4 hitContext, List<TA41> groupBigModels = null)
 		{
-			SkillBoxInfo box = boxHit.F332713C;
-			TA41 target = boxHit.F333713C;
+			SkillBoxInfo box = boxHit.BoxInfo;
+			TA41 target = boxHit.Target;
 			T214C track = null;
 			// The track type follows the arrive type. Fly skills with grid-like ranges fly to a
 			// grid, and other fly skills use T2086.
@@ -1199,9 +1206,9 @@ namespace MelneLor
 				{
 					T20E5 gridTrack = PrivaLix.Create<T20E5>(new T20E5());
 					track = gridTrack;
-					if (boxHit.F331713C != null)
+					if (boxHit.Grid != null)
 					{
-						gridTrack.F16565D8 = boxHit.F331713C;
+						gridTrack.F16565D8 = boxHit.Grid;
 					}
 					track.F144659E = groupBigModels;
 					break;
@@ -1218,10 +1225,10 @@ namespace MelneLor
 				track = angleTrack;
 				// The angle delay is FeichuYanchi plus the angle order times ArriveTime. For
 				// example, 0.2 + 3 × 0.1 gives 0.5.
-				angleTrack.F19765C1 = box.SkillArriveObj.FeichuYanchi + boxHit.F334713C * box.SkillArriveObj.ArriveTime;
+				angleTrack.F19765C1 = box.SkillArriveObj.FeichuYanchi + boxHit.Index * box.SkillArriveObj.ArriveTime;
 				if (target == null)
 				{
-					angleTrack.M102D831(boxHit.F331713C);
+					angleTrack.M102D831(boxHit.Grid);
 				}
 				track.F144659E = groupBigModels;
 			}
@@ -1231,7 +1238,7 @@ namespace MelneLor
 				track = directTrack;
 				if (target == null)
 				{
-					directTrack.M102D831(boxHit.F331713C);
+					directTrack.M102D831(boxHit.Grid);
 				}
 				track.F144659E = groupBigModels;
 			}
@@ -1256,23 +1263,23 @@ namespace MelneLor
 			}
 		}
 
-		public void M144D8B8(T20A4 hitContext, List<T2AFD> rangeHits)
+		public void M144D8B8(T20A4 hitContext, List<SkillRangeArea> rangeHits)
 		{
 			T20A4 deadAudioFilter = hitContext;
 			TEEAF gridMap = ownerBattlefield.GridMap;
 			for (int i = 0; i < rangeHits.Count; i++)
 			{
-				T2AFD rangeHit = rangeHits[i];
-				bool isbox = rangeHit.F7159 != null;
-				SkillRangeInfo skillRange = (isbox ? rangeHit.F7159.SkillRange : rangeHit.F3237159.SkillRange);
-				bool is360 = rangeHit.F3247159.SkillType == SkillType.Shoudong360;
+				SkillRangeArea rangeHit = rangeHits[i];
+				bool isbox = rangeHit.BoxInfo != null;
+				SkillRangeInfo skillRange = (isbox ? rangeHit.BoxInfo.SkillRange : rangeHit.Effect.SkillRange);
+				bool is360 = rangeHit.SourceSkill.SkillType == SkillType.Shoudong360;
 				List<TA41> GroupBigModels = PrivaLix.Create<List<TA41>>(new List<TA41>());
-				RangeShape shape = rangeHit.F319717B;
-				int length = rangeHit.F317717B;
-				byte column = rangeHit.F7158.F445E2E;
-				byte row = rangeHit.F7158.F446F4BB;
-				int width = rangeHit.F318717B;
-				AIDirection direction = rangeHit.F3217158;
+				RangeShape shape = rangeHit.Shape;
+				int length = rangeHit.Length;
+				byte column = rangeHit.Origin.F445E2E;
+				byte row = rangeHit.Origin.F446F4BB;
+				int width = rangeHit.Width;
+				AIDirection direction = rangeHit.Direction;
 				XingzhuangEnum xingzhuang = skillRange.Xingzhuang;
 				// A Shoudong360 rectangle is swept as parallel lines of T95A4 tracks. One hitUnits
 				// set is shared across all of those lines.
@@ -1280,8 +1287,8 @@ namespace MelneLor
 				{
 					float dirX = F2447226;
 					float dirZ = F7227;
-					float originX = rangeHit.F7158.F528C;
-					float originZ = rangeHit.F7158.F4449993;
+					float originX = rangeHit.Origin.F528C;
+					float originZ = rangeHit.Origin.F4449993;
 					float angle;
 					if ((int)skillRange.Direction != 0)
 					{
@@ -1321,7 +1328,7 @@ namespace MelneLor
 					float reach = (float)length * TEEAF.PA39F;
 					float endX = originX + dirX * reach;
 					float endZ = originZ + dirZ * reach;
-					LaunchShapeTrack(GroupBigModels, hitUnits, deadAudioFilter, rangeHit.F3237159, originX, originZ, endX, endZ);
+					LaunchShapeTrack(GroupBigModels, hitUnits, deadAudioFilter, rangeHit.Effect, originX, originZ, endX, endZ);
 					float sideAngle = angle + 1.5707963f;
 					if (sideAngle > (float)Math.PI * 2f)
 					{
@@ -1346,7 +1353,7 @@ namespace MelneLor
 						}
 						endX = startX + dirX * reach;
 						endZ = startZ + dirZ * reach;
-						LaunchShapeTrack(GroupBigModels, hitUnits, deadAudioFilter, rangeHit.F3237159, startX, startZ, endX, endZ);
+						LaunchShapeTrack(GroupBigModels, hitUnits, deadAudioFilter, rangeHit.Effect, startX, startZ, endX, endZ);
 						startX = originX - sideX * sideDistance;
 						startZ = originZ - sideZ * sideDistance;
 						if (j % 2 == 0)
@@ -1356,7 +1363,7 @@ namespace MelneLor
 						}
 						endX = startX + dirX * reach;
 						endZ = startZ + dirZ * reach;
-						LaunchShapeTrack(GroupBigModels, hitUnits, deadAudioFilter, rangeHit.F3237159, startX, startZ, endX, endZ);
+						LaunchShapeTrack(GroupBigModels, hitUnits, deadAudioFilter, rangeHit.Effect, startX, startZ, endX, endZ);
 					}
 					continue;
 				}
@@ -1366,30 +1373,30 @@ namespace MelneLor
 					{
 						if (isbox)
 						{
-							T2B83 item = PrivaLix.Create<T2B83>(new T2B83
+							BoxTarget item = PrivaLix.Create<BoxTarget>(new BoxTarget
 							{
-								F332713C = rangeHit.F7159,
-								F331713C = gzObj,
-								F334713C = angleOrder
+								BoxInfo = rangeHit.BoxInfo,
+								Grid = gzObj,
+								Index = angleOrder
 							});
 							LaunchBoxHit(item, deadAudioFilter, GroupBigModels);
 						}
 						else
 						{
-							T2B67 item2 = PrivaLix.Create<T2B67>(new T2B67
+							EffectTarget item2 = PrivaLix.Create<EffectTarget>(new EffectTarget
 							{
-								F338713F = angleOrder,
-								F713F = rangeHit.F3237159,
-								F335713C = gzObj,
-								F7218 = hitPower,
-								F339713F = false
+								Index = angleOrder,
+								Effect = rangeHit.Effect,
+								Grid = gzObj,
+								Factor = hitPower,
+								IsDirect = false
 							});
 							LaunchTargetHit(item2, deadAudioFilter, GroupBigModels);
 						}
 					}
 				};
 				// Rectangles read the precomputed grid table only up to length 8.
-				int maxLength = ((xingzhuang != XingzhuangEnum.Rect) ? rangeHit.F317717B : Math.Min(length, 8));
+				int maxLength = ((xingzhuang != XingzhuangEnum.Rect) ? rangeHit.Length : Math.Min(length, 8));
 				for (int k = 0; k <= width; k++)
 				{
 					for (int l = 0; l <= maxLength; l++)
@@ -1463,7 +1470,7 @@ namespace MelneLor
 			P9114.EffectTrackManage.MAFD2(P9114, track);
 		}
 
-		public void M146D8B8(T20A4 hitContext, List<T2B67> targets)
+		public void M146D8B8(T20A4 hitContext, List<EffectTarget> targets)
 		{
 			for (int i = 0; i < targets.Count; i++)
 			{
@@ -1471,16 +1478,16 @@ namespace MelneLor
 			}
 		}
 
-		private void LaunchTargetHit(T2B67 hit, T20A4 hitContext, List<TA41> groupBigModels = null)
+		private void LaunchTargetHit(EffectTarget hit, T20A4 hitContext, List<TA41> groupBigModels = null)
 		{
-			TA41 target = hit.F336713C;
-			SkillEffect effect = hit.F713F;
+			TA41 target = hit.Target;
+			SkillEffect effect = hit.Effect;
 			T214C track = null;
 			if (effect.SkillArriveObj != null && effect.SkillArriveObj.ArriveType == SkillArriveInfo.ArriveTypeEnum.Fly)
 			{
 				bool flyToGrid = false;
 				// A hit with no target unit always flies to its grid.
-				if (hit.F336713C == null)
+				if (hit.Target == null)
 				{
 					flyToGrid = true;
 				}
@@ -1500,9 +1507,9 @@ namespace MelneLor
 				{
 					T20E5 gridTrack = PrivaLix.Create<T20E5>(new T20E5());
 					track = gridTrack;
-					if (hit.F335713C != null)
+					if (hit.Grid != null)
 					{
-						gridTrack.F16565D8 = hit.F335713C;
+						gridTrack.F16565D8 = hit.Grid;
 					}
 					track.F144659E = groupBigModels;
 				}
@@ -1516,10 +1523,10 @@ namespace MelneLor
 			{
 				T9603 angleTrack = PrivaLix.Create<T9603>(new T9603());
 				track = angleTrack;
-				angleTrack.F19765C1 = effect.SkillArriveObj.FeichuYanchi + hit.F338713F * effect.SkillArriveObj.ArriveTime;
+				angleTrack.F19765C1 = effect.SkillArriveObj.FeichuYanchi + hit.Index * effect.SkillArriveObj.ArriveTime;
 				if (target == null)
 				{
-					angleTrack.M102D831(hit.F335713C);
+					angleTrack.M102D831(hit.Grid);
 				}
 				track.F144659E = groupBigModels;
 			}
@@ -1529,7 +1536,7 @@ namespace MelneLor
 				track = directTrack;
 				if (target == null)
 				{
-					directTrack.M102D831(hit.F335713C);
+					directTrack.M102D831(hit.Grid);
 				}
 				track.F144659E = groupBigModels;
 			}
@@ -1544,8 +1551,8 @@ namespace MelneLor
 				{
 					track.F143659E = true;
 				}
-				// Target hits carry their own F7218 value in F142659E.
-				track.F142659E = hit.F7218;
+				// Target hits carry their own Factor value in F142659E.
+				track.F142659E = hit.Factor;
 				P9114.EffectTrackManage.MAFD2(P9114, track);
 			}
 		}

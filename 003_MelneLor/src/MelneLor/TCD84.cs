@@ -49,9 +49,9 @@ namespace MelneLor
 			case RangeTriggerEnum.CurrHeroOrMinDistance:
 			{
 				// The current enemy is used directly only when P9192 is set and that enemy's
-				// P9691B2 is Center. It then skips the side, self and living checks the nearest
+				// P9691B2 is Hero. It then skips the side, self and living checks the nearest
 				// search applies. In every other case this behaves like MinDistance.
-				bool hasCenterEnemy = caster.P9192 && caster.P9174.P9691B2 == ArmySquareEnum.Center;
+				bool hasCenterEnemy = caster.P9192 && caster.P9174.P9691B2 == UnitType.Hero;
 				TA41 best;
 				if (hasCenterEnemy)
 				{
