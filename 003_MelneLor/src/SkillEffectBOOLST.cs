@@ -22,6 +22,12 @@ public enum SkillEffectBOOLST : int
 	ShanghaiJilei = 15,
 	ZhiliaoLeiji = 16,
 	Taopao = 18,
+	/// <summary>
+	/// Limits on whom a hero / an army may target (their effect's 2nd Zhuangtai is the range
+	/// trigger that is refused). Their table numbers are not known; these are free ones.
+	/// </summary>
+	HeroTargetLimit = 20,
+	ArmyTargetLimit = 21,
 	Mianyi_Fengji = 42,
 	Mianyi_Dingshen = 43,
 	Mianyi_Yun = 44,

@@ -15,15 +15,15 @@ namespace MelneLor
             for (int i = A_0.Count, j = 0; j < i; j++)
             {
                 T16B2F _data = A_0[j];
-                int _audioID = _data.AudioFxID;
+                int _audioID = _data.PFEA7;
                 if (_audioID > 0)
                 {
                     AudioDependFileCollecter(MonoEX.Singleton<SData_AudioFx>.Single.Get(_audioID), A_1);
                 }
 
-                if (_data.Commander != null)
+                if (_data.Hero != null)
                 {
-                    IHeroInfo _cmdData = _data.Commander.Data;
+                    IHeroInfo _cmdData = _data.Hero.Data;
                     A_1.Add(_cmdData.ZiyuanBaoming);
                     // Each resource bundle is paired with a "_t" companion bundle.
                     A_1.Add(_cmdData.ZiyuanBaoming + "_t");
@@ -45,8 +45,8 @@ namespace MelneLor
 
                         // Skills the commander has at level below 1 are skipped, so their assets
                         // are never loaded.
-                        int _skillindex = FightActor.IndexOfSkillID(_data.Commander.skIDAccessorLst, -1, _skill.id);
-                        short _skilllv = _data.Commander.skLvAccessorLst[_skillindex];
+                        // The square's info keeps the levels in the order of the hero's Skills.
+                        short _skilllv = _data.F6CDC.sklv[_skI];
 
                         if (_skilllv < 1)
                         {

@@ -213,20 +213,20 @@ namespace MelneLor
                 if (npcEvent.ShowFace == false ||
                     (this.m_Battlefield.LeftZhihui_HeroCharge && this.m_Battlefield.LeftZhihui_SBCharge))
                 {
-                    TAD16 p =  PrivaLix.Create<TAD16>();
-                    p.F11464BD = TAD16.TACB8.F11564BD;
+                    CommandEvent p =  PrivaLix.Create<CommandEvent>();
+                    p.Command = CommandEvent.CommandType.ReleaseAll;
                     square.M4071(p);
                 }
                 else if (this.m_Battlefield.LeftZhihui_HeroCharge)
                 {
-                    TAD16 p =  PrivaLix.Create<TAD16>();
-                    p.F11464BD = TAD16.TACB8.F11664BD;
+                    CommandEvent p =  PrivaLix.Create<CommandEvent>();
+                    p.Command = CommandEvent.CommandType.ReleaseHero;
                     square.M4071(p);
                 }
                 else if (this.m_Battlefield.LeftZhihui_SBCharge)
                 {
-                    TAD16 p =  PrivaLix.Create<TAD16>();
-                    p.F11464BD = TAD16.TACB8.F64BE;
+                    CommandEvent p =  PrivaLix.Create<CommandEvent>();
+                    p.Command = CommandEvent.CommandType.ReleaseSoldier;
                     square.M4071(p);
                 }
             }

@@ -111,7 +111,7 @@ namespace MelneLor
 
 		private TA41 blockingEnemy;
 
-		private List<TAD16> pendingCommands = PrivaLix.Create<List<TAD16>>();
+		private List<CommandEvent> pendingCommands = PrivaLix.Create<List<CommandEvent>>();
 
 		public T16B2F(AI_Battlefield A_0)
 		{
@@ -119,18 +119,6 @@ namespace MelneLor
 			this.actionHelper = PrivaLix.Create<T8ADA>(new T8ADA(this));
 			this.F7206 = this;
 		}
-
-		/// <summary>
-		/// The names AI_Battlefield gives the hero, the side, the soldiers and the square's own
-		/// data.
-		/// </summary>
-		public AI_Hero Hero { get => this.F6CDD; set => this.F6CDD = value; }
-
-		public ArmyFlag Flag { get => this.F4495B4; set => this.F4495B4 = value; }
-
-		public List<TCDBD> m_Soldiers => this.F419616;
-
-		public ArmySquareInfo Soldier_OrigData { get => this.F6CDC; set => this.F6CDC = value; }
 
 		public override short P105364D => this.F519616.ModelRange;
 
@@ -260,7 +248,7 @@ namespace MelneLor
 			// bonuses then applied and the result scaled by 100 to an integer. For example, 2 /
 			// (10 + 10) = 0.1, which with zero bonuses gives 10.
 			float value = MonoEX.Singleton<SData_FightKeyValue>.Single.Cnu / (this.F9616 + MonoEX.Singleton<SData_FightKeyValueMath>.Single.Get(this.P7358).Nnu);
-			this.F3795D4 = (int)((value + this.F95F4.P6BBD) * (1f + this.F95F4.P6BDB) * 100f);
+			this.F3795D4 = (int)((value + this.F95F4.AddV) * (1f + this.F95F4.AddBFB) * 100f);
 		}
 
 		public void M4088(float A_0, float A_1)
@@ -1197,7 +1185,7 @@ namespace MelneLor
 			this.F559594 = this.P9114.FightLostTime + (float)distance / (enemyFront.F7206.PFEB0 + this.PFEB0) + MonoEX.Singleton<SData_FightKeyValue>.Single.JiesanYanchi;
 		}
 
-		public void M4071(TAD16 A_0)
+		public void M4071(CommandEvent A_0)
 		{
 			this.pendingCommands.Add(A_0);
 			this.ApplyPendingCommands();
@@ -1213,12 +1201,12 @@ namespace MelneLor
 			}
 			for (int i = 0; i < this.pendingCommands.Count; i++)
 			{
-				TAD16 command = this.pendingCommands[i];
-				switch (command.F11464BD)
+				CommandEvent command = this.pendingCommands[i];
+				switch (command.Command)
 				{
 				// Most stop and resume orders first move a ready formation into the combined
 				// state.
-				case TAD16.TACB8.F11964BE:
+				case CommandEvent.CommandType.RestrictHero:
 					if (this.F459594 == T6B2F.F39E15)
 					{
 						this.MB50F(T6B2F.F49E15);
@@ -1229,7 +1217,7 @@ namespace MelneLor
 						this.F6CDD.Shape.M2599(this.F6CDD.CurrTime);
 					}
 					break;
-				case TAD16.TACB8.F655D:
+				case CommandEvent.CommandType.RestrictSoldier:
 				{
 					if (this.F459594 == T6B2F.F39E15)
 					{
@@ -1247,26 +1235,26 @@ namespace MelneLor
 					}
 					break;
 				}
-				case TAD16.TACB8.F11664BD:
+				case CommandEvent.CommandType.ReleaseHero:
 					if (this.F459594 == T6B2F.F39E15)
 					{
 						this.MB50F(T6B2F.F49E15);
 					}
 					this.F4695F4 = false;
 					break;
-				case TAD16.TACB8.F64BE:
+				case CommandEvent.CommandType.ReleaseSoldier:
 					if (this.F459594 == T6B2F.F39E15)
 					{
 						this.MB50F(T6B2F.F49E15);
 					}
 					this.F4795D4 = false;
 					break;
-				case TAD16.TACB8.F11564BD:
+				case CommandEvent.CommandType.ReleaseAll:
 					this.MB50A(true, this.P9114.TotalLostTime);
 					this.F4695F4 = false;
 					this.F4795D4 = false;
 					break;
-				case TAD16.TACB8.F11864BE:
+				case CommandEvent.CommandType.RestrictAll:
 				{
 					this.MB50A(false, this.P9114.TotalLostTime);
 					this.F4795D4 = true;

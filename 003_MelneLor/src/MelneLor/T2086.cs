@@ -216,7 +216,7 @@ namespace MelneLor
 				if (this.hitDetector != null)
 				{
 					// Pass-through hits are tested at the position after this frame's move.
-					this.hitDetector.M3C03(this.CurrTime, this.positionX, this.positionY, delegate(TA41 f)
+					this.hitDetector.UpdateRange(this.CurrTime, this.positionX, this.positionY, delegate(TA41 f)
 					{
 						this.ApplyEffect(f, this.directionX, this.directionY, true);
 					});

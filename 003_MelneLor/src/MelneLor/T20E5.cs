@@ -73,7 +73,7 @@ namespace MelneLor
 				float progress = Math.Min((this.CurrTime - this.joinTime - this.launchDelay) / this.totalDuration, 1f);
 				float x = DP_TweenFuncs.Tween_Linear_Float(this.startX, this.endX, progress);
 				float y = DP_TweenFuncs.Tween_Linear_Float(this.startY, this.endY, progress);
-				this.hitDetector.M3C03(this.CurrTime, x, y, delegate(TA41 e)
+				this.hitDetector.UpdateRange(this.CurrTime, x, y, delegate(TA41 e)
 				{
 					this.ApplyEffect(e, true);
 				});
@@ -85,7 +85,7 @@ namespace MelneLor
 				// original target.
 				this.F13964F9 = this.F16565D8.M8C0D(this.CurrTime, this.F64F9.P9114.GridMap);
 				// A target already hit in passing does not take the landing effect a second time.
-				if (this.F13964F9 != null && (this.hitDetector == null || !this.hitDetector.MD832(this.F13964F9)))
+				if (this.F13964F9 != null && (this.hitDetector == null || !this.hitDetector.Contains(this.F13964F9)))
 				{
 					// Resetting totalDuration ends the projectile right after a successful landing
 					// hit, dropping the arc's extra time.

@@ -1225,10 +1225,10 @@ namespace MelneLor
 				track = angleTrack;
 				// The angle delay is FeichuYanchi plus the angle order times ArriveTime. For
 				// example, 0.2 + 3 × 0.1 gives 0.5.
-				angleTrack.F19765C1 = box.SkillArriveObj.FeichuYanchi + boxHit.Index * box.SkillArriveObj.ArriveTime;
+				angleTrack.ExistTime = box.SkillArriveObj.FeichuYanchi + boxHit.Index * box.SkillArriveObj.ArriveTime;
 				if (target == null)
 				{
-					angleTrack.M102D831(boxHit.Grid);
+					angleTrack.AddListeningGrid(boxHit.Grid);
 				}
 				track.F144659E = groupBigModels;
 			}
@@ -1238,7 +1238,7 @@ namespace MelneLor
 				track = directTrack;
 				if (target == null)
 				{
-					directTrack.M102D831(boxHit.Grid);
+					directTrack.AddListeningGrid(boxHit.Grid);
 				}
 				track.F144659E = groupBigModels;
 			}
@@ -1456,17 +1456,17 @@ namespace MelneLor
 		{
 			T95A4 track = PrivaLix.Create<T95A4>(new T95A4());
 			track.F144659E = groupBigModels;
-			track.F21264BB = hitUnits;
+			track.includedArmies = hitUnits;
 			track.F64F9 = this;
 			track.F6599 = hitContext;
 			track.F659E = PrivaLix.Create<T210A>(new T210A(effect));
 			track.F143659E = false;
 			// Shape tracks always use F142659E 5.
 			track.F142659E = 5;
-			track.F21364BB = startX;
-			track.F21464BB = startZ;
-			track.F21564BB = endX;
-			track.F21664BC = endZ;
+			track.startX = startX;
+			track.startY = startZ;
+			track.endX = endX;
+			track.endY = endZ;
 			P9114.EffectTrackManage.MAFD2(P9114, track);
 		}
 
@@ -1523,10 +1523,10 @@ namespace MelneLor
 			{
 				T9603 angleTrack = PrivaLix.Create<T9603>(new T9603());
 				track = angleTrack;
-				angleTrack.F19765C1 = effect.SkillArriveObj.FeichuYanchi + hit.Index * effect.SkillArriveObj.ArriveTime;
+				angleTrack.ExistTime = effect.SkillArriveObj.FeichuYanchi + hit.Index * effect.SkillArriveObj.ArriveTime;
 				if (target == null)
 				{
-					angleTrack.M102D831(hit.Grid);
+					angleTrack.AddListeningGrid(hit.Grid);
 				}
 				track.F144659E = groupBigModels;
 			}
@@ -1536,7 +1536,7 @@ namespace MelneLor
 				track = directTrack;
 				if (target == null)
 				{
-					directTrack.M102D831(hit.Grid);
+					directTrack.AddListeningGrid(hit.Grid);
 				}
 				track.F144659E = groupBigModels;
 			}
