@@ -9,13 +9,17 @@ using DG.Tweening;
 public class ZhenfaInfo
 {
     /// <summary>
-    /// Numeric values are fixed (1 and 2), so any code that stores or compares them as numbers
-    /// depends on them not being renumbered.
+    /// Numbered 0 to 5 in this order (the table's ZhenfaType column and Lua's IntToEnum give the
+    /// number); None (0) means no formation type, e.g. no override in FightParameter.
     /// </summary>
     public enum ZhenfaTypeEnum
     {
-        Attack = 1,
-        Fangyu = 2
+        None,
+        Chongfeng,
+        BanFang,
+        Fang,
+        Zhandou,
+        Zhihui
     }
 
     public ZhenfaTypeEnum ZhenfaType { get; private set; }
@@ -72,17 +76,31 @@ public class ZhenfaInfo
 
     public chargeFx[] ZhenweiChargeFx { get; set; }
 
+    internal static short IIntroID;
+    internal static short ISortid;
+    internal static short IID;
+    internal static short IZhenfaType;
+
     /// <summary>
-    /// Reads two columns in order: the first goes to one of two private ids depending on sortid (1
-    /// or anything else), the second always to ID.
+    /// Reads the row's columns: IntroID goes to one of two private ids depending on its Sortid (1
+    /// or anything else), ID always to ID, ZhenfaType to ZhenfaType.
     /// </summary>
-    public ZhenfaInfo(ITabReader i, int sortid)
+    public ZhenfaInfo(ITabReader i, int row)
     {
-        if (sortid == 1)
-            ZhenFaIntroID = (short)i.ReadInt32();//阵法id
+        if (i.GetI16(ISortid, row) == 1)
+            ZhenFaIntroID = (short)i.GetI32(IIntroID, row);//阵法id
         else
-            ZhenFaIntroLvUPID = (short)i.ReadInt32();//阵法id
-        ID = (short)i.ReadInt32();//充能等级ID
+            ZhenFaIntroLvUPID = (short)i.GetI32(IIntroID, row);//阵法id
+        ID = (short)i.GetI32(IID, row);//充能等级ID
+        ZhenfaType = (ZhenfaTypeEnum)i.GetI16(IZhenfaType, row);
+    }
+
+    internal static void FillFieldIndex(ITabReader reader)
+    {
+        IIntroID = reader.ColumnName2Index("IntroID");
+        ISortid = reader.ColumnName2Index("Sortid");
+        IID = reader.ColumnName2Index("ID");
+        IZhenfaType = reader.ColumnName2Index("ZhenfaType");
     }
 
     /// <summary>
@@ -180,5 +198,8 @@ public class ZhenfaInfo
     {
         public int EquipID;
         public string ChargeFxID;
+        public int Dao;
+        public int Qiang;
+        public int Qi;
     }
 }

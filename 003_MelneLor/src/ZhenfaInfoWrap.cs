@@ -45,15 +45,15 @@ public class ZhenfaInfoWrap
         {
             int count = LuaDLL.lua_gettop(L);
 
-            // Only the (reader, sortid) form is accepted; any other argument count raises a Lua
+            // Only the (reader, row) form is accepted; any other argument count raises a Lua
             // error, not a C# exception.
             if (count == 2)
             {
                 ITabReader reader = (ITabReader)ToLua.CheckObject<ITabReader>(L, 1);
                 // A fractional Lua number is truncated by the int cast, so 1.9 becomes 1 and
-                // selects the sortid == 1 branch.
-                int sortid = (int)LuaDLL.luaL_checknumber(L, 2);
-                ZhenfaInfo obj = new ZhenfaInfo(reader, sortid);
+                // reads row 1.
+                int row = (int)LuaDLL.luaL_checknumber(L, 2);
+                ZhenfaInfo obj = new ZhenfaInfo(reader, row);
                 ToLua.PushObject(L, obj);
                 return 1;
             }

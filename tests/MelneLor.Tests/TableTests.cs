@@ -14,7 +14,7 @@ public class TableTests
     static readonly object s_Lock = new object();
     static bool s_Loaded;
 
-    static void LoadTables()
+    internal static void LoadTables()
     {
         lock (s_Lock)
         {
