@@ -37,7 +37,7 @@ public partial class AI_Battlefield
 
         if (info.flag == ArmyFlag.Attacker)
         {
-            m_LeftPreList.Add(ArmySquareBuilder.AddPre(this, info, f,
+            m_LeftPreList.Add(ArmyFunc.AddHero(this, info, f,
                 m_FightParameter.LeftHeroModulus,
                 m_FightParameter.LeftSoldiersModulus,
                 m_FightParameter.LeftHpBfb
@@ -45,7 +45,7 @@ public partial class AI_Battlefield
         }
         else
         {
-            m_RightPreList.Add(ArmySquareBuilder.AddPre(this, info, f,
+            m_RightPreList.Add(ArmyFunc.AddHero(this, info, f,
                 m_FightParameter.RightHeroModulus,
                 m_FightParameter.RightSoldiersModulus,
                 m_FightParameter.RightBfb
@@ -140,13 +140,13 @@ public partial class AI_Battlefield
             {
                 continue;
             }
-            if (item.Hero != null && !item.Hero.IsDead)
+            if (item.Hero != null && !item.Hero.P91B2)
             {
                 item.Hero.RemoveSelf();
             }
             foreach (var item2 in item.m_Soldiers)
             {
-                if (!item2.IsDead)
+                if (!item2.P91B2)
                 {
                     item2.RemoveSelf();
                 }
@@ -166,12 +166,12 @@ public partial class AI_Battlefield
 
             // Squares whose hero is dead are dropped together with their remaining soldiers.
             // Squares without a hero are kept.
-            if (item.Hero != null && item.Hero.IsDead)
+            if (item.Hero != null && item.Hero.P91B2)
             {
                 m_ArmySquareList.Remove(item);
                 foreach (var item2 in item.m_Soldiers)
                 {
-                    item2.Shape.SetFour(this, lostTime);
+                    item2.F9F78.DestroyAll(this, lostTime);
                     item2.RemoveSelf();
                 }
                 continue;
@@ -187,7 +187,7 @@ public partial class AI_Battlefield
             {
                 continue;
             }
-            if (item.Hero != null && item.Hero.IsDead)
+            if (item.Hero != null && item.Hero.P91B2)
             {
                 continue;
             }
@@ -197,20 +197,20 @@ public partial class AI_Battlefield
             var table = m_LeftTacticalDeployment.formations[(byte)item.PositionID];
             UnitsInfo tempUnit = table.units[0];
             var td = GridMap.Get(
-                BattlefieldBase.Indent(tempUnit.x, tempUnit.z, item.Flag, tempUnit.indent),
+                DataMath.GetXGridIndex(tempUnit.x, tempUnit.z, item.Flag, tempUnit.indent),
                 tempUnit.z);
 
             if (item.Hero != null)
             {
-                item.Hero.BornAt(td, 0, 0);
-                item.Hero.IsIndent = true;
+                item.Hero.M126D874(td, 0, 0);
+                item.Hero.F25671FF = true;
                 item.Hero.IndentValue = tempUnit.indent;
-                BattlefieldBase.ThirdConvert(item.Flag, tempUnit.dir, out item.Hero.DirX, out item.Hero.DirZ);
+                DataMath.GetPosOffset(item.Flag, tempUnit.dir, out item.Hero.F2447226, out item.Hero.F7227);
             }
 
             item.m_TargetList.Clear();
             item.m_DefendList.Clear();
-            ArmySquareBuilder.AddUnits360(this, item, table, item.m_Soldiers.Count, false);
+            ArmyFunc.InitFormationUnit(this, item, table, item.m_Soldiers.Count, false);
         }
 
         m_FightST = FightST.None;
@@ -234,16 +234,16 @@ public partial class AI_Battlefield
         for (int i = 0; i < temp.Length; i++)
         {
             var item = temp[i];
-            if (item.Flag != ArmyFlag.Attacker || (item.Hero != null && item.Hero.IsDead))
+            if (item.Flag != ArmyFlag.Attacker || (item.Hero != null && item.Hero.P91B2))
             {
                 continue;
             }            
 
             m_LeftPreList.Add(item);
         }
-        FightPackHelper.CheckPackSame(this);
+        this.CollectPackList();
         newPackList = m_PackList;
-        FightPackHelper.CompareDeltaPartResources(oldPackList, newPackList, out needunload, out needload);
+        DataLoader.DependFileCompare(oldPackList, newPackList, out needunload, out needload);
 
         for (int i = 0, iMax = m_FightParameter.NpcEvents.Count; i < iMax; i++)
         {
@@ -270,7 +270,7 @@ public partial class AI_Battlefield
             }
         }
 
-        ArmySquareBuilder.SetPowerAttrSubScribe(this, TotalLostTime, m_RightPreList);
+        ArmyFunc.PreinitDPActors(this, TotalLostTime, m_RightPreList);
     }
 
     /// <summary>
@@ -362,8 +362,8 @@ public partial class AI_Battlefield
             }
         }
 
-        ArmySquareBuilder.SetPowerAttrSubScribe(this, TotalLostTime, m_LeftPreList);
-        ArmySquareBuilder.SetPowerAttrSubScribe(this, TotalLostTime, m_RightPreList);
+        ArmyFunc.PreinitDPActors(this, TotalLostTime, m_LeftPreList);
+        ArmyFunc.PreinitDPActors(this, TotalLostTime, m_RightPreList);
     }
 
     public ZhenfaInfo.ZhenfaTypeEnum LeftZhenType
@@ -410,26 +410,26 @@ public partial class AI_Battlefield
     /// </summary>
     public void _CheckArmys(string dbgtxt)
     {
-        Dictionary<MapGrid, TA41> apple = PrivaLix.Create<Dictionary<MapGrid, TA41>>(new Dictionary<MapGrid, TA41>());
+        Dictionary<T1047A14, TA41> apple = PrivaLix.Create<Dictionary<T1047A14, TA41>>(new Dictionary<T1047A14, TA41>());
         for (int i = 0, iMax = m_ArmySquareList.Count; i < iMax; i++)
         {
             var item = m_ArmySquareList[i];
             item.CheckHeros();
-            if (item.Hero != null && !item.Hero.IsDead)
+            if (item.Hero != null && !item.Hero.P91B2)
             {
-                apple.Add(item.Hero.MapPos, item.Hero);
+                apple.Add(item.Hero.P9256, item.Hero);
             }
             foreach (var item2 in item.m_Soldiers)
             {
-                if (item2.IsDead)
+                if (item2.P91B2)
                 {
                     continue;
                 }
-                if (apple.ContainsKey(item2.MapPos))
+                if (apple.ContainsKey(item2.P9256))
                 {
-                    CLog.LogDebug(string.Format("{2} ID1:{0} ID2:{1}", apple[item2.MapPos].PositionID, item2.PositionID, dbgtxt));
+                    CLog.LogDebug(string.Format("{2} ID1:{0} ID2:{1}", apple[item2.P9256].P125360D, item2.P125360D, dbgtxt));
                 }
-                apple.Add(item2.MapPos, item2);
+                apple.Add(item2.P9256, item2);
             }
         }
     }

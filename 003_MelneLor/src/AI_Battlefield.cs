@@ -219,7 +219,7 @@ public partial class AI_Battlefield
             {
                 var item = m_ArmySquareList[i];
                 if (item.Hero != null 
-                    && item.Hero.IsDead
+                    && item.Hero.P91B2
                     && item.Flag == ArmyFlag.Defender
                     && m_FightParameter.EnemyKeyUnitFID == item.Soldier_OrigData.staticHeroID
                     )
@@ -246,7 +246,7 @@ public partial class AI_Battlefield
             for (int i = 0; i < iMax; i++)
             {
                 var item = m_ArmySquareList[i];
-                if (item.Flag == enemyFlag && item.Hero != null && !item.Hero.IsDead)
+                if (item.Flag == enemyFlag && item.Hero != null && !item.Hero.P91B2)
                 {
                     bIsWin = false;
                     break;
@@ -265,7 +265,7 @@ public partial class AI_Battlefield
             for (int i = 0; i < iMax; i++)
             {
                 var item = m_ArmySquareList[i];
-                if (item.Flag == enemyFlag && !item.IsDead)
+                if (item.Flag == enemyFlag && !item.P91B2)
                 {
                     bIsWin = false;
                     break;
@@ -317,7 +317,7 @@ public partial class AI_Battlefield
             for (int i = 0; i < iMax; i++)
             {
                 var item = m_ArmySquareList[i];
-                if (item.Flag != enemyFlag && item.Hero != null && !item.Hero.IsDead)
+                if (item.Flag != enemyFlag && item.Hero != null && !item.Hero.P91B2)
                 {
                     bIsWin = false;
                     break;
@@ -339,7 +339,7 @@ public partial class AI_Battlefield
             for (int i = 0; i < iMax; i++)
             {
                 var item = m_ArmySquareList[i];
-                if (item.Flag != enemyFlag && !item.IsDead)
+                if (item.Flag != enemyFlag && !item.P91B2)
                 {
                     bIsWin = false;
                     break;
@@ -381,7 +381,7 @@ public partial class AI_Battlefield
             // FightEnd are ignored here.
             if (item.TimeColor > TimeStatus.FightEnd)
             {
-                if (item.IsAoeing || (item.Hero != null && !item.Hero.IsDead && item.Hero.IsAoeing))
+                if (item.IsAoeing || (item.Hero != null && !item.Hero.P91B2 && item.Hero.IsAoeing))
                 {
                     return;
                 }
@@ -429,7 +429,7 @@ public partial class AI_Battlefield
         {
             var item = m_ArmySquareList[i];
             if (item.Hero != null
-                && !item.Hero.IsDead
+                && !item.Hero.P91B2
                 && item.Hero.Yinchanging
                 )
             {
@@ -455,21 +455,21 @@ public partial class AI_Battlefield
         for (int i = 0; i < iMax; i++)
         {
             var item = m_ArmySquareList[i];
-            if (item.Hero != null && !item.Hero.IsDead)
+            if (item.Hero != null && !item.Hero.P91B2)
             {
                 // Each unit freezes on its square's clock when TimeColor is at or below FightEnd,
                 // and on its own clock otherwise. The same choice of time is repeated for every
                 // unit in this file.
-                item.Hero.Shape.PauseEvent((int)item.TimeColor <= (int)TimeStatus.FightEnd? item.CurrTime : item.Hero.CurrTime);
+                item.Hero.Shape.StopGoForward((int)item.TimeColor <= (int)TimeStatus.FightEnd? item.CurrTime : item.Hero.CurrTime);
             }
 
             var list = item.m_Soldiers;
             for (int iMaxi = list.Count, i2 = 0; i2 < iMaxi; i2++)
             {
                 var sbitem = list[i2];
-                if (!sbitem.IsDead)
+                if (!sbitem.P91B2)
                 {
-                    sbitem.Shape.PauseEvent((int)item.TimeColor <= (int)TimeStatus.FightEnd ? item.CurrTime : sbitem.CurrTime);
+                    sbitem.F9F78.StopGoForward((int)item.TimeColor <= (int)TimeStatus.FightEnd ? item.CurrTime : sbitem.CurrTime);
                 }
             }
         }
@@ -484,11 +484,11 @@ public partial class AI_Battlefield
         for (int i = 0, iMax = m_ArmySquareList.Count; i < iMax; i++)
         {
             var item = m_ArmySquareList[i];
-            if (item.Hero != null && !item.Hero.IsDead)
+            if (item.Hero != null && !item.Hero.P91B2)
             {
                 var time = (int)item.TimeColor <= (int)TimeStatus.FightEnd ? item.CurrTime : item.Hero.CurrTime;
-                item.Hero.Shape.UpdateTo(time);
-                item.m_Lingxi.UpdateTo(time);
+                item.Hero.Shape.GetFxDuration(time);
+                item.m_Lingxi.GetFxDuration(time);
             }
             item.ClearUnitGrid();
         }
@@ -502,13 +502,13 @@ public partial class AI_Battlefield
             var item = m_ArmySquareList[i];
             if (item.Flag == ArmyFlag.Attacker)
             {
-                if (item.Hero != null && !item.Hero.IsDead)
+                if (item.Hero != null && !item.Hero.P91B2)
                 {
                     if (null == right)
                     {
                         right = item;
                     }
-                    else if (item.Hero.MapPos.z < right.Hero.MapPos.z)
+                    else if (item.Hero.P9256.F4449993 < right.Hero.P9256.F4449993)
                     {
                         right = item;
                     }
@@ -516,52 +516,52 @@ public partial class AI_Battlefield
                 //改为整排移动
                 float speed = 3 * GridMap.OneGridWidth;
                 float _;
-                if (item.Hero != null && !item.Hero.IsDead)
+                if (item.Hero != null && !item.Hero.P91B2)
                 {
-                    MapGrid p1 = item.Hero.MapPos;
-                    float x = p1.x;
-                    float z = p1.z;
+                    T1047A14 p1 = item.Hero.P9256;
+                    float x = p1.F528C;
+                    float z = p1.F4449993;
                     var tt = (int)item.TimeColor <= (int)TimeStatus.FightEnd ? item.CurrTime : item.Hero.CurrTime;
                     // The target 100000 units to the right sends the unit far off the map. It
                     // moves in a straight line along x at 3 grid widths per second.
-                    item.Hero.Shape.StartMove(tt, x, z, x + 100000, z, speed, out _, out _);
-                    item.m_Lingxi.StartMove(tt, x, z, x + 100000, z, speed, out _, out _);
+                    item.Hero.Shape.TimeNeededToMove(tt, x, z, x + 100000, z, speed, out _, out _);
+                    item.m_Lingxi.TimeNeededToMove(tt, x, z, x + 100000, z, speed, out _, out _);
                 }
                 foreach (var item2 in item.m_Soldiers)
                 {
-                    if (item2.IsDead)
+                    if (item2.P91B2)
                     {
                         continue;
                     }
                     {
-                        MapGrid p1 = item2.MapPos;
-                        float x = p1.x;
-                        float z = p1.z;
-                        item2.Shape.StartMove((int)item.TimeColor <= (int)TimeStatus.FightEnd ? item.CurrTime : item2.CurrTime, x, z, x + 100000, z, speed, out _, out _);
+                        T1047A14 p1 = item2.P9256;
+                        float x = p1.F528C;
+                        float z = p1.F4449993;
+                        item2.F9F78.TimeNeededToMove((int)item.TimeColor <= (int)TimeStatus.FightEnd ? item.CurrTime : item2.CurrTime, x, z, x + 100000, z, speed, out _, out _);
                     }
                 }
                 continue;
             }
 
-            if (item.Hero != null && !item.Hero.IsDead)
+            if (item.Hero != null && !item.Hero.P91B2)
             {
-                item.Hero.DeadTogether(null, (int)item.TimeColor <= (int)TimeStatus.FightEnd ? item.CurrTime : item.Hero.CurrTime);
+                item.Hero.M123D874(null, (int)item.TimeColor <= (int)TimeStatus.FightEnd ? item.CurrTime : item.Hero.CurrTime, true, 1f);
             }
             foreach (var item2 in item.m_Soldiers)
             {
-                if (item2.IsDead)
+                if (item2.P91B2)
                 {
                     continue;
                 }
-                item2.DeadTogether(null, (int)item.TimeColor <= (int)TimeStatus.FightEnd ? item.CurrTime : item2.CurrTime);
+                item2.M123D874(null, (int)item.TimeColor <= (int)TimeStatus.FightEnd ? item.CurrTime : item2.CurrTime, true, 1f);
             }
         }
         if (null != right)
         {
             // Sets the move limit now and clears it StageEndDelay (2 s) later. The clear lines up
             // with FightEndTimer firing the next step.
-            right.Hero.Shape.SetMoveLimit(TotalLostTime, true, false);
-            right.Hero.Shape.SetMoveLimit(TotalLostTime + StageEndDelay, false, false);
+            right.Hero.Shape.StopFx(TotalLostTime, true, false);
+            right.Hero.Shape.StopFx(TotalLostTime + StageEndDelay, false, false);
         }
     }
 
@@ -574,11 +574,11 @@ public partial class AI_Battlefield
         for (int i = 0, iMax = m_ArmySquareList.Count; i < iMax; i++)
         {
             var item = m_ArmySquareList[i];
-            if (item.Hero != null && !item.Hero.IsDead)
+            if (item.Hero != null && !item.Hero.P91B2)
             {
                 var time = (int)item.TimeColor <= (int)TimeStatus.FightEnd ? item.CurrTime : item.Hero.CurrTime;
-                item.Hero.Shape.UpdateTo(time);
-                item.m_Lingxi.UpdateTo(time);
+                item.Hero.Shape.GetFxDuration(time);
+                item.m_Lingxi.GetFxDuration(time);
             }
             item.ClearUnitGrid();
         }
@@ -593,9 +593,9 @@ public partial class AI_Battlefield
                 var item = m_ArmySquareList[i];
                 if (item.Flag == ArmyFlag.Attacker)
                 {
-                    if (item.Hero != null && !item.Hero.IsDead)
+                    if (item.Hero != null && !item.Hero.P91B2)
                     {
-                        item.Hero.Shape.PlayFixedAnim(
+                        item.Hero.Shape.AddFxFlayData(
                             (int)item.TimeColor <= (int)TimeStatus.FightEnd? item.CurrTime : item.Hero.CurrTime,
                             item.Hero.AnimaTemplate.Huanhu,
                             false, 0f, 0f, -1, 1
@@ -605,10 +605,10 @@ public partial class AI_Battlefield
                     for (int iMaxi = list.Count, i2 = 0; i2 < iMaxi; i2++)
                     {
                         var sbitem = list[i2];
-                        if (!sbitem.IsDead)
+                        if (!sbitem.P91B2)
                         {
                             soldierNum++;
-                            sbitem.Shape.PlayFixedAnim(
+                            sbitem.F9F78.AddFxFlayData(
                                 (int)item.TimeColor <= (int)TimeStatus.FightEnd ? item.CurrTime : sbitem.CurrTime,
                                 "wait", true, 0f, 0f, -1, 1
                             );
@@ -621,17 +621,17 @@ public partial class AI_Battlefield
                     {
                         // For the defenders, only a Gonghui fight kills the heroes, and it spares
                         // the key enemy unit. Defender soldiers are killed in every fight type.
-                        if (item.Hero != null && !item.Hero.IsDead && AI_Single.Battlefield.GetFightParameter().fightType == FightType.Gonghui && item.Hero.staticID != AI_Single.Battlefield.EnemyKeyUnitFID)
+                        if (item.Hero != null && !item.Hero.P91B2 && AI_Single.Battlefield.GetFightParameter().fightType == FightType.Gonghui && item.Hero.staticID != AI_Single.Battlefield.EnemyKeyUnitFID)
                         {
-                            item.Hero.DeadTogether(null, (int)item.TimeColor <= (int)TimeStatus.FightEnd ? item.CurrTime : item.Hero.CurrTime);
+                            item.Hero.M123D874(null, (int)item.TimeColor <= (int)TimeStatus.FightEnd ? item.CurrTime : item.Hero.CurrTime, true, 1f);
                         }
                         var list = item.m_Soldiers;
                         for (int iMaxi = list.Count, i2 = 0; i2 < iMaxi; i2++)
                         {
                             var sbitem = list[i2];
-                            if (!sbitem.IsDead)
+                            if (!sbitem.P91B2)
                             {
-                                sbitem.DeadTogether(null, (int)item.TimeColor <= (int)TimeStatus.FightEnd ? item.CurrTime : sbitem.CurrTime);
+                                sbitem.M123D874(null, (int)item.TimeColor <= (int)TimeStatus.FightEnd ? item.CurrTime : sbitem.CurrTime, true, 1f);
                             }
                         }
                     }
@@ -652,7 +652,7 @@ public partial class AI_Battlefield
             {
                 audioFxInfo = MonoEX.Singleton<SData_FightKeyValue>.Single.ZhanhouAudioFxMinObj;
             }
-            FightAudioPlayer.Play(TotalLostTime, audioFxInfo, this, 0f, 0f, 0f, 1f, 0f, true);
+            AudioFxHelper.CreateAtPosition(TotalLostTime, audioFxInfo, this, 0f, 0f, 0f, 1f, 0f, true);
         }
         else
         {
@@ -666,27 +666,27 @@ public partial class AI_Battlefield
                 {
                     if (m_NeedKillOther)
                     {
-                        if (item.Hero != null && !item.Hero.IsDead)
+                        if (item.Hero != null && !item.Hero.P91B2)
                         {
-                            item.Hero.DeadTogether(null, (int)item.TimeColor <= (int)TimeStatus.FightEnd ? item.CurrTime : item.Hero.CurrTime,
+                            item.Hero.M123D874(null, (int)item.TimeColor <= (int)TimeStatus.FightEnd ? item.CurrTime : item.Hero.CurrTime,
                                 isDelayDead, totalDeadTime);
                         }
                         var list = item.m_Soldiers;
                         for (int iMaxi = list.Count, i2 = 0; i2 < iMaxi; i2++)
                         {
                             var sbitem = list[i2];
-                            if (!sbitem.IsDead)
+                            if (!sbitem.P91B2)
                             {
-                                sbitem.DeadTogether(null, (int)item.TimeColor <= (int)TimeStatus.FightEnd ? item.CurrTime : sbitem.CurrTime,
+                                sbitem.M123D874(null, (int)item.TimeColor <= (int)TimeStatus.FightEnd ? item.CurrTime : sbitem.CurrTime,
                                 isDelayDead, totalDeadTime);
                             }
                         }
                     }
                     continue;
                 }
-                if (item.Hero != null && !item.Hero.IsDead)
+                if (item.Hero != null && !item.Hero.P91B2)
                 {
-                    item.Hero.Shape.PlayFixedAnim(
+                    item.Hero.Shape.AddFxFlayData(
                             (int)item.TimeColor <= (int)TimeStatus.FightEnd ? item.CurrTime : item.Hero.CurrTime,
                             item.Hero.AnimaTemplate.Huanhu,
                             false, 0f, 0f, -1, 1
@@ -696,9 +696,9 @@ public partial class AI_Battlefield
                 for (int iMaxi = list2.Count, i2 = 0; i2 < iMaxi; i2++)
                 {
                     var sbitem = list2[i2];
-                    if (!sbitem.IsDead)
+                    if (!sbitem.P91B2)
                     {
-                        sbitem.Shape.PlayFixedAnim(
+                        sbitem.F9F78.AddFxFlayData(
                                 (int)item.TimeColor <= (int)TimeStatus.FightEnd ? item.CurrTime : sbitem.CurrTime,
                                 "wait", true, 0f, 0f, -1, 1
                             );
@@ -754,18 +754,18 @@ public partial class AI_Battlefield
             hero.TotalHerohits = item.Hero.TotalHerohits;
             hero.NursedCount = item.Hero.NursedCount;
             hero.KillSoldiersCount = item.Hero.KillSoldiersCount;
-            hero.currHP = Math.Max(item.Hero.RealHP, 0);
+            hero.currHP = Math.Max(item.Hero.P128360E, 0);
             hero.heroLevel = item.Soldier_OrigData.heroLevel;
             hero.heroXJ = item.Soldier_OrigData.hxj;
             hero.heroJJ = item.Soldier_OrigData.hjj;
-            hero.MaxHP = item.Hero.RealMaxHP;
+            hero.MaxHP = item.Hero.P999256;
             hero.AliveSoldiers = ourFlag == item.Flag ? item.m_Soldiers.Count : 0;
             hero.ShoudongIsCD = item.Hero.ShoudongIsCD;
             hero.ShoudongIsPower = item.Hero.ShoudongIsPower;
 
             if (hero.ShoudongIsPower)
             {
-                hero.currPower = item.Hero.PowerAttr.PowerValue;
+                hero.currPower = item.Hero.PowerAttr.Power;
                 hero.MaxPower = MonoEX.Singleton<SData_FightKeyValue>.Single.NengliangMax;
             }
             else if (hero.ShoudongIsCD)
@@ -797,12 +797,12 @@ public partial class AI_Battlefield
     /// </summary>
     public void AddToFindEnemyCache(TA41 unit)
     {
-        if (unit.InFindEnemyCache)
+        if (unit.F2397141)
         {
             return;
         }
         FindEnemyCache.Add(unit);
-        unit.InFindEnemyCache = true;
+        unit.F2397141 = true;
     }
 
     void DoFindEnemyCache()
@@ -814,9 +814,9 @@ public partial class AI_Battlefield
             for (int i = 0, iMax = Math.Min(FindEnemyCache.Count, 10); i < iMax; i++)
             {
                 var item = FindEnemyCache[0];
-                item.CurrEnemy = item.FindEnemy(true);
+                item.P9174 = item.FindEnemy(true);
                 FindEnemyCache.RemoveAt(0);
-                item.InFindEnemyCache = false;
+                item.F2397141 = false;
             }            
         }
     }
@@ -839,11 +839,11 @@ public partial class AI_Battlefield
                 if (!(item is AI_Hero))
                 {
                     var sb = item as TCDBD;
-                    var squareInfo = sb.Owner;
+                    var squareInfo = sb.F7206;
                     squareInfo.m_Soldiers.Remove(sb);
                 }
-                item.Owner.m_TargetList.Remove(item);
-                item.Owner.m_DefendList.Remove(item);
+                item.F7206.m_TargetList.Remove(item);
+                item.F7206.m_DefendList.Remove(item);
                 #endregion
 
                 m_UnitLeaveGridCache.Add(PrivaLix.Create<UnitLeaveGridT>(new UnitLeaveGridT { unit = item }));
@@ -856,7 +856,7 @@ public partial class AI_Battlefield
     public void OnUnityDie(TA41 unit)
     {
         // Squares and skill boxes never go through the death queue.
-        if (unit.Type == UnitType.Square || unit.Type == UnitType.SkillBox)
+        if (unit.P9691B2 == UnitType.Square || unit.P9691B2 == UnitType.SkillBox)
         {
             return;
         }
@@ -987,20 +987,20 @@ public partial class AI_Battlefield
 
         for (int i = 0, iMax = m_LeftPreList.Count; i < iMax; i++)
         {
-            ArmySquareBuilder.RegenerateUnit(this, m_LeftPreList[i], lostTime);
+            ArmyFunc.TrigPreSquare(this, m_LeftPreList[i], lostTime);
         }
         for (int i = 0, iMax = m_RightPreList.Count; i < iMax; i++)
         {
-            ArmySquareBuilder.RegenerateUnit(this, m_RightPreList[i], lostTime);
+            ArmyFunc.TrigPreSquare(this, m_RightPreList[i], lostTime);
         }
 
         for (int i = 0, iMax = m_LeftPreList.Count; i < iMax; i++)
         {
-            m_LeftPreList[i].GenerateUnitGrid();
+            this.SquareRealJoin(m_LeftPreList[i], lostTime);
         }
         for (int i = 0, iMax = m_RightPreList.Count; i < iMax; i++)
         {
-            m_RightPreList[i].GenerateUnitGrid();
+            this.SquareRealJoin(m_RightPreList[i], lostTime);
         }
         m_LeftPreList.Clear();
         m_RightPreList.Clear();
@@ -1019,7 +1019,7 @@ public partial class AI_Battlefield
         float lostTime = TotalLostTime;
         for (int i = 0, iMax = m_ArmySquareList.Count; i < iMax; i++)
         {
-            ArmySquareBuilder.ChargeUnit(this, m_ArmySquareList[i], lostTime);
+            ArmyFunc.ChargeUnit(this, m_ArmySquareList[i], lostTime);
         }
         m_FightStartTime = lostTime;
         m_FightST = FightST.Charge;
@@ -1033,7 +1033,7 @@ public partial class AI_Battlefield
                 {
                     continue;
                 }
-                if (item.Hero == null || item.Hero.IsDead)
+                if (item.Hero == null || item.Hero.P91B2)
                 {
                     continue;
                 }
@@ -1054,7 +1054,7 @@ public partial class AI_Battlefield
                             {
                                 // With power mode, cd is used as an energy value rather than
                                 // seconds.
-                                item.Hero.PowerAttr.Set((int)fj.cd, false);
+                                item.Hero.PowerAttr.AddPower((int)fj.cd, false);
                             }
                             if (item.Hero.ShoudongIsCD)
                             {
@@ -1075,7 +1075,7 @@ public partial class AI_Battlefield
                     {
                         continue;
                     }
-                    if (item.Hero == null || item.Hero.IsDead)
+                    if (item.Hero == null || item.Hero.P91B2)
                     {
                         continue;
                     }

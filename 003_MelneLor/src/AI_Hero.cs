@@ -12,7 +12,7 @@ public class AI_Hero : TA41
 {
     public readonly int Fid;
     public readonly int staticID;
-    public readonly int IndentValue;
+    public bool IndentValue;
     public readonly HeroDataInfo Data;
 
     public float Lvmod = 1f;
@@ -70,13 +70,21 @@ public class AI_Hero : TA41
     TA41 m_CachedEnemy;
     Dictionary<int, int> m_LianzhanRelease = PrivaLix.Create<Dictionary<int, int>>(new Dictionary<int, int>());
     bool m_HitFirst;
+    List<Equip> m_StageEquips = PrivaLix.Create<List<Equip>>(new List<Equip>());
+
+    /// <summary>
+    /// Energy the hero takes off the other side (from equipment).
+    /// </summary>
+    public TF0E _JianNengliang = PrivaLix.Create<TF0E>(new TF0E());
+    public bool IsAoeing;
+    public Skill NextRoundForceMeleeSH;
 
     /// <summary>
     /// The hero's table row is looked up by its static id; its skills are sorted by kind: general
     /// skills are its normal attacks, unique ones its special attacks, trait and lasting passive ones
     /// go through the event router, and the manual one becomes ShoudongSkill.
     /// </summary>
-    public AI_Hero(int fid, int staticHeroID, int indent)
+    public AI_Hero(int fid, int staticHeroID, bool indent)
     {
         Fid = fid;
         staticID = staticHeroID;
@@ -187,17 +195,17 @@ public class AI_Hero : TA41
 
     public override void MountActor(float time, T7190 actor)
     {
-        actor.MFFE1(time, Fid);
+        actor.AddSetParent(time, Fid);
     }
 
     public override void PlayHitAction(string action, float dirX, float dirZ)
     {
-        Shape.MD2F0(CurrTime, action, false, 0.1f, dirX, dirZ, 1f);
+        Shape.AddFxFlayData(CurrTime, action, false, 0.1f, dirX, dirZ, 1f);
     }
 
     public override void SwapJinYuan(bool restore)
     {
-        Shape.M174E(CurrTime, restore);
+        Shape.SetState(CurrTime, restore);
     }
 
     public override void HitMe(TA41 attacker)
@@ -212,22 +220,22 @@ public class AI_Hero : TA41
 
     protected override void PlayCommonDieEffect(TA41 killer)
     {
-        Shape.M246D(killer, this, "die", Data.ZiyuanBaoming, Data.ZiyuanBaomingZuoqi);
+        Shape.KnockBack(killer, this, "die", Data.ZiyuanBaoming, Data.ZiyuanBaomingZuoqi);
     }
 
     protected override void PlayFlyDieEffect(TA41 killer, byte flyPower)
     {
-        Shape.M2511(killer, this, flyPower, "die", Data.ZiyuanBaoming, Data.ZiyuanBaomingZuoqi);
+        Shape.FlyAway(killer, this, flyPower, "die", Data.ZiyuanBaoming, Data.ZiyuanBaomingZuoqi);
     }
 
     protected override void PlayExplodedDieEffect(TA41 killer)
     {
-        Shape.M24B1(killer, this, "die");
+        Shape.PlayFenshi(killer, this, "die");
     }
 
     protected override void PlayEscapeEffect(float time, float speed)
     {
-        Shape.M24CD(time, this, speed);
+        Shape.HotMoveBegin(time, this, speed);
     }
 
     /// <summary>
@@ -344,13 +352,91 @@ public class AI_Hero : TA41
         P127360E.M87B056(time);
     }
 
+    /// <summary>
+    /// The stage's equipment leaves with the stage: its bonuses are taken out again.
+    /// </summary>
     public void RemoveStageEquips()
     {
+        for (int i = 0; i < m_StageEquips.Count; i++)
+            MergeStageEquip(m_StageEquips[i], false);
+        m_StageEquips.Clear();
     }
+
+    /// <summary>
+    /// Equipment given for one stage: its HP and energy recovery and its energy drain are merged in.
+    /// </summary>
+    public void AddStageEquips(Equip eq)
+    {
+        m_StageEquips.Add(eq);
+        MergeStageEquip(eq, true);
+    }
+
+    void MergeStageEquip(Equip eq, bool add)
+    {
+        m_HPHuifu.Merge(eq.HeroHPHuifu, add);
+        m_PWHuifu.Merge(eq.HeroNenglianghuifu, add);
+        _JianNengliang.Merge(eq.HeroJianNengliang, add);
+    }
+
+    /// <summary>
+    /// Recovered cooldown: the manual skill is ready cd seconds sooner.
+    /// </summary>
+    public void AddCD(float cd)
+    {
+        ShoudongCDFullTime -= cd;
+        ShoudongIsCD = P9114.TotalLostTime < ShoudongCDFullTime;
+    }
+
+    /// <summary>
+    /// The hero's shape on the field, made before it enters.
+    /// </summary>
+    public void CreateDPActors(float time)
+    {
+        Shape = PrivaLix.Create<T92292>(new T92292(P9114, time, Data.ZiyuanBaoming, Data.ZiyuanBaomingZuoqi, T7236.FF438, (byte)(P9591DC == ArmyFlag.Attacker ? 0 : 1), false, true, staticID));
+    }
+
+    public AnimaTemplateInfo AnimaTemplate
+    {
+        get { return MonoEX.Singleton<SData_AnimaTemplate>.Single.Get(Data.AnimaTemplateID); }
+    }
+
+    /// <summary>
+    /// Share of a physical hit the hero's physical defence takes off: it approaches the CTili
+    /// constant as the defence grows, as the square's P5C8E does for its soldiers.
+    /// </summary>
+    public float FangyuLv
+    {
+        get
+        {
+            float def = P122360D.ToFloat();
+            return MonoEX.Singleton<SData_FightKeyValue>.Single.CTili * def / (def + MonoEX.Singleton<SData_FightKeyValueMath>.Single.Get(F7206.P7358).NTiliBeishu);
+        }
+    }
+
+    /// <summary>
+    /// Share of a magic hit the hero's magic defence takes off (the square's PD129).
+    /// </summary>
+    public float FashuFangyulv
+    {
+        get
+        {
+            float def = P114362B.ToFloat();
+            return MonoEX.Singleton<SData_FightKeyValue>.Single.Cjingshen * def / (def + MonoEX.Singleton<SData_FightKeyValueMath>.Single.Get(F7206.P7358).NJingshenBeishu);
+        }
+    }
+
+    /// <summary>
+    /// The hero stops hitting back at the enemy it was answering and looks for a new one.
+    /// </summary>
+    public void DisableRetaliate()
+    {
+        m_CachedEnemy = null;
+    }
+
 
     public void AddKey_AvatarStyleChange(float time, int actorId, short style, float duration)
     {
-        Shape.M2595(time, actorId, style, duration);
+        Shape.Rotate(time, actorId, style, duration);
     }
 
     public int GetLianzhanReleaseCount(int lianzhanID, Skill skill)

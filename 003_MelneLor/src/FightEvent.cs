@@ -29,6 +29,7 @@ public class FightEvent
     public event Action<AI_Hero> OnYun;
     public event Action<AI_Hero> OnYinchangInterrupt;
     public event Action<AI_Hero> OnPowerFull;
+    public event Action OnCharge;
 
     public void SetLianZhan(TA41 unit, int id, int count) { if (OnLianzhan != null) OnLianzhan(unit, id, count); }
 
@@ -41,6 +42,8 @@ public class FightEvent
     public void HPFirstLower(AI_Hero hero) { if (OnHPFirstLower != null) OnHPFirstLower(hero); }
 
     public void HeroHitFirst(AI_Hero hero) { if (OnHeroHitFirst != null) OnHeroHitFirst(hero); }
+
+    public void CallEvent_Charge() { if (OnCharge != null) OnCharge(); }
 
     public void BattlefieldStart() { if (OnBattlefieldStart != null) OnBattlefieldStart(); }
 

@@ -60,7 +60,7 @@ public class Lianzhan
 
 			if (nIndex < SData_FightKeyValue.Single.ShadiAudioFx.Length)
 			{
-				RhythmFXManager.Shot(time, SData_FightKeyValue.Single.ShadiAudioFxObj[nIndex], OwnerBattlefield, 0f, 0f, 0f, 1f, 0f, true);
+				MelneLor.AudioFxHelper.CreateAtPosition(time, SData_FightKeyValue.Single.ShadiAudioFxObj[nIndex], OwnerBattlefield, 0f, 0f, 0f, 1f, 0f, true);
 			}
 		}
 	}
@@ -102,7 +102,7 @@ public class Lianzhan
 			// the first sound now and the second on the next call.
 			if (m_LianzhanAudioFXIdx >= 0 && m_LianzhanNum >= SData_FightKeyValue.Single.LianzhanNO[m_LianzhanAudioFXIdx])
 			{
-				RhythmFXManager.Shot(time, SData_FightKeyValue.Single.LianzhanAudioFxObj[m_LianzhanAudioFXIdx], OwnerBattlefield, 0f, 0f, 0f, 1f, 0f, true);
+				MelneLor.AudioFxHelper.CreateAtPosition(time, SData_FightKeyValue.Single.LianzhanAudioFxObj[m_LianzhanAudioFXIdx], OwnerBattlefield, 0f, 0f, 0f, 1f, 0f, true);
 				++m_LianzhanAudioFXIdx;
 
 				if (m_LianzhanAudioFXIdx >= SData_FightKeyValue.Single.LianzhanNO.Length)

@@ -282,7 +282,7 @@ public class SkillEffect
 		{
 			return 0f;
 		}
-		return this.EndSkillTriggerObj.Float3rdTriggerEnd_Lv(skillLevel);
+		return this.EndSkillTriggerObj.Float3rdTriggerEnd_Lv((short)skillLevel);
 	}
 
 	public int TriggerEndLv()

@@ -9,16 +9,16 @@ namespace MelneLor
 
         /// <summary>
         /// Places soldiers from formation slots 1..n-1; slot 0 belongs to the commander. When A_4
-        /// is true new HeroActors are created and added, otherwise the existing Units are reused in
+        /// is true new TCDBDs are created and added, otherwise the existing Units are reused in
         /// order and only re-positioned. A_3 caps how many slots are consumed.
         /// </summary>
         public static void InitFormationUnit(this AI_Battlefield A_0, T16B2F A_1, FightFormation A_2, int A_3, bool A_4)
         {
             ArmyFlag A_6 = A_1.flag;
-            HeroActor[] _unitarray = null;
+            TCDBD[] _unitarray = null;
             if (!A_4)
             {
-                _unitarray = new HeroActor[A_1.Units.Count];
+                _unitarray = new TCDBD[A_1.Units.Count];
                 A_1.Units.CopyTo(_unitarray);
             }
 
@@ -44,23 +44,23 @@ namespace MelneLor
 
                 float _ox, _oz;
                 DataMath.GetPosOffset(A_6, _posinfo.dir, out _ox, out _oz);
-                HeroActor _unit;
+                TCDBD _unit;
                 if (A_4)
-                    _unit = new HeroActor(A_1, _ox, _oz, _posinfo.indent);
+                    _unit = new TCDBD(A_1, _ox, _oz, _posinfo.indent);
                 else
                 {
                     _unit = _unitarray[j - 1];
-                    _unit.horIndent = _posinfo.indent;
-                    _unit.horIndentDirty = true;
-                    _unit.posXOffset = _ox;
-                    _unit.posZOffset = _oz;
+                    _unit.F25671FF = _posinfo.indent;
+                    _unit.F25771FF = true;
+                    _unit.F2447226 = _ox;
+                    _unit.F7227 = _oz;
                 }
                 // A null cell means the slot lies outside the battle grid; the unit is then
                 // neither placed nor, when newly created, added to Units.
                 var _r = A_0.GridMap.GetItemReal(DataMath.GetXGridIndex(_posinfo.x, _posinfo.z, A_6, _posinfo.indent), _posinfo.z);
                 if (_r != null)
                 {
-                    _unit.SetGridItem(_r, 0, 0);
+                    _unit.M126D874(_r, 0, 0);
                     if (A_4) A_1.Units.Add(_unit);
                     // The flag-bearer is chosen by formation slot index, so it only takes effect
                     // if that slot landed on the grid.
@@ -94,10 +94,10 @@ namespace MelneLor
         public static void InitFormationUnit(this AI_Battlefield A_0, T16B2F A_1, IndependentFightFormation A_2, int A_3, bool A_4)
         {
             ArmyFlag A_6 = A_1.flag;
-            HeroActor[] _unitarray = null;
+            TCDBD[] _unitarray = null;
             if (!A_4)
             {
-                _unitarray = PrivaLix.CreateArray<HeroActor>(A_1.Units.Count);
+                _unitarray = PrivaLix.CreateArray<TCDBD>(A_1.Units.Count);
                 A_1.Units.CopyTo(_unitarray);
             }
 
@@ -119,19 +119,19 @@ namespace MelneLor
 
                 float _ox, _oz;
                 DataMath.GetPosOffset(A_6, _posinfo.dir, out _ox, out _oz);
-                HeroActor _unit;
+                TCDBD _unit;
                 if (A_4)
-                    _unit = new HeroActor(A_1, _ox, _oz, _posinfo.indent);
+                    _unit = new TCDBD(A_1, _ox, _oz, _posinfo.indent);
                 else
                 {
                     _unit = _unitarray[j];
-                    _unit.horIndent = _posinfo.indent;
-                    _unit.horIndentDirty = true;
+                    _unit.F25671FF = _posinfo.indent;
+                    _unit.F25771FF = true;
                 }
                 var _r = A_0.GridMap.GetItemReal(DataMath.GetXGridIndex(_posinfo.x, _posinfo.z, A_6, _posinfo.indent), _posinfo.z);
                 if (_r != null)
                 {
-                    _unit.SetGridItem(_r, 0, 0);
+                    _unit.M126D874(_r, 0, 0);
                     if (A_4) A_1.Units.Add(_unit);
                 }
                 A_3--;
@@ -190,12 +190,20 @@ namespace MelneLor
             DataMath.GetPosOffset(A_2.flag, _formationinfo.dir, out _ox, out _oz);
             _inst.InitAttrs(_square, A_2.hp, _ox, _oz);
 
-            _square.Commander.SetGridItem(_r, 0, 0);
+            _square.Commander.M126D874(_r, 0, 0);
             int _count = A_2.soldiersCount;
             // The commander is already placed, so InitFormationUnit starts from slot 1.
             InitFormationUnit(A_0, _square, A_3, _count, true);
             _square.InitInteractInfor();
             return _square;
+        }
+
+        /// <summary>
+        /// The charge: the square sets off toward the enemy.
+        /// </summary>
+        public static void ChargeUnit(this AI_Battlefield A_0, T16B2F A_1, float A_t)
+        {
+            A_1.MB511(A_t);
         }
 
         public static void TrigPreSquare(this AI_Battlefield A_0, T16B2F A_1, float A_t)
@@ -214,16 +222,16 @@ namespace MelneLor
         public static void SquareRealJoin(this AI_Battlefield A_0, T16B2F A_1, float A_t)
         {
             // A unit whose cell cannot be claimed is detached from the grid rather than removed.
-            if (A_1.Commander != null && (!A_1.Commander.FreeCrossToGrid(A_1.Commander, false)))
+            if (A_1.Commander != null && (!A_1.Commander.M129D874(A_1.Commander, false)))
             {
-                A_1.Commander.SetGridItem(null, 0, 0);
+                A_1.Commander.M126D874(null, 0, 0);
             }
             for (int i = A_1.Units.Count, j = 0; j < i; j++)
             {
                 var _unit = A_1.Units[j];
-                if (!_unit.FreeCrossToGrid(_unit, false))
+                if (!_unit.M129D874(_unit, false))
                 {
-                    _unit.SetGridItem(null, 0, 0);
+                    _unit.M126D874(null, 0, 0);
                 }
 
             }
@@ -240,7 +248,7 @@ namespace MelneLor
             for (int i = A_1.Units.Count, j = 0; j < i; j++)
             {
                 var _unit = A_1.Units[j];
-                _unit.DoReadyEnter(A_t, _unit.ReadyShape);
+                _unit.DoReadyEnter(A_t, _unit.F9F78);
 
             }
 
@@ -254,7 +262,7 @@ namespace MelneLor
 
             for (int i = A_1.Units.Count, j = 0; j < i; j++)
             {
-                A_1.Units[j].RecordGridInfo();
+                A_1.Units[j].MD814();
             }
 
             if (A_1.Commander != null)
@@ -312,16 +320,16 @@ namespace MelneLor
             {
                 // Starts at 0 and uses a strict >, so a square whose indices are all 0 leaves
                 // LeftFrontUnit unchanged.
-                if (_hero != null && _hero.data.shaderQueueIndexLo > _tmcr)
+                if (_hero != null && _hero.P9256.F445E2E > _tmcr)
                 {
-                    _tmcr = _hero.data.shaderQueueIndexLo;
+                    _tmcr = _hero.P9256.F445E2E;
                     A_0.m_BehindInfo.LeftFrontUnit = _hero;
                 }
                 foreach (var item in A_1.Units)
                 {
-                    if (item.data.shaderQueueIndexLo > _tmcr)
+                    if (item.P9256.F445E2E > _tmcr)
                     {
-                        _tmcr = item.data.shaderQueueIndexLo;
+                        _tmcr = item.P9256.F445E2E;
                         A_0.m_BehindInfo.LeftFrontUnit = item;
                     }
                 }
@@ -331,16 +339,16 @@ namespace MelneLor
                 // Starts at 255 and uses a strict <, so a square whose indices are all 255 leaves
                 // RightFrontUnit unchanged.
                 byte _tMRh = byte.MaxValue;
-                if (_hero != null && _hero.data.shaderQueueIndexLo < _tMRh)
+                if (_hero != null && _hero.P9256.F445E2E < _tMRh)
                 {
-                    _tMRh = _hero.data.shaderQueueIndexLo;
+                    _tMRh = _hero.P9256.F445E2E;
                     A_0.m_BehindInfo.RightFrontUnit = _hero;
                 }
                 foreach (var item in A_1.Units)
                 {
-                    if (item.data.shaderQueueIndexLo < _tMRh)
+                    if (item.P9256.F445E2E < _tMRh)
                     {
-                        _tMRh = item.data.shaderQueueIndexLo;
+                        _tMRh = item.P9256.F445E2E;
                         A_0.m_BehindInfo.RightFrontUnit = item;
                     }
                 }
@@ -359,7 +367,7 @@ namespace MelneLor
                 foreach (var unit in _formation.Units)
                 {
                     //不同于commander 这里签入全部Unit
-                    unit.PreinitDPActor(A_TX1);
+                    unit.M30813BC(A_TX1);
                 }
             }
 
@@ -374,11 +382,11 @@ namespace MelneLor
             var _hero = A_1.Commander;
             if (_hero != null)
             {
-                if (_hero.data == null)
+                if (_hero.P9256 == null)
                 {
                     A_1.attackSelectUnit.Remove(_hero);
                     A_1.idleSelectUnit.Remove(_hero);
-                    A_1.Commander.Shape.OnDestroy(A_0, A_t);
+                    A_1.Commander.Shape.DestroyAll(A_0, A_t);
                     A_1.Commander = null;
                 }
             }
@@ -388,15 +396,27 @@ namespace MelneLor
             for (int i = _cunt - 1; i >= 0; i--)
             {
                 var _unit = _unitslst[i];
-                if (_unit.data == null)
+                if (_unit.P9256 == null)
                 {
                     // Soldiers destroy ReadyShape, while the commander destroys Shape.
-                    _unit.ReadyShape.OnDestroy(A_0, A_t);
+                    _unit.F9F78.DestroyAll(A_0, A_t);
                     A_1.attackSelectUnit.Remove(_unit);
                     A_1.idleSelectUnit.Remove(_unit);
                     _unitslst.RemoveAt(i);
                 }
             }
         }
-    }
+    
+        /// <summary>
+        /// A unit leaves the field: its cells are freed and it stands on none.
+        /// </summary>
+        public static void RemoveSelf(this TA41 A_0)
+        {
+            if (A_0.P9256 != null)
+            {
+                A_0.M129D874(null, true);
+                A_0.M126D874(null, 0, 0);
+            }
+        }
+}
 }

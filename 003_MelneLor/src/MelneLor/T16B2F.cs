@@ -3,7 +3,7 @@ namespace MelneLor
 	using System.Collections.Generic;
 	using System;
 
-	public class T16B2F : TA41
+	public partial class T16B2F : TA41
 	{
 		public float F2897;
 

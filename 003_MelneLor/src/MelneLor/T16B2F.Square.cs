@@ -1,0 +1,118 @@
+namespace MelneLor
+{
+	using System.Collections.Generic;
+
+	/// <summary>
+	/// The army square under the names AI_Battlefield, ArmyFunc and the scripts use (AI_ArmySquare).
+	/// </summary>
+	public partial class T16B2F
+	{
+		public AI_Hero Hero { get { return this.F6CDD; } set { this.F6CDD = value; } }
+
+		public AI_Hero Commander { get { return this.F6CDD; } set { this.F6CDD = value; } }
+
+		public ArmyFlag Flag { get { return this.F4495B4; } set { this.F4495B4 = value; } }
+
+		public ArmyFlag flag { get { return this.F4495B4; } set { this.F4495B4 = value; } }
+
+		public List<TCDBD> m_Soldiers => this.F419616;
+
+		public List<TCDBD> Units => this.F419616;
+
+		/// <summary>
+		/// The front units, which look for enemies ahead.
+		/// </summary>
+		public HashSet<TA41> m_TargetList => this.F429682;
+
+		public HashSet<TA41> attackSelectUnit => this.F429682;
+
+		public HashSet<TA41> m_DefendList => this.F439662;
+
+		public HashSet<TA41> idleSelectUnit => this.F439662;
+
+		public TCDBD mFlagHeroActor { get { return this.F38973C; } set { this.F38973C = value; } }
+
+		public ArmySquareInfo InfoInSF { get { return this.F6CDC; } set { this.F6CDC = value; } }
+
+		public ArmySquareInfo Soldier_OrigData => this.F6CDC;
+
+		public ArmyInfo Args { get { return this.F519616; } set { this.F519616 = value; } }
+
+		public float mrhpMod { get { return this.F2897; } set { this.F2897 = value; } }
+
+		/// <summary>
+		/// Multiplies the soldiers' attributes (MB523).
+		/// </summary>
+		public float mvelerMod { get { return this.F6F9E; } set { this.F6F9E = value; } }
+
+		/// <summary>
+		/// Live soldiers; each death lowers it.
+		/// </summary>
+		public int InitUnitCount { get { return this.F49971C; } set { this.F49971C = value; } }
+
+		/// <summary>
+		/// The formation slot the square stands on.
+		/// </summary>
+		public int PositionID => this.F6CDC.fid;
+
+		public bool IsDead => this.P91B2;
+
+		/// <summary>
+		/// Whose clock a unit of the square ends on: at or below FightEnd, the square's own.
+		/// </summary>
+		public TimeStatus TimeColor;
+
+		public bool IsAoeing;
+
+		public T92292 m_Lingxi;
+
+		public SquareReadyState ReadyState;
+
+		public void InitArgs() { this.ME51C(); }
+
+		public void InitInteractInfor() { this.MB523(); }
+
+		/// <summary>
+		/// Without a flag-bearer from the formation, the soldier nearest the commander carries the flag.
+		/// </summary>
+		public void PreAssignFlagHeroActor()
+		{
+			if (this.F38973C == null && this.F6CDD != null && this.F6CDD.P9256 != null)
+			{
+				this.M4088(this.F6CDD.P9256.F528C, this.F6CDD.P9256.F4449993);
+			}
+		}
+
+		public void TrigPreSquare(float time) { this.MB511(time); }
+
+		public void ClearModulus() { this.M4074(); }
+
+		public void UnitsIterationNext() { this.MF981(); }
+
+		public void HurtCheck(float time) { this.MCBED(time); }
+
+		public void SetDie(float time) { this.MB517(time); }
+
+		public void CheckHeros() { this.M5752(); }
+
+		/// <summary>
+		/// Frees the cells of the hero and the soldiers for the next wave.
+		/// </summary>
+		public void ClearUnitGrid()
+		{
+			if (this.F6CDD != null && this.F6CDD.P9256 != null)
+			{
+				this.F6CDD.M129D874(null, true);
+			}
+			foreach (TCDBD soldier in this.F419616)
+			{
+				if (soldier.P9256 != null)
+				{
+					soldier.M129D874(null, true);
+				}
+			}
+		}
+
+		public static bool IsLeftSameWith(bool isFastCalculation, ZhenfaInfo.ZhenfaTypeEnum zhenType) { return M6E1C(isFastCalculation, zhenType); }
+	}
+}
