@@ -19,9 +19,9 @@ namespace MelneLor
                 return null;
 
             T7190 current = T22AC4B.M246F(owner.P9114, info.ID, 0f, false, owner.P9256.F528C, 0f, owner.P9256.F4449993, scale, angle, time);
-            current.M3358BCA(time);
+            current.AddActiveInstance(time);
             owner.MountActor(time, current);
-            current.F3BE7 = false;
+            current.IsEnabled = false;
             float num = info.LiveTime;
             // Example: LiveTime 90 becomes 30, so removal lands at time + 30. LiveTime 60 is kept
             // and nothing is scheduled.
@@ -43,7 +43,7 @@ namespace MelneLor
             if (info == null)
                 return null;
             T7190 current = T22AC4B.M246F(owner.P9114, info.ID, 0f, false, owner.P9256.F528C, 0f, owner.P9256.F4449993, scale, angle, time);
-            current.M3358BCA(time);
+            current.AddActiveInstance(time);
             float num = info.LiveTime;
             if (limitLifetime && num > 60f)
             {
@@ -64,7 +64,7 @@ namespace MelneLor
             if (info == null)
                 return null;
             T7190 current = T22AC4B.M246F(battlefield, info.ID, 0f, false, x, y, z, scale, angle, time);
-            current.M3358BCA(time);
+            current.AddActiveInstance(time);
             float num = info.LiveTime;
             if (autoDestroy)
             {

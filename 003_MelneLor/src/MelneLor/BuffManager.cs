@@ -151,7 +151,7 @@ namespace MelneLor
             if (buff.F6562.ShengcunAudioFxObj != null)
             {
                 buff.F1296562 = T22AC4B.M246F(this.owner.P9114, buff.F6562.ShengcunAudioFxObj.ID, 0f, false, 0f, 0f, 0f, 1f, 0f, time);
-                buff.F1296562.M3358BCA(time);
+                buff.F1296562.AddActiveInstance(time);
                 this.owner.MountActor(time, buff.F1296562);
                 short avatarStyle1 = buff.F6562.ShengcunAudioFxObj.AvatarStyle1;
               
@@ -171,7 +171,7 @@ namespace MelneLor
                 // Icon ids are allocated only for effects that have an icon; HideBuffIcon treats
                 // negative ids as having no icon.
                 buff.F6503 = this.owner.P9114.NewDPID;
-                this.owner.F7206.F6CDE.MB97D(time, buff.F6503, buff.F1266563.id, buff.F6562.EffectID, buff.F1256563 != null ? buff.F1256563.P9591DC : ArmyFlag.None);
+                this.owner.F7206.F6CDE.AddBuffIcon(time, buff.F6503, buff.F1266563.id, buff.F6562.EffectID, buff.F1256563 != null ? buff.F1256563.P9591DC : ArmyFlag.None);
             }
             // Gaining an immunity removes any existing buffs of the states it covers. Mianyi_All
             // covers all six control states.
@@ -353,7 +353,7 @@ namespace MelneLor
             // Clearing the id to -1 means a second call does nothing.
             if (buff.F6503 >= 0)
             {
-                this.owner.F7206.F6CDE.MB97D(this.owner.P9114.TotalLostTime, buff.F6503, -1, -1, ArmyFlag.None);
+                this.owner.F7206.F6CDE.AddBuffIcon(this.owner.P9114.TotalLostTime, buff.F6503, -1, -1, ArmyFlag.None);
                 buff.F6503 = -1;
             }
         }

@@ -406,10 +406,10 @@ namespace MelneLor
                 T16B2F square = npcEvent.FE2E[j];
                 // Hero squares also kill their leader's shape, while soldier squares kill only
                 // their members.
-                square.F6CDD.Shape.M542511(this.m_Battlefield, time);
+                square.F6CDD.Shape.DestroyAll(this.m_Battlefield, time);
                 foreach (TCDBD sd in square.F419616)
                 {
-                    sd.F9F78.M542511(this.m_Battlefield, time);
+                    sd.F9F78.DestroyAll(this.m_Battlefield, time);
                 }
             }
             for (int i = 0; i < npcEvent.FF4BB.Count; i++)
@@ -417,7 +417,7 @@ namespace MelneLor
                 T16B2F square = npcEvent.FF4BB[i];
                 foreach (TCDBD sd in square.F419616)
                 {
-                    sd.F9F78.M542511(this.m_Battlefield, time);
+                    sd.F9F78.DestroyAll(this.m_Battlefield, time);
                 }
             }
         }

@@ -188,8 +188,8 @@ namespace MelneLor {
                 float intendedStartTime = feichuTime + feichuRFSTime;
                 feixingwuAFX = A_0.AudioFXCache.M9A2D(audioFx.ID, intendedStartTime, startX, startY, skillArriveInfo.Gensui, xDistance, yDistance);
                 F141659E = feixingwuAFX.F8159;
-                F141659E.MD28F(MakingUpFunc.Linear, intendedStartTime, startX, endX, flyDuration);
-                F141659E.M16ED(MakingUpFunc.Linear, intendedStartTime, startY, endY, flyDuration);
+                F141659E.AddToX(MakingUpFunc.Linear, intendedStartTime, startX, endX, flyDuration);
+                F141659E.AddToZ(MakingUpFunc.Linear, intendedStartTime, startY, endY, flyDuration);
             }
 
             // Passing includedArmies lets hit units be shared with, or preset by, the creator.

@@ -512,7 +512,7 @@ namespace MelneLor
 			{
 				hero.ShoudongCDFullTime = hero.ShoudongCDStartTime + hero.ShoudongCDTime;
 				float totalLostTime = hero.P9114.TotalLostTime;
-				hero.F7206.F6CDE.ME978(totalLostTime, 0f, hero.ShoudongCDFullTime - (totalLostTime - hero.ShoudongCDStartTime));
+				hero.F7206.F6CDE.AddCD(totalLostTime, 0f, hero.ShoudongCDFullTime - (totalLostTime - hero.ShoudongCDStartTime));
 			}
 		}
 

@@ -601,7 +601,7 @@ namespace MelneLor
 						// The side sign, 1 for the attacker and -1 otherwise, is passed as a
 						// direction.
 						this.chargeSound = AudioFxHelper.CreateAtPosition(A_1, audio, this.ownerBattlefield, 0f, 0f, 0f, (this.F4495B4 == ArmyFlag.Attacker) ? 1 : -1, 0f, false);
-						this.chargeSound.MFFE1(A_1 + 0.001f, this.F6CDD.P125360D);
+						this.chargeSound.AddSetParent(A_1 + 0.001f, this.F6CDD.P125360D);
 					}
 				}
 				else
@@ -904,8 +904,8 @@ namespace MelneLor
 						float oldPosX = cell.F528C + heroOffset;
 						float oldPosY = cell.F4449993;
 						T1047A14 target = gridMap.M1772((int)(cell.F445E2E + step), (int)cell.F446F4BB);
-						moveTime = square.F6CDD.Shape.M24ED(square.CurrTime, oldPosX, oldPosY, target.F528C + heroOffset, oldPosY, moveSpeed, out square.F6CDD.F2447226, out square.F6CDD.F7227);
-						square.F6CDE.M5DD1(square.CurrTime, oldPosX, oldPosY, target.F528C + heroOffset, oldPosY, moveSpeed, out square.F2447226, out square.F7227);
+						moveTime = square.F6CDD.Shape.TimeNeededToMove(square.CurrTime, oldPosX, oldPosY, target.F528C + heroOffset, oldPosY, moveSpeed, out square.F6CDD.F2447226, out square.F6CDD.F7227);
+						square.F6CDE.AddMoveTo(square.CurrTime, oldPosX, oldPosY, target.F528C + heroOffset, oldPosY, moveSpeed, out square.F2447226, out square.F7227);
 						square.F6CDD.M126D874(target, square.CurrTime, moveTime);
 						square.F6CDD.M128D874(square.F6CDD);
 					}
@@ -918,11 +918,11 @@ namespace MelneLor
 							float oldPosX = cell.F528C;
 							float oldPosY = cell.F4449993;
 							float soldierOffset = soldier.F25671FF ? sideOffset : 0f;
-							moveTime = soldier.F9F78.M24ED(square.CurrTime, oldPosX + soldierOffset, oldPosY, target.F528C + soldierOffset, oldPosY, moveSpeed, out soldier.F2447226, out soldier.F7227);
+							moveTime = soldier.F9F78.TimeNeededToMove(square.CurrTime, oldPosX + soldierOffset, oldPosY, target.F528C + soldierOffset, oldPosY, moveSpeed, out soldier.F2447226, out soldier.F7227);
 							if (square.F38973C == soldier)
 							{
 								float ignored;
-								square.F39971C.M5DD1(square.CurrTime, oldPosX + soldierOffset, oldPosY, target.F528C + soldierOffset, oldPosY, moveSpeed, out ignored, out ignored);
+								square.F39971C.AddMoveTo(square.CurrTime, oldPosX + soldierOffset, oldPosY, target.F528C + soldierOffset, oldPosY, moveSpeed, out ignored, out ignored);
 							}
 							soldier.M126D874(target, square.CurrTime, moveTime);
 							soldier.M128D874(soldier);
@@ -947,12 +947,12 @@ namespace MelneLor
 				{
 					if (!soldier.P91B2)
 					{
-						soldier.F9F78.F2367.MB93B(square.CurrTime);
+						soldier.F9F78.fxWorldActor.AddWait(square.CurrTime);
 					}
 				}
 				if (square.F6CDD != null)
 				{
-					square.F6CDD.Shape.M2599(square.CurrTime);
+					square.F6CDD.Shape.StopGoForward(square.CurrTime);
 				}
 				square.ReduceAllTime();
 			}
@@ -1089,7 +1089,7 @@ namespace MelneLor
 				{
 					if (!soldier.P91B2)
 					{
-						soldier.F9F78.F2367.MB93B(this.CurrTime);
+						soldier.F9F78.fxWorldActor.AddWait(this.CurrTime);
 					}
 				}
 				this.ReduceTime((float)(A_0 - this.CurrTime));
@@ -1214,7 +1214,7 @@ namespace MelneLor
 					this.F4695F4 = true;
 					if (this.F6CDD != null && !this.F6CDD.P91B2)
 					{
-						this.F6CDD.Shape.M2599(this.F6CDD.CurrTime);
+						this.F6CDD.Shape.StopGoForward(this.F6CDD.CurrTime);
 					}
 					break;
 				case CommandEvent.CommandType.RestrictSoldier:
@@ -1230,7 +1230,7 @@ namespace MelneLor
 						var soldier = this.F419616[j];
 						if (!soldier.P91B2)
 						{
-							soldier.F9F78.M2599(soldier.CurrTime);
+							soldier.F9F78.StopGoForward(soldier.CurrTime);
 						}
 					}
 					break;
@@ -1267,12 +1267,12 @@ namespace MelneLor
 						{
 							// While ready, the formation's own time keeps units in step. Otherwise
 							// each unit uses its own time.
-							soldier.F9F78.M2599((this.F459594 == T6B2F.F39E15) ? this.CurrTime : soldier.CurrTime);
+							soldier.F9F78.StopGoForward((this.F459594 == T6B2F.F39E15) ? this.CurrTime : soldier.CurrTime);
 						}
 					}
 					if (this.F6CDD != null && !this.F6CDD.P91B2)
 					{
-						this.F6CDD.Shape.M2599((this.F459594 == T6B2F.F39E15) ? this.CurrTime : this.F6CDD.CurrTime);
+						this.F6CDD.Shape.StopGoForward((this.F459594 == T6B2F.F39E15) ? this.CurrTime : this.F6CDD.CurrTime);
 					}
 					break;
 				}

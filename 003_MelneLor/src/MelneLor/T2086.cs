@@ -127,7 +127,7 @@ namespace MelneLor
 			if (this.flyAudioFx != null && T8ABB.M173E4D2(this.positionX, this.positionY, xx, yy) / this.flySpeed > arriveInfo.FlyXianshiMinTime)
 			{
 				this.F141659E = T22AC4B.M246F(this.F64F9.P9114, this.flyAudioFx.ID, 0f, arriveInfo.Gensui, this.positionX, 0f, this.positionY, dirX, dirY, this.CurrTime);
-				this.F141659E.M3358BCA(this.CurrTime);
+				this.F141659E.AddActiveInstance(this.CurrTime);
 			}
 			this.initialDirectionX = dirX;
 			this.initialDirectionY = dirY;
@@ -209,8 +209,8 @@ namespace MelneLor
 				}
 				if (this.F141659E != null)
 				{
-					this.F141659E.MD28F(MakingUpFunc.Linear, this.CurrTime, startX, this.positionX, deltaTime);
-					this.F141659E.M16ED(MakingUpFunc.Linear, this.CurrTime, startY, this.positionY, deltaTime);
+					this.F141659E.AddToX(MakingUpFunc.Linear, this.CurrTime, startX, this.positionX, deltaTime);
+					this.F141659E.AddToZ(MakingUpFunc.Linear, this.CurrTime, startY, this.positionY, deltaTime);
 				}
 				this.ReduceTime(deltaTime);
 				if (this.hitDetector != null)

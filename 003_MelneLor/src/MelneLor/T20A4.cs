@@ -68,17 +68,17 @@ namespace MelneLor
 				float delay = T8ABB.M168E4F8(0f, armyDeadAudioObj.YanchiTime, delayRandom);
 				// The sound attaches to the first actor present, checked in a fixed order.
 				int actorId;
-				if (army.F9F78.F2309 != null)
+				if (army.F9F78.heroFxWorldActor != null)
 				{
-					actorId = army.F9F78.F2309.FC74C;
+					actorId = army.F9F78.heroFxWorldActor.FC74C;
 				}
-				else if (army.F9F78.F2367 != null)
+				else if (army.F9F78.fxWorldActor != null)
 				{
-					actorId = army.F9F78.F2367.FC74C;
+					actorId = army.F9F78.fxWorldActor.FC74C;
 				}
 				else
 				{
-					actorId = army.F9F78.F23A7.FC74C;
+					actorId = army.F9F78.shadowFxWorldActor.FC74C;
 				}
 				this.battlefield.AudioPool.M9927(time + delay, audio, army.P9114, actorId);
 			}

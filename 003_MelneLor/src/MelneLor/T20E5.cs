@@ -176,13 +176,13 @@ namespace MelneLor
 					}
 					float arcHeight = arriveInfo.FlyArc * arcScale;
 					// The arc aims 0.2 units past the landing point along the flight direction.
-					this.F141659E.M472A(launchTime, this.startX, this.startY, this.endX + this.directionX * unit * 0.2f, this.endY + this.directionY * unit * 0.2f, arcHeight, heightOffset, flyTime + extraTime);
+					this.F141659E.AddMountParabolicTrajectory(launchTime, this.startX, this.startY, this.endX + this.directionX * unit * 0.2f, this.endY + this.directionY * unit * 0.2f, arcHeight, heightOffset, flyTime + extraTime);
 					this.totalDuration += 1f;
 				}
 				else
 				{
-					this.F141659E.MD28F(MakingUpFunc.Linear, launchTime, this.startX, this.endX, flyTime);
-					this.F141659E.M16ED(MakingUpFunc.Linear, launchTime, this.startY, this.endY, flyTime);
+					this.F141659E.AddToX(MakingUpFunc.Linear, launchTime, this.startX, this.endX, flyTime);
+					this.F141659E.AddToZ(MakingUpFunc.Linear, launchTime, this.startY, this.endY, flyTime);
 				}
 			}
 			if (this.F659E.RangeInfo.RangeType == RangeTypeEnum.GridFlyHit)

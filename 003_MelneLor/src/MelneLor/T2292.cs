@@ -31,17 +31,17 @@ namespace MelneLor
 				this.entries.Add(item);
 				if (actorId >= 0)
 				{
-					player.MFFE1(time, actorId);
+					player.AddSetParent(time, actorId);
 				}
-				player.M747C(time, audio.ID);
+				player.AddPlayAudio(time, audio.ID);
 			}
 			else
 			{
 				T7190 newPlayer = T22AC4B.M2517(battlefield, audio.ID, time);
-				newPlayer.M3358BCA(time);
+				newPlayer.AddActiveInstance(time);
 				if (actorId >= 0)
 				{
-					newPlayer.MFFE1(time, actorId);
+					newPlayer.AddSetParent(time, actorId);
 				}
 				this.entries.Add(PrivaLix.Create<T2292.AudioEntry>(new T2292.AudioEntry
 				{

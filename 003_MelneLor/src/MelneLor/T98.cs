@@ -323,8 +323,8 @@ namespace MelneLor
                     TargetMark mark = targets[i];
                     worldActor.M445D(time, mark.Link.FC74C);
                     worldActor.M445D(time, mark.Marker.FC74C);
-                    mark.Hero.Shape.M2433(time, false);
-                    mark.Hero.F7206.F6CDE.M478B(time, false);
+                    mark.Hero.Shape.SetState(time, false);
+                    mark.Hero.F7206.F6CDE.AddSkillLock(time, false);
                 }
                 this.targetSelection = null;
             }
@@ -346,8 +346,8 @@ namespace MelneLor
                     // owner's actor.
                     if (hero != indicator.Owner)
                     {
-                        indicator.Actor.MB8DA(timePos, hero.P125360D);
-                        indicator.Actor.M445E(timePos, this.currentHero.P125360D);
+                        indicator.Actor.AddSetOwner(timePos, hero.P125360D);
+                        indicator.Actor.AddSetOwnerHero(timePos, this.currentHero.P125360D);
                     }
                     if ((sizeSecondary != indicator.SizeSecondary) || (sizePrimary != indicator.SizePrimary))
                     {
@@ -375,8 +375,8 @@ namespace MelneLor
             this.activeIndicators.Add(item);
             // Sizes are cast to byte, so values above 255 wrap.
             item.Actor = T22AC4B.M248F(this.currentHero.P125360D, hero.P9114, timePos, range.Xingzhuang, (byte) sizePrimary, (byte) sizeSecondary, 0, offsetZ, offsetX, angle);
-            item.Actor.MB8DA(timePos, hero.P125360D);
-            item.Actor.M445E(timePos, this.currentHero.P125360D);
+            item.Actor.AddSetOwner(timePos, hero.P125360D);
+            item.Actor.AddSetOwnerHero(timePos, this.currentHero.P125360D);
         }
 
         private void RemoveStaleIndicators()
@@ -420,8 +420,8 @@ namespace MelneLor
                         TargetMark mark = this.targetSelection.Targets[index];
                         worldActor.M445D(time, mark.Link.FC74C);
                         worldActor.M445D(time, mark.Marker.FC74C);
-                        mark.Hero.Shape.M2433(time, false);
-                        mark.Hero.F7206.F6CDE.M478B(time, false);
+                        mark.Hero.Shape.SetState(time, false);
+                        mark.Hero.F7206.F6CDE.AddSkillLock(time, false);
                         this.targetSelection.Targets.RemoveAt(index);
                         continue;
                     }
@@ -455,8 +455,8 @@ namespace MelneLor
                 // unit is then new.
                 this.targetSelection = PrivaLix.Create<TargetSelection>(new TargetSelection());
                 this.targetSelection.SelfMarker = T22AC4B.M24CF(this.currentHero.P9114, time, T7278.F52CE, 1f);
-                this.targetSelection.SelfMarker.MFFE1(time + 0.01f, this.currentHero.P125360D);
-                this.targetSelection.SelfMarker.M445E(time, this.currentHero.P125360D);
+                this.targetSelection.SelfMarker.AddSetParent(time + 0.01f, this.currentHero.P125360D);
+                this.targetSelection.SelfMarker.AddSetOwnerHero(time, this.currentHero.P125360D);
                 for (int k = 0; k < units.Count; k++)
                 {
                     if ((units[k].P9691B2 == UnitType.Hero) && (units[k] != this.currentHero))
@@ -473,12 +473,12 @@ namespace MelneLor
                 item.Hero = hero;
                 item.Marker = T22AC4B.M24CF(this.currentHero.P9114, time, T7278.F99D5, 1f);
                 // Attachment is scheduled 0.01 after creation so the spawn is processed first.
-                item.Marker.MFFE1(time + 0.01f, hero.P125360D);
-                item.Marker.M445E(time, this.currentHero.P125360D);
+                item.Marker.AddSetParent(time + 0.01f, hero.P125360D);
+                item.Marker.AddSetOwnerHero(time, this.currentHero.P125360D);
                 item.Link = T22AC4B.M242F(this.currentHero.P125360D, this.currentHero.P9114, time, this.currentHero.P125360D, hero.P125360D);
-                item.Link.M445E(time, this.currentHero.P125360D);
-                item.Hero.Shape.M2433(time, true);
-                item.Hero.F7206.F6CDE.M478B(time, true);
+                item.Link.AddSetOwnerHero(time, this.currentHero.P125360D);
+                item.Hero.Shape.SetState(time, true);
+                item.Hero.F7206.F6CDE.AddSkillLock(time, true);
                 this.targetSelection.Targets.Add(item);
             }
         }

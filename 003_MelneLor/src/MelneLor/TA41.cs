@@ -393,7 +393,7 @@ namespace MelneLor
 					P128360E = 0;
 					if (P9691B2 == UnitType.Hero)
 					{
-						F7206.F6CDE.M443F(time, 0, 0f, AI_Hero.As(killer) != null, true, (killer == null) ? 0 : killer.F7206.F6CDD.P9491FC);
+						F7206.F6CDE.AddHPChange(time, 0, 0f, AI_Hero.As(killer) != null, true, (killer == null) ? 0 : killer.F7206.F6CDD.P9491FC);
 					}
 					HandleDeath(killer, time);
 				}
@@ -447,12 +447,12 @@ namespace MelneLor
 			}
 			// The step length is the unit speed times the grid step PA39F.
 			float stepLength = speed * TEEAF.PA39F;
-			float duration = mover.M24ED(CurrTime, P9256.F528C, P9256.F4449993, destination.F528C, destination.F4449993, stepLength, out F2447226, out F7227);
+			float duration = mover.TimeNeededToMove(CurrTime, P9256.F528C, P9256.F4449993, destination.F528C, destination.F4449993, stepLength, out F2447226, out F7227);
 			if (mounts != null)
 			{
 				for (int i = 0; i < mounts.Count; i++)
 				{
-					mounts[i].M5DD1(CurrTime, P9256.F528C, P9256.F4449993, destination.F528C, destination.F4449993, stepLength, out F2447226, out F7227);
+					mounts[i].AddMoveTo(CurrTime, P9256.F528C, P9256.F4449993, destination.F528C, destination.F4449993, stepLength, out F2447226, out F7227);
 				}
 			}
 			// The order matters. The reservation is cleared on the old grid while P9256 still
@@ -634,9 +634,9 @@ namespace MelneLor
 			// direction.
 			float fromZ = z - F7227;
 			float fromX = x - F2447226;
-			mover.M5524B1(P9114, time, x, 0f, z);
-			mover.M24ED(time, fromX, fromZ, x, z, 10000f, out float _, out float _);
-			mover.M2599(time);
+			mover.SetPosition(P9114, time, x, 0f, z);
+			mover.TimeNeededToMove(time, fromX, fromZ, x, z, 10000f, out float _, out float _);
+			mover.StopGoForward(time);
 			TCDBD leader = this as TCDBD;
 			// Only the leader of F7206 spawns an escort. The escort becomes the only entry in
 			// F409636.
@@ -644,8 +644,8 @@ namespace MelneLor
 			{
 				float startTime = time;
 				T729D escort = T22AC4B.M2535(P9114, startTime, (byte)((P9591DC == ArmyFlag.Attacker) ? 0 : 1));
-				escort.M3358BCA(startTime);
-				escort.M5DD1(startTime, fromX, fromZ, x, z, 1000f, out float _, out float _);
+				escort.AddActiveInstance(startTime);
+				escort.AddMoveTo(startTime, fromX, fromZ, x, z, 1000f, out float _, out float _);
 				F7206.F39971C = escort;
 				F7206.F409636.Clear();
 				F7206.F409636.Add(escort);
@@ -1150,7 +1150,7 @@ namespace MelneLor
 					}
 					if (textType != DPKey_PopupText.textType.None && !string.IsNullOrEmpty(skill.Name))
 					{
-						caster.F7206.F6CDE.M8BA7(CurrTime, skill.Name, textType);
+						caster.F7206.F6CDE.AddPopupText(CurrTime, skill.Name, textType);
 					}
 				}
 			}
@@ -1163,8 +1163,8 @@ namespace MelneLor
 			// the hits are launched.
 			if (skill.IsShouDong && P9591DC == ArmyFlag.Attacker)
 			{
-				caster.Shape.M2539(MakingUpFunc.SlowDown, CurrTime, HightBrightness, NormalBrightness, 0.3f);
-				caster.F7206.F6CDE.M44A0(MakingUpFunc.SlowDown, CurrTime, HightBrightness, NormalBrightness, 0.3f);
+				caster.Shape.ApplyTween(MakingUpFunc.SlowDown, CurrTime, HightBrightness, NormalBrightness, 0.3f);
+				caster.F7206.F6CDE.AddBrightnessTo(MakingUpFunc.SlowDown, CurrTime, HightBrightness, NormalBrightness, 0.3f);
 				caster.SpotlightShape.M5E38(CurrTime);
 				P9114.EffectTrackManage.MB016(MonoEX.Singleton<SData_FightKeyValue>.Single.ShoudongBianliangYanchi);
 			}
@@ -1575,16 +1575,16 @@ namespace MelneLor
 			float duration;
 			if (P9691B2 == UnitType.Soldiers)
 			{
-				duration = mover.F2367.ME936(CurrTime, P9256.F528C, P9256.F4449993, destination.F528C, destination.F4449993, stepLength, out F2447226, out F7227);
+				duration = mover.fxWorldActor.AddArcMoveTo(CurrTime, P9256.F528C, P9256.F4449993, destination.F528C, destination.F4449993, stepLength, out F2447226, out F7227);
 			}
 			else
 			{
-				duration = mover.M24ED(CurrTime, P9256.F528C, P9256.F4449993, destination.F528C, destination.F4449993, stepLength, out F2447226, out F7227);
+				duration = mover.TimeNeededToMove(CurrTime, P9256.F528C, P9256.F4449993, destination.F528C, destination.F4449993, stepLength, out F2447226, out F7227);
 				if (mounts != null)
 				{
 					for (int i = 0; i < mounts.Count; i++)
 					{
-						mounts[i].M5DD1(CurrTime, P9256.F528C, P9256.F4449993, destination.F528C, destination.F4449993, stepLength, out F2447226, out F7227);
+						mounts[i].AddMoveTo(CurrTime, P9256.F528C, P9256.F4449993, destination.F528C, destination.F4449993, stepLength, out F2447226, out F7227);
 					}
 				}
 			}

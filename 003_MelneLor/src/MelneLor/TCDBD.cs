@@ -50,7 +50,7 @@ namespace MelneLor {
 		public override T25D8 P122360D { get { return base.F7206.F6CE1; } }
 		public override TF0E P123360D { get { return base.F7206.F9594; } }
 		public override TF0E P124360D { get { return base.F7206.F95F4; }}
-		public override int P125360D {get{return F9F78.F2367.FC74C;}}
+		public override int P125360D {get{return F9F78.fxWorldActor.FC74C;}}
 
 		public override TAC29 P127360E { get { return base.F7206.P127360E; } }
 		public ArmyInfo P209654E { get { return m_ArmyInfo; } }
@@ -83,13 +83,13 @@ namespace MelneLor {
 		/// </summary>
 		public override void Wait(float A_0){
 			if (!P91B2){
-				F9F78.F2367.MB93B(CurrTime);
+				F9F78.fxWorldActor.AddWait(CurrTime);
 			}
 			ReduceTime(A_0);
 		}
 
 		public override void MountActor(float A_0,T7190 A_1){
-			A_1.MFFE1(A_0, F9F78.F2367.FC74C);
+			A_1.AddSetParent(A_0, F9F78.fxWorldActor.FC74C);
 		}
 
 		void Init() {
@@ -99,12 +99,12 @@ namespace MelneLor {
 
 		public override void PlayHitAction(string A_0, float A_1, float A_2)
 		{
-			F9F78.F2367.MD2F0(CurrTime, A_0, false, 0.1f, A_1, A_2, 1f);
+			F9F78.fxWorldActor.AddPlayAct(CurrTime, A_0, false, 0.1f, A_1, A_2, 1f);
 		}
 		public override Skill P104364D { get { return m_ArmyInfo.JinshenSkillObj;}}
 		
 		public override void SwapJinYuan(bool A_0){
-			F9F78.F2367.M174E(CurrTime, A_0);
+			F9F78.fxWorldActor.AddJinYuanSwap(CurrTime, A_0);
 		}
 
 		public override short[] P107364A {get{return s_DefaultWeights;}}
@@ -153,7 +153,7 @@ namespace MelneLor {
 				float x = P9256.F528C;
 				float y = P9256.F4449993;
 				float z = T8ABB.ME4D2(P9591DC);
-				float t = F9F78.F2367.M5DD1(CurrTime, x + z, y, x, y, P989276 * TEEAF.PA39F, out F2447226, out F7227);
+				float t = F9F78.fxWorldActor.AddMoveTo(CurrTime, x + z, y, x, y, P989276 * TEEAF.PA39F, out F2447226, out F7227);
 				ReduceTime(t);
 				return;
 			}
@@ -200,7 +200,7 @@ namespace MelneLor {
 
 		protected override void PlayCommonDieEffect(TA41 A_0)
 		{
-			F9F78.M246D(A_0, this, "die", P209654E.ZiyuanBaoming, P209654E.ZiyuanBaomingZuoqi);
+			F9F78.KnockBack(A_0, this, "die", P209654E.ZiyuanBaoming, P209654E.ZiyuanBaomingZuoqi);
 		}
 
 		/// <summary>
@@ -214,7 +214,7 @@ namespace MelneLor {
 			}
 			else
 			{
-				F9F78.M2511(A_0, this, A_1, "die", P209654E.ZiyuanBaoming, P209654E.ZiyuanBaomingZuoqi);
+				F9F78.FlyAway(A_0, this, A_1, "die", P209654E.ZiyuanBaoming, P209654E.ZiyuanBaomingZuoqi);
 			}
 		}
 
@@ -232,13 +232,13 @@ namespace MelneLor {
 			}
 			else
 			{
-				F9F78.M24B1(A_0, this, "die");
+				F9F78.PlayFenshi(A_0, this, "die");
 			}
 		}
 
 		protected override void PlayEscapeEffect(float A_0, float A_1)
 		{
-			F9F78.M24CD(A_0, this, A_1);
+			F9F78.HotMoveBegin(A_0, this, A_1);
 		}
 
 		/// <summary>
@@ -263,7 +263,7 @@ namespace MelneLor {
 				if (F7206.F38973C != null){
 					T1047A14 c = F7206.F38973C.P9256;
 					float _;
-					F7206.F39971C.M5DD1(A_1, c.F528C, c.F4449993, c.F528C, c.F4449993, 1000, out _, out _);
+					F7206.F39971C.AddMoveTo(A_1, c.F528C, c.F4449993, c.F528C, c.F4449993, 1000, out _, out _);
 				}
 				else if (F7206.F39971C != null)
 					P9114.WorldActor.M445D(A_1, F7206.F39971C.FC74C);
@@ -293,7 +293,7 @@ namespace MelneLor {
 			
 			// The actor is told the new side before any later step reads P9591DC, which after the
 			// reassignment returns the new squad's flag.
-			F9F78.F2367.M751F(A_0, A_1.P9591DC);
+			F9F78.fxWorldActor.AddSetFlag(A_0, A_1.P9591DC);
 			
 			P9174 = null;
 			F7206 = A_1.F7206;

@@ -19,7 +19,7 @@ namespace MelneLor{
 				if (lsItem.F48973C != num) {
 					lsItem.F48973C = num;
 					if (lsItem.F6CDE != null) {
-						lsItem.F6CDE.M8B46(tm, num);
+						lsItem.F6CDE.AddSoldiersCountChange(tm, num);
 					}
 				}
 			}

@@ -748,7 +748,7 @@ namespace MelneLor
 
 		public void RefreshView(int addedValue)
 		{
-			m_Hero.F7206.F6CDE.M5DB2(m_Hero.P9114.TotalLostTime,(float)m_Power /MonoEX.Singleton<SData_FightKeyValue>.Single.NengliangMax, addedValue);
+			m_Hero.F7206.F6CDE.AddPowerChange(m_Hero.P9114.TotalLostTime,(float)m_Power /MonoEX.Singleton<SData_FightKeyValue>.Single.NengliangMax, addedValue);
 		}
 
 		public int P35EE { get { return Power; } }
