@@ -302,7 +302,7 @@ namespace MelneLor
             this.AddKey(item);
             return item.len;
         }
-        private float AddCutKeys(float startTime)
+        public float AddCutKeys(float startTime)
         {
             DPKey_CutKeys dPKey_CutKeys = PrivaLix.Create<DPKey_CutKeys>(new DPKey_CutKeys(startTime));
             this.AddKey(dPKey_CutKeys);

@@ -16,11 +16,11 @@ namespace MelneLor
 			T72FD t = PrivaLix.Create<T72FD>(new T72FD(direction, extraFlag, extraValue, option, battlefield.NewDPID));
 			// The time is set after construction and before the event is added to the timeline.
 			t.FDE76 = time;
-			t.FE53.MeshPackName = meshPackName;
-			t.FE53.TexturePackName = texturePackName;
-			t.FE53.FlogColorIndex = flogColorIndex;
-			t.FE53.cmType = cmType;
-			t.FE53.colorMat = colorMat;
+			t.Resources.MeshPackName = meshPackName;
+			t.Resources.TexturePackName = texturePackName;
+			t.Resources.FlogColorIndex = flogColorIndex;
+			t.Resources.cmType = cmType;
+			t.Resources.colorMat = colorMat;
 			battlefield.DPTimeLine.M46A7(t);
 			return t;
 		}

@@ -97,14 +97,14 @@ namespace MelneLor {
 
             T7239 wa = targetArmy.P9114.WorldActor;
             if (fxWorldActor != null) {
-                fxWorldActor.MD26C(startTime);
+                fxWorldActor.AddCutKeys(startTime);
                 // The move time returned here drives both the fade duration and the removal time,
                 // so the effect disappears exactly when it arrives.
-                float dti = fxWorldActor.M5DD1(startTime, tx, ty, tx + dx, ty, speed, out _, out _);
+                float dti = fxWorldActor.AddMoveTo(startTime, tx, ty, tx + dx, ty, speed, out _, out _);
                 float realArriveTime = startTime + dti;
-                fxWorldActor.M5E13(MakingUpFunc.Linear, startTime, 1f, 0f, dti);
+                fxWorldActor.AddAlphaTo(MakingUpFunc.Linear, startTime, 1f, 0f, dti);
                 wa.M445D(realArriveTime, fxWorldActor.FC74C);
-                fxWorldActor.F3BE7 = false;
+                fxWorldActor.IsEnabled = false;
 
                 // Once fxWorldActor exists, any remaining hero or shadow actor is only scheduled
                 // for removal and dropped, never moved.
@@ -120,21 +120,21 @@ namespace MelneLor {
             else {
                 // This path assumes the hero and shadow pair from the constructor. Both must be
                 // non-null here.
-                heroFxWorldActor.MD26C(startTime);
-                float dti = heroFxWorldActor.M5DD1(startTime, tx, ty, tx + dx, ty, speed, out _, out _);
+                heroFxWorldActor.AddCutKeys(startTime);
+                float dti = heroFxWorldActor.AddMoveTo(startTime, tx, ty, tx + dx, ty, speed, out _, out _);
                 float realArriveTime = startTime + dti;
-                heroFxWorldActor.M5E13(MakingUpFunc.Linear, startTime, 1f, 0f, dti);
+                heroFxWorldActor.AddAlphaTo(MakingUpFunc.Linear, startTime, 1f, 0f, dti);
                 wa.M445D(realArriveTime, heroFxWorldActor.FC74C);
-                heroFxWorldActor.F3BE7 = false;
+                heroFxWorldActor.IsEnabled = false;
 
-                shadowFxWorldActor.MD26C(startTime);
+                shadowFxWorldActor.AddCutKeys(startTime);
                 // The shadow fade and removal reuse the hero's travel time dti. Its own result is
                 // discarded, so the two stay in sync only while both moves cover the same
                 // distance.
-                shadowFxWorldActor.M5DD1(startTime, tx, ty, tx + dx, ty, TEEAF.PA39F * 1.5f, out _, out _);
-                shadowFxWorldActor.M5E13(MakingUpFunc.Linear, startTime, 1f, 0f, dti);
+                shadowFxWorldActor.AddMoveTo(startTime, tx, ty, tx + dx, ty, TEEAF.PA39F * 1.5f, out _, out _);
+                shadowFxWorldActor.AddAlphaTo(MakingUpFunc.Linear, startTime, 1f, 0f, dti);
                 wa.M445D(realArriveTime, shadowFxWorldActor.FC74C);
-                shadowFxWorldActor.F3BE7 = false;
+                shadowFxWorldActor.IsEnabled = false;
             }
         }
 
@@ -153,18 +153,18 @@ namespace MelneLor {
             // A looping non-hero effect is switched to another mode, and a fresh shadow actor is
             // built from endString. Its second name is firstString + "_t".
             if (isLoop && !isHero) {
-                fxWorldActor.MD26C(startTime);
+                fxWorldActor.AddCutKeys(startTime);
                 fxWorldActor.CountInTimeline(startTime, T71D8.FC6A4);
-                fxWorldActor.F3BE7 = false;
+                fxWorldActor.IsEnabled = false;
                 fxWA = fxWorldActor;
                 shadowFxWorldActor = T22AC4B.M2595(wbt, AIDirection.Right, startTime, false, endString, firstString + "_t", playMode, T71D8.F98AF, true, false, 0);
-                shadowFxWorldActor.M3358BCA(startTime);
+                shadowFxWorldActor.AddActiveInstance(startTime);
             }
             else if (fxWorldActor != null) {
-                fxWorldActor.MD26C(startTime);
-                fxWorldActor.M84(startTime);
+                fxWorldActor.AddCutKeys(startTime);
+                fxWorldActor.AddDie(startTime);
                 fxWA = fxWorldActor;
-                fxWorldActor.F3BE7 = false;
+                fxWorldActor.IsEnabled = false;
             }
             else {
                 // With neither a looping non-hero actor nor fxWorldActor, the hero actor must
@@ -173,15 +173,15 @@ namespace MelneLor {
             }
 
             if (heroFxWorldActor != null) {
-                heroFxWorldActor.F3BE7 = false;
+                heroFxWorldActor.IsEnabled = false;
             }
 
-            fxWA.MD2F0(startTime, beginString, false, 0f, targetArmy.F2447226, targetArmy.F7227, 1f);
-            fxWA.M5E13(MakingUpFunc.Acceleration, startTime + 1.5f, 1f, 0f, 0.3f);
+            fxWA.AddPlayAct(startTime, beginString, false, 0f, targetArmy.F2447226, targetArmy.F7227, 1f);
+            fxWA.AddAlphaTo(MakingUpFunc.Acceleration, startTime + 1.5f, 1f, 0f, 0.3f);
             wa.M445D(startTime + 1.5f + 0.3f, fxWA.FC74C);
 
             if (shadowFxWorldActor != null) {
-                shadowFxWorldActor.F3BE7 = false;
+                shadowFxWorldActor.IsEnabled = false;
                 wbt.WorldActor.MB95E(startTime, shadowFxWorldActor.FC74C, ax, 0f, ay);
 
                 float dt = TEEAF.PA39F * 1.5f;
@@ -191,8 +191,8 @@ namespace MelneLor {
                     dt = -dt;
                 }
 
-                float ttDelata = shadowFxWorldActor.M5DD1(startTime, ax, ay, ax + dt, ay, System.Math.Abs(dt), out _, out _);
-                shadowFxWorldActor.M5E13(MakingUpFunc.Linear, startTime, 1f, 0f, ttDelata);
+                float ttDelata = shadowFxWorldActor.AddMoveTo(startTime, ax, ay, ax + dt, ay, System.Math.Abs(dt), out _, out _);
+                shadowFxWorldActor.AddAlphaTo(MakingUpFunc.Linear, startTime, 1f, 0f, ttDelata);
                 wa.M445D(startTime + ttDelata, shadowFxWorldActor.FC74C);
             }
         }
@@ -209,17 +209,17 @@ namespace MelneLor {
             float ay = targetArmy.P9256.F4449993;
             T72FD fxWA;
             if (isLoop && !isHero) {
-                fxWorldActor.MD26C(startTime);
+                fxWorldActor.AddCutKeys(startTime);
                 fxWorldActor.CountInTimeline(startTime, T71D8.FC6A4);
-                fxWorldActor.F3BE7 = false;
+                fxWorldActor.IsEnabled = false;
                 fxWA = fxWorldActor;
                 shadowFxWorldActor = T22AC4B.M2595(wbt, AIDirection.Right, startTime, false, endString, firstString + "_t", playMode, T71D8.F98AF, true, false, 0);
-                shadowFxWorldActor.M3358BCA(startTime);
+                shadowFxWorldActor.AddActiveInstance(startTime);
             }
             else if (fxWorldActor != null) {
-                fxWorldActor.MD26C(startTime);
-                fxWorldActor.M84(startTime);
-                fxWorldActor.F3BE7 = false;
+                fxWorldActor.AddCutKeys(startTime);
+                fxWorldActor.AddDie(startTime);
+                fxWorldActor.IsEnabled = false;
                 fxWA = fxWorldActor;
             }
             else {
@@ -227,12 +227,12 @@ namespace MelneLor {
             }
 
             if (heroFxWorldActor != null) {
-                heroFxWorldActor.F3BE7 = false;
+                heroFxWorldActor.IsEnabled = false;
             }
 
             if (flyLevel == 0) {
-                fxWA.MD2F0(startTime, beginString, false, 0f, targetArmy.F2447226, targetArmy.F7227, 1f);
-                fxWA.M5E13(MakingUpFunc.Acceleration, startTime + 1f, 1f, 0f, 0.3f);
+                fxWA.AddPlayAct(startTime, beginString, false, 0f, targetArmy.F2447226, targetArmy.F7227, 1f);
+                fxWA.AddAlphaTo(MakingUpFunc.Acceleration, startTime + 1f, 1f, 0f, 0.3f);
                 wa.M445D(startTime + 1f + 0.3f, fxWA.FC74C);
             }
             else {
@@ -287,7 +287,7 @@ namespace MelneLor {
                 // further out. For example, a height of 4 gives bounces at 4 and 0.2, then stops
                 // because 0.01 is not above 0.1. currTime ends after all bounces.
                 while (dh > 0.1f) {
-                    fxWA.M472A(currTime, lastX, lastY, endX, endY, dh, 0f, exceedTime);
+                    fxWA.AddMountParabolicTrajectory(currTime, lastX, lastY, endX, endY, dh, 0f, exceedTime);
                     currTime += exceedTime;
                     dh /= 20f;
                     exceedTime /= 20f;
@@ -299,31 +299,31 @@ namespace MelneLor {
 
                 // Rotation covers the whole bounce sequence, and motion blur for the target's
                 // battlefield stays off until the last landing.
-                fxWA.M5E55(startTime, fxWA.FC74C, 5, currTime - startTime);
+                fxWA.AddAvatarStyleChange(startTime, fxWA.FC74C, 5, currTime - startTime);
                 targetArmy.P9114.SetMotionBlurDisableTime(currTime);
 
                 // RandomInt(0, 2) picks the set index; its upper bound decides whether the third
                 // set can ever be chosen.
                 string[] s = flyEffectTypes[wbt.RandomInt(0, 2)];
-                fxWA.MD2F0(startTime, s[0], false, 0f, -deltaX, -deltaY, 1f / timeX);
-                fxWA.MD2F0(startTime + timeX, s[1], false, 0f, -deltaX, -deltaY, 1f / timeY);
-                fxWA.MD2F0(startTime + timeX + timeY, s[2], false, 0f, -deltaX, -deltaY, 1f / timeZ);
+                fxWA.AddPlayAct(startTime, s[0], false, 0f, -deltaX, -deltaY, 1f / timeX);
+                fxWA.AddPlayAct(startTime + timeX, s[1], false, 0f, -deltaX, -deltaY, 1f / timeY);
+                fxWA.AddPlayAct(startTime + timeX + timeY, s[2], false, 0f, -deltaX, -deltaY, 1f / timeZ);
                 // exceedTime has already been divided down in the loop, so this final stage starts
                 // relative to the last (smallest) bounce time, not the first flight time.
-                fxWA.MD2F0(startTime + exceedTime, s[3], false, 0f, -deltaX, -deltaY, 1f);
+                fxWA.AddPlayAct(startTime + exceedTime, s[3], false, 0f, -deltaX, -deltaY, 1f);
 
                 // Fade-out starts 1 s after the final landing and removal follows 0.3 s later.
-                fxWA.M5E13(MakingUpFunc.Acceleration, currTime + 1f, 1f, 0f, 0.3f);
+                fxWA.AddAlphaTo(MakingUpFunc.Acceleration, currTime + 1f, 1f, 0f, 0.3f);
                 wa.M445D(currTime + 1f + 0.3f, fxWA.FC74C);
             }
 
             if (isLoop && shadowFxWorldActor == null) {
                 shadowFxWorldActor = T22AC4B.M2595(wbt, AIDirection.Right, startTime, false, endString, firstString + "_t", playMode, T71D8.F98AF, true, false, 0);
-                shadowFxWorldActor.M3358BCA(startTime);
+                shadowFxWorldActor.AddActiveInstance(startTime);
             }
 
             if (shadowFxWorldActor != null) {
-                shadowFxWorldActor.F3BE7 = false;
+                shadowFxWorldActor.IsEnabled = false;
                 wbt.WorldActor.MB95E(startTime, shadowFxWorldActor.FC74C, ax, 0f, ay);
 
                 float dt = TEEAF.PA39F * 1.5f;
@@ -331,8 +331,8 @@ namespace MelneLor {
                     dt = -dt;
                 }
 
-                ttDelata = shadowFxWorldActor.M5DD1(startTime, ax, ay, ax + dt, ay, System.Math.Abs(dt), out _, out _);
-                shadowFxWorldActor.M5E13(MakingUpFunc.Linear, startTime, 1f, 0f, ttDelata);
+                ttDelata = shadowFxWorldActor.AddMoveTo(startTime, ax, ay, ax + dt, ay, System.Math.Abs(dt), out _, out _);
+                shadowFxWorldActor.AddAlphaTo(MakingUpFunc.Linear, startTime, 1f, 0f, ttDelata);
                 wa.M445D(startTime + ttDelata, shadowFxWorldActor.FC74C);
             }
         }
@@ -347,12 +347,12 @@ namespace MelneLor {
             T7239 wa = wbt.WorldActor;
             if (heroFxWorldActor != null) {
                 wa.M445D(currTime, heroFxWorldActor.FC74C);
-                heroFxWorldActor.F3BE7 = false;
+                heroFxWorldActor.IsEnabled = false;
                 heroFxWorldActor = null;
             }
             if (fxWorldActor != null) {
                 wa.M445D(currTime, fxWorldActor.FC74C);
-                fxWorldActor.F3BE7 = false;
+                fxWorldActor.IsEnabled = false;
             }
 
             float ax = targetArmy.P9256.F528C;
@@ -376,7 +376,7 @@ namespace MelneLor {
             }
 
             if (fenshiFx != null) {
-                fenshiFx.F3BE7 = false;
+                fenshiFx.IsEnabled = false;
                 // Random drift of up to 1 % of PA39F in x, pointed along dirX, and up to 30 % of
                 // PA39F in y with a random sign. It eases out over 0.6 s.
                 float offsetX = targetArmy.P9114.RandomInt(0, (int)TEEAF.PA39F) / 100f;
@@ -388,26 +388,26 @@ namespace MelneLor {
                     offsetY = -offsetY;
                 }
                 wbt.WorldActor.MB95E(currTime, fenshiFx.FC74C, ax, 0f, ay);
-                fenshiFx.MD28F(MakingUpFunc.SlowDown, currTime, ax, ax + offsetX, 0.6f);
-                fenshiFx.M16ED(MakingUpFunc.SlowDown, currTime, ay, ay + offsetY, 0.6f);
-                fenshiFx.MD2F0(currTime, fxName, false, 0f, -dirX, -dirY, 1f);
+                fenshiFx.AddToX(MakingUpFunc.SlowDown, currTime, ax, ax + offsetX, 0.6f);
+                fenshiFx.AddToZ(MakingUpFunc.SlowDown, currTime, ay, ay + offsetY, 0.6f);
+                fenshiFx.AddPlayAct(currTime, fxName, false, 0f, -dirX, -dirY, 1f);
                 // Plays for 2 s, fades for 0.5 s, and is removed at currTime + 2.5 so the removal
                 // matches the fade end.
-                fenshiFx.M5E13(MakingUpFunc.Linear, currTime + 2f, 1f, 0f, 0.5f);
-                fenshiFx.F3BE7 = false;
+                fenshiFx.AddAlphaTo(MakingUpFunc.Linear, currTime + 2f, 1f, 0f, 0.5f);
+                fenshiFx.IsEnabled = false;
                 wa.M445D(currTime + 2.5f, fenshiFx.FC74C);
             }
 
             if (shadowFxWorldActor != null) {
-                shadowFxWorldActor.F3BE7 = false;
+                shadowFxWorldActor.IsEnabled = false;
                 // Normalized so the shadow moves exactly 1.5 grid units along the push direction.
                 T8ABB.M171E4D2(ref dirX, ref dirY);
                 float distance = TEEAF.PA39F * 1.5f;
                 float endX = ax + distance * dirX;
                 float endY = ay + distance * dirY;
                 wbt.WorldActor.MB95E(currTime, shadowFxWorldActor.FC74C, ax, 0f, ay);
-                float moveTime = shadowFxWorldActor.M5DD1(currTime, ax, ay, endX, endY, TEEAF.PA39F * 1.5f, out _, out _);
-                shadowFxWorldActor.M5E13(MakingUpFunc.Linear, currTime, 1f, 0f, moveTime);
+                float moveTime = shadowFxWorldActor.AddMoveTo(currTime, ax, ay, endX, endY, TEEAF.PA39F * 1.5f, out _, out _);
+                shadowFxWorldActor.AddAlphaTo(MakingUpFunc.Linear, currTime, 1f, 0f, moveTime);
                 wa.M445D(currTime + moveTime, shadowFxWorldActor.FC74C);
             }
 
@@ -420,31 +420,31 @@ namespace MelneLor {
         /// </summary>
         public void AddFxFlayData(float time, string fxName, bool loop, float delay, float dirX, float dirY, float speed = 1f) {
             if (fxWorldActor != null) {
-                fxWorldActor.MD2F0(time, fxName, loop, delay, dirX, dirY, speed);
+                fxWorldActor.AddPlayAct(time, fxName, loop, delay, dirX, dirY, speed);
             }
             else {
                 if (heroFxWorldActor != null) {
-                    heroFxWorldActor.MD2F0(time, fxName, loop, delay, dirX, dirY, speed);
+                    heroFxWorldActor.AddPlayAct(time, fxName, loop, delay, dirX, dirY, speed);
                 }
                 if (shadowFxWorldActor != null) {
-                    shadowFxWorldActor.MD2F0(time, fxName, loop, delay, dirX, dirY, speed);
+                    shadowFxWorldActor.AddPlayAct(time, fxName, loop, delay, dirX, dirY, speed);
                 }
             }
         }
 
         public float TimeNeededToMove(float time, float fromX, float fromY, float toX, float toY, float speed, out float dirX, out float dirY) {
             if (fxWorldActor != null) {
-                return fxWorldActor.M5DD1(time, fromX, fromY, toX, toY, speed, out dirX, out dirY);
+                return fxWorldActor.AddMoveTo(time, fromX, fromY, toX, toY, speed, out dirX, out dirY);
             }
             // Default direction when no actor exists: +x with zero time.
             dirX = 1f;
             dirY = 0f;
             float result = 0f;
             if (heroFxWorldActor != null) {
-                result = heroFxWorldActor.M5DD1(time, fromX, fromY, toX, toY, speed, out dirX, out dirY);
+                result = heroFxWorldActor.AddMoveTo(time, fromX, fromY, toX, toY, speed, out dirX, out dirY);
             }
             if (shadowFxWorldActor != null) {
-                result = shadowFxWorldActor.M5DD1(time, fromX, fromY, toX, toY, speed, out dirX, out dirY);
+                result = shadowFxWorldActor.AddMoveTo(time, fromX, fromY, toX, toY, speed, out dirX, out dirY);
             }
             return result;
         }
@@ -454,84 +454,84 @@ namespace MelneLor {
         /// </summary>
         public float GetFxDuration(float time) {
             if (fxWorldActor != null) {
-                return fxWorldActor.MB93B(time);
+                return fxWorldActor.AddWait(time);
             }
             float result = 0f;
             if (heroFxWorldActor != null) {
-                result = heroFxWorldActor.MB93B(time);
+                result = heroFxWorldActor.AddWait(time);
             }
             if (shadowFxWorldActor != null) {
-                result = shadowFxWorldActor.MB93B(time);
+                result = shadowFxWorldActor.AddWait(time);
             }
             return result;
         }
 
         public float ApplyTween(MakingUpFunc func, float time, float from, float to, float duration) {
             if (fxWorldActor != null) {
-                return fxWorldActor.M44A0(func, time, from, to, duration);
+                return fxWorldActor.AddBrightnessTo(func, time, from, to, duration);
             }
             float result = 0f;
             if (heroFxWorldActor != null) {
-                result = heroFxWorldActor.M44A0(func, time, from, to, duration);
+                result = heroFxWorldActor.AddBrightnessTo(func, time, from, to, duration);
             }
             if (shadowFxWorldActor != null) {
-                result = shadowFxWorldActor.M44A0(func, time, from, to, duration);
+                result = shadowFxWorldActor.AddBrightnessTo(func, time, from, to, duration);
             }
             return result;
         }
 
         public float Rotate(float time, int uid, short mode, float duration) {
             if (fxWorldActor != null) {
-                return fxWorldActor.M5E55(time, uid, mode, duration);
+                return fxWorldActor.AddAvatarStyleChange(time, uid, mode, duration);
             }
             float result = 0f;
             if (heroFxWorldActor != null) {
-                result = heroFxWorldActor.M5E55(time, uid, mode, duration);
+                result = heroFxWorldActor.AddAvatarStyleChange(time, uid, mode, duration);
             }
             if (shadowFxWorldActor != null) {
-                result = shadowFxWorldActor.M5E55(time, uid, mode, duration);
+                result = shadowFxWorldActor.AddAvatarStyleChange(time, uid, mode, duration);
             }
             return result;
         }
 
         public float SetState(float time, bool value) {
             if (fxWorldActor != null) {
-                return fxWorldActor.M478B(time, value);
+                return fxWorldActor.AddSkillLock(time, value);
             }
             float result = 0f;
             if (heroFxWorldActor != null) {
-                result = heroFxWorldActor.M478B(time, value);
+                result = heroFxWorldActor.AddSkillLock(time, value);
             }
             if (shadowFxWorldActor != null) {
-                result = shadowFxWorldActor.M478B(time, value);
+                result = shadowFxWorldActor.AddSkillLock(time, value);
             }
             return result;
         }
 
         public void StopGoForward(float time) {
             if (fxWorldActor != null) {
-                fxWorldActor.MD26C(time);
+                fxWorldActor.AddCutKeys(time);
             }
             else {
                 if (heroFxWorldActor != null) {
-                    heroFxWorldActor.MD26C(time);
+                    heroFxWorldActor.AddCutKeys(time);
                 }
                 if (shadowFxWorldActor != null) {
-                    shadowFxWorldActor.MD26C(time);
+                    shadowFxWorldActor.AddCutKeys(time);
                 }
             }
         }
 
         public float StopFx(float time, bool option1, bool option2) {
             if (fxWorldActor != null) {
-                return fxWorldActor.M8BE9(time, option1, option2);
+                return fxWorldActor.AddCameraTrack(time, option1, option2);
             }
             float result = 0f;
             if (heroFxWorldActor != null) {
-                result = heroFxWorldActor.M8BE9(time, option1, option2);
+                result = heroFxWorldActor.AddCameraTrack(time, option1, option2);
             }
             if (shadowFxWorldActor != null) {
-                result = shadowFxWorldActor.M8BE9(time, option1, option2);
+                result = shadowFxWorldActor.AddCameraTrack(time, option1, option2);
             }
             return result;
         }

@@ -23,16 +23,16 @@ namespace MelneLor
             this.hero = hero;
 
             _otherActor = T22AC4B.M24CF(this.hero.Node, time, T7278.FE70, 1f); //加载第一个效果
-            _otherActor.MFFE1(time + 0.01f, hero.P125360D);
+            _otherActor.AddSetParent(time + 0.01f, hero.P125360D);
             float startTime, duration;
             // -1 and 10000 are passed as open or long bounds. The start and duration outputs are
             // not used.
-            _otherActor.M5DD1(time + 0.01f, -1f, 0f, 0f, 0f, 10000f, out startTime, out duration);
+            _otherActor.AddMoveTo(time + 0.01f, -1f, 0f, 0f, 0f, 10000f, out startTime, out duration);
             this.hero.Node.WorldActor.M7500(time + 0.01f, _otherActor.FC74C); 
             this.secondActor = T22AC4B.M24CF(this.hero.Node, time, T7278.FF4FD, 1f);
-            this.secondActor.MFFE1(time + 0.01f, hero.P125360D);
+            this.secondActor.AddSetParent(time + 0.01f, hero.P125360D);
             float startTime2, duration2;
-            this.secondActor.M5DD1(time + 0.01f, -1f, 0f, 0f, 0f, 10000f, out startTime2, out duration2);
+            this.secondActor.AddMoveTo(time + 0.01f, -1f, 0f, 0f, 0f, 10000f, out startTime2, out duration2);
             this.hero.Node.WorldActor.M7500(time + 0.01f, this.secondActor.FC74C);
             T7278 actorType;
             if (hero.P9591DC == ArmyFlag.Attacker)
@@ -67,7 +67,7 @@ namespace MelneLor
                 }
             }
             this.endActor = T22AC4B.M24CF(this.hero.Node, time, actorType, 1f);
-            this.endActor.MFFE1(time + 0.01f, hero.P125360D);
+            this.endActor.AddSetParent(time + 0.01f, hero.P125360D);
 
             this.hero.Node.WorldActor.M7500(time + 0.01f, this.endActor.FC74C);
         }
@@ -75,7 +75,7 @@ namespace MelneLor
         public void MB960(float time)
         {
             // This shows the start effects and hides the end effect at the same time.
-            _otherActor.MD26C(time);
+            _otherActor.AddCutKeys(time);
             this.hero.Node.WorldActor.M7500(time, _otherActor.FC74C);
             this.hero.Node.WorldActor.M7500(time, this.secondActor.FC74C);
             this.hero.Node.WorldActor.MB95E(time, this.endActor.FC74C, 0f, 0f, 0f);
@@ -90,8 +90,8 @@ namespace MelneLor
             this.hero.Node.WorldActor.MB95E(time, _otherActor.FC74C, 0f, 0f, 0f);
             this.hero.Node.WorldActor.MB95E(time, this.secondActor.FC74C, 0f, 0f, 0f);
             this.hero.Node.WorldActor.M7500(time, this.endActor.FC74C);
-            _otherActor.M65(time + 0.01f, 1, -1f);
-            _otherActor.M65(time + 0.01f, 2, time1);
+            _otherActor.AddPlayTween(time + 0.01f, 1, -1f);
+            _otherActor.AddPlayTween(time + 0.01f, 2, time1);
         }
 
         /// <summary>
@@ -101,7 +101,7 @@ namespace MelneLor
         {
             this.hero.Node.WorldActor.M7500(time + 0.02f, this.secondActor.FC74C);
             this.hero.Node.WorldActor.MB95E(time + 0.02f, this.endActor.FC74C, 0f, 0f, 0f);
-            _otherActor.M65(time + 0.02f, 3, -1f);
+            _otherActor.AddPlayTween(time + 0.02f, 3, -1f);
         }
 
         /// <summary>
