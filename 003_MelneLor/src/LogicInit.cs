@@ -25,7 +25,7 @@ public static class LogicInit
     static readonly string[] Tables =
     {
         "SData_Id2String", "Sdata_IllegalWord", "SData_LoadingTips", "SData_YonghuXieyi",
-        "SData_Audio", "SData_Vibration", "SData_Texiao", "SData_AudioFx", "SData_DeadAudio", "SData_BattleAudioFx",
+        "SData_Audio", "SData_Vibration", "SData_Texiao", "SData_AudioFx", "SData_DeadAudio",
         "SData_AnimaTemplate", "SData_AvatarAct", "SData_AvatarStyle", "SData_PlayerDisplay",
         "SData_UIModelDisplay", "SData_UIModelHorseDisplay", "SData_GuildWarFx",
         "SData_MapConstantData", "SData_MapData", "SData_SenceDefine",

@@ -57,7 +57,7 @@ public partial class SData_MonsterData : MonoEX.Singleton<SData_MonsterData>
             // Linked values come from other table singletons and are null where those tables have
             // no match.
             it.m_Display = MonoEX.Singleton<SData_PlayerDisplay>.Single.Get(it.Matrix);
-            it.m_DieAudio = MonoEX.Singleton<SData_BattleAudioFx>.Single.Get(it.DieAudioFxID);
+            it.m_DieAudio = MonoEX.Singleton<SData_AudioFx>.Single.Get(it.DieAudioFxID);
             it.m_BulletScope = SData_Shape.LuaSingle.Get(it.BulletScope);
             it.m_AttackScope = SData_Shape.LuaSingle.Get(it.AttackScope);
             it.m_CancelScope = SData_Shape.LuaSingle.Get(it.CancelScope);

@@ -31,6 +31,7 @@ public class SkillTriggerInfo
     internal static short IInt_3rdTriggerEnd;
     internal static short IFloat_3rdTriggerEnd;
     internal static short IFloat_3rdTriggerEnd_Lv;
+    internal static short ITriggerEndLv;
     internal static short IIntArray_3rdTriggerEnd;
     internal static short IIntArray_4rdTriggerEnd;
     internal static short IFloat_4rdTriggerEnd;
@@ -65,6 +66,10 @@ public class SkillTriggerInfo
     /// What Float_3rdTriggerEnd grows by for each level above 1.
     /// </summary>
     public readonly float Float_3rdTriggerEnd_Lv;
+    /// <summary>
+    /// The level of the end trigger.
+    /// </summary>
+    public readonly int TriggerEndLv;
     public readonly int[] IntArray_3rdTriggerEnd;
     public readonly int[] IntArray_4rdTriggerEnd;
     public readonly float Float_4rdTriggerEnd;
@@ -98,6 +103,7 @@ public class SkillTriggerInfo
         Int_3rdTriggerEnd = reader.GetI32(IInt_3rdTriggerEnd, row);
         Float_3rdTriggerEnd = reader.GetF(IFloat_3rdTriggerEnd, row);
         Float_3rdTriggerEnd_Lv = reader.GetF(IFloat_3rdTriggerEnd_Lv, row);
+        TriggerEndLv = reader.GetI32(ITriggerEndLv, row);
         IntArray_3rdTriggerEnd = IntArray(reader.GetS(IIntArray_3rdTriggerEnd, row));
         IntArray_4rdTriggerEnd = IntArray(reader.GetS(IIntArray_4rdTriggerEnd, row));
         Float_4rdTriggerEnd = reader.GetF(IFloat_4rdTriggerEnd, row);
@@ -137,6 +143,7 @@ public class SkillTriggerInfo
         IInt_3rdTriggerEnd = reader.ColumnName2Index("Int_3rdTriggerEnd");
         IFloat_3rdTriggerEnd = reader.ColumnName2Index("Float_3rdTriggerEnd");
         IFloat_3rdTriggerEnd_Lv = reader.ColumnName2Index("Float_3rdTriggerEnd_Lv");
+        ITriggerEndLv = reader.ColumnName2Index("TriggerEndLv");
         IIntArray_3rdTriggerEnd = reader.ColumnName2Index("IntArray_3rdTriggerEnd");
         IIntArray_4rdTriggerEnd = reader.ColumnName2Index("IntArray_4rdTriggerEnd");
         IFloat_4rdTriggerEnd = reader.ColumnName2Index("Float_4rdTriggerEnd");
@@ -150,7 +157,7 @@ public class SkillTriggerInfo
     /// <summary>
     /// The end value at a skill level: level 1 gives Float_3rdTriggerEnd.
     /// </summary>
-    public float Float3rdTriggerEnd_Lv(short lv)
+    public float Float3rdTriggerEnd_Lv(int lv)
     {
         return Float_3rdTriggerEnd + Float_3rdTriggerEnd_Lv * (lv - 1);
     }
@@ -180,6 +187,7 @@ public class SkillTriggerInfo
         b.Append(Int_3rdTriggerEnd);
         b.Append(Float_3rdTriggerEnd);
         b.Append(Float_3rdTriggerEnd_Lv);
+        b.Append(TriggerEndLv);
         Array.ForEach(IntArray_3rdTriggerEnd, v => b.Append(v));
         Array.ForEach(IntArray_4rdTriggerEnd, v => b.Append(v));
         b.Append(Float_4rdTriggerEnd);
