@@ -19,5 +19,7 @@ public class TablesBattleTests
         Assert.Equal("Stand-in text 2", zhenfa.ZhenName);
         Assert.Equal(new[] { "zhen_chongfeng_1", "zhen_chongfeng_2" }, zhenfa.ZhenfaBuzhi);
         Assert.Equal(5, zhenfa.ZhenweiChargeFx.Length);
+        // The second layout's slot 2 from its .bytes in the packet (SData_TacticalDeployment).
+        Assert.Equal(6, zhenfa.ZhenInfo[1].formations[2].units.Length);
     }
 }
