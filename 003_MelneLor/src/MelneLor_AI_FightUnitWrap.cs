@@ -21,7 +21,7 @@ public class MelneLor_AI_FightUnitWrap
 		// Naming AI_Object as the base lets scripts reach the inherited members through the same
 		// object. Everything registered up to EndClass is attached to this class, so BeginClass
 		// and EndClass must stay paired.
-		L.BeginClass(typeof(MelneLor.AI_FightUnit), typeof(AI_Object), null);
+		L.BeginClass(typeof(MelneLor.TA41), typeof(AI_Object), "AI_FightUnit");
 		// GeneratePiaoxueType and SkillID2Index are static on AI_FightUnit. They are registered
 		// next to the instance methods but take no receiver.
 		L.RegFunction("GeneratePiaoxueType", GeneratePiaoxueType);
@@ -136,7 +136,7 @@ public class MelneLor_AI_FightUnitWrap
 			ToLua.CheckArgsCount(L, 2);
 			Skill a1 = (Skill)ToLua.CheckObject<Skill>(L, 1);
 			SkillEffect a2 = (SkillEffect)ToLua.CheckObject<SkillEffect>(L, 2);
-			PiaoXueType o = AI_FightUnit.GeneratePiaoxueType(a1, a2);
+			PiaoXueType o = TA41.MD874(a1, a2);
 			ToLua.Push(L, o);
 			return 1;
 		}
@@ -155,11 +155,11 @@ public class MelneLor_AI_FightUnitWrap
 			// mayMiss, tipsType, hitrate) passes 7, and any other count is rejected before
 			// anything is read.
 			ToLua.CheckArgsCount(L, 7);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 1);
+			TA41 ai_FightUnit = (TA41)ToLua.CheckObject<TA41>(L, 1);
 			// Lua numbers arrive as double, and the cast truncates toward zero. For example, 12.9
 			// becomes 12 and -3.7 becomes -3.
 			int hp = (int)LuaDLL.luaL_checknumber(L, 2);
-			AI_FightUnit src = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 3);
+			TA41 src = (TA41)ToLua.CheckObject<TA41>(L, 3);
 			DieEffect dieEffect = (DieEffect)ToLua.CheckObject(L, 4, typeof(DieEffect));
 			bool mayMiss = LuaDLL.luaL_checkboolean(L, 5);
 			PiaoXueType tipsType = (PiaoXueType)ToLua.CheckObject(L, 6, typeof(PiaoXueType));
@@ -198,8 +198,8 @@ public class MelneLor_AI_FightUnitWrap
 				}
 				else
 				{
-					AI_FightUnit ai_FightUnit = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 1);
-					AI_FightUnit addBuffUnit = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 2);
+					TA41 ai_FightUnit = (TA41)ToLua.CheckObject<TA41>(L, 1);
+					TA41 addBuffUnit = (TA41)ToLua.CheckObject<TA41>(L, 2);
 					// addHP is truncated toward zero like every number read as int here, so 7.9
 					// becomes 7.
 					int addHP = (int)LuaDLL.luaL_checknumber(L, 3);
@@ -211,8 +211,8 @@ public class MelneLor_AI_FightUnitWrap
 			}
 			else
 			{
-				AI_FightUnit ai_FightUnit2 = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 1);
-				AI_FightUnit addBuffUnit2 = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 2);
+				TA41 ai_FightUnit2 = (TA41)ToLua.CheckObject<TA41>(L, 1);
+				TA41 addBuffUnit2 = (TA41)ToLua.CheckObject<TA41>(L, 2);
 				int addHP = (int)LuaDLL.luaL_checknumber(L, 3);
 				bool changeCurrHP2 = LuaDLL.luaL_checkboolean(L, 4);
 				// The four-argument form always passes true for allowMaxHP. Omitting the fifth
@@ -236,15 +236,15 @@ public class MelneLor_AI_FightUnitWrap
 			// The count of five includes the unit the call is made on; src is a separate unit in
 			// argument 2.
 			ToLua.CheckArgsCount(L, 5);
-			AI_FightUnit target = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 1);
-			AI_FightUnit src = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 2);
+			TA41 target = (TA41)ToLua.CheckObject<TA41>(L, 1);
+			TA41 src = (TA41)ToLua.CheckObject<TA41>(L, 2);
 			// Numbers read as float are narrowed from double, so very large or very precise values
 			// lose digits. For example, 0.1 is stored as the nearest float. This applies to every
 			// float argument in this class.
 			float targetDir = (float)LuaDLL.luaL_checknumber(L, 3);
 			bool showalert = LuaDLL.luaL_checkboolean(L, 4);
 			float crossTime = (float)LuaDLL.luaL_checknumber(L, 5);
-			target.DoEscape(src, targetDir, showalert, crossTime);
+			target.M123D874(src, targetDir, showalert, crossTime);
 			return 0;
 		}
 		catch (Exception e)
@@ -259,9 +259,9 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 1);
-			GridPoint t = (GridPoint)ToLua.CheckObject<GridPoint>(L, 2);
-			bool b = ai_FightUnit.CheckEnemy(t);
+			TA41 ai_FightUnit = (TA41)ToLua.CheckObject<TA41>(L, 1);
+			T92292 t = (T92292)ToLua.CheckObject<T92292>(L, 2);
+			bool b = ai_FightUnit.M124D874(t);
 			LuaDLL.lua_pushboolean(L, b);
 			return 1;
 		}
@@ -279,11 +279,11 @@ public class MelneLor_AI_FightUnitWrap
 			// The count of four includes the unit. The second argument must be a FightGrid,
 			// followed by two numbers.
 			ToLua.CheckArgsCount(L, 4);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 1);
-			FightGrid task = (FightGrid)ToLua.CheckObject<FightGrid>(L, 2);
+			TA41 ai_FightUnit = (TA41)ToLua.CheckObject<TA41>(L, 1);
+			T1047A14 task = (T1047A14)ToLua.CheckObject<T1047A14>(L, 2);
 			float worldX = (float)LuaDLL.luaL_checknumber(L, 3);
 			float centerOffset = (float)LuaDLL.luaL_checknumber(L, 4);
-			ai_FightUnit.SetOwnerGrid(task, worldX, centerOffset);
+			ai_FightUnit.M126D874(task, worldX, centerOffset);
 			return 0;
 		}
 		catch (Exception e)
@@ -301,11 +301,11 @@ public class MelneLor_AI_FightUnitWrap
 			// script must pass two further values that are ignored. The out coordinates come back
 			// as return values instead.
 			ToLua.CheckArgsCount(L, 4);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 1);
+			TA41 ai_FightUnit = (TA41)ToLua.CheckObject<TA41>(L, 1);
 			float centerOffset = (float)LuaDLL.luaL_checknumber(L, 2);
 			float x;
 			float z;
-			ai_FightUnit.GetWorldPos(centerOffset, out x, out z);
+			ai_FightUnit.M127D874(centerOffset, out x, out z);
 			// x is pushed before z, so a script receives them in that order, e.g. local x, z =
 			// unit:GetWorldPos(offset, 0, 0).
 			LuaDLL.lua_pushnumber(L, (double)x);
@@ -326,9 +326,9 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 1);
-			AI_FightUnit ai_FightUnit2 = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 2);
-			ai_FightUnit.SetGridObjFast(ai_FightUnit2);
+			TA41 ai_FightUnit = (TA41)ToLua.CheckObject<TA41>(L, 1);
+			TA41 ai_FightUnit2 = (TA41)ToLua.CheckObject<TA41>(L, 2);
+			ai_FightUnit.M128D874(ai_FightUnit2);
 			return 0;
 		}
 		catch (Exception e)
@@ -343,12 +343,12 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			ToLua.CheckArgsCount(L, 3);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 1);
+			TA41 ai_FightUnit = (TA41)ToLua.CheckObject<TA41>(L, 1);
 			// Despite the name, this argument must be an AI_FightUnit, and anything that is not
 			// one is rejected by the type check.
-			AI_FightUnit grid = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 2);
+			TA41 grid = (TA41)ToLua.CheckObject<TA41>(L, 2);
 			bool b = LuaDLL.luaL_checkboolean(L, 3);
-			bool b2 = ai_FightUnit.SetGridObj(grid, b);
+			bool b2 = ai_FightUnit.M129D874(grid, b);
 			LuaDLL.lua_pushboolean(L, b2);
 			return 1;
 		}
@@ -365,8 +365,8 @@ public class MelneLor_AI_FightUnitWrap
 		{
 			// Only the unit is expected, so a call with any extra argument is rejected.
 			ToLua.CheckArgsCount(L, 1);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 1);
-			ai_FightUnit.AddToFindEnemy();
+			TA41 ai_FightUnit = (TA41)ToLua.CheckObject<TA41>(L, 1);
+			ai_FightUnit.MD814();
 			return 0;
 		}
 		catch (Exception e)
@@ -381,9 +381,9 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			ToLua.CheckArgsCount(L, 3);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 1);
+			TA41 ai_FightUnit = (TA41)ToLua.CheckObject<TA41>(L, 1);
 			float delaySecs = (float)LuaDLL.luaL_checknumber(L, 2);
-			GridPoint t = (GridPoint)ToLua.CheckObject<GridPoint>(L, 3);
+			T92292 t = (T92292)ToLua.CheckObject<T92292>(L, 3);
 			ai_FightUnit.DoReadyEnter(delaySecs, t);
 			return 0;
 		}
@@ -400,11 +400,11 @@ public class MelneLor_AI_FightUnitWrap
 		{
 			// The count of four covers the unit, the skill and two booleans, in that order.
 			ToLua.CheckArgsCount(L, 4);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 1);
+			TA41 ai_FightUnit = (TA41)ToLua.CheckObject<TA41>(L, 1);
 			Skill skill = (Skill)ToLua.CheckObject<Skill>(L, 2);
 			bool bishaSkill = LuaDLL.luaL_checkboolean(L, 3);
 			bool isbish = LuaDLL.luaL_checkboolean(L, 4);
-			ai_FightUnit.AddCacheSkill(skill, bishaSkill, isbish);
+			ai_FightUnit.M134D814(skill, bishaSkill, isbish);
 			return 0;
 		}
 		catch (Exception e)
@@ -421,11 +421,11 @@ public class MelneLor_AI_FightUnitWrap
 			// As with GetWorldPos, four arguments are demanded but only the unit is read. The
 			// three out grids become three return values in the order t, t2, t3.
 			ToLua.CheckArgsCount(L, 4);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 1);
-			FightGrid t;
-			FightGrid t2;
-			FightGrid t3;
-			ai_FightUnit.GetCehouGrids(out t, out t2, out t3);
+			TA41 ai_FightUnit = (TA41)ToLua.CheckObject<TA41>(L, 1);
+			T1047A14 t;
+			T1047A14 t2;
+			T1047A14 t3;
+			ai_FightUnit.M137D814(out t, out t2, out t3);
 			ToLua.PushObject(L, t);
 			ToLua.PushObject(L, t2);
 			ToLua.PushObject(L, t3);
@@ -444,9 +444,9 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 1);
+			TA41 ai_FightUnit = (TA41)ToLua.CheckObject<TA41>(L, 1);
 			AudioFxInfo fx = (AudioFxInfo)ToLua.CheckObject<AudioFxInfo>(L, 2);
-			ai_FightUnit.CreateShifaFX(fx);
+			ai_FightUnit.M139D814(fx);
 			return 0;
 		}
 		catch (Exception e)
@@ -461,12 +461,12 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			ToLua.CheckArgsCount(L, 3);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 1);
-			TrackInfo info = (TrackInfo)ToLua.CheckObject<TrackInfo>(L, 2);
+			TA41 ai_FightUnit = (TA41)ToLua.CheckObject<TA41>(L, 1);
+			T20A4 info = (T20A4)ToLua.CheckObject<T20A4>(L, 2);
 			// The path argument is checked against List<ShapeTrackPath> itself, so the script has
 			// to hand over a list object of that element type.
-			List<ShapeTrackPath> paths = (List<ShapeTrackPath>)ToLua.CheckObject(L, 3, typeof(List<ShapeTrackPath>));
-			ai_FightUnit.CreateShapeTrack(info, paths);
+			List<SkillRangeArea> paths = (List<SkillRangeArea>)ToLua.CheckObject(L, 3, typeof(List<SkillRangeArea>));
+			ai_FightUnit.M144D8B8(info, paths);
 			return 0;
 		}
 		catch (Exception e)
@@ -481,11 +481,11 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			ToLua.CheckArgsCount(L, 3);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 1);
-			TrackInfo info = (TrackInfo)ToLua.CheckObject<TrackInfo>(L, 2);
+			TA41 ai_FightUnit = (TA41)ToLua.CheckObject<TA41>(L, 1);
+			T20A4 info = (T20A4)ToLua.CheckObject<T20A4>(L, 2);
 			// The same rule applies here, with List<EffectTrackPath> as the required type.
-			List<EffectTrackPath> paths = (List<EffectTrackPath>)ToLua.CheckObject(L, 3, typeof(List<EffectTrackPath>));
-			ai_FightUnit.CreateEffectTrack(info, paths);
+			List<EffectTarget> paths = (List<EffectTarget>)ToLua.CheckObject(L, 3, typeof(List<EffectTarget>));
+			ai_FightUnit.M146D8B8(info, paths);
 			return 0;
 		}
 		catch (Exception e)
@@ -500,15 +500,15 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			ToLua.CheckArgsCount(L, 4);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 1);
-			FightGrid task = (FightGrid)ToLua.CheckObject<FightGrid>(L, 2);
-			GridPoint end = (GridPoint)ToLua.CheckObject<GridPoint>(L, 3);
+			TA41 ai_FightUnit = (TA41)ToLua.CheckObject<TA41>(L, 1);
+			T1047A14 task = (T1047A14)ToLua.CheckObject<T1047A14>(L, 2);
+			T92292 end = (T92292)ToLua.CheckObject<T92292>(L, 3);
 			// The velocity pieces must likewise be a List<VelocityPiece> object, checked by its
 			// exact type.
-			List<VelocityPiece> velocityPieces = (List<VelocityPiece>)ToLua.CheckObject(L, 4, typeof(List<VelocityPiece>));
+			List<T7190> velocityPieces = (List<T7190>)ToLua.CheckObject(L, 4, typeof(List<T7190>));
 			// The float result is widened to double for Lua, so no precision is lost on the way
 			// out.
-			float d = ai_FightUnit.MoveTo(task, end, velocityPieces);
+			float d = ai_FightUnit.M148D8B8(task, end, velocityPieces);
 			LuaDLL.lua_pushnumber(L, (double)d);
 			return 1;
 		}
@@ -524,8 +524,8 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			ToLua.CheckArgsCount(L, 1);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 1);
-			FightGrid o = ai_FightUnit.GetOwnerGrid();
+			TA41 ai_FightUnit = (TA41)ToLua.CheckObject<TA41>(L, 1);
+			T1047A14 o = ai_FightUnit.MD858();
 			ToLua.PushObject(L, o);
 			return 1;
 		}
@@ -541,7 +541,7 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			ToLua.CheckArgsCount(L, 1);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 1);
+			TA41 ai_FightUnit = (TA41)ToLua.CheckObject<TA41>(L, 1);
 			ai_FightUnit.OnAttrChanged();
 			return 0;
 		}
@@ -565,7 +565,7 @@ public class MelneLor_AI_FightUnitWrap
 			int id = (int)LuaDLL.luaL_checknumber(L, 3);
 			// The index is handed back unchanged. No shift between C# zero-based and Lua one-based
 			// indexing is made at this boundary.
-			int i = AI_FightUnit.SkillID2Index(skills, num, id);
+			int i = TA41.M151D858(skills, num, id);
 			LuaDLL.lua_pushinteger(L, i);
 			return 1;
 		}
@@ -581,10 +581,10 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 1);
+			TA41 ai_FightUnit = (TA41)ToLua.CheckObject<TA41>(L, 1);
 			// level is truncated toward zero before the lookup, so 2.7 asks for level 2.
 			int level = (int)LuaDLL.luaL_checknumber(L, 2);
-			string skillAtk = ai_FightUnit.GetSkillAtk(level);
+			string skillAtk = ai_FightUnit.M152D858(level);
 			LuaDLL.lua_pushstring(L, skillAtk);
 			return 1;
 		}
@@ -600,9 +600,9 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 1);
-			AI_FightUnit enemy = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 2);
-			ai_FightUnit.SetContextFindEnemyUnit(enemy);
+			TA41 ai_FightUnit = (TA41)ToLua.CheckObject<TA41>(L, 1);
+			TA41 enemy = (TA41)ToLua.CheckObject<TA41>(L, 2);
+			ai_FightUnit.M153D858(enemy);
 			return 0;
 		}
 		catch (Exception e)
@@ -617,9 +617,9 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 1);
-			AI_FightUnit input = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 2);
-			bool b = ai_FightUnit.IsInContextFindEnemy(input);
+			TA41 ai_FightUnit = (TA41)ToLua.CheckObject<TA41>(L, 1);
+			TA41 input = (TA41)ToLua.CheckObject<TA41>(L, 2);
+			bool b = ai_FightUnit.M154D858(input);
 			LuaDLL.lua_pushboolean(L, b);
 			return 1;
 		}
@@ -636,9 +636,9 @@ public class MelneLor_AI_FightUnitWrap
 		{
 			// The count of two includes the unit, and the second argument is the mayByPass flag.
 			ToLua.CheckArgsCount(L, 2);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 1);
+			TA41 ai_FightUnit = (TA41)ToLua.CheckObject<TA41>(L, 1);
 			bool mayByPass = LuaDLL.luaL_checkboolean(L, 2);
-			AI_FightUnit o = ai_FightUnit.FindEnemy(mayByPass);
+			TA41 o = ai_FightUnit.FindEnemy(mayByPass);
 			ToLua.PushObject(L, o);
 			return 1;
 		}
@@ -654,7 +654,7 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			ToLua.CheckArgsCount(L, 1);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 1);
+			TA41 ai_FightUnit = (TA41)ToLua.CheckObject<TA41>(L, 1);
 			ai_FightUnit.DoAI();
 			return 0;
 		}
@@ -670,7 +670,7 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 1);
+			TA41 ai_FightUnit = (TA41)ToLua.CheckObject<TA41>(L, 1);
 			// time is narrowed to float like the other float arguments.
 			float time = (float)LuaDLL.luaL_checknumber(L, 2);
 			ai_FightUnit.Wait(time);
@@ -688,8 +688,8 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 1);
-			AI_FightUnit input = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 2);
+			TA41 ai_FightUnit = (TA41)ToLua.CheckObject<TA41>(L, 1);
+			TA41 input = (TA41)ToLua.CheckObject<TA41>(L, 2);
 			ai_FightUnit.HitMe(input);
 			return 0;
 		}
@@ -706,7 +706,7 @@ public class MelneLor_AI_FightUnitWrap
 		{
 			// The count of four covers the unit, an action string and two numbers.
 			ToLua.CheckArgsCount(L, 4);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 1);
+			TA41 ai_FightUnit = (TA41)ToLua.CheckObject<TA41>(L, 1);
 			string input = ToLua.CheckString(L, 2);
 			float time = (float)LuaDLL.luaL_checknumber(L, 3);
 			float timeFreg = (float)LuaDLL.luaL_checknumber(L, 4);
@@ -725,7 +725,7 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 1);
+			TA41 ai_FightUnit = (TA41)ToLua.CheckObject<TA41>(L, 1);
 			bool input = LuaDLL.luaL_checkboolean(L, 2);
 			ai_FightUnit.SwapJinYuan(input);
 			return 0;
@@ -742,9 +742,9 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			ToLua.CheckArgsCount(L, 3);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 1);
+			TA41 ai_FightUnit = (TA41)ToLua.CheckObject<TA41>(L, 1);
 			float delaySecs = (float)LuaDLL.luaL_checknumber(L, 2);
-			VelocityPiece t = (VelocityPiece)ToLua.CheckObject<VelocityPiece>(L, 3);
+			T7190 t = (T7190)ToLua.CheckObject<T7190>(L, 3);
 			ai_FightUnit.MountActor(delaySecs, t);
 			return 0;
 		}
@@ -768,8 +768,8 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			float xianzhiHpMaxBfb = ai_FightUnit.XianzhiHpMaxBfb;
+			TA41 ai_FightUnit = (TA41)obj;
+			float xianzhiHpMaxBfb = ai_FightUnit.F7141;
 			LuaDLL.lua_pushnumber(L, (double)xianzhiHpMaxBfb);
 			result = 1;
 		}
@@ -790,8 +790,8 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			bool isInFindEnemyQueue = ai_FightUnit.IsInFindEnemyQueue;
+			TA41 ai_FightUnit = (TA41)obj;
+			bool isInFindEnemyQueue = ai_FightUnit.F2397141;
 			LuaDLL.lua_pushboolean(L, isInFindEnemyQueue);
 			result = 1;
 		}
@@ -810,8 +810,8 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			HeroST o = ai_FightUnit._st;
+			TA41 ai_FightUnit = (TA41)obj;
+			HeroST o = ai_FightUnit.F2437226;
 			// HeroST goes out through ToLua.Push rather than PushObject, and the same holds for st
 			// below.
 			ToLua.Push(L, o);
@@ -832,8 +832,8 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			float dirx = ai_FightUnit.dirx;
+			TA41 ai_FightUnit = (TA41)obj;
+			float dirx = ai_FightUnit.F2447226;
 			LuaDLL.lua_pushnumber(L, (double)dirx);
 			result = 1;
 		}
@@ -852,8 +852,8 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			float dirz = ai_FightUnit.dirz;
+			TA41 ai_FightUnit = (TA41)obj;
+			float dirz = ai_FightUnit.F7227;
 			LuaDLL.lua_pushnumber(L, (double)dirz);
 			result = 1;
 		}
@@ -872,8 +872,8 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			ArmySquare ownerArmySquare = ai_FightUnit.OwnerArmySquare;
+			TA41 ai_FightUnit = (TA41)obj;
+			T16B2F ownerArmySquare = ai_FightUnit.F7206;
 			ToLua.PushObject(L, ownerArmySquare);
 			result = 1;
 		}
@@ -892,8 +892,8 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			bool isJinshenModel = ai_FightUnit.IsJinshenModel;
+			TA41 ai_FightUnit = (TA41)obj;
+			bool isJinshenModel = ai_FightUnit.F2547206;
 			LuaDLL.lua_pushboolean(L, isJinshenModel);
 			result = 1;
 		}
@@ -912,8 +912,8 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			bool indentPos = ai_FightUnit.IndentPos;
+			TA41 ai_FightUnit = (TA41)obj;
+			bool indentPos = ai_FightUnit.F25671FF;
 			LuaDLL.lua_pushboolean(L, indentPos);
 			result = 1;
 		}
@@ -932,8 +932,8 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			bool isFirstMove = ai_FightUnit.IsFirstMove;
+			TA41 ai_FightUnit = (TA41)obj;
+			bool isFirstMove = ai_FightUnit.F25771FF;
 			LuaDLL.lua_pushboolean(L, isFirstMove);
 			result = 1;
 		}
@@ -952,8 +952,8 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			bool exsitCacheSkill = ai_FightUnit.ExsitCacheSkill;
+			TA41 ai_FightUnit = (TA41)obj;
+			bool exsitCacheSkill = ai_FightUnit.P91FC;
 			LuaDLL.lua_pushboolean(L, exsitCacheSkill);
 			result = 1;
 		}
@@ -972,8 +972,8 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			bool isMelee = ai_FightUnit.IsMelee;
+			TA41 ai_FightUnit = (TA41)obj;
+			bool isMelee = ai_FightUnit.P91DC;
 			LuaDLL.lua_pushboolean(L, isMelee);
 			result = 1;
 		}
@@ -992,8 +992,8 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			bool isDie = ai_FightUnit.IsDie;
+			TA41 ai_FightUnit = (TA41)obj;
+			bool isDie = ai_FightUnit.P91B2;
 			LuaDLL.lua_pushboolean(L, isDie);
 			result = 1;
 		}
@@ -1012,8 +1012,8 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			bool isEnemyValid = ai_FightUnit.IsEnemyValid;
+			TA41 ai_FightUnit = (TA41)obj;
+			bool isEnemyValid = ai_FightUnit.P9192;
 			LuaDLL.lua_pushboolean(L, isEnemyValid);
 			result = 1;
 		}
@@ -1032,8 +1032,8 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			HeroST o = ai_FightUnit.st;
+			TA41 ai_FightUnit = (TA41)obj;
+			HeroST o = ai_FightUnit.P9276;
 			ToLua.Push(L, o);
 			result = 1;
 		}
@@ -1052,8 +1052,8 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			FightGrid ownerGrid = ai_FightUnit.ownerGrid;
+			TA41 ai_FightUnit = (TA41)obj;
+			T1047A14 ownerGrid = ai_FightUnit.P9256;
 			ToLua.PushObject(L, ownerGrid);
 			result = 1;
 		}
@@ -1072,8 +1072,8 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			AI_FightUnit enemy = ai_FightUnit.Enemy;
+			TA41 ai_FightUnit = (TA41)obj;
+			TA41 enemy = ai_FightUnit.P9174;
 			ToLua.PushObject(L, enemy);
 			result = 1;
 		}
@@ -1092,8 +1092,8 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			float waitTime = ai_FightUnit.WaitTime;
+			TA41 ai_FightUnit = (TA41)obj;
+			float waitTime = ai_FightUnit.P9154;
 			LuaDLL.lua_pushnumber(L, (double)waitTime);
 			result = 1;
 		}
@@ -1112,8 +1112,8 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			ActionLimiter actionsLimit = ai_FightUnit.ActionsLimit;
+			TA41 ai_FightUnit = (TA41)obj;
+			T8ADA actionsLimit = ai_FightUnit.P9134;
 			ToLua.PushObject(L, actionsLimit);
 			result = 1;
 		}
@@ -1132,8 +1132,8 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			AI_Battlefield ownerBattlefield = ai_FightUnit.OwnerBattlefield;
+			TA41 ai_FightUnit = (TA41)obj;
+			AI_Battlefield ownerBattlefield = ai_FightUnit.P9114;
 			ToLua.PushObject(L, ownerBattlefield);
 			result = 1;
 		}
@@ -1152,8 +1152,8 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			int dataID = ai_FightUnit.DataID;
+			TA41 ai_FightUnit = (TA41)obj;
+			int dataID = ai_FightUnit.P9491FC;
 			LuaDLL.lua_pushinteger(L, dataID);
 			result = 1;
 		}
@@ -1172,8 +1172,8 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			ArmyFlag flag = ai_FightUnit.Flag;
+			TA41 ai_FightUnit = (TA41)obj;
+			ArmyFlag flag = ai_FightUnit.P9591DC;
 			// Flag and UnitType also use ToLua.Push rather than PushObject.
 			ToLua.Push(L, flag);
 			result = 1;
@@ -1193,8 +1193,8 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			UnitType unitType = ai_FightUnit.UnitType;
+			TA41 ai_FightUnit = (TA41)obj;
+			UnitType unitType = ai_FightUnit.P9691B2;
 			ToLua.Push(L, unitType);
 			result = 1;
 		}
@@ -1213,8 +1213,8 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			int atkRange = ai_FightUnit.AtkRange;
+			TA41 ai_FightUnit = (TA41)obj;
+			int atkRange = ai_FightUnit.P979192;
 			LuaDLL.lua_pushinteger(L, atkRange);
 			result = 1;
 		}
@@ -1233,8 +1233,8 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			float finalSpeed = ai_FightUnit.FinalSpeed;
+			TA41 ai_FightUnit = (TA41)obj;
+			float finalSpeed = ai_FightUnit.P989276;
 			LuaDLL.lua_pushnumber(L, (double)finalSpeed);
 			result = 1;
 		}
@@ -1253,8 +1253,8 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			int finalMaxHP = ai_FightUnit.FinalMaxHP;
+			TA41 ai_FightUnit = (TA41)obj;
+			int finalMaxHP = ai_FightUnit.P999256;
 			LuaDLL.lua_pushinteger(L, finalMaxHP);
 			result = 1;
 		}
@@ -1273,8 +1273,8 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			int finalBishaGL = ai_FightUnit.FinalBishaGL;
+			TA41 ai_FightUnit = (TA41)obj;
+			int finalBishaGL = ai_FightUnit.P364D;
 			LuaDLL.lua_pushinteger(L, finalBishaGL);
 			result = 1;
 		}
@@ -1293,8 +1293,8 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			float finalNu = ai_FightUnit.FinalNu;
+			TA41 ai_FightUnit = (TA41)obj;
+			float finalNu = ai_FightUnit.P101364D;
 			LuaDLL.lua_pushnumber(L, (double)finalNu);
 			result = 1;
 		}
@@ -1313,8 +1313,8 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			Skill[] bishaSkills = ai_FightUnit.BishaSkills;
+			TA41 ai_FightUnit = (TA41)obj;
+			Skill[] bishaSkills = ai_FightUnit.P102364D;
 			ToLua.Push(L, bishaSkills);
 			result = 1;
 		}
@@ -1333,8 +1333,8 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			Skill[] skillObjs = ai_FightUnit.SkillObjs;
+			TA41 ai_FightUnit = (TA41)obj;
+			Skill[] skillObjs = ai_FightUnit.P103364D;
 			ToLua.Push(L, skillObjs);
 			result = 1;
 		}
@@ -1353,8 +1353,8 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			Skill jinshenSkill = ai_FightUnit.JinshenSkill;
+			TA41 ai_FightUnit = (TA41)obj;
+			Skill jinshenSkill = ai_FightUnit.P104364D;
 			ToLua.PushObject(L, jinshenSkill);
 			result = 1;
 		}
@@ -1373,8 +1373,8 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			short modelRange = ai_FightUnit.ModelRange;
+			TA41 ai_FightUnit = (TA41)obj;
+			short modelRange = ai_FightUnit.P105364D;
 			// This value is pushed with lua_pushnumber rather than lua_pushinteger. Every short
 			// fits a double exactly, so the value reaches Lua unchanged. SuperSkillCountWeight is
 			// pushed the same way.
@@ -1396,8 +1396,8 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			string[] skillAtks = ai_FightUnit.SkillAtks;
+			TA41 ai_FightUnit = (TA41)obj;
+			string[] skillAtks = ai_FightUnit.P364A;
 			ToLua.Push(L, skillAtks);
 			result = 1;
 		}
@@ -1416,8 +1416,8 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			short[] skillLevels = ai_FightUnit.SkillLevels;
+			TA41 ai_FightUnit = (TA41)obj;
+			short[] skillLevels = ai_FightUnit.P107364A;
 			ToLua.Push(L, skillLevels);
 			result = 1;
 		}
@@ -1436,8 +1436,8 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			short superSkillCountWeight = ai_FightUnit.SuperSkillCountWeight;
+			TA41 ai_FightUnit = (TA41)obj;
+			short superSkillCountWeight = ai_FightUnit.P108364A;
 			LuaDLL.lua_pushnumber(L, (double)superSkillCountWeight);
 			result = 1;
 		}
@@ -1456,8 +1456,8 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			int level = ai_FightUnit.Level;
+			TA41 ai_FightUnit = (TA41)obj;
+			int level = ai_FightUnit.P109364A;
 			LuaDLL.lua_pushinteger(L, level);
 			result = 1;
 		}
@@ -1476,8 +1476,8 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			FightAttr speed = ai_FightUnit.Speed;
+			TA41 ai_FightUnit = (TA41)obj;
+			T25D8 speed = ai_FightUnit.P362B;
 			// Speed, MaxHP and the other attribute properties are pushed as FightAttr, I_AAttr or
 			// RateAttr objects, not as numbers. Scripts must go through those types' own bindings
 			// to read a value.
@@ -1499,8 +1499,8 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			FightAttr maxHP = ai_FightUnit.MaxHP;
+			TA41 ai_FightUnit = (TA41)obj;
+			T25D8 maxHP = ai_FightUnit.P111362B;
 			ToLua.PushObject(L, maxHP);
 			result = 1;
 		}
@@ -1519,8 +1519,8 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			FightAttr wugong = ai_FightUnit.Wugong;
+			TA41 ai_FightUnit = (TA41)obj;
+			T25D8 wugong = ai_FightUnit.P112362B;
 			ToLua.PushObject(L, wugong);
 			result = 1;
 		}
@@ -1539,8 +1539,8 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			FightAttr fagong = ai_FightUnit.Fagong;
+			TA41 ai_FightUnit = (TA41)obj;
+			T25D8 fagong = ai_FightUnit.P113362B;
 			ToLua.PushObject(L, fagong);
 			result = 1;
 		}
@@ -1559,8 +1559,8 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			FightAttr fafang = ai_FightUnit.Fafang;
+			TA41 ai_FightUnit = (TA41)obj;
+			T25D8 fafang = ai_FightUnit.P114362B;
 			ToLua.PushObject(L, fafang);
 			result = 1;
 		}
@@ -1579,8 +1579,8 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			I_AAttr tipo = ai_FightUnit.Tipo;
+			TA41 ai_FightUnit = (TA41)obj;
+			I_AAttr tipo = ai_FightUnit.P115362B;
 			ToLua.PushObject(L, tipo);
 			result = 1;
 		}
@@ -1599,8 +1599,8 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			I_AAttr wuli = ai_FightUnit.Wuli;
+			TA41 ai_FightUnit = (TA41)obj;
+			I_AAttr wuli = ai_FightUnit.P362A;
 			ToLua.PushObject(L, wuli);
 			result = 1;
 		}
@@ -1619,8 +1619,8 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			I_AAttr zhili = ai_FightUnit.Zhili;
+			TA41 ai_FightUnit = (TA41)obj;
+			I_AAttr zhili = ai_FightUnit.P117362A;
 			ToLua.PushObject(L, zhili);
 			result = 1;
 		}
@@ -1639,8 +1639,8 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			I_AAttr tongshuai = ai_FightUnit.Tongshuai;
+			TA41 ai_FightUnit = (TA41)obj;
+			I_AAttr tongshuai = ai_FightUnit.P118362A;
 			ToLua.PushObject(L, tongshuai);
 			result = 1;
 		}
@@ -1659,8 +1659,8 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			I_AAttr nengliangHuifu = ai_FightUnit.NengliangHuifu;
+			TA41 ai_FightUnit = (TA41)obj;
+			I_AAttr nengliangHuifu = ai_FightUnit.P119362A;
 			ToLua.PushObject(L, nengliangHuifu);
 			result = 1;
 		}
@@ -1679,8 +1679,8 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			I_AAttr hPHuifu = ai_FightUnit.HPHuifu;
+			TA41 ai_FightUnit = (TA41)obj;
+			I_AAttr hPHuifu = ai_FightUnit.P360D;
 			ToLua.PushObject(L, hPHuifu);
 			result = 1;
 		}
@@ -1699,8 +1699,8 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			FightAttr nu = ai_FightUnit.Nu;
+			TA41 ai_FightUnit = (TA41)obj;
+			T25D8 nu = ai_FightUnit.P121360D;
 			ToLua.PushObject(L, nu);
 			result = 1;
 		}
@@ -1719,8 +1719,8 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			FightAttr wufang = ai_FightUnit.Wufang;
+			TA41 ai_FightUnit = (TA41)obj;
+			T25D8 wufang = ai_FightUnit.P122360D;
 			ToLua.PushObject(L, wufang);
 			result = 1;
 		}
@@ -1739,8 +1739,8 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			RateAttr addFYL = ai_FightUnit.AddFYL;
+			TA41 ai_FightUnit = (TA41)obj;
+			TF0E addFYL = ai_FightUnit.P123360D;
 			ToLua.PushObject(L, addFYL);
 			result = 1;
 		}
@@ -1759,8 +1759,8 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			RateAttr addBSGL = ai_FightUnit.AddBSGL;
+			TA41 ai_FightUnit = (TA41)obj;
+			TF0E addBSGL = ai_FightUnit.P124360D;
 			ToLua.PushObject(L, addBSGL);
 			result = 1;
 		}
@@ -1779,8 +1779,8 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			int id = ai_FightUnit.ID;
+			TA41 ai_FightUnit = (TA41)obj;
+			int id = ai_FightUnit.P125360D;
 			LuaDLL.lua_pushinteger(L, id);
 			result = 1;
 		}
@@ -1799,8 +1799,8 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			int jinshenSkillID = ai_FightUnit.JinshenSkillID;
+			TA41 ai_FightUnit = (TA41)obj;
+			int jinshenSkillID = ai_FightUnit.P360E;
 			LuaDLL.lua_pushinteger(L, jinshenSkillID);
 			result = 1;
 		}
@@ -1819,8 +1819,8 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			EffectBuffManager effectBuffManage = ai_FightUnit.EffectBuffManage;
+			TA41 ai_FightUnit = (TA41)obj;
+			TAC29 effectBuffManage = ai_FightUnit.P127360E;
 			ToLua.PushObject(L, effectBuffManage);
 			result = 1;
 		}
@@ -1839,8 +1839,8 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			int currHP = ai_FightUnit.CurrHP;
+			TA41 ai_FightUnit = (TA41)obj;
+			int currHP = ai_FightUnit.P128360E;
 			// CurrHP goes out as a Lua integer, while set_CurrHP reads it back as a number and
 			// truncates it.
 			LuaDLL.lua_pushinteger(L, currHP);
@@ -1865,11 +1865,11 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
+			TA41 ai_FightUnit = (TA41)obj;
 			// No range is enforced at this boundary; any number a script supplies is narrowed to
 			// float and stored.
 			float xianzhiHpMaxBfb = (float)LuaDLL.luaL_checknumber(L, 2);
-			ai_FightUnit.XianzhiHpMaxBfb = xianzhiHpMaxBfb;
+			ai_FightUnit.F7141 = xianzhiHpMaxBfb;
 			result = 0;
 		}
 		catch (Exception e)
@@ -1887,9 +1887,9 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
+			TA41 ai_FightUnit = (TA41)obj;
 			bool isInFindEnemyQueue = LuaDLL.luaL_checkboolean(L, 2);
-			ai_FightUnit.IsInFindEnemyQueue = isInFindEnemyQueue;
+			ai_FightUnit.F2397141 = isInFindEnemyQueue;
 			result = 0;
 		}
 		catch (Exception e)
@@ -1907,11 +1907,11 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
+			TA41 ai_FightUnit = (TA41)obj;
 			// Both _st and st take a HeroST checked against that runtime type, and any other value
 			// raises a Lua error.
 			HeroST _st = (HeroST)ToLua.CheckObject(L, 2, typeof(HeroST));
-			ai_FightUnit._st = _st;
+			ai_FightUnit.F2437226 = _st;
 			result = 0;
 		}
 		catch (Exception e)
@@ -1929,9 +1929,9 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
+			TA41 ai_FightUnit = (TA41)obj;
 			float dirx = (float)LuaDLL.luaL_checknumber(L, 2);
-			ai_FightUnit.dirx = dirx;
+			ai_FightUnit.F2447226 = dirx;
 			result = 0;
 		}
 		catch (Exception e)
@@ -1949,9 +1949,9 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
+			TA41 ai_FightUnit = (TA41)obj;
 			float dirz = (float)LuaDLL.luaL_checknumber(L, 2);
-			ai_FightUnit.dirz = dirz;
+			ai_FightUnit.F7227 = dirz;
 			result = 0;
 		}
 		catch (Exception e)
@@ -1969,10 +1969,10 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
+			TA41 ai_FightUnit = (TA41)obj;
 			// The new value must be an ArmySquare, checked by type.
-			ArmySquare ownerArmySquare = (ArmySquare)ToLua.CheckObject<ArmySquare>(L, 2);
-			ai_FightUnit.OwnerArmySquare = ownerArmySquare;
+			T16B2F ownerArmySquare = (T16B2F)ToLua.CheckObject<T16B2F>(L, 2);
+			ai_FightUnit.F7206 = ownerArmySquare;
 			result = 0;
 		}
 		catch (Exception e)
@@ -1990,9 +1990,9 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
+			TA41 ai_FightUnit = (TA41)obj;
 			bool isJinshenModel = LuaDLL.luaL_checkboolean(L, 2);
-			ai_FightUnit.IsJinshenModel = isJinshenModel;
+			ai_FightUnit.F2547206 = isJinshenModel;
 			result = 0;
 		}
 		catch (Exception e)
@@ -2010,9 +2010,9 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
+			TA41 ai_FightUnit = (TA41)obj;
 			bool indentPos = LuaDLL.luaL_checkboolean(L, 2);
-			ai_FightUnit.IndentPos = indentPos;
+			ai_FightUnit.F25671FF = indentPos;
 			result = 0;
 		}
 		catch (Exception e)
@@ -2030,9 +2030,9 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
+			TA41 ai_FightUnit = (TA41)obj;
 			bool isFirstMove = LuaDLL.luaL_checkboolean(L, 2);
-			ai_FightUnit.IsFirstMove = isFirstMove;
+			ai_FightUnit.F25771FF = isFirstMove;
 			result = 0;
 		}
 		catch (Exception e)
@@ -2050,9 +2050,9 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
+			TA41 ai_FightUnit = (TA41)obj;
 			HeroST st = (HeroST)ToLua.CheckObject(L, 2, typeof(HeroST));
-			ai_FightUnit.st = st;
+			ai_FightUnit.P9276 = st;
 			result = 0;
 		}
 		catch (Exception e)
@@ -2070,11 +2070,11 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
+			TA41 ai_FightUnit = (TA41)obj;
 			// Enemy accepts only an AI_FightUnit, checked the same way as the unit arguments of
 			// the methods above.
-			AI_FightUnit enemy = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 2);
-			ai_FightUnit.Enemy = enemy;
+			TA41 enemy = (TA41)ToLua.CheckObject<TA41>(L, 2);
+			ai_FightUnit.P9174 = enemy;
 			result = 0;
 		}
 		catch (Exception e)
@@ -2092,12 +2092,12 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
+			TA41 ai_FightUnit = (TA41)obj;
 			// Writing CurrHP sets the property directly rather than going through Lost_HP or
 			// Add_HP. None of their inputs, such as the source unit, miss chance or allowMaxHP,
 			// take part. The value is truncated toward zero, so 150.8 is stored as 150.
 			int currHP = (int)LuaDLL.luaL_checknumber(L, 2);
-			ai_FightUnit.CurrHP = currHP;
+			ai_FightUnit.P128360E = currHP;
 			result = 0;
 		}
 		catch (Exception e)
