@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections;
+using Flip = UISprite.Flip;
 
 public class ScrollContainer : MonoBehaviour {
 

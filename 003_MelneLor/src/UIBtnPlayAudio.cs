@@ -13,7 +13,7 @@ public class UIBtnPlayAudio : MonoBehaviour
 		}
 		// Overwrites any inspector-set AFX.
 		AFX = BTN.GetComponents<UIAudioFx> ();
-		if (BTN != null && type == SClickType.st_onClick) {
+		if (BTN != null && type == SClickType.ST_Click) {
 			UIEventListener.Get (BTN).onClick += PlaySound;
 		}
 	}

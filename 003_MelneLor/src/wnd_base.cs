@@ -54,7 +54,7 @@ public abstract class wnd_base
         OnShowfinish();
     }
 
-    public void Hide(float duration)
+    public void Hide(float duration = 0f)
     {
         m_isVisible = false;
         if (m_instance != null) m_instance.Hide(duration);
