@@ -93,7 +93,7 @@ public class ColliderTrigger : MonoEX.Singleton<ColliderTrigger>
         }
         // The dragged object needs an IdentityCard component.
         IdentityCard icard = _gameobject.GetComponent<IdentityCard>();
-        if (icard.identity == IdentityType.mainBuilding)
+        if (icard.identity == IdentityType.Building)
         {
             // This is the offset from the position stored in the last LateUpdate: (120,40) minus
             // (100,40) gives (20,0).
@@ -114,7 +114,7 @@ public class ColliderTrigger : MonoEX.Singleton<ColliderTrigger>
             {
                 var card = _gameobject.GetComponent<IdentityCard>();
                 IdentityType identity = card.identity;
-                if (identity != IdentityType.mainBuilding)
+                if (identity != IdentityType.Building)
                 {
                     CharacterManager.Single.NeedResponse = true;
                     CharacterManager.Single.SetDestination(_gameobject);

@@ -1,5 +1,6 @@
 /// <summary>
-/// Members as ERoleTypeWrap registers them, in its order.
+/// Members as ERoleTypeWrap registers them, in its order; ERT_Nothing, the untagged marker
+/// DrawRoleMapPos starts with, comes after them.
 /// </summary>
 public enum ERoleType
 {
@@ -7,5 +8,6 @@ public enum ERoleType
     ERT_RedT,
     ERT_BlueT,
     ERT_Banner,
-    ERT_Box
+    ERT_Box,
+    ERT_Nothing
 }

@@ -204,7 +204,7 @@ public class FightUdpNet : MonoBehaviour
                             float rY = br.ReadSingle();
                             Vector3 loc = new Vector3(br.ReadSingle(), br.ReadSingle(), br.ReadSingle());
                             float speed = br.ReadSingle();
-                            ClsMoveInfo moveInfo = new ClsMoveInfo(id, loc, speed, rY);
+                            ClsMoveInfo moveInfo = new ClsMoveInfo(id, loc, rY, speed);
                             PlayersManager.Single.ReceiveMoveInfo(moveInfo);
                         }
                         catch { CLog.LogError("MsgOtherMove read is err"); }
@@ -217,7 +217,7 @@ public class FightUdpNet : MonoBehaviour
                             float my_rY = br.ReadSingle();
                             Vector3 my_loc = new Vector3(br.ReadSingle(), br.ReadSingle(), br.ReadSingle());
                             float my_speed = br.ReadSingle();
-                            ClsMoveInfo my_moveInfo = new ClsMoveInfo(PlayersManager.Single.MyUID, my_loc, my_speed, my_rY);
+                            ClsMoveInfo my_moveInfo = new ClsMoveInfo(PlayersManager.Single.MyUID, my_loc, my_rY, my_speed);
                             PlayersManager.Single.ReceiveMoveInfo(my_moveInfo);
                         }
                         catch { CLog.LogError("MsgMyMove read is err"); }

@@ -15,7 +15,8 @@ public enum EMoveType
     MT_Joy,        //摇杆
     MT_Stop,        //停止
     MT_HeartBeat,
-    MT_Move
+    MT_Move,
+    MT_Start        //EMoveTypeWrap 注册的名字
 }
 
 /// <summary>
@@ -358,7 +359,7 @@ public class NavManager : MonoBehaviour
             SynSeverPos(info.pos, info.speed);
         }
         Vector3 serverPos = info.pos;
-        Vector3 serverPos1 = info.serverPos;
+        Vector3 serverPos1 = info.pos;
         float yaw = info.yaw;
         Vector3 navDescription = info.navDescription;
         float speed = info.speed;
@@ -369,7 +370,7 @@ public class NavManager : MonoBehaviour
         }
         if (paramList == null) { paramList = new List<MoveToParams>(); }
         // Idle or empty queue starts a fresh run. Starting by name lets
-        // StopCoroutine("DoOtherMoveTo") find it. Only info.serverPos becomes the route.
+        // StopCoroutine("DoOtherMoveTo") find it. Only info.pos becomes the route.
         if (paramList.Count == 0 || m_eOMType == EOtherMove.EMO_None)
         {
             StopCoroutine("DoOtherMoveTo");

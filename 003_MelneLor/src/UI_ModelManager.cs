@@ -101,7 +101,7 @@ public class UI_ModelManager  {
 			var r=reObj.GetComponent<MARender>();
 			r.MeshPackName = cmeshObj.meshObj.PlayInfo.DisplayName+"_ri";
 			r.TexturePackName = cmeshObj.meshObj.PlayInfo.DisplayName+"_t";
-			r.Init(true,false);
+			r.Init();
 			r.SetShaderParam("_Brightness",1.2f);
 			r.enabled=true;
 		}
