@@ -170,13 +170,13 @@ public class QY2LessonManager : MonoBehaviour {
 		LMEvent.OnLessonEvent += LessonEvtFun.OnLessonEvent;
 		LMEvent.OnColliderBegin += OnColliderBuilding;
 
-        MelneLor.T17956EE.OnShoudongActive += OnShoudongActive;
-        MelneLor.T17956EE.OnFirstTouchScene += OnFirstTouchScene;
+        MelneLor.FightEventHub.OnShoudongActive += OnShoudongActive;
+        MelneLor.FightEventHub.OnFirstTouchScene += OnFirstTouchScene;
         m_wndOpenCallBack = MemoryManage.Create<SharpEventCallback>(new SharpEventCallback(new SharpEventCallback.CB_CallBack(WndOpenCallBack)));
 		WndManage.Single.OnWndOpen.AddCallback(m_wndOpenCallBack);
         m_wndCloseCallBack = MemoryManage.Create<SharpEventCallback>(new SharpEventCallback(new SharpEventCallback.CB_CallBack(WndCloseCallBack)));
 		WndManage.Single.OnWndClose.AddCallback(m_wndCloseCallBack);
-        MelneLor.T17956EE.OnHeroDie += OnHeroDie;
+        MelneLor.FightEventHub.OnHeroDie += OnHeroDie;
 
         LMEvent.OnCityMapLoadFinish += OnCityMapLoadFinish;
         m_ClickModelCallBack = MemoryManage.Create<SharpEventCallback>(new SharpEventCallback(new SharpEventCallback.CB_CallBack(OnClickBuilding)));
@@ -186,8 +186,8 @@ public class QY2LessonManager : MonoBehaviour {
         LMEvent.OnLessonFinish += OnLessonFinish;
         LMEvent.OnDragEnd += OnDragEnds;
 
-        MelneLor.T17956EE.OnStartCharge += OnStartCharge;
-        MelneLor.T17956EE.OnFightEnd += OnFightEnd;
+        MelneLor.FightEventHub.OnStartCharge += OnStartCharge;
+        MelneLor.FightEventHub.OnFightEnd += OnFightEnd;
 	
 	}
 
@@ -3803,7 +3803,7 @@ public class QY2LessonManager : MonoBehaviour {
 		
 	}
 
-	public bool IsOverUI(GameObject _gameobj, bool _isNavMesh) {
+	public bool IsOverUI(GameObject _gameobj = null, bool _isNavMesh = false) {
 		bool result = false;
 		if(UICamera.Raycast(Input.mousePosition)) {
 			if(!Single.CheckLessonClick(_gameobj, _isNavMesh)) {
@@ -3951,8 +3951,8 @@ public class QY2LessonManager : MonoBehaviour {
 	private void OnDestroy() {
         btnEvts.Clear();
         lessonStateDict.Clear();
-        MelneLor.T17956EE.OnShoudongActive -= OnShoudongActive;
-        MelneLor.T17956EE.OnFirstTouchScene -= OnFirstTouchScene;
+        MelneLor.FightEventHub.OnShoudongActive -= OnShoudongActive;
+        MelneLor.FightEventHub.OnFirstTouchScene -= OnFirstTouchScene;
         if (m_wndOpenCallBack != null)
         {
             WndManage.Single.OnWndOpen.RemoveCallback(m_wndOpenCallBack);
@@ -3963,7 +3963,7 @@ public class QY2LessonManager : MonoBehaviour {
             WndManage.Single.OnWndClose.RemoveCallback(m_wndCloseCallBack);
             m_wndCloseCallBack = null;
         }
-        MelneLor.T17956EE.OnHeroDie -= OnHeroDie;
+        MelneLor.FightEventHub.OnHeroDie -= OnHeroDie;
 	}
 
     #region IsHasLesson
