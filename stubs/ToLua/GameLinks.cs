@@ -1,6 +1,6 @@
 // Part of the ToLua stand-in: its links to the game's generated code (DelegateFactory) and to LuaRoot.
-// Those files join the build one by one as the types they use come in, while this stand-in must build at
-// every step, so they are found by name in this assembly at run time.
+// DelegateFactory joins the build once the types it uses come in, while this stand-in must build at
+// every step, so it is found by name in this assembly at run time; LuaRoot is called directly.
 using System;
 using System.Reflection;
 
@@ -34,9 +34,7 @@ namespace LuaInterface
 
         internal static void SetLuaRoot(LuaState state)
         {
-            Type root = typeof(LuaState).Assembly.GetType("LuaRoot");
-            FieldInfo f = root == null ? null : root.GetField("_Lua", BindingFlags.Public | BindingFlags.Static);
-            if (f != null) f.SetValue(null, state);
+            LuaRoot._Lua = state;
         }
     }
 }
