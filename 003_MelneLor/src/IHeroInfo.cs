@@ -10,6 +10,7 @@ public interface IHeroInfo
     Sex Sex { get; }
     short MingziID { get; }
     short QuanStyle { get; }
+    short OverheadStyle { get; }
     short StartNengliang { get; }
     short OverheadPanelOffset { get; }
     int ArmyID { get; }

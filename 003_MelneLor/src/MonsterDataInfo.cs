@@ -73,9 +73,10 @@ public class MonsterDataInfo : IHeroInfo
     public Sex Sex { get { return _Sex; } }
     public short MingziID { get { return _MingziID; } }
     /// <summary>
-    /// The same fixed style as a hero's.
+    /// The same fixed styles as a hero's.
     /// </summary>
     public short QuanStyle { get { return 0x1; } }
+    public short OverheadStyle { get { return 0x1; } }
     public short StartNengliang { get { return _StartNengliang; } }
     public short OverheadPanelOffset { get { return _OverheadPanelOffset; } }
     public int ArmyID { get { return _Army; } }
