@@ -58,6 +58,10 @@ public class AI_Hero : TA41
     T25D8 m_Wufang = PrivaLix.Create<T25D8>(new T25D8(Attr_Type.WuFang));
     T25D8 m_Fagong = PrivaLix.Create<T25D8>(new T25D8(Attr_Type.FaFang));
     T25D8 m_Fafang = PrivaLix.Create<T25D8>(new T25D8(Attr_Type.FaFang));
+    /// <summary>
+    /// The hero's command (its table row): it raises its square's soldiers (T16B2F.MB523).
+    /// </summary>
+    TF0E m_Tongshuai = PrivaLix.Create<TF0E>(new TF0E());
     TF0E m_HPHuifu = PrivaLix.Create<TF0E>(new TF0E());
     TF0E m_PWHuifu = PrivaLix.Create<TF0E>(new TF0E());
 
@@ -65,7 +69,6 @@ public class AI_Hero : TA41
     Skill[] m_BishaSkills = new Skill[0];
     Skill m_JinshenSkill;
     string[] m_SkillAtks = new string[0];
-    short[] m_SkillWeights = new short[0];
     TAC29 m_Buffs;
     TA41 m_CachedEnemy;
     Dictionary<int, int> m_LianzhanRelease = PrivaLix.Create<Dictionary<int, int>>(new Dictionary<int, int>());
@@ -90,9 +93,9 @@ public class AI_Hero : TA41
         staticID = staticHeroID;
         IndentValue = indent;
         Data = SData_Hero.Get(staticHeroID) as HeroDataInfo;
+        m_Tongshuai.SetBaseV(Data.TongShuai);
         List<Skill> normal = new List<Skill>(), bisha = new List<Skill>(), texing = new List<Skill>();
         List<string> atks = new List<string>();
-        List<short> weights = new List<short>();
         int[] ids = Data.Skills ?? new int[0];
         for (int i = 0; i < ids.Length; i++)
         {
@@ -109,7 +112,6 @@ public class AI_Hero : TA41
             else if (skill.SkillType == SkillType.Unique)
             {
                 bisha.Add(skill);
-                weights.Add(1);
             }
             else if (skill.SkillType == SkillType.Texing || skill.SkillType == SkillType.BeiDongChiXu)
                 texing.Add(skill);
@@ -120,7 +122,6 @@ public class AI_Hero : TA41
         m_BishaSkills = bisha.ToArray();
         TexingSkill = texing.ToArray();
         m_SkillAtks = atks.ToArray();
-        m_SkillWeights = weights.ToArray();
     }
 
     public static AI_Hero As(TA41 unit)
@@ -129,10 +130,10 @@ public class AI_Hero : TA41
     }
 
     /// <summary>
-    /// Puts the hero in its square, facing (dirX, dirZ). hp is its full HP (at least 1) and
-    /// the manual skill's cooldown is the one the square's info carries. Speed comes from
-    /// the hero's table row; the fight attributes start at their base and are raised through their
-    /// merges (equipment, buffs).
+    /// Puts the hero in its square, facing (dirX, dirZ). Its attributes come from the hero's table
+    /// row at the square's hero level and star (hxj); hp is its full HP (at least 1), where the
+    /// square info's default (negative) takes the row's. The manual skill's cooldown is the one the
+    /// square's info carries. Equipment and buffs raise the attributes through their merges.
     /// </summary>
     public void InitAttrs(T16B2F square, float hp, float dirX, float dirZ)
     {
@@ -140,8 +141,15 @@ public class AI_Hero : TA41
         ownerBattlefield = square.P9114;
         F2447226 = dirX;
         F7227 = dirZ;
+        int level = square.F6CDC.heroLevel;
+        short xj = square.F6CDC.hxj;
         m_Speed.SetV(Data.Speed);
-        m_MaxHP.SetV(Math.Max((int)hp, 1));
+        m_MaxHP.SetV(hp < 0 ? Data.CalculationHP(level, xj) : Math.Max((int)hp, 1));
+        m_Wugong.SetV(Data.CalculationWugong(level, xj));
+        m_Wufang.SetV(Data.CalculationWufang(level, xj));
+        m_Fagong.SetV(Data.CalculationFagong(level, xj));
+        m_Fafang.SetV(Data.CalculationFafang(level, xj));
+        m_Nu.SetV((int)Data.CalculationNu(level, xj));
         m_Buffs = PrivaLix.Create<TAC29>(new TAC29(this));
         P128360E = P999256;
         PowerAttr = PrivaLix.Create<HeroPowerAttr>(new HeroPowerAttr(this, P119362A));
@@ -166,7 +174,10 @@ public class AI_Hero : TA41
     public override Skill P104364D { get { return m_JinshenSkill; } }
     public override short P105364D { get { return Data.ModelRange; } }
     public override string[] P364A { get { return m_SkillAtks; } }
-    public override short[] P107364A { get { return m_SkillWeights; } }
+    /// <summary>
+    /// Level of each skill, by its place among the hero's skills (the square info's sklv).
+    /// </summary>
+    public override short[] P107364A { get { return F7206.F6CDC.sklv; } }
     public override short P108364A { get { return 1; } }
     public override int P109364A { get { return F7206.F6CDC.heroLevel; } }
     public override T25D8 P362B { get { return m_Speed; } }
@@ -177,7 +188,7 @@ public class AI_Hero : TA41
     public override T25D8 P121360D { get { return m_Nu; } }
     public override T25D8 P122360D { get { return m_Wufang; } }
     public override I_AAttr P115362B { get { return F7206.P115362B; } }
-    public override I_AAttr P118362A { get { return F7206.P118362A; } }
+    public override I_AAttr P118362A { get { return m_Tongshuai; } }
     public override I_AAttr P362A { get { return F7206.P362A; } }
     public override I_AAttr P117362A { get { return F7206.P117362A; } }
     public override I_AAttr P119362A { get { return F7206.P119362A; } }
@@ -388,11 +399,17 @@ public class AI_Hero : TA41
     }
 
     /// <summary>
-    /// The hero's shape on the field, made before it enters.
+    /// The hero's shape on the field and its square's overhead panel (HP, power, cooldown), made
+    /// before it enters.
     /// </summary>
     public void CreateDPActors(float time)
     {
         Shape = PrivaLix.Create<T92292>(new T92292(P9114, time, Data.ZiyuanBaoming, Data.ZiyuanBaomingZuoqi, T7236.FF438, (byte)(P9591DC == ArmyFlag.Attacker ? 0 : 1), false, true, staticID));
+        ArmySquareInfo info = F7206.F6CDC;
+        // A hero not yet on the grid gets its panel at the origin; the panel follows its moves.
+        T1047A14 cell = P9256;
+        F7206.F6CDE = T22AC4B.M24B7(info.fid, P9114, time, cell != null ? cell.F528C : 0, cell != null ? cell.F4449993 : 0, Data.ID, info.hxj, info.hjj, info.heroLevel, F7206.F519616.ID, P125360D,
+            P9591DC == ArmyFlag.Attacker, 0, ShoudongIsCD, ShoudongIsPower, false);
     }
 
     public AnimaTemplateInfo AnimaTemplate

@@ -11,6 +11,8 @@ public static class AI_Single {
 	/// </summary>
 	public static void Init(int count)
     {
+        // The ways units find their path on the grid (BaseMap.FindNextCell).
+        MonoEX.Singleton<DirectionGuideSchemeManage>.AutoInstance();
         lock (mBattlefields)
         {
             for (int i = mBattlefields.Count; i < count; i++)

@@ -7,9 +7,9 @@ public enum FightST
 {
     None = 0,
     StartDone = 1,
-    Charge = 2,
-    FightStart = 3,
-    Shoudong = 4,
+    FightStart = 2,
+    Shoudong = 3,
+    Charge = 4,
     Fight = 5,
     FightEnd = 10,
     FightWin = 11,

@@ -9,7 +9,21 @@ namespace MelneLor
 	{
 		public AI_Hero Hero { get { return this.F6CDD; } set { this.F6CDD = value; } }
 
-		public AI_Hero Commander { get { return this.F6CDD; } set { this.F6CDD = value; } }
+		/// <summary>
+		/// The hero set here belongs to this square from then on.
+		/// </summary>
+		public AI_Hero Commander
+		{
+			get { return this.F6CDD; }
+			set
+			{
+				this.F6CDD = value;
+				if (value != null)
+				{
+					value.F7206 = this;
+				}
+			}
+		}
 
 		public ArmyFlag Flag { get { return this.F4495B4; } set { this.F4495B4 = value; } }
 
@@ -68,8 +82,19 @@ namespace MelneLor
 
 		public SquareReadyState ReadyState;
 
-		public void InitArgs() { this.ME51C(); }
+		/// <summary>
+		/// The army's data and the attributes it gives the square, before the soldiers are made
+		/// (each soldier enters with the square's HP).
+		/// </summary>
+		public void InitArgs()
+		{
+			this.ME51C();
+			this.MB523();
+		}
 
+		/// <summary>
+		/// The attributes again, once the hero and the soldiers are in.
+		/// </summary>
 		public void InitInteractInfor() { this.MB523(); }
 
 		/// <summary>
