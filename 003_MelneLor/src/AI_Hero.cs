@@ -84,7 +84,7 @@ public class AI_Hero : TA41
 
     /// <summary>
     /// The hero's table row is looked up by its static id; its skills are sorted by kind: general
-    /// skills are its normal attacks, unique ones its special attacks, trait and lasting passive ones
+    /// and unique skills are the ones it casts (unique ones are also its special attacks), trait and lasting passive ones
     /// go through the event router, and the manual one becomes ShoudongSkill.
     /// </summary>
     public AI_Hero(int fid, int staticHeroID, bool indent)
@@ -104,14 +104,14 @@ public class AI_Hero : TA41
                 continue;
             if (skill.IsShouDong)
                 ShoudongSkill = skill;
-            else if (skill.SkillType == SkillType.General)
+            else if (skill.SkillType == SkillType.General || skill.SkillType == SkillType.Unique)
             {
+                // Every skill the hero casts itself, in its row's order (the order of the square
+                // info's skill levels); the unique ones are also its special attacks.
                 normal.Add(skill);
                 atks.Add(Data.SkillAtks != null && i < Data.SkillAtks.Length ? Data.SkillAtks[i].ToString() : null);
-            }
-            else if (skill.SkillType == SkillType.Unique)
-            {
-                bisha.Add(skill);
+                if (skill.SkillType == SkillType.Unique)
+                    bisha.Add(skill);
             }
             else if (skill.SkillType == SkillType.Texing || skill.SkillType == SkillType.BeiDongChiXu)
                 texing.Add(skill);

@@ -46,3 +46,76 @@ end");
         return r;
     }
 }
+
+/// <summary>
+/// A fight set up from a FightParameter with two small armies of the stand-in tables, run with fast
+/// calculation on the battlefield's fixed steps (as AI_Thread steps it) until it reports its result.
+/// </summary>
+[Collection("Engine")]
+public class BattleFightTests
+{
+    static FightResult Fight(FightParameter param)
+    {
+        TableTests.LoadTables();
+        // The fight's entry (Battlefield) sets the scene's map before the parameters.
+        FightGlobal.SCENE_CAMERA = MonoEX.Singleton<SData_MapData>.Single.Get((short)1);
+        AI_Single.Init(1);
+        AI_Battlefield battlefield = AI_Single.Battlefield;
+        battlefield.Reset();
+        battlefield.SetFightParameter(param);
+        battlefield.StartFight();
+        battlefield.Charge();
+        // The result goes on the fight's display record (the world actor) once the end has played.
+        for (int i = 0; i < 3000; i++)
+        {
+            battlefield.IterationNext();
+            for (var key = battlefield.WorldActor.KeyList.Back; key != null && battlefield.FightST >= FightST.FightEnd; key = key.before)
+            {
+                DPKey_FightEnd end = key.v as DPKey_FightEnd;
+                if (end != null)
+                {
+                    return end.Result;
+                }
+            }
+        }
+        return null;
+    }
+
+    /// <summary>
+    /// Hero 1 (a striking skill) with three soldiers against hero 2 with one.
+    /// </summary>
+    static FightParameter TwoSmallArmies()
+    {
+        FightParameter param = new FightParameter { LeftZhenfaID = 1, RightZhenfaID = 1, StageNumber = 1, IsFastCalculation = true };
+        short[] levels = { 1, 1, 1, 1, 1, 1, 1, 1, 1, 1 };
+        param.Squares.Add(new ArmySquareInfo { staticHeroID = 1, soldiersCount = 3, flag = ArmyFlag.Attacker, fid = 1, sklv = levels });
+        param.Squares.Add(new ArmySquareInfo { staticHeroID = 2, soldiersCount = 1, flag = ArmyFlag.Defender, fid = 1, sklv = levels });
+        return param;
+    }
+
+    [Fact]
+    public void FastFightOfTwoSmallArmies_EndsWithTheAttackerWinning()
+    {
+        FightResult result = Fight(TwoSmallArmies());
+
+        Assert.Equal(1, result.IsWin);
+        Assert.True(result.FightTime > 0 && result.FightTime < MonoEX.Singleton<SData_FightKeyValue>.Single.BattleTime);
+        HeroFightResult left = result.LeftHeros[0], right = result.RightHeros[0];
+        Assert.True(left.currHP > 0);
+        Assert.Equal(0, right.currHP);
+    }
+
+    [Fact]
+    public void LeftOvertimeCondition_EndsTheFightAsAWinWhenItsTimeRunsOut()
+    {
+        FightParameter param = TwoSmallArmies();
+        param.FightTime = 4;
+        param.AddLeftVictoryCondition(VictoryCondition.Overtime);
+
+        FightResult result = Fight(param);
+
+        Assert.Equal(1, result.IsWin);
+        Assert.Equal(4f, result.FightTime);
+        Assert.True(result.RightHeros[0].currHP > 0);
+    }
+}

@@ -78,8 +78,6 @@ namespace MelneLor
 
 		public bool IsAoeing;
 
-		public T92292 m_Lingxi;
-
 		public SquareReadyState ReadyState;
 
 		/// <summary>
