@@ -14,6 +14,8 @@ public class AI_Thread
         Single = this;
         Thread t = new Thread(new ThreadStart(T_Main));
         t.Name = "AIThread";
+        // The thread ends with the player, as the engine ends it.
+        t.IsBackground = true;
         t.Start();
     }
 

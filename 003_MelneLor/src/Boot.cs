@@ -6,8 +6,8 @@ using UnityEngine;
 /// <summary>
 /// The first component of the first scene: it adds the components and named objects that the code expects to
 /// find already there, then runs the start chain: modules, text, windows, the server list, the update, the
-/// script packets and Lua with its entry script. (The battle simulation, AI_Single.Init(1), new AI_Thread() and
-/// Battlefield.BindEvt(), and UI_ModelManager.Init() join the start after the windows once they compile.)
+/// script packets and Lua with its entry script. The battle simulation (AI_Single.Init(1), new AI_Thread()) is made
+/// after the windows. (Battlefield.BindEvt() and UI_ModelManager.Init() join it there once they compile.)
 /// </summary>
 public class Boot : MonoBehaviour
 {
@@ -66,6 +66,8 @@ public class Boot : MonoBehaviour
         new wnd_update();
         new wnd_MsgBox();
         new wnd_poptip();
+        AI_Single.Init(1);
+        new AI_Thread();
 
         bool? listed = null;
         ServerList.Single.AddListener(ok => { listed = ok; return false; });
