@@ -1,0 +1,31 @@
+using MelneLor;
+using Xunit;
+
+/// <summary>
+/// A unit's way across the battle grid (BaseMap.FindNextCell with the guides LogicInit builds).
+/// </summary>
+[Collection("Engine")]
+public class BattleMapTests
+{
+    [Fact]
+    public void NextCell_IsTheStepTowardTheTarget_AdjacentOrTwoCellsAcross()
+    {
+        TableTests.LoadTables();
+        // Map 1: 20 columns by 12 rows.
+        BaseMap.MapInfo = MonoEX.Singleton<SData_MapData>.Single.Get(1);
+        GridMap map = new GridMap();
+        map.Init(20, 12);
+        T1047A14 from = map.Get(5, 6);
+
+        // Straight right: the adjacent cell (direction 5).
+        T1047A14 next = map.FindNextCell(0, DirectionGuideSchemeType.MengJiang, from, null, map.Get(10, 6), out bool behind, out TA41 enemy, out TA41 ally);
+        Assert.Same(map.Get(6, 6), next);
+        Assert.False(behind);
+
+        // 30 degrees up-right, between the adjacent right and up-right cells: the two-cell step
+        // (direction 9), open because both cells it passes between are free.
+        next = map.FindNextCell(0, DirectionGuideSchemeType.MengJiang, from, null, map.Get(10, 3), out behind, out enemy, out ally);
+        Assert.Same(map.Get(7, 5), next);
+        Assert.False(behind);
+    }
+}
