@@ -5,7 +5,7 @@ using System.Collections.Generic;
 /// The ways a unit looks for its next cell toward a target (BaseMap.FindNextCell), by kind of
 /// hero, and the cells a two-cell step passes between.
 /// </summary>
-public class DirectionGuideSchemeManage : MonoEX.Singleton<DirectionGuideSchemeManage>
+public class DirectionGuideSchemeManage
 {
     /// <summary>
     /// The adjacent directions a two-cell step passes between; one of them has to be free.

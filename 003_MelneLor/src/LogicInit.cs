@@ -34,7 +34,7 @@ public static class LogicInit
         "SData_SkillRange", "SData_SkillTrigger", "SData_SkillArrive", "SData_Skill", "SData_SkillBox",
         "SData_BuffData", "SData_BuffMath", "SData_Shape", "SData_Hook",
         "SData_HeroData", "SData_MonsterData", "SData_Army", "SData_Zhenfa",
-        "SData_RangeXingzhuang", "SData_DamoxingYindao", "DirectionGuideSchemeManage",
+        "SData_RangeXingzhuang", "SData_DamoxingYindao",
         "SData_GWStrongHoldData", "SData_LessonData",
     };
 

@@ -2,7 +2,7 @@ using MelneLor;
 using Xunit;
 
 /// <summary>
-/// A unit's way across the battle grid (BaseMap.FindNextCell with the guides LogicInit builds).
+/// A unit's way across the battle grid (BaseMap.FindNextCell with the guides AI_Single.Init makes).
 /// </summary>
 [Collection("Engine")]
 public class BattleMapTests
@@ -11,6 +11,7 @@ public class BattleMapTests
     public void NextCell_IsTheStepTowardTheTarget_AdjacentOrTwoCellsAcross()
     {
         TableTests.LoadTables();
+        AI_Single.Init(1);
         // Map 1: 20 columns by 12 rows.
         BaseMap.MapInfo = MonoEX.Singleton<SData_MapData>.Single.Get(1);
         GridMap map = new GridMap();
