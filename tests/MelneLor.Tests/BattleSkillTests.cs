@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using MelneLor;
 using MonoEX;
 using Xunit;
@@ -11,33 +10,20 @@ using Xunit;
 public class BattleSkillTests
 {
     /// <summary>
-    /// A hero's square as ArmyFunc.AddHero builds it, off the grid, with its display actors.
+    /// Hero 1 on the left and hero 2 on the right, each on formation slot 1, as the fight sets them up.
     /// </summary>
-    static AI_Hero Hero(AI_Battlefield bf, byte fid, int heroID, ArmyFlag flag)
-    {
-        ArmySquareInfo info = new ArmySquareInfo { staticHeroID = heroID, fid = fid, flag = flag, hp = 5000 };
-        T16B2F square = new T16B2F(bf);
-        AI_Hero hero = new AI_Hero(fid, heroID, false);
-        square.InfoInSF = info;
-        square.flag = flag;
-        square.Commander = hero;
-        square.Args = Singleton<SData_Army>.Single.Get(hero.Data.ArmyID);
-        square.mrhpMod = square.mvelerMod = 1;
-        square.InitArgs();
-        hero.InitAttrs(square, info.hp, 1, 0);
-        square.InitInteractInfor();
-        bf.PreinitDPActors(0, new List<T16B2F> { square });
-        // Nothing in the tree makes the square's overhead panel yet (T22AC4B.M24B7 has no caller).
-        square.F6CDE = new DrawOverheadPanel(fid, 0, 0, heroID, 1, 1, 1, 0, hero.P125360D, flag == ArmyFlag.Attacker, bf.NewDPID, 0, false, false, false);
-        return hero;
-    }
-
     static AI_Battlefield Battlefield()
     {
         TableTests.LoadTables();
+        AI_Single.Init(1);
+        // The scene's map, as Battlefield sets it for the fight (map 1: 20 columns by 12 rows).
+        FightGlobal.SCENE_CAMERA = Singleton<SData_MapData>.Single.Get(1);
         AI_Battlefield bf = new AI_Battlefield();
         bf.Reset();
-        bf.SetFightParameter(new FightParameter { LeftZhenfaID = 1, RightZhenfaID = 1 });
+        FightParameter p = new FightParameter { LeftZhenfaID = 1, RightZhenfaID = 1 };
+        p.Squares.Add(new ArmySquareInfo { staticHeroID = 1, fid = 1, flag = ArmyFlag.Attacker });
+        p.Squares.Add(new ArmySquareInfo { staticHeroID = 2, fid = 1, flag = ArmyFlag.Defender, hp = 5000 });
+        bf.SetFightParameter(p);
         return bf;
     }
 
@@ -45,26 +31,25 @@ public class BattleSkillTests
     public void HeroSkill_TakesTheFormulasDamageOffTheEnemyHero()
     {
         AI_Battlefield bf = Battlefield();
-        AI_Hero attacker = Hero(bf, 1, 1, ArmyFlag.Attacker);
-        AI_Hero target = Hero(bf, 2, 2, ArmyFlag.Defender);
-        attacker.P112362B.SetV(2);
-        attacker.F7206.F95B4.SetBaseV(100);
-        target.P122360D.SetV(10);
+        AI_Hero attacker = bf.m_LeftPreList[0].Hero;
+        AI_Hero target = bf.m_RightPreList[0].Hero;
+        // The attacker's square scales its attack by 1%.
+        attacker.F7206.F95B4.SetBaseV(1);
         Skill skill = Singleton<SData_Skill>.Single.Get(101);
 
         SkillLogic.ApplyEffect(attacker, target, skill, skill.TakeEffects[0], 2, DieEffect.Putong, 0, false);
 
-        // Level 2: (skill hit 1.1 + hit percent 500 * attack 2 * 100%) * (1 - defence rate
-        // 1 * 10 / (10 + 10)) = 500.55, rounded up.
-        Assert.Equal(5000 - 501, target.P128360E);
+        // Level 2: (skill hit 1.1 + hit percent 500 * (attack 20 * 1%)) * (1 - defence rate
+        // 1 * 20 / (20 + 10)) = 33.7, rounded up.
+        Assert.Equal(5000 - 34, target.P128360E);
     }
 
     [Fact]
     public void Buff_RaisesMaxHPUntilItsCDRunsOut()
     {
         AI_Battlefield bf = Battlefield();
-        AI_Hero caster = Hero(bf, 1, 1, ArmyFlag.Attacker);
-        AI_Hero target = Hero(bf, 2, 2, ArmyFlag.Defender);
+        AI_Hero caster = bf.m_LeftPreList[0].Hero;
+        AI_Hero target = bf.m_RightPreList[0].Hero;
         Skill rally = Singleton<SData_Skill>.Single.Get(102);
         BuffManager buffs = (BuffManager)target.P127360E;
 
