@@ -143,14 +143,14 @@ public class exui_SBTa {
 
 		if (IsEnable) {
 			// 开启
-			FightBase.OnFightNpcEventDone += OnFightNpcEventDone;
-			FightBase.OnKillSBCountChanged += OnKillSBCountChanged;
-			FightBase.OnAddBuff += OnAddBuff;
+			FightEventHub.OnFightNpcEventDone += OnFightNpcEventDone;
+			FightEventHub.OnKillSBCountChanged += OnKillSBCountChanged;
+			FightEventHub.OnAddBuff += OnAddBuff;
 		} else {
 			// 关闭
-			FightBase.OnFightNpcEventDone -= OnFightNpcEventDone;
-			FightBase.OnKillSBCountChanged -= OnKillSBCountChanged;
-			FightBase.OnAddBuff -= OnAddBuff;
+			FightEventHub.OnFightNpcEventDone -= OnFightNpcEventDone;
+			FightEventHub.OnKillSBCountChanged -= OnKillSBCountChanged;
+			FightEventHub.OnAddBuff -= OnAddBuff;
 		}
 	}
 }
