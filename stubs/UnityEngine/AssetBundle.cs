@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine (UnityEngine.AssetBundle, AssetBundleRequest, AssetBundleCreateRequest): a bundle is
-// a zip archive. An entry ending in ".prefab" is a GameObject asset written as JSON (see PrefabJson); any other entry
+// a zip archive. An entry ending in ".prefab" is a GameObject asset written as JSON (see PrefabJson), one ending in
+// ".mat" a Material; any other entry
 // loads as a TextAsset, or, when another engine type is asked for, as an empty object of that type with the entry's name.
 using System;
 using System.Collections.Generic;
@@ -121,6 +122,9 @@ namespace UnityEngine
                 return go;
             }
             if (prefab) return null;
+            // A material entry (".mat") is a Material under the entry's name, whatever its text.
+            if (fileName.EndsWith(".mat", StringComparison.OrdinalIgnoreCase))
+                return type.IsAssignableFrom(typeof(Material)) ? new Material((Shader)null) { name = assetName } : null;
             if (type.IsAssignableFrom(typeof(TextAsset))) return new TextAsset(assetName, data);
             if (!type.IsAbstract && typeof(Object).IsAssignableFrom(type) && type.GetConstructor(Type.EmptyTypes) != null
                 && !typeof(Component).IsAssignableFrom(type) && type != typeof(GameObject))
