@@ -82,8 +82,8 @@ namespace MelneLor
             for (int i = 0; i < count; i++)
             {
                 T4C80 p4c = m_PendingEvents[i];
-                T8A9E.M195E59E(p4c.FE2E, resources);
-                T8A9E.M195E59E(p4c.FF4BB, resources);
+                DataLoader.AssetBundleDependJasonCollecter(p4c.FE2E, resources);
+                DataLoader.AssetBundleDependJasonCollecter(p4c.FF4BB, resources);
 
                 AudioInfo data = MonoEX.Singleton<SData_Audio>.Single.Get(p4c.F438DDD4.EventAudio);
                 // Audio whose m2Dor3D value is 2 is left out of the resource set.
@@ -213,20 +213,20 @@ namespace MelneLor
                 if (npcEvent.ShowFace == false ||
                     (this.m_Battlefield.LeftZhihui_HeroCharge && this.m_Battlefield.LeftZhihui_SBCharge))
                 {
-                    TAD16 p =  PrivaLix.Create<TAD16>();
-                    p.F11464BD = TAD16.TACB8.F11564BD;
+                    CommandEvent p =  PrivaLix.Create<CommandEvent>();
+                    p.Command = CommandEvent.CommandType.ReleaseAll;
                     square.M4071(p);
                 }
                 else if (this.m_Battlefield.LeftZhihui_HeroCharge)
                 {
-                    TAD16 p =  PrivaLix.Create<TAD16>();
-                    p.F11464BD = TAD16.TACB8.F11664BD;
+                    CommandEvent p =  PrivaLix.Create<CommandEvent>();
+                    p.Command = CommandEvent.CommandType.ReleaseHero;
                     square.M4071(p);
                 }
                 else if (this.m_Battlefield.LeftZhihui_SBCharge)
                 {
-                    TAD16 p =  PrivaLix.Create<TAD16>();
-                    p.F11464BD = TAD16.TACB8.F64BE;
+                    CommandEvent p =  PrivaLix.Create<CommandEvent>();
+                    p.Command = CommandEvent.CommandType.ReleaseSoldier;
                     square.M4071(p);
                 }
             }
@@ -406,10 +406,10 @@ namespace MelneLor
                 T16B2F square = npcEvent.FE2E[j];
                 // Hero squares also kill their leader's shape, while soldier squares kill only
                 // their members.
-                square.F6CDD.Shape.M542511(this.m_Battlefield, time);
+                square.F6CDD.Shape.DestroyAll(this.m_Battlefield, time);
                 foreach (TCDBD sd in square.F419616)
                 {
-                    sd.F9F78.M542511(this.m_Battlefield, time);
+                    sd.F9F78.DestroyAll(this.m_Battlefield, time);
                 }
             }
             for (int i = 0; i < npcEvent.FF4BB.Count; i++)
@@ -417,7 +417,7 @@ namespace MelneLor
                 T16B2F square = npcEvent.FF4BB[i];
                 foreach (TCDBD sd in square.F419616)
                 {
-                    sd.F9F78.M542511(this.m_Battlefield, time);
+                    sd.F9F78.DestroyAll(this.m_Battlefield, time);
                 }
             }
         }
