@@ -1,4 +1,5 @@
 using System.Collections;
+using System.Collections.Generic;
 using LuaInterface;
 using QKSDK;
 using UnityEngine;
@@ -7,7 +8,7 @@ using UnityEngine;
 /// The first component of the first scene: it adds the components and named objects that the code expects to
 /// find already there, then runs the start chain: modules, text, windows, the server list, the update, the
 /// script packets and Lua with its entry script. (The battle simulation, AI_Single.Init(1), new AI_Thread() and
-/// Battlefield.BindEvt(), and UI_ModelManager.Init() join the start after the windows once they compile.)
+/// Battlefield.BindEvt(), joins the start after the windows once it compiles.)
 /// </summary>
 public class Boot : MonoBehaviour
 {
@@ -66,6 +67,14 @@ public class Boot : MonoBehaviour
         new wnd_update();
         new wnd_MsgBox();
         new wnd_poptip();
+
+        // The avatars' templates (tuiguan_share) and materials (core), set up before any avatar is built.
+        PacketLoader avatarPackets = PacketLoader.BuildLoader(new List<string> { "tuiguan_share", "core" });
+        while (!avatarPackets.Ready)
+        {
+            yield return null;
+        }
+        UI_ModelManager.Init();
 
         bool? listed = null;
         ServerList.Single.AddListener(ok => { listed = ok; return false; });
