@@ -196,7 +196,7 @@ public class CMUIInputEvent
 
 	public static void CreatTowerEnemy(string bagName,GameObject parent)
     {
-		UI_ModelManager.InstantiateAvatar(1, bagName, null, parent, true);
+		UI_ModelManager.InstantiateAvatar(1, bagName, null, parent, true, null);
 
 	}
 }
