@@ -106,6 +106,39 @@ public class UiTests
     }
 
     [Fact]
+    public void BattleCamera_FollowsTheTrackedActorUntilObjectModeIsInterrupted()
+    {
+        GameObject go = new GameObject("BattleCamera");
+        YQ2CameraCtrl cam = go.AddComponent<YQ2CameraCtrl>();
+        int interrupted = 0;
+        cam.OnInterruptObjMode += () => interrupted++;
+
+        cam.SwapTrackObject(new Vector3(10, 0, 20), 90f, false);
+        Assert.True(cam.IsObjMode);
+        Assert.Equal(90f, cam.YRot, 3);
+        // It looks along its own Y turn, from behind the actor.
+        Assert.Equal(90f, go.transform.rotation.eulerAngles.y, 3);
+        Assert.True(go.transform.position.x < 10f);
+        Vector3 before = go.transform.position;
+
+        // The actor moves: the camera moves with it.
+        cam.OnTrackPosChanged(new Vector3(13, 0, 24));
+        Vector3 moved = go.transform.position - before;
+        Assert.Equal(3f, moved.x, 3);
+        Assert.Equal(4f, moved.z, 3);
+
+        // Interrupted once: the actor's moves no longer carry it.
+        cam.InterruptObjMode();
+        cam.InterruptObjMode();
+        Assert.Equal(1, interrupted);
+        Assert.False(cam.IsObjMode);
+        Vector3 after = go.transform.position;
+        cam.OnTrackPosChanged(new Vector3(50, 0, 50));
+        Assert.Equal(after, go.transform.position);
+        UnityEngine.Object.Destroy(go);
+    }
+
+    [Fact]
     public void ModifyTex_RecoloursTheRegionsPixels_FadingItsEdge()
     {
         // A 12x12 picture: black all round, a pure blue 4x4 square in the middle (region id 5).
