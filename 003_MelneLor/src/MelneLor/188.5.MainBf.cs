@@ -1,5 +1,3 @@
-global using T2030 = MelneLor.ObjUsePool;
-global using T2072030 = MelneLor.SquareFlagActionCtrl;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -105,67 +103,6 @@ namespace MelneLor
         public float SelfSortingOrder
         {
             get { return 1; }
-        }
-    }
-
-    /// <summary>
-    /// 管理表现对象的创建，回收。
-    /// 表现对象被回收后，时间区间内再使用这个对象会重新分配一个新对象
-    /// </summary>
-    class ObjUsePool
-    {
-        float residenceTime;
-        GameObject preObj;
-        List<NodeData> usePool = MemoryManage.Create<List<NodeData>>(new List<NodeData>());
-
-        public ObjUsePool(float residenceTime, GameObject preObj)
-        {
-            this.residenceTime = residenceTime;
-            this.preObj = preObj;
-        }
-
-        public GameObject GetObj()
-        {
-            if (usePool.Count > 0)
-            {
-                NodeData nodeData = usePool[0];
-                // The list stays ordered by expiry because every entry is appended with now +
-                // residenceTime. So if the front entry has not expired, none has, and only index 0
-                // needs checking.
-                if (nodeData.expireTime <= Time.time)
-                {
-                    nodeData.expireTime = Time.time + residenceTime;
-                    usePool.RemoveAt(0);
-                    // A reused entry moves to the back with a fresh hold time, which keeps that
-                    // ordering.
-                    usePool.Add(nodeData);
-                    return nodeData.obj;
-                }
-            }
-
-            // Reached when the pool is empty or nothing has expired yet. Entries are only removed
-            // by ClearObj, so the list grows to the peak number in use.
-            GameObject iObj = preObj.InstantiateFromPreobj(null);
-            usePool.Add(MemoryManage.Create<NodeData>(new NodeData { obj = iObj, expireTime = Time.time + residenceTime }));
-            return iObj;
-        }
-
-        public void ClearObj()
-        {
-            for (int i = 0, imax = usePool.Count; i < imax; i++)
-            {
-                // Destroys every instance, including ones still inside their hold time.
-                UnityEngine.Object.DestroyImmediate(usePool[i].obj);
-            }
-            usePool.Clear();
-        }
-
-        public GameObject resource { get { return preObj; } }
-
-        class NodeData
-        {
-            public GameObject obj;
-            public float expireTime;
         }
     }
 
@@ -277,50 +214,6 @@ namespace MelneLor
                 bf.WorldBrightness = 1;
                 bf.WorldActor.AddAniTime_ChangeShader(bf.TotalLostTime, false, true);
             }
-        }
-    }
-
-    class SquareFlagActionCtrl : IDynamicObj
-    {
-        GameObject go;
-        Renderer[] renders;
-
-        public SquareFlagActionCtrl(GameObject obj, SquareFlagResources squareFlagResources)
-        {
-            go = obj;
-            // Renderers are collected once, so children added later are not affected by SetAlpha.
-            renders = go.GetComponentsInChildren<Renderer>();
-            CM_BillboardOnlyRotY sbY = go.AutoInstance<CM_BillboardOnlyRotY>();
-            sbY.EyeCamera = DP_BattlefieldDraw.Single.VisibleMode.eyeCamera;
-
-            if (squareFlagResources.FlogColorIndex == 1)
-            {
-                // Flags with color index 1 face the opposite way around Y.
-                sbY.InitialRotY = 180;
-            }
-        }
-
-        public void OnTransformChanged() { }
-        public void Update(float deltaTime) { }
-        public void OnKeyChanged(DP_Key key) { }
-        public void SetAlpha(float alpha)
-        {
-            for (int i = 0, imax = renders.Length; i < imax; i++)
-            {
-                // Reading Renderer.material gives each renderer its own material instance, so this
-                // alpha does not change the shared asset.
-                Color c = renders[i].material.color;
-                c.a = alpha;
-                renders[i].material.color = c;
-            }
-        }
-        public void OnYChanged(float y) { }
-        public void SetBrightness(float brightness) { }
-        public void Destroy() { }
-        public void OnUISet3DPos(Vector3 pos) { }
-        public float SelfSortingOrder
-        {
-            get { return 1; }
         }
     }
 }

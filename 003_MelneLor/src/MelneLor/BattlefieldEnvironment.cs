@@ -121,7 +121,7 @@ namespace MelneLor
 
                         int count = d.lianzhanCount;
                         wnd_fight.Single.OnLianzhanChanged(count);
-                        T17956EE.M25CD(count);
+                        FightEventHub.RaiseLianzhanChanged(count);
                     }
                     break;
                 case DPKeyType.FightAIEnd:
@@ -134,19 +134,19 @@ namespace MelneLor
                         DPKey_FightEnd d = key as DPKey_FightEnd;
                         wnd_fight.Single.OnFightEnd();
                         MonoEX.Singleton<T295A>.Single.M3C78();
-                        T17956EE.MC5A(d.Result);
+                        FightEventHub.RaiseFightEnd(d.Result);
                     }
                     break;
                 case DPKeyType.NpcEventStart:
                     {
                         DPKey_NpcEventStart d = key as DPKey_NpcEventStart;
-                        T17956EE.MDEC6(d.NpcEventID);
+                        FightEventHub.RaiseNpcEventStart(d.NpcEventID);
                     }
                     break;
                 case DPKeyType.KillSBCountChange:
                     {
                         DPKey_KillSBCountChange d = key as DPKey_KillSBCountChange;
-                        T17956EE.M5361(d.num);
+                        FightEventHub.RaiseKillSBCountChanged(d.num);
                     }
                     break;
                 case DPKeyType.AddFightTime:

@@ -137,7 +137,7 @@ namespace MelneLor
 					{
 						foreach( TAC4B activeCmd in m_ActiveCmd )
 						{
-							TABB1.M2558(AI_Single.Battlefield,activeCmd);
+							BattlefieldEventHandler.HandleEvent(AI_Single.Battlefield,activeCmd);
 						}
 						m_ActiveCmd.Clear();
 					}
@@ -157,7 +157,7 @@ namespace MelneLor
 			}
 			m_CurrBattlefieldShown.Update2(frameLostTime);
 		}
-		List<TABEA>	m_RCmdList	=MemoryManage.Create<List<TABEA>>(new List<TABEA>());
+		List<StatefulBattleEvent>	m_RCmdList	=MemoryManage.Create<List<StatefulBattleEvent>>(new List<StatefulBattleEvent>());
 		void DoRCmd()
 		{
 			if( m_RCmdList.Count<1)
@@ -168,21 +168,21 @@ namespace MelneLor
 			// down.
 			for(int i=0;i<m_RCmdList.Count;)
 			{
-				TABEA	cmd		=m_RCmdList[i];
-				if( cmd.PCBFA==TABEA.TAC8C.F104651A && cmd.PCC9F==TAC09.F2428 )
+				StatefulBattleEvent	cmd		=m_RCmdList[i];
+				if( cmd.State==StatefulBattleEvent.EventState.Accepted && cmd.EventType==TAC09.F2428 )
 				{
-					TAC2D		heroCmd		=cmd as TAC2D;
-					if(heroCmd.F107651D==ArmyFlag.Attacker )
+					ReleaseSkillEvent		heroCmd		=cmd as ReleaseSkillEvent;
+					if(heroCmd.Side==ArmyFlag.Attacker )
 					{
-						wnd_fight.Single.LeftHeroPanel.M60C3(heroCmd.F651D);
+						wnd_fight.Single.LeftHeroPanel.M60C3(heroCmd.SkillInstanceId);
 					}
 					else
 					{
-						wnd_fight.Single.RightHeroPanel.MD49A(heroCmd.F651D);
+						wnd_fight.Single.RightHeroPanel.MD49A(heroCmd.SkillInstanceId);
 					}
 				}
 				// Entries of kind T26DE stay in the list and are revisited every frame.
-				if( cmd.PCBFA!=TABEA.TAC8C.T26DE )
+				if( cmd.State!=StatefulBattleEvent.EventState.Pending )
 				{
 					m_RCmdList.RemoveAt(i);
 				}
@@ -218,7 +218,7 @@ namespace MelneLor
 		float m_totalLostTime=0;
 		public void PushAICmd(TAC4B cmd,bool immediately)
 		{
-			TABEA rCmd =cmd as TABEA;
+			StatefulBattleEvent rCmd =cmd as StatefulBattleEvent;
 			if(rCmd!=null)
 			{
 				m_RCmdList.Add(rCmd);
@@ -228,7 +228,7 @@ namespace MelneLor
 			{
 				lock(AI_Thread .Single.MutexLock)
 				{
-					TABB1.M2558(AI_Single.Battlefield,cmd);
+					BattlefieldEventHandler.HandleEvent(AI_Single.Battlefield,cmd);
 				}
 			}
 			else

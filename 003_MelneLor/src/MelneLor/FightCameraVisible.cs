@@ -15,7 +15,7 @@ namespace MelneLor
 	{
 		public FightCameraVisible()
 		{
-			T17956EE.OnActorMove += OnActorMove;
+			FightEventHub.OnActorMove += OnActorMove;
 			YQ2CameraCtrl.Single.OnUserYRot += OnUserYRot;
 			YQ2CameraCtrl.Single.OnInterruptObjMode += OnUserYRot;
 		}

@@ -1,4 +1,5 @@
 global using T41E3 = MelneLor.IDisplayPart;
+global using IDynamicObj = MelneLor.IDisplayPart;
 using UnityEngine;
 
 namespace MelneLor

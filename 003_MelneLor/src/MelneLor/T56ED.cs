@@ -68,7 +68,7 @@ namespace MelneLor
 						if (!dP_Key.isCalld)
 						{
 							DPKey_FightEnd dPKey_FightEnd = (DPKey_FightEnd)dP_Key;
-							T17956EE.MC5A(dPKey_FightEnd.Result);
+							FightEventHub.RaiseFightEnd(dPKey_FightEnd.Result);
 						}
 						break;
 					}

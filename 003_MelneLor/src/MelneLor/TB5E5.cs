@@ -372,7 +372,7 @@ namespace MelneLor
                     // manual skill to the battle report.
                     ShoudongSkillUICount++;
                     // 战报-出手技能 
-                    T17956EE.M3C97(_resources.IsAttack ? ArmyFlag.Attacker : ArmyFlag.Defender, _resources.DataID, ShoudongSkillUICount);
+                    FightEventHub.RaiseShoudongActive(_resources.IsAttack ? ArmyFlag.Attacker : ArmyFlag.Defender, _resources.DataID, ShoudongSkillUICount);
                     break;
                 case DPKeyType.HideShoudongIcon:
                     if (_resources.IsAttack)
@@ -549,7 +549,7 @@ namespace MelneLor
                         }
 
                         MonoEX.Singleton<T295A>.Single.M6A6D(_resources.HeroActorID);
-                        T17956EE.M618B113(_resources.DataID, _resources.IsAttack ? ArmyFlag.Attacker : ArmyFlag.Defender);
+                        FightEventHub.RaiseHeroDie(_resources.DataID, _resources.IsAttack ? ArmyFlag.Attacker : ArmyFlag.Defender);
                     }
 
                     // 血量滚掉
@@ -700,7 +700,7 @@ namespace MelneLor
 
         private void OnAddedBuff(ArmyFlag danger, ArmyFlag attackerArmyFlag, int cellID, int bfID, int skillID, int effectID)
         {
-            T17956EE.M6193C78(danger, attackerArmyFlag, cellID, bfID, skillID, effectID);
+            FightEventHub.RaiseAddBuff(danger, attackerArmyFlag, cellID, bfID, skillID, effectID);
 
 
             FightType fightType = AI_Single.Battlefield.GetFightParameter().fightType;
@@ -734,7 +734,7 @@ namespace MelneLor
 
         private void OnRemovedBuff(ArmyFlag danger, int cellID, int bfID)
         {
-            T17956EE.MC7FC(danger, cellID, bfID);
+            FightEventHub.RaiseRemoveBuff(danger, cellID, bfID);
 
             // lastBuffSkillID is never set anywhere but -1, so this matches only when bfID is -1.
             if (bfID == lastBuffSkillID)

@@ -757,7 +757,7 @@ namespace MelneLor
                         // is set, not only when a movement key ends.
                         if (actor.F4757)
                         {
-                            T17956EE.M80F5(actor.F306E.FC74C);
+                            FightEventHub.RaiseActorMove(actor.F306E.FC74C);
                         }
                     }
                     if (rotZChanged)

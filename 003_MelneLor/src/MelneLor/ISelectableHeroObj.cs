@@ -1,0 +1,11 @@
+global using T192144E = MelneLor.ISelectableHeroObj;
+
+namespace MelneLor
+{
+    /// <summary>
+    /// A drawn part that the left hero panel shows or hides with its owner hero's selection.
+    /// </summary>
+    public interface ISelectableHeroObj
+    {
+    }
+}
