@@ -8,7 +8,8 @@ using UnityEngine;
 /// The first component of the first scene: it adds the components and named objects that the code expects to
 /// find already there, then runs the start chain: modules, text, windows, the server list, the update, the
 /// script packets and Lua with its entry script. The battle simulation (AI_Single.Init(1), new AI_Thread()) is made
-/// after the windows. (Battlefield.BindEvt() joins it there once Battlefield compiles.)
+/// after the windows, then the avatar packets are loaded for UI_ModelManager.Init(). (Battlefield.BindEvt() joins
+/// there once it compiles.)
 /// </summary>
 public class Boot : MonoBehaviour
 {
