@@ -124,6 +124,62 @@ public class AI_Hero : TA41
         m_SkillAtks = atks.ToArray();
     }
 
+    /// <summary>
+    /// Sums what the equipment adds to a hero and its soldiers (the A* attributes) into the given
+    /// attributes. Nothing on the equipment adds speed, and the two unused slots and the current-HP
+    /// recovery stay as given.
+    /// </summary>
+    public static void CalculateEquipAttr(Equip[] equips, AAttrLight hp, AAttrLight hpHuifu, AAttrLight wugong, AAttrLight wufang, AAttrLight nu, AAttrLight speed,
+        AAttrLight fagong, AAttrLight fafang, AAttrLight pw, AAttrLight pwHuifu, AAttrLight unused1, AAttrLight unused2, AAttrLight aHP, AAttrLight aWugong,
+        AAttrLight aWufang, AAttrLight aFagong, AAttrLight aFafang, AAttrLight tipo, AAttrLight wuli, AAttrLight zhili, AAttrLight tongshuai, AAttrLight currHPHuifu)
+    {
+        if (equips == null)
+            return;
+        foreach (Equip e in equips)
+        {
+            if (e == null)
+                continue;
+            hp.Merge(e.HeroHP, true);
+            hpHuifu.Merge(e.HeroHPHuifu, true);
+            wugong.Merge(e.HeroWugong, true);
+            wufang.Merge(e.HeroWufang, true);
+            nu.Merge(e.HeroNu, true);
+            fagong.Merge(e.HeroFagong, true);
+            fafang.Merge(e.HeroFafang, true);
+            pw.Merge(e.HeroJiaNengliang, true);
+            pwHuifu.Merge(e.HeroNenglianghuifu, true);
+            aHP.Merge(e.ArmyHP, true);
+            aWugong.Merge(e.ArmyWugong, true);
+            aWufang.Merge(e.ArmyWufang, true);
+            aFagong.Merge(e.ArmyFagong, true);
+            aFafang.Merge(e.ArmyFafang, true);
+            tipo.Merge(e.HeroTipo, true);
+            wuli.Merge(e.HeroWuli, true);
+            zhili.Merge(e.HeroZhili, true);
+            tongshuai.Merge(e.HeroTongshuai, true);
+        }
+    }
+
+    /// <summary>
+    /// Sums what the hero's lasting passive skills, at their levels (by the place of the skill in the
+    /// hero's row), add to the hero or to its soldiers into the given attributes
+    /// (SkillLogic.ApplyPassiveSkillAttrs).
+    /// </summary>
+    public static void CalculateBeidongSkillAttr(HeroDataInfo heroInfo, HeroOrArmyEnum heroOrArmy, short[] skillLevels, AAttrLight hp, AAttrLight hpHuifu,
+        AAttrLight wugong, AAttrLight wufang, AAttrLight nu, AAttrLight speed, AAttrLight fagong, AAttrLight fafang, AAttrLight pw, AAttrLight pwHuifu,
+        AAttrLight tipo, AAttrLight wuli, AAttrLight zhili, AAttrLight tongshuai, AAttrLight currHPHuifu)
+    {
+        // The defence and crit rates are not asked for here.
+        AAttrLight defenseRate = new AAttrLight(), critRate = new AAttrLight();
+        int[] ids = heroInfo.Skills ?? new int[0];
+        for (int i = 0; i < ids.Length; i++)
+        {
+            Skill skill = MonoEX.Singleton<SData_Skill>.Single.Get(ids[i]);
+            SkillLogic.ApplyPassiveSkillAttrs(skill, skillLevels[i], heroOrArmy, hp, hpHuifu, wugong, wufang, defenseRate, nu, critRate, speed, fagong, fafang,
+                pw, pwHuifu, tipo, wuli, zhili, tongshuai, currHPHuifu);
+        }
+    }
+
     public static AI_Hero As(TA41 unit)
     {
         return unit as AI_Hero;

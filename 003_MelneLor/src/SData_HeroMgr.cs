@@ -20,30 +20,30 @@ public class SData_HeroMgr
     {
         // Every call creates fresh AttrValue objects, and the returned table holds references to
         // them.
-        var HP = MemoryManage.Create(new AttrValue());
-        var CurrHPHuifu = MemoryManage.Create(new AttrValue());
-        var HPHuifu = MemoryManage.Create(new AttrValue());
-        var Wugong = MemoryManage.Create(new AttrValue());
-        var Wufang = MemoryManage.Create(new AttrValue());
-        var Nu = MemoryManage.Create(new AttrValue());
-        var Speed = MemoryManage.Create(new AttrValue());
-        var Fagong = MemoryManage.Create(new AttrValue());
-        var Fafang = MemoryManage.Create(new AttrValue());
-        var PW = MemoryManage.Create(new AttrValue());
-        var PWHuifu = MemoryManage.Create(new AttrValue());
-        var UnusedAttr1 = MemoryManage.Create(new AttrValue());
-        var UnusedAttr2 = MemoryManage.Create(new AttrValue());
+        var HP = MemoryManage.Create(new AAttrLight());
+        var CurrHPHuifu = MemoryManage.Create(new AAttrLight());
+        var HPHuifu = MemoryManage.Create(new AAttrLight());
+        var Wugong = MemoryManage.Create(new AAttrLight());
+        var Wufang = MemoryManage.Create(new AAttrLight());
+        var Nu = MemoryManage.Create(new AAttrLight());
+        var Speed = MemoryManage.Create(new AAttrLight());
+        var Fagong = MemoryManage.Create(new AAttrLight());
+        var Fafang = MemoryManage.Create(new AAttrLight());
+        var PW = MemoryManage.Create(new AAttrLight());
+        var PWHuifu = MemoryManage.Create(new AAttrLight());
+        var UnusedAttr1 = MemoryManage.Create(new AAttrLight());
+        var UnusedAttr2 = MemoryManage.Create(new AAttrLight());
 
-        var AHP = MemoryManage.Create(new AttrValue());
-        var AWugong = MemoryManage.Create(new AttrValue());
-        var AWufang = MemoryManage.Create(new AttrValue());
-        var AFagong = MemoryManage.Create(new AttrValue());
-        var AFafang = MemoryManage.Create(new AttrValue());
+        var AHP = MemoryManage.Create(new AAttrLight());
+        var AWugong = MemoryManage.Create(new AAttrLight());
+        var AWufang = MemoryManage.Create(new AAttrLight());
+        var AFagong = MemoryManage.Create(new AAttrLight());
+        var AFafang = MemoryManage.Create(new AAttrLight());
 
-        var Tipo = MemoryManage.Create(new AttrValue());
-        var Wuli = MemoryManage.Create(new AttrValue());
-        var Zhili = MemoryManage.Create(new AttrValue());
-        var Tongshuai = MemoryManage.Create(new AttrValue());
+        var Tipo = MemoryManage.Create(new AAttrLight());
+        var Wuli = MemoryManage.Create(new AAttrLight());
+        var Zhili = MemoryManage.Create(new AAttrLight());
+        var Tongshuai = MemoryManage.Create(new AAttrLight());
 
         // Arguments are positional, and CurrHPHuifu goes last even though it is declared second.
         // Keep this order in step with the callee's signature.
@@ -81,22 +81,22 @@ public class SData_HeroMgr
     //计算英雄身上的被动技能
     public static LuaTable CalculateHeroBeidongSkillAttr(HeroDataInfo heroInfo, short[] skillLevels, LuaTable tb)
     {
-        var HP = MemoryManage.Create(new AttrValue());
-        var CurrHPHuifu = MemoryManage.Create(new AttrValue());
-        var HPHuifu = MemoryManage.Create(new AttrValue());
-        var Wugong = MemoryManage.Create(new AttrValue());
-        var Wufang = MemoryManage.Create(new AttrValue());
-        var Nu = MemoryManage.Create(new AttrValue());
-        var Speed = MemoryManage.Create(new AttrValue());
-        var Fagong = MemoryManage.Create(new AttrValue());
-        var Fafang = MemoryManage.Create(new AttrValue());
-        var PW = MemoryManage.Create(new AttrValue());
-        var PWHuifu = MemoryManage.Create(new AttrValue());
+        var HP = MemoryManage.Create(new AAttrLight());
+        var CurrHPHuifu = MemoryManage.Create(new AAttrLight());
+        var HPHuifu = MemoryManage.Create(new AAttrLight());
+        var Wugong = MemoryManage.Create(new AAttrLight());
+        var Wufang = MemoryManage.Create(new AAttrLight());
+        var Nu = MemoryManage.Create(new AAttrLight());
+        var Speed = MemoryManage.Create(new AAttrLight());
+        var Fagong = MemoryManage.Create(new AAttrLight());
+        var Fafang = MemoryManage.Create(new AAttrLight());
+        var PW = MemoryManage.Create(new AAttrLight());
+        var PWHuifu = MemoryManage.Create(new AAttrLight());
 
-        var Tipo = MemoryManage.Create(new AttrValue());
-        var Wuli = MemoryManage.Create(new AttrValue());
-        var Zhili = MemoryManage.Create(new AttrValue());
-        var Tongshuai = MemoryManage.Create(new AttrValue());
+        var Tipo = MemoryManage.Create(new AAttrLight());
+        var Wuli = MemoryManage.Create(new AAttrLight());
+        var Zhili = MemoryManage.Create(new AAttrLight());
+        var Tongshuai = MemoryManage.Create(new AAttrLight());
         // The Hero mode passes the caller's skillLevels array itself.
         AI_Hero.CalculateBeidongSkillAttr(heroInfo, HeroOrArmyEnum.Hero, skillLevels, HP, HPHuifu, Wugong, Wufang, Nu, Speed, Fagong
             , Fafang, PW, PWHuifu, Tipo, Wuli, Zhili, Tongshuai, CurrHPHuifu);
@@ -123,22 +123,22 @@ public class SData_HeroMgr
     //计算小兵身上的被动技能
     public static LuaTable CalculateSoldiersBeidongSkillAttr(HeroDataInfo heroInfo, short[] skillLevels, LuaTable tb)
     {
-        var HP = MemoryManage.Create(new AttrValue());
-        var CurrHPHuifu = MemoryManage.Create(new AttrValue());
-        var HPHuifu = MemoryManage.Create(new AttrValue());
-        var Wugong = MemoryManage.Create(new AttrValue());
-        var Wufang = MemoryManage.Create(new AttrValue());
-        var Nu = MemoryManage.Create(new AttrValue());
-        var Speed = MemoryManage.Create(new AttrValue());
-        var Fagong = MemoryManage.Create(new AttrValue());
-        var Fafang = MemoryManage.Create(new AttrValue());
-        var PW = MemoryManage.Create(new AttrValue());
-        var PWHuifu = MemoryManage.Create(new AttrValue());
+        var HP = MemoryManage.Create(new AAttrLight());
+        var CurrHPHuifu = MemoryManage.Create(new AAttrLight());
+        var HPHuifu = MemoryManage.Create(new AAttrLight());
+        var Wugong = MemoryManage.Create(new AAttrLight());
+        var Wufang = MemoryManage.Create(new AAttrLight());
+        var Nu = MemoryManage.Create(new AAttrLight());
+        var Speed = MemoryManage.Create(new AAttrLight());
+        var Fagong = MemoryManage.Create(new AAttrLight());
+        var Fafang = MemoryManage.Create(new AAttrLight());
+        var PW = MemoryManage.Create(new AAttrLight());
+        var PWHuifu = MemoryManage.Create(new AAttrLight());
 
-        var Tipo = MemoryManage.Create(new AttrValue());
-        var Wuli = MemoryManage.Create(new AttrValue());
-        var Zhili = MemoryManage.Create(new AttrValue());
-        var Tongshuai = MemoryManage.Create(new AttrValue());
+        var Tipo = MemoryManage.Create(new AAttrLight());
+        var Wuli = MemoryManage.Create(new AAttrLight());
+        var Zhili = MemoryManage.Create(new AAttrLight());
+        var Tongshuai = MemoryManage.Create(new AAttrLight());
         // ToArray passes a copy, so the callee cannot change the caller's array. A null
         // skillLevels throws here.
         AI_Hero.CalculateBeidongSkillAttr(heroInfo, HeroOrArmyEnum.Soldiers, skillLevels.ToArray(), HP, HPHuifu, Wugong, Wufang, Nu, Speed, Fagong
