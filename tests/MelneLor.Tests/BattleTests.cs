@@ -54,7 +54,7 @@ end");
 [Collection("Engine")]
 public class BattleFightTests
 {
-    static FightResult Fight(FightParameter param)
+    static AI_Battlefield Deploy(FightParameter param)
     {
         TableTests.LoadTables();
         // The fight's entry (Battlefield) sets the scene's map before the parameters.
@@ -64,6 +64,12 @@ public class BattleFightTests
         battlefield.Reset();
         battlefield.SetFightParameter(param);
         battlefield.StartFight();
+        return battlefield;
+    }
+
+    static FightResult Fight(FightParameter param)
+    {
+        AI_Battlefield battlefield = Deploy(param);
         battlefield.Charge();
         // The result goes on the fight's display record (the world actor) once the end has played.
         for (int i = 0; i < 3000; i++)
@@ -103,6 +109,21 @@ public class BattleFightTests
         HeroFightResult left = result.LeftHeros[0], right = result.RightHeros[0];
         Assert.True(left.currHP > 0);
         Assert.Equal(0, right.currHP);
+    }
+
+    [Fact]
+    public void Squares_HoldTheirCellsUntilTheCharge()
+    {
+        AI_Battlefield battlefield = Deploy(TwoSmallArmies());
+        AI_Hero hero = battlefield.m_ArmySquareList.Find(s => s.Flag == ArmyFlag.Attacker).Hero;
+        int column = hero.P9256.F445E2E;
+
+        for (int i = 0; i < 10; i++) battlefield.IterationNext();
+        Assert.Equal(column, hero.P9256.F445E2E);
+
+        battlefield.Charge();
+        for (int i = 0; i < 10; i++) battlefield.IterationNext();
+        Assert.True(hero.P9256.F445E2E > column);
     }
 
     [Fact]

@@ -106,7 +106,10 @@ namespace MelneLor
 			}
 		}
 
-		public void TrigPreSquare(float time) { this.MB511(time); }
+		/// <summary>
+		/// A square put on the field waits (state F9E15) for the charge (ArmyFunc.ChargeUnit).
+		/// </summary>
+		public void TrigPreSquare(float time) { this.MB517(time); }
 
 		public void ClearModulus() { this.M4074(); }
 
