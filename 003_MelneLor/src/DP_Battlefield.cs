@@ -65,4 +65,25 @@ public class DP_Battlefield : MonoEX.SingletonAuto<DP_Battlefield>
         m_levelName = SData_SenceDefine.SceneID2LevelName(sceneID);
         SceneManage.Single.Load(m_levelName, dyPacks, LoadSceneMode.Additive, recall, null, true);
     }
+
+    /// <summary>
+    /// The loaded fight scene's camera path of that name (it waits inactive until the opening plays), or null.
+    /// </summary>
+    public CameraPathAnimator GetCameraPathAnimator(string name)
+    {
+        if (string.IsNullOrEmpty(name)) return null;
+        foreach (CameraPathAnimator cpa in UnityEngine.Object.FindObjectsOfType<CameraPathAnimator>())
+        {
+            if (cpa.gameObject.name == name) return cpa;
+        }
+        return null;
+    }
+
+    /// <summary>
+    /// Points the fight camera at a drawn actor (FightCameraVisible does the tracking).
+    /// </summary>
+    public void CameraFocusActorID(T71F2 actorType, int actorIID, bool isNeedEnabledTouch, bool interruptTrack)
+    {
+        MonoEX.Singleton<FightCameraVisible>.Single.Show(actorType, actorIID, isNeedEnabledTouch, interruptTrack);
+    }
 }

@@ -1,3 +1,4 @@
+global using MFAModelRender = MARender;
 using UnityEngine;
 
 /// <summary>
@@ -234,6 +235,14 @@ public class MARender : MonoBehaviour
         }
     }
 
+    public void SetShaderParam(string name, Vector4 v)
+    {
+        if (m_Renderer == null || m_Renderer.sharedMaterial == null)
+        {
+            return;
+        }
+        m_Renderer.sharedMaterial.SetVector(name, v);
+    }
     public void SetShaderParam(string name, float v)
     {
         if (m_Renderer == null || m_Renderer.sharedMaterial == null)

@@ -133,7 +133,7 @@ namespace MelneLor
                     {
                         DPKey_FightEnd d = key as DPKey_FightEnd;
                         wnd_fight.Single.OnFightEnd();
-                        MonoEX.Singleton<T295A>.Single.M3C78();
+                        MonoEX.Singleton<FightCameraVisible>.Single.Clear();
                         FightEventHub.RaiseFightEnd(d.Result);
                     }
                     break;

@@ -35,7 +35,7 @@ namespace MelneLor
 			Transform actorTransform;
 			float actorAngles;
 
-			DP_BattlefieldDraw.Single.VisibleMode.GetCameraTrack(actorIID, out actorTransform, out actorAngles);
+			DP_BattlefieldDraw.Single.VisibleMode.M6A5E(actorIID, out actorTransform, out actorAngles);
 
 			if (actorTransform == null)
 			{
@@ -126,12 +126,12 @@ namespace MelneLor
 			// A missing or unparsable saved value falls back to the end preset.
 			if (float.TryParse(oversightRadius, out oversightRadiusFloat) == false)
 			{
-				oversightRadiusFloat = Core.CameraY_Xuanzhuan_End;
+				oversightRadiusFloat = FightGlobal.SCENE_CAMERA.CameraY_Xuanzhuan_End;
 			}
 
 			if (float.TryParse(cameraScale, out cameraScaleFloat) == false)
 			{
-				cameraScaleFloat = Core.FreeCamera_Scale_End;
+				cameraScaleFloat = FightGlobal.SCENE_CAMERA.FreeCamera_Scale_End;
 			}
 
 			float actionScale = cameraScaleFloat;
@@ -139,13 +139,13 @@ namespace MelneLor
 			// Out-of-range saved values are replaced by presets. Below the minimum takes the End
 			// value, above the maximum takes the base or start value, and in range keeps the saved
 			// value.
-			if (cameraScaleFloat < Core.FreeCamera_Scale_StopRange_Min)
+			if (cameraScaleFloat < FightGlobal.SCENE_CAMERA.FreeCamera_Scale_StopRange_Min)
 			{
-				actionScale = Core.FreeCamera_Scale_End;
+				actionScale = FightGlobal.SCENE_CAMERA.FreeCamera_Scale_End;
 			}
-			else if (cameraScaleFloat > Core.FreeCamera_Scale_StopRange_Max)
+			else if (cameraScaleFloat > FightGlobal.SCENE_CAMERA.FreeCamera_Scale_StopRange_Max)
 			{
-				actionScale = Core.FreeCamera_Scale;
+				actionScale = FightGlobal.SCENE_CAMERA.FreeCamera_Scale;
 			}
 			else
 			{
@@ -154,13 +154,13 @@ namespace MelneLor
 
 			float actionYRot = oversightRadiusFloat;
 
-			if (oversightRadiusFloat < Core.CameraY_Xuanzhuan_StopRange_Min)
+			if (oversightRadiusFloat < FightGlobal.SCENE_CAMERA.CameraY_Xuanzhuan_StopRange_Min)
 			{
-				actionYRot = Core.CameraY_Xuanzhuan_End;
+				actionYRot = FightGlobal.SCENE_CAMERA.CameraY_Xuanzhuan_End;
 			}
-			else if (oversightRadiusFloat > Core.CameraY_Xuanzhuan_StopRange_Max)
+			else if (oversightRadiusFloat > FightGlobal.SCENE_CAMERA.CameraY_Xuanzhuan_StopRange_Max)
 			{
-				actionYRot = Core.CameraY_Xuanzhuan_Start;
+				actionYRot = FightGlobal.SCENE_CAMERA.CameraY_Xuanzhuan_Start;
 			}
 			else
 			{
@@ -326,7 +326,7 @@ namespace MelneLor
 
 			Transform actorTransform;
 			float actorAngles;
-			DP_BattlefieldDraw.Single.VisibleMode.GetCameraTrack(mLastOperationIID, out actorTransform, out actorAngles);
+			DP_BattlefieldDraw.Single.VisibleMode.M6A5E(mLastOperationIID, out actorTransform, out actorAngles);
 
 			if (actorTransform == null || YQ2CameraCtrl.Single.IsObjMode == false)
 			{
@@ -347,7 +347,7 @@ namespace MelneLor
 
 			Transform actorTransform;
 			float actorAngles;
-			DP_BattlefieldDraw.Single.VisibleMode.GetCameraTrack(mTargetIID, out actorTransform, out actorAngles);
+			DP_BattlefieldDraw.Single.VisibleMode.M6A5E(mTargetIID, out actorTransform, out actorAngles);
 
 			if (actorTransform == null)
 			{

@@ -33,7 +33,7 @@ namespace MelneLor
 			for (int i = 0; i < this.actors.Count; i++)
 			{
 				T7190 t = this.actors[i];
-				List<DP_Key> f = t.F5311;
+				List<DP_Key> f = t.ActiveKeys;
 				for (int j = 0; j < f.Count; j++)
 				{
 					DP_Key dP_Key = f[j];
@@ -43,7 +43,7 @@ namespace MelneLor
 						if (!dP_Key.isCalld)
 						{
 							float startTime = dP_Key.StartTime;
-							if (t.F3BE7)
+							if (t.IsEnabled)
 							{
 								// Every earlier-starting key of this actor is cut at this key's
 								// start, including keys already fired.
@@ -78,7 +78,7 @@ namespace MelneLor
 						dP_Key.isCalld = true;
 					}
 				}
-				t.M4707(totalLostTime, draw);
+				t.CollectKeys(totalLostTime, draw);
 			}
 			// Removal is deferred until after the actor loop so indices stay valid while
 			// iterating; each queued id removes at most its first matching actor.

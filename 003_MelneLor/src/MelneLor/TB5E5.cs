@@ -199,8 +199,8 @@ namespace MelneLor
             // Each panel reserves its own 50-wide depth slot from a shared counter. The next
             // panel's base is then 50 higher, so two heroes at the same distance never share
             // depths.
-            position_depth = DP_BattlefieldDraw.Single.VisibleMode.drawcell;
-            DP_BattlefieldDraw.Single.VisibleMode.drawcell += 50;
+            position_depth = DP_BattlefieldDraw.Single.VisibleMode.F5E58;
+            DP_BattlefieldDraw.Single.VisibleMode.F5E58 += 50;
 
             //HP Progress Bar
             Transform tr = panelObj.transform.Find("hp");
@@ -445,12 +445,12 @@ namespace MelneLor
                             _healthCtrl = keydata_hpchg.isGeneralAttack ? AddSkillHPCtrl : AddATKHPCtrl;
                         }
 
-                        GameObject go = _healthCtrl.M6552B0();
+                        GameObject go = _healthCtrl.GetObj();
                         UILabel text = go.GetComponent<UILabel>();
                         text.text = '-' + keydata_hpchg.lostHP.ToString();
                         text.depth = max_depth++; //血量弹出来的这个数字 不会被血条覆盖
 
-                        GameObject hpText = _healthCtrl.PBC0F;
+                        GameObject hpText = _healthCtrl.resource;
                         go.transform.parent = hpText.transform.parent;
                         go.transform.localPosition = hpText.transform.localPosition;
                         go.transform.localRotation = hpText.transform.localRotation;
@@ -473,11 +473,11 @@ namespace MelneLor
                     }
                     else if (keydata_hpchg.lostHP < 0)
                     {
-                        GameObject go = AddHPCtrl.M6552B0();
+                        GameObject go = AddHPCtrl.GetObj();
                         UILabel text = go.GetComponent<UILabel>();
                         text.text = '+' + (-keydata_hpchg.lostHP).ToString();
                         text.depth = max_depth++;//血量弹出来的这个数字 不会被血条覆盖
-                        GameObject hpText = AddHPCtrl.PBC0F;
+                        GameObject hpText = AddHPCtrl.resource;
                         go.transform.parent = hpText.transform.parent;
                         go.transform.localPosition = hpText.transform.localPosition;
                         go.transform.localRotation = hpText.transform.localRotation;
@@ -548,7 +548,7 @@ namespace MelneLor
                             wnd_fight.Single.AddKillHero(keydata_hpchg.attackerDataID, this._resources.DataID);
                         }
 
-                        MonoEX.Singleton<T295A>.Single.M6A6D(_resources.HeroActorID);
+                        MonoEX.Singleton<FightCameraVisible>.Single.Hide(_resources.HeroActorID);
                         FightEventHub.RaiseHeroDie(_resources.DataID, _resources.IsAttack ? ArmyFlag.Attacker : ArmyFlag.Defender);
                     }
 
@@ -577,11 +577,11 @@ namespace MelneLor
                     DPKey_PowerChange keydata_pwrchg = key as DPKey_PowerChange;
                     if (keydata_pwrchg.Addv > 0)
                     {
-                        GameObject go = AddPowerCtrl.M6552B0();
+                        GameObject go = AddPowerCtrl.GetObj();
                         UILabel text = go.GetComponent<UILabel>();
                         text.text = '+' + keydata_pwrchg.Addv.ToString();
                         text.depth = max_depth++;//血量弹出来的这个数字 不会被血条覆盖
-                        GameObject hpText = AddPowerCtrl.PBC0F;
+                        GameObject hpText = AddPowerCtrl.resource;
                         go.transform.parent = hpText.transform.parent;
                         go.transform.localPosition = hpText.transform.localPosition;
                         go.transform.localRotation = hpText.transform.localRotation;
@@ -828,12 +828,12 @@ namespace MelneLor
                 harmProgressTween = null;
             }
 
-            AddHPCtrl.M8E15();
-            GenAddATKHPCtrl.M8E15();
-            GenAddSkillHPCtrl.M8E15();
-            AddSkillHPCtrl.M8E15();
-            AddATKHPCtrl.M8E15();
-            AddPowerCtrl.M8E15();
+            AddHPCtrl.ClearObj();
+            GenAddATKHPCtrl.ClearObj();
+            GenAddSkillHPCtrl.ClearObj();
+            AddSkillHPCtrl.ClearObj();
+            AddATKHPCtrl.ClearObj();
+            AddPowerCtrl.ClearObj();
 
             tborderRapirs.M2B0();
 

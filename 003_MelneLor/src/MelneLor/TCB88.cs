@@ -27,28 +27,28 @@ namespace MelneLor
         }
         private void CreateSceneObject(T56EE actor, T7216 data)
         {
-            actor.F19C3 = T144E.M8094(data.F42952CE.ObjType);
+            actor.F19C3 = T144E.M8094(data.Resources.ObjType);
             // The object starts far out on x at horizon height, so it is not seen at the origin
             // until a position key moves it.
             actor.F19C3.transform.localPosition = MemoryManage.Create<Vector3>(new Vector3(-999999f, MonoEX.SingletonAuto<DP_Battlefield>.Single.Horizon, 0f));
-            float scale = data.F8045;
+            float scale = data.Scale;
             actor.F19C3.transform.localScale = MemoryManage.Create<Vector3>(new Vector3(scale, scale, scale));
             actor.F60CA = MemoryManage.Create<T58AD>(new T58AD(actor.F19C3));
         }
         private void CreateFlag(T56EE actor, T729D data)
         {
-            actor.F19C3 = T144E.M3C36(data.F417697B.FlogColorIndex);
+            actor.F19C3 = T144E.M3C36(data.Resources.FlogColorIndex);
             actor.F19C3.transform.localPosition = MemoryManage.Create<Vector3>(new Vector3(-999999f, MonoEX.SingletonAuto<DP_Battlefield>.Single.Horizon, 0f));
-            actor.F60CA = MemoryManage.Create<T2072030>(new T2072030(actor.F19C3, data.F417697B));
+            actor.F60CA = MemoryManage.Create<T2072030>(new T2072030(actor.F19C3, data.Resources));
         }
         public static void M5966B07(T56EE actor, T725B data)
         {
-            actor.F19C3 = T144E.MBF9(data.F4193BE7.tp, data.F4193BE7.changOrRadius, data.F4193BE7.kuan, data.F4193BE7.offsetx, data.F4193BE7.offsetz, data.F4193BE7.StyleID);
+            actor.F19C3 = T144E.MBF9(data.Resources.tp, data.Resources.changOrRadius, data.Resources.kuan, data.Resources.offsetx, data.Resources.offsetz, data.Resources.StyleID);
             // The range marker sits one unit above the horizon. FE986 holds that full height and
             // is applied unchanged.
             actor.FE986 = MemoryManage.Create<Vector3>(new Vector3(0f, MonoEX.SingletonAuto<DP_Battlefield>.Single.Horizon + 1f, 0f));
             actor.F19C3.transform.localPosition = actor.FE986;
-            actor.F60CA = MemoryManage.Create<T9FB4>(new T9FB4(actor.F19C3, data.F4193BE7));
+            actor.F60CA = MemoryManage.Create<T9FB4>(new T9FB4(actor.F19C3, data.Resources));
         }
         private void CreateLine(T56EE actor, T72BA data)
         {
@@ -57,11 +57,11 @@ namespace MelneLor
         }
         private void CreateModel(T56EE actor, T72FD data)
         {
-            bool isHero = data.FE53.IsHero;
-            actor.F19C3 = T144E.MB0D1(data.FE53.cmType, data.FE53.colorMat, data.FE53.FlogColorIndex, data.FE53.MeshPackName, data.FE53.TexturePackName, isHero);
+            bool isHero = data.Resources.IsHero;
+            actor.F19C3 = T144E.MB0D1(data.Resources.cmType, data.Resources.colorMat, data.Resources.FlogColorIndex, data.Resources.MeshPackName, data.Resources.TexturePackName, isHero);
             actor.F19C3.transform.localPosition = MemoryManage.Create<Vector3>(new Vector3(-999999f, MonoEX.SingletonAuto<DP_Battlefield>.Single.Horizon, 0f));
-            actor.F60CA = MemoryManage.Create<TCD48>(new TCD48(actor.F19C3, data.FE53, actor.F306E.FC74C));
-            actor.F4757 = data.FE53.NeedPostMoveEvent;
+            actor.F60CA = MemoryManage.Create<TCD48>(new TCD48(actor.F19C3, data.Resources, actor.F306E.FC74C));
+            actor.F4757 = data.Resources.NeedPostMoveEvent;
             // Models are queued so that Update0 can initialise their renderers in batches.
             if (isHero)
             {
@@ -76,10 +76,10 @@ namespace MelneLor
         }
         private void CreateOverhead(T56EE actor, T71D9 data)
         {
-            OverheadPanelResources resources = data.FC70A;
+            OverheadPanelResources resources = data.Resources;
             actor.F19C3 = wnd_scene.Single.CreateOverhead(SData_Hero.Get(resources.DataID).OverheadStyle);
             actor.FE986 = MemoryManage.Create<Vector3>(new Vector3(resources.x, MonoEX.SingletonAuto<DP_Battlefield>.Single.Horizon, resources.z));
-            actor.F60CA = MemoryManage.Create<TB5E5>(new TB5E5(sceneryCamera, uiCamera, posTrackManage, data.FC70A, actor.F19C3));
+            actor.F60CA = MemoryManage.Create<TB5E5>(new TB5E5(sceneryCamera, uiCamera, posTrackManage, data.Resources, actor.F19C3));
             // FD2BC routes this actor's position through OnUISet3DPos instead of its transform.
             actor.FD2BC = true;
         }
@@ -98,7 +98,7 @@ namespace MelneLor
         }
         private void CreateEffect(T56EE actor, T7193 data)
         {
-            EffectResources resources = data.F9976;
+            EffectResources resources = data.Resources;
             YQ2AudioFx effect = M5394(resources.AudioFxID, resources.LiveTime, resources.dirx, resources.dirz);
             actor.F19C3 = effect.gameObject;
             actor.F19C3.transform.localPosition = MemoryManage.Create<Vector3>(new Vector3(resources.x, resources.y + MonoEX.SingletonAuto<DP_Battlefield>.Single.Horizon, resources.z));
@@ -108,13 +108,13 @@ namespace MelneLor
             float yaw = angle == 0f ? 0f : -(57.295776f * angle);
             actor.F19C3.transform.rotation = Quaternion.Euler(0f, yaw, 0f);
             actor.F60CA = MemoryManage.Create<T2A80>(new T2A80(effect, resources));
-            actor.F4757 = data.F9976.NeedPostMoveEvent;
+            actor.F4757 = data.Resources.NeedPostMoveEvent;
             // Effects and audio start inactive and are shown by an ActiveInstance key.
             actor.F19C3.SetActive(false);
         }
         private void CreateAudio(T56EE actor, T1EEC data)
         {
-            AudioResources resources = data.FF49E;
+            AudioResources resources = data.Audio;
             GameObject audioObject = MemoryManage.Create<GameObject>(new GameObject());
             audioObject.name = "Audio";
             YQ2LightAudio audio = audioObject.AddComponent<YQ2LightAudio>();
@@ -154,7 +154,7 @@ namespace MelneLor
                 float alpha = 0f;
                 float brightness = 0f;
                 float rotZ = 0f;
-                List<DP_Key> keys = actor.F306E.F5311;
+                List<DP_Key> keys = actor.F306E.ActiveKeys;
                 for (int keyIndex = 0; keyIndex < keys.Count; keyIndex++)
                 {
                     DP_Key key = keys[keyIndex];
@@ -661,7 +661,7 @@ namespace MelneLor
                                     MonoEX.SingletonAuto<DP_Battlefield>.Single.CameraFocusActorID(actor.F306E.P183C, actor.F306E.FC74C, true, cameraKey.force);
                                     break;
                                 }
-                                MonoEX.Singleton<T295A>.Single.M3C78();
+                                MonoEX.Singleton<FightCameraVisible>.Single.Clear();
                             }
                             break;
                         }
@@ -673,7 +673,7 @@ namespace MelneLor
                                 // Cutting applies only when the actor's F3BE7 is set. Only keys
                                 // that started before this key are cut at its start time, and the
                                 // CutKeys key itself is not.
-                                if (actor.F306E.F3BE7)
+                                if (actor.F306E.IsEnabled)
                                 {
                                     foreach (DP_Key otherKey in keys)
                                     {
@@ -776,7 +776,7 @@ namespace MelneLor
                         actor.F60CA.SetBrightness(brightness);
                     }
                     actor.F60CA.Update(deltaTime);
-                    actor.F306E.M4707(totalTime, forceUpdate);
+                    actor.F306E.CollectKeys(totalTime, forceUpdate);
                 }
             }
             if (pendingEnables.Count > 0)
@@ -1068,7 +1068,7 @@ namespace MelneLor
                     for (int renderCount = renders.Length, renderIndex = 0; renderIndex < renderCount; renderIndex++)
                     {
                         MFAModelRender render = renders[renderIndex];
-                        render.Init(false, true);
+                        render.Init();
                         render.SetShaderParam("_Brightness", 1.2f);
                     }
                 }
@@ -1103,7 +1103,7 @@ namespace MelneLor
                     for (int heroRenderCount = heroRenders.Length, heroRenderIndex = 0; heroRenderIndex < heroRenderCount; heroRenderIndex++)
                     {
                         MFAModelRender heroRender = heroRenders[heroRenderIndex];
-                        heroRender.Init(false, false);
+                        heroRender.Init();
                         heroRender.SetShaderParam("_LightDir", T648E.P60E7.FF683);
                         heroRender.SetShaderParam("_LightColor", T648E.P60E7.F6B1E.color);
                         heroRender.SetShaderParam("_Brightness", 1.2f);
@@ -1119,6 +1119,10 @@ namespace MelneLor
                 uiCamera = uiCameraObject.GetComponent<Camera>();
                 shakeManage = GameObject.Find("/ShakeManage").GetComponent<ShakeManage>();
             }
+            if (BattlefieldCenter3D == null)
+            {
+                BattlefieldCenter3D = GameObject.Find("BattlefieldCenter3D");
+            }
             if (PB117 == null)
             {
                 GameObject cameraRoot = GameObject.Find("PTZCamera");
@@ -1129,6 +1133,10 @@ namespace MelneLor
         {
             posTrackManage.UpdatePos();
         }
+        /// <summary>
+        /// The drawn battlefield's centre; overhead panels nearer to it draw on top.
+        /// </summary>
+        public GameObject BattlefieldCenter3D;
         public bool P2742309
         {
             get
