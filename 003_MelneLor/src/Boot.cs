@@ -7,8 +7,8 @@ using UnityEngine;
 /// <summary>
 /// The first component of the first scene: it adds the components and named objects that the code expects to
 /// find already there, then runs the start chain: modules, text, windows, the server list, the update, the
-/// script packets and Lua with its entry script. (The battle simulation, AI_Single.Init(1), new AI_Thread() and
-/// Battlefield.BindEvt(), joins the start after the windows once it compiles.)
+/// script packets and Lua with its entry script. The battle simulation (AI_Single.Init(1), new AI_Thread()) is made
+/// after the windows. (Battlefield.BindEvt() joins it there once it compiles.)
 /// </summary>
 public class Boot : MonoBehaviour
 {
@@ -67,6 +67,8 @@ public class Boot : MonoBehaviour
         new wnd_update();
         new wnd_MsgBox();
         new wnd_poptip();
+        AI_Single.Init(1);
+        new AI_Thread();
 
         // The avatars' templates (tuiguan_share) and materials (core), set up before any avatar is built.
         PacketLoader avatarPackets = PacketLoader.BuildLoader(new List<string> { "tuiguan_share", "core" });
