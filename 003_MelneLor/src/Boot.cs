@@ -37,6 +37,7 @@ public class Boot : MonoBehaviour
         gameObject.AddComponent<HttpService>();
         gameObject.AddComponent<GameNetService>();
         gameObject.AddComponent<LogCommitOnClick>();
+        gameObject.AddComponent<QY2LessonManager>();
         new GameObject("SDKInstance").AddComponent<SDKInstance>();
 
         GameObject uiRoot = new GameObject("UIRoot");

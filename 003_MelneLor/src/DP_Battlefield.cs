@@ -86,4 +86,22 @@ public class DP_Battlefield : MonoEX.SingletonAuto<DP_Battlefield>
     {
         MonoEX.Singleton<FightCameraVisible>.Single.Show(actorType, actorIID, isNeedEnabledTouch, interruptTrack);
     }
+
+    /// <summary>
+    /// The cid of the hero at formation slot fid with that data id in the fight window's left (attacker's) or right
+    /// column, or -1.
+    /// </summary>
+    public int FindCID(bool isLeft, byte fid, int dataID)
+    {
+        return isLeft ? wnd_fight.Single.LeftHeroPanel.FindCid(fid, dataID) : wnd_fight.Single.RightHeroPanel.FindCid(fid, dataID);
+    }
+
+    /// <summary>
+    /// Points the fight camera at the model of the hero with that cid in the left or right column.
+    /// </summary>
+    public void CameraFocusCID(bool isLeft, int cid)
+    {
+        FightHeroPanel.HeroSlot slot = isLeft ? wnd_fight.Single.LeftHeroPanel.GetSlot(cid) : wnd_fight.Single.RightHeroPanel.GetSlot(cid);
+        if (slot != null) CameraFocusActorID(T71F2.F9A18, slot.HeroActorID, true, false);
+    }
 }

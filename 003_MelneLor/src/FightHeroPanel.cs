@@ -39,6 +39,18 @@ public abstract class FightHeroPanel
         return slot;
     }
 
+    /// <summary>
+    /// The cid of the hero at formation slot fid with that data id, or -1.
+    /// </summary>
+    public int FindCid(byte fid, int dataID)
+    {
+        foreach (HeroSlot slot in m_Slots.Values)
+        {
+            if (slot.Fid == fid && slot.DataID == dataID) return slot.Cid;
+        }
+        return -1;
+    }
+
     protected HeroSlot Add(byte fid, int cid, int dataID, int heroActorID, byte xj, byte jj, int lvl, bool shoudongIsCD, bool shoudongFlag)
     {
         HeroSlot slot = new HeroSlot { Fid = fid, Cid = cid, DataID = dataID, HeroActorID = heroActorID, Xj = xj, Jj = jj, Lvl = lvl, ShoudongIsCD = shoudongIsCD, ShoudongFlag = shoudongFlag };

@@ -25,4 +25,6 @@ public class LeftHeroPanel : FightHeroPanel
     public void M332E(int cid, float len, bool broken) { Set(cid, s => { s.CastLen = len; s.CastBroken = broken; }); }
     public void M49F8(int cid, MelneLor.ISelectableHeroObj obj) { m_Selected[obj] = cid; }
     public void MD55D(MelneLor.ISelectableHeroObj obj) { m_Selected.Remove(obj); }
+    /// <summary>The column position (from 0, in the order the heroes came) of the hero at formation slot fid, or -1.</summary>
+    public int MEA7A(int fid) { int i = 0; foreach (HeroSlot s in m_Slots.Values) { if (s.Fid == fid) return i; i++; } return -1; }
 }

@@ -82,4 +82,18 @@ public class wnd_fight : wnd_base
     {
         IsFightEnd = true;
     }
+
+    /// <summary>
+    /// Which charge buttons the lesson leaves usable (all squares', the heroes', the soldiers'), and the
+    /// player's retreat.
+    /// </summary>
+    public bool AllChargeBtnEnable = true;
+    public bool HeroChargeBtnEnable = true;
+    public bool SBChargeBtnEnable = true;
+    public bool IsRetreat;
+
+    public void Retreat()
+    {
+        IsRetreat = true;
+    }
 }
