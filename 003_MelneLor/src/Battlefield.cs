@@ -1,3 +1,4 @@
+global using AI_Cmd_FightLive2 = MelneLor.ChargeEvent;
 using UnityEngine;
 using System;
 
@@ -24,8 +25,8 @@ public class Battlefield {
 
 
     static public void BindEvt() {
-        MelneLor.Battlefield.OnFightEnd += OnFightEnd;
-        MelneLor.Battlefield.OnNpcEventStart += OnNpcEventStart;
+        FightEventHub.OnFightEnd += OnFightEnd;
+        FightEventHub.OnNpcEventStart += OnNpcEventStart;
     }
 
     static public void OnNpcEventStart(int evtID) {
@@ -71,8 +72,8 @@ public class Battlefield {
 
 
     static public void DoNpcEvent(int eventID) {
-        AI_Cmd_NpcEvent cmd = new AI_Cmd_NpcEvent();
-        cmd.Event = eventID;
+        T21ABB1 cmd = new T21ABB1();
+        cmd.F655C = eventID;
 
         MelneLor.DP_BattlefieldDraw.Single.PushAICmd(cmd,false);
 
@@ -86,7 +87,7 @@ public class Battlefield {
             FightNpcEvent evt = events[i];
             // Only the first event with a matching id is started.
             if (evt.EventID == eventID) {
-                MelneLor.Battlefield.EventFightNpcEventStart(evt);
+                FightEventHub.RaiseFightNpcEventDone(evt);
                 break;
             }
         }
@@ -339,8 +340,8 @@ public class Battlefield {
             T16B2F armySquare = _ArmySquareList[i];
             // Only attacking squares start their strategic move timers, each offset by the
             // battlefield's time already elapsed.
-            if (armySquare.ArmyFlag != ArmyFlag.Attacker) continue;
-            armySquare.CurrForcesCamp.StartMoveForces(AI_Single.Battlefield.TotalLostTime);
+            if (armySquare.Flag != ArmyFlag.Attacker) continue;
+            armySquare.M4076(AI_Single.Battlefield.TotalLostTime);
         }
 
         var action = MemoryManage.Create<AI_Cmd_FightLive2>(new AI_Cmd_FightLive2());
@@ -407,8 +408,8 @@ public class Battlefield {
             var _ArmySquareList = AI_Single.Battlefield.m_ArmySquareList;
             for (int i = 0, max = _ArmySquareList.Count; i < max; i++) {
                 T16B2F armySquare = _ArmySquareList[i];
-                if (armySquare.ArmyFlag != ArmyFlag.Attacker) continue;
-                armySquare.CurrForcesCamp.StartMoveForces(AI_Single.Battlefield.TotalLostTime);
+                if (armySquare.Flag != ArmyFlag.Attacker) continue;
+                armySquare.M4076(AI_Single.Battlefield.TotalLostTime);
             }
             ps.SetMissionPogress(1);
         }
@@ -422,7 +423,7 @@ public class Battlefield {
             // Waits for four frames where the visible mode reports unpaused before the eagle-eye
             // snapshot is taken, so the snapshot is not taken mid-pause.
             do {
-                if (!DP_BattlefieldDraw.Single.VisibleMode.IsPause) { idlecs++; }
+                if (!DP_BattlefieldDraw.Single.VisibleMode.P2742309) { idlecs++; }
                 yield return null;
             } while (idlecs <= 3);
 
@@ -461,7 +462,7 @@ public class Battlefield {
         MonoEX.SingletonAuto<DP_Battlefield>.Single._Reset();
         DP_BattlefieldDraw.Single.ShownMode = DP_BattlefieldDraw.T872B.FBBF2;
         SenceDefineInfo senceDefData = MonoEX.Singleton<SData_SenceDefine>.Single.Get((short)param.sceneID);
-        FightGlobal.SCENE_CAMERA = MonoEX.Singleton<SData_MapData>.Single.Get(senceDefData.Camera);
+        FightGlobal.SCENE_CAMERA = MonoEX.Singleton<SData_MapData>.Single.Get((short)senceDefData.Camera);
 
         AI_Single.Battlefield.SetFightParameter(param);
         AI_Single.Battlefield.StartFight();
@@ -480,7 +481,7 @@ public class Battlefield {
 
         // Actors are detached before the reset below so the recorded characters survive it and can
         // be reattached to the timeline for the replay.
-        List<DPC_Character> actors = DP_BattlefieldDraw.Single.DetachActors();
+        List<T7190> actors = DP_BattlefieldDraw.Single.DetachActors();
 
         ProgressStatistical ps = MemoryManage.Create<ProgressStatistical>(new ProgressStatistical());
         ps.OnPogressChanged += delegate (float pogress)
@@ -521,7 +522,7 @@ public class Battlefield {
         yield return null;
 
         SenceDefineInfo senceDefData = MonoEX.Singleton<SData_SenceDefine>.Single.Get((short)m_HiddenModeFightParam.sceneID);
-        FightGlobal.SCENE_CAMERA = MonoEX.Singleton<SData_MapData>.Single.Get(senceDefData.Camera);
+        FightGlobal.SCENE_CAMERA = MonoEX.Singleton<SData_MapData>.Single.Get((short)senceDefData.Camera);
 
        
 
@@ -529,11 +530,11 @@ public class Battlefield {
         {
             var max = actors.Count;
             for (var i = 0; i < max; i++) {
-                DPC_Character armyPiece = actors[i];
+                T7190 armyPiece = actors[i];
                 // Clears per-actor state and animation left from the hidden run so the replay
                 // starts from a clean character.
-                armyPiece._state.Clear();
-                armyPiece.mmAni = null;
+                armyPiece.ActiveKeys.Clear();
+                armyPiece.LastExecutedNode = null;
             }
             AI_Single.Battlefield.SetFightParameter(m_HiddenModeFightParam);
             ps.SetMissionPogress(1);
@@ -614,20 +615,20 @@ public class Battlefield {
         ps.NewMission(0.9f);
         {
             int max = actors.Count;
-            TimeLine tl = AI_Single.Battlefield.DPTimeLine;
+            DPTimeLine tl = AI_Single.Battlefield.DPTimeLine;
             tl.Reset();
             for (int i = 0; i < max; i++) {
-                DPC_Character armyPiece = actors[i];
+                T7190 armyPiece = actors[i];
 
                 // Every key in each actor's chain is rewound before the actor is attached, so the
                 // timeline replays from the start instead of from where the hidden run stopped.
-                LinkList<DP_Key>.Node objNode = armyPiece.DPkeyChain.Front;
+                LinkList<DP_Key>.Node objNode = armyPiece.KeyList.Front;
                 while (objNode != null) {
                     objNode.v.Reset();
                     objNode = objNode.next;
                 }
 
-                tl.Attach(armyPiece);
+                tl.M46A7(armyPiece);
             }
         }
 
@@ -648,7 +649,7 @@ public class Battlefield {
             // Same wait as in a normal start: four frames with the visible mode reported unpaused,
             // with progress rising 0.05 per frame and never reported as 1 here.
             do {
-                if (!DP_BattlefieldDraw.Single.VisibleMode.IsPause) { idlecs++; }
+                if (!DP_BattlefieldDraw.Single.VisibleMode.P2742309) { idlecs++; }
                 loadjd += 0.05f;
                 if (loadjd < 1) {
                     ps.SetMissionPogress(loadjd);
@@ -751,7 +752,7 @@ public class Battlefield {
 
         ps.NewMission(0.23f);
         SenceDefineInfo senceDefData = MonoEX.Singleton<SData_SenceDefine>.Single.Get((short)param.sceneID);
-        FightGlobal.SCENE_CAMERA = MonoEX.Singleton<SData_MapData>.Single.Get(senceDefData.Camera);
+        FightGlobal.SCENE_CAMERA = MonoEX.Singleton<SData_MapData>.Single.Get((short)senceDefData.Camera);
 
         // Parameters must be set before the pack list is used below, because m_PackList comes from
         // them.
@@ -842,7 +843,7 @@ public class Battlefield {
             // end the wait early. Progress climbs 0.05 per frame and stops updating just below 1,
             // because the talk start sets the final 1.0 mission.
             do {
-                if (!DP_BattlefieldDraw.Single.VisibleMode.IsPause) { idlecs++; }
+                if (!DP_BattlefieldDraw.Single.VisibleMode.P2742309) { idlecs++; }
                 loadjd += 0.05f;
                 if (loadjd < 1) {
                     ps.SetMissionPogress(loadjd);
@@ -893,7 +894,7 @@ public class Battlefield {
         limiter.SoftArea.center = MemoryManage.Create<Vector3>(new Vector3(midx, 300, midz));
         // The soft area extends beyond the hard area by 8.66 terrain cell edges in x and 5 fixed
         // distances in z.
-        limiter.SoftArea.extents = MemoryManage.Create<Vector3>(new Vector3(rangex + 8.66f * MonoEX.Singleton<SData_MapConstantData>.Single.TerrainCellBianchang, 4000, rangez + 5 * FightGlobal.FixedDistance));
+        limiter.SoftArea.extents = MemoryManage.Create<Vector3>(new Vector3(rangex + 8.66f * MonoEX.Singleton<SData_MapConstantData>.Single.TerrainCellBianchang, 4000, rangez + 5 * BaseMap.RowSpacing));
     }
     
     static public int Charge() {
@@ -974,7 +975,7 @@ public class Battlefield {
             var action = MemoryManage.Create<AI_Cmd_FightLive2>(new AI_Cmd_FightLive2());
             MelneLor.DP_BattlefieldDraw.Single.PushAICmd(action,false);
             wnd_fight.Single.ShowCmdPanel();
-            MelneLor.Battlefield.EventFightStart();
+            FightEventHub.RaiseFirstTouchScene();
             FightLoading = false;
         } else {
             GameCoroutine.StartCoroutine(coOnTalkDone());
@@ -986,7 +987,7 @@ public class Battlefield {
 
         //战前下令攻击技能
         if (MonoEX.Singleton<SData_FightKeyValue>.Single.ZhanqianRoleAudioFxObj != null) {
-            YQ2AudioFx fx = DP_BattlefieldDraw.Single.VisibleMode.AddEffect(MonoEX.Singleton<SData_FightKeyValue>.Single.ZhanqianRoleAudioFxObj.ID, 0f, 1f, 0f);
+            YQ2AudioFx fx = DP_BattlefieldDraw.Single.VisibleMode.M5394(MonoEX.Singleton<SData_FightKeyValue>.Single.ZhanqianRoleAudioFxObj.ID, 0f, 1f, 0f);
             fx.ReStart();
             float t = MonoEX.Singleton<SData_FightKeyValue>.Single.ZhanqianRoleAudioFxObj.LiveTime;
             // Configured lifetimes above 100 seconds are treated as invalid and replaced by 3
@@ -1008,24 +1009,24 @@ public class Battlefield {
         //开场鼓声(非必须)
         if (MonoEX.Singleton<SData_FightKeyValue>.Single.ZhanqianAllAudioFxObj != null) {
             var ArmySquareList = AI_Single.Battlefield.m_ArmySquareList;
-            ArmyGrid heroSoundGrid = null;
+            T1047A14 heroSoundGrid = null;
             int len2 = ArmySquareList.Count;
             for (int i = 0; i < len2; i++) {
                 T16B2F armysq = ArmySquareList[i];
                 // The drum sound is placed at the attacking leader hero with the largest X
                 // position; squares without leader forces are skipped.
-                if (armysq.ArmyFlag != ArmyFlag.Attacker || armysq.LeaderForces == null) { continue; }
-                ArmyGrid tempArmy = armysq.LeaderForces.HeroGrid;
+                if (armysq.Flag != ArmyFlag.Attacker || armysq.F6CDD == null) { continue; }
+                T1047A14 tempArmy = armysq.F6CDD.MD858();
                 if (heroSoundGrid == null) {
                     heroSoundGrid = tempArmy;
-                } else if(tempArmy.PosX > heroSoundGrid.PosX) {
+                } else if(tempArmy.F528C > heroSoundGrid.F528C) {
                     heroSoundGrid = tempArmy;
                 }
             }
             GameObject zhanqianSoundObj = null;
             if (heroSoundGrid != null) {
-                YQ2AudioFx fx2 = DP_BattlefieldDraw.Single.VisibleMode.AddEffect(MonoEX.Singleton<SData_FightKeyValue>.Single.ZhanqianAllAudioFxObj.ID, 0f, 1f, 0f);
-                fx2.gameObject.transform.position = MemoryManage.Create<Vector3>(new Vector3(heroSoundGrid.PosX, 12f, heroSoundGrid.PosZ));
+                YQ2AudioFx fx2 = DP_BattlefieldDraw.Single.VisibleMode.M5394(MonoEX.Singleton<SData_FightKeyValue>.Single.ZhanqianAllAudioFxObj.ID, 0f, 1f, 0f);
+                fx2.gameObject.transform.position = MemoryManage.Create<Vector3>(new Vector3(heroSoundGrid.F528C, 12f, heroSoundGrid.F4449993));
                 fx2.ReStart();
                 zhanqianSoundObj = fx2.gameObject;
             }
@@ -1058,7 +1059,7 @@ public class Battlefield {
         if (wnd_fight.Single.isAutoFight) {
             wnd_fight.Single.SetAutoFight(true);
         }
-        MelneLor.Battlefield.EventFightStart();
+        FightEventHub.RaiseFirstTouchScene();
         FightLoading = false;
     }
     #endregion

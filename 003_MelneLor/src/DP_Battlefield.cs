@@ -42,12 +42,16 @@ public class DP_Battlefield : MonoEX.SingletonAuto<DP_Battlefield>
     }
 
     /// <summary>
-    /// Before a fight starts: as Reset, and the fight is held until the loading is done.
+    /// Before a fight starts: as Reset, and the simulation and the draw side start again empty.
     /// </summary>
     public void _Reset()
     {
         Reset();
-        Pause(true);
+        lock (AI_Thread.Single.MutexLock)
+        {
+            AI_Single.Battlefield.Reset();
+        }
+        DP_BattlefieldDraw.Single.Reset();
     }
 
     public void SwapScene(int sceneID, List<string> dyPacks, Action recall)

@@ -82,4 +82,97 @@ public class wnd_fight : wnd_base
     {
         IsFightEnd = true;
     }
+
+    public bool IsInitd
+    {
+        get { return m_instance != null; }
+    }
+
+    public bool isAutoFight;
+    public bool isBoost;
+
+    public GameObject SpeedCtrlBtn { get { return m_instance.FindWidget("SpeedCtrlBtn"); } }
+    public GameObject AutoFightBtn { get { return m_instance.FindWidget("AutoFightBtn"); } }
+    public GameObject PauseBtn { get { return m_instance.FindWidget("PauseBtn"); } }
+    public GameObject SettingsBtn { get { return m_instance.FindWidget("SettingsBtn"); } }
+    public GameObject AllChargeBtn { get { return m_instance.FindWidget("AllChargeBtn"); } }
+    public GameObject AllStopBtn { get { return m_instance.FindWidget("AllStopBtn"); } }
+    public GameObject HeroChargeBtn { get { return m_instance.FindWidget("HeroChargeBtn"); } }
+    public GameObject HeroStopBtn { get { return m_instance.FindWidget("HeroStopBtn"); } }
+    public GameObject SBChargeBtn { get { return m_instance.FindWidget("SBChargeBtn"); } }
+    public GameObject SBStopBtn { get { return m_instance.FindWidget("SBStopBtn"); } }
+
+    public void HideSelf(float duration)
+    {
+        Hide(duration);
+    }
+
+    /// <summary>
+    /// A new stage: the hero columns and what the last stage showed start again.
+    /// </summary>
+    public void StageReset()
+    {
+        LeftHeroPanel.Clear();
+        RightHeroPanel.Clear();
+        IsFightAIEnd = false;
+        IsFightEnd = false;
+        KilledHeroes.Clear();
+    }
+
+    public void ShowCmdPanel()
+    {
+        m_instance.FindWidget("CmdPanel").SetActive(true);
+    }
+
+    public void PlayShowAnimation()
+    {
+        m_instance.GetGameObject().PlayUITweens(0);
+    }
+
+    /// <summary>
+    /// The eagle-eye map turns with the camera's Y rotation.
+    /// </summary>
+    public void OnCameraRotation(object param)
+    {
+        if (m_instance == null) return;
+        UICircularEagleEyeMap map = EagleEyeMap;
+        map.transform.localEulerAngles = new Vector3(0, 0, YQ2CameraCtrl.Single.transform.eulerAngles.y);
+    }
+
+    public void SetFightPause(bool isPause)
+    {
+        MonoEX.SingletonAuto<DP_Battlefield>.Single.Pause(isPause);
+    }
+
+    /// <summary>
+    /// The boost doubles the fight's speed.
+    /// </summary>
+    public void SetFightSpeed(bool isQuick)
+    {
+        isBoost = isQuick;
+        MonoEX.SingletonAuto<DP_Battlefield>.Single.SetSpeed(isQuick ? 2f : 1f);
+    }
+
+    public void SetAutoFight(bool isauto)
+    {
+        isAutoFight = isauto;
+    }
+
+    public void AllCharge() { Command(MelneLor.CommandEvent.CommandType.ReleaseAll); }
+    public void AllStop() { Command(MelneLor.CommandEvent.CommandType.RestrictAll); }
+    public void HeroCharge() { Command(MelneLor.CommandEvent.CommandType.ReleaseHero); }
+    public void HeroStop() { Command(MelneLor.CommandEvent.CommandType.RestrictHero); }
+    public void SBCharge() { Command(MelneLor.CommandEvent.CommandType.ReleaseSoldier); }
+    public void SBStop() { Command(MelneLor.CommandEvent.CommandType.RestrictSoldier); }
+    public void Retreat() { Command(MelneLor.CommandEvent.CommandType.Retreat); }
+
+    /// <summary>
+    /// The command buttons' orders go to the simulation with the next drawn frame.
+    /// </summary>
+    void Command(MelneLor.CommandEvent.CommandType type)
+    {
+        MelneLor.CommandEvent cmd = new MelneLor.CommandEvent();
+        cmd.Command = type;
+        MelneLor.DP_BattlefieldDraw.Single.PushAICmd(cmd, false);
+    }
 }

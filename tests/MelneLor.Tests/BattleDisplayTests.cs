@@ -4,47 +4,44 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The battle display driving the simulation: a fast-calculation fight started as the fight's entry
-/// starts it (Battlefield's hidden mode: the draw component in its hidden mode, the parameters, the
-/// start, a first draw step, the charge command), then only the engine's frames: the draw component
-/// advances time, runs the AI under its lock, births the recorded actors and plays their keys.
+/// The fight's entry with the battle display: Battlefield.StartFight with a fast-calculation
+/// FightParameter, then only the engine's frames: the draw component advances time, runs the AI
+/// under its lock, births the recorded actors and plays their keys until the fight's end key
+/// brings the simulation's result to EvtFightEnd.
 /// </summary>
 [Collection("Engine")]
 public class BattleDisplayTests
 {
     [Fact]
-    public void HiddenFight_DrivenByFrames_PlaysItsKeysToTheFightEndWithTheSimulationsResult()
+    public void FastFightStart_DrivenByFrames_ReachesEvtFightEndWithTheSimulationsResult()
     {
         TableTests.LoadTables();
         AI_Single.Init(1);
         if (AI_Thread.Single == null) new AI_Thread();
         GameObject host = new GameObject("BattlefieldDraw");
         DP_BattlefieldDraw draw = host.AddComponent<DP_BattlefieldDraw>();
-        draw.Reset();
-        draw.ShownMode = DP_BattlefieldDraw.T872B.FBBF2;
-        FightGlobal.SCENE_CAMERA = MonoEX.Singleton<SData_MapData>.Single.Get((short)1);
-        FightParameter param = new FightParameter { LeftZhenfaID = 1, RightZhenfaID = 1, StageNumber = 1, IsFastCalculation = true };
+        host.AddComponent<YQ2CameraCtrl>();
+        FightParameter param = new FightParameter { sceneID = 1, LeftZhenfaID = 1, RightZhenfaID = 1, StageNumber = 1, IsFastCalculation = true };
         short[] levels = { 1, 1, 1, 1, 1, 1, 1, 1, 1, 1 };
         param.Squares.Add(new ArmySquareInfo { staticHeroID = 1, soldiersCount = 3, flag = ArmyFlag.Attacker, fid = 1, sklv = levels });
         param.Squares.Add(new ArmySquareInfo { staticHeroID = 2, soldiersCount = 1, flag = ArmyFlag.Defender, fid = 1, sklv = levels });
 
         FightResult shown = null;
-        FightEventHub.FightEndHandler onEnd = result => shown = result;
-        FightEventHub.OnFightEnd += onEnd;
+        SharpEventCallback onEnd = new SharpEventCallback(result => shown = (FightResult)result);
+        Battlefield.BindEvt();
+        Battlefield.EvtFightEnd().AddCallback(onEnd);
         try
         {
-            AI_Single.Battlefield.Reset();
-            AI_Single.Battlefield.SetFightParameter(param);
-            AI_Single.Battlefield.StartFight();
-            draw.UpdateFrame(2f, 0.2f);
-            draw.PushAICmd(new ChargeEvent(), false);
+            Battlefield.StartFight(param, null, null);
             for (int i = 0; i < 2000 && shown == null; i++) EngineLoop.RunFrame(0.1f);
             // One more frame plays what the other actors collected in the end's frame.
             EngineLoop.RunFrame(0.1f);
         }
         finally
         {
-            FightEventHub.OnFightEnd -= onEnd;
+            Battlefield.EvtFightEnd().RemoveCallback(onEnd);
+            FightEventHub.OnFightEnd -= Battlefield.OnFightEnd;
+            FightEventHub.OnNpcEventStart -= Battlefield.OnNpcEventStart;
             Object.DestroyImmediate(host);
         }
 
