@@ -59,9 +59,13 @@ public class AI_Hero : TA41
     T25D8 m_Fagong = PrivaLix.Create<T25D8>(new T25D8(Attr_Type.FaFang));
     T25D8 m_Fafang = PrivaLix.Create<T25D8>(new T25D8(Attr_Type.FaFang));
     /// <summary>
-    /// The hero's command (its table row): it raises its square's soldiers (T16B2F.MB523).
+    /// The hero's command (its table row): it raises its square's soldiers (T16B2F.MB523). Its body, force
+    /// and intellect come from the row too.
     /// </summary>
     TF0E m_Tongshuai = PrivaLix.Create<TF0E>(new TF0E());
+    TF0E m_Tipo = PrivaLix.Create<TF0E>(new TF0E());
+    TF0E m_Wuli = PrivaLix.Create<TF0E>(new TF0E());
+    TF0E m_Zhili = PrivaLix.Create<TF0E>(new TF0E());
     TF0E m_HPHuifu = PrivaLix.Create<TF0E>(new TF0E());
     TF0E m_PWHuifu = PrivaLix.Create<TF0E>(new TF0E());
 
@@ -94,6 +98,9 @@ public class AI_Hero : TA41
         IndentValue = indent;
         Data = SData_Hero.Get(staticHeroID) as HeroDataInfo;
         m_Tongshuai.SetBaseV(Data.TongShuai);
+        m_Tipo.SetBaseV(Data.Tipo);
+        m_Wuli.SetBaseV(Data.Wuli);
+        m_Zhili.SetBaseV(Data.Zhili);
         List<Skill> normal = new List<Skill>(), bisha = new List<Skill>(), texing = new List<Skill>();
         List<string> atks = new List<string>();
         int[] ids = Data.Skills ?? new int[0];
@@ -243,10 +250,10 @@ public class AI_Hero : TA41
     public override T25D8 P114362B { get { return m_Fafang; } }
     public override T25D8 P121360D { get { return m_Nu; } }
     public override T25D8 P122360D { get { return m_Wufang; } }
-    public override I_AAttr P115362B { get { return F7206.P115362B; } }
+    public override I_AAttr P115362B { get { return m_Tipo; } }
     public override I_AAttr P118362A { get { return m_Tongshuai; } }
-    public override I_AAttr P362A { get { return F7206.P362A; } }
-    public override I_AAttr P117362A { get { return F7206.P117362A; } }
+    public override I_AAttr P362A { get { return m_Wuli; } }
+    public override I_AAttr P117362A { get { return m_Zhili; } }
     public override I_AAttr P119362A { get { return F7206.P119362A; } }
     public override I_AAttr P360D { get { return F7206.P360D; } }
     public override TF0E P123360D { get { return m_HPHuifu; } }

@@ -33,15 +33,13 @@ public class BattleSkillTests
         AI_Battlefield bf = Battlefield();
         AI_Hero attacker = bf.m_LeftPreList[0].Hero;
         AI_Hero target = bf.m_RightPreList[0].Hero;
-        // The attacker's square scales its attack by 1%.
-        attacker.F7206.F95B4.SetBaseV(1);
         Skill skill = Singleton<SData_Skill>.Single.Get(101);
 
         SkillLogic.ApplyEffect(attacker, target, skill, skill.TakeEffects[0], 2, DieEffect.Putong, 0, false);
 
-        // Level 2: (skill hit 1.1 + hit percent 500 * (attack 20 * 1%)) * (1 - defence rate
-        // 1 * 20 / (20 + 10)) = 33.7, rounded up.
-        Assert.Equal(5000 - 34, target.P128360E);
+        // Level 2: (skill hit 1.1 + hit percent 500 * (attack 20 * the row's force 60%)) * (1 - defence rate
+        // 1 * 20 / (20 + 10)) = 2000.4, rounded up.
+        Assert.Equal(5000 - 2001, target.P128360E);
     }
 
     [Fact]
