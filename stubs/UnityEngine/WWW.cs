@@ -101,7 +101,8 @@ namespace UnityEngine
         public bool isDone { get { return Poll(); } }
         public float progress { get { return Poll() ? 1f : 0f; } }
         public string error { get { return Poll() ? m_Error : null; } }
-        public byte[] bytes { get { return Poll() && m_Bytes != null ? m_Bytes : new byte[0]; } }
+        // Each read gives a copy of the data, as the engine's does: callers may change the array they get.
+        public byte[] bytes { get { return Poll() && m_Bytes != null ? (byte[])m_Bytes.Clone() : new byte[0]; } }
         public int size { get { return bytes.Length; } }
         public string text { get { return Poll() ? new TextAsset("", m_Bytes).text : ""; } }
 
