@@ -8,7 +8,7 @@ using UnityEngine;
 /// The first component of the first scene: it adds the components and named objects that the code expects to
 /// find already there, then runs the start chain: modules, text, windows, the server list, the update, the
 /// script packets and Lua with its entry script. The battle simulation (AI_Single.Init(1), new AI_Thread()) is made
-/// after the windows. (Battlefield.BindEvt() joins it there once it compiles.)
+/// after the windows, then the fight's windows and its display (DP_BattlefieldDraw, Battlefield.BindEvt()).
 /// </summary>
 public class Boot : MonoBehaviour
 {
@@ -69,6 +69,11 @@ public class Boot : MonoBehaviour
         new wnd_poptip();
         AI_Single.Init(1);
         new AI_Thread();
+        new wnd_fight();
+        new wnd_scene();
+        new wnd_hbburst();
+        gameObject.AddComponent<MelneLor.DP_BattlefieldDraw>();
+        Battlefield.BindEvt();
 
         // The avatars' templates (tuiguan_share) and materials (core), set up before any avatar is built.
         PacketLoader avatarPackets = PacketLoader.BuildLoader(new List<string> { "tuiguan_share", "core" });
