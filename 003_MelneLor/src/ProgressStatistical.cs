@@ -12,8 +12,6 @@ public class ProgressStatistical
     float m_MissionEnd;
     float m_Pogress;
 
-    public float Pogress { get { return m_Pogress; } }
-
     public void NewMission(float upTo)
     {
         m_MissionStart = m_MissionEnd;

@@ -8,8 +8,6 @@ public class Talk
 {
     Action m_OnEnd;
 
-    public bool IsTalking { get { return m_OnEnd != null; } }
-
     public void StartTalk(Action onStart, Action onEnd, bool newTalk = true)
     {
         m_OnEnd = onEnd;
