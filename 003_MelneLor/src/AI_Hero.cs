@@ -59,9 +59,13 @@ public class AI_Hero : TA41
     T25D8 m_Fagong = PrivaLix.Create<T25D8>(new T25D8(Attr_Type.FaFang));
     T25D8 m_Fafang = PrivaLix.Create<T25D8>(new T25D8(Attr_Type.FaFang));
     /// <summary>
-    /// The hero's command (its table row): it raises its square's soldiers (T16B2F.MB523).
+    /// The hero's command (its table row): it raises its square's soldiers (T16B2F.MB523). Its body, force
+    /// and intellect come from the row too.
     /// </summary>
     TF0E m_Tongshuai = PrivaLix.Create<TF0E>(new TF0E());
+    TF0E m_Tipo = PrivaLix.Create<TF0E>(new TF0E());
+    TF0E m_Wuli = PrivaLix.Create<TF0E>(new TF0E());
+    TF0E m_Zhili = PrivaLix.Create<TF0E>(new TF0E());
     TF0E m_HPHuifu = PrivaLix.Create<TF0E>(new TF0E());
     TF0E m_PWHuifu = PrivaLix.Create<TF0E>(new TF0E());
 
@@ -94,6 +98,9 @@ public class AI_Hero : TA41
         IndentValue = indent;
         Data = SData_Hero.Get(staticHeroID) as HeroDataInfo;
         m_Tongshuai.SetBaseV(Data.TongShuai);
+        m_Tipo.SetBaseV(Data.Tipo);
+        m_Wuli.SetBaseV(Data.Wuli);
+        m_Zhili.SetBaseV(Data.Zhili);
         List<Skill> normal = new List<Skill>(), bisha = new List<Skill>(), texing = new List<Skill>();
         List<string> atks = new List<string>();
         int[] ids = Data.Skills ?? new int[0];
@@ -122,6 +129,62 @@ public class AI_Hero : TA41
         m_BishaSkills = bisha.ToArray();
         TexingSkill = texing.ToArray();
         m_SkillAtks = atks.ToArray();
+    }
+
+    /// <summary>
+    /// Sums what the equipment adds to a hero and its soldiers (the A* attributes) into the given
+    /// attributes. Nothing on the equipment adds speed, and the two unused slots and the current-HP
+    /// recovery stay as given.
+    /// </summary>
+    public static void CalculateEquipAttr(Equip[] equips, AAttrLight hp, AAttrLight hpHuifu, AAttrLight wugong, AAttrLight wufang, AAttrLight nu, AAttrLight speed,
+        AAttrLight fagong, AAttrLight fafang, AAttrLight pw, AAttrLight pwHuifu, AAttrLight unused1, AAttrLight unused2, AAttrLight aHP, AAttrLight aWugong,
+        AAttrLight aWufang, AAttrLight aFagong, AAttrLight aFafang, AAttrLight tipo, AAttrLight wuli, AAttrLight zhili, AAttrLight tongshuai, AAttrLight currHPHuifu)
+    {
+        if (equips == null)
+            return;
+        foreach (Equip e in equips)
+        {
+            if (e == null)
+                continue;
+            hp.Merge(e.HeroHP, true);
+            hpHuifu.Merge(e.HeroHPHuifu, true);
+            wugong.Merge(e.HeroWugong, true);
+            wufang.Merge(e.HeroWufang, true);
+            nu.Merge(e.HeroNu, true);
+            fagong.Merge(e.HeroFagong, true);
+            fafang.Merge(e.HeroFafang, true);
+            pw.Merge(e.HeroJiaNengliang, true);
+            pwHuifu.Merge(e.HeroNenglianghuifu, true);
+            aHP.Merge(e.ArmyHP, true);
+            aWugong.Merge(e.ArmyWugong, true);
+            aWufang.Merge(e.ArmyWufang, true);
+            aFagong.Merge(e.ArmyFagong, true);
+            aFafang.Merge(e.ArmyFafang, true);
+            tipo.Merge(e.HeroTipo, true);
+            wuli.Merge(e.HeroWuli, true);
+            zhili.Merge(e.HeroZhili, true);
+            tongshuai.Merge(e.HeroTongshuai, true);
+        }
+    }
+
+    /// <summary>
+    /// Sums what the hero's lasting passive skills, at their levels (by the place of the skill in the
+    /// hero's row), add to the hero or to its soldiers into the given attributes
+    /// (SkillLogic.ApplyPassiveSkillAttrs).
+    /// </summary>
+    public static void CalculateBeidongSkillAttr(HeroDataInfo heroInfo, HeroOrArmyEnum heroOrArmy, short[] skillLevels, AAttrLight hp, AAttrLight hpHuifu,
+        AAttrLight wugong, AAttrLight wufang, AAttrLight nu, AAttrLight speed, AAttrLight fagong, AAttrLight fafang, AAttrLight pw, AAttrLight pwHuifu,
+        AAttrLight tipo, AAttrLight wuli, AAttrLight zhili, AAttrLight tongshuai, AAttrLight currHPHuifu)
+    {
+        // The defence and crit rates are not asked for here.
+        AAttrLight defenseRate = new AAttrLight(), critRate = new AAttrLight();
+        int[] ids = heroInfo.Skills ?? new int[0];
+        for (int i = 0; i < ids.Length; i++)
+        {
+            Skill skill = MonoEX.Singleton<SData_Skill>.Single.Get(ids[i]);
+            SkillLogic.ApplyPassiveSkillAttrs(skill, skillLevels[i], heroOrArmy, hp, hpHuifu, wugong, wufang, defenseRate, nu, critRate, speed, fagong, fafang,
+                pw, pwHuifu, tipo, wuli, zhili, tongshuai, currHPHuifu);
+        }
     }
 
     public static AI_Hero As(TA41 unit)
@@ -187,10 +250,10 @@ public class AI_Hero : TA41
     public override T25D8 P114362B { get { return m_Fafang; } }
     public override T25D8 P121360D { get { return m_Nu; } }
     public override T25D8 P122360D { get { return m_Wufang; } }
-    public override I_AAttr P115362B { get { return F7206.P115362B; } }
+    public override I_AAttr P115362B { get { return m_Tipo; } }
     public override I_AAttr P118362A { get { return m_Tongshuai; } }
-    public override I_AAttr P362A { get { return F7206.P362A; } }
-    public override I_AAttr P117362A { get { return F7206.P117362A; } }
+    public override I_AAttr P362A { get { return m_Wuli; } }
+    public override I_AAttr P117362A { get { return m_Zhili; } }
     public override I_AAttr P119362A { get { return F7206.P119362A; } }
     public override I_AAttr P360D { get { return F7206.P360D; } }
     public override TF0E P123360D { get { return m_HPHuifu; } }
