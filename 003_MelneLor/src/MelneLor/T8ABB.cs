@@ -5,6 +5,8 @@ namespace MelneLor
     /// </summary>
     public class T8ABB : AIExtension
     {
+        public static float Atan2(float y, float x) { return (float)System.Math.Atan2(y, x); }
+
         public static float M168E4F8(float from, float to, float t) { return Lerp(from, to, t); }
 
         public static float M171E4D2(ref float x, ref float y) { return Normalize(ref x, ref y); }
