@@ -38,6 +38,8 @@ public class Boot : MonoBehaviour
         gameObject.AddComponent<GameNetService>();
         gameObject.AddComponent<LogCommitOnClick>();
         gameObject.AddComponent<QY2LessonManager>();
+        gameObject.AddComponent<FightUdpNet>();
+        gameObject.AddComponent<ModelLoader>();
         new GameObject("SDKInstance").AddComponent<SDKInstance>();
 
         GameObject uiRoot = new GameObject("UIRoot");
@@ -48,6 +50,9 @@ public class Boot : MonoBehaviour
         scenery.transform.SetParent(ptz.transform);
         scenery.AddComponent<Camera>();
         new GameObject("SceneRoot");
+        GameObject cityMap = new GameObject("CityMapManager");
+        cityMap.AddComponent<CityMapManager>();
+        cityMap.AddComponent<CameraFollow>();
 
         FileSystem.InitSystemPath();
         GameUpdate.CheckLocalResource();

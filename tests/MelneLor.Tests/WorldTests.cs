@@ -1,0 +1,160 @@
+using System;
+using System.Net;
+using System.Net.Sockets;
+using Servers;
+using UnityEngine;
+using UnityEngine.AI;
+using Xunit;
+
+/// <summary>
+/// The guild war through the game's own code: the scene's forts from the stronghold table
+/// (JuntuanBattleStronghold in the stand-in bsv packet, loaded by LogicInit), and the UDP link to
+/// the fight server stand-in that FightUdpNet opens when Lua raises GET_JoinGuildWar.
+/// </summary>
+[Collection("Engine")]
+public class WorldTests
+{
+    static void Frames(int n)
+    {
+        for (int i = 0; i < n; i++) EngineLoop.RunFrame(0.02f);
+    }
+
+    static void FramesUntil(Func<bool> done)
+    {
+        for (int i = 0; i < 500 && !done(); i++)
+        {
+            EngineLoop.RunFrame(0.02f);
+            System.Threading.Thread.Sleep(2);
+        }
+        Assert.True(done());
+    }
+
+    static void LoadTables()
+    {
+        if (LogicInit.LogicInitProgress >= 1f) return;
+        if (GameLoop.Single == null) new GameObject("GameLoop").AddComponent<GameLoop>();
+        FileSystem.InitSystemPath();
+        foreach (string pack in new[] { "bsv", "csv" }) FileSystem.DeleteFile("pack_res/" + pack);
+        new TabReaderManage(new U3dTabFactory());
+        GameCoroutine.StartCoroutine(LogicInit.InitLogic());
+        FramesUntil(() => LogicInit.LogicInitProgress >= 1f);
+    }
+
+    [Fact]
+    public void GuildWarSceneMgr_SetsAFortsCaptureState_AndShowsTheCapturingSidesColour()
+    {
+        LoadTables();
+        GameObject scene = new GameObject("guildwar");
+        GuildWarSceneMgr mgr = scene.AddComponent<GuildWarSceneMgr>();
+        foreach (string name in new[] { "lair_blue", "lair_red", "fort_1", "center", "flag" })
+        {
+            GameObject place = new GameObject(name);
+            place.transform.SetParent(scene.transform);
+            place.AddComponent<GuildFort>();
+        }
+        GameObject fortObj = scene.transform.Find("fort_1").gameObject;
+        foreach (string fx in new[] { "red", "blue", "gray", "refresh" })
+        {
+            GameObject child = new GameObject(fx);
+            child.transform.SetParent(fortObj.transform);
+            child.SetActive(false);
+        }
+        Frames(1);
+        try
+        {
+            Assert.Same(mgr, GuildWarSceneMgr.Single);
+            mgr.Init();
+            GuildFort fort = mgr.GetObjFortCpt(3);
+            Assert.Same(fortObj.GetComponent<GuildFort>(), fort);
+            Assert.Equal(GWFortType.Fort, fort.FortType);
+            Assert.Equal(EOccupyState.Other, mgr.GetOcCampID(3));
+
+            mgr.SetOcCampID(3, (int)EOccupyState.Red);
+            Assert.Equal(EOccupyState.Red, mgr.GetOcCampID(3));
+            Assert.Equal((int)EOccupyState.Red, fort.CampID);
+            Assert.True(fort.RedFxObj.activeSelf);
+            Assert.False(fort.BlueFxObj.activeSelf);
+            Assert.False(fort.GrayFxObj.activeSelf);
+            Assert.True(fort.RefreshFxObj.activeSelf);
+
+            // Retaken by the other side: only its colour shows.
+            mgr.SetOcCampID(3, (int)EOccupyState.Blue);
+            Assert.Equal(EOccupyState.Blue, mgr.GetOcCampID(3));
+            Assert.False(fort.RedFxObj.activeSelf);
+            Assert.True(fort.BlueFxObj.activeSelf);
+            // The other places keep the sides the table gives them.
+            Assert.Equal(EOccupyState.Blue, mgr.GetOcCampID(1));
+            Assert.Equal(EOccupyState.Red, mgr.GetOcCampID(2));
+        }
+        finally
+        {
+            UnityEngine.Object.Destroy(scene);
+            Frames(1);
+        }
+    }
+
+    static int FreeUdpPort()
+    {
+        using (var probe = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+            return ((IPEndPoint)probe.Client.LocalEndPoint).Port;
+    }
+
+    [Fact]
+    public void FightUdpNet_JoinsTheFightServer_AndTheLocalPlayersMoveComesBack()
+    {
+        int[] p = ServersTests.FreePorts();
+        var settings = new ServerSettings
+        {
+            AccountPort = p[0], ServerListPort = p[1], StatsPort = p[2], CrashPort = p[3], GatewayPort = p[4], GamePort = p[5],
+            FightPort = FreeUdpPort(), LogFolder = "",
+        };
+        LoopbackServers servers = LoopbackServers.Start(settings);
+        if (GameLoop.Single == null) new GameObject("GameLoop").AddComponent<GameLoop>();
+        GameObject net = new GameObject("FightUdpNet");
+        net.AddComponent<FightUdpNet>();
+        GameObject scene = new GameObject("players");
+        PlayersManager players = scene.AddComponent<PlayersManager>();
+        players.MyUID = 7;
+        // The local player as CreatePlayer leaves it: its NavManager, an agent walking at 3.
+        GameObject me = new GameObject("me");
+        me.transform.SetParent(scene.transform);
+        NavMeshAgent agent = me.AddComponent<NavMeshAgent>();
+        agent.speed = 3f;
+        NavManager nav = me.AddComponent<NavManager>();
+        nav.uid = 7;
+        nav.Init(true);
+        players.playersList.Add(new ClsPlayer { UID = 7, gObj = me });
+        players.navMgrDict.Add(7, nav);
+
+        object joined = null;
+        var onLink = new SharpEventMutiCallback(args => joined = args[0]);
+        GameEvent.RegGameEvent(GameEventType.GET_UdpLinkSuccess, onLink);
+        try
+        {
+            Frames(1);
+            // As Lua raises it: host, port, room, unit index and link code, the numbers as Lua numbers.
+            GameEvent.TriggerEvent(GameEventType.GET_JoinGuildWar, settings.Host, (double)settings.FightPort, 1.0, 3.0, 99.0);
+            // 2: the server has answered the join.
+            FramesUntil(() => Equals(joined, 2));
+
+            // The player turns and moves: the next heartbeat sends the new pose, and the server's
+            // echo sets the agent's speed and acceleration from the speed it carries (not from the
+            // yaw of 90).
+            agent.acceleration = 0f;
+            me.transform.position = new Vector3(10f, 0f, 20f);
+            me.transform.eulerAngles = new Vector3(0f, 90f, 0f);
+            FramesUntil(() => agent.acceleration != 0f);
+            Assert.Equal(3f, agent.acceleration);
+            Assert.Equal(3f, agent.speed);
+        }
+        finally
+        {
+            GameEvent.UnRegGameEvent(GameEventType.GET_UdpLinkSuccess, onLink);
+            GameEvent.TriggerEvent(GameEventType.GET_ExitGuildWar);
+            UnityEngine.Object.Destroy(scene);
+            UnityEngine.Object.Destroy(net);
+            Frames(1);
+            servers.Stop();
+        }
+    }
+}
