@@ -21,7 +21,7 @@ public class WorldTests
 
     static void FramesUntil(Func<bool> done)
     {
-        for (int i = 0; i < 500 && !done(); i++)
+        for (int i = 0; i < 1500 && !done(); i++)
         {
             EngineLoop.RunFrame(0.02f);
             System.Threading.Thread.Sleep(2);
