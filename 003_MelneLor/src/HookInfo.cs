@@ -1,5 +1,3 @@
-using System.Text;
-
 /// <summary>
 /// One row of the Hook table, keyed by the monster's first spell id. Nothing reads more of it than
 /// its ID.
@@ -11,10 +9,5 @@ public class HookInfo
     public HookInfo(ITabReader reader, int row)
     {
         ID = reader.GetI32(reader.ColumnName2Index("ID"), row);
-    }
-
-    public StringBuilder conStr()
-    {
-        return new StringBuilder().Append(ID);
     }
 }

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Text;
 
 /// <summary>
 /// The Hook table, keyed by ID (null for an unknown id).
@@ -50,16 +49,5 @@ public class SData_Hook : MonoEX.Singleton<SData_Hook>
             return null;
         }
         return Data[id];
-    }
-
-    public StringBuilder getMd5Str()
-    {
-        StringBuilder sb = new StringBuilder();
-        foreach (var v in Data)
-        {
-            sb.Append(v.Key);
-            sb.Append(v.Value.conStr());
-        }
-        return sb;
     }
 }

@@ -1,5 +1,3 @@
-using System.Text;
-
 /// <summary>
 /// One row of the Shape table: a monster's scope (bullet, attack, cancel) as a shape and its two
 /// sizes, the same columns as a skill range's shape.
@@ -17,10 +15,5 @@ public class ShapeInfo
         Xingzhuang = (XingzhuangEnum)reader.GetI16(reader.ColumnName2Index("Xingzhuang"), row);
         XingzhuangCanshu1 = reader.GetI16(reader.ColumnName2Index("XingzhuangCanshu1"), row);
         XingzhuangCanshu2 = reader.GetI16(reader.ColumnName2Index("XingzhuangCanshu2"), row);
-    }
-
-    public StringBuilder conStr()
-    {
-        return new StringBuilder().Append(ID).Append(Xingzhuang).Append(XingzhuangCanshu1).Append(XingzhuangCanshu2);
     }
 }
