@@ -57,7 +57,6 @@ public static class DataMath
     /// </summary>
     public static float GetHeadAngle(float x, float z)
     {
-        float angle = (float)Math.Atan2(z, x);
-        return angle < 0 ? angle + (float)(2 * Math.PI) : angle;
+        return AIExtension.GetAngle(x, z);
     }
 }

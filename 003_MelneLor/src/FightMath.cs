@@ -1,5 +1,3 @@
-using System;
-
 /// <summary>
 /// Plane vector and angle helpers of the skill choosers (UISkillDirectionChoice, UISkillRangeChoice).
 /// </summary>
@@ -10,12 +8,7 @@ public static class FightMath
     /// </summary>
     public static void Normalize(ref float x, ref float y)
     {
-        float len = (float)Math.Sqrt(x * x + y * y);
-        if (len > 0f)
-        {
-            x /= len;
-            y /= len;
-        }
+        MelneLor.AIExtension.Normalize(ref x, ref y);
     }
 
     /// <summary>
@@ -23,7 +16,7 @@ public static class FightMath
     /// </summary>
     public static float VectorAngle(float x1, float y1, float x2, float y2)
     {
-        return (float)Math.Atan2(x1 * y2 - y1 * x2, x1 * x2 + y1 * y2);
+        return (float)System.Math.Atan2(x1 * y2 - y1 * x2, x1 * x2 + y1 * y2);
     }
 
     /// <summary>
@@ -31,9 +24,6 @@ public static class FightMath
     /// </summary>
     public static float NormalizeAngle360(float angle)
     {
-        angle %= 360f;
-        if (angle < 0f)
-            angle += 360f;
-        return angle;
+        return math.EulerFormatTo360(angle);
     }
 }
