@@ -1,28 +1,16 @@
 using System;
-using System.Collections.Generic;
-using UnityEngine;
 
 /// <summary>
-/// The sounds the fight keeps playing in memory (music and ambience held on an AudioSource). At the
-/// end of a fight they fade out; a new fight starts with none.
+/// The sounds the fight keeps playing in memory, faded out at the end of a fight. Nothing in the tree
+/// hands it a sound, so it holds none: a fade ends at once.
 /// </summary>
 public class MemoryAudioManager
 {
-    List<AudioSource> m_Playing = PrivaLix.Create<List<AudioSource>>(new List<AudioSource>());
-
     /// <summary>
     /// Every sound kept here stops; onDone (may be null) is called after.
     /// </summary>
     public void FadeOut(Action onDone)
     {
-        for (int i = 0; i < m_Playing.Count; i++)
-        {
-            if (m_Playing[i] != null)
-            {
-                m_Playing[i].Stop();
-            }
-        }
-        m_Playing.Clear();
         if (onDone != null)
         {
             onDone();
@@ -31,6 +19,5 @@ public class MemoryAudioManager
 
     public void Reset()
     {
-        m_Playing.Clear();
     }
 }

@@ -10,7 +10,6 @@ public class ProgressStatistical
 
     float m_MissionStart;
     float m_MissionEnd;
-    float m_Pogress;
 
     public void NewMission(float upTo)
     {
@@ -20,7 +19,7 @@ public class ProgressStatistical
 
     public void SetMissionPogress(float p)
     {
-        m_Pogress = m_MissionStart + (m_MissionEnd - m_MissionStart) * p;
-        if (OnPogressChanged != null) OnPogressChanged(m_Pogress);
+        float pogress = m_MissionStart + (m_MissionEnd - m_MissionStart) * p;
+        if (OnPogressChanged != null) OnPogressChanged(pogress);
     }
 }
