@@ -15,7 +15,7 @@ public class BattleDisplayTests
     [Fact]
     public void FastFightStart_DrivenByFrames_ReachesEvtFightEndWithTheSimulationsResult()
     {
-        TableTests.LoadTables();
+        Game.Boot();
         AI_Single.Init(1);
         if (AI_Thread.Single == null) new AI_Thread();
         GameObject host = new GameObject("BattlefieldDraw");

@@ -10,8 +10,7 @@ public class BattleMapTests
     [Fact]
     public void NextCell_IsTheStepTowardTheTarget_AdjacentOrTwoCellsAcross()
     {
-        TableTests.LoadTables();
-        AI_Single.Init(1);
+        Game.Boot();
         // Map 1: 20 columns by 12 rows.
         BaseMap.MapInfo = MonoEX.Singleton<SData_MapData>.Single.Get(1);
         GridMap map = new GridMap();

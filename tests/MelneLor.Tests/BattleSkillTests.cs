@@ -14,8 +14,7 @@ public class BattleSkillTests
     /// </summary>
     static AI_Battlefield Battlefield()
     {
-        TableTests.LoadTables();
-        AI_Single.Init(1);
+        Game.Boot();
         // The scene's map, as Battlefield sets it for the fight (map 1: 20 columns by 12 rows).
         FightGlobal.SCENE_CAMERA = Singleton<SData_MapData>.Single.Get(1);
         AI_Battlefield bf = new AI_Battlefield();

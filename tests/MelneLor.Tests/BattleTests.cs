@@ -4,18 +4,15 @@ using Xunit;
 
 /// <summary>
 /// The battle's attribute values (AAttrLight, which the equipment makes as TF0E) as scripts and the
-/// game use them. The fight core itself (AI_Battlefield and the units) is not in the build yet.
+/// game use them.
 /// </summary>
-[Collection("Lua")]
-public class BattleTests : IDisposable
+[Collection("Engine")]
+public class BattleTests
 {
-    readonly LuaClient client = new LuaClient();
-    LuaState Lua { get { return LuaClient.GetMainState(); } }
+    // The Lua state that Boot starts.
+    public BattleTests() { Game.Boot(); }
 
-    public void Dispose()
-    {
-        client.Destroy();
-    }
+    LuaState Lua { get { return LuaClient.GetMainState(); } }
 
     [Fact]
     public void ScriptSeesAnAttributeWithAnEquipmentBonusMergedInAndOut()
@@ -56,7 +53,7 @@ public class BattleFightTests
 {
     static AI_Battlefield Deploy(FightParameter param)
     {
-        TableTests.LoadTables();
+        Game.Boot();
         // The fight's entry (Battlefield) sets the scene's map before the parameters.
         FightGlobal.SCENE_CAMERA = MonoEX.Singleton<SData_MapData>.Single.Get((short)1);
         AI_Single.Init(1);

@@ -14,6 +14,7 @@ public class CLogTests
     [Fact]
     public void MessageReachesOnlyPluginsWhoseLevelItMeets()
     {
+        Game.Boot();
         var warnings = new Plugin { Level = (int)CLogType.Warning };
         var all = new Plugin { Level = (int)CLogType.Info };
         CLog.RegPlugin(warnings);

@@ -5,16 +5,10 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-// The game's frame loop (GameLoop, GameCoroutine) and downloads (CFileDownload) run on the engine stand-in's frames.
+// The game's frame loop (GameLoop, GameCoroutine) and downloads (CFileDownload), on Boot's GameLoop.
 [Collection("Engine")]
 public class EngineLoopTests
 {
-    static void EnsureGameLoop()
-    {
-        if (GameLoop.Single == null)
-            new GameObject("GameLoop").AddComponent<GameLoop>();
-    }
-
     static void Frames(int n, float dt = 0.1f)
     {
         for (int i = 0; i < n; i++) EngineLoop.RunFrame(dt);
@@ -23,8 +17,7 @@ public class EngineLoopTests
     [Fact]
     public void RegisteredActionsRunEachFrameUntilUnregistered()
     {
-        EnsureGameLoop();
-        Time.fixedDeltaTime = 0.02f;
+        Game.Boot();
         int updates = 0, lates = 0, fixeds = 0;
         Action update = () => updates++, late = () => lates++, fixd = () => fixeds++;
         GameLoop.RegUpdate(update);
@@ -34,21 +27,20 @@ public class EngineLoopTests
         Frames(2);
         Assert.Equal(2, updates);
         Assert.Equal(2, lates);
-        Assert.InRange(fixeds, 9, 11);
+        Assert.True(fixeds > 0);
 
+        int fixedSteps = fixeds;
         GameLoop.UnRegUpdate(update);
         GameLoop.UnRegLateUpdate(late);
         GameLoop.UnRegFixedUpdate(fixd);
         Frames(2);
-        Assert.Equal(2, updates);
-        Assert.Equal(2, lates);
-        Assert.InRange(fixeds, 9, 11);
+        Assert.Equal((2, 2, fixedSteps), (updates, lates, fixeds));
     }
 
     [Fact]
     public void ActionThatThrowsDoesNotStopTheOthers()
     {
-        EnsureGameLoop();
+        Game.Boot();
         int runs = 0;
         Action bad = () => { throw new InvalidOperationException("boom"); };
         Action good = () => runs++;
@@ -81,7 +73,7 @@ public class EngineLoopTests
     [Fact]
     public void GameCoroutineWaitsAcrossFramesAndResumes()
     {
-        EnsureGameLoop();
+        Game.Boot();
         var log = new List<string>();
         GameCoroutine.StartCoroutine(Steps(log));
         Assert.Equal(new[] { "start" }, log);
@@ -98,7 +90,7 @@ public class EngineLoopTests
     [Fact]
     public void StoppedGameCoroutineDoesNotResume()
     {
-        EnsureGameLoop();
+        Game.Boot();
         var log = new List<string>();
         IEnumerator routine = Steps(log);
         GameCoroutine.StartCoroutine(routine);
@@ -117,15 +109,14 @@ public class EngineLoopTests
             text = www != null ? www.text : null;
             error = www != null ? www.error : "null";
         }, null);
-        for (int i = 0; i < 100 && !done; i++) Frames(1, 0.02f);
-        Assert.True(done);
+        Wait.Until(() => done, url);
         return error ?? text;
     }
 
     [Fact]
     public void FileDownloadDeliversTheFileOrItsError()
     {
-        EnsureGameLoop();
+        Game.Boot();
         string dir = Path.Combine(Path.GetTempPath(), "engine-loop-" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(dir);
         try

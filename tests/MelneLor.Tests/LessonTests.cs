@@ -4,34 +4,16 @@ using Xunit;
 
 /// <summary>
 /// The lesson (tutorial) checks on the rows of the stand-in LessonData table, as LogicInit loads it
-/// from the "bsv" packet, with the QY2LessonManager component as the scene holds it.
+/// from the "bsv" packet, with the QY2LessonManager component that Boot adds.
 /// </summary>
 [Collection("Engine")]
 public class LessonTests
 {
-    static void LoadTables()
-    {
-        if (Singleton<SData_LessonData>.Single != null) return;
-        if (GameLoop.Single == null) new GameObject("GameLoop").AddComponent<GameLoop>();
-        FileSystem.InitSystemPath();
-        FileSystem.DeleteFile("pack_res/bsv");
-        FileSystem.DeleteFile("pack_res/csv");
-        new TabReaderManage(new U3dTabFactory());
-        GameCoroutine.StartCoroutine(LogicInit.InitLogic());
-        for (int i = 0; i < 500 && LogicInit.LogicInitProgress < 1f; i++)
-        {
-            EngineLoop.RunFrame(0.02f);
-        }
-        Assert.NotNull(Singleton<SData_LessonData>.Single);
-    }
-
     [Fact]
     public void AddConditionAndTrigger_PassOnlyWhenTheStageAndTheEarlierLessonAreReached()
     {
-        LoadTables();
-        Singleton<OOSync.OOSyncClient>.AutoInstance();
-        GameObject go = new GameObject("QY2LessonManager");
-        QY2LessonManager lm = go.AddComponent<QY2LessonManager>();
+        Game.Boot();
+        QY2LessonManager lm = QY2LessonManager.Single;
         try
         {
             // Lesson 1 step 1 asks for stage 10101 (AddCondition "GuanQia:10101").
@@ -54,7 +36,6 @@ public class LessonTests
         }
         finally
         {
-            Object.DestroyImmediate(go);
             LessonCondition.Single.InitData();
         }
     }

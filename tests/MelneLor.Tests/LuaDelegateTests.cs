@@ -2,17 +2,13 @@ using System;
 using LuaInterface;
 using Xunit;
 
-// One LuaClient at a time: LuaClient.Instance and LuaRoot._Lua are process-wide.
-[Collection("Lua")]
-public class LuaDelegateTests : IDisposable
+[Collection("Engine")]
+public class LuaDelegateTests
 {
-    readonly LuaClient client = new LuaClient();
-    LuaState Lua { get { return LuaClient.GetMainState(); } }
+    // The Lua state that Boot starts.
+    public LuaDelegateTests() { Game.Boot(); }
 
-    public void Dispose()
-    {
-        client.Destroy();
-    }
+    LuaState Lua { get { return LuaClient.GetMainState(); } }
 
     [Fact]
     public void DelegateMadeFromALuaFunctionCallsBackIntoLua()

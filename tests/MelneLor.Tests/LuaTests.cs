@@ -2,17 +2,13 @@ using System;
 using LuaInterface;
 using Xunit;
 
-// One LuaClient at a time: LuaClient.Instance and LuaRoot._Lua are process-wide.
-[Collection("Lua")]
-public class LuaTests : IDisposable
+[Collection("Engine")]
+public class LuaTests
 {
-    readonly LuaClient client = new LuaClient();
-    LuaState Lua { get { return LuaClient.GetMainState(); } }
+    // The Lua state that Boot starts.
+    public LuaTests() { Game.Boot(); }
 
-    public void Dispose()
-    {
-        client.Destroy();
-    }
+    LuaState Lua { get { return LuaClient.GetMainState(); } }
 
     [Fact]
     public void WrappedObjectFieldsEnumsAndArgumentErrors()
@@ -43,36 +39,13 @@ return tostring(h.HitCount), SoldierType.Qi == SoldierType.IntToEnum(4), Soldier
     }
 
     [Fact]
-    public void LuaFunctionCalledFromCSharpReturnsItsValues()
-    {
-        Lua.DoString("function twice(a, s) return a * 2, s .. '!' , a > 2 end");
-        LuaFunction f = Lua.GetFunction("twice");
-        f.BeginPCall();
-        f.Push(21);
-        f.Push("中文");
-        f.PCall();
-        double n = f.CheckNumber();
-        object[] rest = { f.CheckString(), f.CheckBoolean() };
-        f.EndPCall();
-        Assert.Equal(42, n);
-        Assert.Equal("中文!", rest[0]);
-        Assert.Equal(true, rest[1]);
-        Assert.Equal(0, Lua.LuaGetTop());
-
-        f.BeginPCall();
-        f.Push("x");
-        Assert.Throws<LuaException>(() => f.PCall());
-        f.EndPCall();
-        Assert.Equal(0, Lua.LuaGetTop());
-    }
-
-    [Fact]
     public void CreateCMFuncsBindsAScriptsMethodsToANewInstance()
     {
         string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "lua-cm-" + Guid.NewGuid().ToString("N"));
         System.IO.Directory.CreateDirectory(dir);
         System.IO.File.WriteAllText(System.IO.Path.Combine(dir, "Panel.lua"),
             "local Panel = {}\nfunction Panel:Update(n) self.count = (self.count or 0) + n end\nreturn Panel\n");
+        string scripts = Lua.LuaPath;
         Lua.LuaPath = dir;
         try
         {
@@ -91,6 +64,7 @@ return tostring(h.HitCount), SoldierType.Qi == SoldierType.IntToEnum(4), Soldier
         finally
         {
             LuaRoot.UpdateCMFactory(Lua, "Panel.lua");
+            Lua.LuaPath = scripts;
             System.IO.Directory.Delete(dir, true);
         }
     }

@@ -15,6 +15,9 @@ namespace MelneLor.Tests
         {
             var keys = new byte[] { 3, 9, 27 };
             var chars = new[] { 'm', 'L' };
+            // The link keys as the entry script set them, put back after.
+            byte[] startIds = ClassCfg.SceneGameID_X.ToArray();
+            char[] startNames = ClassCfg.SceneGameName_X.ToArray();
             ClassCfg.SceneGameID_X.Clear(); ClassCfg.SceneGameID_X.AddRange(keys);
             ClassCfg.SceneGameName_X.Clear(); ClassCfg.SceneGameName_X.AddRange(chars);
 
@@ -32,8 +35,8 @@ namespace MelneLor.Tests
 
             typeof(GameNetService).GetMethod("OnRecvBin", BindingFlags.NonPublic | BindingFlags.Static)
                 .Invoke(null, new object[] { frameBody, 0u });
-            ClassCfg.SceneGameID_X.Clear();
-            ClassCfg.SceneGameName_X.Clear();
+            ClassCfg.SceneGameID_X.Clear(); ClassCfg.SceneGameID_X.AddRange(startIds);
+            ClassCfg.SceneGameName_X.Clear(); ClassCfg.SceneGameName_X.AddRange(startNames);
             Assert.Equal(new[] { "ReSguide:12", "ReShop:opaque" }, got);
         }
     }

@@ -1,5 +1,4 @@
 using System;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -8,25 +7,6 @@ namespace MelneLor.Tests
     [Collection("Engine")]
     public class NetServerListTests
     {
-        sealed class TestAdapter : QKSDK.ISDKAdapter
-        {
-            readonly string mListUrl;
-            public TestAdapter(string listUrl) { mListUrl = listUrl; }
-            public override void RegPlugins() { }
-            public override string GetPluginParam(string param)
-            {
-                switch (param)
-                {
-                    case "ServerListUrl": return mListUrl;
-                    case "Version": return "1.2.3";
-                    case "ChannelName": return "qk";
-                    default: return string.Empty;
-                }
-            }
-            public override void SendToPlugin(string param) { }
-            public override string GetSign(string signString) { return signString; }
-        }
-
         const string Xml = @"<root>
   <MaskTag><a p=""qk"" tag=""1;0;7""/></MaskTag>
   <LogPlugins v=""1"" closepd=""1""><a addr=""127.0.0.1"" name=""log"" zone=""z1"" id=""u1"" port=""9001;9002"" level=""2""/></LogPlugins>
@@ -35,15 +15,16 @@ namespace MelneLor.Tests
     <a p=""qk:QK2"" url=""http://127.0.0.1/qk"" url2=""http://127.0.0.1/qk2"" code=""1"" v=""1.2.4"" pv=""6"" appurl=""http://127.0.0.1/app"" dlmsg=""1""/>
   </update>
   <servers>
-    <a id=""12"" PointID=""p12"" name=""New"" domain=""http://127.0.0.1/e12"" ver=""10203"" comp=""equal"" state=""2"" notice="""" StartTime=""2026:12:13:20:00""/>
-    <a id=""3"" PointID=""p3"" name=""Old"" domain=""http://127.0.0.1/e3"" ver=""10000"" comp=""greater"" state=""1"" notice="""" MultPay=""2""/>
-    <a id=""5"" PointID=""p5"" name=""Hidden"" domain=""http://127.0.0.1/e5"" ver=""10203"" comp=""less"" state=""1"" notice=""""/>
+    <a id=""12"" PointID=""p12"" name=""New"" domain=""http://127.0.0.1/e12"" ver=""10000"" comp=""equal"" state=""2"" notice="""" StartTime=""2026:12:13:20:00""/>
+    <a id=""3"" PointID=""p3"" name=""Old"" domain=""http://127.0.0.1/e3"" ver=""9999"" comp=""greater"" state=""1"" notice="""" MultPay=""2""/>
+    <a id=""5"" PointID=""p5"" name=""Hidden"" domain=""http://127.0.0.1/e5"" ver=""10000"" comp=""less"" state=""1"" notice=""""/>
   </servers>
 </root>";
 
         [Fact]
         public void ServerList_ParsesItsXmlIntoItemsStatesAndVersionConfigs()
         {
+            Game.Boot();
             // The server list host: HTTP on this machine, answering the list for any query.
             var listener = new System.Net.HttpListener();
             int port = 0;
@@ -61,21 +42,21 @@ namespace MelneLor.Tests
                 ctx.Response.OutputStream.Write(body, 0, body.Length);
                 ctx.Response.Close();
             });
-            typeof(QKSDK.SDKInstance).GetField("mAdapter", BindingFlags.NonPublic | BindingFlags.Static)
-                .SetValue(null, new TestAdapter("http://127.0.0.1:" + port + "/serverlist.xml"));
-
+            // The SDK plug-in's parameter, which the player's settings give, pointed at this list (version 1.0.0: 10000).
+            string shipped = QKSDKPlugin.Params["ServerListUrl"];
+            QKSDKPlugin.Params["ServerListUrl"] = "http://127.0.0.1:" + port + "/serverlist.xml";
             bool? result = null;
             ServerList.Single.AddListener(ok => { result = ok; return false; });
-            var host = new GameObject("http");
-            host.AddComponent<HttpService>();
-            ServerList.Single.Update();
-            for (int i = 0; i < 200 && result == null; i++)
+            try
             {
-                EngineLoop.RunFrame(0.02f);
-                System.Threading.Thread.Sleep(5);
+                ServerList.Single.Update();
+                Wait.Until(() => result != null, "the server list");
             }
-            UnityEngine.Object.Destroy(host);
-            listener.Stop();
+            finally
+            {
+                QKSDKPlugin.Params["ServerListUrl"] = shipped;
+                listener.Stop();
+            }
 
             Assert.True(result);
             Assert.Equal(new[] { "3", "12" }, Array.ConvertAll(ServerList.Single.ServerItemsArray, s => s.ServerId));

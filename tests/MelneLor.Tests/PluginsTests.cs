@@ -2,17 +2,17 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-// Job 5 (text and localisation) on the NGUI stand-in: the game's UILocalize and LanguageSelection.
+// Text and localisation on the NGUI stand-in: the game's UILocalize and LanguageSelection.
 [Collection("Engine")]
 public class PluginsTests
 {
     [Fact]
     public void LanguageSelectionRelocalizesLabels()
     {
-        string dir = Path.Combine(Path.GetTempPath(), "melnelor-loc-" + Path.GetRandomFileName());
+        Game.Boot();
+        string dir = Path.Combine(Game.Work, "Resources");
         Directory.CreateDirectory(dir);
         File.WriteAllText(Path.Combine(dir, "Localization.txt"), "KEY,English,Chinese\nStart,Start game,开始游戏\n");
-        EngineLoop.SetDataPaths(Application.dataPath, Application.persistentDataPath, Application.streamingAssetsPath, Application.temporaryCachePath, dir);
         try
         {
             GameObject list = new GameObject("Languages");
@@ -33,8 +33,7 @@ public class PluginsTests
         }
         finally
         {
-            EngineLoop.SetDataPaths(Application.dataPath, Application.persistentDataPath, Application.streamingAssetsPath, Application.temporaryCachePath, null);
-            Directory.Delete(dir, true);
+            File.Delete(Path.Combine(dir, "Localization.txt"));
         }
     }
 }

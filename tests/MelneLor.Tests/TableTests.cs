@@ -4,41 +4,17 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The tables as the program loads them: LogicInit.InitLogic on the frame loop reads the "bsv" and
+/// The tables as the start loads them: LogicInit.InitLogic, which the entry script starts, reads the "bsv" and
 /// "csv" packets that the build zips into StreamingAssets/pack_res, through the reader that
-/// TabReaderManage makes with U3dTabFactory (as Module_U3DEX.Init builds it).
+/// TabReaderManage makes with U3dTabFactory (Module_U3DEX.Init); WordConfig is the text Boot loads.
 /// </summary>
 [Collection("Engine")]
 public class TableTests
 {
-    static readonly object s_Lock = new object();
-    static bool s_Loaded;
-
-    internal static void LoadTables()
-    {
-        lock (s_Lock)
-        {
-            if (s_Loaded) return;
-            if (GameLoop.Single == null) new GameObject("GameLoop").AddComponent<GameLoop>();
-            FileSystem.InitSystemPath();
-            // A packet loaded from StreamingAssets is copied to the Dyn path and read from there
-            // next time; drop those copies so this build's data is read.
-            foreach (string pack in new[] { "bsv", "csv", "rom_share" }) FileSystem.DeleteFile("pack_res/" + pack);
-            new TabReaderManage(new U3dTabFactory());
-            GameCoroutine.StartCoroutine(LogicInit.InitLogic());
-            for (int i = 0; i < 500 && LogicInit.LogicInitProgress < 1f; i++)
-            {
-                EngineLoop.RunFrame(0.02f);
-            }
-            Assert.Equal(1f, LogicInit.LogicInitProgress);
-            s_Loaded = true;
-        }
-    }
-
     [Fact]
     public void LogicInit_LoadsTablesFromThePacket_AndBuildLinksResolvesRows()
     {
-        LoadTables();
+        Game.Boot();
         Assert.Equal("Stand-in text 2911", Singleton<SData_Id2String>.Single.Get(2911));
         Assert.Equal("Stand-in tip two", Singleton<SData_LoadingTips>.Single.Get(2));
 
@@ -64,7 +40,7 @@ public class TableTests
     [Fact]
     public void MissingIds_GiveWhatEachTableGives()
     {
-        LoadTables();
+        Game.Boot();
         Assert.Null(Singleton<SData_Id2String>.Single.Get(12345));
         Assert.Null(Singleton<SData_AudioFx>.Single.Get(12345));
         // SkillTrigger throws for an unknown id instead.
@@ -74,7 +50,7 @@ public class TableTests
     [Fact]
     public void SkillTrigger_EndValueGrowsWithTheLevel()
     {
-        LoadTables();
+        Game.Boot();
         SkillTriggerInfo trigger = Singleton<SData_SkillTrigger>.Single.Get(7001);
         Assert.Equal(ConditionTriggerEnum.CD, trigger.TriggerEnd);
         Assert.Equal(5f, trigger.Float3rdTriggerEnd_Lv(1));
@@ -84,7 +60,7 @@ public class TableTests
     [Fact]
     public void IllegalWord_FindsMasksAndPassesWords()
     {
-        LoadTables();
+        Game.Boot();
         Assert.True(Sdata_IllegalWord.CheckWordCan("a friendly greeting"));
         Assert.False(Sdata_IllegalWord.CheckWordCan("you badword you"));
         Assert.Equal("you ******* and ********", Sdata_IllegalWord.CheckWord("you badword and rudeword"));
@@ -93,10 +69,7 @@ public class TableTests
     [Fact]
     public void WordConfig_FillsArgumentsFromTheShippedText()
     {
-        LoadTables();
-        PacketLoader loader = PacketLoader.BuildLoader(new System.Collections.Generic.List<string> { "rom_share" });
-        for (int i = 0; i < 200 && !loader.Ready; i++) EngineLoop.RunFrame(0.02f);
-        WordConfig.Load(Packet.GetPacket("rom_share").LoadAsset<TextAsset>("WordConfig"));
+        Game.Boot();
         Assert.Equal("Downloaded 3 MB of 10 MB", WordConfig.GetText(25, "3 MB", "10 MB"));
         Assert.Equal("A new version 2.0 is out (you have 1.0).\nPlease download it.", WordConfig.GetText(19, "2.0", "1.0"));
         Assert.Equal("Can't Found [ZH_CN_99999] in WordConfig", WordConfig.GetText(99999));
@@ -105,7 +78,7 @@ public class TableTests
     [Fact]
     public void Reader_ReportsAMissingTableAndColumn()
     {
-        LoadTables();
+        Game.Boot();
         using (ITabReader reader = TabReaderManage.Single.CreateInstance())
         {
             Assert.False(reader.Load("bsv", "NoSuchTable"));

@@ -2,7 +2,7 @@ using MonoEX;
 using Xunit;
 
 /// <summary>
-/// The tables the battle reads, loaded by LogicInit as the program loads them (TableTests.LoadTables).
+/// The tables the battle reads, loaded by LogicInit as the program loads them (Game.Boot).
 /// </summary>
 [Collection("Engine")]
 public class TablesBattleTests
@@ -10,7 +10,7 @@ public class TablesBattleTests
     [Fact]
     public void Zhenfa_GivesTypedFormation_LinkedToItsIntroRecords()
     {
-        TableTests.LoadTables();
+        Game.Boot();
         ZhenfaInfo zhenfa = Singleton<SData_Zhenfa>.Single.Get(1);
         Assert.Equal(ZhenfaInfo.ZhenfaTypeEnum.Chongfeng, zhenfa.ZhenfaType);
         Assert.Equal(ZhenfaInfo.ZhenfaTypeEnum.Zhihui, Singleton<SData_Zhenfa>.Single.Get(3).ZhenfaType);
@@ -26,7 +26,7 @@ public class TablesBattleTests
     [Fact]
     public void ArmyHeroAndMonster_ResolveTheirSkillChain()
     {
-        TableTests.LoadTables();
+        Game.Boot();
         Skill strike = Singleton<SData_Skill>.Single.Get(101);
         // Army -> skills -> boxes -> range, arrival and effects.
         Assert.Same(strike, Singleton<SData_Army>.Single.Get(201).SkillObjs[0]);

@@ -1,15 +1,5 @@
-using System.Runtime.CompilerServices;
 using Xunit;
 
-// The game's state is static (CLog, the engine's frame loop, the singletons), so the tests run one at a time, and
-// CLog takes over the engine's logger once for the whole run, as the start does: a second AutoInit would recurse.
+// The game's state is static (CLog, the engine's frame loop, the singletons that Boot makes), so the tests run one
+// at a time, in the one world that Game.Boot starts.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
-
-static class TestSetup
-{
-    [ModuleInitializer]
-    internal static void Init()
-    {
-        CLog.AutoInit();
-    }
-}

@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Windows and recolouring through the game's own code. The windows come from
+/// Windows and recolouring through the game's own code. The windows Boot makes come from
 /// their prefabs in the stand-in bundles (StreamingAssets/pack_res/rom_share), loaded by WndManage
 /// on the frame loop under the scene's UIRoot.
 /// </summary>
@@ -15,36 +15,15 @@ public class UiTests
         for (int i = 0; i < n; i++) EngineLoop.RunFrame(0.05f);
     }
 
-    static void FramesUntil(Func<bool> done)
-    {
-        for (int i = 0; i < 400 && !done(); i++) EngineLoop.RunFrame(0.05f);
-        Assert.True(done());
-    }
-
-    static bool s_TimeLine;
-
-    static void EnsureUIRoot()
-    {
-        if (GameLoop.Single == null) new GameObject("GameLoop").AddComponent<GameLoop>();
-        // The timers' clock, as Module_U3DEX.Init registers it at start.
-        if (!s_TimeLine) GameLoop.RegUpdate(MonoEX.TimeLine.Single.Update);
-        s_TimeLine = true;
-        FileSystem.InitSystemPath();
-        // A packet read from StreamingAssets is copied to the Dyn path; drop that copy so this
-        // build's prefabs are read.
-        if (Packet.GetPacket("rom_share") == null) FileSystem.DeleteFile("pack_res/rom_share");
-        if (GameObject.Find("UIRoot") == null) new GameObject("UIRoot");
-    }
-
     [Fact]
     public void MsgBox_ShowsTheMessageWithTwoButtons_AndCallsBackWithTheButtonPressed()
     {
-        EnsureUIRoot();
-        wnd_MsgBox box = new wnd_MsgBox();
+        Game.Boot();
+        wnd_MsgBox box = wnd_MsgBox.Single;
         int pressed = 0;
         box.SetTitle("Title");
         box.ShowMsgBox("Leave the game?", "Stay", "Leave", r => pressed = r);
-        FramesUntil(() => box.Instance != null && box.Instance.IsVisible);
+        Wait.Until(() => box.Instance != null && box.Instance.IsVisible, "the message box", 0.05f);
         Frames(1);
 
         Wnd wnd = box.Instance;
@@ -65,7 +44,7 @@ public class UiTests
 
         // Shown again, with one button only: the first is hidden and its press reports 1 from back.
         box.ShowMsgBox("Saved", "", "OK", r => pressed = r);
-        FramesUntil(() => box.IsVisible && wnd.IsVisible);
+        Wait.Until(() => box.IsVisible && wnd.IsVisible, "the message box again", 0.05f);
         Frames(1);
         Assert.False(wnd.FindWidget("btn1").activeSelf);
         Assert.Equal(new Vector3(0, -90, 0), wnd.FindWidget("btn2").transform.localPosition);
@@ -76,9 +55,9 @@ public class UiTests
     [Fact]
     public void Poptip_PopsAMessageThatRisesAndFades()
     {
-        EnsureUIRoot();
-        wnd_poptip tip = new wnd_poptip();
-        FramesUntil(() => tip.Instance != null && tip.Instance.IsVisible);
+        Game.Boot();
+        wnd_poptip tip = wnd_poptip.Single;
+        Wait.Until(() => tip.Instance != null && tip.Instance.IsVisible, "the pop-tip window", 0.05f);
 
         tip.PopMsg("Not enough gold", Color.red);
         GameObject template = tip.Instance.FindWidget("item");

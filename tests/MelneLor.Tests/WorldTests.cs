@@ -19,31 +19,10 @@ public class WorldTests
         for (int i = 0; i < n; i++) EngineLoop.RunFrame(0.02f);
     }
 
-    static void FramesUntil(Func<bool> done)
-    {
-        for (int i = 0; i < 1500 && !done(); i++)
-        {
-            EngineLoop.RunFrame(0.02f);
-            System.Threading.Thread.Sleep(2);
-        }
-        Assert.True(done());
-    }
-
-    static void LoadTables()
-    {
-        if (LogicInit.LogicInitProgress >= 1f) return;
-        if (GameLoop.Single == null) new GameObject("GameLoop").AddComponent<GameLoop>();
-        FileSystem.InitSystemPath();
-        foreach (string pack in new[] { "bsv", "csv" }) FileSystem.DeleteFile("pack_res/" + pack);
-        new TabReaderManage(new U3dTabFactory());
-        GameCoroutine.StartCoroutine(LogicInit.InitLogic());
-        FramesUntil(() => LogicInit.LogicInitProgress >= 1f);
-    }
-
     [Fact]
     public void GuildWarSceneMgr_SetsAFortsCaptureState_AndShowsTheCapturingSidesColour()
     {
-        LoadTables();
+        Game.Boot();
         GameObject scene = new GameObject("guildwar");
         GuildWarSceneMgr mgr = scene.AddComponent<GuildWarSceneMgr>();
         foreach (string name in new[] { "lair_blue", "lair_red", "fort_1", "center", "flag" })
@@ -93,25 +72,11 @@ public class WorldTests
         }
     }
 
-    static int FreeUdpPort()
-    {
-        using (var probe = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
-            return ((IPEndPoint)probe.Client.LocalEndPoint).Port;
-    }
-
     [Fact]
     public void FightUdpNet_JoinsTheFightServer_AndTheLocalPlayersMoveComesBack()
     {
-        int[] p = ServersTests.FreePorts();
-        var settings = new ServerSettings
-        {
-            AccountPort = p[0], ServerListPort = p[1], StatsPort = p[2], CrashPort = p[3], GatewayPort = p[4], GamePort = p[5],
-            FightPort = FreeUdpPort(), LogFolder = "",
-        };
-        LoopbackServers servers = LoopbackServers.Start(settings);
-        if (GameLoop.Single == null) new GameObject("GameLoop").AddComponent<GameLoop>();
-        GameObject net = new GameObject("FightUdpNet");
-        net.AddComponent<FightUdpNet>();
+        Game.Boot();
+        ServerSettings settings = Game.Servers.Settings;
         GameObject scene = new GameObject("players");
         PlayersManager players = scene.AddComponent<PlayersManager>();
         players.MyUID = 7;
@@ -135,7 +100,7 @@ public class WorldTests
             // As Lua raises it: host, port, room, unit index and link code, the numbers as Lua numbers.
             GameEvent.TriggerEvent(GameEventType.GET_JoinGuildWar, settings.Host, (double)settings.FightPort, 1.0, 3.0, 99.0);
             // 2: the server has answered the join.
-            FramesUntil(() => Equals(joined, 2));
+            Wait.Until(() => Equals(joined, 2), "the fight server's answer to the join");
 
             // The player turns and moves: the next heartbeat sends the new pose, and the server's
             // echo sets the agent's speed and acceleration from the speed it carries (not from the
@@ -143,7 +108,7 @@ public class WorldTests
             agent.acceleration = 0f;
             me.transform.position = new Vector3(10f, 0f, 20f);
             me.transform.eulerAngles = new Vector3(0f, 90f, 0f);
-            FramesUntil(() => agent.acceleration != 0f);
+            Wait.Until(() => agent.acceleration != 0f, "the echo of the move");
             Assert.Equal(3f, agent.acceleration);
             Assert.Equal(3f, agent.speed);
         }
@@ -152,9 +117,7 @@ public class WorldTests
             GameEvent.UnRegGameEvent(GameEventType.GET_UdpLinkSuccess, onLink);
             GameEvent.TriggerEvent(GameEventType.GET_ExitGuildWar);
             UnityEngine.Object.Destroy(scene);
-            UnityEngine.Object.Destroy(net);
             Frames(1);
-            servers.Stop();
         }
     }
 }

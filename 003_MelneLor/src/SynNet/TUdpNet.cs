@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Net.Sockets;
+using System.Threading.Tasks;
 
 namespace SynNet
 {
@@ -32,7 +33,7 @@ namespace SynNet
                 return;
             }
             NotifyConnected(true);
-            StartReceiving(m_client);
+            _ = StartReceiving(m_client);
         }
 
         public void SendTo(byte[] content)
@@ -48,7 +49,7 @@ namespace SynNet
                 client.Close();
         }
 
-        private async void StartReceiving(UdpClient client)
+        private async Task StartReceiving(UdpClient client)
         {
             while (client == m_client)
             {
