@@ -8,6 +8,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Text.Json;
 using System.Threading;
+using AndroidHost;
 using UnityEngine;
 
 static class Program
@@ -19,6 +20,7 @@ static class Program
         public int FrameRate { get; set; }
         public Dictionary<string, string> Hosts { get; set; }
         public Dictionary<string, string> SDK { get; set; }
+        public Dictionary<string, string> Package { get; set; }
     }
 
     static int Main(string[] args)
@@ -41,6 +43,7 @@ static class Program
         foreach (KeyValuePair<string, string> host in settings.Hosts ?? new Dictionary<string, string>())
             EngineLoop.MapHost(host.Key, host.Value);
         QKSDKPlugin.Params = settings.SDK ?? new Dictionary<string, string>();
+        UnityPlayer.currentActivity = new Context(settings.Package);
 
         new GameObject("Boot").AddComponent<Boot>();
 

@@ -1,82 +1,48 @@
-using UnityEngine;
+using System;
+using System.IO;
+using AndroidHost;
+using LuaInterface;
+using QKSDKUtils;
 using Xunit;
 
-// Job 32 (device utilities): the game's JNI and AndroidJavaObject calls, against an Android side made of
-// the Java classes it names.
+// Job 32 (device utilities) and the SDK's package info: the game's JNI and AndroidJavaObject calls, against the
+// Android host's stand-ins that the player loads, with the activity TestSetup makes as the player does at start.
 public class DeviceTests
 {
-    [AndroidJavaStandIn("com.unity3d.player.UnityPlayer")]
-    public class UnityPlayer
-    {
-        public static Activity currentActivity;
-    }
-
-    [AndroidJavaStandIn("android.content.Context")]
-    public class Context
-    {
-        public static string CLIPBOARD_SERVICE = "clipboard";
-    }
-
-    [AndroidJavaStandIn("android.content.ClipData")]
-    public class ClipData
-    {
-        public string Text;
-        public static ClipData data(string text) { return new ClipData { Text = text }; }
-        public override string ToString() { return Text; }
-    }
-
-    public class ClipboardService
-    {
-        ClipData m_Clip;
-        public void setPrimaryClip(ClipData clip) { m_Clip = clip; }
-        public ClipData getPrimaryClip() { return m_Clip; }
-    }
-
-    public class Signature
-    {
-        public string toCharsString() { return "abc"; }
-    }
-
-    public class PackageInfo
-    {
-        public Signature[] signatures = { new Signature() };
-    }
-
-    public class PackageManager
-    {
-        public PackageInfo getPackageInfo(string packageName, int flags)
-        {
-            return packageName == "com.example.game" && flags == 64 ? new PackageInfo() : null;
-        }
-    }
-
-    public class Activity
-    {
-        public ClipboardService Clipboard = new ClipboardService();
-        public string getPackageName() { return "com.example.game"; }
-        public PackageManager getPackageManager() { return new PackageManager(); }
-        public object getSystemService(string name) { return name == "clipboard" ? Clipboard : null; }
-    }
-
     [Fact]
-    public void PackageSignIsReadThroughJniAndHashed()
+    public void PackageInfoIsReadThroughJniAndHashed()
     {
-        UnityPlayer.currentActivity = new Activity();
+        QKSDKPackageInfo info = QKSDK.SDKPackage.GetPackageInfo();
+        Assert.Equal(TestSetup.Package["Name"], info.PackageName);
+        Assert.Equal(TestSetup.Package["Version"], info.PackageVersion);
+        Assert.Equal(TestSetup.Package["Label"], info.ApplicationName);
+        Assert.Equal("900150983cd24fb0d6963f7d28e17f72", info.PackageSign);
+        // The MD5 of the game assembly, read from the package's assets.
+        Assert.Equal(CConvert.ToMd5String(File.ReadAllBytes(Path.Combine(AppContext.BaseDirectory, "Assembly-CSharp.dll"))), info.PackageMd5);
         Assert.Equal("com.example.game,abc,900150983cd24fb0d6963f7d28e17f72", AndroidJNIiiiiclass.GetPackageSign());
 
         // Without an activity the chain breaks at the first call and nothing is read.
+        Context activity = UnityPlayer.currentActivity;
         UnityPlayer.currentActivity = null;
-        Assert.Equal(",,", AndroidJNIiiiiclass.GetPackageSign());
+        try { Assert.Equal(",,", AndroidJNIiiiiclass.GetPackageSign()); }
+        finally { UnityPlayer.currentActivity = activity; }
     }
 
     [Fact]
-    public void ClipboardTextRoundTripsThroughTheClipboardService()
+    public void ClipboardKeepsTheTextSetFromLua()
     {
-        UnityPlayer.currentActivity = new Activity();
-        Clipboard.SetText("copied");
-        Assert.Equal("copied", Clipboard.GetText());
-
-        UnityPlayer.currentActivity = null;
-        Assert.Equal(string.Empty, Clipboard.GetText());
+        LuaClient client = new LuaClient();
+        Context activity = UnityPlayer.currentActivity;
+        try
+        {
+            Assert.Equal(new object[] { "copied" }, LuaClient.GetMainState().DoString("Clipboard.SetText('copied') return Clipboard.GetText()"));
+            UnityPlayer.currentActivity = null;
+            Assert.Equal(string.Empty, Clipboard.GetText());
+        }
+        finally
+        {
+            UnityPlayer.currentActivity = activity;
+            client.Destroy();
+        }
     }
 }

@@ -210,7 +210,7 @@ public class ServersSdkTests : IDisposable
 
     static void Frames(Func<bool> done)
     {
-        for (int i = 0; i < 1000 && !done(); i++)
+        for (var clock = System.Diagnostics.Stopwatch.StartNew(); clock.Elapsed.TotalSeconds < 30 && !done(); )
         {
             UnityEngine.EngineLoop.RunFrame(0.02f);
             Thread.Sleep(5);
@@ -233,6 +233,15 @@ public class ServersSdkTests : IDisposable
         Frames(() => mListener.User != null);
         Assert.Equal(id, mListener.User.UserId);
         Assert.Equal("erin", mListener.User.Account);
+    }
+
+    [Fact]
+    public void AMarkEventReachesTheStatsWithThePackage()
+    {
+        UnityEngine.EngineLoop.MapHost(QKSDK.SDKConfig.SDKStatDomain, "127.0.0.1:" + mServers.Settings.StatsPort);
+        QKSDK.SDKCommand.GamePointMarkEvent.AddParam("Type", "1").Send();
+        Frames(() => mServers.Received.Count > 0);
+        Assert.Contains("&Version=" + TestSetup.Package["Version"] + "&Package=" + TestSetup.Package["Name"] + "&", mServers.Received[0]);
     }
 
     [Fact]

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using Xunit;
 
@@ -7,9 +8,15 @@ using Xunit;
 
 static class TestSetup
 {
+    /// <summary>The installed package, as the player's settings give it.</summary>
+    internal static readonly Dictionary<string, string> Package = new Dictionary<string, string> {
+        { "Name", "com.example.game" }, { "Version", "2.1" }, { "Label", "Game" }, { "Signature", "abc" } };
+
     [ModuleInitializer]
     internal static void Init()
     {
         CLog.AutoInit();
+        // The activity the player makes from its settings, before the game reads it (SDKPackage keeps what it read).
+        AndroidHost.UnityPlayer.currentActivity = new AndroidHost.Context(Package);
     }
 }

@@ -177,8 +177,9 @@ namespace UnityEngine
                     throw;
                 }
             }
-            found = false;
-            return null;
+            // Every Java object has toString: a stand-in (or a string) without one gives its .NET text.
+            found = target != null && name == "toString" && args.Length == 0;
+            return found ? target.ToString() : null;
         }
 
         // A public field or property `name` of the stand-in type (static when target is null).

@@ -39,13 +39,7 @@ namespace UnityEngine
             found = false;
             if (m_Class.Type == null || (!isStatic && Instance == null))
                 return null;
-            object result = AndroidJavaBridge.Invoke(m_Class.Type, isStatic ? null : Instance, methodName, Unwrap(args), out found);
-            if (!found && !isStatic && methodName == "toString" && (args == null || args.Length == 0))
-            {
-                found = true;
-                result = Instance.ToString();
-            }
-            return result;
+            return AndroidJavaBridge.Invoke(m_Class.Type, isStatic ? null : Instance, methodName, Unwrap(args), out found);
         }
 
         T CallAs<T>(bool isStatic, string methodName, object[] args)

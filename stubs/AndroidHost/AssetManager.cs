@@ -1,0 +1,35 @@
+// Stand-in for the Android classes android.content.res.AssetManager and java.io.InputStream, with the members the
+// game calls: the package's assets, where bin/Data/Managed/ holds the player's managed assemblies, which here sit
+// in the folder the player runs from; other assets are the StreamingAssets.
+using System;
+using System.IO;
+using UnityEngine;
+
+namespace AndroidHost
+{
+    [AndroidJavaStandIn("android.content.res.AssetManager")]
+    public class AssetManager
+    {
+        const string Managed = "bin/Data/Managed/";
+
+        public InputStream open(string fileName)
+        {
+            string path = fileName.StartsWith(Managed)
+                ? Path.Combine(AppContext.BaseDirectory, fileName.Substring(Managed.Length))
+                : Path.Combine(Application.streamingAssetsPath, fileName);
+            return new InputStream(File.OpenRead(path));
+        }
+    }
+
+    [AndroidJavaStandIn("java.io.InputStream")]
+    public class InputStream
+    {
+        readonly Stream m_Stream;
+
+        internal InputStream(Stream stream) { m_Stream = stream; }
+
+        public int available() { return (int)(m_Stream.Length - m_Stream.Position); }
+        public int read(byte[] b) { return m_Stream.Read(b, 0, b.Length); }
+        public void close() { m_Stream.Dispose(); }
+    }
+}
