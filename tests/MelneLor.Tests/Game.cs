@@ -19,6 +19,8 @@ static class Game
 {
     public static LoopbackServers Servers { get; private set; }
     public static string Repo { get; private set; }
+    /// <summary>The example player's settings (example/Player/settings.json).</summary>
+    public static JsonNode Player { get; private set; }
     /// <summary>The run's own folder: the copied StreamingAssets, PersistentData, Cache, Resources, servers_log.</summary>
     public static string Work { get; private set; }
 
@@ -47,11 +49,12 @@ static class Game
         held.ForEach(l => l.Stop());
         Servers = LoopbackServers.Start(settings);
 
-        JsonNode player = JsonNode.Parse(File.ReadAllText(Path.Combine(Repo, "example", "Player", "settings.json")));
+        JsonNode player = Player = JsonNode.Parse(File.ReadAllText(Path.Combine(Repo, "example", "Player", "settings.json")));
         foreach (var host in player["Hosts"].AsObject())
             EngineLoop.MapHost(host.Key, moved[(string)host.Value]);
         foreach (var param in player["SDK"].AsObject())
             QKSDKPlugin.Params[param.Key] = (string)param.Value;
+        AndroidHost.UnityPlayer.currentActivity = new AndroidHost.Context(Package());
         // The shipped data, copied: the persistent data that the start writes sits beside it (FileSystem.DynPath).
         string shipped = Path.Combine(AppContext.BaseDirectory, "StreamingAssets"), streaming = Path.Combine(work, "StreamingAssets");
         foreach (string file in Directory.GetFiles(shipped, "*", SearchOption.AllDirectories))
@@ -65,6 +68,14 @@ static class Game
 
         new GameObject("Boot").AddComponent<global::Boot>();
         Wait.Until(() => LogicInit.LogicInitProgress >= 1f, "the start to load the tables");
+    }
+
+    /// <summary>The installed package, as the player's settings describe it.</summary>
+    public static Dictionary<string, string> Package()
+    {
+        var package = new Dictionary<string, string>();
+        foreach (var value in Player["Package"].AsObject()) package[value.Key] = (string)value.Value;
+        return package;
     }
 }
 
