@@ -335,11 +335,11 @@ namespace MelneLor
         /// </summary>
         private static bool SoldiersBelowStart(TA41 unit, SkillTriggerInfo trigger, int soldiers, Skill skill = null)
         {
-            return trigger != null && (soldiers <= trigger.Int_3rdTriggerStart) && (skill == null || unit.F7206.F95D4.M437B960(skill) == false);
+            return (soldiers <= trigger.Int_3rdTriggerStart) && (skill == null || unit.F7206.F95D4.M437B960(skill) == false);
         }
         private static bool SoldiersBelowStart2(TA41 unit, SkillTriggerInfo trigger, int soldiers, Skill skill = null)
         {
-            return trigger != null && (soldiers <= trigger.Int_3rdTriggerStart2) && (skill == null || unit.F7206.F95D4.M437B960(skill) == false);
+            return (soldiers <= trigger.Int_3rdTriggerStart2) && (skill == null || unit.F7206.F95D4.M437B960(skill) == false);
         }
         /// <summary>
         /// Takes only the count and the end threshold. The unit and skill arguments are accepted
@@ -450,7 +450,6 @@ namespace MelneLor
         /// </summary>
         private static bool LianzhanReachStart(AI_Hero hero, SkillTriggerInfo trigger, int lianzhanID, int count, Skill skill = null)
         {
-            if (trigger == null) return false;
             if (skill != null)
                 return (count / (hero.GetLianzhanReleaseCount(lianzhanID, skill) + 1)) >= trigger.Int_3rdTriggerStart;
 
@@ -460,7 +459,6 @@ namespace MelneLor
         }
         private static bool LianzhanReachStart2(AI_Hero hero, SkillTriggerInfo trigger, int lianzhanID, int count, Skill skill = null)
         {
-            if (trigger == null) return false;
             if (skill != null)
                 return (count / (hero.GetLianzhanReleaseCount(lianzhanID, skill) + 1)) >= trigger.Int_3rdTriggerStart2;
 
@@ -1203,7 +1201,7 @@ namespace MelneLor
         /// </summary>
         private static bool HPBelowStart(SkillTriggerInfo trigger, float hpRate, AI_Hero hero = null, Skill skill = null)
         {
-            if (trigger == null || (skill != null && hero.triggerMinHP.M437B960(skill))) return false;
+            if (skill != null && hero.triggerMinHP.M437B960(skill)) return false;
 
             return hpRate < trigger.Float_3rdTriggerStart;
         }
@@ -1505,13 +1503,12 @@ namespace MelneLor
             this.HandleReleaseSkillTrigger(source, releasedSkill);
         }
         /// <summary>
-        /// Matches on the released skill's id. A box with no start trigger (started by its skill
-        /// directly) or a null id list gives false.
+        /// Matches on the released skill's id. A null id list gives false instead of throwing.
         /// </summary>
         private bool ContainsReleasedSkill(SkillTriggerInfo trigger, Skill released)
         {
             Skill skill = released;
-            return trigger != null && trigger.IntArray_3rdTriggerStart != null && Array.Exists(trigger.IntArray_3rdTriggerStart, (int element) => element == skill.id);
+            return trigger.IntArray_3rdTriggerStart != null && Array.Exists(trigger.IntArray_3rdTriggerStart, (int element) => element == skill.id);
         }
         private void HandleReleaseSkillTrigger(AI_Hero source, Skill released)
         {
@@ -1590,7 +1587,8 @@ namespace MelneLor
             {
                 SkillTriggerInfo skillTriggerObj = box.F719D.StartSkillTrigger;
 
-                // Box start checks use ContainsReleasedSkill alone for the id test.
+                // Box start checks use ContainsReleasedSkill alone for the id test. A null
+                // StartSkillTrigger fails inside it.
                 if (ContainsReleasedSkill(skillTriggerObj, _skill) && (CheckStart(skillTriggerObj, SelfReleaseSkill, EnemyReleaseSkill, box, hero) == true))
                 {
                     FOwner.SkillBoxManage.ME459(FOwner.TotalLostTime, box);
