@@ -187,9 +187,14 @@ public class AI_Hero : TA41
         }
     }
 
+    /// <summary>
+    /// The hero a unit acts for: the hero itself, or the hero that dropped a skill box (a box takes
+    /// its attributes from the unit that dropped it, so its hits are that hero's).
+    /// </summary>
     public static AI_Hero As(TA41 unit)
     {
-        return unit as AI_Hero;
+        TFF55 box = unit as TFF55;
+        return (box != null ? box.F302719D : unit) as AI_Hero;
     }
 
     /// <summary>
@@ -258,7 +263,10 @@ public class AI_Hero : TA41
     public override I_AAttr P360D { get { return F7206.P360D; } }
     public override TF0E P123360D { get { return m_HPHuifu; } }
     public override TF0E P124360D { get { return m_PWHuifu; } }
-    public override int P125360D { get { return Fid; } }
+    /// <summary>
+    /// The id of the hero's drawn actor, as a soldier's is its own (effects are parented to it).
+    /// </summary>
+    public override int P125360D { get { return Shape.fxWorldActor.FC74C; } }
     public override int P360E { get { return m_JinshenSkill != null ? m_JinshenSkill.id : -1; } }
     public override TAC29 P127360E { get { return m_Buffs; } }
 
@@ -269,7 +277,7 @@ public class AI_Hero : TA41
 
     public override void MountActor(float time, T7190 actor)
     {
-        actor.AddSetParent(time, Fid);
+        actor.AddSetParent(time, P125360D);
     }
 
     public override void PlayHitAction(string action, float dirX, float dirZ)
@@ -351,10 +359,12 @@ public class AI_Hero : TA41
     public void AddKillSoldiersCount(int count) { KillSoldiersCount += count; }
 
     /// <summary>
-    /// The manual skill's cooldown runs with the fight's time.
+    /// The hero's buffs and its manual skill's cooldown run with the fight's time (its square's
+    /// MCBED calls this each step, as it counts its own buffs down).
     /// </summary>
     public void AddTime(float time)
     {
+        m_Buffs.MB056(time);
         if (ShoudongSkill == null || ShoudongIsActived)
             return;
         ShoudongIsCD = P9114.TotalLostTime < ShoudongCDFullTime;
@@ -592,11 +602,15 @@ public class AI_Hero : TA41
     }
 
     /// <summary>
-    /// Spends the hero's time: queued skills first, then moving toward the enemy or fighting it;
-    /// once the fight is over (FightST 10 or more) the hero stops.
+    /// Drops the buffs whose time has run out while the fight goes on (as the square's DoAI does,
+    /// which runs before FightEnd only), then spends the hero's time: queued skills first, then
+    /// moving toward the enemy or fighting it; once the fight is over (FightST 10 or more) the hero
+    /// stops.
     /// </summary>
     public override void DoAI()
     {
+        if (ownerBattlefield.FightST < FightST.FightEnd)
+            m_Buffs.MB0FA();
         while (HasNotUsedTime && !P91B2)
         {
             if (M149D8B8())

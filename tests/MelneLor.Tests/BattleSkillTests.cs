@@ -54,13 +54,14 @@ public class BattleSkillTests
         buffs.AddBuff(0, caster, rally, rally.TakeEffects[0], 1);
         Assert.Equal(10000f, target.P111362B.ToFloat());
 
-        buffs.UpdateTimers(4f);
-        buffs.RemoveExpiredBuffs();
+        // A battlefield step: the square counts its hero's buffs down, the hero drops the run-out ones.
+        target.F7206.HurtCheck(4f);
+        target.DoAI();
         Assert.Equal(10000f, target.P111362B.ToFloat());
 
         // The end trigger's CD is 5 s.
-        buffs.UpdateTimers(2f);
-        buffs.RemoveExpiredBuffs();
+        target.F7206.HurtCheck(2f);
+        target.DoAI();
         Assert.Equal(5000f, target.P111362B.ToFloat());
     }
 }

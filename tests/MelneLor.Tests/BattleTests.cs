@@ -111,6 +111,33 @@ public class BattleFightTests
         Assert.Equal(0, right.currHP);
     }
 
+    /// <summary>
+    /// The two armies at skill level 2. The strike (effect 9001) hits for 1 x 1.1 + hit percent 500 x attack
+    /// (wugong 10 + 10, x force 60%: 12) = 6001.1, times 1 - defence: a spearman 16 / (16 + 10), a swordsman
+    /// 14 / (14 + 10) (army wufang (base + 10) x command 70%), a hero 20 / (20 + 10): 2309, 2501, 2001, more
+    /// than any HP (spearman (120 + 10) x 70% = 91, swordsman 77, hero 10 + 10 = 20), so a blow of a hero or
+    /// of its strike's box kills. Soldiers strike at level 1: ceil(1 x (1 - defence)) = 1. Hero 1 kills the
+    /// spearman after four swordsman blows and hero 2 after two; hero 2 kills a swordsman after two spearman
+    /// blows, and its strike's box the next one (the box's damage is its hero's, the kill is not).
+    /// </summary>
+    [Fact]
+    public void FightAtSkillLevel2_GivesTheFormulasHPDamageAndKills()
+    {
+        FightParameter param = TwoSmallArmies();
+        foreach (ArmySquareInfo square in param.Squares)
+            square.sklv = new short[] { 2, 2 };
+
+        FightResult result = Fight(param);
+
+        HeroFightResult left = result.LeftHeros[0], right = result.RightHeros[0];
+        Assert.Equal(new[] { 20, 20, 20, 0 }, new[] { left.MaxHP, left.currHP, right.MaxHP, right.currHP });
+        Assert.Equal((91 - 4) + (20 - 2), left.HitCount);
+        Assert.Equal(20 - 2, left.TotalHerohits);
+        Assert.Equal((77 - 2) + 77, right.HitCount);
+        Assert.Equal(new[] { 1, 1 }, new[] { left.KillSoldiersCount, right.KillSoldiersCount });
+        Assert.Equal(new[] { 1, 2 }, new[] { result.LeftKillSBNum, result.RightKillSBNum });
+    }
+
     [Fact]
     public void Squares_HoldTheirCellsUntilTheCharge()
     {
