@@ -45,8 +45,6 @@ public class FightEvent
 
     public void CallEvent_Charge() { if (OnCharge != null) OnCharge(); }
 
-    public void BattlefieldStart() { if (OnBattlefieldStart != null) OnBattlefieldStart(); }
-
     public void YinchangInterrupt(AI_Hero hero) { if (OnYinchangInterrupt != null) OnYinchangInterrupt(hero); }
 
     public void M106D836(TCDBD soldier, TA41 killer) { if (OnSoldiersDie != null) OnSoldiersDie(soldier, killer); }

@@ -15,7 +15,6 @@ namespace LuaInterface
 {
     public class LuaState : IDisposable
     {
-        const int REG = LuaIndexes.LUA_REGISTRYINDEX;
         static readonly Dictionary<IntPtr, LuaState> states = new Dictionary<IntPtr, LuaState>();
         static readonly Dictionary<IntPtr, KLua.Lua> threads = new Dictionary<IntPtr, KLua.Lua>();
         static LuaState mainState;
@@ -161,8 +160,6 @@ return ERR, mk, iindex, inewindex, { __index = sindex, __newindex = snewindex },
             states[L] = states[main];
             return t;
         }
-
-        public IntPtr GetL() { return L; }
 
         internal void SetPendingError(string msg) { pendingError = msg ?? "error"; }
 

@@ -41,18 +41,11 @@ namespace UnityEngine
             }
         }
 
-        public static string version { get; set; } = "1.0";
         public static NetworkReachability internetReachability { get; set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
 
         public static event LogCallback logMessageReceived;
         public static event LogCallback logMessageReceivedThreaded;
-        public static event LowMemoryCallback lowMemory;
         public static event Action quitting;
-
-        [Obsolete("Use logMessageReceived")]
-        public static void RegisterLogCallback(LogCallback handler) { logMessageReceived += handler; }
-        [Obsolete("Use logMessageReceivedThreaded")]
-        public static void RegisterLogCallbackThreaded(LogCallback handler) { logMessageReceivedThreaded += handler; }
 
         internal static void CallLogCallback(string condition, string stackTrace, LogType type)
         {
@@ -60,12 +53,6 @@ namespace UnityEngine
             if (threaded != null) threaded(condition, stackTrace, type);
             LogCallback handler = logMessageReceived;
             if (handler != null) handler(condition, stackTrace, type);
-        }
-
-        internal static void CallLowMemory()
-        {
-            LowMemoryCallback handler = lowMemory;
-            if (handler != null) handler();
         }
 
         public static void Quit() { Quit(0); }
@@ -81,11 +68,6 @@ namespace UnityEngine
         }
 
         public static void OpenURL(string url) { Debug.Log("Application.OpenURL: " + url); }
-
-        public static bool RequestAdvertisingIdentifierAsync(AdvertisingIdentifierCallback delegateMethod)
-        {
-            return false;
-        }
     }
 
     public enum RuntimePlatform
@@ -101,7 +83,6 @@ namespace UnityEngine
 
     public enum NetworkReachability
     {
-        NotReachable = 0,
         ReachableViaCarrierDataNetwork = 1,
         ReachableViaLocalAreaNetwork = 2,
     }

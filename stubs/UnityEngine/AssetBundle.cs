@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (UnityEngine.AssetBundle, AssetBundleRequest, AssetBundleCreateRequest): a bundle is
+// Stand-in for the Unity engine (UnityEngine.AssetBundle): a bundle is
 // a zip archive. An entry ending in ".prefab" is a GameObject asset written as JSON (see PrefabJson), one ending in
 // ".mat" a Material; any other entry
 // loads as a TextAsset, or, when another engine type is asked for, as an empty object of that type with the entry's name.
@@ -51,9 +51,6 @@ namespace UnityEngine
             }
         }
 
-        public static AssetBundleCreateRequest LoadFromFileAsync(string path) { return new AssetBundleCreateRequest(LoadFromFile(path)); }
-        public static AssetBundleCreateRequest LoadFromMemoryAsync(byte[] binary) { return new AssetBundleCreateRequest(LoadFromMemory(binary)); }
-
         ZipArchiveEntry FindEntry(string assetName)
         {
             if (m_Archive == null || assetName == null) return null;
@@ -72,17 +69,6 @@ namespace UnityEngine
             string file = entryName.Substring(entryName.LastIndexOf('/') + 1);
             int dot = file.IndexOf('.');
             return dot > 0 ? file.Substring(0, dot) : file;
-        }
-
-        public bool Contains(string name) { return FindEntry(name) != null; }
-
-        public string[] GetAllAssetNames()
-        {
-            List<string> names = new List<string>();
-            if (m_Archive != null)
-                foreach (ZipArchiveEntry e in m_Archive.Entries)
-                    if (!e.FullName.EndsWith("/")) names.Add(e.FullName.ToLowerInvariant());
-            return names.ToArray();
         }
 
         public Object LoadAsset(string name) { return LoadAsset(name, typeof(Object)); }
@@ -136,32 +122,6 @@ namespace UnityEngine
             return null;
         }
 
-        public Object[] LoadAllAssets() { return LoadAllAssets(typeof(Object)); }
-        public T[] LoadAllAssets<T>() where T : Object
-        {
-            Object[] all = LoadAllAssets(typeof(T));
-            T[] result = new T[all.Length];
-            for (int i = 0; i < all.Length; i++) result[i] = (T)all[i];
-            return result;
-        }
-
-        public Object[] LoadAllAssets(Type type)
-        {
-            List<Object> result = new List<Object>();
-            if (m_Archive != null)
-                foreach (ZipArchiveEntry e in m_Archive.Entries)
-                {
-                    if (e.FullName.EndsWith("/")) continue;
-                    Object asset = Load(e, type);
-                    if (asset != null && type.IsInstanceOfType(asset)) result.Add(asset);
-                }
-            return result.ToArray();
-        }
-
-        public AssetBundleRequest LoadAssetAsync(string name) { return LoadAssetAsync(name, typeof(Object)); }
-        public AssetBundleRequest LoadAssetAsync<T>(string name) { return LoadAssetAsync(name, typeof(T)); }
-        public AssetBundleRequest LoadAssetAsync(string name, Type type) { return new AssetBundleRequest(LoadAsset(name, type)); }
-
         public void Unload(bool unloadAllLoadedObjects)
         {
             if (unloadAllLoadedObjects)
@@ -171,32 +131,5 @@ namespace UnityEngine
             if (m_Archive != null) m_Archive.Dispose();
             m_Archive = null;
         }
-    }
-
-    public partial class AssetBundleRequest : AsyncOperation
-    {
-        readonly Object m_Asset;
-
-        internal AssetBundleRequest(Object asset)
-        {
-            m_Asset = asset;
-            Finish();
-        }
-
-        public Object asset { get { return m_Asset; } }
-        public Object[] allAssets { get { return m_Asset != null ? new Object[] { m_Asset } : new Object[0]; } }
-    }
-
-    public partial class AssetBundleCreateRequest : AsyncOperation
-    {
-        readonly AssetBundle m_Bundle;
-
-        internal AssetBundleCreateRequest(AssetBundle bundle)
-        {
-            m_Bundle = bundle;
-            Finish();
-        }
-
-        public AssetBundle assetBundle { get { return m_Bundle; } }
     }
 }

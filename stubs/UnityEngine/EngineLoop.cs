@@ -206,17 +206,6 @@ namespace UnityEngine
             foreach (Transform child in t.m_Children) CollectSubtree(child, result);
         }
 
-        internal static int RootIndex(Transform t)
-        {
-            int index = 0;
-            foreach (GameObject go in s_GameObjects)
-            {
-                if (go.transform == t) return index;
-                if (go.transform.parent == null && go.m_SceneHandle == t.gameObject.m_SceneHandle) index++;
-            }
-            return -1;
-        }
-
         internal static GameObject FindGameObject(string name)
         {
             if (name == null) return null;

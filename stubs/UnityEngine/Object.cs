@@ -2,7 +2,6 @@
 // Destroy, Instantiate, DontDestroyOnLoad and FindObject(s)OfType work on the object tree kept by EngineLoop;
 // a destroyed object compares equal to null, as in the engine.
 using System;
-using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -16,8 +15,6 @@ namespace UnityEngine
         public virtual string name { get { return m_Name; } set { m_Name = value; } }
 
         public HideFlags hideFlags { get; set; }
-
-        public int GetInstanceID() { return m_InstanceID; }
 
         // A field-by-field copy with its own instance id (Instantiate of an asset).
         internal Object ShallowCopy()
@@ -57,8 +54,6 @@ namespace UnityEngine
         public static void Destroy(Object obj) { Destroy(obj, 0f); }
         public static void Destroy(Object obj, float t) { if (IsAlive(obj)) EngineLoop.DestroyLater(obj, t); }
         public static void DestroyImmediate(Object obj) { if (IsAlive(obj)) EngineLoop.DestroyNow(obj); }
-        public static void DestroyImmediate(Object obj, bool allowDestroyingAssets) { DestroyImmediate(obj); }
-        public static void DestroyObject(Object obj) { Destroy(obj); }
 
         public static void DontDestroyOnLoad(Object target)
         {
@@ -69,32 +64,8 @@ namespace UnityEngine
 
         public static Object Instantiate(Object original) { return EngineLoop.Clone(original, null, false, null); }
         public static Object Instantiate(Object original, Transform parent) { return EngineLoop.Clone(original, parent, false, null); }
-        public static Object Instantiate(Object original, Transform parent, bool instantiateInWorldSpace)
-        {
-            return EngineLoop.Clone(original, parent, instantiateInWorldSpace, null);
-        }
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-        {
-            return EngineLoop.Clone(original, null, false, new KeyValuePair<Vector3, Quaternion>(position, rotation));
-        }
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation, Transform parent)
-        {
-            return EngineLoop.Clone(original, parent, false, new KeyValuePair<Vector3, Quaternion>(position, rotation));
-        }
         public static T Instantiate<T>(T original) where T : Object { return (T)Instantiate((Object)original); }
         public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Instantiate((Object)original, parent); }
-        public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object
-        {
-            return (T)Instantiate((Object)original, parent, worldPositionStays);
-        }
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
-        {
-            return (T)Instantiate((Object)original, position, rotation);
-        }
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object
-        {
-            return (T)Instantiate((Object)original, position, rotation, parent);
-        }
 
         public static Object FindObjectOfType(Type type)
         {
@@ -115,14 +86,6 @@ namespace UnityEngine
     [Flags]
     public enum HideFlags
     {
-        None = 0,
-        HideInHierarchy = 1,
-        HideInInspector = 2,
-        DontSaveInEditor = 4,
-        NotEditable = 8,
-        DontSaveInBuild = 16,
-        DontUnloadUnusedAsset = 32,
-        DontSave = 52,
         HideAndDontSave = 61,
     }
 }

@@ -11,7 +11,6 @@ namespace UnityEngine
         internal static float s_UnscaledTime;
         internal static float s_UnscaledDeltaTime;
         internal static float s_FixedTime;
-        internal static float s_LevelLoadTime;
         static int s_FrameCount;
         static float s_TimeScale = 1f;
 
@@ -29,11 +28,7 @@ namespace UnityEngine
         public static float deltaTime { get { return EngineLoop.s_InFixedUpdate ? fixedDeltaTime : s_DeltaTime; } }
         public static float unscaledTime { get { return s_UnscaledTime; } }
         public static float unscaledDeltaTime { get { return s_UnscaledDeltaTime; } }
-        public static float smoothDeltaTime { get { return s_DeltaTime; } }
-        public static float fixedTime { get { return s_FixedTime; } }
         public static float fixedDeltaTime { get; set; } = 0.02f;
-        public static float maximumDeltaTime { get; set; } = 0.3333333f;
-        public static float timeSinceLevelLoad { get { return s_Time - s_LevelLoadTime; } }
         public static int frameCount { get { return s_FrameCount; } }
         public static float realtimeSinceStartup { get { return (float)s_Clock.Elapsed.TotalSeconds; } }
         public static float timeScale

@@ -69,8 +69,6 @@ namespace MelneLor
 		/// </summary>
 		public int PositionID => this.F6CDC.fid;
 
-		public bool IsDead => this.P91B2;
-
 		/// <summary>
 		/// Whose clock a unit of the square ends on: at or below FightEnd, the square's own.
 		/// </summary>

@@ -10,19 +10,7 @@ namespace UnityEngine.SceneManagement
 
     public partial struct Scene
     {
-        public string name { get { SceneManager.SceneInfo info = SceneManager.Info(m_Handle); return info != null ? info.name : null; } }
-        public string path { get { return name; } }
         public bool isLoaded { get { SceneManager.SceneInfo info = SceneManager.Info(m_Handle); return info != null && info.loaded; } }
-        public int buildIndex { get { return -1; } }
-        public bool IsValid() { return SceneManager.Info(m_Handle) != null; }
-
-        public GameObject[] GetRootGameObjects()
-        {
-            List<GameObject> roots = new List<GameObject>();
-            foreach (GameObject go in EngineLoop.AllGameObjects())
-                if (go.transform.parent == null && go.m_SceneHandle == m_Handle && !go.m_DontDestroyOnLoad) roots.Add(go);
-            return roots.ToArray();
-        }
     }
 
     public partial class SceneManager
@@ -49,8 +37,6 @@ namespace UnityEngine.SceneManagement
             return null;
         }
 
-        public static int sceneCount { get { return s_Scenes.Count; } }
-        public static Scene GetSceneAt(int index) { return new Scene(s_Scenes[index].handle); }
         public static Scene GetActiveScene() { return new Scene(EngineLoop.s_ActiveScene); }
 
         public static Scene GetSceneByName(string name)
@@ -71,10 +57,6 @@ namespace UnityEngine.SceneManagement
             return true;
         }
 
-        public static void LoadScene(string sceneName) { LoadSceneAsync(sceneName, LoadSceneMode.Single); }
-        public static void LoadScene(string sceneName, LoadSceneMode mode) { LoadSceneAsync(sceneName, mode); }
-        public static AsyncOperation LoadSceneAsync(string sceneName) { return LoadSceneAsync(sceneName, LoadSceneMode.Single); }
-
         public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode)
         {
             AsyncOperation op = new AsyncOperation();
@@ -88,7 +70,6 @@ namespace UnityEngine.SceneManagement
                 if (mode == LoadSceneMode.Single)
                 {
                     EngineLoop.s_ActiveScene = info.handle;
-                    Time.s_LevelLoadTime = Time.s_Time;
                     foreach (GameObject go in EngineLoop.AllGameObjects())
                         if (go.m_DontDestroyOnLoad) go.m_SceneHandle = info.handle;
                 }
