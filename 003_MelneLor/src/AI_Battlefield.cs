@@ -792,7 +792,7 @@ public partial class AI_Battlefield
     private List<TA41> FindEnemyCache = PrivaLix.Create<List<TA41>>(new List<TA41>());
 
     /// <summary>
-    /// Queued once per unit, since InFindEnemyCache guards against duplicates. The search runs
+    /// Queued once per unit, since the unit's F2397141 guards against duplicates. The search runs
     /// later, in DoFindEnemyCache.
     /// </summary>
     public void AddToFindEnemyCache(TA41 unit)

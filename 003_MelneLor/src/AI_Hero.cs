@@ -225,7 +225,7 @@ public class AI_Hero : TA41
     public override ArmyFlag P9591DC { get { return F7206.F4495B4; } }
     public override int P9491FC { get { return Data.ID; } }
     public override UnitType P9691B2 { get { return UnitType.Hero; } }
-    public override T8ADA P9134 { get { return F7206.P9134; } }
+    public override ActionRestriction P9134 { get { return F7206.P9134; } }
     public override float P9154 { get { return F7206.FE439; } }
     public override int P979192 { get { return Data.AtkRange; } }
     public override float P989276 { get { return m_Speed.ToFloat(); } }
@@ -414,8 +414,8 @@ public class AI_Hero : TA41
     /// </summary>
     public void CorrectDir()
     {
-        float angle = T8ABB.M175E4D2(F2447226, F7227);
-        T8ABB.M183E5C0(T8ABB.ME5C0(angle), out F2447226, out F7227);
+        float angle = AIExtension.GetAngle(F2447226, F7227);
+        AIExtension.DirectionToVector(AIExtension.AngleToDirection(angle), out F2447226, out F7227);
     }
 
     /// <summary>
@@ -569,7 +569,7 @@ public class AI_Hero : TA41
                 {
                     if (e.P91B2)
                         continue;
-                    float d = T8ABB.M173E4D2(cur.F528C, cur.F4449993, e.P9256.F528C, e.P9256.F4449993);
+                    float d = AIExtension.Distance(cur.F528C, cur.F4449993, e.P9256.F528C, e.P9256.F4449993);
                     if (d < minLen)
                     {
                         minLen = d;
@@ -580,7 +580,7 @@ public class AI_Hero : TA41
             if (nei.F6CDD != null && !nei.F6CDD.P91B2)
             {
                 T1047A14 to = nei.F6CDD.P9256;
-                float d = T8ABB.M173E4D2(cur.F528C, cur.F4449993, to.F528C, to.F4449993);
+                float d = AIExtension.Distance(cur.F528C, cur.F4449993, to.F528C, to.F4449993);
                 if (d < minLen)
                 {
                     minLen = d;
@@ -641,13 +641,13 @@ public class AI_Hero : TA41
             Wait(P9154);
             return;
         }
-        if (T8ABB.ME4D1(this, target, P979192))
+        if (AIExtension.IsWithinCellRange(this, target, P979192))
         {
             P9276 = HeroST.Fighting;
             Wait(P9154);
             return;
         }
-        if (!P9134.P3608 || target.P91B2)
+        if (!P9134.CanMove || target.P91B2)
         {
             Wait(P9154);
             return;

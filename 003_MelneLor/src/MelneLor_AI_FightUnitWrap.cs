@@ -1113,7 +1113,7 @@ public class MelneLor_AI_FightUnitWrap
 		{
 			obj = ToLua.ToObject(L, 1);
 			TA41 ai_FightUnit = (TA41)obj;
-			T8ADA actionsLimit = ai_FightUnit.P9134;
+			ActionRestriction actionsLimit = ai_FightUnit.P9134;
 			ToLua.PushObject(L, actionsLimit);
 			result = 1;
 		}

@@ -429,7 +429,7 @@ public class YQ2AABBBox2D
         //计算角点
         float _x = x > maxx ? maxx : minx;
         float _z = z > maxz ? maxz : minz;
-        return (float)MelneLor.T8ABB.M173E4D2(_x, _z, x, z);
+        return (float)MelneLor.AIExtension.Distance(_x, _z, x, z);
     }
     /// <summary>
     /// 判断当前包围盒子是否和box2有交叉区域

@@ -274,7 +274,7 @@ namespace MelneLor
         /// </summary>
         public int DirectionFromVector(float x,float z)
         {
-            float angle = T8ABB.M175E4D2(x, z);
+            float angle = AIExtension.GetAngle(x, z);
             if (angle >= 5.759586532)
                 angle = -(float)(6.283185307179586 - angle);
             int direction;
@@ -348,9 +348,9 @@ namespace MelneLor
             allyUnit = null;
             movedBehind = false;
             ArmyFlag ownFlag = from.F6956 == null ? ArmyFlag.None : from.F6956.P9591DC;
-            ArmyFlag enemyFlag = T8ABB.M191E59E(from.F6956 == null ? ArmyFlag.None : ownFlag);
+            ArmyFlag enemyFlag = AIExtension.GetOpponentFlag(from.F6956 == null ? ArmyFlag.None : ownFlag);
 
-            float angle = T8ABB.M175E4D2(target.F528C - from.F528C, target.F4449993 - from.F4449993);
+            float angle = AIExtension.GetAngle(target.F528C - from.F528C, target.F4449993 - from.F4449993);
             // Angles of 345 degrees and above are wrapped to negative so that they fall into the
             // guide around zero.
             if (angle >= 6.021385919)
@@ -421,12 +421,12 @@ namespace MelneLor
         public T1047A14 FindNextCellStopAtAlly(short bodySize,DirectionGuideSchemeType schemeType, T1047A14 from, T1047A14 previous, T1047A14 target, out bool movedBehind,out TA41 enemyUnit,out TA41 allyUnit)//地图寻找下一个前进到的位置
         {
             ArmyFlag ownFlag = from.F6956 == null ? ArmyFlag.None : from.F6956.P9591DC;
-            ArmyFlag enemyFlag = T8ABB.M191E59E(from.F6956 == null ? ArmyFlag.None : ownFlag);
+            ArmyFlag enemyFlag = AIExtension.GetOpponentFlag(from.F6956 == null ? ArmyFlag.None : ownFlag);
 
             enemyUnit = null;
             allyUnit = null;
             movedBehind = false;
-            float angle = T8ABB.M175E4D2(target.F528C - from.F528C, target.F4449993 - from.F4449993);
+            float angle = AIExtension.GetAngle(target.F528C - from.F528C, target.F4449993 - from.F4449993);
             if (angle >= 6.021385919)
                 angle = -(float)(6.283185307179586 - angle);
             DirectionGuideScheme scheme = MonoEX.Singleton<DirectionGuideSchemeManage>.Single.GetScheme(schemeType);

@@ -193,7 +193,7 @@ namespace MelneLor
             {
                 this.ForEachBuff(delegate (T24AC8C currbuff)
                 {
-                    if (currbuff.F6562.SkillRange.SelfOrEnemy == SelfOrEnemyEnum.Enemy && !this.owner.P9134.ME4F7(currbuff.F1256563))
+                    if (currbuff.F6562.SkillRange.SelfOrEnemy == SelfOrEnemyEnum.Enemy && !this.owner.P9134.CanTarget(currbuff.F1256563))
                     {
                         this.pendingRemovals.Add(currbuff);
                     }

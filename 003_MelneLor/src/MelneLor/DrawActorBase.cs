@@ -423,7 +423,7 @@ namespace MelneLor
             toZ += this.OffsetZ;
             dirX = toX - fromX;
             dirZ = toZ - fromZ;
-            T8ABB.M171E4D2(ref dirX, ref dirZ);
+            AIExtension.Normalize(ref dirX, ref dirZ);
             LinkList<DP_Key>.Node node = this.KeyList.Back;
             // A move that follows a move with equal speed and equal normalised direction extends
             // the previous key instead of adding one.
@@ -460,7 +460,7 @@ namespace MelneLor
             toZ += this.OffsetZ;
             dirX = toX - fromX;
             dirZ = toZ - fromZ;
-            T8ABB.M171E4D2(ref dirX, ref dirZ);
+            AIExtension.Normalize(ref dirX, ref dirZ);
             DPKey_ArcMoveTo item = PrivaLix.Create<DPKey_ArcMoveTo>(new DPKey_ArcMoveTo(startTime, speed, fromX, fromZ, toX, toZ, dirX, dirZ));
             this.AddKey(item);
             return item.len;

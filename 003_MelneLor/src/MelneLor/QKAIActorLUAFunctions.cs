@@ -34,7 +34,7 @@ namespace MelneLor {
         /// steps, so a move of 20 samples 2 cells.
         /// </summary>
         public void UpdateRange(float current, float currx, float curry, Action<TA41> callback) {
-            float dfs = T8ABB.M173E4D2(previousX, previousY, currx, curry);
+            float dfs = AIExtension.Distance(previousX, previousY, currx, curry);
             float del = SData_MapConstantData.Single.TerrainCellBianchang * 0.866f;
             // Below one step nothing is sampled and the previous point is kept, so short moves add
             // up across calls.
@@ -45,7 +45,7 @@ namespace MelneLor {
             float dx = currx - previousX;
             float dy = curry - previousY;
 
-            T8ABB.M171E4D2(ref dx, ref dy);
+            AIExtension.Normalize(ref dx, ref dy);
             dx *= del;
             dy *= del;
 
@@ -168,10 +168,10 @@ namespace MelneLor {
             SkillArriveInfo skillArriveInfo = F659E.ArriveInfo;
             AudioFxInfo audioFx = skillArriveInfo.FeixingwuAudioFxObj;
 
-            float distance = T8ABB.M173E4D2(startX, startY, endX, endY);
+            float distance = AIExtension.Distance(startX, startY, endX, endY);
 
-            T8ABB.M172E4D2(startX, startY, endX, endY, out xDistance, out yDistance);
-            T8ABB.M171E4D2(ref xDistance, ref yDistance);
+            AIExtension.Subtract(startX, startY, endX, endY, out xDistance, out yDistance);
+            AIExtension.Normalize(ref xDistance, ref yDistance);
 
             // A FlySpeed of 0 falls back to one grid unit (PA39F) per time unit. Otherwise
             // FlySpeed is in grid units per time unit.

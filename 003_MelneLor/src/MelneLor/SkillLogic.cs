@@ -339,23 +339,23 @@ namespace MelneLor
 			XingzhuangEnum xingzhuang = range.Xingzhuang;
 			TEEAF gridMap = caster.P9114.GridMap;
 			AIDirection direction = AIDirection.None;
-			float angle = T8ABB.M175E4D2(caster.F2447226, caster.F7227);
+			float angle = AIExtension.GetAngle(caster.F2447226, caster.F7227);
 			// Free-direction skills take the raw facing; others snap it, shift the origin by the
 			// range offset and then turn by the range's own direction.
 			if (freeDirection)
 			{
-				direction = T8ABB.M181E5C0(angle);
+				direction = AIExtension.AngleToDirection30(angle);
 			}
 			else
 			{
-				direction = T8ABB.ME5C0(angle);
+				direction = AIExtension.AngleToDirection(angle);
 				origin = range.OffsetYuandian(gridMap, origin, direction);
 				// An offset that leaves the map cancels the area.
 				if (origin == null)
 				{
 					return null;
 				}
-				direction = T8ABB.ME4F8(direction, range.Direction);
+				direction = AIExtension.CombineDirection(direction, range.Direction);
 			}
 			byte gridIndex = origin.F446F4BB;
 			// Odd grid indices use the alternate shape table, as the rows are staggered.
@@ -425,7 +425,7 @@ namespace MelneLor
 		private static void ApplyEffectByMode(TA41 caster, TA41 target, Skill skill, SkillEffect effect, short level, DieEffect dieEffect, byte factor, ApplyMode mode)
 		{
 			// Enemy effects do nothing to targets the check says are not hostile to the caster.
-			if (effect.SkillRange.SelfOrEnemy == SelfOrEnemyEnum.Enemy && !target.P9134.ME4F7(caster))
+			if (effect.SkillRange.SelfOrEnemy == SelfOrEnemyEnum.Enemy && !target.P9134.CanTarget(caster))
 			{
 				return;
 			}
@@ -674,14 +674,14 @@ namespace MelneLor
 				case SkillHitType.Jia:
 					// Healing applies only when the target passes this flag; damage is applied
 					// without that check.
-					if (target.P9134.P13435E8)
+					if (target.P9134.IsNotPoisoned)
 					{
 						int amount = (int)value;
 						target.Add_HP(caster, amount, effect.PiaoXue, true);
 					}
 					break;
 				case SkillHitType.JiaBfb:
-					if (target.P9134.P13435E8)
+					if (target.P9134.IsNotPoisoned)
 					{
 						// Percent heal or damage is taken of current HP here, and of max HP in the
 						// next case.
@@ -709,14 +709,14 @@ namespace MelneLor
 				switch (effect.HitType)
 				{
 				case SkillHitType.Jia:
-					if (target.P9134.P13435E8)
+					if (target.P9134.IsNotPoisoned)
 					{
 						int amount = (int)value;
 						target.Add_HP(caster, amount, effect.PiaoXue, true);
 					}
 					break;
 				case SkillHitType.JiaBfb:
-					if (target.P9134.P13435E8)
+					if (target.P9134.IsNotPoisoned)
 					{
 						int amount = (int)(target.P111362B.ToFloat() * value);
 						target.Add_HP(caster, amount, effect.PiaoXue, true);
@@ -745,23 +745,23 @@ namespace MelneLor
 					switch (effect.HitType)
 					{
 					case SkillHitType.Jia:
-						hero.PowerAttr.ME49B((int)value, effect.PiaoXue);
+						hero.PowerAttr.AddPower((int)value, effect.PiaoXue);
 						break;
 					case SkillHitType.JiaBfb:
 					{
-						int powerMax = hero.PowerAttr.P35EE;
+						int powerMax = hero.PowerAttr.Power;
 						int amount = (int)(powerMax * value);
-						hero.PowerAttr.ME49B(amount, effect.PiaoXue);
+						hero.PowerAttr.AddPower(amount, effect.PiaoXue);
 						break;
 					}
 					case SkillHitType.Jian:
-						hero.PowerAttr.M212E49B((int)value, true);
+						hero.PowerAttr.ReducePower((int)value, true);
 						break;
 					case SkillHitType.JianBfb:
 					{
-						int powerMax = hero.PowerAttr.P35EE;
+						int powerMax = hero.PowerAttr.Power;
 						int amount = (int)(powerMax * value);
-						hero.PowerAttr.M212E49B(amount, true);
+						hero.PowerAttr.ReducePower(amount, true);
 						break;
 					}
 					}

@@ -49,7 +49,7 @@ namespace MelneLor
 				float	ownX	;
 				float	ownY	;
 				F6956.M127D874(A_0,out ownX,out ownY)
-				;float ownDist=T8ABB.M173E4D2(F528C,F4449993,ownX,ownY);
+				;float ownDist=AIExtension.Distance(F528C,F4449993,ownX,ownY);
 				if(F6956.P105364D>0 )
 				{
 					// A positive P105364D lowers the distance by that many PA39F units, favouring
@@ -77,7 +77,7 @@ namespace MelneLor
 				float	posX	;
 				float	posY	;
 				occupant.M127D874(A_0,out posX,out posY)
-				;float dist=T8ABB.M173E4D2(F528C,F4449993,posX,posY);
+				;float dist=AIExtension.Distance(F528C,F4449993,posX,posY);
 				if(occupant.P105364D >0)
 				{
 					dist-=TEEAF.PA39F*occupant.P105364D;

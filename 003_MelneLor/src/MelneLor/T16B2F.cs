@@ -99,7 +99,7 @@ namespace MelneLor
 
 		public TAC29 F529682;
 
-		private T8ADA actionHelper;
+		private ActionRestriction actionHelper;
 
 		private float readyTime;
 
@@ -116,7 +116,7 @@ namespace MelneLor
 		public T16B2F(AI_Battlefield A_0)
 		{
 			this.ownerBattlefield = A_0;
-			this.actionHelper = PrivaLix.Create<T8ADA>(new T8ADA(this));
+			this.actionHelper = PrivaLix.Create<ActionRestriction>(new ActionRestriction(this));
 			this.F7206 = this;
 		}
 
@@ -259,7 +259,7 @@ namespace MelneLor
 			{
 				if (!item.P91B2)
 				{
-					float distance = T8ABB.M173E4D2(item.P9256.F528C, item.P9256.F4449993, A_0, A_1);
+					float distance = AIExtension.Distance(item.P9256.F528C, item.P9256.F4449993, A_0, A_1);
 					if (distance < nearest)
 					{
 						nearest = distance;
@@ -383,7 +383,7 @@ namespace MelneLor
 		{
 		}
 
-		public override T8ADA P9134 => this.actionHelper;
+		public override ActionRestriction P9134 => this.actionHelper;
 
 		public void MCBED(float A_0)
 		{
@@ -650,7 +650,7 @@ namespace MelneLor
 				this.F6CDD.DoAI();
 			}
 			bool blocked = false;
-			ArmyFlag enemyFlag = T8ABB.M191E59E(this.F4495B4);
+			ArmyFlag enemyFlag = AIExtension.GetOpponentFlag(this.F4495B4);
 			// The scan stops at the first live front unit that has an enemy within its range.
 			// Because blockingEnemy is never reset in this method, a hit from an earlier call can
 			// still mark the formation as blocked.
@@ -892,7 +892,7 @@ namespace MelneLor
 					}
 				}
 				float moveTime = 0f;
-				float sideOffset = T8ABB.ME4D2(A_1.P9591DC);
+				float sideOffset = AIExtension.GetPositionMidLine(A_1.P9591DC);
 				foreach (var square in moving)
 				{
 					if (square.F6CDD != null && !square.F6CDD.P91B2)

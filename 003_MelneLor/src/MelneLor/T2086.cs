@@ -114,7 +114,7 @@ namespace MelneLor
 			float yy = this.F13964F9.P9256.F4449993;
 			float dirX = xx - this.positionX;
 			float dirY = yy - this.positionY;
-			T8ABB.M171E4D2(ref dirX, ref dirY);
+			AIExtension.Normalize(ref dirX, ref dirY);
 			// Caster and target share a position, so the caster's own facing is used to keep the
 			// direction non-zero.
 			if (dirX == dirY && dirX == 0f)
@@ -124,7 +124,7 @@ namespace MelneLor
 			}
 			// The flying effect is only shown when the flight would last longer than the
 			// configured minimum display time.
-			if (this.flyAudioFx != null && T8ABB.M173E4D2(this.positionX, this.positionY, xx, yy) / this.flySpeed > arriveInfo.FlyXianshiMinTime)
+			if (this.flyAudioFx != null && AIExtension.Distance(this.positionX, this.positionY, xx, yy) / this.flySpeed > arriveInfo.FlyXianshiMinTime)
 			{
 				this.F141659E = T22AC4B.M246F(this.F64F9.P9114, this.flyAudioFx.ID, 0f, arriveInfo.Gensui, this.positionX, 0f, this.positionY, dirX, dirY, this.CurrTime);
 				this.F141659E.AddActiveInstance(this.CurrTime);
@@ -184,7 +184,7 @@ namespace MelneLor
 				}
 				this.directionX = xx - startX;
 				this.directionY = yy - startY;
-				T8ABB.M171E4D2(ref this.directionX, ref this.directionY);
+				AIExtension.Normalize(ref this.directionX, ref this.directionY);
 				// The end point is pulled back along the flight line by endOffsetX, so the
 				// projectile stops short of the target. Direction is then recomputed toward that
 				// adjusted point.
@@ -192,11 +192,11 @@ namespace MelneLor
 				yy -= this.endOffsetX * this.directionY;
 				this.directionX = xx - startX;
 				this.directionY = yy - startY;
-				T8ABB.M171E4D2(ref this.directionX, ref this.directionY);
+				AIExtension.Normalize(ref this.directionX, ref this.directionY);
 				float step = this.flySpeed * deltaTime;
 				// Snaps onto the end point when this frame's step would reach or pass it, so it
 				// never overshoots.
-				if (T8ABB.M173E4D2(startX, startY, xx, yy) <= step)
+				if (AIExtension.Distance(startX, startY, xx, yy) <= step)
 				{
 					this.arrived = true;
 					this.positionX = xx;

@@ -44,7 +44,7 @@ namespace MelneLor
 			float intervalRandom = this.battlefield.RandomInt(0, 1000) / 1000f;
 			// A random gap between the min and max play times is drawn on each call, so the
 			// required spacing varies from call to call.
-			float interval = T8ABB.M168E4F8(armyDeadAudioObj.MinTimePlay, armyDeadAudioObj.MaxTimePlay, intervalRandom);
+			float interval = AIExtension.Lerp(armyDeadAudioObj.MinTimePlay, armyDeadAudioObj.MaxTimePlay, intervalRandom);
 			if (time - this.lastPlayTime < interval)
 			{
 				return;
@@ -65,7 +65,7 @@ namespace MelneLor
 					audio = deadAudios[this.battlefield.RandomInt(0, deadAudios.Length - 1)];
 				}
 				float delayRandom = this.battlefield.RandomInt(0, 1000) / 1000f;
-				float delay = T8ABB.M168E4F8(0f, armyDeadAudioObj.YanchiTime, delayRandom);
+				float delay = AIExtension.Lerp(0f, armyDeadAudioObj.YanchiTime, delayRandom);
 				// The sound attaches to the first actor present, checked in a fixed order.
 				int actorId;
 				if (army.F9F78.heroFxWorldActor != null)

@@ -147,9 +147,9 @@ namespace MelneLor
 			this.endX += battlefield.RandomInt(0, scatterRange) / 100f - scatter;
 			this.endY += battlefield.RandomInt(0, scatterRange) / 100f - scatter;
 			float heightOffset = (texiaoInfo == null) ? 0f : (texiaoInfo.OffSetYEnd - texiaoInfo.OffSetY);
-			float distance = T8ABB.M173E4D2(this.startX, this.startY, this.endX, this.endY);
-			T8ABB.M172E4D2(this.startX, this.startY, this.endX, this.endY, out this.directionX, out this.directionY);
-			T8ABB.M171E4D2(ref this.directionX, ref this.directionY);
+			float distance = AIExtension.Distance(this.startX, this.startY, this.endX, this.endY);
+			AIExtension.Subtract(this.startX, this.startY, this.endX, this.endY, out this.directionX, out this.directionY);
+			AIExtension.Normalize(ref this.directionX, ref this.directionY);
 			float speed = (arriveInfo.FlySpeed != 0f) ? (arriveInfo.FlySpeed * TEEAF.PA39F) : TEEAF.PA39F;
 			float flyTime = distance / speed;
 			this.launchDelay = arriveInfo.FeichuYanchi;

@@ -121,9 +121,9 @@ namespace MelneLor
                 Skill[] texingSkill = self.TexingSkill;
                 int length = texingSkill.Length;
 
-                // Passive skills are checked only while P13235E8 is set, and the manual skill only
-                // while P35E9 is set. Each check is made separately.
-                if (self.P9134.P13235E8)
+                // Passive skills are checked only while CanUseSkill is set, and the manual skill only
+                // while CanUseActiveSkill is set. Each check is made separately.
+                if (self.P9134.CanUseSkill)
                 {
                     for (int j = 0; j < length; j++)
                     {
@@ -140,7 +140,7 @@ namespace MelneLor
                     }
                 }
 
-                if (self.P9134.P35E9 && self.ShoudongSkill != null)
+                if (self.P9134.CanUseActiveSkill && self.ShoudongSkill != null)
                 {
                     Skill shoudongSkill = self.ShoudongSkill;
                     SkillTriggerInfo skillTriggerObj = shoudongSkill.SkillTrigger;
@@ -211,7 +211,7 @@ namespace MelneLor
                 Skill[] texingSkill = self.TexingSkill;
                 int length = texingSkill.Length;
 
-                if (self.P9134.P13235E8)
+                if (self.P9134.CanUseSkill)
                 {
                     for (int j = 0; j < length; j++)
                     {
@@ -232,7 +232,7 @@ namespace MelneLor
                     }
                 }
 
-                if (self.P9134.P35E9 && self.ShoudongSkill != null)
+                if (self.P9134.CanUseActiveSkill && self.ShoudongSkill != null)
                 {
                     Skill shoudongSkill = self.ShoudongSkill;
                     SkillTriggerInfo skillTriggerObj = shoudongSkill.SkillTrigger;
@@ -270,7 +270,7 @@ namespace MelneLor
                 Skill[] texingSkill = self.TexingSkill;
                 int length = texingSkill.Length;
 
-                if (self.P9134.P13235E8)
+                if (self.P9134.CanUseSkill)
                 {
                     for (int j = 0; j < length; j++)
                     {
@@ -284,7 +284,7 @@ namespace MelneLor
                     }
                 }
 
-                if (self.P9134.P35E9 && self.ShoudongSkill != null)
+                if (self.P9134.CanUseActiveSkill && self.ShoudongSkill != null)
                 {
                     Skill shoudongSkill = self.ShoudongSkill;
                     SkillTriggerInfo skillTriggerObj = shoudongSkill.SkillTrigger;
@@ -373,7 +373,7 @@ namespace MelneLor
                 Skill[] texingSkill = self.TexingSkill;
                 int length = texingSkill.Length;
 
-                if (self.P9134.P13235E8)
+                if (self.P9134.CanUseSkill)
                 {
                     for (int j = 0; j < length; j++)
                     {
@@ -394,7 +394,7 @@ namespace MelneLor
                     }
                 }
 
-                if (self.P9134.P35E9 && self.ShoudongSkill != null)
+                if (self.P9134.CanUseActiveSkill && self.ShoudongSkill != null)
                 {
                     Skill shoudongSkill = self.ShoudongSkill;
                     SkillTriggerInfo skillTriggerObj = shoudongSkill.SkillTrigger;
@@ -509,7 +509,7 @@ namespace MelneLor
 
                 Skill[] texingSkill = self.TexingSkill;
                 int length = texingSkill.Length;
-                if (self.P9134.P13235E8)
+                if (self.P9134.CanUseSkill)
                 {
                     for (int j = 0; j < length; j++)
                     {
@@ -525,7 +525,7 @@ namespace MelneLor
                         }
                     }
                 }
-                if (self.P9134.P35E9 && self.ShoudongSkill != null)
+                if (self.P9134.CanUseActiveSkill && self.ShoudongSkill != null)
                 {
                     Skill shoudongSkill = self.ShoudongSkill;
                     SkillTriggerInfo skillTriggerObj = shoudongSkill.SkillTrigger;
@@ -579,8 +579,8 @@ namespace MelneLor
 
         #region 气势
         /// <summary>
-        /// Passive skills are gated on P13235E8. The manual skill is gated only on ShoudongSkill
-        /// being non-null, not on P35E9.
+        /// Passive skills are gated on CanUseSkill. The manual skill is gated only on ShoudongSkill
+        /// being non-null, not on CanUseActiveSkill.
         /// </summary>
         private void HandlePowerFull(AI_Hero source)
         {
@@ -596,7 +596,7 @@ namespace MelneLor
 
                 Skill[] texingSkill = self.TexingSkill;
                 int length = texingSkill.Length;
-                if (self.P9134.P13235E8)
+                if (self.P9134.CanUseSkill)
                 {
                     for (int j = 0; j < length; j++)
                     {
@@ -608,7 +608,7 @@ namespace MelneLor
                             TriggerSkill(self, skill, CheckStart(skill.AddSkillTrigger, PowerFull, null, self, hero));
                             // Called on the source hero once for each passive skill that fires,
                             // across every hero in the list. Three firing skills mean three calls.
-                            hero.PowerAttr.M213E49B();
+                            hero.PowerAttr.ClearPower();
                         }
                     }
                 }
@@ -676,7 +676,7 @@ namespace MelneLor
                 Skill[] texingSkill = self.TexingSkill;
                 int length = texingSkill.Length;
 
-                if (self.P9134.P13235E8)
+                if (self.P9134.CanUseSkill)
                 {
                     for (int j = 0; j < length; j++)
                     {
@@ -690,7 +690,7 @@ namespace MelneLor
                     }
                 }
 
-                if (self.P9134.P35E9 && self.ShoudongSkill != null)
+                if (self.P9134.CanUseActiveSkill && self.ShoudongSkill != null)
                 {
                     Skill shoudongSkill = self.ShoudongSkill;
                     SkillTriggerInfo skillTriggerObj = shoudongSkill.SkillTrigger;
@@ -770,7 +770,7 @@ namespace MelneLor
 
                 Skill[] texingSkill = self.TexingSkill;
                 int length = texingSkill.Length;
-                if (self.P9134.P13235E8)
+                if (self.P9134.CanUseSkill)
                 {
                     for (int j = 0; j < length; j++)
                     {
@@ -783,7 +783,7 @@ namespace MelneLor
                         }
                     }
                 }
-                if (self.P9134.P35E9 && self.ShoudongSkill != null)
+                if (self.P9134.CanUseActiveSkill && self.ShoudongSkill != null)
                 {
 
                     Skill shoudongSkill = self.ShoudongSkill;
@@ -900,7 +900,7 @@ namespace MelneLor
                 Skill[] texingSkill = self.TexingSkill;
                 int length = texingSkill.Length;
 
-                if (self.P9134.P13235E8)
+                if (self.P9134.CanUseSkill)
                 {
                     for (int j = 0; j < length; j++)
                     {
@@ -914,7 +914,7 @@ namespace MelneLor
                     }
                 }
 
-                if (self.P9134.P35E9 && self.ShoudongSkill != null)
+                if (self.P9134.CanUseActiveSkill && self.ShoudongSkill != null)
                 {
                     Skill shoudongSkill = self.ShoudongSkill;
                     SkillTriggerInfo skillTriggerObj = shoudongSkill.SkillTrigger;
@@ -978,7 +978,7 @@ namespace MelneLor
                 Skill[] texingSkill = self.TexingSkill;
                 int length = texingSkill.Length;
 
-                if (self.P9134.P13235E8)
+                if (self.P9134.CanUseSkill)
                 {
                     for (int j = 0; j < length; j++)
                     {
@@ -992,7 +992,7 @@ namespace MelneLor
                     }
                 }
 
-                if (self.P9134.P35E9 && self.ShoudongSkill != null)
+                if (self.P9134.CanUseActiveSkill && self.ShoudongSkill != null)
                 {
                     Skill shoudongSkill = self.ShoudongSkill;
                     SkillTriggerInfo skillTriggerObj = shoudongSkill.SkillTrigger;
@@ -1055,7 +1055,7 @@ namespace MelneLor
                 Skill[] texingSkill = self.TexingSkill;
                 int length = texingSkill.Length;
 
-                if (self.P9134.P13235E8)
+                if (self.P9134.CanUseSkill)
                 {
                     for (int j = 0; j < length; j++)
                     {
@@ -1069,7 +1069,7 @@ namespace MelneLor
                     }
                 }
 
-                if (self.P9134.P35E9 && self.ShoudongSkill != null)
+                if (self.P9134.CanUseActiveSkill && self.ShoudongSkill != null)
                 {
                     Skill shoudongSkill = self.ShoudongSkill;
                     SkillTriggerInfo skillTriggerObj = shoudongSkill.SkillTrigger;
@@ -1130,7 +1130,7 @@ namespace MelneLor
 
                 Skill[] texingSkill = self.TexingSkill;
                 int length = texingSkill.Length;
-                if (self.P9134.P13235E8)
+                if (self.P9134.CanUseSkill)
                 {
                     for (int j = 0; j < length; j++)
                     {
@@ -1144,7 +1144,7 @@ namespace MelneLor
                     }
                 }
 
-                if (self.P9134.P35E9 && self.ShoudongSkill != null)
+                if (self.P9134.CanUseActiveSkill && self.ShoudongSkill != null)
                 {
                     Skill shoudongSkill = self.ShoudongSkill;
                     SkillTriggerInfo skillTriggerObj = shoudongSkill.SkillTrigger;
@@ -1226,7 +1226,7 @@ namespace MelneLor
                 Skill[] texingSkill = self.TexingSkill;
                 int length = texingSkill.Length;
 
-                if (self.P9134.P13235E8)
+                if (self.P9134.CanUseSkill)
                 {
                     for (int j = 0; j < length; j++)
                     {
@@ -1243,7 +1243,7 @@ namespace MelneLor
                     }
                 }
 
-                if (self.P9134.P35E9 && self.ShoudongSkill != null)
+                if (self.P9134.CanUseActiveSkill && self.ShoudongSkill != null)
                 {
                     Skill shoudongSkill = self.ShoudongSkill;
                     SkillTriggerInfo skillTriggerObj = shoudongSkill.SkillTrigger;
@@ -1309,7 +1309,7 @@ namespace MelneLor
                 Skill[] texingSkill = self.TexingSkill;
                 int length = texingSkill.Length;
 
-                if (self.P9134.P13235E8)
+                if (self.P9134.CanUseSkill)
                 {
                     for (int j = 0; j < length; j++)
                     {
@@ -1323,7 +1323,7 @@ namespace MelneLor
                     }
                 }
 
-                if (self.P9134.P35E9 && self.ShoudongSkill != null)
+                if (self.P9134.CanUseActiveSkill && self.ShoudongSkill != null)
                 {
                     Skill shoudongSkill = self.ShoudongSkill;
                     SkillTriggerInfo skillTriggerObj = shoudongSkill.SkillTrigger;
@@ -1530,7 +1530,7 @@ namespace MelneLor
                 Skill[] texingSkill = self.TexingSkill;
                 int length = texingSkill.Length;
 
-                if (self.P9134.P13235E8)
+                if (self.P9134.CanUseSkill)
                 {
                     for (int j = 0; j < length; j++)
                     {
@@ -1544,7 +1544,7 @@ namespace MelneLor
                     }
                 }
 
-                if (self.P9134.P35E9 && self.ShoudongSkill != null)
+                if (self.P9134.CanUseActiveSkill && self.ShoudongSkill != null)
                 {
                     Skill shoudongSkill = self.ShoudongSkill;
                     SkillTriggerInfo skillTriggerObj = shoudongSkill.SkillTrigger;
@@ -1614,7 +1614,7 @@ namespace MelneLor
                 if ((self == null) || (self.P91B2 == true)) continue;
                 Skill[] texingSkill = self.TexingSkill;
                 int length = texingSkill.Length;
-                if (self.P9134.P13235E8)
+                if (self.P9134.CanUseSkill)
                 {
                     for (int j = 0; j < length; j++)
                     {
@@ -1626,7 +1626,7 @@ namespace MelneLor
                         }
                     }
                 }
-                if (self.P9134.P35E9 && self.ShoudongSkill != null)
+                if (self.P9134.CanUseActiveSkill && self.ShoudongSkill != null)
                 {
                     Skill shoudongSkill = self.ShoudongSkill;
                     SkillTriggerInfo skillTriggerObj = shoudongSkill.SkillTrigger;
@@ -1680,7 +1680,7 @@ namespace MelneLor
                 if ((self == null) || (self.P91B2 == true)) continue;
                 Skill[] texingSkill = self.TexingSkill;
                 int length = texingSkill.Length;
-                if (self.P9134.P13235E8)
+                if (self.P9134.CanUseSkill)
                 {
                     for (int k = 0; k < length; k++)
                     {
@@ -1692,7 +1692,7 @@ namespace MelneLor
                         }
                     }
                 }
-                if (self.P9134.P35E9 && self.ShoudongSkill != null)
+                if (self.P9134.CanUseActiveSkill && self.ShoudongSkill != null)
                 {
                     Skill shoudongSkill = self.ShoudongSkill;
                     SkillTriggerInfo skillTriggerObj = shoudongSkill.SkillTrigger;
@@ -1745,7 +1745,7 @@ namespace MelneLor
                 if ((self == null) || (self.P91B2 == true)) continue;
                 Skill[] texingSkill = self.TexingSkill;
                 int length = texingSkill.Length;
-                if (self.P9134.P13235E8)
+                if (self.P9134.CanUseSkill)
                 {
                     for (int j = 0; j < length; j++)
                     {
@@ -1757,7 +1757,7 @@ namespace MelneLor
                         }
                     }
                 }
-                if (self.P9134.P35E9 && self.ShoudongSkill != null)
+                if (self.P9134.CanUseActiveSkill && self.ShoudongSkill != null)
                 {
 
                     Skill shoudongSkill = self.ShoudongSkill;

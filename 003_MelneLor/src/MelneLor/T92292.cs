@@ -255,7 +255,7 @@ namespace MelneLor {
                 float deltaY = ay - realSelfY;
                 // Normalizes the direction from the attacker to the target, so the unit flies
                 // straight away from the attacker.
-                T8ABB.M171E4D2(ref deltaX, ref deltaY);
+                AIExtension.Normalize(ref deltaX, ref deltaY);
 
                 //落点坐标X & Y。
                 float endX = ax + deltaX * defaultFlyArea;
@@ -264,9 +264,9 @@ namespace MelneLor {
                 float secondX = ax + deltaX * defaultFlyArea;
                 float secondY = ay + deltaY * defaultFlyArea;
 
-                // Bounce time is twice the M174E4D2 result between the landing point at height dh
+                // Bounce time is twice the Distance3D result between the landing point at height dh
                 // and the ground start, divided by DafeiSudu.
-                float totalTime = T8ABB.M174E4D2(secondX, dh, secondY, ax, 0f, ay) * 2f;
+                float totalTime = AIExtension.Distance3D(secondX, dh, secondY, ax, 0f, ay) * 2f;
                 float exceedTime = totalTime / SData_FightKeyValue.Single.DafeiSudu;
                 float lastX = ax;
                 float lastY = ay;
@@ -360,7 +360,7 @@ namespace MelneLor {
             float dirX, dirY;
             // Without an attacker, direction comes from the target's own facing, negated.
             if (currArmy != null) {
-                T8ABB.M172E4D2(currArmy.P9256.F528C, currArmy.P9256.F4449993, ax, ay, out dirX, out dirY);
+                AIExtension.Subtract(currArmy.P9256.F528C, currArmy.P9256.F4449993, ax, ay, out dirX, out dirY);
             }
             else {
                 dirX = -targetArmy.F2447226;
@@ -401,7 +401,7 @@ namespace MelneLor {
             if (shadowFxWorldActor != null) {
                 shadowFxWorldActor.IsEnabled = false;
                 // Normalized so the shadow moves exactly 1.5 grid units along the push direction.
-                T8ABB.M171E4D2(ref dirX, ref dirY);
+                AIExtension.Normalize(ref dirX, ref dirY);
                 float distance = TEEAF.PA39F * 1.5f;
                 float endX = ax + distance * dirX;
                 float endY = ay + distance * dirY;

@@ -236,43 +236,43 @@ namespace MelneLor
                 switch (range.YuandianDirection)
                 {
                     case SkillRangeDirection.Front:
-                        T8ABB.M183E5C0(AIDirection.Right, out dirZ, out dirX);
+                        AIExtension.DirectionToVector(AIDirection.Right, out dirZ, out dirX);
                         break;
 
                     case SkillRangeDirection.Back:
-                        T8ABB.M183E5C0(AIDirection.Left, out dirZ, out dirX);
+                        AIExtension.DirectionToVector(AIDirection.Left, out dirZ, out dirX);
                         break;
 
                     case SkillRangeDirection.Left:
-                        T8ABB.M183E5C0(AIDirection.Up, out dirZ, out dirX);
+                        AIExtension.DirectionToVector(AIDirection.Up, out dirZ, out dirX);
                         // Sideways steps use twice PD3DC as the cell spacing instead of PA39F.
                         cellWidth = TEEAF.PD3DC * 2f;
                         break;
 
                     case SkillRangeDirection.Right:
-                        T8ABB.M183E5C0(AIDirection.Down, out dirZ, out dirX);
+                        AIExtension.DirectionToVector(AIDirection.Down, out dirZ, out dirX);
                         cellWidth = TEEAF.PD3DC * 2f;
                         break;
 
                     case SkillRangeDirection.FrontLeft:
-                        T8ABB.M183E5C0(AIDirection.UpRight, out dirZ, out dirX);
+                        AIExtension.DirectionToVector(AIDirection.UpRight, out dirZ, out dirX);
                         break;
 
                     case SkillRangeDirection.BackLeft:
-                        T8ABB.M183E5C0(AIDirection.LeftUp, out dirZ, out dirX);
+                        AIExtension.DirectionToVector(AIDirection.LeftUp, out dirZ, out dirX);
                         break;
 
                     case SkillRangeDirection.FrontRight:
-                        T8ABB.M183E5C0(AIDirection.RightDown, out dirZ, out dirX);
+                        AIExtension.DirectionToVector(AIDirection.RightDown, out dirZ, out dirX);
                         break;
 
                     default:
-                        T8ABB.M183E5C0(AIDirection.DownLeft, out dirZ, out dirX);
+                        AIExtension.DirectionToVector(AIDirection.DownLeft, out dirZ, out dirX);
                         break;
                 }
                 // The direction is normalized so diagonal steps cover the same distance as
                 // straight ones.
-                T8ABB.M171E4D2(ref dirZ, ref dirX);
+                AIExtension.Normalize(ref dirZ, ref dirX);
                 z = (yuandianDis * dirZ) * cellWidth;
                 x = (yuandianDis * dirX) * cellWidth;
             }

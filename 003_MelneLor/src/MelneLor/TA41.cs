@@ -28,13 +28,6 @@ namespace MelneLor
 
 		public T16B2F F7206;
 
-		/// <summary>
-		/// The names AI_Battlefield gives the pending enemy search and the owning square.
-		/// </summary>
-		public bool InFindEnemyCache { get => F2397141; set => F2397141 = value; }
-
-		public T16B2F Owner => F7206;
-
 		private TA41 firstFollower;
 
 		private TA41 secondFollower;
@@ -62,7 +55,7 @@ namespace MelneLor
 
 		protected abstract void OnDie(TA41 killer, float time);
 
-		public abstract T8ADA P9134
+		public abstract ActionRestriction P9134
 		{
 			get;
 		}
@@ -628,7 +621,7 @@ namespace MelneLor
 			// side.
 			if (F25671FF)
 			{
-				x += T8ABB.ME4D2(P9591DC);
+				x += AIExtension.GetPositionMidLine(P9591DC);
 			}
 			// The entry starts one facing vector behind the grid, so the unit walks in along its
 			// direction.
@@ -659,7 +652,7 @@ namespace MelneLor
 		/// </summary>
 		protected void M131D814()
 		{
-			ArmyFlag enemyFlag = T8ABB.M191E59E(P9591DC);
+			ArmyFlag enemyFlag = AIExtension.GetOpponentFlag(P9591DC);
 			TEEAF gridMap = P9114.GridMap;
 			int column = P9256.F445E2E;
 			int row = P9256.F446F4BB;
@@ -811,7 +804,7 @@ namespace MelneLor
 				return;
 			}
 			// An out-of-range target makes the unit move instead of attack.
-			if (!T8ABB.ME4D1(this, P9174, P979192))
+			if (!AIExtension.IsWithinCellRange(this, P9174, P979192))
 			{
 				ResumeMoving();
 				return;
@@ -821,7 +814,7 @@ namespace MelneLor
 			int skillCount = P102364D.Length;
 			// The special-skill chance is P364D out of the 100 values 0 to 99. For example, 30
 			// gives 30 in 100.
-			if (skillCount > 0 && P9114.RandomInt(0, 99) < P364D && P9134.P35E8)
+			if (skillCount > 0 && P9114.RandomInt(0, 99) < P364D && P9134.CanUseSpecialSkill)
 			{
 				if (skillCount == 1)
 				{
@@ -890,15 +883,15 @@ namespace MelneLor
 			}
 			if (skill == null)
 			{
-				// When P13335E8 is false, the unit only spends P9154 time and queues nothing.
-				if (!P9134.P13335E8)
+				// When CanUseNormalSkill is false, the unit only spends P9154 time and queues nothing.
+				if (!P9134.CanUseNormalSkill)
 				{
 					ReduceTime(P9154);
 					return;
 				}
-				// P104364D is used when the M192E59E position test passes. Otherwise the first
+				// P104364D is used when the IsAdjacent position test passes. Otherwise the first
 				// skill in P103364D is used.
-				if (P104364D != null && T8ABB.M192E59E(P9256.F445E2E, P9256.F446F4BB, P9174.P9256.F445E2E, P9174.P9256.F446F4BB))
+				if (P104364D != null && AIExtension.IsAdjacent(P9256.F445E2E, P9256.F446F4BB, P9174.P9256.F445E2E, P9174.P9256.F446F4BB))
 				{
 					skill = P104364D;
 				}
@@ -1017,8 +1010,8 @@ namespace MelneLor
 			}
 			if (faceTarget != null && faceTarget != this)
 			{
-				T8ABB.M172E4D2(P9256.F528C, P9256.F4449993, faceTarget.P9256.F528C, faceTarget.P9256.F4449993, out F2447226, out F7227);
-				T8ABB.M171E4D2(ref F2447226, ref F7227);
+				AIExtension.Subtract(P9256.F528C, P9256.F4449993, faceTarget.P9256.F528C, faceTarget.P9256.F4449993, out F2447226, out F7227);
+				AIExtension.Normalize(ref F2447226, ref F7227);
 			}
 		}
 
@@ -1054,8 +1047,8 @@ namespace MelneLor
 				{
 					if (!skill.IsShouDong && P9174 != null)
 					{
-						T8ABB.M172E4D2(P9256.F528C, P9256.F4449993, P9174.P9256.F528C, P9174.P9256.F4449993, out F2447226, out F7227);
-						T8ABB.M171E4D2(ref F2447226, ref F7227);
+						AIExtension.Subtract(P9256.F528C, P9256.F4449993, P9174.P9256.F528C, P9174.P9256.F4449993, out F2447226, out F7227);
+						AIExtension.Normalize(ref F2447226, ref F7227);
 					}
 					((AI_Hero)this).CorrectDir();
 				}
@@ -1292,18 +1285,18 @@ namespace MelneLor
 					float angle;
 					if ((int)skillRange.Direction != 0)
 					{
-						angle = T8ABB.M187E5C0(1f, 0f, dirX, dirZ) + skillRange.DirectionRadian;
+						angle = AIExtension.AngleBetween(1f, 0f, dirX, dirZ) + skillRange.DirectionRadian;
 						// Angles are kept within 0 to 2π after an offset is added.
 						if (angle > (float)Math.PI * 2f)
 						{
 							angle -= (float)Math.PI * 2f;
 						}
-						T8ABB.M185E5C0(angle, out dirX, out dirZ);
-						T8ABB.M171E4D2(ref dirX, ref dirZ);
+						AIExtension.AngleToVector(angle, out dirX, out dirZ);
+						AIExtension.Normalize(ref dirX, ref dirZ);
 					}
 					else
 					{
-						angle = T8ABB.M187E5C0(1f, 0f, dirX, dirZ);
+						angle = AIExtension.AngleBetween(1f, 0f, dirX, dirZ);
 					}
 					float offsetAngle = 0f;
 					if (skillRange.YuandianDis > 0 && (int)skillRange.YuandianDirection != 0)
@@ -1316,8 +1309,8 @@ namespace MelneLor
 						{
 							offsetRadian -= (float)Math.PI * 2f;
 						}
-						T8ABB.M185E5C0(offsetRadian, out offsetDirX, out offsetDirZ);
-						T8ABB.M171E4D2(ref offsetDirX, ref offsetDirZ);
+						AIExtension.AngleToVector(offsetRadian, out offsetDirX, out offsetDirZ);
+						AIExtension.Normalize(ref offsetDirX, ref offsetDirZ);
 						// Sideways origin offsets step by twice PD3DC. Forward and back offsets
 						// step by PA39F.
 						float step = ((skillRange.YuandianDirection == SkillRangeDirection.Left || skillRange.YuandianDirection == SkillRangeDirection.Right) ? (TEEAF.PD3DC * 2f) : TEEAF.PA39F);
@@ -1334,8 +1327,8 @@ namespace MelneLor
 					{
 						sideAngle -= (float)Math.PI * 2f;
 					}
-					T8ABB.M185E5C0(sideAngle, out var sideX, out var sideZ);
-					T8ABB.M171E4D2(ref sideX, ref sideZ);
+					AIExtension.AngleToVector(sideAngle, out var sideX, out var sideZ);
+					AIExtension.Normalize(ref sideX, ref sideZ);
 					// A width of 5 gives (5 - 1) / 2 = 2 side lines on each side, so five lines in
 					// all.
 					int sideCount = (width - 1) / 2;

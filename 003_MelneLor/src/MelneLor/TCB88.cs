@@ -102,7 +102,7 @@ namespace MelneLor
             YQ2AudioFx effect = M5394(resources.AudioFxID, resources.LiveTime, resources.dirx, resources.dirz);
             actor.F19C3 = effect.gameObject;
             actor.F19C3.transform.localPosition = MemoryManage.Create<Vector3>(new Vector3(resources.x, resources.y + MonoEX.SingletonAuto<DP_Battlefield>.Single.Horizon, resources.z));
-            float angle = T8ABB.M175E4D2(resources.dirx, resources.dirz);
+            float angle = AIExtension.GetAngle(resources.dirx, resources.dirz);
             // 57.295776 is degrees per radian. The sign flip converts the angle into Unity's
             // clockwise yaw about Y.
             float yaw = angle == 0f ? 0f : -(57.295776f * angle);
@@ -202,7 +202,7 @@ namespace MelneLor
                             // frames.
                             if (!arcKey.isCalld)
                             {
-                                arcKey.temp_distance = T8ABB.M173E4D2(arcKey.m_fromx, arcKey.m_fromz, arcKey.m_tox, arcKey.m_toz);
+                                arcKey.temp_distance = AIExtension.Distance(arcKey.m_fromx, arcKey.m_fromz, arcKey.m_tox, arcKey.m_toz);
                                 float arcHalfDistance = arcKey.temp_distance / 2f;
                                 // If the start and end points match, the distance is 0 and this
                                 // divides by zero, so temp_a becomes infinite.
@@ -237,7 +237,7 @@ namespace MelneLor
                             float topY = parabolaKey.m_topY;
                             if (!parabolaKey.isCalld)
                             {
-                                parabolaKey.temp_distance = T8ABB.M173E4D2(parabolaKey.m_startX, parabolaKey.m_startZ, parabolaKey.m_endX, parabolaKey.m_endZ);
+                                parabolaKey.temp_distance = AIExtension.Distance(parabolaKey.m_startX, parabolaKey.m_startZ, parabolaKey.m_endX, parabolaKey.m_endZ);
                                 float parabolaHalfDistance = parabolaKey.temp_distance / 2f;
                                 parabolaKey.temp_a = -topY / (parabolaHalfDistance * parabolaHalfDistance);
                             }
@@ -519,7 +519,7 @@ namespace MelneLor
                                 // previous yaw is kept.
                                 if (dirKey.DirX != 0f || dirKey.DirZ != 0f)
                                 {
-                                    float dirYaw = -(57.295776f * T8ABB.M175E4D2(dirKey.DirX, dirKey.DirZ));
+                                    float dirYaw = -(57.295776f * AIExtension.GetAngle(dirKey.DirX, dirKey.DirZ));
                                     Vector3 euler = actor.F19C3.transform.localEulerAngles;
                                     actor.F19C3.transform.localRotation = Quaternion.Euler(euler.x, dirYaw, euler.z);
                                     actor.F60CA.OnTransformChanged();

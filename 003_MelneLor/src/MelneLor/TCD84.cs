@@ -15,9 +15,9 @@ namespace MelneLor
 		private static TA41 SelectTarget(List<T16B2F> squares, TA41 caster, bool sameSide, RangeTriggerEnum trigger, bool includeSelf, int[] nameIds, float hpRatio, HeroOrArmyEnum heroOrArmy)
 		{
 			T16B2F selfSquare = caster.F7206;
-			// When sameSide is false, the flag is mapped through T8ABB.M191E59E to get the other
+			// When sameSide is false, the flag is mapped through AIExtension.GetOpponentFlag to get the other
 			// side. When it is true, the caster's own flag is used.
-			ArmyFlag targetFlag = (!sameSide) ? T8ABB.M191E59E(caster.P9591DC) : caster.P9591DC;
+			ArmyFlag targetFlag = (!sameSide) ? AIExtension.GetOpponentFlag(caster.P9591DC) : caster.P9591DC;
 			switch (trigger)
 			{
 			case RangeTriggerEnum.Random:
@@ -201,9 +201,9 @@ namespace MelneLor
 					T16B2F square = squares[i];
 					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && TCD84.HasLivingUnits(heroOrArmy, square.F6CDD))
 					{
-						if (square.F6CDD.PowerAttr.P35EE > bestValue)
+						if (square.F6CDD.PowerAttr.Power > bestValue)
 						{
-							bestValue = square.F6CDD.PowerAttr.P35EE;
+							bestValue = square.F6CDD.PowerAttr.Power;
 							best = square.F6CDD;
 						}
 					}
@@ -220,9 +220,9 @@ namespace MelneLor
 					T16B2F square = squares[i];
 					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && TCD84.HasLivingUnits(heroOrArmy, square.F6CDD))
 					{
-						if (square.F6CDD.PowerAttr.P35EE < bestValue)
+						if (square.F6CDD.PowerAttr.Power < bestValue)
 						{
-							bestValue = square.F6CDD.PowerAttr.P35EE;
+							bestValue = square.F6CDD.PowerAttr.Power;
 							best = square.F6CDD;
 						}
 					}
@@ -674,7 +674,7 @@ namespace MelneLor
 		}
 
 		/// <summary>
-		/// Returns the closest matching unit by T8ABB.M173E4D2 over the F528C and F4449993
+		/// Returns the closest matching unit by AIExtension.Distance over the F528C and F4449993
 		/// coordinates of P9256. It has no includeSelf parameter and always skips the caster's own
 		/// square. On equal distances, the earlier square wins.
 		/// </summary>
@@ -692,7 +692,7 @@ namespace MelneLor
 				if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && square != selfSquare && TCD84.HasLivingUnits(heroOrArmy, square.F6CDD))
 				{
 					T1047A14 targetPos = square.F6CDD.P9256;
-					float distance = T8ABB.M173E4D2(casterPos.F528C, casterPos.F4449993, targetPos.F528C, targetPos.F4449993);
+					float distance = AIExtension.Distance(casterPos.F528C, casterPos.F4449993, targetPos.F528C, targetPos.F4449993);
 					if (distance < minDistance)
 					{
 						minDistance = distance;
@@ -741,7 +741,7 @@ namespace MelneLor
 		/// </summary>
 		private static bool MatchesTrigger(TA41 caster, TA41 candidate, bool sameSide, RangeTriggerEnum trigger, bool includeSelf, int[] nameIds, float hpRatio, HeroOrArmyEnum heroOrArmy, bool checkAll)
 		{
-			ArmyFlag targetFlag = sameSide ? caster.P9591DC : T8ABB.M191E59E(caster.P9591DC);
+			ArmyFlag targetFlag = sameSide ? caster.P9591DC : AIExtension.GetOpponentFlag(caster.P9591DC);
 			// Self is decided by comparing squares, so any unit sharing the caster's F7206 square
 			// counts as the caster.
 			bool excluded = candidate.P9591DC != targetFlag || (!includeSelf && caster.F7206 == candidate.F7206);

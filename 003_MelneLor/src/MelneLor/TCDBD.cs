@@ -32,7 +32,7 @@ namespace MelneLor {
 		public override int P999256 { get { return (int)base.F7206.F3695F4; } }
 		public override float P101364D { get { return (float)base.F7206.F9616; } }
 		public override float P989276 {get{return (float)base.F7206.F359594;}}
-		public override T8ADA P9134 {get{return base.F7206.P9134;}}
+		public override ActionRestriction P9134 {get{return base.F7206.P9134;}}
 		public override short P108364A { get { return P209654E.SuperSkillCountWeight; } }
 		public override T25D8 P362B { get { return base.F7206.F6CDF; } }
 		public override T25D8 P111362B { get { return base.F7206.F6CE8; } }
@@ -143,22 +143,22 @@ namespace MelneLor {
 				return;
 			}
 			
-			// The path counts as usable when P9134.P3608 holds and F4795D4 is off, or when P989276
+			// The path counts as usable when P9134.CanMove holds and F4795D4 is off, or when P989276
 			// is zero, whatever the other flags say.
-			bool pathUsable = P9134.P3608 && !F7206.F4795D4 || P989276 == 0;
+			bool pathUsable = P9134.CanMove && !F7206.F4795D4 || P989276 == 0;
 			// This one-off move runs only once, because F25771FF is cleared at once. It uses the
 			// whole turn and stores the actor's end position into F2447226 and F7227.
 			if (F25671FF && F25771FF && pathUsable){
 				F25771FF = false;
 				float x = P9256.F528C;
 				float y = P9256.F4449993;
-				float z = T8ABB.ME4D2(P9591DC);
+				float z = AIExtension.GetPositionMidLine(P9591DC);
 				float t = F9F78.fxWorldActor.AddMoveTo(CurrTime, x + z, y, x, y, P989276 * TEEAF.PA39F, out F2447226, out F7227);
 				ReduceTime(t);
 				return;
 			}
 			// A target already in attack range switches the unit to Fighting without moving it.
-			if (T8ABB.ME4D1(this , target , P209654E.AtkRange)){
+			if (AIExtension.IsWithinCellRange(this , target , P209654E.AtkRange)){
 				P9276 = HeroST.Fighting;
 				Wait(P9154);
 				return;
@@ -455,7 +455,7 @@ namespace MelneLor {
 				T1047A14 toNode = e.P9256;
 				// Example: distance 50 to a soldier on the same row, with A_3=10 and A_4=5, gives
 				// len 35.
-				float d = T8ABB.M173E4D2(A_1, A_2, toNode.F528C, toNode.F4449993);
+				float d = AIExtension.Distance(A_1, A_2, toNode.F528C, toNode.F4449993);
 				float len = d;
 				if (e.P9691B2 == UnitType.Soldiers){
 					len -= A_3;
@@ -507,7 +507,7 @@ namespace MelneLor {
 								continue;
 							}
 							T1047A14 toNode = e.P9256;
-							float d = T8ABB.M173E4D2(curNodeX, curNodeY, toNode.F528C, toNode.F4449993);
+							float d = AIExtension.Distance(curNodeX, curNodeY, toNode.F528C, toNode.F4449993);
 							float len = d - fixArmyNodeDis;
 							if (e.P9256.F446F4BB == this.P9256.F446F4BB){
 								len -= armyNodeDis;
@@ -520,7 +520,7 @@ namespace MelneLor {
 					}
 					if (nei.F6CDD != null && !nei.F6CDD.P91B2){
 						T1047A14 toNode = nei.F6CDD.P9256;
-						float d = T8ABB.M173E4D2(curNodeX, curNodeY, toNode.F528C, toNode.F4449993);
+						float d = AIExtension.Distance(curNodeX, curNodeY, toNode.F528C, toNode.F4449993);
 						float len = d;
 						if (toNode.F446F4BB == this.P9256.F446F4BB){
 							len -= armyNodeDis;
@@ -550,13 +550,13 @@ namespace MelneLor {
 							continue;
 						}
 						T1047A14 toNode = e.P9256;
-						float d = T8ABB.M173E4D2(curNodeX, curNodeY, toNode.F528C, toNode.F4449993);
+						float d = AIExtension.Distance(curNodeX, curNodeY, toNode.F528C, toNode.F4449993);
 						float len = d - fixArmyNodeDis;
 						if (e.P9256.F446F4BB == this.P9256.F446F4BB){
 							len -= armyNodeDis;
 						}
 						if (!hasR){
-							if (T8ABB.ME4D1(this, e, atkrng)){
+							if (AIExtension.IsWithinCellRange(this, e, atkrng)){
 								hasR = true;
 							}
 							if (len < minLen){
@@ -564,7 +564,7 @@ namespace MelneLor {
 								resultEnemy = e;
 							}
 						}
-						else if (len > minLen && T8ABB.ME4D1(this, e, atkrng)){
+						else if (len > minLen && AIExtension.IsWithinCellRange(this, e, atkrng)){
 							minLen = len;
 							resultEnemy = e;
 						} 
@@ -572,13 +572,13 @@ namespace MelneLor {
 				}
 				if (nei.F6CDD != null && !nei.F6CDD.P91B2){
 					T1047A14 toNode = nei.F6CDD.P9256;
-					float d = T8ABB.M173E4D2(curNodeX, curNodeY, toNode.F528C, toNode.F4449993);
+					float d = AIExtension.Distance(curNodeX, curNodeY, toNode.F528C, toNode.F4449993);
 					float len = d;
 					if (toNode.F446F4BB == this.P9256.F446F4BB){
 						len -= armyNodeDis;
 					}
 					if (!hasR){
-						if (T8ABB.ME4D1(this, nei.F6CDD, atkrng)){
+						if (AIExtension.IsWithinCellRange(this, nei.F6CDD, atkrng)){
 							hasR = true;
 						}
 						if (len < minLen){
@@ -586,7 +586,7 @@ namespace MelneLor {
 							resultEnemy = nei.F6CDD;
 						}
 					}
-					else if (len > minLen && T8ABB.ME4D1(this, nei.F6CDD, atkrng)){
+					else if (len > minLen && AIExtension.IsWithinCellRange(this, nei.F6CDD, atkrng)){
 						minLen = len;
 						resultEnemy = nei.F6CDD;
 					} 

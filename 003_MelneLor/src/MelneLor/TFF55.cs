@@ -69,7 +69,7 @@ namespace MelneLor
             get { return F301719D.P9491FC; }
         }
 
-        public override T8ADA P9134
+        public override ActionRestriction P9134
         {
             get
             {

@@ -751,14 +751,6 @@ namespace MelneLor
 			m_Hero.F7206.F6CDE.AddPowerChange(m_Hero.P9114.TotalLostTime,(float)m_Power /MonoEX.Singleton<SData_FightKeyValue>.Single.NengliangMax, addedValue);
 		}
 
-		public int P35EE { get { return Power; } }
-
-		public void ME49B(int value, bool showValue) { AddPower(value, showValue); }
-
-		public void M212E49B(int value, bool refresh) { ReducePower(value, refresh); }
-
-		public void M213E49B() { ClearPower(); }
-
 		public bool IsFull
 		{
 			// This compares with equality. That holds because AddPower clamps the gauge to exactly
