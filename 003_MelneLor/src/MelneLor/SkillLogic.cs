@@ -258,12 +258,16 @@ namespace MelneLor
 
 			// Areas just added by this call are the only ones with neither effect nor box, so this
 			// tags them to this box without touching earlier ones.
-			foreach (SkillRangeArea current2 in areas)
+			using (List<SkillRangeArea>.Enumerator enumerator2 = areas.GetEnumerator())
 			{
-				if (current2.Effect == null && current2.BoxInfo == null)
+				while (enumerator2.MoveNext())
 				{
-					current2.BoxInfo = boxInfo;
-					current2.SourceSkill = skill;
+					SkillRangeArea current2 = enumerator2.Current;
+					if (current2.Effect == null && current2.BoxInfo == null)
+					{
+						current2.BoxInfo = boxInfo;
+						current2.SourceSkill = skill;
+					}
 				}
 			}
 		}
