@@ -3,6 +3,7 @@
 // and answers a QKSDKReturn as CFunction.ParseWWW reads it (CAES.Dencrypt with the AppSecret, then JSON).
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
 using System.Text.Json;
@@ -116,7 +117,10 @@ namespace Servers
                     a.User.PhoneNum = p["PhoneNum"];
                     return QKSDKReturn.NewOK(JsonSerializer.Serialize(a.User, Json));
                 case "RealNameAuthentication":
+                    // The client sends the person's details as the SDK's form gave them, with UserId and Token added:
+                    // authenticated when there are details and each is filled in.
                     if (a == null) return QKSDKReturn.NewError(5, "login expired");
+                    if (p.Count <= 2 || p.Values.Any(string.IsNullOrEmpty)) return QKSDKReturn.NewError(1, "identity details are needed");
                     a.User.RealAuth = 1;
                     return QKSDKReturn.NewOK(string.Empty);
                 case "UserGameData":
