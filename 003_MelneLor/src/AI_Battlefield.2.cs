@@ -227,7 +227,7 @@ public partial class AI_Battlefield
 
         HashSet<string> newPackList;
 
-        // Holds the old set before CheckPackSame rebuilds m_PackList, so the two can be compared.
+        // Holds the old set before CollectPackList rebuilds m_PackList, so the two can be compared.
         var oldPackList = m_PackList;
 
         m_LeftPreList.Clear();

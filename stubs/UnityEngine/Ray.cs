@@ -16,7 +16,7 @@ namespace UnityEngine
         public override string ToString() { return string.Format("Origin: {0}, Dir: {1}", m_Origin, m_Direction); }
     }
 
-    // The hit of a ray cast. Physics (issue 4) fills it and adds the collider side (collider, transform, rigidbody).
+    // The hit of a ray cast. Physics fills it and adds the collider side (collider, transform, rigidbody).
     public partial struct RaycastHit
     {
         public Vector3 point { get; set; }

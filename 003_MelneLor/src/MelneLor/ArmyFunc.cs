@@ -406,7 +406,7 @@ namespace MelneLor
                 }
             }
         }
-    
+
         /// <summary>
         /// A unit leaves the field: its cells are freed and it stands on none.
         /// </summary>
@@ -418,5 +418,5 @@ namespace MelneLor
                 A_0.M126D874(null, 0, 0);
             }
         }
-}
+    }
 }
