@@ -121,9 +121,9 @@ namespace MelneLor
                 Skill[] texingSkill = self.TexingSkill;
                 int length = texingSkill.Length;
 
-                // Passive skills are checked only while P13235E8 is set, and the manual skill only
-                // while P35E9 is set. Each check is made separately.
-                if (self.P9134.P13235E8)
+                // Passive skills are checked only while CanUseSkill is set, and the manual skill only
+                // while CanUseActiveSkill is set. Each check is made separately.
+                if (self.P9134.CanUseSkill)
                 {
                     for (int j = 0; j < length; j++)
                     {
@@ -140,7 +140,7 @@ namespace MelneLor
                     }
                 }
 
-                if (self.P9134.P35E9 && self.ShoudongSkill != null)
+                if (self.P9134.CanUseActiveSkill && self.ShoudongSkill != null)
                 {
                     Skill shoudongSkill = self.ShoudongSkill;
                     SkillTriggerInfo skillTriggerObj = shoudongSkill.SkillTrigger;
@@ -211,7 +211,7 @@ namespace MelneLor
                 Skill[] texingSkill = self.TexingSkill;
                 int length = texingSkill.Length;
 
-                if (self.P9134.P13235E8)
+                if (self.P9134.CanUseSkill)
                 {
                     for (int j = 0; j < length; j++)
                     {
@@ -232,7 +232,7 @@ namespace MelneLor
                     }
                 }
 
-                if (self.P9134.P35E9 && self.ShoudongSkill != null)
+                if (self.P9134.CanUseActiveSkill && self.ShoudongSkill != null)
                 {
                     Skill shoudongSkill = self.ShoudongSkill;
                     SkillTriggerInfo skillTriggerObj = shoudongSkill.SkillTrigger;
@@ -270,7 +270,7 @@ namespace MelneLor
                 Skill[] texingSkill = self.TexingSkill;
                 int length = texingSkill.Length;
 
-                if (self.P9134.P13235E8)
+                if (self.P9134.CanUseSkill)
                 {
                     for (int j = 0; j < length; j++)
                     {
@@ -284,7 +284,7 @@ namespace MelneLor
                     }
                 }
 
-                if (self.P9134.P35E9 && self.ShoudongSkill != null)
+                if (self.P9134.CanUseActiveSkill && self.ShoudongSkill != null)
                 {
                     Skill shoudongSkill = self.ShoudongSkill;
                     SkillTriggerInfo skillTriggerObj = shoudongSkill.SkillTrigger;
@@ -373,7 +373,7 @@ namespace MelneLor
                 Skill[] texingSkill = self.TexingSkill;
                 int length = texingSkill.Length;
 
-                if (self.P9134.P13235E8)
+                if (self.P9134.CanUseSkill)
                 {
                     for (int j = 0; j < length; j++)
                     {
@@ -394,7 +394,7 @@ namespace MelneLor
                     }
                 }
 
-                if (self.P9134.P35E9 && self.ShoudongSkill != null)
+                if (self.P9134.CanUseActiveSkill && self.ShoudongSkill != null)
                 {
                     Skill shoudongSkill = self.ShoudongSkill;
                     SkillTriggerInfo skillTriggerObj = shoudongSkill.SkillTrigger;
@@ -507,7 +507,7 @@ namespace MelneLor
 
                 Skill[] texingSkill = self.TexingSkill;
                 int length = texingSkill.Length;
-                if (self.P9134.P13235E8)
+                if (self.P9134.CanUseSkill)
                 {
                     for (int j = 0; j < length; j++)
                     {
@@ -523,7 +523,7 @@ namespace MelneLor
                         }
                     }
                 }
-                if (self.P9134.P35E9 && self.ShoudongSkill != null)
+                if (self.P9134.CanUseActiveSkill && self.ShoudongSkill != null)
                 {
                     Skill shoudongSkill = self.ShoudongSkill;
                     SkillTriggerInfo skillTriggerObj = shoudongSkill.SkillTrigger;
@@ -577,8 +577,8 @@ namespace MelneLor
 
         #region 气势
         /// <summary>
-        /// Passive skills are gated on P13235E8. The manual skill is gated only on ShoudongSkill
-        /// being non-null, not on P35E9.
+        /// Passive skills are gated on CanUseSkill. The manual skill is gated only on ShoudongSkill
+        /// being non-null, not on CanUseActiveSkill.
         /// </summary>
         private void HandlePowerFull(AI_Hero source)
         {
@@ -594,7 +594,7 @@ namespace MelneLor
 
                 Skill[] texingSkill = self.TexingSkill;
                 int length = texingSkill.Length;
-                if (self.P9134.P13235E8)
+                if (self.P9134.CanUseSkill)
                 {
                     for (int j = 0; j < length; j++)
                     {
@@ -606,7 +606,7 @@ namespace MelneLor
                             TriggerSkill(self, skill, CheckStart(skill.AddSkillTrigger, PowerFull, null, self, hero));
                             // Called on the source hero once for each passive skill that fires,
                             // across every hero in the list. Three firing skills mean three calls.
-                            hero.PowerAttr.M213E49B();
+                            hero.PowerAttr.ClearPower();
                         }
                     }
                 }
@@ -674,7 +674,7 @@ namespace MelneLor
                 Skill[] texingSkill = self.TexingSkill;
                 int length = texingSkill.Length;
 
-                if (self.P9134.P13235E8)
+                if (self.P9134.CanUseSkill)
                 {
                     for (int j = 0; j < length; j++)
                     {
@@ -688,7 +688,7 @@ namespace MelneLor
                     }
                 }
 
-                if (self.P9134.P35E9 && self.ShoudongSkill != null)
+                if (self.P9134.CanUseActiveSkill && self.ShoudongSkill != null)
                 {
                     Skill shoudongSkill = self.ShoudongSkill;
                     SkillTriggerInfo skillTriggerObj = shoudongSkill.SkillTrigger;
@@ -768,7 +768,7 @@ namespace MelneLor
 
                 Skill[] texingSkill = self.TexingSkill;
                 int length = texingSkill.Length;
-                if (self.P9134.P13235E8)
+                if (self.P9134.CanUseSkill)
                 {
                     for (int j = 0; j < length; j++)
                     {
@@ -781,7 +781,7 @@ namespace MelneLor
                         }
                     }
                 }
-                if (self.P9134.P35E9 && self.ShoudongSkill != null)
+                if (self.P9134.CanUseActiveSkill && self.ShoudongSkill != null)
                 {
 
                     Skill shoudongSkill = self.ShoudongSkill;
@@ -898,7 +898,7 @@ namespace MelneLor
                 Skill[] texingSkill = self.TexingSkill;
                 int length = texingSkill.Length;
 
-                if (self.P9134.P13235E8)
+                if (self.P9134.CanUseSkill)
                 {
                     for (int j = 0; j < length; j++)
                     {
@@ -912,7 +912,7 @@ namespace MelneLor
                     }
                 }
 
-                if (self.P9134.P35E9 && self.ShoudongSkill != null)
+                if (self.P9134.CanUseActiveSkill && self.ShoudongSkill != null)
                 {
                     Skill shoudongSkill = self.ShoudongSkill;
                     SkillTriggerInfo skillTriggerObj = shoudongSkill.SkillTrigger;
@@ -976,7 +976,7 @@ namespace MelneLor
                 Skill[] texingSkill = self.TexingSkill;
                 int length = texingSkill.Length;
 
-                if (self.P9134.P13235E8)
+                if (self.P9134.CanUseSkill)
                 {
                     for (int j = 0; j < length; j++)
                     {
@@ -990,7 +990,7 @@ namespace MelneLor
                     }
                 }
 
-                if (self.P9134.P35E9 && self.ShoudongSkill != null)
+                if (self.P9134.CanUseActiveSkill && self.ShoudongSkill != null)
                 {
                     Skill shoudongSkill = self.ShoudongSkill;
                     SkillTriggerInfo skillTriggerObj = shoudongSkill.SkillTrigger;
@@ -1053,7 +1053,7 @@ namespace MelneLor
                 Skill[] texingSkill = self.TexingSkill;
                 int length = texingSkill.Length;
 
-                if (self.P9134.P13235E8)
+                if (self.P9134.CanUseSkill)
                 {
                     for (int j = 0; j < length; j++)
                     {
@@ -1067,7 +1067,7 @@ namespace MelneLor
                     }
                 }
 
-                if (self.P9134.P35E9 && self.ShoudongSkill != null)
+                if (self.P9134.CanUseActiveSkill && self.ShoudongSkill != null)
                 {
                     Skill shoudongSkill = self.ShoudongSkill;
                     SkillTriggerInfo skillTriggerObj = shoudongSkill.SkillTrigger;
@@ -1128,7 +1128,7 @@ namespace MelneLor
 
                 Skill[] texingSkill = self.TexingSkill;
                 int length = texingSkill.Length;
-                if (self.P9134.P13235E8)
+                if (self.P9134.CanUseSkill)
                 {
                     for (int j = 0; j < length; j++)
                     {
@@ -1142,7 +1142,7 @@ namespace MelneLor
                     }
                 }
 
-                if (self.P9134.P35E9 && self.ShoudongSkill != null)
+                if (self.P9134.CanUseActiveSkill && self.ShoudongSkill != null)
                 {
                     Skill shoudongSkill = self.ShoudongSkill;
                     SkillTriggerInfo skillTriggerObj = shoudongSkill.SkillTrigger;
@@ -1224,7 +1224,7 @@ namespace MelneLor
                 Skill[] texingSkill = self.TexingSkill;
                 int length = texingSkill.Length;
 
-                if (self.P9134.P13235E8)
+                if (self.P9134.CanUseSkill)
                 {
                     for (int j = 0; j < length; j++)
                     {
@@ -1241,7 +1241,7 @@ namespace MelneLor
                     }
                 }
 
-                if (self.P9134.P35E9 && self.ShoudongSkill != null)
+                if (self.P9134.CanUseActiveSkill && self.ShoudongSkill != null)
                 {
                     Skill shoudongSkill = self.ShoudongSkill;
                     SkillTriggerInfo skillTriggerObj = shoudongSkill.SkillTrigger;
@@ -1307,7 +1307,7 @@ namespace MelneLor
                 Skill[] texingSkill = self.TexingSkill;
                 int length = texingSkill.Length;
 
-                if (self.P9134.P13235E8)
+                if (self.P9134.CanUseSkill)
                 {
                     for (int j = 0; j < length; j++)
                     {
@@ -1321,7 +1321,7 @@ namespace MelneLor
                     }
                 }
 
-                if (self.P9134.P35E9 && self.ShoudongSkill != null)
+                if (self.P9134.CanUseActiveSkill && self.ShoudongSkill != null)
                 {
                     Skill shoudongSkill = self.ShoudongSkill;
                     SkillTriggerInfo skillTriggerObj = shoudongSkill.SkillTrigger;
@@ -1527,7 +1527,7 @@ namespace MelneLor
                 Skill[] texingSkill = self.TexingSkill;
                 int length = texingSkill.Length;
 
-                if (self.P9134.P13235E8)
+                if (self.P9134.CanUseSkill)
                 {
                     for (int j = 0; j < length; j++)
                     {
@@ -1541,7 +1541,7 @@ namespace MelneLor
                     }
                 }
 
-                if (self.P9134.P35E9 && self.ShoudongSkill != null)
+                if (self.P9134.CanUseActiveSkill && self.ShoudongSkill != null)
                 {
                     Skill shoudongSkill = self.ShoudongSkill;
                     SkillTriggerInfo skillTriggerObj = shoudongSkill.SkillTrigger;
@@ -1612,7 +1612,7 @@ namespace MelneLor
                 if ((self == null) || (self.P91B2 == true)) continue;
                 Skill[] texingSkill = self.TexingSkill;
                 int length = texingSkill.Length;
-                if (self.P9134.P13235E8)
+                if (self.P9134.CanUseSkill)
                 {
                     for (int j = 0; j < length; j++)
                     {
@@ -1624,7 +1624,7 @@ namespace MelneLor
                         }
                     }
                 }
-                if (self.P9134.P35E9 && self.ShoudongSkill != null)
+                if (self.P9134.CanUseActiveSkill && self.ShoudongSkill != null)
                 {
                     Skill shoudongSkill = self.ShoudongSkill;
                     SkillTriggerInfo skillTriggerObj = shoudongSkill.SkillTrigger;
@@ -1678,7 +1678,7 @@ namespace MelneLor
                 if ((self == null) || (self.P91B2 == true)) continue;
                 Skill[] texingSkill = self.TexingSkill;
                 int length = texingSkill.Length;
-                if (self.P9134.P13235E8)
+                if (self.P9134.CanUseSkill)
                 {
                     for (int k = 0; k < length; k++)
                     {
@@ -1690,7 +1690,7 @@ namespace MelneLor
                         }
                     }
                 }
-                if (self.P9134.P35E9 && self.ShoudongSkill != null)
+                if (self.P9134.CanUseActiveSkill && self.ShoudongSkill != null)
                 {
                     Skill shoudongSkill = self.ShoudongSkill;
                     SkillTriggerInfo skillTriggerObj = shoudongSkill.SkillTrigger;
@@ -1743,7 +1743,7 @@ namespace MelneLor
                 if ((self == null) || (self.P91B2 == true)) continue;
                 Skill[] texingSkill = self.TexingSkill;
                 int length = texingSkill.Length;
-                if (self.P9134.P13235E8)
+                if (self.P9134.CanUseSkill)
                 {
                     for (int j = 0; j < length; j++)
                     {
@@ -1755,7 +1755,7 @@ namespace MelneLor
                         }
                     }
                 }
-                if (self.P9134.P35E9 && self.ShoudongSkill != null)
+                if (self.P9134.CanUseActiveSkill && self.ShoudongSkill != null)
                 {
 
                     Skill shoudongSkill = self.ShoudongSkill;
