@@ -1,9 +1,7 @@
 using System;
-using System.Diagnostics;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
-using System.Threading;
 using MonoEX;
 using Xunit;
 
@@ -28,12 +26,7 @@ public class FixesTests
                 byte[] frame;
                 Assert.True(new NMCoder_Common().Coding(Encoding.UTF8.GetBytes("hello"), null, out frame));
                 server.Send(frame);
-                var watch = Stopwatch.StartNew();
-                while (received == null && watch.ElapsedMilliseconds < 5000)
-                {
-                    client.Update();
-                    Thread.Sleep(10);
-                }
+                Wait.Until(() => { client.Update(); return received != null; }, "the packet");
             }
             Assert.True(connected);
             Assert.Equal("hello", Encoding.UTF8.GetString(received));

@@ -26,15 +26,13 @@ namespace MelneLor.Tests
         {
             Game.Boot();
             // The server list host: HTTP on this machine, answering the list for any query.
+            var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
             var listener = new System.Net.HttpListener();
-            int port = 0;
-            for (int i = 0; i < 20 && !listener.IsListening; i++)
-            {
-                port = new System.Random().Next(20000, 60000);
-                listener = new System.Net.HttpListener();
-                listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
-                try { listener.Start(); } catch (System.Net.HttpListenerException) { }
-            }
+            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            listener.Start();
             System.Threading.Tasks.Task.Run(() =>
             {
                 var ctx = listener.GetContext();
