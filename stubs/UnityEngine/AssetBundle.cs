@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine (UnityEngine.AssetBundle, AssetBundleRequest, AssetBundleCreateRequest): a bundle is
 // a zip archive. An entry ending in ".prefab" is a GameObject asset written as JSON (see PrefabJson), one ending in
-// ".mat" a Material; any other entry
+// ".mat" a Material, one ending in ".wav" an AudioClip; any other entry
 // loads as a TextAsset, or, when another engine type is asked for, as an empty object of that type with the entry's name.
 using System;
 using System.Collections.Generic;
@@ -125,6 +125,9 @@ namespace UnityEngine
             // A material entry (".mat") is a Material under the entry's name, whatever its text.
             if (fileName.EndsWith(".mat", StringComparison.OrdinalIgnoreCase))
                 return type.IsAssignableFrom(typeof(Material)) ? new Material((Shader)null) { name = assetName } : null;
+            // A sound entry (".wav") is an AudioClip under the entry's name; nothing is decoded.
+            if (fileName.EndsWith(".wav", StringComparison.OrdinalIgnoreCase))
+                return type.IsAssignableFrom(typeof(AudioClip)) ? new AudioClip { name = assetName } : null;
             if (type.IsAssignableFrom(typeof(TextAsset))) return new TextAsset(assetName, data);
             if (!type.IsAbstract && typeof(Object).IsAssignableFrom(type) && type.GetConstructor(Type.EmptyTypes) != null
                 && !typeof(Component).IsAssignableFrom(type) && type != typeof(GameObject))

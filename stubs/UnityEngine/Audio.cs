@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine's audio (AudioClip, AudioSource, AudioListener): they keep what is set;
-// playing makes isPlaying true until stopped; no sound is made.
+// playing makes isPlaying true until stopped; a source set to play on awake plays its clip when its object
+// becomes active (EngineLoop); no sound is made.
 namespace UnityEngine
 {
     public partial class AudioClip : Object
@@ -16,6 +17,7 @@ namespace UnityEngine
         public float volume = 1f;
         public float pitch = 1f;
         public bool loop;
+        public bool playOnAwake = true;
         public float time;
         public float spatialBlend;
         public float dopplerLevel = 1f;

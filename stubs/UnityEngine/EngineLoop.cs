@@ -12,7 +12,7 @@
 //
 // It also keeps the object tree (every GameObject and MonoBehaviour): Awake and OnEnable run when a script is added
 // to an active object or its object becomes active, OnDisable when it becomes inactive or disabled, OnDestroy when
-// it is destroyed.
+// it is destroyed. An AudioSource set to play on awake plays when its object becomes active.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -335,6 +335,8 @@ namespace UnityEngine
             {
                 MonoBehaviour mb = c as MonoBehaviour;
                 if (mb != null) changed.Add(mb);
+                AudioSource source = c as AudioSource;
+                if (source != null && active && source.playOnAwake && source.enabled) source.Play();
             }
             foreach (Transform child in go.transform.m_Children)
                 CollectActiveChanges(child.gameObject, active, changed);
