@@ -199,7 +199,7 @@ public class CMUIEvent : MonoBehaviour {
         m_Param = param;
         m_callbackLuaFunc = callbackLuaFunc;
         m_callbackLuaClass = callbackLuaClass;
-        ReBindFunc();
+        ReBindFunc(callbackLuaFunc);
         QKUIEventListener qklis = QKUIEventListener.Get(go);
         switch (tp)
         {

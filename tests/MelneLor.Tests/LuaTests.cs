@@ -94,5 +94,25 @@ return tostring(h.HitCount), SoldierType.Qi == SoldierType.IntToEnum(4), Soldier
         GameEvent.TriggerEvent(GameEventType.GET_Other, 8, "y");
         Assert.Equal(new object[] { 1.0, "panel:7:x" }, Lua.DoString("return #seen, seen[1]"));
     }
-}
 
+    [Fact]
+    public void UIEventListenerBindsTheFunctionItIsGiven()
+    {
+        wnd_poptip tip = wnd_poptip.Single;
+        Wait.Until(() => tip.Instance != null && tip.Instance.IsVisible, "the pop-tip window");
+        UnityEngine.GameObject go = tip.Instance.GetGameObject();
+        Lua.DoString("clicked = nil function listen(go) CMUIEvent.Go(go, UIEventType.Click):Listener(go, UIEventType.Click, { name = 'tip' }, function(self, g) clicked = { self.name, g } end) end");
+        LuaFunction listen = Lua.GetFunction("listen");
+        try
+        {
+            listen.Invoke(go);
+            UICamera.Notify(go, "OnClick", null);
+        }
+        finally
+        {
+            listen.Dispose();
+            UnityEngine.Object.Destroy(go.GetComponent<CMUIEvent>());
+        }
+        Assert.Equal(new object[] { "tip", go }, Lua.DoString("return clicked[1], clicked[2]"));
+    }
+}
