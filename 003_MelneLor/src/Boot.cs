@@ -99,8 +99,17 @@ public class Boot : MonoBehaviour
         }
         if (listed == true)
         {
+            if (ServerList.Single.EnableLogSystem)
+            {
+                foreach (LogPluginItem item in ServerList.Single.LogPlugins)
+                {
+                    CLog.RegPlugin(new Log.RemoteLogPlugin(item.Address, item.GetPort(), item.Level));
+                }
+            }
             VersionConfig vc = ServerList.Single.GetVersionConfig(SDKInstance.Adapter.ChannelName);
+            wnd_update.Single.Show();
             yield return GameUpdate.AutoUpdate(vc, (text, progress) => wnd_update.Single.SetJD(text, progress));
+            wnd_update.Single.Hide();
         }
         else
         {

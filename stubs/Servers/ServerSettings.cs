@@ -30,6 +30,8 @@ namespace Servers
         public string ServerId { get; set; } = "1";
         public string PointID { get; set; } = "1";
         public string ServerName { get; set; } = "";
+        /// <summary>The update entry's code, v and pv: a code other than "0" makes the start check the app and resource versions.</summary>
+        public string StateCode { get; set; } = "0";
         public string AppVersion { get; set; } = "1.0.0";
         public string PacketVersion { get; set; } = "1";
         public string LogFolder { get; set; } = "servers_log";

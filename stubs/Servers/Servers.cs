@@ -59,8 +59,12 @@ namespace Servers
 
         public static void Main(string[] args)
         {
-            string path = args.Length > 0 ? args[0] : Path.Combine(AppContext.BaseDirectory, "settings.json");
-            var servers = Start(ServerSettings.Load(path));
+            string path = Path.GetFullPath(args.Length > 0 ? args[0] : Path.Combine(AppContext.BaseDirectory, "settings.json"));
+            ServerSettings settings = ServerSettings.Load(path);
+            // The folders are relative to the settings file, as the tests take them.
+            settings.LogFolder = Path.Combine(Path.GetDirectoryName(path), settings.LogFolder);
+            settings.ResourceFolder = Path.Combine(Path.GetDirectoryName(path), settings.ResourceFolder);
+            var servers = Start(settings);
             Console.WriteLine("servers listening on {0}: list {1}, account {2}, stats {3}, crash {4}, gateway {5}, game {6}",
                 servers.Settings.Host, servers.Settings.ServerListPort, servers.Settings.AccountPort, servers.Settings.StatsPort,
                 servers.Settings.CrashPort, servers.Settings.GatewayPort, servers.Settings.GamePort);
@@ -155,8 +159,8 @@ namespace Servers
                     Settings.Host, Settings.PointID, Settings.LogPort, Settings.LogLevel);
             else
                 sb.Append("<LogPlugins v=\"0\" closepd=\"0\"></LogPlugins>");
-            sb.AppendFormat("<update><a p=\"\" url=\"{0}/res\" url2=\"{0}/res\" code=\"0\" dlmsg=\"0\" v=\"{1}\" pv=\"{2}\" appurl=\"{0}/app\" unzipmsg=\"0\" luzmsg=\"0\"/></update>",
-                Url(Settings.ServerListPort), Settings.AppVersion, Settings.PacketVersion);
+            sb.AppendFormat("<update><a p=\"\" url=\"{0}/res\" url2=\"{0}/res\" code=\"{3}\" dlmsg=\"0\" v=\"{1}\" pv=\"{2}\" appurl=\"{0}/app\" unzipmsg=\"0\" luzmsg=\"0\"/></update>",
+                Url(Settings.ServerListPort), Settings.AppVersion, Settings.PacketVersion, Settings.StateCode);
             sb.AppendFormat("<servers><a id=\"{0}\" PointID=\"{1}\" name=\"{2}\" domain=\"{3}/LoginGame\" ver=\"{4}\" comp=\"equal\" state=\"1\" notice=\"\" StartTime=\"{5}\" MultPay=\"0\"/></servers>",
                 Settings.ServerId, Settings.PointID, SecurityElement(Settings.ServerName), Url(Settings.GatewayPort), ver, DateTime.Now.ToString("yyyy:MM:dd:HH:mm"));
             sb.Append("</root>");

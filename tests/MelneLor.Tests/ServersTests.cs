@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Net;
 using System.Net.Http;
 using System.Net.Sockets;
-using System.Text;
 using System.Threading;
 using MonoEX;
 using QKSDKUtils;
@@ -19,7 +18,6 @@ public class ServersSdkTests : IDisposable
     static string sLast = "";
     readonly LoopbackServers mServers;
     readonly TestListener mListener = new TestListener();
-    readonly string mResDir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "res_" + Guid.NewGuid().ToString("N"));
 
     sealed class TestAdapter : QKSDK.ISDKAdapter
     {
@@ -48,7 +46,7 @@ public class ServersSdkTests : IDisposable
         var s = new ServerSettings
         {
             AccountPort = p[0], ServerListPort = p[1], StatsPort = p[2], CrashPort = p[3], GatewayPort = p[4], GamePort = p[5], AppSecret = Secret,
-            SceneGameName_S = "gameS", SceneGameName_X = "gameX", ResourceFolder = mResDir,
+            SceneGameName_S = "gameS", SceneGameName_X = "gameX",
         };
         Game.Boot();
         mServers = LoopbackServers.Start(s);
@@ -148,45 +146,6 @@ public class ServersSdkTests : IDisposable
         Assert.False(relink);
         Assert.Equal("0", reply.StrValue("r"));
         Assert.False(string.IsNullOrEmpty(reply.StrValue("Token")));
-    }
-
-    [Fact]
-    public void GameUpdateDownloadsTheOneChangedFileAndStoresTheNewVersion()
-    {
-        string dir = System.IO.Path.Combine(mResDir, "pack_res");
-        System.IO.Directory.CreateDirectory(dir);
-        System.IO.File.WriteAllText(System.IO.Path.Combine(dir, "same.txt"), "kept");
-        System.IO.File.WriteAllText(System.IO.Path.Combine(dir, "changed.txt"), "new text");
-        string keptVersion;
-        using (var md5 = System.Security.Cryptography.MD5.Create())
-            keptVersion = BitConverter.ToString(md5.ComputeHash(Encoding.UTF8.GetBytes("kept")), 0, 4).Replace("-", "").ToLowerInvariant();
-
-        string persistent = UnityEngine.Application.persistentDataPath;
-        UnityEngine.EngineLoop.SetDataPaths(UnityEngine.Application.dataPath, System.IO.Path.Combine(mResDir, "local"), UnityEngine.Application.streamingAssetsPath, UnityEngine.Application.temporaryCachePath, System.IO.Path.Combine(Game.Work, "Resources"));
-        FileSystem.InitSystemPath();
-        try
-        {
-            // The local list as SaveLocalVersionFile writes it: one file current, one old.
-            FileSystem.WriteFile("pack_version.txt", Encoding.UTF8.GetBytes("{\"pack_res\":{\"same.txt\":\"" + keptVersion + "\",\"changed.txt\":\"old\"}}"));
-            UnityEngine.PlayerPrefs.SetString("ResourceVersion", "1");
-            var vc = new VersionConfig
-            {
-                StateCode = "1", LatestVersion = "1.0.0", PacketVersion = "2", IsShowDLMsgBox = "0",
-                ResourceUrl = "http://127.0.0.1:" + mServers.Settings.ServerListPort + "/res",
-            };
-            GameCoroutine.StartCoroutine(GameUpdate.AutoUpdate(vc, null));
-            Frames(() => UnityEngine.PlayerPrefs.GetString("ResourceVersion") == "2");
-
-            Assert.StartsWith("new text", Encoding.UTF8.GetString(FileSystem.ReadFile("pack_res/changed.txt")));
-            Assert.Null(FileSystem.ReadFile("pack_res/same.txt"));
-        }
-        finally
-        {
-            GameUpdate.DeleteLoacalResource();
-            UnityEngine.EngineLoop.SetDataPaths(UnityEngine.Application.dataPath, persistent, UnityEngine.Application.streamingAssetsPath, UnityEngine.Application.temporaryCachePath, System.IO.Path.Combine(Game.Work, "Resources"));
-            FileSystem.InitSystemPath();
-            System.IO.Directory.Delete(mResDir, true);
-        }
     }
 
     [Fact]

@@ -58,4 +58,20 @@ public class StartTests
         }
         Directory.Delete(work, true);
     }
+
+    [Fact]
+    public void TheStartSendsItsLogToTheListsSinkAndFetchesTheChangedResourceFile()
+    {
+        Game.Boot();
+        // The update: the stand-in's one changed file, with its version tail, and the list's packet version kept.
+        string changed = File.ReadAllText(Path.Combine(Game.Servers.Settings.ResourceFolder, "pack_res", "changed.txt"));
+        Assert.StartsWith(changed, System.Text.Encoding.UTF8.GetString(FileSystem.ReadFile("pack_res/changed.txt")));
+        Assert.Equal(Game.Servers.Settings.PacketVersion, UnityEngine.PlayerPrefs.GetString("ResourceVersion"));
+
+        // The remote log: the list's one entry gets the start's log at its level and above only.
+        Predicate<string> remote = line => line.StartsWith("log ");
+        Wait.Until(() => { lock (Game.Servers.Received) return Game.Servers.Received.Exists(remote); }, "the remote log sink");
+        lock (Game.Servers.Received)
+            Assert.All(Game.Servers.Received.FindAll(remote), line => Assert.True(int.Parse(line.Split(' ')[1]) >= Game.Servers.Settings.LogLevel, line));
+    }
 }
