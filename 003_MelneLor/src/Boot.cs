@@ -29,8 +29,6 @@ public class Boot : MonoBehaviour
     void Awake()
     {
         CLog.AutoInit();
-        // The listener must be set before SDKInstance wakes: CFunction reads its AppKey and AppSecret.
-        SDKInstance.SetListener(GameQKSDKListener.Single);
         gameObject.AddComponent<CMDontDestroy>();
         gameObject.AddComponent<GameLoop>();
         gameObject.AddComponent<GameGC>();
@@ -68,6 +66,9 @@ public class Boot : MonoBehaviour
         yield return new Module_U3DEX().Init();
         yield return new Module_NGui().Init();
         yield return new Module_OOSyncClient().Init();
+        // The SDK's listener, once the sync client is made (its FillGameData reads the synced player) and before the
+        // first SDK request (CFunction reads its AppKey and AppSecret).
+        SDKInstance.SetListener(GameQKSDKListener.Single);
         yield return new Module_UniLua().Init();
 
         WordConfig.Load(Packet.GetPacket(PackType.Res, "rom_share").LoadAsset<TextAsset>("WordConfig"));

@@ -309,16 +309,16 @@ public class GameQKSDKListener : ISDKListener {
 	}
 	
 
-	// QK Game ID 应用外部约定该值
+	// QK Game ID: the SDK plug-in's parameter AppKey
 	public string AppKey
 	{
-		get { return ("YOUR_APP_KEY");}
+		get { return QKSDK.SDKInstance.Adapter.GetPluginParam("AppKey");}
 	}
 	
-	// SDK服务器 ID 应该外部约定该值
+	// The SDK server's secret (its AES key): the SDK plug-in's parameter AppSecret
 	public string AppSecret
 	{
-		get { return ("YOUR_APP_SECRET");}
+		get { return QKSDK.SDKInstance.Adapter.GetPluginParam("AppSecret");}
 	}
 
 	public void FillGameData(QKSDKGameData gameData){

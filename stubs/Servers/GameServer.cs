@@ -1,6 +1,6 @@
 // Stands in for the game server (TCP, the QKNode frame of NMCoder_QKNode as QKNodeClient and GameNetService speak it):
 // the soft-connect handshake (_cl -> _recl, _rl -> _rerl), UserLogin -> ReUserLogin with a token, Gguide/Sguide keeping
-// the player's lesson progress, LoadPlayerArchive, and a _Sync push of the player object.
+// the player's lesson progress, LoadPlayerArchive, and a _Sync push of the player object (at login and after Sguide).
 using System;
 using System.Collections.Generic;
 using System.Net;
@@ -220,6 +220,8 @@ namespace Servers
                     break;
             }
             Push(s, "Re" + name, reply);
+            // Saved progress may change the player object (Probie): the change is pushed as a _Sync.
+            if (name == "Sguide" && reply.StrValue("r") == "0") Push(s, "_Sync", PlayerSync(p));
         }
 
         QK_JsonValue_Map PlayerObject(Player p)
@@ -231,6 +233,10 @@ namespace Servers
             ply.addStrValue("FaceIndex", "1");
             ply.addStrValue("CZLJCS", "0");
             ply.addStrValue("CreateT", p.CreateTime.ToString());
+            // The lessons' checks: past the first lesson (the one the client counts as finished when Probie is 1), clouds, the top stage.
+            ply.addStrValue("Probie", (long.Parse(p.GuideFinish) & 1).ToString());
+            ply.addStrValue("CloudR", "0");
+            ply.addStrValue("gktop", "0");
             return ply;
         }
 
@@ -251,6 +257,7 @@ namespace Servers
         /// <summary>One downlink packet: GZip of a QK-JSON array {name: CSafe text under the SceneGame*_X keys}.</summary>
         void Push(Session s, string name, QK_JsonValue_Map payload)
         {
+            Console.WriteLine("game: -> {0}", name);
             var arr = new QK_JsonValue_Array();
             arr.addStrValue(name, CSafe.Encrypt(payload.ToString(), mSettings.SceneGameID_X, mSettings.SceneGameName_X.ToCharArray()));
             byte[] body = CGZipUtil.Compress(Encoding.UTF8.GetBytes(arr.ToString()));
