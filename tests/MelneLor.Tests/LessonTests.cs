@@ -39,4 +39,32 @@ public class LessonTests
             LessonCondition.Single.InitData();
         }
     }
+
+    [Fact]
+    public void TheProgressIsSavedToTheGameServerAndReadBack()
+    {
+        Game.Boot();
+        QY2LessonManager lm = QY2LessonManager.Single;
+        Wait.Until(() => Singleton<OOSync.OOSyncClient>.Single.IsFirstOver, "the login to reach the game server");
+        try
+        {
+            // Lesson 1 finished, lesson 3 reached: saved, and the server's player is then past the first lesson (Probie).
+            lm.SetIDFinish(1, false);
+            lm.SetCurID(3, 1);
+            lm.SaveLMData();
+            Wait.Until(() => LessonCondition.Single.performance == 1, "the server to keep the progress");
+
+            lm.ClearAllData();
+            lm.ReadLesson();
+            Wait.Until(() => lm.GetCurBigID() == 3, "the progress read from the server");
+            Assert.Equal(1, lm.GetSubID());
+            Assert.True(lm.GetIDIsFinish(1));
+        }
+        finally
+        {
+            // No lesson runs on after the test, and no progress is left.
+            lm.SetClose(true);
+            lm.ClearAllData();
+        }
+    }
 }

@@ -58,20 +58,31 @@ namespace MelneLor.Tests
                 listener.Stop();
             }
 
-            Assert.True(result);
-            Assert.Equal(new[] { "3", "12" }, Array.ConvertAll(ServerList.Single.ServerItemsArray, s => s.ServerId));
-            Assert.Equal("2", ServerList.Single.GetState("12"));
-            Assert.Equal("p3", ServerList.SIDChgToPID("3"));
-            Assert.Equal(2, ServerList.Single.GetItmeFromPointId("p3").MultPaymentLimit);
-            Assert.Equal(string.Empty, ServerList.Single.GetState("5"));
-            Assert.Equal("7", ServerList.Single.GetPT_Tag("qk", 2));
-            Assert.True(ServerList.Single.IsCloseABD);
+            try
+            {
+                Assert.True(result);
+                Assert.Equal(new[] { "3", "12" }, Array.ConvertAll(ServerList.Single.ServerItemsArray, s => s.ServerId));
+                Assert.Equal("2", ServerList.Single.GetState("12"));
+                Assert.Equal("p3", ServerList.SIDChgToPID("3"));
+                Assert.Equal(2, ServerList.Single.GetItmeFromPointId("p3").MultPaymentLimit);
+                Assert.Equal(string.Empty, ServerList.Single.GetState("5"));
+                Assert.Equal("7", ServerList.Single.GetPT_Tag("qk", 2));
+                Assert.True(ServerList.Single.IsCloseABD);
 
-            VersionConfig qk = ServerList.Single.GetVersionConfig("QK2");
-            Assert.Equal(("http://127.0.0.1/qk2", "1", "6", "1"), (qk.StandlyResourceUrl, qk.StateCode, qk.PacketVersion, qk.IsShowDLMsgBox));
-            VersionConfig normal = ServerList.Single.GetVersionConfig("other");
-            Assert.Equal(("http://127.0.0.1/res", "http://127.0.0.1/res", "0"), (normal.ResourceUrl, normal.StandlyResourceUrl, normal.IsShowDLMsgBox));
-            Assert.Contains(ServerList.Single.LogPlugins, p => p.Ports == "9001;9002" && p.Level == 2);
+                VersionConfig qk = ServerList.Single.GetVersionConfig("QK2");
+                Assert.Equal(("http://127.0.0.1/qk2", "1", "6", "1"), (qk.StandlyResourceUrl, qk.StateCode, qk.PacketVersion, qk.IsShowDLMsgBox));
+                VersionConfig normal = ServerList.Single.GetVersionConfig("other");
+                Assert.Equal(("http://127.0.0.1/res", "http://127.0.0.1/res", "0"), (normal.ResourceUrl, normal.StandlyResourceUrl, normal.IsShowDLMsgBox));
+                Assert.Contains(ServerList.Single.LogPlugins, p => p.Ports == "9001;9002" && p.Level == 2);
+            }
+            finally
+            {
+                // The start's list again, from the stand-in server: the login enters the server it names.
+                result = null;
+                ServerList.Single.AddListener(ok => { result = ok; return false; });
+                ServerList.Single.Update();
+                Wait.Until(() => result != null, "the start's server list");
+            }
         }
     }
 }

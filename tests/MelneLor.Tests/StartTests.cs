@@ -2,6 +2,8 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Text.Json.Nodes;
+using MonoEX;
+using OOSync;
 using Xunit;
 
 // The start, as the player runs it: a process of its own, since Boot sets the game's static state once.
@@ -57,5 +59,20 @@ public class StartTests
             Assert.DoesNotContain("Unhandled exception", log + stderr.Result);
         }
         Directory.Delete(work, true);
+    }
+
+    [Fact]
+    public void TheStartLogsInEntersTheServerAndGetsThePlayer()
+    {
+        Game.Boot();
+        // The plug-in logs in the settings' account, the entry script enters the server through the gateway, the game
+        // server answers UserLogin (its token) and pushes the player.
+        Wait.Until(() => GameQKSDKListener.Single.TokenStr != string.Empty && Singleton<OOSyncClient>.Single.IsFirstOver,
+            "the login to reach the game server");
+        QKSDKUtils.QKSDKUser user = GameQKSDKListener.Single.QKSDKUser;
+        Assert.Equal((string)Game.Player["SDK"]["Account"], user.Account);
+        SyncObj ply = Singleton<OOSyncClient>.Single.GetObject(0, "ply", false);
+        Assert.Equal(user.UserId, ply.GetValue("uid"));
+        Assert.Equal(user.Account, ply.GetValue("Name"));
     }
 }
