@@ -2,9 +2,12 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Text.Json.Nodes;
+using MonoEX;
+using OOSync;
 using Xunit;
 
-// The start, as the player runs it: a process of its own, since Boot sets the game's static state once.
+// The start: as the player runs it in a process of its own (no server list host), and as Game.Boot runs it with the
+// stand-in servers.
 public class StartTests
 {
     static string PlayerDir()
@@ -73,5 +76,20 @@ public class StartTests
         Wait.Until(() => { lock (Game.Servers.Received) return Game.Servers.Received.Exists(remote); }, "the remote log sink");
         lock (Game.Servers.Received)
             Assert.All(Game.Servers.Received.FindAll(remote), line => Assert.True(int.Parse(line.Split(' ')[1]) >= Game.Servers.Settings.LogLevel, line));
+    }
+
+    [Fact]
+    public void TheStartLogsInEntersTheServerAndGetsThePlayer()
+    {
+        Game.Boot();
+        // The plug-in logs in the settings' account, the entry script enters the server through the gateway, the game
+        // server answers UserLogin (its token) and pushes the player.
+        Wait.Until(() => GameQKSDKListener.Single.TokenStr != string.Empty && Singleton<OOSyncClient>.Single.IsFirstOver,
+            "the login to reach the game server");
+        QKSDKUtils.QKSDKUser user = GameQKSDKListener.Single.QKSDKUser;
+        Assert.Equal((string)Game.Player["SDK"]["Account"], user.Account);
+        SyncObj ply = Singleton<OOSyncClient>.Single.GetObject(0, "ply", false);
+        Assert.Equal(user.UserId, ply.GetValue("uid"));
+        Assert.Equal(user.Account, ply.GetValue("Name"));
     }
 }
