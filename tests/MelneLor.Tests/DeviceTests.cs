@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using AndroidHost;
 using LuaInterface;
 using QKSDKUtils;
@@ -29,8 +30,9 @@ public class DeviceTests
         // A mark event, as a script sends it, reaches the stats server with the package.
         int seen = Game.Servers.Received.Count;
         QKSDK.SDKCommand.GamePointMarkEvent.AddParam("Type", "1").Send();
-        Wait.Until(() => Game.Servers.Received.Count > seen, "the stats");
-        Assert.Contains("&Version=" + package["Version"] + "&Package=" + package["Name"] + "&", Game.Servers.Received[seen]);
+        string stats = null;
+        Wait.Until(() => { lock (Game.Servers.Received) return (stats = Game.Servers.Received.Skip(seen).FirstOrDefault(line => line.StartsWith("stats "))) != null; }, "the stats");
+        Assert.Contains("&Version=" + package["Version"] + "&Package=" + package["Name"] + "&", stats);
 
         // Without an activity the chain breaks at the first call and nothing is read.
         Context activity = UnityPlayer.currentActivity;
