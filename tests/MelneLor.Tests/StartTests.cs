@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Text.Json.Nodes;
 using MonoEX;
 using OOSync;
@@ -35,8 +36,12 @@ public class StartTests
         }
         settings["StreamingAssets"] = streaming;
         settings["FrameRate"] = 200;
-        // Nothing listens on the server list's host.
-        settings["Hosts"]["serverlist.example"] = "127.0.0.1:9";
+        // Nothing listens on the servers' hosts: a loopback port that was free a moment ago.
+        var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+        probe.Start();
+        string nowhere = probe.LocalEndpoint.ToString();
+        probe.Stop();
+        foreach (var host in settings["Hosts"].AsObject().ToArray()) settings["Hosts"][host.Key] = nowhere;
         string settingsFile = Path.Combine(work, "settings.json");
         File.WriteAllText(settingsFile, settings.ToJsonString());
 
