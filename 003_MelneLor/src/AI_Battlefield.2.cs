@@ -364,6 +364,8 @@ public partial class AI_Battlefield
 
         ArmyFunc.PreinitDPActors(this, TotalLostTime, m_LeftPreList);
         ArmyFunc.PreinitDPActors(this, TotalLostTime, m_RightPreList);
+        // The packets the fight draws with, which the fight's entry loads with its scene (a stage's are collected anew).
+        this.CollectPackList();
     }
 
     public ZhenfaInfo.ZhenfaTypeEnum LeftZhenType

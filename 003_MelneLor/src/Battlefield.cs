@@ -632,7 +632,7 @@ public class Battlefield {
             }
         }
 
-        DP_BattlefieldDraw.Single.ShownMode = DP_BattlefieldDraw.T872B.F308D;
+        DP_BattlefieldDraw.Single.ShownMode = DP_BattlefieldDraw.T872B.FA528;
         DP_BattlefieldDraw.Single.MaxTotalLostTime = 1.9f;
         // In playback the draw side may only advance to 1.9 seconds of lost time; the loop waits
         // until that cap is reached, then pause is applied and the cap is cleared with -1 so later

@@ -81,6 +81,15 @@ public class Boot : MonoBehaviour
         new wnd_hbburst();
         gameObject.AddComponent<MelneLor.DP_BattlefieldDraw>();
         Battlefield.BindEvt();
+        // What the fight looks up in the first scene: the camera control on the rig, the image effect on its camera,
+        // the shake manager, the battlefield's centre and the scroll area; then the talk and the camera's tracking.
+        GameObject.Find("/PTZCamera").AddComponent<YQ2CameraCtrl>();
+        GameObject.Find("/PTZCamera/SceneryCamera").AddComponent<MelneLor.MotionBlurEffect>();
+        new GameObject("ShakeManage").AddComponent<ShakeManage>();
+        new GameObject("BattlefieldCenter3D");
+        new GameObject("ScrollAreaLimiter").AddComponent<ScrollAreaLimiter>();
+        MonoEX.Singleton<Talk>.AutoInstance();
+        MonoEX.Singleton<MelneLor.FightCameraVisible>.AutoInstance();
 
         // The avatars' templates (tuiguan_share) and materials (core), set up before any avatar is built.
         PacketLoader avatarPackets = PacketLoader.BuildLoader(new List<string> { "tuiguan_share", "core" });

@@ -9,15 +9,9 @@ using MonoEX;
 [RequireComponent(typeof(UITexture))]
 internal class UIHeroBanshen : MonoBehaviour
 {
-    UITexture m_Texture;
     int m_SetID = -1;
     bool m_SetIsZhuanshen = false;
     bool m_coDoing = false;
-    public void Awake()
-    {
-        m_Texture = GetComponent<UITexture>();
-    }
-
     public void SetIcon(int heroID, bool isZhuansheng)
     {
         m_SetID = heroID;
@@ -41,7 +35,7 @@ internal class UIHeroBanshen : MonoBehaviour
             Packet heroPacket = Packet.LoadPacket(newPackName);
             while (!heroPacket.Ready) { yield return null; }
             Texture texture = heroPacket.Load(newPackName + (isZhuanshen ? "_2" : "_1")) as Texture;
-            m_Texture.mainTexture = texture;
+            GetComponent<UITexture>().mainTexture = texture;
         }
         m_coDoing = false;
     }

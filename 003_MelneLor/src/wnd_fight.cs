@@ -8,9 +8,11 @@ using UnityEngine;
 public class wnd_fight : wnd_base
 {
     public const string ResName = "ui_fight";
+    public const string DependPacks = "rom_share";
 
     public wnd_fight() : base(ResName)
     {
+        WndManage.Single.RegWnd(ResName, "UIRoot", DependPacks, 1000, 15, WndFadeMode.Alpha, WndAnimationMode.situ, 1, 0, 0, 0);
         Single = this;
     }
 

@@ -8,10 +8,12 @@ using System;
 internal class wnd_hbburst : wnd_base
 {
     public const string ResName = "ui_hb_burst";
+    public const string DependPacks = "rom_share";
     GameObject HeroPrefab;
 
     public wnd_hbburst() : base("ui_hb_burst")
     {
+        WndManage.Single.RegWnd(ResName, "UIRoot", DependPacks, 950, 15, WndFadeMode.Alpha, WndAnimationMode.situ, 1, 0, 0, 0);
         Single = this;
     }
 

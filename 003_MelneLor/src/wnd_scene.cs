@@ -7,9 +7,11 @@ using UnityEngine;
 public class wnd_scene : wnd_base
 {
     public const string ResName = "ui_scene";
+    public const string DependPacks = "rom_share";
 
     public wnd_scene() : base(ResName)
     {
+        WndManage.Single.RegWnd(ResName, "UIRoot", DependPacks, 900, 15, WndFadeMode.Alpha, WndAnimationMode.situ, 1, 0, 0, 0);
         Single = this;
     }
 

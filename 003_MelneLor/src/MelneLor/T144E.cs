@@ -57,7 +57,8 @@ namespace MelneLor
             MARender render = o.AddComponent<MARender>();
             render.MeshPackName = meshPackName;
             render.TexturePackName = texturePackName;
-            o.AddComponent<MeshRenderer>();
+            // The renderer MARender requires, with the model's own material, which its drawer fades and brightens.
+            o.GetComponent<MeshRenderer>().sharedMaterial = new Material((Shader)null);
             return o;
         }
     }

@@ -94,7 +94,7 @@ namespace MelneLor
         private void CreateLight(T56EE actor, T7239 data)
         {
             actor.F19C3 = MemoryManage.Create<GameObject>(new GameObject());
-            actor.F60CA = MemoryManage.Create<T648E>(new T648E());
+            actor.F60CA = MemoryManage.Create<BattlefieldEnvironment>(new BattlefieldEnvironment());
         }
         private void CreateEffect(T56EE actor, T7193 data)
         {
@@ -1093,8 +1093,8 @@ namespace MelneLor
                         {
                             GIRender heroGiRender = heroGiRenders[heroGiIndex];
                             heroGiRender.Init();
-                            heroGiRender.SetShaderParam("_LightDir", T648E.P60E7.FF683);
-                            heroGiRender.SetShaderParam("_LightColor", T648E.P60E7.F6B1E.color);
+                            heroGiRender.SetShaderParam("_LightDir", BattlefieldEnvironment.Instance.SunDirection);
+                            heroGiRender.SetShaderParam("_LightColor", BattlefieldEnvironment.Instance.SunLight.color);
                             heroGiRender.SetShaderParam("_Brightness", 1.2f);
                         }
                         continue;
@@ -1104,8 +1104,8 @@ namespace MelneLor
                     {
                         MFAModelRender heroRender = heroRenders[heroRenderIndex];
                         heroRender.Init();
-                        heroRender.SetShaderParam("_LightDir", T648E.P60E7.FF683);
-                        heroRender.SetShaderParam("_LightColor", T648E.P60E7.F6B1E.color);
+                        heroRender.SetShaderParam("_LightDir", BattlefieldEnvironment.Instance.SunDirection);
+                        heroRender.SetShaderParam("_LightColor", BattlefieldEnvironment.Instance.SunLight.color);
                         heroRender.SetShaderParam("_Brightness", 1.2f);
                     }
                 }
