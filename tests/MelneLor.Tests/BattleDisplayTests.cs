@@ -1,63 +1,104 @@
-using System.Collections.Generic;
 using MelneLor;
 using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The fight's entry with the battle display: Battlefield.StartFight with a fast-calculation
-/// FightParameter, then only the engine's frames: the draw component advances time, runs the AI
-/// under its lock, births the recorded actors and plays their keys until the fight's end key
-/// brings the simulation's result to EvtFightEnd.
+/// A fight as a script starts it once the start has loaded the tables: Battlefield.StartFight with a fight of the
+/// shipped tables, through the camera, windows, scene and packets that Boot and the shipped data give, on the frame
+/// loop only, to EvtFightEnd with the simulation's result.
 /// </summary>
 [Collection("Engine")]
 public class BattleDisplayTests
 {
     [Fact]
-    public void FastFightStart_DrivenByFrames_ReachesEvtFightEndWithTheSimulationsResult()
+    public void ShownFight_LoadsItsWindowsAndScene_StartsOnTheCharge_EndsAtEvtFightEnd_PauseAndSpeedActOnIt()
     {
         Game.Boot();
-        AI_Single.Init(1);
-        if (AI_Thread.Single == null) new AI_Thread();
-        GameObject host = new GameObject("BattlefieldDraw");
-        DP_BattlefieldDraw draw = host.AddComponent<DP_BattlefieldDraw>();
-        host.AddComponent<YQ2CameraCtrl>();
-        FightParameter param = new FightParameter { sceneID = 1, LeftZhenfaID = 1, RightZhenfaID = 1, StageNumber = 1, IsFastCalculation = true };
-        short[] levels = { 1, 1, 1, 1, 1, 1, 1, 1, 1, 1 };
-        param.Squares.Add(new ArmySquareInfo { staticHeroID = 1, soldiersCount = 3, flag = ArmyFlag.Attacker, fid = 1, sklv = levels });
-        param.Squares.Add(new ArmySquareInfo { staticHeroID = 2, soldiersCount = 1, flag = ArmyFlag.Defender, fid = 1, sklv = levels });
-
         FightResult shown = null;
+        float loaded = 0;
+        bool live = false;
         SharpEventCallback onEnd = new SharpEventCallback(result => shown = (FightResult)result);
-        Battlefield.BindEvt();
+        SharpEventCallback onLoad = new SharpEventCallback(progress => loaded = (float)progress);
+        System.Action onLive = () => live = true;
         Battlefield.EvtFightEnd().AddCallback(onEnd);
+        Battlefield.OnLoadingProgress().AddCallback(onLoad);
+        FightEventHub.OnFirstTouchScene += onLive;
         try
         {
-            Battlefield.StartFight(param, null, null);
-            for (int i = 0; i < 2000 && shown == null; i++) EngineLoop.RunFrame(0.1f);
-            // One more frame plays what the other actors collected in the end's frame.
+            Battlefield.StartFight(Fight(false), null, null);
+            Wait.Until(() => loaded >= 1f, "the fight to load its windows and scene");
+            Assert.Equal(FightST.StartDone, AI_Single.Battlefield.FightST);
+            // Loaded, it holds until the charge.
+            float held = DP_BattlefieldDraw.Single.TotalLostTime;
             EngineLoop.RunFrame(0.1f);
+            Assert.Equal(held, DP_BattlefieldDraw.Single.TotalLostTime);
+            Battlefield.Charge();
+            Wait.Until(() => live, "the fight to go live");
+
+            Battlefield.SetFightPause(true);
+            float paused = DP_BattlefieldDraw.Single.TotalLostTime;
+            EngineLoop.RunFrame(0.1f);
+            Assert.Equal(paused, DP_BattlefieldDraw.Single.TotalLostTime);
+            Battlefield.SetFightPause(false);
+            Battlefield.SetFightSpeed(2f);
+            float before = DP_BattlefieldDraw.Single.TotalLostTime;
+            EngineLoop.RunFrame(0.1f);
+            Assert.Equal(0.2f, DP_BattlefieldDraw.Single.TotalLostTime - before, 3);
+            Battlefield.SetFightSpeed(1f);
+
+            Wait.Until(() => shown != null, "the shown fight's end", 0.1f);
+        }
+        finally
+        {
+            Battlefield.SetFightPause(false);
+            Time.timeScale = 1f;
+            Battlefield.EvtFightEnd().RemoveCallback(onEnd);
+            Battlefield.OnLoadingProgress().RemoveCallback(onLoad);
+            FightEventHub.OnFirstTouchScene -= onLive;
+        }
+        Assert.Equal(FightST.FightWin, AI_Single.Battlefield.FightST);
+        Assert.Equal(1, shown.IsWin);
+    }
+
+    [Fact]
+    public void FastFight_EndsAtEvtFightEnd_AndPlaybackRedrawsItShown()
+    {
+        Game.Boot();
+        FightResult ended = null;
+        float loaded = 0;
+        SharpEventCallback onEnd = new SharpEventCallback(result => ended = (FightResult)result);
+        SharpEventCallback onLoad = new SharpEventCallback(progress => loaded = (float)progress);
+        Battlefield.EvtFightEnd().AddCallback(onEnd);
+        Battlefield.OnLoadingProgress().AddCallback(onLoad);
+        try
+        {
+            Battlefield.StartFight(Fight(true), null, null);
+            Wait.Until(() => ended != null, "the fast fight's end", 0.1f);
+            FightResult fast = ended;
+            Assert.Same(FightEndKey().Result, fast);
+
+            ended = null;
+            Battlefield.Playback(null, null);
+            Wait.Until(() => loaded >= 1f, "the playback to load");
+            Battlefield.Charge();
+            Wait.Until(() => ended != null, "the playback's end", 0.1f);
+            Assert.Same(fast, ended);
         }
         finally
         {
             Battlefield.EvtFightEnd().RemoveCallback(onEnd);
-            FightEventHub.OnFightEnd -= Battlefield.OnFightEnd;
-            FightEventHub.OnNpcEventStart -= Battlefield.OnNpcEventStart;
-            Object.DestroyImmediate(host);
+            Battlefield.OnLoadingProgress().RemoveCallback(onLoad);
         }
+    }
 
-        Assert.NotNull(shown);
-        Assert.True(AI_Single.Battlefield.FightST >= FightST.FightEnd);
-        Assert.Same(FightEndKey().Result, shown);
-        Assert.Equal(1, shown.IsWin);
-        // Every actor born in the fight played each of its keys that starts before the end.
-        List<DrawActorBase> actors = draw.DetachActors();
-        Assert.Contains(AI_Single.Battlefield.WorldActor, actors);
-        Assert.True(actors.Count > 1);
-        float end = FightEndKey().StartTime;
-        foreach (DrawActorBase a in actors)
-        {
-            for (var key = a.KeyList.Front; key != null && key.v.StartTime < end; key = key.next) Assert.True(key.v.isCalld);
-        }
+    /// <summary>Hero 1 with three soldiers against hero 2 with one, on scene 1.</summary>
+    static FightParameter Fight(bool fast)
+    {
+        FightParameter param = new FightParameter { sceneID = 1, LeftZhenfaID = 1, RightZhenfaID = 1, StageNumber = 1, Music = "snd_music", IsFastCalculation = fast };
+        short[] levels = { 1, 1, 1, 1, 1, 1, 1, 1, 1, 1 };
+        param.Squares.Add(new ArmySquareInfo { staticHeroID = 1, soldiersCount = 3, flag = ArmyFlag.Attacker, fid = 1, sklv = levels });
+        param.Squares.Add(new ArmySquareInfo { staticHeroID = 2, soldiersCount = 1, flag = ArmyFlag.Defender, fid = 1, sklv = levels });
+        return param;
     }
 
     static DPKey_FightEnd FightEndKey()

@@ -20,8 +20,9 @@ public class BattleSkillTests
         AI_Battlefield bf = new AI_Battlefield();
         bf.Reset();
         FightParameter p = new FightParameter { LeftZhenfaID = 1, RightZhenfaID = 1 };
-        p.Squares.Add(new ArmySquareInfo { staticHeroID = 1, fid = 1, flag = ArmyFlag.Attacker });
-        p.Squares.Add(new ArmySquareInfo { staticHeroID = 2, fid = 1, flag = ArmyFlag.Defender, hp = 5000 });
+        short[] levels = { 1, 1, 1, 1, 1, 1, 1, 1, 1, 1 };
+        p.Squares.Add(new ArmySquareInfo { staticHeroID = 1, fid = 1, flag = ArmyFlag.Attacker, sklv = levels });
+        p.Squares.Add(new ArmySquareInfo { staticHeroID = 2, fid = 1, flag = ArmyFlag.Defender, hp = 5000, sklv = levels });
         bf.SetFightParameter(p);
         return bf;
     }

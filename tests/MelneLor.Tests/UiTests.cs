@@ -87,34 +87,46 @@ public class UiTests
     [Fact]
     public void BattleCamera_FollowsTheTrackedActorUntilObjectModeIsInterrupted()
     {
-        GameObject go = new GameObject("BattleCamera");
-        YQ2CameraCtrl cam = go.AddComponent<YQ2CameraCtrl>();
+        Game.Boot();
+        YQ2CameraCtrl cam = YQ2CameraCtrl.Single;
+        GameObject go = cam.gameObject;
+        float trackX, trackZ, yRot = cam.m_YRotScale;
+        cam.GetCurrPos(out trackX, out trackZ);
         int interrupted = 0;
-        cam.OnInterruptObjMode += () => interrupted++;
+        Action onInterrupt = () => interrupted++;
+        cam.OnInterruptObjMode += onInterrupt;
+        try
+        {
+            cam.SwapTrackObject(new Vector3(10, 0, 20), 90f, false);
+            Assert.True(cam.IsObjMode);
+            Assert.Equal(90f, cam.YRot, 3);
+            // It looks along its own Y turn, from behind the actor.
+            Assert.Equal(90f, go.transform.rotation.eulerAngles.y, 3);
+            Assert.True(go.transform.position.x < 10f);
+            Vector3 before = go.transform.position;
 
-        cam.SwapTrackObject(new Vector3(10, 0, 20), 90f, false);
-        Assert.True(cam.IsObjMode);
-        Assert.Equal(90f, cam.YRot, 3);
-        // It looks along its own Y turn, from behind the actor.
-        Assert.Equal(90f, go.transform.rotation.eulerAngles.y, 3);
-        Assert.True(go.transform.position.x < 10f);
-        Vector3 before = go.transform.position;
+            // The actor moves: the camera moves with it.
+            cam.OnTrackPosChanged(new Vector3(13, 0, 24));
+            Vector3 moved = go.transform.position - before;
+            Assert.Equal(3f, moved.x, 3);
+            Assert.Equal(4f, moved.z, 3);
 
-        // The actor moves: the camera moves with it.
-        cam.OnTrackPosChanged(new Vector3(13, 0, 24));
-        Vector3 moved = go.transform.position - before;
-        Assert.Equal(3f, moved.x, 3);
-        Assert.Equal(4f, moved.z, 3);
-
-        // Interrupted once: the actor's moves no longer carry it.
-        cam.InterruptObjMode();
-        cam.InterruptObjMode();
-        Assert.Equal(1, interrupted);
-        Assert.False(cam.IsObjMode);
-        Vector3 after = go.transform.position;
-        cam.OnTrackPosChanged(new Vector3(50, 0, 50));
-        Assert.Equal(after, go.transform.position);
-        UnityEngine.Object.Destroy(go);
+            // Interrupted once: the actor's moves no longer carry it.
+            cam.InterruptObjMode();
+            cam.InterruptObjMode();
+            Assert.Equal(1, interrupted);
+            Assert.False(cam.IsObjMode);
+            Vector3 after = go.transform.position;
+            cam.OnTrackPosChanged(new Vector3(50, 0, 50));
+            Assert.Equal(after, go.transform.position);
+        }
+        finally
+        {
+            cam.OnInterruptObjMode -= onInterrupt;
+            cam.InterruptObjMode();
+            cam.m_YRotScale = yRot;
+            cam.JumpToWorldPos(trackX, trackZ);
+        }
     }
 
     [Fact]
