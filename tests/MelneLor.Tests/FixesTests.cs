@@ -26,9 +26,9 @@ public class FixesTests
                 byte[] frame;
                 Assert.True(new NMCoder_Common().Coding(Encoding.UTF8.GetBytes("hello"), null, out frame));
                 server.Send(frame);
-                Wait.Until(() => { client.Update(); return received != null; }, "the packet");
+                // The network thread queues the link's event after it starts receiving, so the packet may come first.
+                Wait.Until(() => { client.Update(); return received != null && connected; }, "the link and the packet");
             }
-            Assert.True(connected);
             Assert.Equal("hello", Encoding.UTF8.GetString(received));
         }
         finally
