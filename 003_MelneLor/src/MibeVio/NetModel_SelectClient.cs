@@ -58,14 +58,16 @@ namespace MibeVio {
 			Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
 			SocketAsyncEventArgs socketEventArg = new SocketAsyncEventArgs();
 			socketEventArg.RemoteEndPoint = new IPEndPoint(IPAddress.Parse(ip), port);  
-			socketEventArg.Completed += (sender, e) =>{
+			EventHandler<SocketAsyncEventArgs> completed = (sender, e) =>{
 				Socket _sender = sender as Socket;
 				connInfo i = new connInfo (){ ip = ip, port = port, socket = _sender, userData = userData };
 				// Success needs both a clean SocketError and a connected socket.
 				i.isSuccess = e.SocketError == SocketError.Success && socket.Connected;
 				m_ConnQueue.Enqueue (i);
 			};
-			socket.ConnectAsync(socketEventArg);
+			socketEventArg.Completed += completed;
+			// A connect that completes at once raises no Completed event.
+			if (!socket.ConnectAsync(socketEventArg)) completed(socket, socketEventArg);
 		}
 
 		void Update () {
