@@ -79,6 +79,9 @@ public class TableTests
     public void Reader_ReportsAMissingTableAndColumn()
     {
         Game.Boot();
+        // The table packet, loaded again if the start's copy has since been dropped from the cache.
+        PacketLoader loader = PacketLoader.BuildLoader(new System.Collections.Generic.List<string> { "bsv" });
+        Wait.Until(() => loader.Ready, "the bsv packet");
         using (ITabReader reader = TabReaderManage.Single.CreateInstance())
         {
             Assert.False(reader.Load("bsv", "NoSuchTable"));
