@@ -18,11 +18,6 @@ public class ServersSdkTests
         Game.Boot();
     }
 
-    static void Frames(Func<bool> done)
-    {
-        Wait.Until(done, "an answer");
-    }
-
     static string Account { get { return (string)Game.Player["SDK"]["Account"]; } }
 
     /// <summary>
@@ -76,7 +71,7 @@ public class ServersSdkTests
         try
         {
             SDKCommand.RequestCreatePayOrder.AddParam("ProductId", "gold1").AddParam("ProductCount", "1").Send();
-            Frames(() => order != null);
+            Wait.Until(() => order != null, "the pay order");
         }
         finally { QKCommand.UnRegListener("CreatePayOrderSuccess", onOrder); }
         QKSDKPayOrder made = JSerializer.Deserialize<QKSDKPayOrder>(order);
