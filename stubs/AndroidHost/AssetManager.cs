@@ -1,7 +1,6 @@
 // Stand-in for the Android classes android.content.res.AssetManager and java.io.InputStream, with the members the
-// game calls: the package's assets, where bin/Data/Managed/ holds the player's managed assemblies, which here sit
-// in the folder the player runs from; other assets are the StreamingAssets.
-using System;
+// game calls: the package's assets, the StreamingAssets, where bin/Data/Managed/ holds the player's managed assemblies
+// as in the package.
 using System.IO;
 using UnityEngine;
 
@@ -10,14 +9,9 @@ namespace AndroidHost
     [AndroidJavaStandIn("android.content.res.AssetManager")]
     public class AssetManager
     {
-        const string Managed = "bin/Data/Managed/";
-
         public InputStream open(string fileName)
         {
-            string path = fileName.StartsWith(Managed)
-                ? Path.Combine(AppContext.BaseDirectory, fileName.Substring(Managed.Length))
-                : Path.Combine(Application.streamingAssetsPath, fileName);
-            return new InputStream(File.OpenRead(path));
+            return new InputStream(File.OpenRead(Path.Combine(Application.streamingAssetsPath, fileName)));
         }
     }
 

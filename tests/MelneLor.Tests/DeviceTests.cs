@@ -42,6 +42,16 @@ public class DeviceTests
     }
 
     [Fact]
+    public void TheGameAssemblysChecksumReachesTheLuaFunction_AsTheFileOverloadGivesIt()
+    {
+        LuaState lua = LuaClient.GetMainState();
+        lua.DoString("function OnDllChecksum(obj, md5) DllChecksum = md5 end");
+        ClassCfg.ClassAAABBBCCC(null, lua.GetFunction("OnDllChecksum"));
+        Wait.Until(() => lua.DoString("return DllChecksum")[0] != null, "the checksum");
+        Assert.Equal(new object[] { ClassCfg.ClassAAABBBCCC("/Assembly-CSharp.dll") }, lua.DoString("return DllChecksum"));
+    }
+
+    [Fact]
     public void ClipboardKeepsTheTextSetFromLua()
     {
         Context activity = UnityPlayer.currentActivity;

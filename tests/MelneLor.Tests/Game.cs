@@ -66,6 +66,8 @@ static class Game
         string persistent = Path.Combine(work, "PersistentData");
         EngineLoop.SetDataPaths(AppContext.BaseDirectory, persistent, streaming, Path.Combine(work, "Cache"), Path.Combine(work, "Resources"));
 
+        // The working folder holds none of the player's files, as on a device.
+        Directory.SetCurrentDirectory(work);
         new GameObject("Boot").AddComponent<global::Boot>();
         Wait.Until(() => LogicInit.LogicInitProgress >= 1f, "the start to load the tables");
     }
