@@ -42,7 +42,7 @@ public class DP_Battlefield : MonoEX.SingletonAuto<DP_Battlefield>
     }
 
     /// <summary>
-    /// Before a fight starts: as Reset, and the simulation and the draw side start again empty.
+    /// Before a fight starts: as Reset, and the simulation (with the AI thread's end time) and the draw side start again empty.
     /// </summary>
     public void _Reset()
     {
@@ -50,6 +50,7 @@ public class DP_Battlefield : MonoEX.SingletonAuto<DP_Battlefield>
         lock (AI_Thread.Single.MutexLock)
         {
             AI_Single.Battlefield.Reset();
+            AI_Thread.Single.T_Reset();
         }
         DP_BattlefieldDraw.Single.Reset();
     }

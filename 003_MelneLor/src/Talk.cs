@@ -1,8 +1,8 @@
 using System;
 
 /// <summary>
-/// The talk before a fight or stage: StartTalk reports it started (the loading is over) and keeps
-/// what to do when it ends; OnTalkEnd, when the talk is closed (or the fight reset), runs that once.
+/// The talk before a fight or stage: StartTalk reports it started (the loading is over), and as there is
+/// nothing to say the talk then ends, running what to do at its end once (OnTalkEnd).
 /// </summary>
 public class Talk
 {
@@ -12,6 +12,7 @@ public class Talk
     {
         m_OnEnd = onEnd;
         if (onStart != null) onStart();
+        OnTalkEnd();
     }
 
     public void OnTalkEnd()

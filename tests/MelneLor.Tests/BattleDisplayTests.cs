@@ -1,3 +1,4 @@
+using LuaInterface;
 using MelneLor;
 using UnityEngine;
 using Xunit;
@@ -5,13 +6,14 @@ using Xunit;
 /// <summary>
 /// A fight as a script starts it once the start has loaded the tables: Battlefield.StartFight with a fight of the
 /// shipped tables, through the camera, windows, scene and packets that Boot and the shipped data give, on the frame
-/// loop only, to EvtFightEnd with the simulation's result.
+/// loop only, to EvtFightEnd with the simulation's result. The talk before a shown fight has nothing to say, so it ends
+/// once the fight has loaded.
 /// </summary>
 [Collection("Engine")]
 public class BattleDisplayTests
 {
     [Fact]
-    public void ShownFight_LoadsItsWindowsAndScene_StartsOnTheCharge_EndsAtEvtFightEnd_PauseAndSpeedActOnIt()
+    public void ShownFight_LoadsItsWindowsAndScene_EndsItsTalk_StartsOnTheCharge_EndsAtEvtFightEnd_PauseAndSpeedActOnIt()
     {
         Game.Boot();
         FightResult shown = null;
@@ -25,9 +27,12 @@ public class BattleDisplayTests
         FightEventHub.OnFirstTouchScene += onLive;
         try
         {
-            Battlefield.StartFight(Fight(false), null, null);
+            // The script's talk-end function, called with the script's object, stands in for the charge.
+            object[] talk = LuaClient.GetMainState().DoString("return {}, function(self) self.ended = true end");
+            Battlefield.StartFight(Fight(false), talk[0], (LuaFunction)talk[1]);
             Wait.Until(() => loaded >= 1f, "the fight to load its windows and scene");
             Assert.Equal(FightST.StartDone, AI_Single.Battlefield.FightST);
+            Assert.Equal(true, ((LuaTable)talk[0])["ended"]);
             // Loaded, it holds until the charge.
             float held = DP_BattlefieldDraw.Single.TotalLostTime;
             EngineLoop.RunFrame(0.1f);
@@ -61,7 +66,7 @@ public class BattleDisplayTests
     }
 
     [Fact]
-    public void FastFight_EndsAtEvtFightEnd_AndPlaybackRedrawsItShown()
+    public void FastFight_EndsAtEvtFightEnd_TheSameAgain_AndPlaybackRedrawsItShown()
     {
         Game.Boot();
         FightResult ended = null;
@@ -74,11 +79,17 @@ public class BattleDisplayTests
         {
             Battlefield.StartFight(Fight(true), null, null);
             Wait.Until(() => ended != null, "the fast fight's end", 0.1f);
+            FightResult first = ended;
+            // Started again, the same fight ends the same: nothing of the first one carries over.
+            ended = null;
+            Battlefield.StartFight(Fight(true), null, null);
+            Wait.Until(() => ended != null, "the second fast fight's end", 0.1f);
             FightResult fast = ended;
+            Assert.Equal(Outcome(first), Outcome(fast));
             Assert.Same(FightEndKey().Result, fast);
 
             ended = null;
-            Battlefield.Playback(null, null);
+            Battlefield.Playback(null, (LuaFunction)LuaClient.GetMainState().DoString("return function() end")[0]);
             Wait.Until(() => loaded >= 1f, "the playback to load");
             Battlefield.Charge();
             Wait.Until(() => ended != null, "the playback's end", 0.1f);
@@ -99,6 +110,11 @@ public class BattleDisplayTests
         param.Squares.Add(new ArmySquareInfo { staticHeroID = 1, soldiersCount = 3, flag = ArmyFlag.Attacker, fid = 1, sklv = levels });
         param.Squares.Add(new ArmySquareInfo { staticHeroID = 2, soldiersCount = 1, flag = ArmyFlag.Defender, fid = 1, sklv = levels });
         return param;
+    }
+
+    static float[] Outcome(FightResult result)
+    {
+        return new[] { result.FightTime, result.LeftHeros[0].currHP, result.RightHeros[0].currHP };
     }
 
     static DPKey_FightEnd FightEndKey()
