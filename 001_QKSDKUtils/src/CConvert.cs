@@ -38,7 +38,7 @@ namespace QKSDKUtils
 		}
 		
 		public static int ToUnixTime( DateTime now) {
-			return (int)(DateTime.Now - TimeZone.CurrentTimeZone.ToLocalTime (new DateTime (1970, 1, 1, 0, 0, 0)))
+			return (int)(now - TimeZone.CurrentTimeZone.ToLocalTime (new DateTime (1970, 1, 1, 0, 0, 0)))
 				.TotalSeconds;
 		}
 	}
