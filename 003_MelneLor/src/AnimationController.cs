@@ -24,6 +24,8 @@ public class AnimationController : MonoBehaviour
             return;
         }
 
+        // The Animator is enabled first so that a disabled one still plays the clip.
+        animator.enabled = true;
         AnimatorClipInfo[] infos = animator.GetCurrentAnimatorClipInfo(0);
 
         if (infos == null || infos.Length < 1)
@@ -32,9 +34,7 @@ public class AnimationController : MonoBehaviour
             return;
         }
 
-        // The Animator is enabled first so that a disabled one still plays the clip.
-        animator.enabled = true;
         string animClipName = infos[0].clip.name;
-        animator.PlayInFixedTime(animClipName);
+        animator.PlayInFixedTime(animClipName, 0, 0f);
     }
 }
