@@ -226,11 +226,11 @@ public class AudioFxInfo
             b.Append(AudioID[i]);
         b.Append(AvatarStyle1);
         for (int i = 0; i < (Audios != null ? Audios.Length : 0); i++)
-            b.Append((Audios[i]).conStr());
+            if (Audios[i] != null) b.Append((Audios[i]).conStr());
         for (int i = 0; i < (VibrationID != null ? VibrationID.Length : 0); i++)
             b.Append(VibrationID[i]);
         for (int i = 0; i < (Vibrations != null ? Vibrations.Length : 0); i++)
-            b.Append((Vibrations[i]).conStr());
+            if (Vibrations[i] != null) b.Append((Vibrations[i]).conStr());
         b.Append(LiveTime);
 
         return b;
