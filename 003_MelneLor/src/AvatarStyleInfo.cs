@@ -58,10 +58,10 @@ public class AvatarStyleInfo
                 break;
             case StyleType.EdgeGlow:
                 // Expects "RRGGBBAA;value", so "00FF00FF;1.5" gives 0x00FF00FF and 1.5.
-                // float.Parse follows the current culture. Parse errors are not caught here.
+                // float.Parse uses the invariant culture. Parse errors are not caught here.
                 var vs = StyleParam.Split(';');
                 RGBAColor = uint.Parse(vs[0], NumberStyles.HexNumber);
-                Float1 = float.Parse(vs[1]);
+                Float1 = float.Parse(vs[1], CultureInfo.InvariantCulture);
                 break;
         }
     }
