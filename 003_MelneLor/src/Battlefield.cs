@@ -255,7 +255,6 @@ public class Battlefield {
         }
 
         m_CurrFightNpcEventNum = 0;
-        m_MaxFightNpcEventNum = m_LastFightParam.NpcEvents.Count;
         coFightHandle = AI_Single.Battlefield.GetFightParameter().IsFastCalculation ? coStageStart_HiddenMode(param) : _coStageStart(param,evt);
         GameCoroutine.StartCoroutine(coFightHandle);
     }
@@ -332,6 +331,7 @@ public class Battlefield {
             List<string> needunload, needload;
             AI_Single.Battlefield.SetStageParameter(param, out needunload, out needload);            
         }
+        m_MaxFightNpcEventNum = AI_Single.Battlefield.GetFightParameter().NpcEvents.Count;
         AI_Single.Battlefield.StartFight();
 
         // 启动战略移动计时器
@@ -371,6 +371,7 @@ public class Battlefield {
         
         ps.SetMissionPogress(1);
         yield return null;
+        m_MaxFightNpcEventNum = AI_Single.Battlefield.GetFightParameter().NpcEvents.Count;
         string sceneName = SData_SenceDefine.SceneID2LevelName(AI_Single.Battlefield.GetFightParameter().sceneID);
 
         //第2步,释放没用的
