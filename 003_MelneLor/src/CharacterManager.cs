@@ -401,6 +401,7 @@ public class CharacterManager : MonoBehaviour
             m_horseObj = null;
         }
         m_horseObj=null;
+        m_waitLoadMeshs.Clear();
         if (m_curPlayerObj != null)
         {
             DisplayInfo info = MonoEX.Singleton<SData_PlayerDisplay>.Single.Get(m_curPlayerObj.DisplayID);
@@ -627,11 +628,15 @@ public class CharacterManager : MonoBehaviour
         }
 
         
-            // This mouse ray is needed even for a target: if it hits nothing, the returned point
-            // stays at the origin, even when a target was given.
-            if (Physics.Raycast(ray, out hit))//投射光线（判断）
+            // A target uses its own ground point. Without a target, if the mouse ray hits nothing,
+            // the returned point stays at the origin.
+        if (_Monster != null)
         {
-            point = (_Monster == null) ? hit.point : RayPoint;
+            point = RayPoint;
+        }
+        else if (Physics.Raycast(ray, out hit))//投射光线（判断）
+        {
+            point = hit.point;
         }
 
         return point;
@@ -808,6 +813,10 @@ public class CharacterManager : MonoBehaviour
                 {
                     yield return null;
                 }
+                if (m_curPlayerObj != tempObj.meshObj)
+                {
+                    continue;
+                }
 
                 // Index 1 of dependPackets is the packet holding the model prefab, so every
                 // non-hero display needs at least two dependent packets.
@@ -831,6 +840,10 @@ public class CharacterManager : MonoBehaviour
                     while (its.MoveNext())
                     {
                         yield return null;
+                    }
+                    if (m_curPlayerObj != tempObj.meshObj)
+                    {
+                        continue;
                     }
 
 
@@ -890,6 +903,15 @@ public class CharacterManager : MonoBehaviour
         if (pLoadObj != null && pLoadObj.meshObj != null)
         {
             pLoadObj.meshObj.Obj = pGameObject;
+        }
+
+        if (pLoadObj != null && m_curPlayerObj != pLoadObj.meshObj)
+        {
+            if (pGameObject != null)
+            {
+                UnityEngine.Object.Destroy(pGameObject);
+            }
+            return;
         }
 
         //进行挂点修正,重置位置
