@@ -77,9 +77,10 @@ public class CheckShader : MonoBehaviour
                     // material copy.
                     if (!dict.ContainsKey(textures[j].material.shader.name))
                     {
-                        textures[j].sharedMaterial.shader = Shader.Find(textures[j].material.shader.name);
+                        string l_shaderName = textures[j].material.shader.name;
+                        textures[j].sharedMaterial.shader = Shader.Find(l_shaderName);
                         if (textures[j].sharedMaterial.shader == null)
-                            CLog.LogError("gameObjects[i]  name ContainsKey" + textures[j].gameObject.name + " " + textures[j].sharedMaterial.shader.name);
+                            CLog.LogError("gameObjects[i]  name ContainsKey" + textures[j].gameObject.name + " " + l_shaderName);
                         // Only resolved shaders are cached, so an unresolved name is searched
                         // again for every renderer that uses it.
                         if (textures[j].sharedMaterial.shader != null)
