@@ -9,6 +9,8 @@ using System.Collections.Generic;
 public class CityMapManager : MonoBehaviour 
 {
     private List<int> m_waitMaps = MemoryManage.Create<List<int>>(new List<int>());
+    private List<object> m_waitObjs = MemoryManage.Create<List<object>>(new List<object>());
+    private List<LuaFunction> m_waitFuncs = MemoryManage.Create<List<LuaFunction>>(new List<LuaFunction>());
     private bool m_coIsRuning = false;
 
     private static CityMapManager m_inst = null;
@@ -29,8 +31,10 @@ public class CityMapManager : MonoBehaviour
     public void LoadMap(int mapID, object luaObj, LuaFunction func)
     {
         // Calls made while the coroutine runs only add to m_waitMaps, and the running loop drains
-        // them one entry per frame.
+        // them one entry per frame once no load is pending.
         m_waitMaps.Add(mapID);
+        m_waitObjs.Add(luaObj);
+        m_waitFuncs.Add(func);
 
         if (!m_coIsRuning)
         {
@@ -51,9 +55,17 @@ public class CityMapManager : MonoBehaviour
     {
         while(m_waitMaps.Count > 0)
         {
-            m_waitMaps.RemoveAt(0);
+            while (m_Loading)
+                yield return null;
 
-            SwapScene(mapID, luaObj, func);
+            int nextID = m_waitMaps[0];
+            object nextObj = m_waitObjs[0];
+            LuaFunction nextFunc = m_waitFuncs[0];
+            m_waitMaps.RemoveAt(0);
+            m_waitObjs.RemoveAt(0);
+            m_waitFuncs.RemoveAt(0);
+
+            SwapScene(nextID, nextObj, nextFunc);
 
             yield return null;
         }
@@ -75,8 +87,7 @@ public class CityMapManager : MonoBehaviour
 
     void SwapScene(int sceneID, object luaObj, LuaFunction OnSwapDone)
     {
-        // While a load is pending, the swap is dropped. m_Loading clears only in the load
-        // callback.
+        // coLoadMap waits while a load is pending, as m_Loading clears only in the load callback.
         if (m_Loading) return;
 
         m_Loading = true;

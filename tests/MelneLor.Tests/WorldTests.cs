@@ -73,6 +73,28 @@ public class WorldTests
     }
 
     [Fact]
+    public void CityMapManager_SwapsToEachQueuedMap_InTurn()
+    {
+        Game.Boot();
+        GameObject root = new GameObject("citymap");
+        CityMapManager maps = root.AddComponent<CityMapManager>();
+        Frames(1);
+        try
+        {
+            // The battle map, then at once 0, which leaves it again.
+            maps.LoadMap(1, null, null);
+            maps.LoadMap(0, null, null);
+            Wait.Until(() => !maps.Doing && maps.IsLoadFinish(0), "the queued maps");
+            Assert.Equal(-1, maps.CurScene());
+        }
+        finally
+        {
+            UnityEngine.Object.Destroy(root);
+            Frames(1);
+        }
+    }
+
+    [Fact]
     public void FightUdpNet_JoinsTheFightServer_AndTheLocalPlayersMoveComesBack()
     {
         Game.Boot();
