@@ -28,7 +28,9 @@ public static class Clipboard
         {
             return string.Empty;
         }
-        string content = primaryClip.Call<string>("toString");
+        AndroidJavaObject item = primaryClip.Call<AndroidJavaObject>("getItemAt", 0);
+        AndroidJavaObject text = item.Call<AndroidJavaObject>("coerceToText", activityObj);
+        string content = text.Call<string>("toString");
         return content;
     }
 
@@ -48,7 +50,7 @@ public static class Clipboard
             return;
         }
         AndroidJavaClass clipDataCls = new AndroidJavaClass("android.content.ClipData");
-        AndroidJavaObject primaryClip = clipDataCls.CallStatic<AndroidJavaObject>("data", str);
+        AndroidJavaObject primaryClip = clipDataCls.CallStatic<AndroidJavaObject>("newPlainText", "text", str);
         clipboardMgr.Call("setPrimaryClip", primaryClip);
     }
 }

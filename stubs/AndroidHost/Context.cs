@@ -40,11 +40,21 @@ namespace AndroidHost
     [AndroidJavaStandIn("android.content.ClipData")]
     public class ClipData
     {
-        readonly string m_Text;
+        readonly Item m_Item;
 
-        ClipData(string text) { m_Text = text; }
+        ClipData(Item item) { m_Item = item; }
 
-        public static ClipData data(string text) { return new ClipData(text); }
-        public string toString() { return m_Text; }
+        public static ClipData newPlainText(string label, string text) { return new ClipData(new Item(text)); }
+        public Item getItemAt(int index) { return m_Item; }
+
+        [AndroidJavaStandIn("android.content.ClipData$Item")]
+        public class Item
+        {
+            readonly string m_Text;
+
+            public Item(string text) { m_Text = text; }
+
+            public string coerceToText(Context context) { return m_Text; }
+        }
     }
 }
