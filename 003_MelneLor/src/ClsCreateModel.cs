@@ -98,9 +98,9 @@ public class ClsCreateModel
                     CLog.LogError(" coCreateModel model Instantiate is failed " + model.TagName);
                     model.callBack(MemoryManage.Create(new object[] { false, model, null }));
                 }
-                // This throw ends the coroutine, and m_coIsRuning is then never reset, so later
-                // requests are queued but not processed.
-                throw MemoryManage.Create(new System.Exception(string.Format("实例化关卡模型错误， packet:{0} wndName:{1}", model.ModelData.dependPackets[1], model.ModelData.DisplayName)));
+                // The error is logged and the model skipped, so the loop goes on with the queue.
+                CLog.LogError(string.Format("实例化关卡模型错误， packet:{0} wndName:{1}", model.ModelData.dependPackets[1], model.ModelData.DisplayName));
+                continue;
             }
             //  地图转换父元素
             map_Obj.transform.parent = model.ParentObj.transform;
