@@ -57,7 +57,7 @@ public class ColliderTrigger : MonoEX.Singleton<ColliderTrigger>
     {
         if (Capcity > _Number)
         {
-            for (int i = 0; i < (Capcity - _Number); i++)
+            for (int i = 0; i < (Capcity - _Number) && Colliders.Count > _Number; i++)
             {
                 Colliders.RemoveAt(0);
             }
