@@ -84,9 +84,15 @@ public class FightUdpNet : MonoBehaviour
     /// </summary>
     public static void Close()
     {
-        // The handle stays open. mBlocking only makes OnReceived drop data and mutes failure and
-        // broken events until AutoConnect clears it.
+        // The handle is released and the state reset. mBlocking makes OnReceived drop data and
+        // mutes failure and broken events until AutoConnect clears it.
         mBlocking = true;
+        mState = TUdpState.None;
+        if (mTUdpHandle != null)
+        {
+            mTUdpHandle.Release();
+            mTUdpHandle = null;
+        }
         mUdpMessages.Clear();
     }
 
