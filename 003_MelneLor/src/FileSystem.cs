@@ -47,9 +47,9 @@ public class FileSystem
 
 
         mNormalPath = Application.streamingAssetsPath;
-        // Normal paths are read through WWW, so they are turned into file URLs. On WebGL,
-        // streamingAssetsPath is already a URL.
-        if (Application.platform != RuntimePlatform.WebGLPlayer)
+        // Normal paths are read through WWW, so they are turned into file URLs. On WebGL and
+        // Android, streamingAssetsPath is already a URL.
+        if (Application.platform != RuntimePlatform.WebGLPlayer && Application.platform != RuntimePlatform.Android)
             mNormalPath = BuildLocalWWWUrl(mNormalPath);
         Debug.LogFormat("DynPath:{0}  NormalPath:{1}", mDynPath, mNormalPath);
     }
