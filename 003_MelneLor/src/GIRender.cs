@@ -188,6 +188,7 @@ public class GIRender : MonoBehaviour
             CLog.Log(this.MeshPackName + "           " + this.MeshName);
             return;
         }
+        this.m_Clip = null;
         if (this.m_HashClipName != -1)
         {
             this.m_Clip = this.m_Model.FindClip(this.m_HashClipName);
@@ -387,6 +388,8 @@ public class GIRender : MonoBehaviour
                 this.m_Texture,
                 this.m_Model.AnimationTexture,
                 this.shaderID);
+            // A new slot has no frame offset yet, so the next IUpdate writes the current frame.
+            this.m_CurrKeyFrame = -1;
             if (this.m_Drawcall.Shader_Color != null)
             {
                 // Writing the stored colour here applies SetRGB or SetAlpha calls made before
