@@ -540,6 +540,7 @@ public class GameNetService : MonoBehaviour
         // LastGetTimeVal is set to the current device time on every call, including after a
         // detected change, so the next call compares against this reading.
         LastGetTimeVal = nowGetTime;
+        ChangeTimes = 0;
         return ret;
     }
 
