@@ -1064,7 +1064,7 @@ public static class GameUpdate
         }
         public System.IO.Stream GetResponseStream(int startIndex)
         {
-            if (startIndex >= 0 && startIndex != m_StartPos && startIndex < m_FileLength)
+            if (startIndex >= 0 && startIndex != m_StartPos && (m_FileLength <= 0 || startIndex < m_FileLength))
             {
                 m_StartPos = startIndex;
                 if (m_Request != null)
