@@ -117,14 +117,14 @@ public class GuildFort : MonoBehaviour {
 	
 	/// <summary>
 	/// CampID goes through its setter, so ChangeCamp runs here and may switch the colour effects
-	/// before m_info is assigned below.
+	/// once m_info is assigned.
 	/// </summary>
 	public void Init(GWStrongHoldDataInfo info) {
 		m_ID = info.ID;
 		m_Name = info.Name;
+		m_info = info;
 		CampID = (int)info.OccupyDefualt;
 		this.FortType = info.FortType;
-		m_info = info;
 		// A Lair moves itself and all children from the GWItem layer set in Start to Default, and
 		// only a Lair fills the slot list.
 		if (this.FortType == GWFortType.Lair) {
@@ -420,14 +420,14 @@ public class GuildFort : MonoBehaviour {
 		if (DeliveryRefreshObj != null)
 		{
 			ParticleSystem[] ps = DeliveryRefreshObj.GetComponentsInChildren<ParticleSystem>();
-			if(ps != null)
+			if(isA && ps != null)
 			{
 				for(int i = 0; i < ps.Length; i++)
 				{
 					ps[i].Play();
 				}
 			}
-			DeliveryRefreshObj.SetActive(true);
+			DeliveryRefreshObj.SetActive(isA);
 		}
 	}
 

@@ -47,6 +47,8 @@ public class WorldTests
             Assert.Same(fortObj.GetComponent<GuildFort>(), fort);
             Assert.Equal(GWFortType.Fort, fort.FortType);
             Assert.Equal(EOccupyState.Other, mgr.GetOcCampID(3));
+            // The side that the table gives shows from the start.
+            Assert.True(fort.GrayFxObj.activeSelf);
 
             mgr.SetOcCampID(3, (int)EOccupyState.Red);
             Assert.Equal(EOccupyState.Red, mgr.GetOcCampID(3));
