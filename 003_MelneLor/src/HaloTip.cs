@@ -59,8 +59,15 @@ public class HaloTip
     {
         if (go != null)
         {
-            // Copies the position once; the halo does not follow the target if it moves later.
-            m_Halo.transform.position = go.transform.position;
+            if (m_Halo == null)
+            {
+                Init();
+            }
+            if (m_Halo != null)
+            {
+                // Copies the position once; the halo does not follow the target if it moves later.
+                m_Halo.transform.position = go.transform.position;
+            }
         }
     }
 }
