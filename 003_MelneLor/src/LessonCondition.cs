@@ -412,9 +412,9 @@ public class LessonCondition
         int pos1 = -1;
         int pos2 = -1;
         li.GetWJHuHuan(out pos1, out pos2);
-        // Bounds check on pos2 only; the pair passes unless either slot is occupied, and bad or
+        // Bounds check on both positions; the pair passes unless either slot is occupied, and bad or
         // out-of-range positions also pass.
-        if(buzhenList.Count > pos2 && pos1>= 0 && pos2>=0)
+        if(buzhenList.Count > pos1 && buzhenList.Count > pos2 && pos1>= 0 && pos2>=0)
         {
             if (buzhenList[pos1] > 0 || buzhenList[pos2] > 0)
                 return false;

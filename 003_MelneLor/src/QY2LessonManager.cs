@@ -797,8 +797,7 @@ public class QY2LessonManager : MonoBehaviour {
 				int wan1 = -1;
 				int wan2 = -1;
 				LessonCondition.Single.curLi.GetWJHuHuan(out wan1, out wan2);
-				// The bounds check covers only wan2, so wan1 is assumed to be the lower index.
-				if (lsTemp.Count > wan2 && LessonCondition.Single.buzhenList.Count > wan2) {
+				if (lsTemp.Count > wan1 && lsTemp.Count > wan2 && LessonCondition.Single.buzhenList.Count > wan1 && LessonCondition.Single.buzhenList.Count > wan2) {
 					if (wan1 >= 0 && wan2 >= 0 && lsTemp[wan1] != string.Empty && lsTemp[wan2] != string.Empty) {
 						// The step finishes when the two slots swapped heroes since the last
 						// layout. Two empty slots never count.
