@@ -142,7 +142,7 @@ public class LogCommitOnClick : MonoBehaviour
                 string[] newLines = new string[mLines];
 
                 int index = 0;
-                for (int i = 0; i < oldLines.Length - 1; i++)
+                for (int i = 0; i < oldLines.Length; i++)
                 {
                     // Keeps the first six lines, which hold the device header, then skips
                     // need_delete_line lines; with 10 to drop, indices 6 to 15 go.
@@ -160,7 +160,7 @@ public class LogCommitOnClick : MonoBehaviour
                 FileStream fs = new FileStream(path, FileMode.Create, FileAccess.Write);
                 StreamWriter sw = new StreamWriter(fs);
                 CLog.LogError("newLines.Length: " + newLines.Length);
-                for (int i = 0; i < newLines.Length - 1; i++)
+                for (int i = 0; i < newLines.Length; i++)
                 {
                     try
                     {
