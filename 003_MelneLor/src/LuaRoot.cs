@@ -109,6 +109,12 @@ public class LuaRoot
         _Lua.LuaRawGetI(LuaIndexes.LUA_REGISTRYINDEX, classRef);
 
         int status = _Lua.LuaPCall(1, 0, oldTop);
+        if (status != 0)
+        {
+            string err = _Lua.LuaToString(-1);
+            _Lua.LuaSetTop(oldTop - 1);
+            throw new Exception(err);
+        }
         _Lua.LuaRemove(oldTop);
     }
 
@@ -124,6 +130,12 @@ public class LuaRoot
         PushObject(_Lua, param);
         // Two arguments are passed: the instance as self, then param.
         int status = _Lua.LuaPCall(2, 0, oldTop);
+        if (status != 0)
+        {
+            string err = _Lua.LuaToString(-1);
+            _Lua.LuaSetTop(oldTop - 1);
+            throw new Exception(err);
+        }
         _Lua.LuaRemove(oldTop);
     }
 
