@@ -233,10 +233,10 @@ public class MFAModel:IDisposable
         int textureHeight;
         // Each vertex is 3 shorts, which is 6 bytes, and an ARGB32 pixel holds 4, so each vertex
         // needs 1.5 pixels. Example: 10 frames of 1000 vertices need 15000 pixels.
-        int pixelNeed = (int)Math.Ceiling(m_Frames.KeyFrames.Length * mesh0.vertexCount * 1.5f);    //顶点数据
-        // The square root is truncated, then rounded up to a power of two from 64 to 2048.
-        // Example: 15000 gives 122, which becomes 128.
-        int squareSideLen = (int)Math.Sqrt(pixelNeed);
+        int pixelNeed = m_Frames.KeyFrames.Length * (int)Math.Ceiling(mesh0.vertexCount * 1.5f);    //顶点数据
+        // The square root is rounded up, then rounded up to a power of two from 64 to 2048.
+        // Example: 15000 gives 123, which becomes 128.
+        int squareSideLen = (int)Math.Ceiling(Math.Sqrt(pixelNeed));
         if (squareSideLen > 2048)
         {
             //无法导出
