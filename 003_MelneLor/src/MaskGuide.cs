@@ -54,7 +54,7 @@ public class MaskGuide : MonoBehaviour
     /// </summary>
     void Update()
     {
-        if (m_tempObj != null && guideButton != null)
+        if (m_tempObj != null && guideButton != null && !m_isLessonBtn)
         {
             guideButton.transform.position = tempObj.transform.position;
         }
@@ -124,6 +124,11 @@ public class MaskGuide : MonoBehaviour
     /// </summary>
     public void guideButtonClick(GameObject btnobj)
     {
+        if (m_isLessonBtn)
+        {
+            LessonButtonClick(btnobj);
+            return;
+        }
         if (guideButton != null)
         {
             guideButton.transform.parent = buttonParent;
@@ -164,6 +169,7 @@ public class MaskGuide : MonoBehaviour
     UIPanel m_btnPanel;
 
     int m_oldDepth = -1;
+    bool m_isLessonBtn = false;
     /// <summary>
     /// 放到跳转的按钮上面
     /// </summary>
@@ -179,6 +185,7 @@ public class MaskGuide : MonoBehaviour
         {
             UICamera.SpecialObj = guideButton;
             UICamera.FunName = "OnClick";
+            m_isLessonBtn = true;
 
             UIPanel tPanel = guideButton.GetComponent<UIPanel>();
             m_btnPanel = null;
@@ -229,6 +236,7 @@ public class MaskGuide : MonoBehaviour
     {
         UICamera.SpecialObj = null;
         UICamera.FunName = string.Empty;
+        m_isLessonBtn = false;
         if (guideButton != null)
         {
             UIEventListener.Get(guideButton).onClick -= guideButtonClick;
@@ -285,6 +293,7 @@ public class MaskGuide : MonoBehaviour
             {
                 if (panelArray[i].depth > 2999)
                 {
+                    System.Array.Resize(ref panelArray, i);
                     return;
                 }
                 panelArray[i].depth += 3000;

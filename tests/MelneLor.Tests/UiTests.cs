@@ -151,4 +151,44 @@ public class UiTests
         Assert.InRange(nearEdge, 0.01f, 0.99f);
         Assert.True(target.GetPixel(2, 5).a > nearEdge);
     }
+
+    [Fact]
+    public void MaskGuide_LiftsALessonButtonAboveTheMask_AndItsTapPutsItBack()
+    {
+        Game.Boot();
+        Transform root = GameObject.Find("UIRoot").transform;
+        GameObject wndGo = new GameObject("lesson_wnd"), maskGo = new GameObject("lesson_mask");
+        wndGo.transform.parent = root;
+        maskGo.transform.parent = root;
+        new GameObject("maskbg").transform.parent = maskGo.transform;
+        MaskGuide guide = maskGo.AddComponent<MaskGuide>();
+        GameObject btn = new GameObject("btn_fight");
+        btn.transform.parent = wndGo.transform;
+        btn.AddComponent<UIWidget>();
+        UIPanel panel = btn.AddComponent<UIPanel>();
+        panel.depth = 5;
+        int taps = 0;
+        UIEventListener.Get(btn).onClick += go => taps++;
+        try
+        {
+            guide.SetLessonBtnToUICamra(btn, Vector3.zero);
+            Frames(1);
+            Assert.Equal(7020, panel.depth);
+
+            // The tap reaches the game's own handler; the button stays in its window at its depth.
+            UICamera.Notify(btn, "OnClick", null);
+            Assert.Equal(1, taps);
+            Assert.True(btn != null, "the tapped button is kept");
+            Assert.Same(wndGo.transform, btn.transform.parent);
+            Assert.Equal(5, panel.depth);
+            Assert.Null(UICamera.SpecialObj);
+        }
+        finally
+        {
+            UICamera.SpecialObj = null;
+            UICamera.FunName = string.Empty;
+            UnityEngine.Object.DestroyImmediate(maskGo);
+            UnityEngine.Object.DestroyImmediate(wndGo);
+        }
+    }
 }
