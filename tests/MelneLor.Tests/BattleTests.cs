@@ -115,7 +115,7 @@ public class BattleFightTests
     /// than any HP (spearman (120 + 10) x 70% = 91, swordsman 77, hero 10 + 10 = 20), so a blow of a hero or
     /// of its strike's box kills. Soldiers strike at level 1: ceil(1 x (1 - defence)) = 1. Hero 1 kills the
     /// spearman after four swordsman blows and hero 2 after two; hero 2 kills a swordsman after two spearman
-    /// blows, and its strike's box the next one (the box's damage is its hero's, the kill is not).
+    /// blows, and its strike's box passes over no other.
     /// </summary>
     [Fact]
     public void FightAtSkillLevel2_GivesTheFormulasHPDamageAndKills()
@@ -130,9 +130,9 @@ public class BattleFightTests
         Assert.Equal(new[] { 20, 20, 20, 0 }, new[] { left.MaxHP, left.currHP, right.MaxHP, right.currHP });
         Assert.Equal((91 - 4) + (20 - 2), left.HitCount);
         Assert.Equal(20 - 2, left.TotalHerohits);
-        Assert.Equal((77 - 2) + 77, right.HitCount);
+        Assert.Equal(77 - 2, right.HitCount);
         Assert.Equal(new[] { 1, 1 }, new[] { left.KillSoldiersCount, right.KillSoldiersCount });
-        Assert.Equal(new[] { 1, 2 }, new[] { result.LeftKillSBNum, result.RightKillSBNum });
+        Assert.Equal(new[] { 1, 1 }, new[] { result.LeftKillSBNum, result.RightKillSBNum });
     }
 
     [Fact]

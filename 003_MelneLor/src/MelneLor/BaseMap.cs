@@ -194,19 +194,19 @@ namespace MelneLor
             x *= MonoEX.Singleton<SData_MapConstantData>.Single.TerrainCellBianchang;
         }
         /// <summary>
-        /// Inverse of CellToPosition, using integer truncation. For example, z 12 gives row 10 - 8
+        /// Inverse of CellToPosition, rounding to the nearest cell. For example, z 12 gives row 10 - 8
         /// = 2; x 6.062 minus 0.866, divided by 1.732, gives column 3. The row parity must be known
         /// before the half-cell x shift can be undone, so the row is computed first.
         /// </summary>
         public void WorldToGrid(float x,float z,out int column,out int row)
         {
-            row = RowCount - (int)(z / RowSpacing);
+            row = RowCount - Mathf.RoundToInt(z / RowSpacing);
             x /= MonoEX.Singleton<SData_MapConstantData>.Single.TerrainCellBianchang;
             if (row % 2 != 1)
             {
                 x -= HalfSqrt3;
             }
-            column = (int)(x / Sqrt3);
+            column = Mathf.RoundToInt(x / Sqrt3);
         }
 
         /// <summary>
