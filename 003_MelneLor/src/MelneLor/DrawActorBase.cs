@@ -496,9 +496,10 @@ namespace MelneLor
             if (keepKeys)
             {
                 LinkList<DP_Key>.Node current = this.LastExecutedNode;
-                // The front node is not skipped when the cursor is still on it; any other cursor
-                // already points to a collected key, so collection resumes after it.
-                if ((object)current != this.KeyList.Front)
+                // The front node is not skipped while the cursor sits on it and it has not been
+                // collected yet; any other cursor already points to a collected key, so collection
+                // resumes after it.
+                if ((object)current != this.KeyList.Front || (current != null && this.ActiveKeys.Contains(current.v)))
                 {
                     current = current.next;
                 }
