@@ -153,8 +153,7 @@ namespace MelneLor {
         }
 
         /// <summary>
-        /// Active for arriveDeltaTime after the launch delay. arriveDeltaTime already includes that
-        /// delay, so the active window lasts the delay twice plus the flight.
+        /// Active for arriveDeltaTime, the flight time, after the launch delay.
         /// </summary>
         public override bool P734070 {
             get {
@@ -181,7 +180,7 @@ namespace MelneLor {
             // in Update divide by zero.
             float flyDuration = distance / reallyFlySpeed;
             feichuRFSTime = skillArriveInfo.FeichuYanchi;
-            flyTime = feichuRFSTime + flyDuration;
+            flyTime = flyDuration;
             arriveDeltaTime = flyTime;
 
             if (audioFx != null) {

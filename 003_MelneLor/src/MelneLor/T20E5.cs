@@ -153,7 +153,7 @@ namespace MelneLor
 			float speed = (arriveInfo.FlySpeed != 0f) ? (arriveInfo.FlySpeed * TEEAF.PA39F) : TEEAF.PA39F;
 			float flyTime = distance / speed;
 			this.launchDelay = arriveInfo.FeichuYanchi;
-			this.flyDuration = this.launchDelay + flyTime;
+			this.flyDuration = flyTime;
 			this.totalDuration = this.flyDuration;
 			if (feixingwuAudioFxObj != null)
 			{
@@ -162,9 +162,9 @@ namespace MelneLor
 				this.F141659E = this.flyAudioFx.F8159;
 				if (arriveInfo.FlyArc > 0f)
 				{
-					// The arc adds 3 / FlySpeed seconds to the flight, plus 1 more second of
-					// lifetime below.
-					float extraTime = 3f / arriveInfo.FlySpeed;
+					// The arc adds 3 / FlySpeed seconds (3 at default speed) to the flight, plus 1 more
+					// second of lifetime below.
+					float extraTime = 3f * TEEAF.PA39F / speed;
 					this.totalDuration += extraTime;
 					float unit = TEEAF.PA39F;
 					// The arc height grows with distance and is capped at full height from 12
