@@ -335,11 +335,11 @@ namespace MelneLor
         /// </summary>
         private static bool SoldiersBelowStart(TA41 unit, SkillTriggerInfo trigger, int soldiers, Skill skill = null)
         {
-            return (soldiers <= trigger.Int_3rdTriggerStart) && (skill == null || unit.F7206.F95D4.M437B960(skill) == false);
+            return trigger != null && (soldiers <= trigger.Int_3rdTriggerStart) && (skill == null || unit.F7206.F95D4.M437B960(skill) == false);
         }
         private static bool SoldiersBelowStart2(TA41 unit, SkillTriggerInfo trigger, int soldiers, Skill skill = null)
         {
-            return (soldiers <= trigger.Int_3rdTriggerStart2) && (skill == null || unit.F7206.F95D4.M437B960(skill) == false);
+            return trigger != null && (soldiers <= trigger.Int_3rdTriggerStart2) && (skill == null || unit.F7206.F95D4.M437B960(skill) == false);
         }
         /// <summary>
         /// Takes only the count and the end threshold. The unit and skill arguments are accepted
@@ -347,7 +347,7 @@ namespace MelneLor
         /// </summary>
         private static bool SoldiersBelowEnd(TA41 unit, SkillTriggerInfo trigger, int soldiers, Skill skill = null)
         {
-            return soldiers <= trigger.Int_3rdTriggerEnd;
+            return trigger != null && soldiers <= trigger.Int_3rdTriggerEnd;
         }
         /// <summary>
         /// Walks FOwner's full square list, so every side's heroes see the drop. The square that
@@ -450,6 +450,7 @@ namespace MelneLor
         /// </summary>
         private static bool LianzhanReachStart(AI_Hero hero, SkillTriggerInfo trigger, int lianzhanID, int count, Skill skill = null)
         {
+            if (trigger == null) return false;
             if (skill != null)
                 return (count / (hero.GetLianzhanReleaseCount(lianzhanID, skill) + 1)) >= trigger.Int_3rdTriggerStart;
 
@@ -459,6 +460,7 @@ namespace MelneLor
         }
         private static bool LianzhanReachStart2(AI_Hero hero, SkillTriggerInfo trigger, int lianzhanID, int count, Skill skill = null)
         {
+            if (trigger == null) return false;
             if (skill != null)
                 return (count / (hero.GetLianzhanReleaseCount(lianzhanID, skill) + 1)) >= trigger.Int_3rdTriggerStart2;
 
@@ -467,6 +469,7 @@ namespace MelneLor
         }
         private static bool LianzhanReachEnd(AI_Hero hero, SkillTriggerInfo trigger, int lianzhanID, int count, Skill skill = null)
         {
+            if (trigger == null) return false;
             if (skill != null) return (count / (hero.GetLianzhanReleaseCount(lianzhanID, skill) + 1)) >= trigger.Int_3rdTriggerEnd;
 
             return count >= trigger.Int_3rdTriggerEnd;
@@ -739,15 +742,15 @@ namespace MelneLor
         /// </summary>
         private static bool LostHPBelowStart(SkillTriggerInfo trigger, int value)
         {
-            return value <= trigger.Int_3rdTriggerStart;
+            return trigger != null && value <= trigger.Int_3rdTriggerStart;
         }
         private static bool LostHPBelowStart2(SkillTriggerInfo trigger, int value)
         {
-            return value <= trigger.Int_3rdTriggerStart2;
+            return trigger != null && value <= trigger.Int_3rdTriggerStart2;
         }
         private static bool LostHPBelowEnd(SkillTriggerInfo trigger, int value)
         {
-            return value <= trigger.Int_3rdTriggerEnd;
+            return trigger != null && value <= trigger.Int_3rdTriggerEnd;
         }
         /// <summary>
         /// lost is not read. All thresholds test remaining.
@@ -1201,6 +1204,7 @@ namespace MelneLor
         /// </summary>
         private static bool HPBelowStart(SkillTriggerInfo trigger, float hpRate, AI_Hero hero = null, Skill skill = null)
         {
+            if (trigger == null) return false;
             if (skill != null && hero.triggerMinHP.M437B960(skill)) return false;
 
             return hpRate < trigger.Float_3rdTriggerStart;
@@ -1503,12 +1507,13 @@ namespace MelneLor
             this.HandleReleaseSkillTrigger(source, releasedSkill);
         }
         /// <summary>
-        /// Matches on the released skill's id. A null id list gives false instead of throwing.
+        /// Matches on the released skill's id. A null trigger or id list gives false instead of
+        /// throwing.
         /// </summary>
         private bool ContainsReleasedSkill(SkillTriggerInfo trigger, Skill released)
         {
             Skill skill = released;
-            return trigger.IntArray_3rdTriggerStart != null && Array.Exists(trigger.IntArray_3rdTriggerStart, (int element) => element == skill.id);
+            return trigger != null && trigger.IntArray_3rdTriggerStart != null && Array.Exists(trigger.IntArray_3rdTriggerStart, (int element) => element == skill.id);
         }
         private void HandleReleaseSkillTrigger(AI_Hero source, Skill released)
         {
@@ -1588,7 +1593,7 @@ namespace MelneLor
                 SkillTriggerInfo skillTriggerObj = box.F719D.StartSkillTrigger;
 
                 // Box start checks use ContainsReleasedSkill alone for the id test. A null
-                // StartSkillTrigger fails inside it.
+                // StartSkillTrigger gives false inside it.
                 if (ContainsReleasedSkill(skillTriggerObj, _skill) && (CheckStart(skillTriggerObj, SelfReleaseSkill, EnemyReleaseSkill, box, hero) == true))
                 {
                     FOwner.SkillBoxManage.ME459(FOwner.TotalLostTime, box);
