@@ -511,9 +511,8 @@ namespace MelneLor
 						grid.F6956 = occupant;
 					}
 				}
-				// When occupying, the ring of size P105364D - 1 is also written. Clearing writes
-				// only the outer size.
-				if (occupant != null)
+				// The ring of size P105364D - 1 is also written, both when occupying and when
+				// clearing.
 				{
 					DamoxingYindaoInfo.Offset[] body2 = MonoEX.Singleton<SData_DamoxingYindao>.Single.GetBody(P105364D - 1, 1 - P9256.F446F4BB % 2);
 					count = body2.Length;
@@ -570,8 +569,9 @@ namespace MelneLor
 							// grids are cleared and its position is reset to no grid.
 							if (grid2.F6956 != null && occupant != null)
 							{
-								grid2.F6956.M129D874(null, true);
-								grid2.F6956.M126D874(null, 0f, 0f);
+								TA41 evictedUnit = grid2.F6956;
+								evictedUnit.M129D874(null, true);
+								evictedUnit.M126D874(null, 0f, 0f);
 							}
 							grid2.F6956 = occupant;
 						}
@@ -586,13 +586,11 @@ namespace MelneLor
 				{
 					if (force)
 					{
-						P9256.F6956.M129D874(null, true);
-						// The evicted unit's own clear may already have emptied this grid, so the
-						// grid is checked again.
-						if (P9256.F6956 != null)
-						{
-							P9256.F6956.M126D874(null, 0f, 0f);
-						}
+						TA41 evictedUnit = P9256.F6956;
+						evictedUnit.M129D874(null, true);
+						// The evicted unit's own clear empties this grid, so the unit is kept
+						// aside to reset its position.
+						evictedUnit.M126D874(null, 0f, 0f);
 					}
 					else
 					{
@@ -735,10 +733,10 @@ namespace MelneLor
 				ResumeMoving();
 				return true;
 			}
-			// The unit registers with the neighbour only when the neighbour is already one of this
-			// unit's followers. F7226 then marks the unit as waiting, so ME515 will not search
+			// The unit registers with the neighbour only when the neighbour is not already one of
+			// this unit's followers. F7226 then marks the unit as waiting, so ME515 will not search
 			// again.
-			if (M154D858(neighbor))
+			if (!M154D858(neighbor))
 			{
 				neighbor.M153D858(this);
 				F7226 = true;
