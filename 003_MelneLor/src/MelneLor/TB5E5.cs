@@ -311,7 +311,8 @@ namespace MelneLor
         /// <summary>
         /// This is shared by all panels and increases on every floating number, so each new number
         /// draws above earlier numbers and above every bar depth. Base depths sit around 9,000,000
-        /// minus distance×100, so they are near or above this starting value.
+        /// minus distance×100, above this starting value, so OnUISet3DPos raises it past each bar
+        /// depth it sets.
         /// </summary>
         static int max_depth = 5000000;
 
@@ -349,6 +350,7 @@ namespace MelneLor
             {
                 KeyValuePair<UIWidget, int> kp = depthKeeper[i];
                 kp.Key.depth = bdepth + kp.Value;
+                max_depth = Math.Max(max_depth, kp.Key.depth + 1);
             }
         }
 
