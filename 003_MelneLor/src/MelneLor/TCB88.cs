@@ -979,7 +979,10 @@ namespace MelneLor
                 }
             }
             while (removed);
-            actor.F60CA.Destroy();
+            if (actor.F60CA != null)
+            {
+                actor.F60CA.Destroy();
+            }
             if (actor.F19C3 != null)
             {
                 // The visual object is destroyed at once rather than at frame end, so later
