@@ -934,9 +934,9 @@ namespace MelneLor
 			}
 			else
 			{
-				// When CurrEnemy has an enemy, that enemy is added directly. It does not have to
-				// be in squares or on the requested side.
-				bool useCurrentEnemy = trigger == RangeTriggerEnum.CurrEnemy && caster.P9192;
+				// When CurrEnemy has an enemy whose square is in squares, that enemy is added
+				// directly. It does not have to be on the requested side.
+				bool useCurrentEnemy = trigger == RangeTriggerEnum.CurrEnemy && caster.P9192 && squares.Contains(caster.P9174.F7206);
 				if (useCurrentEnemy)
 				{
 					results.Add(caster.P9174);
