@@ -77,6 +77,7 @@ namespace MelneLor{
 					});
 					if (m_AlphaTween != null){
 						m_AlphaTween.Kill(false);
+						m_PowerObj.SetActive(true);
 					}
 					m_AlphaTween = DG.Tweening.DOTween.To(()=>{return m_PowerBar.alpha;}, (float v)=>{m_PowerBar.alpha = v;}, 1F, 0.3F).SetEase(DG.Tweening.Ease.Linear).SetAutoKill(true).OnKill(delegate{
 						m_AlphaTween = null;
