@@ -350,7 +350,7 @@ namespace MelneLor
                     TA41 aoe = grid.F6956;
                     // A unit of the owner's own army is never treated as a target, so null is
                     // returned for friends.
-                    return aoe.P9591DC == F302719D.P9591DC ? null : aoe;
+                    return aoe == null || aoe.P9591DC == F302719D.P9591DC ? null : aoe;
                 }
             }
             // Setting the target is ignored; it always comes from the cell or the fixed target
