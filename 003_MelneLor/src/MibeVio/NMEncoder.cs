@@ -85,7 +85,7 @@ namespace MibeVio {
 			}
 			if (nmLen < ExternalHeadSize) {
 				Debug.LogWarning ("packet is too short when the decoder internal!");
-				return null;
+				return false;
 			}
 			if (buff.ReadSize < nmLen) {
 				return null;
