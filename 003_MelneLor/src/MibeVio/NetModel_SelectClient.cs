@@ -182,7 +182,10 @@ namespace MibeVio {
 			}
 			ClientInfo nmInfo = m_ClientsIndexByID [connID];
 			Socket socket = nmInfo.socket;
-			socket.Shutdown (SocketShutdown.Both);
+			try {
+				socket.Shutdown (SocketShutdown.Both);
+			} catch (SocketException) {
+			}
 			socket.Close ();
 			ClientInfo info = m_Clients [socket];
 			m_Clients.Remove (nmInfo.socket);
