@@ -150,7 +150,7 @@ public class MiniMapCameraManager : MonoBehaviour
         // Maps from world to the minimap. For example, entity x 1625 with planeWidth 3250 and
         // width 200 gives 100. The returned z is always 0.
         float _w = Entity.x / planeWidth * m_widget.width; // MiniMap长度（整张图）和 m_widget.Width 相同
-        float _h = Entity.z/ planeWidth * m_widget.height;
+        float _h = Entity.z/ planeHeight * m_widget.height;
         float _z = 0;
         return new Vector3(_w, _h, _z); ;
     }
