@@ -56,6 +56,16 @@ public class ModelLoader : MonoBehaviour
             DestroyMesh(meshObj);
             meshObj = null;
         }
+        for (int i = m_waitLoadMeshs.Count - 1; i >= 0; i--)
+        {
+            MeshObj waitMesh = m_waitLoadMeshs[i].meshObj;
+            if (waitMesh.ID == mapID && waitMesh.SlotID == slotID && waitMesh.SType == sType)
+            {
+                waitMesh.Dispose();
+                m_waitLoadMeshs[i].Dispose();
+                m_waitLoadMeshs.RemoveAt(i);
+            }
+        }
 
         //先放进等待队列
         meshObj = MemoryManage.Create<MeshObj>(new MeshObj(mapID, slotID, mType, -1, sType));
@@ -192,7 +202,11 @@ public class ModelLoader : MonoBehaviour
         // The idle clip is set here for avatars only; models built from packets in coLoadMesh get
         // no animation call.
         SetAnimation(who, "huxi");
-        FallToGround(who);
+        // A model that InsertDict rejected for an occupied slot is destroyed already.
+        if (who != null)
+        {
+            FallToGround(who);
+        }
         LuaTable luaTable = catchObj.luaTab;
         object luaObj = catchObj.luaObj;
         LuaFunction luaFun = catchObj.luaFun;
@@ -272,8 +286,9 @@ public class ModelLoader : MonoBehaviour
             case SlotType.slot_random:
             case SlotType.slot_guildBox:
             case SlotType.slot_other:
-                // These slot types log an error and keep the existing entry when a slot is already
-                // occupied. Only slot_build replaces it; slot_player is never recorded.
+                // These slot types log an error, keep the existing entry and dispose the new one
+                // when a slot is already occupied. Only slot_build replaces it; slot_player is
+                // never recorded.
                 SetMonsterDict(meshObj);
                 break;
             case SlotType.slot_build:
@@ -305,6 +320,7 @@ public class ModelLoader : MonoBehaviour
             else
             {
                 CLog.LogError("SetMonsterDict key is already exists " + meshObj.ID + " " + meshObj.SlotID);
+                meshObj.Dispose();
             }
         }
         else
