@@ -69,11 +69,11 @@ public class ModifyTex
         m_startY = m_startY - 1 > 0 ? m_startY - 1 : 0;
 
         m_width = (int)(uiTex.uvRect.width * m_tex.width);
-        // The +3 is added only while it stays within the texture width. It does not check that
-        // m_startX + m_width stays inside, and GetPixels needs the whole block inside the texture.
-        m_width = m_width + 3 > m_tex.width ? m_width : m_width + 3;
+        // The +3 is limited so that m_startX + m_width stays within the texture width, since
+        // GetPixels needs the whole block inside the texture.
+        m_width = Mathf.Min(m_width + 3, m_tex.width - m_startX);
         m_height = (int)(uiTex.uvRect.height * m_tex.height);
-        m_height = m_height + 3 > m_tex.height ? m_height : m_height + 3;
+        m_height = Mathf.Min(m_height + 3, m_tex.height - m_startY);
         // Pixels come back row by row from the bottom, so index = x + y * m_width in every
         // accessor below.
         m_pixels = m_tex.GetPixels(m_startX, m_startY, m_width, m_height);
@@ -311,9 +311,9 @@ public class ModifyTex
         m_startY = m_startY - 1 > 0 ? m_startY - 1 : 0;
 
         m_width = (int)(uiTex.uvRect.width * m_tex.width);
-        m_width = m_width + 3 > m_tex.width ? m_width : m_width + 3;
+        m_width = Mathf.Min(m_width + 3, m_tex.width - m_startX);
         m_height = (int)(uiTex.uvRect.height * m_tex.height);
-        m_height = m_height + 3 > m_tex.height ? m_height : m_height + 3;
+        m_height = Mathf.Min(m_height + 3, m_tex.height - m_startY);
         m_pixels = m_tex.GetPixels(m_startX, m_startY, m_width, m_height);
 
         m_aphlas = MemoryManage.Create<float[]>(new float[m_pixels.Length]);

@@ -153,6 +153,36 @@ public class UiTests
     }
 
     [Fact]
+    public void ModifyTex_OutlinesAPartThatReachesTheTexturesCorner()
+    {
+        // A 16x16 picture, black but for a pure blue 8x8 square in its top right corner (region id
+        // 5), shown by a UITexture whose uvRect is that corner.
+        Texture2D tex = new Texture2D(16, 16);
+        for (int y = 0; y < 16; y++)
+            for (int x = 0; x < 16; x++)
+                tex.SetPixel(x, y, x >= 8 && y >= 8 ? Color.blue : Color.black);
+        Texture2D target = new Texture2D(16, 16);
+        GameObject go = new GameObject("corner");
+        UITexture uiTex = go.AddComponent<UITexture>();
+        uiTex.mainTexture = target;
+        uiTex.uvRect = new Rect(0.5f, 0.5f, 0.5f, 0.5f);
+        try
+        {
+            ModifyTex.Single.InitPart(tex, uiTex, 5, 3);
+            ModifyTex.Single.StartCalcPart();
+
+            // The region's edge is painted green; the pixels inside it keep their blue.
+            Color edge = target.GetPixel(8, 12), inside = target.GetPixel(12, 12);
+            Assert.Equal((0f, 1f, 0f), (edge.r, edge.g, edge.b));
+            Assert.Equal((0f, 0f, 1f), (inside.r, inside.g, inside.b));
+        }
+        finally
+        {
+            UnityEngine.Object.DestroyImmediate(go);
+        }
+    }
+
+    [Fact]
     public void MaskGuide_LiftsALessonButtonAboveTheMask_AndItsTapPutsItBack()
     {
         Game.Boot();
