@@ -5,6 +5,7 @@ using System.Text;
 using MonoEX;
 using Xunit;
 
+[Collection("Engine")]
 public class FixesTests
 {
     [Fact]
@@ -30,6 +31,32 @@ public class FixesTests
                 Wait.Until(() => { client.Update(); return received != null && connected; }, "the link and the packet");
             }
             Assert.Equal("hello", Encoding.UTF8.GetString(received));
+        }
+        finally
+        {
+            client.Dispose();
+            listener.Stop();
+        }
+    }
+
+    [Fact]
+    public void TcpIPClient_ReportsCloseWhenTheServerEndsTheLink()
+    {
+        Game.Boot();
+        var listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+        var client = new TcpIPClient(new NMCoder_Common());
+        bool closed = false;
+        client.Event_Close = () => closed = true;
+        try
+        {
+            client.Connect("127.0.0.1", port);
+            client.Update();
+            Assert.True(client.IsConnd);
+            listener.AcceptSocket().Close();
+            Wait.Until(() => { client.UpdateRev(); client.Update(); return closed; }, "the close");
+            Assert.False(client.IsConnd);
         }
         finally
         {

@@ -163,7 +163,15 @@ namespace MonoEX
 			// Each accepted client gets its own receive state, and its uid becomes valid here.
 			// Conn is queued before the first read, so it reaches Update ahead of any Recv for
 			// that client.
-			TcpClient tcpClient = this.m_Listener_WorkThread.EndAcceptTcpClient(ar);
+			TcpClient tcpClient;
+			try
+			{
+				tcpClient = this.m_Listener_WorkThread.EndAcceptTcpClient(ar);
+			}
+			catch (Exception)
+			{
+				return;
+			}
 			tcpClient.ReceiveBufferSize = 32768;
 			SafeUserManage.RecvStateObject recvStateObject = new SafeUserManage.RecvStateObject();
 			recvStateObject.client = tcpClient;
@@ -187,10 +195,11 @@ namespace MonoEX
 				return;
 			}
 			SafeUserManage.RecvStateObject recvStateObject = ar.AsyncState as SafeUserManage.RecvStateObject;
-			NetworkStream stream = recvStateObject.client.GetStream();
+			NetworkStream stream = null;
 			int num = 0;
 			try
 			{
+				stream = recvStateObject.client.GetStream();
 				num = stream.EndRead(ar);
 			}
 			catch
@@ -736,6 +745,9 @@ namespace MonoEX
             catch (System.Net.Sockets.SocketException ex)
             {
                 CLog.LogError("Fail to connect server" + ex.ToString());
+                this.m_MainThreadSocket.Close();
+                this.m_MainThreadSocket = null;
+                this.m_NetThreadSocket = null;
             }
 		}
 
@@ -922,7 +934,7 @@ namespace MonoEX
 					// The read is capped at the free space left in the 1 MB buffer after the
 					// pending tail.
 					int num = this.m_NetThreadSocket.Receive(this.revObj.buffer, this.revObj.buflen, 1048576 - this.revObj.buflen, SocketFlags.None, out socketError);
-					if (socketError == SocketError.Success)
+					if (socketError == SocketError.Success && num > 0)
 					{
 						if (num <= 1048576 - this.revObj.buflen)
 						{
