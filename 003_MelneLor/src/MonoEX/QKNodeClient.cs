@@ -309,10 +309,14 @@ namespace MonoEX
 
         private void OnConn(bool isOK)
         {
-            // A failed TCP connect tears everything down rather than retrying.
+            // A failed TCP connect goes through the retry logic when auto-reconnect is on;
+            // otherwise it tears everything down.
             if (!isOK)
             {
-                this.Close();
+                if (m_lastAutoReConn)
+                    this.OnClose();
+                else
+                    this.Close();
                 return;
             }
             if (m_lastAutoReConn)
