@@ -357,6 +357,7 @@ public class NavManager : MonoBehaviour
         if (u == uid && !IsSynServer)
         {
             SynSeverPos(info.pos, info.speed);
+            return;
         }
         Vector3 serverPos = info.pos;
         Vector3 serverPos1 = info.pos;
@@ -755,6 +756,12 @@ public class NavManager : MonoBehaviour
     public NavMeshAgent GetNavMAgent()
     {
         return pNav;
+    }
+
+    void OnDisable()
+    {
+        // Deactivation stops DoOtherMoveTo, so the next OtherMove must start a fresh run.
+        m_eOMType = EOtherMove.EMO_None;
     }
 
     void OnDestroy()
