@@ -189,9 +189,9 @@ public class PlayersManager : MonoBehaviour
 			}
 			return;
 		}
-		// A UID already waiting in the queue is ignored. This keeps repeated requests from queuing
+		// A UID already waiting in the queue or loading is ignored. This keeps repeated requests from queuing
 		// two loads of the same player.
-		if (waitCreateList.Find(p => p.uid == uid) != null)
+		if (waitCreateList.Find(p => p.uid == uid) != null || doCoroutineList.Find(c => c.uid == uid) != null)
 		{
 			return;
 		}
@@ -684,7 +684,7 @@ public class PlayersManager : MonoBehaviour
 		}
 		else
 		{
-			// Without an item, each enemy actor hit is set as the target in turn. If no enemy was
+			// Without an item, the first enemy actor hit is set as the target. If no enemy was
 			// found, the player walks to the first actor hit.
 			for (int i = 0; i < hts.Length; i++)
 			{
@@ -694,6 +694,7 @@ public class PlayersManager : MonoBehaviour
 					if (tempObj != null)
 					{
 						MyPlayerMove(tempObj, Vector3.zero);
+						break;
 					}
 				}
 			}
