@@ -17,7 +17,8 @@ public class QKCSharp
             luaFun.Push(k);
             luaFun.Push(hash[k]);
             luaFun.PCall();
-            bool bValue = luaFun.CheckBoolean();
+            object ret = luaFun.CheckVariant();
+            bool bValue = ret is bool && (bool)ret;
             // Runs after the result is read, because the return value sits on the call's stack.
             luaFun.EndPCall();
             if (bValue) break;
