@@ -14,9 +14,9 @@ public class QKMath
 
     public static float SLerp( float from, float to, float t )
     {
-        // IEEERemainder maps t into about -0.5 to 0.5, for example 1.3 gives 0.3 and 0.7 gives
-        // -0.3; Lerp clamps negatives to 0.
-        t = (float)Math.IEEERemainder( t, 1.0f );
+        // Values of t above 1 wrap into 0 to 1, for example 1.3 gives 0.3, while 0.7 stays 0.7;
+        // Lerp clamps negatives to 0.
+        t = t > 1.0f ? Mathf.Repeat( t, 1.0f ) : t;
         return Mathf.Lerp( from, to, t );
     }
 
