@@ -127,8 +127,8 @@ public class QKSDKUserMgr
     #region
     public ServerItem GetLastServer()
     {
-        // This reads the field directly, not LastSvrID, so no point-id derivation happens here.
-        ServerItem  item=ServerList.Single.GetItme(m_lastSvrID);
+        // This reads LastSvrID, so the id is derived from the point id when none is set.
+        ServerItem  item=ServerList.Single.GetItme(LastSvrID);
         return item;
     }
     public ServerItem GetCurSelServer()
