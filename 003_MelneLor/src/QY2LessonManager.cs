@@ -707,7 +707,7 @@ public class QY2LessonManager : MonoBehaviour {
         {
             return ELMSkip_Lvl.None;
         }
-        LM_Skip li22 = li21.GetLM_Skip(ELMSkip_Type.LevelSuccess);
+        LM_Skip li22 = (li21 == null) ? null : li21.GetLM_Skip(ELMSkip_Type.LevelSuccess);
         // A level-up outside a city upgrades a pending skip to its LevelSuccess target.
         if ((li22 != null) && (LessonCondition.Single.oldCharLvl < LessonCondition.Single.charLvl) && (CityMapManager.Single.CurScene() == -1))
         {
@@ -2519,10 +2519,10 @@ public class QY2LessonManager : MonoBehaviour {
 								}
 							}
 						} else if (kv.Value[j].SubEventTrigger1 == (short)type) {
-							// The sub-trigger branch compares the main trigger fields (isSub
-							// false) yet checks the sub trigger (false). This is the reverse of
-							// the main branch.
-							if (EventCompare(type, evt2, evt3, kv.Value[j] , false)) {
+							// The sub-trigger branch compares the sub trigger fields (isSub
+							// true) and then checks the main trigger (false). This is the reverse
+							// of the main branch.
+							if (EventCompare(type, evt2, evt3, kv.Value[j] , true)) {
 								if (CheckEvtTrigger(kv.Value[j], false)) {
 									if (li == null) {
 										li = kv.Value[j];
@@ -3814,7 +3814,7 @@ public class QY2LessonManager : MonoBehaviour {
 	#endregion
 
 	public bool CheckLoading() {
-		return WndManage.Single.IsShow("ui_perfight");
+		return WndManage.Single.IsShow("ui_prefight");
 	}
 
 
@@ -3841,8 +3841,8 @@ public class QY2LessonManager : MonoBehaviour {
 		QK_JsonValue_Map map = MemoryManage.Create<QK_JsonValue_Map>(new QK_JsonValue_Map());
 		map.addStrValue("n", "Gguide");
 		GameNetService.SendRequest(0, map, WaitRequest);
-		// Waits until WaitRequest succeeds. A failed reply leaves the state None, and this loop
-		// keeps yielding.
+		// Waits until WaitRequest succeeds. A failed reply leaves the state None and the request
+		// is sent again, so this loop keeps yielding until then.
 		while (m_isConState == ELM_Connect_State.None) {
 			yield return null;
 		}
@@ -3870,6 +3870,10 @@ public class QY2LessonManager : MonoBehaviour {
             m_CurID = long.Parse(map.StrValue("GCurr"));
 			m_isConState = ELM_Connect_State.LoginGet;
 			Debug.Log("<color=#00FF00>=coRequestLMData===result==success" + m_FinishID + " " + m_CurID + "</color>");
+		} else if (m_isConState == ELM_Connect_State.None) {
+			QK_JsonValue_Map req = MemoryManage.Create<QK_JsonValue_Map>(new QK_JsonValue_Map());
+			req.addStrValue("n", "Gguide");
+			GameNetService.SendRequest(0, req, WaitRequest);
 		}
 	}
 	#endregion
