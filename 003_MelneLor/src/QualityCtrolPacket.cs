@@ -276,7 +276,17 @@ public class Packet
             try
             {
                 // If loading throws, the state stays Compressed and the next access retries.
-                mBundle = AssetBundle.LoadFromFile(FileSystem.BuildPath(mPackName, FileSystem.PathType.Dyn, PackType.Res));
+                var path = FileSystem.BuildPath(mPackName, FileSystem.PathType.Dyn, mPackType);
+                if (mPackType == PackType.Script)
+                {
+                    var data = System.IO.File.ReadAllBytes(path);
+                    DefsDate.SupDecToStream(data);
+                    mBundle = AssetBundle.LoadFromMemory(data);
+                }
+                else
+                {
+                    mBundle = AssetBundle.LoadFromFile(path);
+                }
                 mState = PacketState.Working;
                 AddPacketGCValue();
             }
