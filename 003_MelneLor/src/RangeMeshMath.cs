@@ -16,7 +16,7 @@ class RangeMeshMath
         float dy = (ptEndy - ptStarty) / tem;
         float A = ptStartx - 0;
         float B = ptStarty - 0;
-        float C = A * dx + B * dy;
+        float C = -(A * dx + B * dy);
         float D = C * C;
         float E = A * A + B * B;
         float R2 = Radius * Radius;
