@@ -22,10 +22,16 @@ class RenderImage_Blur:MonoBehaviour {
 		float w = 1.0f/Screen.width;
 		float h = 1.0f/Screen.height;
 		blurMat.SetVector("offsets",MemoryManage.Create<Vector4>(new Vector4(w,h)));
+		RenderTexture a = RenderTexture.GetTemporary(source.width,source.height,0,source.format);
+		RenderTexture b = RenderTexture.GetTemporary(source.width,source.height,0,source.format);
+		Graphics.Blit(source,a);
 		for(int i = 0; i < 10; i++)
 		{
-			Graphics.Blit(source,source,blurMat);
+			Graphics.Blit(a,b,blurMat);
+			RenderTexture t = a; a = b; b = t;
 		}
-		Graphics.Blit(source,destination,blurMat);
+		Graphics.Blit(a,destination,blurMat);
+		RenderTexture.ReleaseTemporary(a);
+		RenderTexture.ReleaseTemporary(b);
 	}
 }

@@ -14,6 +14,7 @@ namespace UnityEngine
     {
         public int depth;
         public bool useMipMap;
+        public RenderTextureFormat format;
         bool m_Created;
 
         public RenderTexture(int width, int height, int depth) : this(width, height, depth, RenderTextureFormat.Default) { }
@@ -23,7 +24,15 @@ namespace UnityEngine
             m_Width = width;
             m_Height = height;
             this.depth = depth;
+            this.format = format;
         }
+
+        public static RenderTexture GetTemporary(int width, int height, int depthBuffer, RenderTextureFormat format)
+        {
+            return new RenderTexture(width, height, depthBuffer, format);
+        }
+
+        public static void ReleaseTemporary(RenderTexture temp) { temp.Release(); }
 
         public bool Create()
         {
