@@ -132,7 +132,7 @@ public class ScrollContainer : MonoBehaviour {
 		// dividing by zero when no time has passed.
 		m_lastMomentum = delta / (Time.deltaTime <= 0.0f ? 0.000001f : Time.deltaTime);
 		// _OnMouseUp uses this time to fade momentum by how long ago the last move happened.
-		m_lastMomentumTime = System.Diagnostics.Process.GetCurrentProcess().TotalProcessorTime.TotalSeconds; ;
+		m_lastMomentumTime = Time.realtimeSinceStartup;
 
 		Vector2 endScroll = m_StartScroll + offset;
 
@@ -235,7 +235,7 @@ public class ScrollContainer : MonoBehaviour {
 		if (speed.x < 0.0001f) speed.x = 0.0001f;
 		if (speed.y < 0.0001f) speed.y = 0.0001f;
 		
-		float timeOffset = (float)(System.Diagnostics.Process.GetCurrentProcess().TotalProcessorTime.TotalSeconds - m_lastMomentumTime);
+		float timeOffset = (float)(Time.realtimeSinceStartup - m_lastMomentumTime);
 		// timeScale is 1 right after the last move and 0 once 0.5 s have passed. After 0.25 s it
 		// is 0.5, so pausing before release kills the glide.
 		float timeScale = (0.5f - timeOffset) / 0.5f;
