@@ -270,7 +270,7 @@ public class ServerList
                 XmlElement root = doc.DocumentElement;
 
                 // The four sections are parsed in order, and none of them rolls back. If a later
-                // one throws, the earlier results stay in place and no listener is notified.
+                // one throws, the earlier results stay in place and listeners are told of failure.
                 ParseMaskTagConfig(root.GetElementsByTagName("MaskTag"));
                 ParseLogPluginConfig(root.GetElementsByTagName("LogPlugins"));
                 ParseVersionConfig(root.GetElementsByTagName("update"));
@@ -281,6 +281,7 @@ public class ServerList
             catch (Exception ex)
             {
                 CLog.LogError(ex.Message);
+                NotifyUpdateFinished(false);
             }
         }
         else
@@ -340,7 +341,7 @@ public class ServerList
 
     private void ParseLogPluginConfig(XmlNodeList nodelist)
     {
-        // Neither the plugin list nor the version list is cleared, so each successful update adds
+        // The plugin list is not cleared, so each successful update adds
         // to the entries from earlier updates. If there are several LogPlugins elements, the flags
         // are taken from the last one.
         foreach (XmlElement item in nodelist)
@@ -364,6 +365,7 @@ public class ServerList
 
     private void ParseVersionConfig(XmlNodeList nodelist)
     {
+        mVersionConfig.Clear();
         foreach (XmlElement item in nodelist)
         {
             foreach (XmlNode node in item.GetElementsByTagName("a"))

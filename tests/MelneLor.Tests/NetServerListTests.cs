@@ -80,7 +80,45 @@ namespace MelneLor.Tests
                 ServerList.Single.AddListener(ok => { result = ok; return false; });
                 ServerList.Single.Update();
                 Wait.Until(() => result != null, "the start's server list");
+                // The start's list has no channel entries, so no channel keeps the test list's config.
+                Assert.Equal(ServerList.Single.GetVersionConfig("other").ResourceUrl, ServerList.Single.GetVersionConfig("QK2").ResourceUrl);
             }
+        }
+
+        [Fact]
+        public void ServerList_ThatIsNotWellFormed_TellsTheListenersItFailed()
+        {
+            Game.Boot();
+            var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            var listener = new System.Net.HttpListener();
+            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            listener.Start();
+            System.Threading.Tasks.Task.Run(() =>
+            {
+                var ctx = listener.GetContext();
+                byte[] body = System.Text.Encoding.UTF8.GetBytes("<root><servers>");
+                ctx.Response.OutputStream.Write(body, 0, body.Length);
+                ctx.Response.Close();
+            });
+            string shipped = QKSDKPlugin.Params["ServerListUrl"];
+            QKSDKPlugin.Params["ServerListUrl"] = "http://127.0.0.1:" + port + "/serverlist.xml";
+            bool? result = null;
+            ServerList.Single.AddListener(ok => { result = ok; return false; });
+            try
+            {
+                ServerList.Single.Update();
+                // Boot waits for this answer before it goes on.
+                Wait.Until(() => result != null, "the answer for a list that does not parse");
+            }
+            finally
+            {
+                QKSDKPlugin.Params["ServerListUrl"] = shipped;
+                listener.Stop();
+            }
+            Assert.False(result);
         }
     }
 }
