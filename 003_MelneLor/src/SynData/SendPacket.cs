@@ -38,8 +38,8 @@ namespace SynData
             byte[] L_data = null;
             if (stream != null)
             {
-                // Returns the stream's own array rather than a copy; null once Release has run.
-                L_data = stream.GetBuffer();
+                // Returns a copy of the written bytes only; null once Release has run.
+                L_data = stream.ToArray();
             }
             return L_data;
         }
