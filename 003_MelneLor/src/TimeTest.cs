@@ -21,7 +21,7 @@ internal static class TimeTest
     }
     public static void OnBootAwake()
     {
-        Debug.LogFormat("OBBSence Cost： {0} Milliseconds", (DateTime.Now - mStartTime).Milliseconds);
+        Debug.LogFormat("OBBSence Cost： {0} Milliseconds", (DateTime.Now - mStartTime).TotalMilliseconds);
         mStartTime = DateTime.Now;
         Debug.Log("OnBootAwake... ");
     }
@@ -45,7 +45,7 @@ internal static class TimeTest
     {
         // Each Finish logs the time since the last reset and then resets again, so each stage is
         // timed on its own.
-        Debug.LogFormat("InitCore Delay： {0} Milliseconds", (DateTime.Now - mStartTime).Milliseconds);
+        Debug.LogFormat("InitCore Delay： {0} Milliseconds", (DateTime.Now - mStartTime).TotalMilliseconds);
         mStartTime = DateTime.Now;
     }
 
@@ -57,7 +57,7 @@ internal static class TimeTest
 
     public static void OnInitLoadFinish()
     {
-        Debug.LogFormat("InitLoad Delay： {0} Milliseconds", (DateTime.Now - mStartTime).Milliseconds);
+        Debug.LogFormat("InitLoad Delay： {0} Milliseconds", (DateTime.Now - mStartTime).TotalMilliseconds);
         mStartTime = DateTime.Now;
     }
 }
