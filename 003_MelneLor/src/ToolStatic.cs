@@ -309,7 +309,11 @@ public class ToolStatic
         // keep the file open at the same time.
         FileStream fileStream = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.Read);
         MD5 md5 = new MD5CryptoServiceProvider();
-        byte[] retVal = md5.ComputeHash(fileStream);
+        byte[] retVal;
+        using (fileStream)
+        {
+            retVal = md5.ComputeHash(fileStream);
+        }
         string result = BitConverter.ToString(retVal);
         result = result.Replace("-", "");
         return result;
