@@ -35,7 +35,7 @@ class TrailClean
 		for ( int i = 0, _Count = _Car.Length; i < _Count ; i++ )
 		{
 			var item = _Car[i];
-			item.time = this.m_bakTime;
+			item.time = 0;
 		}
 
 	}
