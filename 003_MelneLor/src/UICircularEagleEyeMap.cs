@@ -586,7 +586,7 @@ public class UICircularEagleEyeMap : UIWidget
         // 判断阈值，避免微小的缩放
         if (!force && Mathf.Abs(toWorldScale - m_WorldScale) < 0.2f)
         {
-            return;
+            toWorldScale = m_ToWorldScale;
         }
         BuildScaleXS(toWorldScale, centerX, centerZ);
     }
