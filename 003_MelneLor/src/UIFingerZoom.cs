@@ -28,7 +28,7 @@ public class UIFingerZoom : MonoBehaviour
 
 	public UIEventListener.BoolDelegate onZoom;
 
-	private void Start()
+	private void OnEnable()
 	{
 		// Each pinch event goes to the handler with the opposite name. On_PinchOut passes false to
 		// onZoom, and On_PinchIn passes true.
