@@ -41,6 +41,15 @@ public class UIModelRot : MonoBehaviour
         ColliderTrigger.OnClickModel.AddCallback(m_callBack);
     }
 
+    void OnDestroy()
+    {
+        if (m_callBack != null)
+        {
+            ColliderTrigger.OnClickModel.RemoveCallback(m_callBack);
+            m_callBack = null;
+        }
+    }
+
     void Update()
     {
         if (isUpdate)
