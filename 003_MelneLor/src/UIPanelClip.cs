@@ -187,6 +187,8 @@ public class UIPanelClip : MonoBehaviour {
     }
     private void OnDestroy()
     {
+        if (m_panel != null)
+            m_panel.onClipMove -= new UIPanel.OnClippingMoved(UpdateClip);
         m_materials = null;
     }
 
