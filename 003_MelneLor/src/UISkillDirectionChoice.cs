@@ -238,7 +238,7 @@ public class UISkillDirectionChoice : MonoBehaviour
 			return;
 		}
 		selst = st;
-		if (st)
+		if (st && obj != null)
 		{
 			obj.SetActive(st);
 		}
