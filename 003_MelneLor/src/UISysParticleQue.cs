@@ -76,7 +76,7 @@ public class UISysParticleQue : MonoBehaviour
             }
             else
             {
-                if (widget == null || widget.drawCall == null)
+                if (widget == null)
                 {
                     mInitFlag = true;
                 }
@@ -88,6 +88,14 @@ public class UISysParticleQue : MonoBehaviour
             m_curTime = 0;
 
             FixRenderQueue(false);
+        }
+    }
+
+    void OnDestroy()
+    {
+        if (panel)
+        {
+            panel.onClipMove -= ResetRenderQueue;
         }
     }
 
@@ -183,9 +191,10 @@ public class UISysParticleQue : MonoBehaviour
             bool isNeedFix = false;
             if (widget != null && widget.drawCall != null)
             {
-                if (renderQueue != widget.drawCall.renderQueue + m_AddQueue)
+                int target = isWidget_Behind ? widget.drawCall.renderQueue - 1 : widget.drawCall.renderQueue + m_AddQueue;
+                if (renderQueue != target)
                 {
-                    renderQueue = widget.drawCall.renderQueue + m_AddQueue;
+                    renderQueue = target;
                     isNeedFix = true;
                 }
             }
