@@ -66,10 +66,11 @@ public class UISysScaleFixed : MonoBehaviour
 	{
         if (m_type == EUIP_Type.EUIP_Target)
         {
-            float dis = Vector3.Distance(m_camera.position , transform.position);            
-            Vector3 dir = (transform.position - m_camera.position).normalized;
-            // Starts from the object's current position, so each pass scales again from the last
-            // result. Distance 10 with m_scale 2 gives 5, then 2.5.
+            Vector3 tempPos = m_trans.position + m_offset;
+            float dis = Vector3.Distance(m_camera.position , tempPos);            
+            Vector3 dir = (tempPos - m_camera.position).normalized;
+            // Starts from the target position plus offset, so each pass gives the same result.
+            // Distance 10 with m_scale 2 gives 5.
             transform.position = m_camera.position + dir * dis * m_modScale;
         }
         else if(m_type == EUIP_Type.EUIP_Zero)
