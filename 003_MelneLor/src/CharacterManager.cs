@@ -775,12 +775,13 @@ public class CharacterManager : MonoBehaviour
 
     /// <summary>
     /// Loads queued avatars one at a time. The m_coIsRuning flag keeps a second coroutine from
-    /// starting while this one drains the queue, and it is cleared only after the queue is empty,
-    /// so an exception thrown here leaves it set and later loads only queue up.
+    /// starting while this one drains the queue. It is cleared after the queue is empty, and also
+    /// when an exception ends the loop early, so later loads still start.
     /// </summary>
     private IEnumerator coLoadMesh()
     {
-
+        try
+        {
         while (m_waitLoadMeshs.Count > 0)
         {
             // m_curPlayerObj is reassigned to each dequeued entry, so after several quick requests
@@ -878,8 +879,11 @@ public class CharacterManager : MonoBehaviour
 
             yield return null;
         }
-
-        m_coIsRuning = false;
+        }
+        finally
+        {
+            m_coIsRuning = false;
+        }
 
         yield return null;
     }

@@ -72,6 +72,8 @@ public class UI_CreateModel {
 
     private IEnumerator coCreateUIHero()
     {
+        try
+        {
         while (mWaitingLoad.Count > 0)
         {
             UIModel model = mWaitingLoad.Dequeue();
@@ -113,10 +115,14 @@ public class UI_CreateModel {
                 model.luaFun.EndPCall();
             }
         }
-        // Cleared only after the queue drains. CreateUIHero enqueues without starting a second
-        // coroutine while this is true. If an exception leaves the loop early, this line is not
-        // reached.
-        m_coIsRuning = false;
+        // Cleared after the queue drains. CreateUIHero enqueues without starting a second
+        // coroutine while this is true. If an exception leaves the loop early, it is still
+        // cleared.
+        }
+        finally
+        {
+            m_coIsRuning = false;
+        }
     }
 
     //luaFun: function(luaObj, gameObj)
