@@ -30,7 +30,7 @@ public class VectorSharp<T>
     {
         if (m_Len >= m_Array.Length)
         {
-            AddSizeTo(m_Array.Length * 2);
+            AddSizeTo(Math.Max(1, m_Array.Length * 2));
         }
         m_Array[m_Len] = v;
         m_Len++;
@@ -50,7 +50,7 @@ public class VectorSharp<T>
                 return;
             }
 
-            int size = m_Array.Length;
+            int size = Math.Max(1, m_Array.Length);
             for (; size < m_Len; size *= 2)
             {
             }
