@@ -22,6 +22,10 @@ public class VideoPlayerUrl : MonoBehaviour
 		{
 			CFileDownload.Start(Application.streamingAssetsPath + "/pack_res/splash.mp4", OnFinish, OnProgress, false);
 		}
+		else
+		{
+			m_VP.Play();
+		}
 	}
 
 	private void Update()
