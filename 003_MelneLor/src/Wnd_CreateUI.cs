@@ -98,13 +98,19 @@ public class UI_CreateHorseModel
             // The packet loader is stepped one item per frame, so the prefab is instantiated only
             // after every yield of LoadPackets has finished.
             while (it.MoveNext()) { yield return null; }
+            if (parent == null)
+            {
+                model.Dispose();
+                continue;
+            }
             // The prefab is read from dependPackets[1], so the config must list at least two
             // depend packets.
             GameObject map_Obj = GameObjectExtension.InstantiateFromPacket(model.ModelInfo.dependPackets[1], model.ModelInfo.DisplayName + ".prefab", parent);
             if (map_Obj == null)
             {
-                // An exception here ends the coroutine before m_coIsRuning is reset. After that,
-                // CreateUIHorse keeps queueing requests but never starts a new loader.
+                // An exception here ends the coroutine, so m_coIsRuning is reset first. The next
+                // CreateUIHorse call then starts a new loader for the models still queued.
+                m_coIsRuning = false;
                 throw new Exception(string.Format("实例化关卡模型错误， packet:{0} wndName:{1}", model.ModelInfo.dependPackets[1], model.ModelInfo.DisplayName));
             }
             map_Obj.transform.parent = parent.transform;
@@ -130,7 +136,7 @@ public class UI_CreateHorseModel
                 model.luaFun.EndPCall();
             }
         }
-        // The flag is cleared only after the queue is empty. This lets CreateUIHorse tell whether
+        // The flag is cleared after the queue is empty. This lets CreateUIHorse tell whether
         // a new coroutine is needed.
         m_coIsRuning = false;
     }
