@@ -267,7 +267,12 @@ public class YQ2AudioFx : MonoBehaviour
                 // Arrows always load from the "gongjian" pack and keep the prefab's own scale.
                 case ZiyuanTypeEnum.Jianyu:
                     var mPacketInfo = Packet.GetPacket("gongjian");
-                    var preT = mPacketInfo.Load(temp.TexiaoName[0]) as GameObject;
+                    var preT = mPacketInfo == null ? null : mPacketInfo.Load(temp.TexiaoName[0]) as GameObject;
+                    if (preT == null)
+                    {
+                        Debug.LogWarning("装载弓箭失败 " + temp.TexiaoName[0]);
+                        break;
+                    }
                     preObj = preT.InstantiateFromPreobj(gameObject);
 
                     preObj.transform.localRotation = Quaternion.identity;
@@ -372,13 +377,14 @@ public class YQ2AudioFx : MonoBehaviour
     }
 
     /// <summary>
-    /// Shows the object and re-adds it to the list when it needs per-frame Update. Mortal entries
+    /// Shows the object and adds it to the list when it needs per-frame Update and is not already
+    /// held there. Mortal entries
     /// reuse the same timer to destroy themselves after live seconds.
     /// </summary>
     void ActiveObjOnce(ActiveObj aobj)
     {
         aobj.obj.SetActive(true);
-        if (aobj.obj.NeedUpdate)
+        if (aobj.obj.NeedUpdate && !m_Objects.Contains(aobj))
         {
             m_Objects.Add(aobj);
         }
