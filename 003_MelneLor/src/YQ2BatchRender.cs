@@ -135,16 +135,16 @@ public class YQ2BatchRender : MonoBehaviour
                     // positions.
                     m0.x = -halfX;
                     m0.z = 0;
-                    m0.y = halfZ;
+                    m0.y = -halfZ;
                     m1.x = halfX;
                     m1.z = 0;
-                    m1.y = halfZ;
+                    m1.y = -halfZ;
                     m2.x = halfX;
                     m2.z = 0;
-                    m2.y = -halfZ;
+                    m2.y = halfZ;
                     m3.x = -halfX;
                     m3.z = 0;
-                    m3.y = -halfZ;
+                    m3.y = halfZ;
 
                     Quaternion objQ = shadow.gameObject.transform.rotation * localRotation;
 
