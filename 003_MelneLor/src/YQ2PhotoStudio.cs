@@ -23,6 +23,17 @@ public class YQ2PhotoStudio : MonoBehaviour {
         this.GetComponent<Camera>().targetTexture = texture;
         _TargetTexture = texture;
 	}
+
+    void OnDisable () {
+        if (_TargetTexture == null)
+            return;
+        Camera cam = this.GetComponent<Camera>();
+        if (cam != null && cam.targetTexture == _TargetTexture)
+            cam.targetTexture = null;
+        _TargetTexture.Release();
+        Destroy(_TargetTexture);
+        _TargetTexture = null;
+    }
 	
 	// Update is called once per frame
 	public void Update () {
