@@ -151,7 +151,7 @@ public class ZhenfaInfo
             if (ZhenFaIntroLvUP.zhenweiChargeEffect[i] == "-1") continue;
             ZhenweiChargeFx[i].ChargeFxID = ZhenFaIntroLvUP.zhenweiChargeEffect[i];
             if (!ChargeVo.IsEffectDddr(ZhenFaIntroLvUP.zhenweiChargeEffect[i])) continue;
-            if (qua <= count1) continue;
+            if (qua < count1) continue;
             ChargeVo vo = ModelManager.Instance.Get_ChargeData_byID((int)qua).Clone();
             count1++;
             if ((vo.Ddr0_1 == ZhenFaIntroLvUP.zhenweiChargeEffect[i]) || (vo.Ddr0_2 == ZhenFaIntroLvUP.zhenweiChargeEffect[i]))
