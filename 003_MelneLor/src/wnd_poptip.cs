@@ -147,9 +147,9 @@ public class wnd_poptip : wnd_base
             for (int i = 0; i < m_PopingObjs.Count; i++)
             {
                 TipItem curr = m_PopingObjs[i];
-                // The tween and timer are set up again every frame for each expired item. The
+                // The tween and timer are set up once, on the frame an item's wait time expires. The
                 // duration comes from the current position.
-                if (curr.lostTime < waitTime) continue;
+                if (curr.lostTime < waitTime || curr.lostTime - deltaTime >= waitTime) continue;
                 if (curr.obj == null) continue;
                 GameObject itemObj = curr.obj;
                 UIWidget w = itemObj.GetComponent<UIWidget>();
