@@ -55,8 +55,8 @@ public class ScrollAreaLimiterWrap
 	{
 		try
 		{
-			// Lua passes the limiter, the position and the scroll object. The out position is not
-			// a Lua argument.
+			// Lua passes the limiter, the position, the scroll object and a placeholder for the
+			// out position, which is never read.
 			ToLua.CheckArgsCount(L, 4);
 			ScrollAreaLimiter obj = (ScrollAreaLimiter)ToLua.CheckObject<ScrollAreaLimiter>(L, 1);
 			UnityEngine.Vector3 arg0 = ToLua.ToVector3(L, 2);
