@@ -151,4 +151,74 @@ public class UiTests
         Assert.InRange(nearEdge, 0.01f, 0.99f);
         Assert.True(target.GetPixel(2, 5).a > nearEdge);
     }
+
+    [Fact]
+    public void ModifyTex_OutlinesAPartThatReachesTheTexturesCorner()
+    {
+        // A 16x16 picture, black but for a pure blue 8x8 square in its top right corner (region id
+        // 5), shown by a UITexture whose uvRect is that corner.
+        Texture2D tex = new Texture2D(16, 16);
+        for (int y = 0; y < 16; y++)
+            for (int x = 0; x < 16; x++)
+                tex.SetPixel(x, y, x >= 8 && y >= 8 ? Color.blue : Color.black);
+        Texture2D target = new Texture2D(16, 16);
+        GameObject go = new GameObject("corner");
+        UITexture uiTex = go.AddComponent<UITexture>();
+        uiTex.mainTexture = target;
+        uiTex.uvRect = new Rect(0.5f, 0.5f, 0.5f, 0.5f);
+        try
+        {
+            ModifyTex.Single.InitPart(tex, uiTex, 5, 3);
+            ModifyTex.Single.StartCalcPart();
+
+            // The region's edge is painted green; the pixels inside it keep their blue.
+            Color edge = target.GetPixel(8, 12), inside = target.GetPixel(12, 12);
+            Assert.Equal((0f, 1f, 0f), (edge.r, edge.g, edge.b));
+            Assert.Equal((0f, 0f, 1f), (inside.r, inside.g, inside.b));
+        }
+        finally
+        {
+            UnityEngine.Object.DestroyImmediate(go);
+        }
+    }
+
+    [Fact]
+    public void MaskGuide_LiftsALessonButtonAboveTheMask_AndItsTapPutsItBack()
+    {
+        Game.Boot();
+        Transform root = GameObject.Find("UIRoot").transform;
+        GameObject wndGo = new GameObject("lesson_wnd"), maskGo = new GameObject("lesson_mask");
+        wndGo.transform.parent = root;
+        maskGo.transform.parent = root;
+        new GameObject("maskbg").transform.parent = maskGo.transform;
+        MaskGuide guide = maskGo.AddComponent<MaskGuide>();
+        GameObject btn = new GameObject("btn_fight");
+        btn.transform.parent = wndGo.transform;
+        btn.AddComponent<UIWidget>();
+        UIPanel panel = btn.AddComponent<UIPanel>();
+        panel.depth = 5;
+        int taps = 0;
+        UIEventListener.Get(btn).onClick += go => taps++;
+        try
+        {
+            guide.SetLessonBtnToUICamra(btn, Vector3.zero);
+            Frames(1);
+            Assert.Equal(7020, panel.depth);
+
+            // The tap reaches the game's own handler; the button stays in its window at its depth.
+            UICamera.Notify(btn, "OnClick", null);
+            Assert.Equal(1, taps);
+            Assert.True(btn != null, "the tapped button is kept");
+            Assert.Same(wndGo.transform, btn.transform.parent);
+            Assert.Equal(5, panel.depth);
+            Assert.Null(UICamera.SpecialObj);
+        }
+        finally
+        {
+            UICamera.SpecialObj = null;
+            UICamera.FunName = string.Empty;
+            UnityEngine.Object.DestroyImmediate(maskGo);
+            UnityEngine.Object.DestroyImmediate(wndGo);
+        }
+    }
 }

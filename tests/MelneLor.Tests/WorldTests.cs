@@ -47,6 +47,8 @@ public class WorldTests
             Assert.Same(fortObj.GetComponent<GuildFort>(), fort);
             Assert.Equal(GWFortType.Fort, fort.FortType);
             Assert.Equal(EOccupyState.Other, mgr.GetOcCampID(3));
+            // The side that the table gives shows from the start.
+            Assert.True(fort.GrayFxObj.activeSelf);
 
             mgr.SetOcCampID(3, (int)EOccupyState.Red);
             Assert.Equal(EOccupyState.Red, mgr.GetOcCampID(3));
@@ -68,6 +70,28 @@ public class WorldTests
         finally
         {
             UnityEngine.Object.Destroy(scene);
+            Frames(1);
+        }
+    }
+
+    [Fact]
+    public void CityMapManager_SwapsToEachQueuedMap_InTurn()
+    {
+        Game.Boot();
+        GameObject root = new GameObject("citymap");
+        CityMapManager maps = root.AddComponent<CityMapManager>();
+        Frames(1);
+        try
+        {
+            // The battle map, then at once 0, which leaves it again.
+            maps.LoadMap(1, null, null);
+            maps.LoadMap(0, null, null);
+            Wait.Until(() => !maps.Doing && maps.IsLoadFinish(0), "the queued maps");
+            Assert.Equal(-1, maps.CurScene());
+        }
+        finally
+        {
+            UnityEngine.Object.Destroy(root);
             Frames(1);
         }
     }
