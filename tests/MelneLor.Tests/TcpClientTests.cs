@@ -6,7 +6,7 @@ using MonoEX;
 using Xunit;
 
 [Collection("Engine")]
-public class FixesTests
+public class TcpClientTests
 {
     [Fact]
     public void TcpIPClientBackUp_DeliversReceivedPacketToListener()
