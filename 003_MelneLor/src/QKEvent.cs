@@ -4,7 +4,6 @@ using LuaInterface;
 /// <summary>
 /// An event with any number of callbacks (C# or Lua). Call passes its value or values to each callback
 /// in the order they were added; a callback may add or remove callbacks while it runs.
-/// (In this folder because QKEvent.cs at the top holds GameEvent.)
 /// </summary>
 public class QKEvent : IQKEvent
 {
