@@ -41,9 +41,9 @@ public class AI_Hero : TA41
     public float ShoudongCDStartTime;
     public float ShoudongCDFullTime;
     public bool Yinchanging;
-    public List<T2B67> ShoudongTargetList = PrivaLix.Create<List<T2B67>>(new List<T2B67>());
-    public List<T2B83> ShoudongBoxList = PrivaLix.Create<List<T2B83>>(new List<T2B83>());
-    public List<T2AFD> ShoudongShapeHitList = PrivaLix.Create<List<T2AFD>>(new List<T2AFD>());
+    public List<EffectTarget> ShoudongTargetList = PrivaLix.Create<List<EffectTarget>>(new List<EffectTarget>());
+    public List<BoxTarget> ShoudongBoxList = PrivaLix.Create<List<BoxTarget>>(new List<BoxTarget>());
+    public List<SkillRangeArea> ShoudongShapeHitList = PrivaLix.Create<List<SkillRangeArea>>(new List<SkillRangeArea>());
 
     public int HitCount;
     public int TotalHerohits;
@@ -275,7 +275,7 @@ public class AI_Hero : TA41
         ReduceTime(seconds);
     }
 
-    public override void MountActor(float time, T7190 actor)
+    public override void MountActor(float time, DrawActorBase actor)
     {
         actor.AddSetParent(time, P125360D);
     }

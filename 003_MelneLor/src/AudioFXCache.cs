@@ -13,7 +13,7 @@ public class AudioFXCache
     public TADF7 M9A2D(int fxId, float time, float x, float z, bool follow, float dirX, float dirZ)
     {
         m_Battlefield = AI_Single.Battlefield;
-        T7193 actor = T22AC4B.M246F(m_Battlefield, fxId, 0f, follow, x, 0f, z, dirX, dirZ, time);
+        DrawEffect actor = T22AC4B.M246F(m_Battlefield, fxId, 0f, follow, x, 0f, z, dirX, dirZ, time);
         TADF7 fx = PrivaLix.Create<TADF7>(new TADF7(actor));
         m_Fx.Add(fx);
         return fx;

@@ -482,7 +482,7 @@ public class Battlefield {
 
         // Actors are detached before the reset below so the recorded characters survive it and can
         // be reattached to the timeline for the replay.
-        List<T7190> actors = DP_BattlefieldDraw.Single.DetachActors();
+        List<DrawActorBase> actors = DP_BattlefieldDraw.Single.DetachActors();
 
         ProgressStatistical ps = MemoryManage.Create<ProgressStatistical>(new ProgressStatistical());
         ps.OnPogressChanged += delegate (float pogress)
@@ -531,7 +531,7 @@ public class Battlefield {
         {
             var max = actors.Count;
             for (var i = 0; i < max; i++) {
-                T7190 armyPiece = actors[i];
+                DrawActorBase armyPiece = actors[i];
                 // Clears per-actor state and animation left from the hidden run so the replay
                 // starts from a clean character.
                 armyPiece.ActiveKeys.Clear();
@@ -619,7 +619,7 @@ public class Battlefield {
             DPTimeLine tl = AI_Single.Battlefield.DPTimeLine;
             tl.Reset();
             for (int i = 0; i < max; i++) {
-                T7190 armyPiece = actors[i];
+                DrawActorBase armyPiece = actors[i];
 
                 // Every key in each actor's chain is rewound before the actor is attached, so the
                 // timeline replays from the start instead of from where the hidden run stopped.

@@ -7,16 +7,16 @@ using MelneLor;
 /// </summary>
 public class DPTimeLine
 {
-    public LinkList<T7190> F3BA5 = PrivaLix.Create<LinkList<T7190>>(new LinkList<T7190>());
+    public LinkList<DrawActorBase> F3BA5 = PrivaLix.Create<LinkList<DrawActorBase>>(new LinkList<DrawActorBase>());
 
     float m_FightEndTime = -1f;
 
     /// <summary>
     /// Actors born at the same time keep the order they were added in.
     /// </summary>
-    public void M46A7(T7190 actor)
+    public void M46A7(DrawActorBase actor)
     {
-        LinkList<T7190>.Node node = F3BA5.Back;
+        LinkList<DrawActorBase>.Node node = F3BA5.Back;
         while (node != null && node.v.FDE76 > actor.FDE76)
         {
             node = node.before;

@@ -87,7 +87,7 @@ public class DP_Battlefield : MonoEX.SingletonAuto<DP_Battlefield>
     /// <summary>
     /// Points the fight camera at a drawn actor (FightCameraVisible does the tracking).
     /// </summary>
-    public void CameraFocusActorID(T71F2 actorType, int actorIID, bool isNeedEnabledTouch, bool interruptTrack)
+    public void CameraFocusActorID(ResourceCategory actorType, int actorIID, bool isNeedEnabledTouch, bool interruptTrack)
     {
         MonoEX.Singleton<FightCameraVisible>.Single.Show(actorType, actorIID, isNeedEnabledTouch, interruptTrack);
     }
@@ -107,6 +107,6 @@ public class DP_Battlefield : MonoEX.SingletonAuto<DP_Battlefield>
     public void CameraFocusCID(bool isLeft, int cid)
     {
         FightHeroPanel.HeroSlot slot = isLeft ? wnd_fight.Single.LeftHeroPanel.GetSlot(cid) : wnd_fight.Single.RightHeroPanel.GetSlot(cid);
-        if (slot != null) CameraFocusActorID(T71F2.F9A18, slot.HeroActorID, true, false);
+        if (slot != null) CameraFocusActorID(ResourceCategory.F9A18, slot.HeroActorID, true, false);
     }
 }

@@ -505,7 +505,7 @@ public class MelneLor_AI_FightUnitWrap
 			T92292 end = (T92292)ToLua.CheckObject<T92292>(L, 3);
 			// The velocity pieces must likewise be a List<VelocityPiece> object, checked by its
 			// exact type.
-			List<T7190> velocityPieces = (List<T7190>)ToLua.CheckObject(L, 4, typeof(List<T7190>));
+			List<DrawActorBase> velocityPieces = (List<DrawActorBase>)ToLua.CheckObject(L, 4, typeof(List<DrawActorBase>));
 			// The float result is widened to double for Lua, so no precision is lost on the way
 			// out.
 			float d = ai_FightUnit.M148D8B8(task, end, velocityPieces);
@@ -744,7 +744,7 @@ public class MelneLor_AI_FightUnitWrap
 			ToLua.CheckArgsCount(L, 3);
 			TA41 ai_FightUnit = (TA41)ToLua.CheckObject<TA41>(L, 1);
 			float delaySecs = (float)LuaDLL.luaL_checknumber(L, 2);
-			T7190 t = (T7190)ToLua.CheckObject<T7190>(L, 3);
+			DrawActorBase t = (DrawActorBase)ToLua.CheckObject<DrawActorBase>(L, 3);
 			ai_FightUnit.MountActor(delaySecs, t);
 			return 0;
 		}

@@ -13,12 +13,12 @@ namespace MelneLor
         /// at time plus 30 seconds is scheduled only when limitLifetime is set and LiveTime exceeds
         /// 60. Otherwise no removal is scheduled here.
         /// </summary>
-        public static T7190 CreateMounted(float time, AudioFxInfo info, TA41 owner, float scale, float angle, bool limitLifetime = true)
+        public static DrawActorBase CreateMounted(float time, AudioFxInfo info, TA41 owner, float scale, float angle, bool limitLifetime = true)
         {
             if (info == null)
                 return null;
 
-            T7190 current = T22AC4B.M246F(owner.P9114, info.ID, 0f, false, owner.P9256.F528C, 0f, owner.P9256.F4449993, scale, angle, time);
+            DrawActorBase current = T22AC4B.M246F(owner.P9114, info.ID, 0f, false, owner.P9256.F528C, 0f, owner.P9256.F4449993, scale, angle, time);
             current.AddActiveInstance(time);
             owner.MountActor(time, current);
             current.IsEnabled = false;
@@ -38,11 +38,11 @@ namespace MelneLor
         /// Same as CreateMounted, except the effect is spawned at the owner's position and is not
         /// mounted.
         /// </summary>
-        public static T7190 CreateAtActor(float time, AudioFxInfo info, TA41 owner, float scale, float angle, bool limitLifetime = true)
+        public static DrawActorBase CreateAtActor(float time, AudioFxInfo info, TA41 owner, float scale, float angle, bool limitLifetime = true)
         {
             if (info == null)
                 return null;
-            T7190 current = T22AC4B.M246F(owner.P9114, info.ID, 0f, false, owner.P9256.F528C, 0f, owner.P9256.F4449993, scale, angle, time);
+            DrawActorBase current = T22AC4B.M246F(owner.P9114, info.ID, 0f, false, owner.P9256.F528C, 0f, owner.P9256.F4449993, scale, angle, time);
             current.AddActiveInstance(time);
             float num = info.LiveTime;
             if (limitLifetime && num > 60f)
@@ -59,11 +59,11 @@ namespace MelneLor
         /// time plus LiveTime, and a LiveTime over 60 is cut to 30. With autoDestroy off, nothing
         /// is scheduled.
         /// </summary>
-        public static T7190 CreateAtPosition(float time, AudioFxInfo info, AI_Battlefield battlefield, float x, float y, float z, float scale, float angle, bool autoDestroy = true)
+        public static DrawActorBase CreateAtPosition(float time, AudioFxInfo info, AI_Battlefield battlefield, float x, float y, float z, float scale, float angle, bool autoDestroy = true)
         {
             if (info == null)
                 return null;
-            T7190 current = T22AC4B.M246F(battlefield, info.ID, 0f, false, x, y, z, scale, angle, time);
+            DrawActorBase current = T22AC4B.M246F(battlefield, info.ID, 0f, false, x, y, z, scale, angle, time);
             current.AddActiveInstance(time);
             float num = info.LiveTime;
             if (autoDestroy)

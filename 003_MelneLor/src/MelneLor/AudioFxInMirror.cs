@@ -1,4 +1,3 @@
-global using T2A80 = MelneLor.AudioFxInMirror;
 using DG.Tweening;
 using UnityEngine;
 
@@ -7,7 +6,7 @@ namespace MelneLor
 	/// <summary>
 	/// Every callback does nothing; the only state read back is the direction.
 	/// </summary>
-	internal class AudioFxInMirror : T41E3
+	internal class AudioFxInMirror : IDisplayPart
 	{
 		public AudioFxInMirror(YQ2AudioFx audioFx, EffectResources effectResources)
 		{

@@ -10,7 +10,7 @@ namespace MelneLor
 	/// <summary>
 	/// 音频资源
 	/// </summary>
-	public class AudioResItem : T7190
+	public class AudioResItem : DrawActorBase
 	{
 		public AudioResources Audio = PrivaLix.Create<AudioResources>(default(AudioResources));
 		/// <summary>
@@ -19,7 +19,7 @@ namespace MelneLor
 		/// </summary>
 		public AudioResItem(int iAudioID, int actorid) : base(actorid)
 		{
-			actorType = T71F2.FC0A;
+			actorType = ResourceCategory.FC0A;
 			Audio.AudioID = iAudioID;
 		}
 	}

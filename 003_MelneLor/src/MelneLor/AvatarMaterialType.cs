@@ -1,3 +1,6 @@
+// The colour material of an avatar change (ChangeAvatarEvInfo's cmType) under the key's names.
+global using ArmyType = MelneLor.AvatarMaterialType;
+global using FriendlyPerformer = MelneLor.AvatarMaterialType;
 namespace MelneLor
 {
 	/// <summary>

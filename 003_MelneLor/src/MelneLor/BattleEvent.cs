@@ -1,4 +1,3 @@
-global using TAC4B = MelneLor.BattleEvent;
 namespace MelneLor
 {
     /// <summary>

@@ -5,7 +5,7 @@ namespace MelneLor
     /// <summary>
     /// 战场UI环境
     /// </summary>
-    internal class BattlefieldEnvironment : T41E3
+    internal class BattlefieldEnvironment : IDisplayPart
     {
         /// <summary>
         /// Set by the constructor, so Instance returns the most recently constructed environment

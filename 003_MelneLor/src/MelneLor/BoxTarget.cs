@@ -1,4 +1,3 @@
-global using T2B83 = MelneLor.BoxTarget;
 using System;
 namespace MelneLor
 {

@@ -23,15 +23,15 @@ namespace MelneLor
 			// Uses the running total after this frame's increment, so actors born up to this
 			// moment appear this frame.
 			float lostTime=Single.TotalLostTime;
-			LinkList<T7190> timeLine	=AI_Single.Battlefield.DPTimeLine.F3BA5;
-			LinkList<T7190>.Node	InfoNode		=timeLine.Front;
+			LinkList<DrawActorBase> timeLine	=AI_Single.Battlefield.DPTimeLine.F3BA5;
+			LinkList<DrawActorBase>.Node	InfoNode		=timeLine.Front;
 			while(InfoNode!=null)
 			{
 				// The timeline is assumed sorted by birth time; the first entry still in the
 				// future stops the scan.
 				if(InfoNode.v.FDE76<=lostTime)
 				{
-					T7190	actor		=InfoNode.v;
+					DrawActorBase	actor		=InfoNode.v;
 					m_CurrBattlefieldShown.OnActorBirth(actor);
 					timeLine.PopFront();
 					InfoNode=timeLine.Front;
@@ -49,7 +49,7 @@ namespace MelneLor
 		public float MaxTotalLostTime=-1f;
 		TCB88	m_VisibleMode		=MemoryManage.Create<TCB88>(new TCB88());
 		T56ED	m_HiddenMode		=MemoryManage.Create<T56ED>(new T56ED());
-		List<T7190>	m_DieActors		=MemoryManage.Create<List<T7190>>(new List<T7190>());
+		List<DrawActorBase>	m_DieActors		=MemoryManage.Create<List<DrawActorBase>>(new List<DrawActorBase>());
 		public enum T872B			:int
 		{
 			FBBF2,
@@ -135,7 +135,7 @@ namespace MelneLor
 				{
 					if( m_ActiveCmd.Count>0 )
 					{
-						foreach( TAC4B activeCmd in m_ActiveCmd )
+						foreach( BattleEvent activeCmd in m_ActiveCmd )
 						{
 							BattlefieldEventHandler.HandleEvent(AI_Single.Battlefield,activeCmd);
 						}
@@ -211,12 +211,12 @@ namespace MelneLor
 		{
 			return m_Random.RangeI(min,max);
 		}
-		List<TAC4B> m_ActiveCmd			=MemoryManage.Create<List<TAC4B>>(new List<TAC4B>());
+		List<BattleEvent> m_ActiveCmd			=MemoryManage.Create<List<BattleEvent>>(new List<BattleEvent>());
 		T872B	m_ShownMode= T872B.F308D;
 		float	m_FightSpeed= 1;
 		QKRandom m_Random;
 		float m_totalLostTime=0;
-		public void PushAICmd(TAC4B cmd,bool immediately)
+		public void PushAICmd(BattleEvent cmd,bool immediately)
 		{
 			StatefulBattleEvent rCmd =cmd as StatefulBattleEvent;
 			if(rCmd!=null)
@@ -248,7 +248,7 @@ namespace MelneLor
 		{
 			m_isPause=isPause;
 		}
-		TCB89 m_CurrBattlefieldShown;
+		IActorDrawer m_CurrBattlefieldShown;
 		public TCB88 VisibleMode
 		{
 			get
@@ -256,12 +256,12 @@ namespace MelneLor
 				return m_VisibleMode;
 			}
 		}
-		public List<T7190> DetachActors()
+		public List<DrawActorBase> DetachActors()
 		{
 			// Hands the list to the caller and starts a new one, so later births are not added to
 			// it.
-			List<T7190> actors=m_DieActors;
-			m_DieActors=MemoryManage.Create<List<T7190>>(new List<T7190>());
+			List<DrawActorBase> actors=m_DieActors;
+			m_DieActors=MemoryManage.Create<List<DrawActorBase>>(new List<DrawActorBase>());
 			return actors;
 		}
 		public T872B ShownMode

@@ -1,3 +1,5 @@
+global using FriendlyEvInfo = MelneLor.DrawActorBase;
+global using FightActor = MelneLor.DrawActorBase;
 using System;
 using System.Collections.Generic;
 
@@ -31,7 +33,7 @@ namespace MelneLor
         /// </summary>
         public float FDE76;
         public int FC74C { get { return ActorID; } }
-        protected T71F2 actorType;
+        protected ResourceCategory actorType;
         public DrawActorBase(int actorID)
         {
             this.ActorID = actorID;
@@ -586,7 +588,7 @@ namespace MelneLor
             this.KeyList.Insert(back.next, key);
         }
 
-        public T71F2 P183C
+        public ResourceCategory P183C
         {
             get
             {

@@ -9,7 +9,7 @@ namespace MelneLor
         /// </summary>
         public DrawAttackRange(int cid, XingzhuangEnum shape, byte changOrRadius, byte kuan, float offsetX, float offsetZ, float rotY, byte styleID, int actorID) : base(actorID)
         {
-            this.actorType = T71F2.FF540;
+            this.actorType = ResourceCategory.FF540;
             this.Resources.tp = shape;
             this.Resources.changOrRadius = changOrRadius;
             this.Resources.kuan = kuan;

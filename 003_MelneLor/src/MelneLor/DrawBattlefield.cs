@@ -4,7 +4,7 @@ namespace MelneLor
     {
         public DrawBattlefield(int actorID) : base(actorID)
         {
-            this.actorType = T71F2.F7F3C;
+            this.actorType = ResourceCategory.F7F3C;
         }
 
         /// <summary>

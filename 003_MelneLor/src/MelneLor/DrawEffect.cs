@@ -9,7 +9,7 @@ namespace MelneLor
         public EffectResources Resources = PrivaLix.Create<EffectResources>(default(EffectResources));
         public DrawEffect(int audioFxID, float liveTime, bool needPostMoveEvent, float dirX, float dirZ, float x, float y, float z, int actorID) : base(actorID)
         {
-            this.actorType = T71F2.F3ADE;
+            this.actorType = ResourceCategory.F3ADE;
             this.Resources.dirx = dirX;
             this.Resources.dirz = dirZ;
             this.Resources.x = x;

@@ -8,9 +8,9 @@ namespace MelneLor
         /// Unlike the other actors, the scale goes to the base Scale field instead of into
         /// Resources.
         /// </summary>
-        public DrawObj3D(T7278 objType, float scale, int actorID) : base(actorID)
+        public DrawObj3D(Obj3DType objType, float scale, int actorID) : base(actorID)
         {
-            this.actorType = T71F2.F9A18;
+            this.actorType = ResourceCategory.F9A18;
             this.Resources.ObjType = objType;
             this.Scale = scale;
         }

@@ -9,7 +9,7 @@ namespace MelneLor
         /// </summary>
         public DrawOverheadPanel(byte fid, float x, float z, int dataID, short xj, short jj, int heroLvl, int cid, int heroActorID, bool isAttack, int actorID, byte focusID, bool shoudongIsCD, bool shoudongIsNengliang, bool sdDirChoice) : base(actorID)
         {
-            this.actorType = T71F2.FDD0D;
+            this.actorType = ResourceCategory.FDD0D;
             this.Resources.x = x;
             this.Resources.z = z;
             this.Resources.DataID = dataID;

@@ -1,4 +1,3 @@
-global using T2B67 = MelneLor.EffectTarget;
 using System;
 namespace MelneLor
 {

@@ -16,6 +16,6 @@ namespace MelneLor
 
         public float ToValue;
 
-        public T7193 Actor;
+        public DrawEffect Actor;
     }
 }

@@ -23,7 +23,7 @@ namespace MelneLor
 		/// <summary>
 		/// 显示该对象
 		/// </summary>
-		public void Show(T71F2 actor, int actorIID, bool IsNeedEnabledTouch, bool interruptTrack)
+		public void Show(ResourceCategory actor, int actorIID, bool IsNeedEnabledTouch, bool interruptTrack)
 		{
 			// Tracking the same actor again while already in object mode would restart the camera
 			// swap, so it is skipped.

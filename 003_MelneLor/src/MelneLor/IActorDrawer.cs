@@ -1,4 +1,3 @@
-global using TCB89 = MelneLor.IActorDrawer;
 namespace MelneLor
 {
 	/// <summary>

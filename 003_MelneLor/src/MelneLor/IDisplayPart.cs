@@ -1,4 +1,3 @@
-global using T41E3 = MelneLor.IDisplayPart;
 global using IDynamicObj = MelneLor.IDisplayPart;
 using UnityEngine;
 

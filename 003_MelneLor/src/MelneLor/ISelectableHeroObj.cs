@@ -1,4 +1,3 @@
-global using T192144E = MelneLor.ISelectableHeroObj;
 
 namespace MelneLor
 {

@@ -1,4 +1,3 @@
-global using T2164 = MelneLor.ISkillEffect;
 namespace MelneLor
 {
 	/// <summary>

@@ -151,7 +151,7 @@ namespace MelneLor
         }
 
         ///<summary>播放音效</summary>
-        public T7190 PlayAudioFx(float time,TFF55 box,AudioFxInfo audioFx)
+        public DrawActorBase PlayAudioFx(float time,TFF55 box,AudioFxInfo audioFx)
         {
             if (audioFx == null)
                 return null;

@@ -1,4 +1,3 @@
-global using T2030 = MelneLor.ObjUsePool;
 using System.Collections.Generic;
 using UnityEngine;
 

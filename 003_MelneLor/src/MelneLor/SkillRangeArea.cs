@@ -1,4 +1,3 @@
-global using T2AFD = MelneLor.SkillRangeArea;
 namespace MelneLor
 {
 	/// <summary>

@@ -1,4 +1,3 @@
-global using T2072030 = MelneLor.SquareFlagActionCtrl;
 using UnityEngine;
 
 namespace MelneLor

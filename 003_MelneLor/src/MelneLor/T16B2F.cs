@@ -33,7 +33,7 @@ namespace MelneLor
 
 		public T107C11A F95D4 = PrivaLix.Create<T107C11A>(new T107C11A());
 
-		public List<T7190> F409636 = PrivaLix.Create<List<T7190>>(new List<T7190>());
+		public List<DrawActorBase> F409636 = PrivaLix.Create<List<DrawActorBase>>(new List<DrawActorBase>());
 
 		public List<TCDBD> F419616 = PrivaLix.Create<List<TCDBD>>();
 
@@ -47,7 +47,7 @@ namespace MelneLor
 
 		public AI_Hero F6CDD;
 
-		public T71D9 F6CDE;
+		public DrawOverheadPanel F6CDE;
 
 		private float staminaConst;
 
@@ -81,7 +81,7 @@ namespace MelneLor
 
 		public TCDBD F38973C;
 
-		public T729D F39971C;
+		public SquareFlogEvInfo F39971C;
 
 		public ArmyFlag F4495B4;
 
@@ -107,7 +107,7 @@ namespace MelneLor
 
 		private TA41 ownFrontUnit;
 
-		private T7190 chargeSound;
+		private DrawActorBase chargeSound;
 
 		private TA41 blockingEnemy;
 
@@ -290,7 +290,7 @@ namespace MelneLor
 
 		public override TAC29 P127360E => this.F529682;
 
-		public override void MountActor(float A_0, T7190 A_1)
+		public override void MountActor(float A_0, DrawActorBase A_1)
 		{
 			this.ownerBattlefield.WorldActor.M445D(A_0, A_1.FC74C);
 		}

@@ -6,7 +6,7 @@ namespace MelneLor
     /// A line drawn between two drawn actors (an ObjLine actor): each update it is laid from the
     /// first actor's position to the second's.
     /// </summary>
-    internal class T2022A80 : T41E3
+    internal class T2022A80 : IDisplayPart
     {
         GameObject m_Obj;
         ObjLineEvInfo m_Data;

@@ -7,7 +7,7 @@ namespace MelneLor
 	/// Skill effect applied directly: it resolves the effect, plays the hit effect, and may disable
 	/// the hero's retaliation.
 	/// </summary>
-	public class T210A : T2164
+	public class T210A : ISkillEffect
 	{
 		private SkillEffect skillEffect;
 

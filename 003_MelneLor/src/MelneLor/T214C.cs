@@ -13,9 +13,9 @@ namespace MelneLor
 
 		public TA41 F13964F9;
 
-		public T2164 F659E;
+		public ISkillEffect F659E;
 
-		public T7190 F141659E;
+		public DrawActorBase F141659E;
 
 		public byte F142659E;
 

@@ -3,7 +3,7 @@ using UnityEngine;
 
 namespace MelneLor
 {
-	public class T21ABB1 : TAC4B
+	public class T21ABB1 : BattleEvent
 	{
 		public int F655C;
 

@@ -6,7 +6,7 @@ namespace MelneLor
 	/// <summary>
 	/// Skill effect that spawns a skill box at the target instead of applying damage directly.
 	/// </summary>
-	public class T21B0 : T2164
+	public class T21B0 : ISkillEffect
 	{
 		private SkillBoxInfo boxInfo;
 

@@ -25,7 +25,7 @@ namespace MelneLor
 			if (this.entries.Count > 0 && this.entries[0].expireTime <= time)
 			{
 				T2292.AudioEntry item = this.entries[0];
-				T7190 player = item.player;
+				DrawActorBase player = item.player;
 				this.entries.RemoveAt(0);
 				item.expireTime = time + liveTime;
 				this.entries.Add(item);
@@ -37,7 +37,7 @@ namespace MelneLor
 			}
 			else
 			{
-				T7190 newPlayer = T22AC4B.M2517(battlefield, audio.ID, time);
+				DrawActorBase newPlayer = T22AC4B.M2517(battlefield, audio.ID, time);
 				newPlayer.AddActiveInstance(time);
 				if (actorId >= 0)
 				{
@@ -61,7 +61,7 @@ namespace MelneLor
 
 		private class AudioEntry
 		{
-			public T7190 player;
+			public DrawActorBase player;
 
 			public float expireTime;
 

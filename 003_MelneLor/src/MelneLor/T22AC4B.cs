@@ -9,11 +9,11 @@ namespace MelneLor
 	/// </summary>
 	internal class T22AC4B
 	{
-		public static T72FD M2595(AI_Battlefield battlefield, AIDirection direction, float time, bool option, string meshPackName, string texturePackName, byte flogColorIndex, T71D8 cmType, bool colorMat, bool extraFlag, int extraValue)
+		public static ChangeAvatarEvInfo M2595(AI_Battlefield battlefield, AIDirection direction, float time, bool option, string meshPackName, string texturePackName, byte flogColorIndex, AvatarMaterialType cmType, bool colorMat, bool extraFlag, int extraValue)
 		{
 			// Every event takes a fresh ID from the battlefield, so each call adds a distinct
 			// timeline entry.
-			T72FD t = PrivaLix.Create<T72FD>(new T72FD(direction, extraFlag, extraValue, option, battlefield.NewDPID));
+			ChangeAvatarEvInfo t = PrivaLix.Create<ChangeAvatarEvInfo>(new ChangeAvatarEvInfo(direction, extraFlag, extraValue, option, battlefield.NewDPID));
 			// The time is set after construction and before the event is added to the timeline.
 			t.FDE76 = time;
 			t.Resources.MeshPackName = meshPackName;
@@ -25,65 +25,65 @@ namespace MelneLor
 			return t;
 		}
 
-		public static T729D M2535(AI_Battlefield battlefield, float time, byte value)
+		public static SquareFlogEvInfo M2535(AI_Battlefield battlefield, float time, byte value)
 		{
-			T729D t = PrivaLix.Create<T729D>(new T729D(value, battlefield.NewDPID));
+			SquareFlogEvInfo t = PrivaLix.Create<SquareFlogEvInfo>(new SquareFlogEvInfo(value, battlefield.NewDPID));
 			t.FDE76 = time;
 			battlefield.DPTimeLine.M46A7(t);
 			return t;
 		}
 
-		public static T725B M248F(int id, AI_Battlefield battlefield, float time, XingzhuangEnum shape, byte byteValue1, byte byteValue2, byte byteValue3, float floatValue1, float floatValue2, float floatValue3)
+		public static DrawAttackRange M248F(int id, AI_Battlefield battlefield, float time, XingzhuangEnum shape, byte byteValue1, byte byteValue2, byte byteValue3, float floatValue1, float floatValue2, float floatValue3)
 		{
-			T725B t = PrivaLix.Create<T725B>(new T725B(id, shape, byteValue1, byteValue2, floatValue1, floatValue2, floatValue3, byteValue3, battlefield.NewDPID));
+			DrawAttackRange t = PrivaLix.Create<DrawAttackRange>(new DrawAttackRange(id, shape, byteValue1, byteValue2, floatValue1, floatValue2, floatValue3, byteValue3, battlefield.NewDPID));
 			t.FDE76 = time;
 			battlefield.DPTimeLine.M46A7(t);
 			return t;
 		}
 
-		public static T72BA M242F(int id, AI_Battlefield battlefield, float time, int value1, int value2)
+		public static ObjLineEvInfo M242F(int id, AI_Battlefield battlefield, float time, int value1, int value2)
 		{
-			T72BA t = PrivaLix.Create<T72BA>(new T72BA(id, value1, value2, battlefield.NewDPID));
+			ObjLineEvInfo t = PrivaLix.Create<ObjLineEvInfo>(new ObjLineEvInfo(id, value1, value2, battlefield.NewDPID));
 			t.FDE76 = time;
 			battlefield.DPTimeLine.M46A7(t);
 			return t;
 		}
 
-		public static T7216 M24CF(AI_Battlefield battlefield, float time, T7278 source, float scale = 1f)
+		public static DrawObj3D M24CF(AI_Battlefield battlefield, float time, Obj3DType source, float scale = 1f)
 		{
-			T7216 t = PrivaLix.Create<T7216>(new T7216(source, scale, battlefield.NewDPID));
+			DrawObj3D t = PrivaLix.Create<DrawObj3D>(new DrawObj3D(source, scale, battlefield.NewDPID));
 			t.FDE76 = time;
 			battlefield.DPTimeLine.M46A7(t);
 			return t;
 		}
 
-		public static T7193 M246F(AI_Battlefield battlefield, int fxId, float delay, bool follow, float x, float height, float y, float dirX, float dirY, float time)
+		public static DrawEffect M246F(AI_Battlefield battlefield, int fxId, float delay, bool follow, float x, float height, float y, float dirX, float dirY, float time)
 		{
-			T7193 t = PrivaLix.Create<T7193>(new T7193(fxId, delay, follow, dirX, dirY, x, height, y, battlefield.NewDPID));
+			DrawEffect t = PrivaLix.Create<DrawEffect>(new DrawEffect(fxId, delay, follow, dirX, dirY, x, height, y, battlefield.NewDPID));
 			t.FDE76 = time;
 			battlefield.DPTimeLine.M46A7(t);
 			return t;
 		}
 
-		public static T1EEC M2517(AI_Battlefield battlefield, int audioId, float time)
+		public static AudioResItem M2517(AI_Battlefield battlefield, int audioId, float time)
 		{
-			T1EEC t = PrivaLix.Create<T1EEC>(new T1EEC(audioId, battlefield.NewDPID));
+			AudioResItem t = PrivaLix.Create<AudioResItem>(new AudioResItem(audioId, battlefield.NewDPID));
 			t.FDE76 = time;
 			battlefield.DPTimeLine.M46A7(t);
 			return t;
 		}
 
-		public static T71D9 M24B7(byte kind, AI_Battlefield battlefield, float time, float x, float y, int id, short shortValue1, short shortValue2, int intValue1, int intValue2, int intValue3, bool flag1, byte byteValue, bool flag2, bool flag3, bool flag4)
+		public static DrawOverheadPanel M24B7(byte kind, AI_Battlefield battlefield, float time, float x, float y, int id, short shortValue1, short shortValue2, int intValue1, int intValue2, int intValue3, bool flag1, byte byteValue, bool flag2, bool flag3, bool flag4)
 		{
-			T71D9 t = PrivaLix.Create<T71D9>(new T71D9(kind, x, y, id, shortValue1, shortValue2, intValue1, intValue2, intValue3, flag1, battlefield.NewDPID, byteValue, flag2, flag3, flag4));
+			DrawOverheadPanel t = PrivaLix.Create<DrawOverheadPanel>(new DrawOverheadPanel(kind, x, y, id, shortValue1, shortValue2, intValue1, intValue2, intValue3, flag1, battlefield.NewDPID, byteValue, flag2, flag3, flag4));
 			t.FDE76 = time;
 			battlefield.DPTimeLine.M46A7(t);
 			return t;
 		}
 
-		public static T7239 M2551(AI_Battlefield battlefield, float time)
+		public static FightWorldActor M2551(AI_Battlefield battlefield, float time)
 		{
-			T7239 t = PrivaLix.Create<T7239>(new T7239(battlefield.NewDPID));
+			FightWorldActor t = PrivaLix.Create<FightWorldActor>(new FightWorldActor(battlefield.NewDPID));
 			t.FDE76 = time;
 			battlefield.DPTimeLine.M46A7(t);
 			return t;

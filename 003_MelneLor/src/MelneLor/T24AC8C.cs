@@ -18,7 +18,7 @@ namespace MelneLor
 
 		public short F1286562;
 
-		public T7190 F1296562;
+		public DrawActorBase F1296562;
 
 		public int F6503;
 

@@ -3,11 +3,11 @@ using System.Collections.Generic;
 using UnityEngine;
 namespace MelneLor
 {
-	internal class T56ED : TCB89
+	internal class T56ED : IActorDrawer
 	{
 		private List<int> destroyedActorIds = MemoryManage.Create<List<int>>(new List<int>());
 
-		private List<T7190> actors = MemoryManage.Create<List<T7190>>(new List<T7190>());
+		private List<DrawActorBase> actors = MemoryManage.Create<List<DrawActorBase>>(new List<DrawActorBase>());
 		public T56ED()
 		{
 		}
@@ -16,7 +16,7 @@ namespace MelneLor
 			this.actors.Clear();
 			this.destroyedActorIds.Clear();
 		}
-		public void OnActorBirth(T7190 actor)
+		public void OnActorBirth(DrawActorBase actor)
 		{
 			this.actors.Add(actor);
 		}
@@ -32,7 +32,7 @@ namespace MelneLor
 			float totalLostTime = DP_BattlefieldDraw.Single.TotalLostTime;
 			for (int i = 0; i < this.actors.Count; i++)
 			{
-				T7190 t = this.actors[i];
+				DrawActorBase t = this.actors[i];
 				List<DP_Key> f = t.ActiveKeys;
 				for (int j = 0; j < f.Count; j++)
 				{

@@ -6,7 +6,7 @@ namespace MelneLor
 	/// </summary>
 	internal class T56EE
 	{
-		public T7190 F306E;
+		public DrawActorBase F306E;
 
 		public bool FA509;
 
@@ -20,6 +20,6 @@ namespace MelneLor
 
 		public Vector3 F5E21 = Vector3.zero;
 
-		public T41E3 F60CA;
+		public IDisplayPart F60CA;
 	}
 }

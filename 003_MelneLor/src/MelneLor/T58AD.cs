@@ -5,7 +5,7 @@ namespace MelneLor
 	/// <summary>
 	/// Hero-panel visual driven by recorded keys; most display hooks are no-ops.
 	/// </summary>
-	internal class T58AD : T192144E, T41E3
+	internal class T58AD : ISelectableHeroObj, IDisplayPart
 	{
 		private GameObject root;
 

@@ -9,14 +9,14 @@ namespace MelneLor {
         /// <summary>
         /// 非英雄单位\打斗动画播放过的英雄单位的fxWorldActor
         /// </summary>
-        public T72FD fxWorldActor = null;
+        public ChangeAvatarEvInfo fxWorldActor = null;
 
         /// <summary>
         /// 待播放打斗动画的英雄单位的fxWorldActor
         /// </summary>
-        public T72FD heroFxWorldActor = null;
+        public ChangeAvatarEvInfo heroFxWorldActor = null;
 
-        public T72FD shadowFxWorldActor = null;
+        public ChangeAvatarEvInfo shadowFxWorldActor = null;
 
         /// <summary>
         /// Stored so that shadow and fenshi actors created later reuse the same play mode as the
@@ -50,24 +50,24 @@ namespace MelneLor {
             if (baot == BaoType.Hero) {
                 isHero = true;
                 if (IsShadowLoop) {
-                    heroFxWorldActor = T22AC4B.M2595(battlefield, AIDirection.Right, startTime, hasShadow, normalFxName, tFxName, playMode, T71D8.FDD6E, true, hasShadow, arrayIndexOfSDATA);
-                    shadowFxWorldActor = T22AC4B.M2595(battlefield, AIDirection.Right, startTime, false, shadowFxName, tFxName, playMode, T71D8.F51A8, true, hasShadow, arrayIndexOfSDATA);
+                    heroFxWorldActor = T22AC4B.M2595(battlefield, AIDirection.Right, startTime, hasShadow, normalFxName, tFxName, playMode, AvatarMaterialType.FDD6E, true, hasShadow, arrayIndexOfSDATA);
+                    shadowFxWorldActor = T22AC4B.M2595(battlefield, AIDirection.Right, startTime, false, shadowFxName, tFxName, playMode, AvatarMaterialType.F51A8, true, hasShadow, arrayIndexOfSDATA);
                     battlefield.WorldActor.M7500(startTime, heroFxWorldActor.FC74C);
                     battlefield.WorldActor.M7500(startTime, shadowFxWorldActor.FC74C);
                 }
                 else {
-                    fxWorldActor = T22AC4B.M2595(battlefield, AIDirection.Right, startTime, hasShadow, normalFxName, tFxName, playMode, T71D8.F7F9D, false, hasShadow, arrayIndexOfSDATA);
+                    fxWorldActor = T22AC4B.M2595(battlefield, AIDirection.Right, startTime, hasShadow, normalFxName, tFxName, playMode, AvatarMaterialType.F7F9D, false, hasShadow, arrayIndexOfSDATA);
                     battlefield.WorldActor.M7500(startTime, fxWorldActor.FC74C);
                 }
             }
             else {
                 isHero = false;
                 if (IsShadowLoop) {
-                    fxWorldActor = T22AC4B.M2595(battlefield, AIDirection.Right, startTime, hasShadow, normalFxName, tFxName, playMode, T71D8.F3B3F, false, hasShadow, arrayIndexOfSDATA);
+                    fxWorldActor = T22AC4B.M2595(battlefield, AIDirection.Right, startTime, hasShadow, normalFxName, tFxName, playMode, AvatarMaterialType.F3B3F, false, hasShadow, arrayIndexOfSDATA);
                     battlefield.WorldActor.M7500(startTime, fxWorldActor.FC74C);
                 }
                 else {
-                    fxWorldActor = T22AC4B.M2595(battlefield, AIDirection.Right, startTime, hasShadow, normalFxName, tFxName, playMode, T71D8.FB02, false, hasShadow, arrayIndexOfSDATA);
+                    fxWorldActor = T22AC4B.M2595(battlefield, AIDirection.Right, startTime, hasShadow, normalFxName, tFxName, playMode, AvatarMaterialType.FB02, false, hasShadow, arrayIndexOfSDATA);
                     battlefield.WorldActor.M7500(startTime, fxWorldActor.FC74C);
                 }
             }
@@ -95,7 +95,7 @@ namespace MelneLor {
                 dx = -dx;
             }
 
-            T7239 wa = targetArmy.P9114.WorldActor;
+            FightWorldActor wa = targetArmy.P9114.WorldActor;
             if (fxWorldActor != null) {
                 fxWorldActor.AddCutKeys(startTime);
                 // The move time returned here drives both the fade duration and the removal time,
@@ -146,18 +146,18 @@ namespace MelneLor {
         public void KnockBack(TA41 currArmy, TA41 targetArmy, string beginString, string firstString, string endString) {
             AI_Battlefield wbt = currArmy.P9114;
             float startTime = wbt.TotalLostTime;
-            T7239 wa = wbt.WorldActor;
+            FightWorldActor wa = wbt.WorldActor;
             float ax = targetArmy.P9256.F528C;
             float ay = targetArmy.P9256.F4449993;
-            T72FD fxWA;
+            ChangeAvatarEvInfo fxWA;
             // A looping non-hero effect is switched to another mode, and a fresh shadow actor is
             // built from endString. Its second name is firstString + "_t".
             if (isLoop && !isHero) {
                 fxWorldActor.AddCutKeys(startTime);
-                fxWorldActor.CountInTimeline(startTime, T71D8.FC6A4);
+                fxWorldActor.CountInTimeline(startTime, AvatarMaterialType.FC6A4);
                 fxWorldActor.IsEnabled = false;
                 fxWA = fxWorldActor;
-                shadowFxWorldActor = T22AC4B.M2595(wbt, AIDirection.Right, startTime, false, endString, firstString + "_t", playMode, T71D8.F98AF, true, false, 0);
+                shadowFxWorldActor = T22AC4B.M2595(wbt, AIDirection.Right, startTime, false, endString, firstString + "_t", playMode, AvatarMaterialType.F98AF, true, false, 0);
                 shadowFxWorldActor.AddActiveInstance(startTime);
             }
             else if (fxWorldActor != null) {
@@ -204,16 +204,16 @@ namespace MelneLor {
             AI_Battlefield wbt = currArmy.P9114;
             float startTime = wbt.TotalLostTime;
             float ttDelata;
-            T7239 wa = wbt.WorldActor;
+            FightWorldActor wa = wbt.WorldActor;
             float ax = targetArmy.P9256.F528C;
             float ay = targetArmy.P9256.F4449993;
-            T72FD fxWA;
+            ChangeAvatarEvInfo fxWA;
             if (isLoop && !isHero) {
                 fxWorldActor.AddCutKeys(startTime);
-                fxWorldActor.CountInTimeline(startTime, T71D8.FC6A4);
+                fxWorldActor.CountInTimeline(startTime, AvatarMaterialType.FC6A4);
                 fxWorldActor.IsEnabled = false;
                 fxWA = fxWorldActor;
-                shadowFxWorldActor = T22AC4B.M2595(wbt, AIDirection.Right, startTime, false, endString, firstString + "_t", playMode, T71D8.F98AF, true, false, 0);
+                shadowFxWorldActor = T22AC4B.M2595(wbt, AIDirection.Right, startTime, false, endString, firstString + "_t", playMode, AvatarMaterialType.F98AF, true, false, 0);
                 shadowFxWorldActor.AddActiveInstance(startTime);
             }
             else if (fxWorldActor != null) {
@@ -318,7 +318,7 @@ namespace MelneLor {
             }
 
             if (isLoop && shadowFxWorldActor == null) {
-                shadowFxWorldActor = T22AC4B.M2595(wbt, AIDirection.Right, startTime, false, endString, firstString + "_t", playMode, T71D8.F98AF, true, false, 0);
+                shadowFxWorldActor = T22AC4B.M2595(wbt, AIDirection.Right, startTime, false, endString, firstString + "_t", playMode, AvatarMaterialType.F98AF, true, false, 0);
                 shadowFxWorldActor.AddActiveInstance(startTime);
             }
 
@@ -344,7 +344,7 @@ namespace MelneLor {
         public void PlayFenshi(TA41 currArmy, TA41 targetArmy, string fxName) {
             AI_Battlefield wbt = targetArmy.P9114;
             float currTime = wbt.TotalLostTime;
-            T7239 wa = wbt.WorldActor;
+            FightWorldActor wa = wbt.WorldActor;
             if (heroFxWorldActor != null) {
                 wa.M445D(currTime, heroFxWorldActor.FC74C);
                 heroFxWorldActor.IsEnabled = false;
@@ -367,12 +367,12 @@ namespace MelneLor {
                 dirY = -targetArmy.F7227;
             }
 
-            T72FD fenshiFx;
+            ChangeAvatarEvInfo fenshiFx;
             if (isLoop) {
-                fenshiFx = T22AC4B.M2595(targetArmy.P9114, AIDirection.Right, currTime, false, "fenshi", "fenshi_t", playMode, T71D8.FD4A, true, false, 0);
+                fenshiFx = T22AC4B.M2595(targetArmy.P9114, AIDirection.Right, currTime, false, "fenshi", "fenshi_t", playMode, AvatarMaterialType.FD4A, true, false, 0);
             }
             else {
-                fenshiFx = T22AC4B.M2595(targetArmy.P9114, AIDirection.Right, currTime, false, "fenshi", "fenshi_t", playMode, T71D8.FF3D7, true, false, 0);
+                fenshiFx = T22AC4B.M2595(targetArmy.P9114, AIDirection.Right, currTime, false, "fenshi", "fenshi_t", playMode, AvatarMaterialType.FF3D7, true, false, 0);
             }
 
             if (fenshiFx != null) {
@@ -541,7 +541,7 @@ namespace MelneLor {
         /// this object do nothing.
         /// </summary>
         public void DestroyAll(AI_Battlefield battlefield, float time) {
-            T7239 wa = battlefield.WorldActor;
+            FightWorldActor wa = battlefield.WorldActor;
             if (fxWorldActor != null) {
                 wa.M445D(time, fxWorldActor.FC74C);
                 fxWorldActor = null;
@@ -557,7 +557,7 @@ namespace MelneLor {
         }
 
         public void SetPosition(AI_Battlefield battlefield, float time, float x, float y, float z) {
-            T7239 wa = battlefield.WorldActor;
+            FightWorldActor wa = battlefield.WorldActor;
             if (fxWorldActor != null) {
                 wa.MB95E(time, fxWorldActor.FC74C, x, y, z);
             }

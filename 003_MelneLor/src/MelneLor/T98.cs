@@ -314,7 +314,7 @@ namespace MelneLor
                 // The 0.02 lead puts these removals just after events queued at TotalLostTime-1 in
                 // the same frame.
                 float time = (this.currentHero.P9114.TotalLostTime - 1f) + 0.02f;
-                T7239 worldActor = this.currentHero.P9114.WorldActor;
+                FightWorldActor worldActor = this.currentHero.P9114.WorldActor;
                 worldActor.M445D(time, this.targetSelection.SelfMarker.FC74C);
                 List<TargetMark> targets = this.targetSelection.Targets;
                 int count = targets.Count;
@@ -408,7 +408,7 @@ namespace MelneLor
             float time = this.currentHero.P9114.TotalLostTime - 1f;
             if (this.targetSelection != null)
             {
-                T7239 worldActor = this.currentHero.P9114.WorldActor;
+                FightWorldActor worldActor = this.currentHero.P9114.WorldActor;
                 int index = 0;
                 // The index is not advanced after RemoveAt, so the element shifted into this slot
                 // is still checked.
@@ -454,7 +454,7 @@ namespace MelneLor
                 // The first call creates the self marker over the current hero. Every qualifying
                 // unit is then new.
                 this.targetSelection = PrivaLix.Create<TargetSelection>(new TargetSelection());
-                this.targetSelection.SelfMarker = T22AC4B.M24CF(this.currentHero.P9114, time, T7278.F52CE, 1f);
+                this.targetSelection.SelfMarker = T22AC4B.M24CF(this.currentHero.P9114, time, Obj3DType.F52CE, 1f);
                 this.targetSelection.SelfMarker.AddSetParent(time + 0.01f, this.currentHero.P125360D);
                 this.targetSelection.SelfMarker.AddSetOwnerHero(time, this.currentHero.P125360D);
                 for (int k = 0; k < units.Count; k++)
@@ -471,7 +471,7 @@ namespace MelneLor
                 AI_Hero hero = newTargets[n];
                 TargetMark item = PrivaLix.Create<TargetMark>(new TargetMark());
                 item.Hero = hero;
-                item.Marker = T22AC4B.M24CF(this.currentHero.P9114, time, T7278.F99D5, 1f);
+                item.Marker = T22AC4B.M24CF(this.currentHero.P9114, time, Obj3DType.F99D5, 1f);
                 // Attachment is scheduled 0.01 after creation so the spawn is processed first.
                 item.Marker.AddSetParent(time + 0.01f, hero.P125360D);
                 item.Marker.AddSetOwnerHero(time, this.currentHero.P125360D);
@@ -492,19 +492,19 @@ namespace MelneLor
             public SkillRangeInfo Range;
             public bool IsUnused;
             public AI_Hero Owner;
-            public T7190 Actor;
+            public DrawActorBase Actor;
         }
 
         private class TargetMark
         {
             public AI_Hero Hero;
-            public T7190 Marker;
-            public T7190 Link;
+            public DrawActorBase Marker;
+            public DrawActorBase Link;
         }
 
         private class TargetSelection
         {
-            public T7190 SelfMarker;
+            public DrawActorBase SelfMarker;
             public List<T98.TargetMark> Targets = PrivaLix.Create<List<T98.TargetMark>>(new List<T98.TargetMark>());
         }
     }

@@ -5,13 +5,13 @@ namespace MelneLor
     /// <summary>
     /// Panel event actor that carries the data id, cid, hero actor id and attack flag in FDDD4.
     /// </summary>
-    public class T9871F2 : T7190
+    public class T9871F2 : DrawActorBase
     {
         public BelowPanelResources FDDD4 = PrivaLix.Create<BelowPanelResources>(default(BelowPanelResources));
 
         public T9871F2(int dataId, int cid, int heroActorId, bool isAttack, int id) : base(id)
         {
-            base.actorType = T71F2.F39951A8;
+            base.actorType = ResourceCategory.F39951A8;
             this.FDDD4.DataID = dataId;
             this.FDDD4.Cid = cid;
             this.FDDD4.IsAttack = isAttack;

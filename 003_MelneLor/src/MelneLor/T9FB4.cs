@@ -8,7 +8,7 @@ namespace MelneLor
     /// Range marker that copies its owner's drawn position every update and turns with it, or with
     /// an explicit angle.
     /// </summary>
-    internal class T9FB4 : T192144E, T41E3
+    internal class T9FB4 : ISelectableHeroObj, IDisplayPart
     {
         private GameObject rangeObject;
         private AttackRangeResources resources;

@@ -155,7 +155,7 @@ namespace MelneLor
 			get;
 		}
 
-		public abstract void MountActor(float time, T7190 actor);
+		public abstract void MountActor(float time, DrawActorBase actor);
 
 		public abstract short P108364A
 		{
@@ -412,7 +412,7 @@ namespace MelneLor
 			return true;
 		}
 
-		protected void M125D874(T1047A14 destination, T92292 mover, List<T7190> mounts)
+		protected void M125D874(T1047A14 destination, T92292 mover, List<DrawActorBase> mounts)
 		{
 			int row = P9256.F446F4BB;
 			int column = P9256.F445E2E;
@@ -634,7 +634,7 @@ namespace MelneLor
 			if (leader != null && F7206.F38973C == leader)
 			{
 				float startTime = time;
-				T729D escort = T22AC4B.M2535(P9114, startTime, (byte)((P9591DC == ArmyFlag.Attacker) ? 0 : 1));
+				SquareFlogEvInfo escort = T22AC4B.M2535(P9114, startTime, (byte)((P9591DC == ArmyFlag.Attacker) ? 0 : 1));
 				escort.AddActiveInstance(startTime);
 				escort.AddMoveTo(startTime, fromX, fromZ, x, z, 1000f, out float _, out float _);
 				F7206.F39971C = escort;
@@ -1548,7 +1548,7 @@ namespace MelneLor
 			}
 		}
 
-		public float M148D8B8(T1047A14 destination, T92292 mover, List<T7190> mounts)
+		public float M148D8B8(T1047A14 destination, T92292 mover, List<DrawActorBase> mounts)
 		{
 			if (F2547206)
 			{
@@ -1735,7 +1735,7 @@ namespace MelneLor
 			follower = null;
 		}
 
-		protected bool ME515(T92292 mover, T71D9 state)
+		protected bool ME515(T92292 mover, DrawOverheadPanel state)
 		{
 			if (P9192)
 			{

@@ -8,9 +8,9 @@ namespace MelneLor
         /// <summary>
         /// The effect's actor on the display timeline.
         /// </summary>
-        public T7193 F8159;
+        public DrawEffect F8159;
 
-        public TADF7(T7193 actor)
+        public TADF7(DrawEffect actor)
         {
             F8159 = actor;
         }

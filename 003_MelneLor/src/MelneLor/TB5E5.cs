@@ -10,7 +10,7 @@ namespace MelneLor
     /// <summary>
     /// 可视化，表现层
     /// </summary>
-    class TB5E5 : T41E3
+    class TB5E5 : IDisplayPart
     {
         private int position_depth;
         /// <summary>
@@ -27,12 +27,12 @@ namespace MelneLor
         private UIProgressBar panelHpProgressBar;
         private UIProgressBar harmProgressBar;
 
-        T2030 AddHPCtrl;
-        T2030 GenAddATKHPCtrl;
-        T2030 GenAddSkillHPCtrl;
-        T2030 AddSkillHPCtrl;
-        T2030 AddATKHPCtrl;
-        T2030 AddPowerCtrl;
+        ObjUsePool AddHPCtrl;
+        ObjUsePool GenAddATKHPCtrl;
+        ObjUsePool GenAddSkillHPCtrl;
+        ObjUsePool AddSkillHPCtrl;
+        ObjUsePool AddATKHPCtrl;
+        ObjUsePool AddPowerCtrl;
 
         UITweener[] skillUlTweeners;
         UITweener[] deadTweeners;
@@ -182,12 +182,12 @@ namespace MelneLor
             // Each floating number type gets its own pool of copies of the template label, with
             // 2.0 passed as the first argument. Attack and skill damage use separate pools so they
             // can use different colours.
-            AddHPCtrl = MemoryManage.Create<T2030>(new T2030(2.0f, addhp_txt));
-            GenAddATKHPCtrl = MemoryManage.Create<T2030>(new T2030(2.0f, Skilladdhp_txt2));
-            GenAddSkillHPCtrl = MemoryManage.Create<T2030>(new T2030(2.0f, ATKddhp_txt));
-            AddSkillHPCtrl = MemoryManage.Create<T2030>(new T2030(2.0f, Skilladdhp_txt));
-            AddATKHPCtrl = MemoryManage.Create<T2030>(new T2030(2.0f, ATKaddhp_txt));
-            AddPowerCtrl = MemoryManage.Create<T2030>(new T2030(2.0f, hp_txt));
+            AddHPCtrl = MemoryManage.Create<ObjUsePool>(new ObjUsePool(2.0f, addhp_txt));
+            GenAddATKHPCtrl = MemoryManage.Create<ObjUsePool>(new ObjUsePool(2.0f, Skilladdhp_txt2));
+            GenAddSkillHPCtrl = MemoryManage.Create<ObjUsePool>(new ObjUsePool(2.0f, ATKddhp_txt));
+            AddSkillHPCtrl = MemoryManage.Create<ObjUsePool>(new ObjUsePool(2.0f, Skilladdhp_txt));
+            AddATKHPCtrl = MemoryManage.Create<ObjUsePool>(new ObjUsePool(2.0f, ATKaddhp_txt));
+            AddPowerCtrl = MemoryManage.Create<ObjUsePool>(new ObjUsePool(2.0f, hp_txt));
 
             shoudongTxt.SetActive(false);
             texingTxt.SetActive(false);
@@ -434,7 +434,7 @@ namespace MelneLor
                     //头顶血条上的大数字血量掉落
                     if (keydata_hpchg.lostHP > 0)
                     {
-                        T2030 _healthCtrl;
+                        ObjUsePool _healthCtrl;
 
                         if (_resources.IsAttack)
                         {

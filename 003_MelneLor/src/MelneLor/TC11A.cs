@@ -6,9 +6,9 @@ namespace MelneLor
     public class TC11A
     {
         private AI_Hero hero;
-        private T7216 secondActor;
-        private T7216 _otherActor;
-        private T7216 endActor;
+        private DrawObj3D secondActor;
+        private DrawObj3D _otherActor;
+        private DrawObj3D endActor;
 
         public TC11A()
         {
@@ -22,22 +22,22 @@ namespace MelneLor
         {
             this.hero = hero;
 
-            _otherActor = T22AC4B.M24CF(this.hero.Node, time, T7278.FE70, 1f); //加载第一个效果
+            _otherActor = T22AC4B.M24CF(this.hero.Node, time, Obj3DType.FE70, 1f); //加载第一个效果
             _otherActor.AddSetParent(time + 0.01f, hero.P125360D);
             float startTime, duration;
             // -1 and 10000 are passed as open or long bounds. The start and duration outputs are
             // not used.
             _otherActor.AddMoveTo(time + 0.01f, -1f, 0f, 0f, 0f, 10000f, out startTime, out duration);
             this.hero.Node.WorldActor.M7500(time + 0.01f, _otherActor.FC74C); 
-            this.secondActor = T22AC4B.M24CF(this.hero.Node, time, T7278.FF4FD, 1f);
+            this.secondActor = T22AC4B.M24CF(this.hero.Node, time, Obj3DType.FF4FD, 1f);
             this.secondActor.AddSetParent(time + 0.01f, hero.P125360D);
             float startTime2, duration2;
             this.secondActor.AddMoveTo(time + 0.01f, -1f, 0f, 0f, 0f, 10000f, out startTime2, out duration2);
             this.hero.Node.WorldActor.M7500(time + 0.01f, this.secondActor.FC74C);
-            T7278 actorType;
+            Obj3DType actorType;
             if (hero.P9591DC == ArmyFlag.Attacker)
             {
-                actorType = T7278.FBC7;
+                actorType = Obj3DType.FBC7;
             }
             else
             {
@@ -46,23 +46,23 @@ namespace MelneLor
                 switch (hero.Data.QuanStyle)
                 {
                     case 0:
-                        actorType = T7278.F3C04;
+                        actorType = Obj3DType.F3C04;
                         break;
 
                     case 1:
-                        actorType = T7278.F6998;
+                        actorType = Obj3DType.F6998;
                         break;
 
                     case 2:
-                        actorType = T7278.F8062;
+                        actorType = Obj3DType.F8062;
                         break;
 
                     case 3:
-                        actorType = T7278.FC769;
+                        actorType = Obj3DType.FC769;
                         break;
 
                     default:
-                        actorType = T7278.F3C04;
+                        actorType = Obj3DType.F3C04;
                         break;
                 }
             }

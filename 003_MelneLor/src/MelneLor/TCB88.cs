@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 namespace MelneLor
 {
-    internal class TCB88 : TCB89
+    internal class TCB88 : IActorDrawer
     {
         public int F5E58;
         public int FD2F3;
@@ -25,7 +25,7 @@ namespace MelneLor
         public TCB88()
         {
         }
-        private void CreateSceneObject(T56EE actor, T7216 data)
+        private void CreateSceneObject(T56EE actor, DrawObj3D data)
         {
             actor.F19C3 = T144E.M8094(data.Resources.ObjType);
             // The object starts far out on x at horizon height, so it is not seen at the origin
@@ -35,13 +35,13 @@ namespace MelneLor
             actor.F19C3.transform.localScale = MemoryManage.Create<Vector3>(new Vector3(scale, scale, scale));
             actor.F60CA = MemoryManage.Create<T58AD>(new T58AD(actor.F19C3));
         }
-        private void CreateFlag(T56EE actor, T729D data)
+        private void CreateFlag(T56EE actor, SquareFlogEvInfo data)
         {
             actor.F19C3 = T144E.M3C36(data.Resources.FlogColorIndex);
             actor.F19C3.transform.localPosition = MemoryManage.Create<Vector3>(new Vector3(-999999f, MonoEX.SingletonAuto<DP_Battlefield>.Single.Horizon, 0f));
-            actor.F60CA = MemoryManage.Create<T2072030>(new T2072030(actor.F19C3, data.Resources));
+            actor.F60CA = MemoryManage.Create<SquareFlagActionCtrl>(new SquareFlagActionCtrl(actor.F19C3, data.Resources));
         }
-        public static void M5966B07(T56EE actor, T725B data)
+        public static void M5966B07(T56EE actor, DrawAttackRange data)
         {
             actor.F19C3 = T144E.MBF9(data.Resources.tp, data.Resources.changOrRadius, data.Resources.kuan, data.Resources.offsetx, data.Resources.offsetz, data.Resources.StyleID);
             // The range marker sits one unit above the horizon. FE986 holds that full height and
@@ -50,12 +50,12 @@ namespace MelneLor
             actor.F19C3.transform.localPosition = actor.FE986;
             actor.F60CA = MemoryManage.Create<T9FB4>(new T9FB4(actor.F19C3, data.Resources));
         }
-        private void CreateLine(T56EE actor, T72BA data)
+        private void CreateLine(T56EE actor, ObjLineEvInfo data)
         {
             actor.F19C3 = MemoryManage.Create<GameObject>(new GameObject("ObjLine"));
             actor.F60CA = MemoryManage.Create<T2022A80>(new T2022A80(actor.F19C3, data));
         }
-        private void CreateModel(T56EE actor, T72FD data)
+        private void CreateModel(T56EE actor, ChangeAvatarEvInfo data)
         {
             bool isHero = data.Resources.IsHero;
             actor.F19C3 = T144E.MB0D1(data.Resources.cmType, data.Resources.colorMat, data.Resources.FlogColorIndex, data.Resources.MeshPackName, data.Resources.TexturePackName, isHero);
@@ -74,7 +74,7 @@ namespace MelneLor
             // The handler is told about the initial placement once here, before any key runs.
             actor.F60CA.OnTransformChanged();
         }
-        private void CreateOverhead(T56EE actor, T71D9 data)
+        private void CreateOverhead(T56EE actor, DrawOverheadPanel data)
         {
             OverheadPanelResources resources = data.Resources;
             actor.F19C3 = wnd_scene.Single.CreateOverhead(SData_Hero.Get(resources.DataID).OverheadStyle);
@@ -88,15 +88,15 @@ namespace MelneLor
             BelowPanelResources resources = data.FDDD4;
             actor.F19C3 = wnd_fight.Single.CreateBelow();
             actor.FE986 = Vector3.zero;
-            actor.F60CA = MemoryManage.Create<T198CD48>(new T198CD48(sceneryCamera, uiCamera, posTrackManage, data.FDDD4, actor.F19C3));
+            actor.F60CA = MemoryManage.Create<HeroPowerBar>(new HeroPowerBar(sceneryCamera, uiCamera, posTrackManage, data.FDDD4, actor.F19C3));
             actor.FD2BC = true;
         }
-        private void CreateLight(T56EE actor, T7239 data)
+        private void CreateLight(T56EE actor, FightWorldActor data)
         {
             actor.F19C3 = MemoryManage.Create<GameObject>(new GameObject());
             actor.F60CA = MemoryManage.Create<BattlefieldEnvironment>(new BattlefieldEnvironment());
         }
-        private void CreateEffect(T56EE actor, T7193 data)
+        private void CreateEffect(T56EE actor, DrawEffect data)
         {
             EffectResources resources = data.Resources;
             YQ2AudioFx effect = M5394(resources.AudioFxID, resources.LiveTime, resources.dirx, resources.dirz);
@@ -107,12 +107,12 @@ namespace MelneLor
             // clockwise yaw about Y.
             float yaw = angle == 0f ? 0f : -(57.295776f * angle);
             actor.F19C3.transform.rotation = Quaternion.Euler(0f, yaw, 0f);
-            actor.F60CA = MemoryManage.Create<T2A80>(new T2A80(effect, resources));
+            actor.F60CA = MemoryManage.Create<AudioFxInMirror>(new AudioFxInMirror(effect, resources));
             actor.F4757 = data.Resources.NeedPostMoveEvent;
             // Effects and audio start inactive and are shown by an ActiveInstance key.
             actor.F19C3.SetActive(false);
         }
-        private void CreateAudio(T56EE actor, T1EEC data)
+        private void CreateAudio(T56EE actor, AudioResItem data)
         {
             AudioResources resources = data.Audio;
             GameObject audioObject = MemoryManage.Create<GameObject>(new GameObject());
@@ -120,7 +120,7 @@ namespace MelneLor
             YQ2LightAudio audio = audioObject.AddComponent<YQ2LightAudio>();
             audio.AudioID = resources.AudioID;
             actor.F19C3 = audioObject;
-            actor.F60CA = MemoryManage.Create<T19558AD>(new T19558AD(audio));
+            actor.F60CA = MemoryManage.Create<AnimAudioTrigger>(new AnimAudioTrigger(audio));
             actor.F19C3.SetActive(false);
         }
         public YQ2AudioFx M5394(int audioFxId, float liveTime, float dirX, float dirZ)
@@ -813,70 +813,70 @@ namespace MelneLor
         /// unknown type still registers the actor, but with no object or handler, so its keys are
         /// skipped. A duplicate actor id makes Dictionary.Add throw.
         /// </summary>
-        public void OnActorBirth(T7190 actorData)
+        public void OnActorBirth(DrawActorBase actorData)
         {
             float time = DP_BattlefieldDraw.Single.TotalLostTime;
             T56EE actor = MemoryManage.Create<T56EE>(new T56EE());
             actor.F306E = actorData;
             switch (actor.F306E.P183C)
             {
-                case T71F2.FC643:
+                case ResourceCategory.FC643:
                 {
-                    T72FD modelData = actor.F306E as T72FD;
+                    ChangeAvatarEvInfo modelData = actor.F306E as ChangeAvatarEvInfo;
                     CreateModel(actor, modelData);
                     break;
                 }
-                case T71F2.F3ADE:
+                case ResourceCategory.F3ADE:
                 {
-                    T7193 effectData = actor.F306E as T7193;
+                    DrawEffect effectData = actor.F306E as DrawEffect;
                     CreateEffect(actor, effectData);
                     break;
                 }
-                case T71F2.FC0A:
+                case ResourceCategory.FC0A:
                 {
-                    T1EEC audioData = actor.F306E as T1EEC;
+                    AudioResItem audioData = actor.F306E as AudioResItem;
                     CreateAudio(actor, audioData);
                     break;
                 }
-                case T71F2.FDD0D:
+                case ResourceCategory.FDD0D:
                 {
-                    T71D9 overheadData = actor.F306E as T71D9;
+                    DrawOverheadPanel overheadData = actor.F306E as DrawOverheadPanel;
                     CreateOverhead(actor, overheadData);
                     break;
                 }
-                case T71F2.F39951A8:
+                case ResourceCategory.F39951A8:
                 {
                     T9871F2 belowData = actor.F306E as T9871F2;
                     CreateBelow(actor, belowData);
                     break;
                 }
-                case T71F2.F7F3C:
+                case ResourceCategory.F7F3C:
                 {
-                    T7239 lightData = actor.F306E as T7239;
+                    FightWorldActor lightData = actor.F306E as FightWorldActor;
                     CreateLight(actor, lightData);
                     break;
                 }
-                case T71F2.F9A18:
+                case ResourceCategory.F9A18:
                 {
-                    T7216 objectData = actor.F306E as T7216;
+                    DrawObj3D objectData = actor.F306E as DrawObj3D;
                     CreateSceneObject(actor, objectData);
                     break;
                 }
-                case T71F2.FEB3:
+                case ResourceCategory.FEB3:
                 {
-                    T729D flagData = actor.F306E as T729D;
+                    SquareFlogEvInfo flagData = actor.F306E as SquareFlogEvInfo;
                     CreateFlag(actor, flagData);
                     break;
                 }
-                case T71F2.FF540:
+                case ResourceCategory.FF540:
                 {
-                    T725B rangeData = actor.F306E as T725B;
+                    DrawAttackRange rangeData = actor.F306E as DrawAttackRange;
                     M5966B07(actor, rangeData);
                     break;
                 }
-                case T71F2.F69DB:
+                case ResourceCategory.F69DB:
                 {
-                    T72BA lineData = actor.F306E as T72BA;
+                    ObjLineEvInfo lineData = actor.F306E as ObjLineEvInfo;
                     CreateLine(actor, lineData);
                     break;
                 }
@@ -892,7 +892,7 @@ namespace MelneLor
         /// Returns null for unknown ids and also for disabled ones, because only activeActors is
         /// searched.
         /// </summary>
-        public T41E3 MDEF9(int actorId)
+        public IDisplayPart MDEF9(int actorId)
         {
             if (!activeActors.ContainsKey(actorId))
             {

@@ -6,7 +6,7 @@ namespace MelneLor
     /// A soldier's or hero's model as a drawn part: fades and brightens its renderers, and plays
     /// the acts its keys name on the model's renderers.
     /// </summary>
-    internal class TCD48 : T41E3
+    internal class TCD48 : IDisplayPart
     {
         GameObject m_Model;
         AvatarResources m_Resources;

@@ -88,7 +88,7 @@ namespace MelneLor {
 			ReduceTime(A_0);
 		}
 
-		public override void MountActor(float A_0,T7190 A_1){
+		public override void MountActor(float A_0,DrawActorBase A_1){
 			A_1.AddSetParent(A_0, F9F78.fxWorldActor.FC74C);
 		}
 

@@ -25,7 +25,7 @@ namespace MelneLor
         public float F30971A2;
         public float F7183;
 
-        public T7190 F3117183;
+        public DrawActorBase F3117183;
 
         /// <summary>
         /// Hero-mounted box: the target supplies the battlefield, so target must not be null. Grid
@@ -210,7 +210,7 @@ namespace MelneLor
             get { return F302719D.P107364A; }
         }
 
-        public override void MountActor(float delay, T7190 actor)
+        public override void MountActor(float delay, DrawActorBase actor)
         {
         }
 

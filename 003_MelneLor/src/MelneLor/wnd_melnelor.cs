@@ -1,5 +1,3 @@
-global using T19558AD = MelneLor.AnimAudioTrigger;
-global using T198CD48 = MelneLor.HeroPowerBar;
 using System;
 using DG.Tweening;
 
@@ -8,7 +6,7 @@ namespace MelneLor
 	/// <summary>
 	/// 动画关键帧触发的音效
 	/// </summary>
-	class AnimAudioTrigger : T41E3
+	class AnimAudioTrigger : IDisplayPart
 	{
 		YQ2LightAudio m_audio;
 		public AnimAudioTrigger(YQ2LightAudio au)
@@ -53,7 +51,7 @@ namespace MelneLor
 	/// <summary>
 	/// 自己的武将吟唱进度条
 	/// </summary>
-	class HeroPowerBar : T41E3
+	class HeroPowerBar : IDisplayPart
 	{
 		UnityEngine.GameObject m_box;
 		UIProgressBar m_powerBar;
