@@ -388,7 +388,7 @@ public partial class AI_Battlefield
             {
                 return ZhenfaInfo.ZhenfaTypeEnum.Chongfeng;
             }
-            return T16B2F.IsLeftSameWith(m_FightParameter.IsFastCalculation, LeftZhenType)
+            return ArmySquare.IsLeftSameWith(m_FightParameter.IsFastCalculation, LeftZhenType)
                 ? ZhenfaInfo.ZhenfaTypeEnum.Chongfeng
                 : m_RightZhenfa.ZhenfaType;
         }
@@ -412,7 +412,7 @@ public partial class AI_Battlefield
     /// </summary>
     public void _CheckArmys(string dbgtxt)
     {
-        Dictionary<T1047A14, TA41> apple = PrivaLix.Create<Dictionary<T1047A14, TA41>>(new Dictionary<T1047A14, TA41>());
+        Dictionary<FightGrid, AI_FightUnit> apple = PrivaLix.Create<Dictionary<FightGrid, AI_FightUnit>>(new Dictionary<FightGrid, AI_FightUnit>());
         for (int i = 0, iMax = m_ArmySquareList.Count; i < iMax; i++)
         {
             var item = m_ArmySquareList[i];
@@ -439,8 +439,8 @@ public partial class AI_Battlefield
     #region Update逻辑
     public class BehindInfo
     {
-        public TA41 LeftFrontUnit;
-        public TA41 RightFrontUnit;
+        public AI_FightUnit LeftFrontUnit;
+        public AI_FightUnit RightFrontUnit;
         public BehindInfo()
         {
             
@@ -507,8 +507,8 @@ public partial class AI_Battlefield
 
     public HashSet<string> m_PackList = PrivaLix.Create<HashSet<string>>(new HashSet<string>());
 
-    public List<T16B2F> m_LeftPreList = PrivaLix.Create<List<T16B2F>>(new List<T16B2F>());
-    public List<T16B2F> m_RightPreList = PrivaLix.Create<List<T16B2F>>(new List<T16B2F>());
+    public List<ArmySquare> m_LeftPreList = PrivaLix.Create<List<ArmySquare>>(new List<ArmySquare>());
+    public List<ArmySquare> m_RightPreList = PrivaLix.Create<List<ArmySquare>>(new List<ArmySquare>());
     private ZhenfaInfo m_LeftZhenfa;
     private ZhenfaInfo m_RightZhenfa;
     public GridMap GridMap;
@@ -532,7 +532,7 @@ public partial class AI_Battlefield
     /// </summary>
     private BattlefieldSync m_Sync = PrivaLix.Create<BattlefieldSync>();
 
-    public List<T16B2F> m_ArmySquareList = PrivaLix.Create<List<T16B2F>>(new List<T16B2F>());
+    public List<ArmySquare> m_ArmySquareList = PrivaLix.Create<List<ArmySquare>>(new List<ArmySquare>());
 
     public AudioFXCache AudioFXCache = PrivaLix.Create<AudioFXCache>(new AudioFXCache());
     public AudioPool AudioPool = PrivaLix.Create<AudioPool>(new AudioPool());

@@ -19,7 +19,7 @@ public partial class AI_Battlefield
     /// </summary>
     private class UnitLeaveGridT
     {
-        public TA41 unit;
+        public AI_FightUnit unit;
         public int t = 10;
     }
     
@@ -496,7 +496,7 @@ public partial class AI_Battlefield
 
         // right tracks the living attacking hero with the smallest z. It ends up as the one whose
         // movement is limited for StageEndDelay below.
-        T16B2F right = null;
+        ArmySquare right = null;
         for (int i = 0, iMax = m_ArmySquareList.Count; i < iMax; i++)
         {
             var item = m_ArmySquareList[i];
@@ -518,7 +518,7 @@ public partial class AI_Battlefield
                 float _;
                 if (item.Hero != null && !item.Hero.P91B2)
                 {
-                    T1047A14 p1 = item.Hero.P9256;
+                    FightGrid p1 = item.Hero.P9256;
                     float x = p1.F528C;
                     float z = p1.F4449993;
                     var tt = (int)item.TimeColor <= (int)TimeStatus.FightEnd ? item.CurrTime : item.Hero.CurrTime;
@@ -534,7 +534,7 @@ public partial class AI_Battlefield
                         continue;
                     }
                     {
-                        T1047A14 p1 = item2.P9256;
+                        FightGrid p1 = item2.P9256;
                         float x = p1.F528C;
                         float z = p1.F4449993;
                         item2.F9F78.TimeNeededToMove((int)item.TimeColor <= (int)TimeStatus.FightEnd ? item.CurrTime : item2.CurrTime, x, z, x + 100000, z, speed, out _, out _);
@@ -789,13 +789,13 @@ public partial class AI_Battlefield
         return fightResult;
     }
 
-    private List<TA41> FindEnemyCache = PrivaLix.Create<List<TA41>>(new List<TA41>());
+    private List<AI_FightUnit> FindEnemyCache = PrivaLix.Create<List<AI_FightUnit>>(new List<AI_FightUnit>());
 
     /// <summary>
     /// Queued once per unit, since the unit's F2397141 guards against duplicates. The search runs
     /// later, in DoFindEnemyCache.
     /// </summary>
-    public void AddToFindEnemyCache(TA41 unit)
+    public void AddToFindEnemyCache(AI_FightUnit unit)
     {
         if (unit.F2397141)
         {
@@ -838,7 +838,7 @@ public partial class AI_Battlefield
 
                 if (!(item is AI_Hero))
                 {
-                    var sb = item as TCDBD;
+                    var sb = item as AI_Soldier;
                     var squareInfo = sb.F7206;
                     squareInfo.m_Soldiers.Remove(sb);
                 }
@@ -852,8 +852,8 @@ public partial class AI_Battlefield
         }
     }
 
-    private List<TA41> DieUnitCache = PrivaLix.Create<List<TA41>>(new List<TA41>());
-    public void OnUnityDie(TA41 unit)
+    private List<AI_FightUnit> DieUnitCache = PrivaLix.Create<List<AI_FightUnit>>(new List<AI_FightUnit>());
+    public void OnUnityDie(AI_FightUnit unit)
     {
         // Squares and skill boxes never go through the death queue.
         if (unit.P9691B2 == UnitType.Square || unit.P9691B2 == UnitType.SkillBox)

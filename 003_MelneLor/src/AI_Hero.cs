@@ -4,11 +4,11 @@ using MelneLor;
 
 /// <summary>
 /// AI单位。
-/// 武将: the hero that leads an army square (T16B2F.F6CDD). It fights with its own skills and
+/// 武将: the hero that leads an army square (ArmySquare.F6CDD). It fights with its own skills and
 /// attributes, carries the manual skill (Shoudong) and its cooldown, the energy gauge, and the
 /// statistics that go into the fight result.
 /// </summary>
-public class AI_Hero : TA41
+public class AI_Hero : AI_FightUnit
 {
     public readonly int Fid;
     public readonly int staticID;
@@ -22,7 +22,7 @@ public class AI_Hero : TA41
     /// <summary>
     /// Actor that shows the hero; hit, move and die effects go through it.
     /// </summary>
-    public T92292 Shape;
+    public UnitShape Shape;
     public TC11A SpotlightShape;
 
     public HeroPowerAttr PowerAttr;
@@ -30,7 +30,7 @@ public class AI_Hero : TA41
     /// <summary>
     /// Skills that went off on falling below an HP rate; each goes off once.
     /// </summary>
-    public T107C11A triggerMinHP = PrivaLix.Create<T107C11A>(new T107C11A());
+    public SkillTriggerRecord triggerMinHP = PrivaLix.Create<SkillTriggerRecord>(new SkillTriggerRecord());
 
     public Skill ShoudongSkill;
     public Skill[] TexingSkill = new Skill[0];
@@ -51,30 +51,30 @@ public class AI_Hero : TA41
     public int YiChuNursed;
     public int KillSoldiersCount;
 
-    T25D8 m_Speed = PrivaLix.Create<T25D8>(new T25D8(Attr_Type.Speed));
-    T25D8 m_MaxHP = PrivaLix.Create<T25D8>(new T25D8(Attr_Type.MaxQiXue));
-    T25D8 m_Wugong = PrivaLix.Create<T25D8>(new T25D8(Attr_Type.WuGong));
-    T25D8 m_Nu = PrivaLix.Create<T25D8>(new T25D8(Attr_Type.NuQi));
-    T25D8 m_Wufang = PrivaLix.Create<T25D8>(new T25D8(Attr_Type.WuFang));
-    T25D8 m_Fagong = PrivaLix.Create<T25D8>(new T25D8(Attr_Type.FaFang));
-    T25D8 m_Fafang = PrivaLix.Create<T25D8>(new T25D8(Attr_Type.FaFang));
+    FightAttr m_Speed = PrivaLix.Create<FightAttr>(new FightAttr(Attr_Type.Speed));
+    FightAttr m_MaxHP = PrivaLix.Create<FightAttr>(new FightAttr(Attr_Type.MaxQiXue));
+    FightAttr m_Wugong = PrivaLix.Create<FightAttr>(new FightAttr(Attr_Type.WuGong));
+    FightAttr m_Nu = PrivaLix.Create<FightAttr>(new FightAttr(Attr_Type.NuQi));
+    FightAttr m_Wufang = PrivaLix.Create<FightAttr>(new FightAttr(Attr_Type.WuFang));
+    FightAttr m_Fagong = PrivaLix.Create<FightAttr>(new FightAttr(Attr_Type.FaFang));
+    FightAttr m_Fafang = PrivaLix.Create<FightAttr>(new FightAttr(Attr_Type.FaFang));
     /// <summary>
-    /// The hero's command (its table row): it raises its square's soldiers (T16B2F.MB523). Its body, force
+    /// The hero's command (its table row): it raises its square's soldiers (ArmySquare.MB523). Its body, force
     /// and intellect come from the row too.
     /// </summary>
-    TF0E m_Tongshuai = PrivaLix.Create<TF0E>(new TF0E());
-    TF0E m_Tipo = PrivaLix.Create<TF0E>(new TF0E());
-    TF0E m_Wuli = PrivaLix.Create<TF0E>(new TF0E());
-    TF0E m_Zhili = PrivaLix.Create<TF0E>(new TF0E());
-    TF0E m_HPHuifu = PrivaLix.Create<TF0E>(new TF0E());
-    TF0E m_PWHuifu = PrivaLix.Create<TF0E>(new TF0E());
+    RateAttr m_Tongshuai = PrivaLix.Create<RateAttr>(new RateAttr());
+    RateAttr m_Tipo = PrivaLix.Create<RateAttr>(new RateAttr());
+    RateAttr m_Wuli = PrivaLix.Create<RateAttr>(new RateAttr());
+    RateAttr m_Zhili = PrivaLix.Create<RateAttr>(new RateAttr());
+    RateAttr m_HPHuifu = PrivaLix.Create<RateAttr>(new RateAttr());
+    RateAttr m_PWHuifu = PrivaLix.Create<RateAttr>(new RateAttr());
 
     Skill[] m_NormalSkills = new Skill[0];
     Skill[] m_BishaSkills = new Skill[0];
     Skill m_JinshenSkill;
     string[] m_SkillAtks = new string[0];
-    TAC29 m_Buffs;
-    TA41 m_CachedEnemy;
+    EffectBuffManager m_Buffs;
+    AI_FightUnit m_CachedEnemy;
     Dictionary<int, int> m_LianzhanRelease = PrivaLix.Create<Dictionary<int, int>>(new Dictionary<int, int>());
     bool m_HitFirst;
     List<Equip> m_StageEquips = PrivaLix.Create<List<Equip>>(new List<Equip>());
@@ -82,7 +82,7 @@ public class AI_Hero : TA41
     /// <summary>
     /// Energy the hero takes off the other side (from equipment).
     /// </summary>
-    public TF0E _JianNengliang = PrivaLix.Create<TF0E>(new TF0E());
+    public RateAttr _JianNengliang = PrivaLix.Create<RateAttr>(new RateAttr());
     public bool IsAoeing;
     public Skill NextRoundForceMeleeSH;
 
@@ -191,9 +191,9 @@ public class AI_Hero : TA41
     /// The hero a unit acts for: the hero itself, or the hero that dropped a skill box (a box takes
     /// its attributes from the unit that dropped it, so its hits are that hero's).
     /// </summary>
-    public static AI_Hero As(TA41 unit)
+    public static AI_Hero As(AI_FightUnit unit)
     {
-        TFF55 box = unit as TFF55;
+        InspireBox box = unit as InspireBox;
         return (box != null ? box.F302719D : unit) as AI_Hero;
     }
 
@@ -203,7 +203,7 @@ public class AI_Hero : TA41
     /// square info's default (negative) takes the row's. The manual skill's cooldown is the one the
     /// square's info carries. Equipment and buffs raise the attributes through their merges.
     /// </summary>
-    public void InitAttrs(T16B2F square, float hp, float dirX, float dirZ)
+    public void InitAttrs(ArmySquare square, float hp, float dirX, float dirZ)
     {
         F7206 = square;
         ownerBattlefield = square.P9114;
@@ -218,7 +218,7 @@ public class AI_Hero : TA41
         m_Fagong.SetV(Data.CalculationFagong(level, xj));
         m_Fafang.SetV(Data.CalculationFafang(level, xj));
         m_Nu.SetV((int)Data.CalculationNu(level, xj));
-        m_Buffs = PrivaLix.Create<TAC29>(new TAC29(this));
+        m_Buffs = PrivaLix.Create<EffectBuffManager>(new EffectBuffManager(this));
         P128360E = P999256;
         PowerAttr = PrivaLix.Create<HeroPowerAttr>(new HeroPowerAttr(this, P119362A));
         ShoudongCDTime = square.F6CDC.cd;
@@ -248,27 +248,27 @@ public class AI_Hero : TA41
     public override short[] P107364A { get { return F7206.F6CDC.sklv; } }
     public override short P108364A { get { return 1; } }
     public override int P109364A { get { return F7206.F6CDC.heroLevel; } }
-    public override T25D8 P362B { get { return m_Speed; } }
-    public override T25D8 P111362B { get { return m_MaxHP; } }
-    public override T25D8 P112362B { get { return m_Wugong; } }
-    public override T25D8 P113362B { get { return m_Fagong; } }
-    public override T25D8 P114362B { get { return m_Fafang; } }
-    public override T25D8 P121360D { get { return m_Nu; } }
-    public override T25D8 P122360D { get { return m_Wufang; } }
+    public override FightAttr P362B { get { return m_Speed; } }
+    public override FightAttr P111362B { get { return m_MaxHP; } }
+    public override FightAttr P112362B { get { return m_Wugong; } }
+    public override FightAttr P113362B { get { return m_Fagong; } }
+    public override FightAttr P114362B { get { return m_Fafang; } }
+    public override FightAttr P121360D { get { return m_Nu; } }
+    public override FightAttr P122360D { get { return m_Wufang; } }
     public override I_AAttr P115362B { get { return m_Tipo; } }
     public override I_AAttr P118362A { get { return m_Tongshuai; } }
     public override I_AAttr P362A { get { return m_Wuli; } }
     public override I_AAttr P117362A { get { return m_Zhili; } }
     public override I_AAttr P119362A { get { return F7206.P119362A; } }
     public override I_AAttr P360D { get { return F7206.P360D; } }
-    public override TF0E P123360D { get { return m_HPHuifu; } }
-    public override TF0E P124360D { get { return m_PWHuifu; } }
+    public override RateAttr P123360D { get { return m_HPHuifu; } }
+    public override RateAttr P124360D { get { return m_PWHuifu; } }
     /// <summary>
     /// The id of the hero's drawn actor, as a soldier's is its own (effects are parented to it).
     /// </summary>
     public override int P125360D { get { return Shape.fxWorldActor.FC74C; } }
     public override int P360E { get { return m_JinshenSkill != null ? m_JinshenSkill.id : -1; } }
-    public override TAC29 P127360E { get { return m_Buffs; } }
+    public override EffectBuffManager P127360E { get { return m_Buffs; } }
 
     public override void Wait(float seconds)
     {
@@ -290,7 +290,7 @@ public class AI_Hero : TA41
         Shape.SetState(CurrTime, restore);
     }
 
-    public override void HitMe(TA41 attacker)
+    public override void HitMe(AI_FightUnit attacker)
     {
         // A hero answers the first attacker when it has no live target of its own.
         if (!P9192)
@@ -300,17 +300,17 @@ public class AI_Hero : TA41
         }
     }
 
-    protected override void PlayCommonDieEffect(TA41 killer)
+    protected override void PlayCommonDieEffect(AI_FightUnit killer)
     {
         Shape.KnockBack(killer, this, "die", Data.ZiyuanBaoming, Data.ZiyuanBaomingZuoqi);
     }
 
-    protected override void PlayFlyDieEffect(TA41 killer, byte flyPower)
+    protected override void PlayFlyDieEffect(AI_FightUnit killer, byte flyPower)
     {
         Shape.FlyAway(killer, this, flyPower, "die", Data.ZiyuanBaoming, Data.ZiyuanBaomingZuoqi);
     }
 
-    protected override void PlayExplodedDieEffect(TA41 killer)
+    protected override void PlayExplodedDieEffect(AI_FightUnit killer)
     {
         Shape.PlayFenshi(killer, this, "die");
     }
@@ -324,7 +324,7 @@ public class AI_Hero : TA41
     /// A dead hero ends its manual skill and lets the listeners know; a hero killed by another hero
     /// is also told as a hero kill.
     /// </summary>
-    protected override void OnDie(TA41 killer, float time)
+    protected override void OnDie(AI_FightUnit killer, float time)
     {
         if (Yinchanging)
             InterruptShoudong(time);
@@ -334,7 +334,7 @@ public class AI_Hero : TA41
         P9114.Event.HeroDie(this, killer);
     }
 
-    public override void Lost_HP(int damage, TA41 attacker, DieEffect dieEffect, bool option, PiaoXueType piaoXue, byte flyPower)
+    public override void Lost_HP(int damage, AI_FightUnit attacker, DieEffect dieEffect, bool option, PiaoXueType piaoXue, byte flyPower)
     {
         if (P91B2)
             return;
@@ -414,7 +414,7 @@ public class AI_Hero : TA41
     /// <summary>
     /// The grid a user-ranged manual skill aims at: the target's cell, or the hero's own.
     /// </summary>
-    public T1047A14 GetSDGrid()
+    public FightGrid GetSDGrid()
     {
         return P9192 ? P9174.P9256 : P9256;
     }
@@ -477,10 +477,10 @@ public class AI_Hero : TA41
     /// </summary>
     public void CreateDPActors(float time)
     {
-        Shape = PrivaLix.Create<T92292>(new T92292(P9114, time, Data.ZiyuanBaoming, Data.ZiyuanBaomingZuoqi, T7236.FF438, (byte)(P9591DC == ArmyFlag.Attacker ? 0 : 1), false, true, staticID));
+        Shape = PrivaLix.Create<UnitShape>(new UnitShape(P9114, time, Data.ZiyuanBaoming, Data.ZiyuanBaomingZuoqi, T7236.FF438, (byte)(P9591DC == ArmyFlag.Attacker ? 0 : 1), false, true, staticID));
         ArmySquareInfo info = F7206.F6CDC;
         // A hero not yet on the grid gets its panel at the origin; the panel follows its moves.
-        T1047A14 cell = P9256;
+        FightGrid cell = P9256;
         F7206.F6CDE = T22AC4B.M24B7(info.fid, P9114, time, cell != null ? cell.F528C : 0, cell != null ? cell.F4449993 : 0, Data.ID, info.hxj, info.hjj, info.heroLevel, F7206.F519616.ID, P125360D,
             P9591DC == ArmyFlag.Attacker, 0, ShoudongIsCD, ShoudongIsPower, false);
     }
@@ -562,20 +562,20 @@ public class AI_Hero : TA41
     /// <summary>
     /// Nearest live enemy, soldier or hero, on the other side.
     /// </summary>
-    public override TA41 FindEnemy(bool withSoldiers)
+    public override AI_FightUnit FindEnemy(bool withSoldiers)
     {
         float minLen = 10000000;
-        TA41 result = null;
-        T1047A14 cur = P9256;
-        List<T16B2F> ls = P9114.m_ArmySquareList;
+        AI_FightUnit result = null;
+        FightGrid cur = P9256;
+        List<ArmySquare> ls = P9114.m_ArmySquareList;
         for (int i = 0, n = ls.Count; i < n; i++)
         {
-            T16B2F nei = ls[i];
+            ArmySquare nei = ls[i];
             if (nei.F4495B4 == P9591DC)
                 continue;
             if (withSoldiers)
             {
-                foreach (TCDBD e in nei.F419616)
+                foreach (AI_Soldier e in nei.F419616)
                 {
                     if (e.P91B2)
                         continue;
@@ -589,7 +589,7 @@ public class AI_Hero : TA41
             }
             if (nei.F6CDD != null && !nei.F6CDD.P91B2)
             {
-                T1047A14 to = nei.F6CDD.P9256;
+                FightGrid to = nei.F6CDD.P9256;
                 float d = AIExtension.Distance(cur.F528C, cur.F4449993, to.F528C, to.F4449993);
                 if (d < minLen)
                 {
@@ -643,7 +643,7 @@ public class AI_Hero : TA41
 
     void SeekAndMove()
     {
-        TA41 target = P9174;
+        AI_FightUnit target = P9174;
         if (!ME515(Shape, null))
         {
             if (m_CachedEnemy == null || m_CachedEnemy.P91B2)
@@ -667,8 +667,8 @@ public class AI_Hero : TA41
             return;
         }
         bool needMoveNow;
-        TA41 enemy, ally;
-        T1047A14 next = P9114.GridMap.MC5(P105364D, EquipSkillHelper.GetDirectionGuideScheme(Data), P9256, F71FF, target.P9256, out needMoveNow, out enemy, out ally);
+        AI_FightUnit enemy, ally;
+        FightGrid next = P9114.GridMap.MC5(P105364D, EquipSkillHelper.GetDirectionGuideScheme(Data), P9256, F71FF, target.P9256, out needMoveNow, out enemy, out ally);
         if (next != null)
         {
             M125D874(next, Shape, F7206.F409636);

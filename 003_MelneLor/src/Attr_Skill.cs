@@ -15,9 +15,9 @@ public class Attr_Skill : I_AAttr
 
 
     private Attr_Type attr_type;
-    MelneLor.TA41.T8BD8 _v = new MelneLor.TA41.T8BD8(0);
-    MelneLor.TA41.T8BD8 _bfb = new MelneLor.TA41.T8BD8(0d);
-    MelneLor.TA41.T8BD8 _vv = new MelneLor.TA41.T8BD8(0d);
+    MelneLor.AI_FightUnit.ByteValue _v = new MelneLor.AI_FightUnit.ByteValue(0);
+    MelneLor.AI_FightUnit.ByteValue _bfb = new MelneLor.AI_FightUnit.ByteValue(0d);
+    MelneLor.AI_FightUnit.ByteValue _vv = new MelneLor.AI_FightUnit.ByteValue(0d);
     public Attr_Skill(Attr_Type t)
     {
         this.attr_type = t;

@@ -72,7 +72,7 @@ public class Battlefield {
 
 
     static public void DoNpcEvent(int eventID) {
-        T21ABB1 cmd = new T21ABB1();
+        NpcEventCommand cmd = new NpcEventCommand();
         cmd.F655C = eventID;
 
         MelneLor.DP_BattlefieldDraw.Single.PushAICmd(cmd,false);
@@ -337,7 +337,7 @@ public class Battlefield {
         // 启动战略移动计时器
         var _ArmySquareList = AI_Single.Battlefield.m_ArmySquareList;
         for (int i = 0, max = _ArmySquareList.Count; i < max; i++) {
-            T16B2F armySquare = _ArmySquareList[i];
+            ArmySquare armySquare = _ArmySquareList[i];
             // Only attacking squares start their strategic move timers, each offset by the
             // battlefield's time already elapsed.
             if (armySquare.Flag != ArmyFlag.Attacker) continue;
@@ -408,7 +408,7 @@ public class Battlefield {
             // 启动战略移动计时器
             var _ArmySquareList = AI_Single.Battlefield.m_ArmySquareList;
             for (int i = 0, max = _ArmySquareList.Count; i < max; i++) {
-                T16B2F armySquare = _ArmySquareList[i];
+                ArmySquare armySquare = _ArmySquareList[i];
                 if (armySquare.Flag != ArmyFlag.Attacker) continue;
                 armySquare.M4076(AI_Single.Battlefield.TotalLostTime);
             }
@@ -1010,14 +1010,14 @@ public class Battlefield {
         //开场鼓声(非必须)
         if (MonoEX.Singleton<SData_FightKeyValue>.Single.ZhanqianAllAudioFxObj != null) {
             var ArmySquareList = AI_Single.Battlefield.m_ArmySquareList;
-            T1047A14 heroSoundGrid = null;
+            FightGrid heroSoundGrid = null;
             int len2 = ArmySquareList.Count;
             for (int i = 0; i < len2; i++) {
-                T16B2F armysq = ArmySquareList[i];
+                ArmySquare armysq = ArmySquareList[i];
                 // The drum sound is placed at the attacking leader hero with the largest X
                 // position; squares without leader forces are skipped.
                 if (armysq.Flag != ArmyFlag.Attacker || armysq.F6CDD == null) { continue; }
-                T1047A14 tempArmy = armysq.F6CDD.MD858();
+                FightGrid tempArmy = armysq.F6CDD.MD858();
                 if (heroSoundGrid == null) {
                     heroSoundGrid = tempArmy;
                 } else if(tempArmy.F528C > heroSoundGrid.F528C) {

@@ -12,43 +12,43 @@ public class Equip
     /// Every stat holder is created per instance, so two Equip objects never share an attribute
     /// object through these initializers.
     /// </summary>
-    public I_AAttr HeroTipo = PrivaLix.Create<TF0E>(new TF0E());
+    public I_AAttr HeroTipo = PrivaLix.Create<RateAttr>(new RateAttr());
 
-    public I_AAttr HeroWuli = PrivaLix.Create<TF0E>(new TF0E());
+    public I_AAttr HeroWuli = PrivaLix.Create<RateAttr>(new RateAttr());
 
-    public I_AAttr HeroZhili = PrivaLix.Create<TF0E>(new TF0E());
+    public I_AAttr HeroZhili = PrivaLix.Create<RateAttr>(new RateAttr());
 
-    public I_AAttr HeroTongshuai = PrivaLix.Create<TF0E>(new TF0E());
+    public I_AAttr HeroTongshuai = PrivaLix.Create<RateAttr>(new RateAttr());
 
-    public I_AAttr HeroHP = PrivaLix.Create<TF0E>(new TF0E());
+    public I_AAttr HeroHP = PrivaLix.Create<RateAttr>(new RateAttr());
 
-    public I_AAttr HeroWugong = PrivaLix.Create<TF0E>(new TF0E());
+    public I_AAttr HeroWugong = PrivaLix.Create<RateAttr>(new RateAttr());
 
-    public I_AAttr HeroWufang = PrivaLix.Create<TF0E>(new TF0E());
+    public I_AAttr HeroWufang = PrivaLix.Create<RateAttr>(new RateAttr());
 
-    public I_AAttr HeroFagong = PrivaLix.Create<TF0E>(new TF0E());
+    public I_AAttr HeroFagong = PrivaLix.Create<RateAttr>(new RateAttr());
 
-    public I_AAttr HeroFafang = PrivaLix.Create<TF0E>(new TF0E());
+    public I_AAttr HeroFafang = PrivaLix.Create<RateAttr>(new RateAttr());
 
-    public I_AAttr HeroNu = PrivaLix.Create<TF0E>(new TF0E());
+    public I_AAttr HeroNu = PrivaLix.Create<RateAttr>(new RateAttr());
 
-    public I_AAttr HeroHPHuifu = PrivaLix.Create<TF0E>(new TF0E());
+    public I_AAttr HeroHPHuifu = PrivaLix.Create<RateAttr>(new RateAttr());
 
-    public I_AAttr HeroNenglianghuifu = PrivaLix.Create<TF0E>(new TF0E());
+    public I_AAttr HeroNenglianghuifu = PrivaLix.Create<RateAttr>(new RateAttr());
 
-    public I_AAttr HeroJianNengliang = PrivaLix.Create<TF0E>(new TF0E());
+    public I_AAttr HeroJianNengliang = PrivaLix.Create<RateAttr>(new RateAttr());
 
-    public I_AAttr HeroJiaNengliang = PrivaLix.Create<TF0E>(new TF0E());
+    public I_AAttr HeroJiaNengliang = PrivaLix.Create<RateAttr>(new RateAttr());
 
-    public I_AAttr ArmyHP = PrivaLix.Create<TF0E>(new TF0E());
+    public I_AAttr ArmyHP = PrivaLix.Create<RateAttr>(new RateAttr());
 
-    public I_AAttr ArmyWugong = PrivaLix.Create<TF0E>(new TF0E());
+    public I_AAttr ArmyWugong = PrivaLix.Create<RateAttr>(new RateAttr());
 
-    public I_AAttr ArmyWufang = PrivaLix.Create<TF0E>(new TF0E());
+    public I_AAttr ArmyWufang = PrivaLix.Create<RateAttr>(new RateAttr());
 
-    public I_AAttr ArmyFagong = PrivaLix.Create<TF0E>(new TF0E());
+    public I_AAttr ArmyFagong = PrivaLix.Create<RateAttr>(new RateAttr());
 
-    public I_AAttr ArmyFafang = PrivaLix.Create<TF0E>(new TF0E());
+    public I_AAttr ArmyFafang = PrivaLix.Create<RateAttr>(new RateAttr());
 
     /// <summary>
     /// Starts empty; as a set it keeps at most one copy of each extra skill id.

@@ -7,33 +7,33 @@ using MelneLor;
 /// </summary>
 public class FightEvent
 {
-    public event Action<AI_Hero, TA41> OnHeroDie;
-    public event Action<TCDBD, TA41> OnSoldiersDie;
+    public event Action<AI_Hero, AI_FightUnit> OnHeroDie;
+    public event Action<AI_Soldier, AI_FightUnit> OnSoldiersDie;
     public event Action<AI_Hero, Skill> OnSkillRelease;
     /// <summary>
     /// Unit, streak id, streak count; a count of -1 closes the streak.
     /// </summary>
-    public event Action<TA41, int, int> OnLianzhan;
+    public event Action<AI_FightUnit, int, int> OnLianzhan;
     /// <summary>
     /// Hero, HP lost, HP left.
     /// </summary>
     public event Action<AI_Hero, int, int> OnHeroLostHP;
-    public event Action<T16B2F> OnArmyZero;
+    public event Action<ArmySquare> OnArmyZero;
     public event Action<AI_Hero, AI_Hero> OnHeroKillHero;
-    public event Action<AI_Hero, TCDBD> OnHeroKillSoldiers;
-    public event Action<T16B2F, TA41> OnSquareKill;
+    public event Action<AI_Hero, AI_Soldier> OnHeroKillSoldiers;
+    public event Action<ArmySquare, AI_FightUnit> OnSquareKill;
     public event Action<AI_Hero> OnHPFirstLower;
     public event Action OnBattlefieldStart;
     public event Action<AI_Hero> OnHeroHitFirst;
-    public event Action<T16B2F> OnArmySoldiersFirstLower;
+    public event Action<ArmySquare> OnArmySoldiersFirstLower;
     public event Action<AI_Hero> OnYun;
     public event Action<AI_Hero> OnYinchangInterrupt;
     public event Action<AI_Hero> OnPowerFull;
     public event Action OnCharge;
 
-    public void SetLianZhan(TA41 unit, int id, int count) { if (OnLianzhan != null) OnLianzhan(unit, id, count); }
+    public void SetLianZhan(AI_FightUnit unit, int id, int count) { if (OnLianzhan != null) OnLianzhan(unit, id, count); }
 
-    public void HeroDie(AI_Hero hero, TA41 killer) { if (OnHeroDie != null) OnHeroDie(hero, killer); }
+    public void HeroDie(AI_Hero hero, AI_FightUnit killer) { if (OnHeroDie != null) OnHeroDie(hero, killer); }
 
     public void HeroLostHP(AI_Hero hero, int lost, int left) { if (OnHeroLostHP != null) OnHeroLostHP(hero, lost, left); }
 
@@ -47,19 +47,19 @@ public class FightEvent
 
     public void YinchangInterrupt(AI_Hero hero) { if (OnYinchangInterrupt != null) OnYinchangInterrupt(hero); }
 
-    public void M106D836(TCDBD soldier, TA41 killer) { if (OnSoldiersDie != null) OnSoldiersDie(soldier, killer); }
+    public void M106D836(AI_Soldier soldier, AI_FightUnit killer) { if (OnSoldiersDie != null) OnSoldiersDie(soldier, killer); }
 
     public void M107D836(AI_Hero hero) { if (OnPowerFull != null) OnPowerFull(hero); }
 
     public void M113D7D6(AI_Hero caster, Skill skill) { if (OnSkillRelease != null) OnSkillRelease(caster, skill); }
 
-    public void M114D7D6(T16B2F square) { if (OnArmyZero != null) OnArmyZero(square); }
+    public void M114D7D6(ArmySquare square) { if (OnArmyZero != null) OnArmyZero(square); }
 
-    public void M115D7D6(T16B2F square) { if (OnArmySoldiersFirstLower != null) OnArmySoldiersFirstLower(square); }
+    public void M115D7D6(ArmySquare square) { if (OnArmySoldiersFirstLower != null) OnArmySoldiersFirstLower(square); }
 
-    public void M118D7D6(AI_Hero killer, TCDBD victim) { if (OnHeroKillSoldiers != null) OnHeroKillSoldiers(killer, victim); }
+    public void M118D7D6(AI_Hero killer, AI_Soldier victim) { if (OnHeroKillSoldiers != null) OnHeroKillSoldiers(killer, victim); }
 
-    public void MD836(T16B2F killerSquare, TA41 victim) { if (OnSquareKill != null) OnSquareKill(killerSquare, victim); }
+    public void MD836(ArmySquare killerSquare, AI_FightUnit victim) { if (OnSquareKill != null) OnSquareKill(killerSquare, victim); }
 
     public void MD7D5(AI_Hero hero) { if (OnYun != null) OnYun(hero); }
 }

@@ -13,9 +13,9 @@ public class GridMap : TEEAF
     /// <summary>
     /// Null when the cell is off the map.
     /// </summary>
-    public T1047A14 Get(int column, int row) { return GetCell(column, row); }
+    public FightGrid Get(int column, int row) { return GetCell(column, row); }
 
-    public T1047A14 GetItemReal(int column, int row) { return GetCell(column, row); }
+    public FightGrid GetItemReal(int column, int row) { return GetCell(column, row); }
 
     /// <summary>
     /// Empties every cell for the next fight; the cells themselves are kept.

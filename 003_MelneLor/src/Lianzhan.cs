@@ -67,7 +67,7 @@ public class Lianzhan
 	/// <summary>
 	/// 添加连战的参数
 	/// </summary>
-	public void AddLianzhan(MelneLor.TA41 unit, float time, short num)
+	public void AddLianzhan(MelneLor.AI_FightUnit unit, float time, short num)
 	{
 		if (m_LianzhanID < 1)
 		{

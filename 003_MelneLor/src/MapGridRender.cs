@@ -29,7 +29,7 @@ internal class MapGridRender : MonoBehaviour
 			}
 			int columnCount = AI_Single.Battlefield.GridMap.FC6C5;
 			int rowCount = AI_Single.Battlefield.GridMap.F3B60;
-			T1047A14[,] cells = AI_Single.Battlefield.GridMap.F7FBE;
+			FightGrid[,] cells = AI_Single.Battlefield.GridMap.F7FBE;
 			float cellSize = MonoEX.Singleton<SData_MapConstantData>.Single.TerrainCellBianchang;
 			// 0.866 is about sqrt(3)/2, the half-width of a pointy-top hexagon with side cellSize.
 			// The 0.05 inset keeps neighbouring outlines from overlapping. With cellSize 1, the
@@ -63,7 +63,7 @@ internal class MapGridRender : MonoBehaviour
 			{
 				for (int j = 0; j < columnCount; j++)
 				{
-					T1047A14 cell = cells[i, j];
+					FightGrid cell = cells[i, j];
 					float cellX = cell.F528C;
 					float cellZ = cell.F4449993;
 					point1.x = offset1.x + cellX;

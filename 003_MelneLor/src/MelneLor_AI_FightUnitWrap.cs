@@ -21,7 +21,7 @@ public class MelneLor_AI_FightUnitWrap
 		// Naming AI_Object as the base lets scripts reach the inherited members through the same
 		// object. Everything registered up to EndClass is attached to this class, so BeginClass
 		// and EndClass must stay paired.
-		L.BeginClass(typeof(MelneLor.TA41), typeof(AI_Object), "AI_FightUnit");
+		L.BeginClass(typeof(MelneLor.AI_FightUnit), typeof(AI_Object), "AI_FightUnit");
 		// GeneratePiaoxueType and SkillID2Index are static on AI_FightUnit. They are registered
 		// next to the instance methods but take no receiver.
 		L.RegFunction("GeneratePiaoxueType", GeneratePiaoxueType);
@@ -136,7 +136,7 @@ public class MelneLor_AI_FightUnitWrap
 			ToLua.CheckArgsCount(L, 2);
 			Skill a1 = (Skill)ToLua.CheckObject<Skill>(L, 1);
 			SkillEffect a2 = (SkillEffect)ToLua.CheckObject<SkillEffect>(L, 2);
-			PiaoXueType o = TA41.MD874(a1, a2);
+			PiaoXueType o = AI_FightUnit.MD874(a1, a2);
 			ToLua.Push(L, o);
 			return 1;
 		}
@@ -155,11 +155,11 @@ public class MelneLor_AI_FightUnitWrap
 			// mayMiss, tipsType, hitrate) passes 7, and any other count is rejected before
 			// anything is read.
 			ToLua.CheckArgsCount(L, 7);
-			TA41 ai_FightUnit = (TA41)ToLua.CheckObject<TA41>(L, 1);
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 1);
 			// Lua numbers arrive as double, and the cast truncates toward zero. For example, 12.9
 			// becomes 12 and -3.7 becomes -3.
 			int hp = (int)LuaDLL.luaL_checknumber(L, 2);
-			TA41 src = (TA41)ToLua.CheckObject<TA41>(L, 3);
+			AI_FightUnit src = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 3);
 			DieEffect dieEffect = (DieEffect)ToLua.CheckObject(L, 4, typeof(DieEffect));
 			bool mayMiss = LuaDLL.luaL_checkboolean(L, 5);
 			PiaoXueType tipsType = (PiaoXueType)ToLua.CheckObject(L, 6, typeof(PiaoXueType));
@@ -198,8 +198,8 @@ public class MelneLor_AI_FightUnitWrap
 				}
 				else
 				{
-					TA41 ai_FightUnit = (TA41)ToLua.CheckObject<TA41>(L, 1);
-					TA41 addBuffUnit = (TA41)ToLua.CheckObject<TA41>(L, 2);
+					AI_FightUnit ai_FightUnit = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 1);
+					AI_FightUnit addBuffUnit = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 2);
 					// addHP is truncated toward zero like every number read as int here, so 7.9
 					// becomes 7.
 					int addHP = (int)LuaDLL.luaL_checknumber(L, 3);
@@ -211,8 +211,8 @@ public class MelneLor_AI_FightUnitWrap
 			}
 			else
 			{
-				TA41 ai_FightUnit2 = (TA41)ToLua.CheckObject<TA41>(L, 1);
-				TA41 addBuffUnit2 = (TA41)ToLua.CheckObject<TA41>(L, 2);
+				AI_FightUnit ai_FightUnit2 = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 1);
+				AI_FightUnit addBuffUnit2 = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 2);
 				int addHP = (int)LuaDLL.luaL_checknumber(L, 3);
 				bool changeCurrHP2 = LuaDLL.luaL_checkboolean(L, 4);
 				// The four-argument form always passes true for allowMaxHP. Omitting the fifth
@@ -236,8 +236,8 @@ public class MelneLor_AI_FightUnitWrap
 			// The count of five includes the unit the call is made on; src is a separate unit in
 			// argument 2.
 			ToLua.CheckArgsCount(L, 5);
-			TA41 target = (TA41)ToLua.CheckObject<TA41>(L, 1);
-			TA41 src = (TA41)ToLua.CheckObject<TA41>(L, 2);
+			AI_FightUnit target = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 1);
+			AI_FightUnit src = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 2);
 			// Numbers read as float are narrowed from double, so very large or very precise values
 			// lose digits. For example, 0.1 is stored as the nearest float. This applies to every
 			// float argument in this class.
@@ -259,8 +259,8 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
-			TA41 ai_FightUnit = (TA41)ToLua.CheckObject<TA41>(L, 1);
-			T92292 t = (T92292)ToLua.CheckObject<T92292>(L, 2);
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 1);
+			UnitShape t = (UnitShape)ToLua.CheckObject<UnitShape>(L, 2);
 			bool b = ai_FightUnit.M124D874(t);
 			LuaDLL.lua_pushboolean(L, b);
 			return 1;
@@ -279,8 +279,8 @@ public class MelneLor_AI_FightUnitWrap
 			// The count of four includes the unit. The second argument must be a FightGrid,
 			// followed by two numbers.
 			ToLua.CheckArgsCount(L, 4);
-			TA41 ai_FightUnit = (TA41)ToLua.CheckObject<TA41>(L, 1);
-			T1047A14 task = (T1047A14)ToLua.CheckObject<T1047A14>(L, 2);
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 1);
+			FightGrid task = (FightGrid)ToLua.CheckObject<FightGrid>(L, 2);
 			float worldX = (float)LuaDLL.luaL_checknumber(L, 3);
 			float centerOffset = (float)LuaDLL.luaL_checknumber(L, 4);
 			ai_FightUnit.M126D874(task, worldX, centerOffset);
@@ -301,7 +301,7 @@ public class MelneLor_AI_FightUnitWrap
 			// script must pass two further values that are ignored. The out coordinates come back
 			// as return values instead.
 			ToLua.CheckArgsCount(L, 4);
-			TA41 ai_FightUnit = (TA41)ToLua.CheckObject<TA41>(L, 1);
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 1);
 			float centerOffset = (float)LuaDLL.luaL_checknumber(L, 2);
 			float x;
 			float z;
@@ -326,8 +326,8 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
-			TA41 ai_FightUnit = (TA41)ToLua.CheckObject<TA41>(L, 1);
-			TA41 ai_FightUnit2 = (TA41)ToLua.CheckObject<TA41>(L, 2);
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 1);
+			AI_FightUnit ai_FightUnit2 = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 2);
 			ai_FightUnit.M128D874(ai_FightUnit2);
 			return 0;
 		}
@@ -343,10 +343,10 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			ToLua.CheckArgsCount(L, 3);
-			TA41 ai_FightUnit = (TA41)ToLua.CheckObject<TA41>(L, 1);
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 1);
 			// Despite the name, this argument must be an AI_FightUnit, and anything that is not
 			// one is rejected by the type check.
-			TA41 grid = (TA41)ToLua.CheckObject<TA41>(L, 2);
+			AI_FightUnit grid = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 2);
 			bool b = LuaDLL.luaL_checkboolean(L, 3);
 			bool b2 = ai_FightUnit.M129D874(grid, b);
 			LuaDLL.lua_pushboolean(L, b2);
@@ -365,7 +365,7 @@ public class MelneLor_AI_FightUnitWrap
 		{
 			// Only the unit is expected, so a call with any extra argument is rejected.
 			ToLua.CheckArgsCount(L, 1);
-			TA41 ai_FightUnit = (TA41)ToLua.CheckObject<TA41>(L, 1);
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 1);
 			ai_FightUnit.MD814();
 			return 0;
 		}
@@ -381,9 +381,9 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			ToLua.CheckArgsCount(L, 3);
-			TA41 ai_FightUnit = (TA41)ToLua.CheckObject<TA41>(L, 1);
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 1);
 			float delaySecs = (float)LuaDLL.luaL_checknumber(L, 2);
-			T92292 t = (T92292)ToLua.CheckObject<T92292>(L, 3);
+			UnitShape t = (UnitShape)ToLua.CheckObject<UnitShape>(L, 3);
 			ai_FightUnit.DoReadyEnter(delaySecs, t);
 			return 0;
 		}
@@ -400,7 +400,7 @@ public class MelneLor_AI_FightUnitWrap
 		{
 			// The count of four covers the unit, the skill and two booleans, in that order.
 			ToLua.CheckArgsCount(L, 4);
-			TA41 ai_FightUnit = (TA41)ToLua.CheckObject<TA41>(L, 1);
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 1);
 			Skill skill = (Skill)ToLua.CheckObject<Skill>(L, 2);
 			bool bishaSkill = LuaDLL.luaL_checkboolean(L, 3);
 			bool isbish = LuaDLL.luaL_checkboolean(L, 4);
@@ -421,10 +421,10 @@ public class MelneLor_AI_FightUnitWrap
 			// As with GetWorldPos, four arguments are demanded but only the unit is read. The
 			// three out grids become three return values in the order t, t2, t3.
 			ToLua.CheckArgsCount(L, 4);
-			TA41 ai_FightUnit = (TA41)ToLua.CheckObject<TA41>(L, 1);
-			T1047A14 t;
-			T1047A14 t2;
-			T1047A14 t3;
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 1);
+			FightGrid t;
+			FightGrid t2;
+			FightGrid t3;
 			ai_FightUnit.M137D814(out t, out t2, out t3);
 			ToLua.PushObject(L, t);
 			ToLua.PushObject(L, t2);
@@ -444,7 +444,7 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
-			TA41 ai_FightUnit = (TA41)ToLua.CheckObject<TA41>(L, 1);
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 1);
 			AudioFxInfo fx = (AudioFxInfo)ToLua.CheckObject<AudioFxInfo>(L, 2);
 			ai_FightUnit.M139D814(fx);
 			return 0;
@@ -461,8 +461,8 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			ToLua.CheckArgsCount(L, 3);
-			TA41 ai_FightUnit = (TA41)ToLua.CheckObject<TA41>(L, 1);
-			T20A4 info = (T20A4)ToLua.CheckObject<T20A4>(L, 2);
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 1);
+			TrackInfo info = (TrackInfo)ToLua.CheckObject<TrackInfo>(L, 2);
 			// The path argument is checked against List<ShapeTrackPath> itself, so the script has
 			// to hand over a list object of that element type.
 			List<SkillRangeArea> paths = (List<SkillRangeArea>)ToLua.CheckObject(L, 3, typeof(List<SkillRangeArea>));
@@ -481,8 +481,8 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			ToLua.CheckArgsCount(L, 3);
-			TA41 ai_FightUnit = (TA41)ToLua.CheckObject<TA41>(L, 1);
-			T20A4 info = (T20A4)ToLua.CheckObject<T20A4>(L, 2);
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 1);
+			TrackInfo info = (TrackInfo)ToLua.CheckObject<TrackInfo>(L, 2);
 			// The same rule applies here, with List<EffectTrackPath> as the required type.
 			List<EffectTarget> paths = (List<EffectTarget>)ToLua.CheckObject(L, 3, typeof(List<EffectTarget>));
 			ai_FightUnit.M146D8B8(info, paths);
@@ -500,9 +500,9 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			ToLua.CheckArgsCount(L, 4);
-			TA41 ai_FightUnit = (TA41)ToLua.CheckObject<TA41>(L, 1);
-			T1047A14 task = (T1047A14)ToLua.CheckObject<T1047A14>(L, 2);
-			T92292 end = (T92292)ToLua.CheckObject<T92292>(L, 3);
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 1);
+			FightGrid task = (FightGrid)ToLua.CheckObject<FightGrid>(L, 2);
+			UnitShape end = (UnitShape)ToLua.CheckObject<UnitShape>(L, 3);
 			// The velocity pieces must likewise be a List<VelocityPiece> object, checked by its
 			// exact type.
 			List<DrawActorBase> velocityPieces = (List<DrawActorBase>)ToLua.CheckObject(L, 4, typeof(List<DrawActorBase>));
@@ -524,8 +524,8 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			ToLua.CheckArgsCount(L, 1);
-			TA41 ai_FightUnit = (TA41)ToLua.CheckObject<TA41>(L, 1);
-			T1047A14 o = ai_FightUnit.MD858();
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 1);
+			FightGrid o = ai_FightUnit.MD858();
 			ToLua.PushObject(L, o);
 			return 1;
 		}
@@ -541,7 +541,7 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			ToLua.CheckArgsCount(L, 1);
-			TA41 ai_FightUnit = (TA41)ToLua.CheckObject<TA41>(L, 1);
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 1);
 			ai_FightUnit.OnAttrChanged();
 			return 0;
 		}
@@ -565,7 +565,7 @@ public class MelneLor_AI_FightUnitWrap
 			int id = (int)LuaDLL.luaL_checknumber(L, 3);
 			// The index is handed back unchanged. No shift between C# zero-based and Lua one-based
 			// indexing is made at this boundary.
-			int i = TA41.M151D858(skills, num, id);
+			int i = AI_FightUnit.M151D858(skills, num, id);
 			LuaDLL.lua_pushinteger(L, i);
 			return 1;
 		}
@@ -581,7 +581,7 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
-			TA41 ai_FightUnit = (TA41)ToLua.CheckObject<TA41>(L, 1);
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 1);
 			// level is truncated toward zero before the lookup, so 2.7 asks for level 2.
 			int level = (int)LuaDLL.luaL_checknumber(L, 2);
 			string skillAtk = ai_FightUnit.M152D858(level);
@@ -600,8 +600,8 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
-			TA41 ai_FightUnit = (TA41)ToLua.CheckObject<TA41>(L, 1);
-			TA41 enemy = (TA41)ToLua.CheckObject<TA41>(L, 2);
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 1);
+			AI_FightUnit enemy = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 2);
 			ai_FightUnit.M153D858(enemy);
 			return 0;
 		}
@@ -617,8 +617,8 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
-			TA41 ai_FightUnit = (TA41)ToLua.CheckObject<TA41>(L, 1);
-			TA41 input = (TA41)ToLua.CheckObject<TA41>(L, 2);
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 1);
+			AI_FightUnit input = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 2);
 			bool b = ai_FightUnit.M154D858(input);
 			LuaDLL.lua_pushboolean(L, b);
 			return 1;
@@ -636,9 +636,9 @@ public class MelneLor_AI_FightUnitWrap
 		{
 			// The count of two includes the unit, and the second argument is the mayByPass flag.
 			ToLua.CheckArgsCount(L, 2);
-			TA41 ai_FightUnit = (TA41)ToLua.CheckObject<TA41>(L, 1);
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 1);
 			bool mayByPass = LuaDLL.luaL_checkboolean(L, 2);
-			TA41 o = ai_FightUnit.FindEnemy(mayByPass);
+			AI_FightUnit o = ai_FightUnit.FindEnemy(mayByPass);
 			ToLua.PushObject(L, o);
 			return 1;
 		}
@@ -654,7 +654,7 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			ToLua.CheckArgsCount(L, 1);
-			TA41 ai_FightUnit = (TA41)ToLua.CheckObject<TA41>(L, 1);
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 1);
 			ai_FightUnit.DoAI();
 			return 0;
 		}
@@ -670,7 +670,7 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
-			TA41 ai_FightUnit = (TA41)ToLua.CheckObject<TA41>(L, 1);
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 1);
 			// time is narrowed to float like the other float arguments.
 			float time = (float)LuaDLL.luaL_checknumber(L, 2);
 			ai_FightUnit.Wait(time);
@@ -688,8 +688,8 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
-			TA41 ai_FightUnit = (TA41)ToLua.CheckObject<TA41>(L, 1);
-			TA41 input = (TA41)ToLua.CheckObject<TA41>(L, 2);
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 1);
+			AI_FightUnit input = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 2);
 			ai_FightUnit.HitMe(input);
 			return 0;
 		}
@@ -706,7 +706,7 @@ public class MelneLor_AI_FightUnitWrap
 		{
 			// The count of four covers the unit, an action string and two numbers.
 			ToLua.CheckArgsCount(L, 4);
-			TA41 ai_FightUnit = (TA41)ToLua.CheckObject<TA41>(L, 1);
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 1);
 			string input = ToLua.CheckString(L, 2);
 			float time = (float)LuaDLL.luaL_checknumber(L, 3);
 			float timeFreg = (float)LuaDLL.luaL_checknumber(L, 4);
@@ -725,7 +725,7 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
-			TA41 ai_FightUnit = (TA41)ToLua.CheckObject<TA41>(L, 1);
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 1);
 			bool input = LuaDLL.luaL_checkboolean(L, 2);
 			ai_FightUnit.SwapJinYuan(input);
 			return 0;
@@ -742,7 +742,7 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			ToLua.CheckArgsCount(L, 3);
-			TA41 ai_FightUnit = (TA41)ToLua.CheckObject<TA41>(L, 1);
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 1);
 			float delaySecs = (float)LuaDLL.luaL_checknumber(L, 2);
 			DrawActorBase t = (DrawActorBase)ToLua.CheckObject<DrawActorBase>(L, 3);
 			ai_FightUnit.MountActor(delaySecs, t);
@@ -768,7 +768,7 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			TA41 ai_FightUnit = (TA41)obj;
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
 			float xianzhiHpMaxBfb = ai_FightUnit.F7141;
 			LuaDLL.lua_pushnumber(L, (double)xianzhiHpMaxBfb);
 			result = 1;
@@ -790,7 +790,7 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			TA41 ai_FightUnit = (TA41)obj;
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
 			bool isInFindEnemyQueue = ai_FightUnit.F2397141;
 			LuaDLL.lua_pushboolean(L, isInFindEnemyQueue);
 			result = 1;
@@ -810,7 +810,7 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			TA41 ai_FightUnit = (TA41)obj;
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
 			HeroST o = ai_FightUnit.F2437226;
 			// HeroST goes out through ToLua.Push rather than PushObject, and the same holds for st
 			// below.
@@ -832,7 +832,7 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			TA41 ai_FightUnit = (TA41)obj;
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
 			float dirx = ai_FightUnit.F2447226;
 			LuaDLL.lua_pushnumber(L, (double)dirx);
 			result = 1;
@@ -852,7 +852,7 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			TA41 ai_FightUnit = (TA41)obj;
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
 			float dirz = ai_FightUnit.F7227;
 			LuaDLL.lua_pushnumber(L, (double)dirz);
 			result = 1;
@@ -872,8 +872,8 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			TA41 ai_FightUnit = (TA41)obj;
-			T16B2F ownerArmySquare = ai_FightUnit.F7206;
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
+			ArmySquare ownerArmySquare = ai_FightUnit.F7206;
 			ToLua.PushObject(L, ownerArmySquare);
 			result = 1;
 		}
@@ -892,7 +892,7 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			TA41 ai_FightUnit = (TA41)obj;
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
 			bool isJinshenModel = ai_FightUnit.F2547206;
 			LuaDLL.lua_pushboolean(L, isJinshenModel);
 			result = 1;
@@ -912,7 +912,7 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			TA41 ai_FightUnit = (TA41)obj;
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
 			bool indentPos = ai_FightUnit.F25671FF;
 			LuaDLL.lua_pushboolean(L, indentPos);
 			result = 1;
@@ -932,7 +932,7 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			TA41 ai_FightUnit = (TA41)obj;
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
 			bool isFirstMove = ai_FightUnit.F25771FF;
 			LuaDLL.lua_pushboolean(L, isFirstMove);
 			result = 1;
@@ -952,7 +952,7 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			TA41 ai_FightUnit = (TA41)obj;
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
 			bool exsitCacheSkill = ai_FightUnit.P91FC;
 			LuaDLL.lua_pushboolean(L, exsitCacheSkill);
 			result = 1;
@@ -972,7 +972,7 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			TA41 ai_FightUnit = (TA41)obj;
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
 			bool isMelee = ai_FightUnit.P91DC;
 			LuaDLL.lua_pushboolean(L, isMelee);
 			result = 1;
@@ -992,7 +992,7 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			TA41 ai_FightUnit = (TA41)obj;
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
 			bool isDie = ai_FightUnit.P91B2;
 			LuaDLL.lua_pushboolean(L, isDie);
 			result = 1;
@@ -1012,7 +1012,7 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			TA41 ai_FightUnit = (TA41)obj;
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
 			bool isEnemyValid = ai_FightUnit.P9192;
 			LuaDLL.lua_pushboolean(L, isEnemyValid);
 			result = 1;
@@ -1032,7 +1032,7 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			TA41 ai_FightUnit = (TA41)obj;
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
 			HeroST o = ai_FightUnit.P9276;
 			ToLua.Push(L, o);
 			result = 1;
@@ -1052,8 +1052,8 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			TA41 ai_FightUnit = (TA41)obj;
-			T1047A14 ownerGrid = ai_FightUnit.P9256;
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
+			FightGrid ownerGrid = ai_FightUnit.P9256;
 			ToLua.PushObject(L, ownerGrid);
 			result = 1;
 		}
@@ -1072,8 +1072,8 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			TA41 ai_FightUnit = (TA41)obj;
-			TA41 enemy = ai_FightUnit.P9174;
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
+			AI_FightUnit enemy = ai_FightUnit.P9174;
 			ToLua.PushObject(L, enemy);
 			result = 1;
 		}
@@ -1092,7 +1092,7 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			TA41 ai_FightUnit = (TA41)obj;
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
 			float waitTime = ai_FightUnit.P9154;
 			LuaDLL.lua_pushnumber(L, (double)waitTime);
 			result = 1;
@@ -1112,7 +1112,7 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			TA41 ai_FightUnit = (TA41)obj;
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
 			ActionRestriction actionsLimit = ai_FightUnit.P9134;
 			ToLua.PushObject(L, actionsLimit);
 			result = 1;
@@ -1132,7 +1132,7 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			TA41 ai_FightUnit = (TA41)obj;
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
 			AI_Battlefield ownerBattlefield = ai_FightUnit.P9114;
 			ToLua.PushObject(L, ownerBattlefield);
 			result = 1;
@@ -1152,7 +1152,7 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			TA41 ai_FightUnit = (TA41)obj;
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
 			int dataID = ai_FightUnit.P9491FC;
 			LuaDLL.lua_pushinteger(L, dataID);
 			result = 1;
@@ -1172,7 +1172,7 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			TA41 ai_FightUnit = (TA41)obj;
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
 			ArmyFlag flag = ai_FightUnit.P9591DC;
 			// Flag and UnitType also use ToLua.Push rather than PushObject.
 			ToLua.Push(L, flag);
@@ -1193,7 +1193,7 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			TA41 ai_FightUnit = (TA41)obj;
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
 			UnitType unitType = ai_FightUnit.P9691B2;
 			ToLua.Push(L, unitType);
 			result = 1;
@@ -1213,7 +1213,7 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			TA41 ai_FightUnit = (TA41)obj;
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
 			int atkRange = ai_FightUnit.P979192;
 			LuaDLL.lua_pushinteger(L, atkRange);
 			result = 1;
@@ -1233,7 +1233,7 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			TA41 ai_FightUnit = (TA41)obj;
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
 			float finalSpeed = ai_FightUnit.P989276;
 			LuaDLL.lua_pushnumber(L, (double)finalSpeed);
 			result = 1;
@@ -1253,7 +1253,7 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			TA41 ai_FightUnit = (TA41)obj;
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
 			int finalMaxHP = ai_FightUnit.P999256;
 			LuaDLL.lua_pushinteger(L, finalMaxHP);
 			result = 1;
@@ -1273,7 +1273,7 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			TA41 ai_FightUnit = (TA41)obj;
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
 			int finalBishaGL = ai_FightUnit.P364D;
 			LuaDLL.lua_pushinteger(L, finalBishaGL);
 			result = 1;
@@ -1293,7 +1293,7 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			TA41 ai_FightUnit = (TA41)obj;
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
 			float finalNu = ai_FightUnit.P101364D;
 			LuaDLL.lua_pushnumber(L, (double)finalNu);
 			result = 1;
@@ -1313,7 +1313,7 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			TA41 ai_FightUnit = (TA41)obj;
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
 			Skill[] bishaSkills = ai_FightUnit.P102364D;
 			ToLua.Push(L, bishaSkills);
 			result = 1;
@@ -1333,7 +1333,7 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			TA41 ai_FightUnit = (TA41)obj;
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
 			Skill[] skillObjs = ai_FightUnit.P103364D;
 			ToLua.Push(L, skillObjs);
 			result = 1;
@@ -1353,7 +1353,7 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			TA41 ai_FightUnit = (TA41)obj;
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
 			Skill jinshenSkill = ai_FightUnit.P104364D;
 			ToLua.PushObject(L, jinshenSkill);
 			result = 1;
@@ -1373,7 +1373,7 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			TA41 ai_FightUnit = (TA41)obj;
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
 			short modelRange = ai_FightUnit.P105364D;
 			// This value is pushed with lua_pushnumber rather than lua_pushinteger. Every short
 			// fits a double exactly, so the value reaches Lua unchanged. SuperSkillCountWeight is
@@ -1396,7 +1396,7 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			TA41 ai_FightUnit = (TA41)obj;
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
 			string[] skillAtks = ai_FightUnit.P364A;
 			ToLua.Push(L, skillAtks);
 			result = 1;
@@ -1416,7 +1416,7 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			TA41 ai_FightUnit = (TA41)obj;
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
 			short[] skillLevels = ai_FightUnit.P107364A;
 			ToLua.Push(L, skillLevels);
 			result = 1;
@@ -1436,7 +1436,7 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			TA41 ai_FightUnit = (TA41)obj;
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
 			short superSkillCountWeight = ai_FightUnit.P108364A;
 			LuaDLL.lua_pushnumber(L, (double)superSkillCountWeight);
 			result = 1;
@@ -1456,7 +1456,7 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			TA41 ai_FightUnit = (TA41)obj;
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
 			int level = ai_FightUnit.P109364A;
 			LuaDLL.lua_pushinteger(L, level);
 			result = 1;
@@ -1476,8 +1476,8 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			TA41 ai_FightUnit = (TA41)obj;
-			T25D8 speed = ai_FightUnit.P362B;
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
+			FightAttr speed = ai_FightUnit.P362B;
 			// Speed, MaxHP and the other attribute properties are pushed as FightAttr, I_AAttr or
 			// RateAttr objects, not as numbers. Scripts must go through those types' own bindings
 			// to read a value.
@@ -1499,8 +1499,8 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			TA41 ai_FightUnit = (TA41)obj;
-			T25D8 maxHP = ai_FightUnit.P111362B;
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
+			FightAttr maxHP = ai_FightUnit.P111362B;
 			ToLua.PushObject(L, maxHP);
 			result = 1;
 		}
@@ -1519,8 +1519,8 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			TA41 ai_FightUnit = (TA41)obj;
-			T25D8 wugong = ai_FightUnit.P112362B;
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
+			FightAttr wugong = ai_FightUnit.P112362B;
 			ToLua.PushObject(L, wugong);
 			result = 1;
 		}
@@ -1539,8 +1539,8 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			TA41 ai_FightUnit = (TA41)obj;
-			T25D8 fagong = ai_FightUnit.P113362B;
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
+			FightAttr fagong = ai_FightUnit.P113362B;
 			ToLua.PushObject(L, fagong);
 			result = 1;
 		}
@@ -1559,8 +1559,8 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			TA41 ai_FightUnit = (TA41)obj;
-			T25D8 fafang = ai_FightUnit.P114362B;
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
+			FightAttr fafang = ai_FightUnit.P114362B;
 			ToLua.PushObject(L, fafang);
 			result = 1;
 		}
@@ -1579,7 +1579,7 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			TA41 ai_FightUnit = (TA41)obj;
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
 			I_AAttr tipo = ai_FightUnit.P115362B;
 			ToLua.PushObject(L, tipo);
 			result = 1;
@@ -1599,7 +1599,7 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			TA41 ai_FightUnit = (TA41)obj;
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
 			I_AAttr wuli = ai_FightUnit.P362A;
 			ToLua.PushObject(L, wuli);
 			result = 1;
@@ -1619,7 +1619,7 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			TA41 ai_FightUnit = (TA41)obj;
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
 			I_AAttr zhili = ai_FightUnit.P117362A;
 			ToLua.PushObject(L, zhili);
 			result = 1;
@@ -1639,7 +1639,7 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			TA41 ai_FightUnit = (TA41)obj;
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
 			I_AAttr tongshuai = ai_FightUnit.P118362A;
 			ToLua.PushObject(L, tongshuai);
 			result = 1;
@@ -1659,7 +1659,7 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			TA41 ai_FightUnit = (TA41)obj;
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
 			I_AAttr nengliangHuifu = ai_FightUnit.P119362A;
 			ToLua.PushObject(L, nengliangHuifu);
 			result = 1;
@@ -1679,7 +1679,7 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			TA41 ai_FightUnit = (TA41)obj;
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
 			I_AAttr hPHuifu = ai_FightUnit.P360D;
 			ToLua.PushObject(L, hPHuifu);
 			result = 1;
@@ -1699,8 +1699,8 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			TA41 ai_FightUnit = (TA41)obj;
-			T25D8 nu = ai_FightUnit.P121360D;
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
+			FightAttr nu = ai_FightUnit.P121360D;
 			ToLua.PushObject(L, nu);
 			result = 1;
 		}
@@ -1719,8 +1719,8 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			TA41 ai_FightUnit = (TA41)obj;
-			T25D8 wufang = ai_FightUnit.P122360D;
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
+			FightAttr wufang = ai_FightUnit.P122360D;
 			ToLua.PushObject(L, wufang);
 			result = 1;
 		}
@@ -1739,8 +1739,8 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			TA41 ai_FightUnit = (TA41)obj;
-			TF0E addFYL = ai_FightUnit.P123360D;
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
+			RateAttr addFYL = ai_FightUnit.P123360D;
 			ToLua.PushObject(L, addFYL);
 			result = 1;
 		}
@@ -1759,8 +1759,8 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			TA41 ai_FightUnit = (TA41)obj;
-			TF0E addBSGL = ai_FightUnit.P124360D;
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
+			RateAttr addBSGL = ai_FightUnit.P124360D;
 			ToLua.PushObject(L, addBSGL);
 			result = 1;
 		}
@@ -1779,7 +1779,7 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			TA41 ai_FightUnit = (TA41)obj;
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
 			int id = ai_FightUnit.P125360D;
 			LuaDLL.lua_pushinteger(L, id);
 			result = 1;
@@ -1799,7 +1799,7 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			TA41 ai_FightUnit = (TA41)obj;
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
 			int jinshenSkillID = ai_FightUnit.P360E;
 			LuaDLL.lua_pushinteger(L, jinshenSkillID);
 			result = 1;
@@ -1819,8 +1819,8 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			TA41 ai_FightUnit = (TA41)obj;
-			TAC29 effectBuffManage = ai_FightUnit.P127360E;
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
+			EffectBuffManager effectBuffManage = ai_FightUnit.P127360E;
 			ToLua.PushObject(L, effectBuffManage);
 			result = 1;
 		}
@@ -1839,7 +1839,7 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			TA41 ai_FightUnit = (TA41)obj;
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
 			int currHP = ai_FightUnit.P128360E;
 			// CurrHP goes out as a Lua integer, while set_CurrHP reads it back as a number and
 			// truncates it.
@@ -1865,7 +1865,7 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			TA41 ai_FightUnit = (TA41)obj;
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
 			// No range is enforced at this boundary; any number a script supplies is narrowed to
 			// float and stored.
 			float xianzhiHpMaxBfb = (float)LuaDLL.luaL_checknumber(L, 2);
@@ -1887,7 +1887,7 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			TA41 ai_FightUnit = (TA41)obj;
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
 			bool isInFindEnemyQueue = LuaDLL.luaL_checkboolean(L, 2);
 			ai_FightUnit.F2397141 = isInFindEnemyQueue;
 			result = 0;
@@ -1907,7 +1907,7 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			TA41 ai_FightUnit = (TA41)obj;
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
 			// Both _st and st take a HeroST checked against that runtime type, and any other value
 			// raises a Lua error.
 			HeroST _st = (HeroST)ToLua.CheckObject(L, 2, typeof(HeroST));
@@ -1929,7 +1929,7 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			TA41 ai_FightUnit = (TA41)obj;
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
 			float dirx = (float)LuaDLL.luaL_checknumber(L, 2);
 			ai_FightUnit.F2447226 = dirx;
 			result = 0;
@@ -1949,7 +1949,7 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			TA41 ai_FightUnit = (TA41)obj;
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
 			float dirz = (float)LuaDLL.luaL_checknumber(L, 2);
 			ai_FightUnit.F7227 = dirz;
 			result = 0;
@@ -1969,9 +1969,9 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			TA41 ai_FightUnit = (TA41)obj;
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
 			// The new value must be an ArmySquare, checked by type.
-			T16B2F ownerArmySquare = (T16B2F)ToLua.CheckObject<T16B2F>(L, 2);
+			ArmySquare ownerArmySquare = (ArmySquare)ToLua.CheckObject<ArmySquare>(L, 2);
 			ai_FightUnit.F7206 = ownerArmySquare;
 			result = 0;
 		}
@@ -1990,7 +1990,7 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			TA41 ai_FightUnit = (TA41)obj;
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
 			bool isJinshenModel = LuaDLL.luaL_checkboolean(L, 2);
 			ai_FightUnit.F2547206 = isJinshenModel;
 			result = 0;
@@ -2010,7 +2010,7 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			TA41 ai_FightUnit = (TA41)obj;
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
 			bool indentPos = LuaDLL.luaL_checkboolean(L, 2);
 			ai_FightUnit.F25671FF = indentPos;
 			result = 0;
@@ -2030,7 +2030,7 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			TA41 ai_FightUnit = (TA41)obj;
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
 			bool isFirstMove = LuaDLL.luaL_checkboolean(L, 2);
 			ai_FightUnit.F25771FF = isFirstMove;
 			result = 0;
@@ -2050,7 +2050,7 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			TA41 ai_FightUnit = (TA41)obj;
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
 			HeroST st = (HeroST)ToLua.CheckObject(L, 2, typeof(HeroST));
 			ai_FightUnit.P9276 = st;
 			result = 0;
@@ -2070,10 +2070,10 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			TA41 ai_FightUnit = (TA41)obj;
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
 			// Enemy accepts only an AI_FightUnit, checked the same way as the unit arguments of
 			// the methods above.
-			TA41 enemy = (TA41)ToLua.CheckObject<TA41>(L, 2);
+			AI_FightUnit enemy = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 2);
 			ai_FightUnit.P9174 = enemy;
 			result = 0;
 		}
@@ -2092,7 +2092,7 @@ public class MelneLor_AI_FightUnitWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			TA41 ai_FightUnit = (TA41)obj;
+			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
 			// Writing CurrHP sets the property directly rather than going through Lost_HP or
 			// Add_HP. None of their inputs, such as the source unit, miss chance or allowMaxHP,
 			// take part. The value is truncated toward zero, so 150.8 is stored as 150.

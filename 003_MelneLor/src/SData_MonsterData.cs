@@ -26,7 +26,7 @@ public partial class SData_MonsterData : MonoEX.Singleton<SData_MonsterData>
                     // For a duplicate ID the first row is kept and the later one is only logged.
                     if (Data.ContainsKey(eb.Monsterid))
                     {
-                        CLog.LogError(MelneLor.T8A9E.M4C61F2 + eb.Monsterid);
+                        CLog.LogError(MelneLor.HiddenTexts.M4C61F2 + eb.Monsterid);
                     }
                     else
                         Data.Add(eb.Monsterid, eb);
@@ -35,7 +35,7 @@ public partial class SData_MonsterData : MonoEX.Singleton<SData_MonsterData>
         }
         catch (Exception ero)
         {
-            CLog.LogError(MelneLor.T8A9E.Md163D2);
+            CLog.LogError(MelneLor.HiddenTexts.Md163D2);
         }
     }
 

@@ -28,13 +28,13 @@ public class SkillBoxManage : InspireBoxManager
     /// </summary>
     public void Reset(float time) { EndAll(time); }
 
-    public void M229E47A(float time, TFF55 box) { AddBox(time, box); }
+    public void M229E47A(float time, InspireBox box) { AddBox(time, box); }
 
-    public void ME459(float time, TFF55 box) { TriggerBox(time, box); }
+    public void ME459(float time, InspireBox box) { TriggerBox(time, box); }
 
     public void M234E459(float time) { RemovePending(time); }
 
-    public void M235E459(Action<TFF55> action) { ForEachNonCdBox(action); }
+    public void M235E459(Action<InspireBox> action) { ForEachNonCdBox(action); }
 
-    public void M236E459(TFF55 box) { RemoveBox(box); }
+    public void M236E459(InspireBox box) { RemoveBox(box); }
 }

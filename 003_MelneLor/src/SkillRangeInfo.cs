@@ -142,7 +142,7 @@ public class SkillRangeInfo
     /// <summary>
     /// Any HeroOrArmy value other than Hero or Soldiers accepts every unit.
     /// </summary>
-    public bool CheckHeroOrArmy(MelneLor.TA41 unit)
+    public bool CheckHeroOrArmy(MelneLor.AI_FightUnit unit)
     {
         if (HeroOrArmy == HeroOrArmyEnum.HeroAndSoldiers)
             return true;
@@ -187,9 +187,9 @@ public class SkillRangeInfo
     /// on the last cell it reached, so a distance of 3 with two cells left moves 2. A zero or
     /// negative distance, or Nowhere, returns the input cell.
     /// </summary>
-    public MelneLor.T1047A14 OffsetYuandian(MelneLor.BaseMap map, MelneLor.T1047A14 yuandian, AIDirection roleDir)
+    public MelneLor.FightGrid OffsetYuandian(MelneLor.BaseMap map, MelneLor.FightGrid yuandian, AIDirection roleDir)
     {
-        MelneLor.T1047A14 final = yuandian;
+        MelneLor.FightGrid final = yuandian;
         if (YuandianDis > 0
             && YuandianDirection != SkillRangeDirection.None)
         {

@@ -15,10 +15,10 @@ public class BattleMapTests
         BaseMap.MapInfo = MonoEX.Singleton<SData_MapData>.Single.Get(1);
         GridMap map = new GridMap();
         map.Init(20, 12);
-        T1047A14 from = map.Get(5, 6);
+        FightGrid from = map.Get(5, 6);
 
         // Straight right: the adjacent cell (direction 5).
-        T1047A14 next = map.FindNextCell(0, DirectionGuideSchemeType.MengJiang, from, null, map.Get(10, 6), out bool behind, out TA41 enemy, out TA41 ally);
+        FightGrid next = map.FindNextCell(0, DirectionGuideSchemeType.MengJiang, from, null, map.Get(10, 6), out bool behind, out AI_FightUnit enemy, out AI_FightUnit ally);
         Assert.Same(map.Get(6, 6), next);
         Assert.False(behind);
 

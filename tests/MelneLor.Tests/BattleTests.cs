@@ -3,7 +3,7 @@ using LuaInterface;
 using Xunit;
 
 /// <summary>
-/// The battle's attribute values (AAttrLight, which the equipment makes as TF0E) as scripts and the
+/// The battle's attribute values (AAttrLight, which the equipment makes as RateAttr) as scripts and the
 /// game use them.
 /// </summary>
 [Collection("Engine")]
@@ -17,7 +17,7 @@ public class BattleTests
     [Fact]
     public void ScriptSeesAnAttributeWithAnEquipmentBonusMergedInAndOut()
     {
-        TF0E equip = new TF0E();
+        RateAttr equip = new RateAttr();
         equip.SetAddV(20);
         equip.SetAddBFB(0.5f);
         Lua.DoString(@"function attr(equip, apply)

@@ -201,19 +201,19 @@ namespace MelneLor
 			return (int)System.Math.Round(cells, MidpointRounding.AwayFromZero);
 		}
 
-		public static int GetCellDistance(TA41 from, TA41 to)
+		public static int GetCellDistance(AI_FightUnit from, AI_FightUnit to)
 		{
-			T1047A14 position = from.P9256;
-			T1047A14 targetPosition = to.P9256;
+			FightGrid position = from.P9256;
+			FightGrid targetPosition = to.P9256;
 			float distance = Distance(position.F528C, position.F4449993, targetPosition.F528C, targetPosition.F4449993);
 
 			return DistanceToCellCount(distance);
 		}
 
-		public static bool IsWithinCellRange(TA41 from, TA41 to, int range)
+		public static bool IsWithinCellRange(AI_FightUnit from, AI_FightUnit to, int range)
 		{
-			T1047A14 position = from.P9256;
-			T1047A14 targetPosition = to.P9256;
+			FightGrid position = from.P9256;
+			FightGrid targetPosition = to.P9256;
 			float distance = Distance(position.F528C, position.F4449993, targetPosition.F528C, targetPosition.F4449993);
 			float cells = distance / MonoEX.Singleton<SData_MapConstantData>.Single.TerrainCellBianchang / 1.732F;
 
@@ -563,10 +563,10 @@ namespace MelneLor
 
 	public class ActionRestriction : System.Object
 	{
-		TA41 m_Owner;
-		List<T24AC8C> m_Effects = PrivaLix.Create(new List<T24AC8C>());
+		AI_FightUnit m_Owner;
+		List<BuffEntry> m_Effects = PrivaLix.Create(new List<BuffEntry>());
 
-		public ActionRestriction(TA41 owner)
+		public ActionRestriction(AI_FightUnit owner)
 		{
 			m_Owner = owner;
 		}
@@ -590,7 +590,7 @@ namespace MelneLor
 		}
 
 
-		public bool CanTarget(TA41 target)
+		public bool CanTarget(AI_FightUnit target)
 		{
 			// A P9691B2 value of 0 selects the hero targeting limit, and any other value selects
 			// the army one.
@@ -603,12 +603,12 @@ namespace MelneLor
 			{
 				return true;
 			}
-			foreach (T24AC8C effect in m_Effects)
+			foreach (BuffEntry effect in m_Effects)
 			{
 				RangeTriggerEnum trigger = (RangeTriggerEnum)effect.F6562._2ndZhuangtai;
 				// The target is refused as soon as any limiting effect's trigger matches it. With
 				// no such effects, every target is allowed.
-				if (TCD84.M3181358(m_Owner, target, false, trigger, false, null, 0F, HeroOrArmyEnum.HeroAndSoldiers, true))
+				if (RangeTriggerMatch.M3181358(m_Owner, target, false, trigger, false, null, 0F, HeroOrArmyEnum.HeroAndSoldiers, true))
 				{
 					return false;
 				}
@@ -789,14 +789,14 @@ namespace MelneLor
 			battlefield.Event.OnHeroLostHP += OnHeroLostHP;
 		}
 
-		void OnHeroDie(AI_Hero hero, TA41 killer)
+		void OnHeroDie(AI_Hero hero, AI_FightUnit killer)
 		{
 			// A killer carrying the P91B2 flag, or a null killer, gets nothing. An army's kill
 			// credits its leading hero, and otherwise a hero killer is credited directly.
 			if (killer == null || killer.P91B2) {
 				return;
 			}
-			TCDBD killerArmy = killer as TCDBD;
+			AI_Soldier killerArmy = killer as AI_Soldier;
 			if (killerArmy != null && killerArmy.F7206.F6CDD != null && killerArmy.F7206.F6CDD.PowerAttr != null) {
 				killerArmy.F7206.F6CDD.PowerAttr.AddPower (MonoEX.Singleton<SData_FightKeyValue>.Single.ArmyToHeroNengliang, true);
 			} else {
@@ -807,9 +807,9 @@ namespace MelneLor
 			}
 		}
 
-		void OnSoldiersDie(TCDBD soldiers, TA41 killer)
+		void OnSoldiersDie(AI_Soldier soldiers, AI_FightUnit killer)
 		{
-			TCDBD killerArmy = killer as TCDBD;
+			AI_Soldier killerArmy = killer as AI_Soldier;
 			if (killerArmy != null) {
 				AI_Hero leader = killerArmy.F7206.F6CDD;
 				if (leader == null || leader.PowerAttr == null) {
@@ -848,7 +848,7 @@ namespace MelneLor
 			}
 		}
 
-		void OnLianzhan(TA41 unit, int killCount, int lianzhanCount)
+		void OnLianzhan(AI_FightUnit unit, int killCount, int lianzhanCount)
 		{
 			ArmyPowerAttr attr = unit.P9114.BattlefieldPowerAttr.GetAttr (unit.P9591DC);
 			// A count below 1 means the streak has ended, so the side's stored count is reset.
@@ -869,12 +869,12 @@ namespace MelneLor
 						float grow = MonoEX.Singleton<SData_GrowWithLv>.Single.Get (MonoEX.Singleton<SData_FightKeyValue>.Single.LianzhanNengliangGrowID, level + 1);
 						addPower += (int)(MonoEX.Singleton<SData_FightKeyValue>.Single.LianzhanNengliang * grow);
 					}
-					List<T16B2F> armyList = m_Battlefield.m_ArmySquareList;
+					List<ArmySquare> armyList = m_Battlefield.m_ArmySquareList;
 					int count = armyList.Count;
 					// The streak reward goes to every hero leading an army on the same side, not
 					// only to the unit that made the kill.
 					for (int i = 0; i < count; i++) {
-						T16B2F army = armyList[i];
+						ArmySquare army = armyList[i];
 						if (army.F4495B4 == unit.P9591DC && army.F6CDD != null && army.F6CDD.PowerAttr != null) {
 							army.F6CDD.PowerAttr.AddPower (addPower, true);
 						}

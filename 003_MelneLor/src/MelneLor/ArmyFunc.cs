@@ -9,16 +9,16 @@ namespace MelneLor
 
         /// <summary>
         /// Places soldiers from formation slots 1..n-1; slot 0 belongs to the commander. When A_4
-        /// is true new TCDBDs are created and added, otherwise the existing Units are reused in
+        /// is true new AI_Soldiers are created and added, otherwise the existing Units are reused in
         /// order and only re-positioned. A_3 caps how many slots are consumed.
         /// </summary>
-        public static void InitFormationUnit(this AI_Battlefield A_0, T16B2F A_1, FightFormation A_2, int A_3, bool A_4)
+        public static void InitFormationUnit(this AI_Battlefield A_0, ArmySquare A_1, FightFormation A_2, int A_3, bool A_4)
         {
             ArmyFlag A_6 = A_1.flag;
-            TCDBD[] _unitarray = null;
+            AI_Soldier[] _unitarray = null;
             if (!A_4)
             {
-                _unitarray = new TCDBD[A_1.Units.Count];
+                _unitarray = new AI_Soldier[A_1.Units.Count];
                 A_1.Units.CopyTo(_unitarray);
             }
 
@@ -44,9 +44,9 @@ namespace MelneLor
 
                 float _ox, _oz;
                 DataMath.GetPosOffset(A_6, _posinfo.dir, out _ox, out _oz);
-                TCDBD _unit;
+                AI_Soldier _unit;
                 if (A_4)
-                    _unit = new TCDBD(A_1, _ox, _oz, _posinfo.indent);
+                    _unit = new AI_Soldier(A_1, _ox, _oz, _posinfo.indent);
                 else
                 {
                     _unit = _unitarray[j - 1];
@@ -91,13 +91,13 @@ namespace MelneLor
         /// Units[j] maps directly to slot j. Reused units only get their indent updated, not their
         /// offsets.
         /// </summary>
-        public static void InitFormationUnit(this AI_Battlefield A_0, T16B2F A_1, IndependentFightFormation A_2, int A_3, bool A_4)
+        public static void InitFormationUnit(this AI_Battlefield A_0, ArmySquare A_1, IndependentFightFormation A_2, int A_3, bool A_4)
         {
             ArmyFlag A_6 = A_1.flag;
-            TCDBD[] _unitarray = null;
+            AI_Soldier[] _unitarray = null;
             if (!A_4)
             {
-                _unitarray = PrivaLix.CreateArray<TCDBD>(A_1.Units.Count);
+                _unitarray = PrivaLix.CreateArray<AI_Soldier>(A_1.Units.Count);
                 A_1.Units.CopyTo(_unitarray);
             }
 
@@ -119,9 +119,9 @@ namespace MelneLor
 
                 float _ox, _oz;
                 DataMath.GetPosOffset(A_6, _posinfo.dir, out _ox, out _oz);
-                TCDBD _unit;
+                AI_Soldier _unit;
                 if (A_4)
-                    _unit = new TCDBD(A_1, _ox, _oz, _posinfo.indent);
+                    _unit = new AI_Soldier(A_1, _ox, _oz, _posinfo.indent);
                 else
                 {
                     _unit = _unitarray[j];
@@ -145,7 +145,7 @@ namespace MelneLor
         /// Builds a square whose commander stands on formation slot 0, then fills soldiers from the
         /// remaining slots. A_4 and A_5 are the hp and speed modifiers, A_6 the level modifier.
         /// </summary>
-        public static T16B2F AddHero(this AI_Battlefield A_0, ArmySquareInfo A_2, FightFormation A_3, float A_4, float A_5, float A_6 = 1)
+        public static ArmySquare AddHero(this AI_Battlefield A_0, ArmySquareInfo A_2, FightFormation A_3, float A_4, float A_5, float A_6 = 1)
         {
             var _formationinfo = A_3.units[0];
             AI_Hero _inst = new AI_Hero(A_2.fid, A_2.staticHeroID, _formationinfo.indent);
@@ -168,7 +168,7 @@ namespace MelneLor
 
 
 
-            T16B2F _square = PrivaLix.Create<T16B2F>(new T16B2F(A_0));
+            ArmySquare _square = PrivaLix.Create<ArmySquare>(new ArmySquare(A_0));
             _square.InfoInSF = A_2;
             _square.flag = A_2.flag;
             _square.Commander = _inst;
@@ -201,12 +201,12 @@ namespace MelneLor
         /// <summary>
         /// The charge: the square sets off toward the enemy.
         /// </summary>
-        public static void ChargeUnit(this AI_Battlefield A_0, T16B2F A_1, float A_t)
+        public static void ChargeUnit(this AI_Battlefield A_0, ArmySquare A_1, float A_t)
         {
             A_1.MB511(A_t);
         }
 
-        public static void TrigPreSquare(this AI_Battlefield A_0, T16B2F A_1, float A_t)
+        public static void TrigPreSquare(this AI_Battlefield A_0, ArmySquare A_1, float A_t)
         {
             A_1.TrigPreSquare(A_t);
             if (A_1.Commander != null)
@@ -219,7 +219,7 @@ namespace MelneLor
         /// <summary>
         /// 真正添加进战场
         /// </summary>
-        public static void SquareRealJoin(this AI_Battlefield A_0, T16B2F A_1, float A_t)
+        public static void SquareRealJoin(this AI_Battlefield A_0, ArmySquare A_1, float A_t)
         {
             // A unit whose cell cannot be claimed is detached from the grid rather than removed.
             if (A_1.Commander != null && (!A_1.Commander.M129D874(A_1.Commander, false)))
@@ -274,10 +274,10 @@ namespace MelneLor
         }
 
 
-        public static T16B2F AddArmyCrossLine(this AI_Battlefield A_0, IndependentFightFormation A_2, ArmyFlag A_3, int A_4, int A_5, bool A_User, float A_6, float A_7)
+        public static ArmySquare AddArmyCrossLine(this AI_Battlefield A_0, IndependentFightFormation A_2, ArmyFlag A_3, int A_4, int A_5, bool A_User, float A_6, float A_7)
         {
 
-            T16B2F _square = PrivaLix.Create<T16B2F>(new T16B2F(A_0));
+            ArmySquare _square = PrivaLix.Create<ArmySquare>(new ArmySquare(A_0));
             ArmySquareInfo _temC = PrivaLix.Create<ArmySquareInfo>();
             _temC.staticHeroID = 0;
             _temC.soldiersCount = 999;
@@ -311,7 +311,7 @@ namespace MelneLor
         /// smallest as the right front unit. Only strictly better values replace the stored unit,
         /// so with ties the first one seen wins, commander before soldiers.
         /// </summary>
-        public static void SetBehindHero(this AI_Battlefield A_0, T16B2F A_1)
+        public static void SetBehindHero(this AI_Battlefield A_0, ArmySquare A_1)
         {
             var _hero = A_1.Commander;
 
@@ -355,7 +355,7 @@ namespace MelneLor
             }
         }
 
-        public static void PreinitDPActors(this AI_Battlefield A_0, float A_TX1, List<T16B2F> A_2)
+        public static void PreinitDPActors(this AI_Battlefield A_0, float A_TX1, List<ArmySquare> A_2)
         {
             for (int _count = A_2.Count, i = 0; i < _count; i++)
             {
@@ -377,7 +377,7 @@ namespace MelneLor
         /// <summary>
         /// 删掉死亡的unit
         /// </summary>
-        public static void RemoveDeadActors(this AI_Battlefield A_0, T16B2F A_1, float A_t)
+        public static void RemoveDeadActors(this AI_Battlefield A_0, ArmySquare A_1, float A_t)
         {
             var _hero = A_1.Commander;
             if (_hero != null)
@@ -410,7 +410,7 @@ namespace MelneLor
         /// <summary>
         /// A unit leaves the field: its cells are freed and it stands on none.
         /// </summary>
-        public static void RemoveSelf(this TA41 A_0)
+        public static void RemoveSelf(this AI_FightUnit A_0)
         {
             if (A_0.P9256 != null)
             {

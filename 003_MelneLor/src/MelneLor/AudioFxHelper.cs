@@ -13,7 +13,7 @@ namespace MelneLor
         /// at time plus 30 seconds is scheduled only when limitLifetime is set and LiveTime exceeds
         /// 60. Otherwise no removal is scheduled here.
         /// </summary>
-        public static DrawActorBase CreateMounted(float time, AudioFxInfo info, TA41 owner, float scale, float angle, bool limitLifetime = true)
+        public static DrawActorBase CreateMounted(float time, AudioFxInfo info, AI_FightUnit owner, float scale, float angle, bool limitLifetime = true)
         {
             if (info == null)
                 return null;
@@ -38,7 +38,7 @@ namespace MelneLor
         /// Same as CreateMounted, except the effect is spawned at the owner's position and is not
         /// mounted.
         /// </summary>
-        public static DrawActorBase CreateAtActor(float time, AudioFxInfo info, TA41 owner, float scale, float angle, bool limitLifetime = true)
+        public static DrawActorBase CreateAtActor(float time, AudioFxInfo info, AI_FightUnit owner, float scale, float angle, bool limitLifetime = true)
         {
             if (info == null)
                 return null;

@@ -25,7 +25,7 @@ namespace MelneLor
         /// Indexed [row - 1, column - 1]. Grid coordinates are 1-based everywhere else, so go
         /// through GetCell rather than indexing directly.
         /// </summary>
-        public T1047A14[,] Cells;
+        public FightGrid[,] Cells;
         public int ColumnCount;
         public int RowCount;
         public BaseMap()
@@ -64,8 +64,8 @@ namespace MelneLor
         }
         public float AdjacentDistance(I_PathNode A_0,I_PathNode A_1)
         {
-            T1047A14 nodeA = A_0 as T1047A14;
-            T1047A14 nodeB = A_1 as T1047A14;
+            FightGrid nodeA = A_0 as FightGrid;
+            FightGrid nodeB = A_1 as FightGrid;
             return nodeA.M480E(nodeB);
         }
         /// <summary>
@@ -74,8 +74,8 @@ namespace MelneLor
         /// </summary>
         public float DstimateDistance(I_PathNode A_0,I_PathNode A_1)
         {
-            T1047A14 nodeA = A_0 as T1047A14;
-            T1047A14 nodeB = A_1 as T1047A14;
+            FightGrid nodeA = A_0 as FightGrid;
+            FightGrid nodeB = A_1 as FightGrid;
             return Math.Abs(nodeA.F528C-nodeB.F528C)+Math.Abs(nodeA.F4449993-nodeB.F4449993);
         }
 
@@ -92,9 +92,9 @@ namespace MelneLor
         /// whose P8CD8 is false. The loop has no other exit, so it only ends once such a cell
         /// exists within reach. Cells outside the map come back null from GetCell and are skipped.
         /// </summary>
-        public T1047A14 FindNearestFreeCell(int column, int row)
+        public FightGrid FindNearestFreeCell(int column, int row)
         {
-            T1047A14 cell = this.GetCell(column, row);
+            FightGrid cell = this.GetCell(column, row);
             if (cell != null && cell.P8CD8 == false)
                 return (cell);
             // The start of each ring row depends on whether the centre row is odd or even, because
@@ -103,7 +103,7 @@ namespace MelneLor
             int radius = 1;
             while (true)
             {
-                T1047A14 candidate = this.GetCell(column - radius, row);
+                FightGrid candidate = this.GetCell(column - radius, row);
                 if (candidate != null && candidate.P8CD8 == false)
                     return (candidate);
                 candidate = this.GetCell(column + radius, row);
@@ -154,7 +154,7 @@ namespace MelneLor
         /// <summary>
         /// Returns null when the coordinates fall outside IsInside.
         /// </summary>
-        public T1047A14 GetCell(int column,int row)//会返回为NULL
+        public FightGrid GetCell(int column,int row)//会返回为NULL
         {
             if (IsInside(column, row) == false)
                 return null;
@@ -218,7 +218,7 @@ namespace MelneLor
             {
                 for (int columnIndex = 0; columnIndex < ColumnCount; ++columnIndex)
                 {
-                    T1047A14 cell = Cells[rowIndex, columnIndex];
+                    FightGrid cell = Cells[rowIndex, columnIndex];
                     cell.F6956 = null;
                 }
             }
@@ -231,7 +231,7 @@ namespace MelneLor
         {
             ColumnCount = columns;
             RowCount = rows;
-            Cells = PrivaLix.Create<T1047A14[,]>(new T1047A14[rows, columns]);
+            Cells = PrivaLix.Create<FightGrid[,]>(new FightGrid[rows, columns]);
             for (byte rowIndex = 0; rowIndex < rows; ++rowIndex)
             {
                 byte row = (byte)(rowIndex + 1);
@@ -240,7 +240,7 @@ namespace MelneLor
                     byte column = (byte)(columnIndex + 1);
                     float x,z;
                     GridToWorld(column,row,out x,out z);
-                    Cells[rowIndex, columnIndex] = PrivaLix.Create<T1047A14>(new T1047A14(column, row,x,z));
+                    Cells[rowIndex, columnIndex] = PrivaLix.Create<FightGrid>(new FightGrid(column, row,x,z));
                 }
             }
         }
@@ -253,7 +253,7 @@ namespace MelneLor
         /// Direction is 1 to 12. Anything else returns null, as do neighbours that fall off the
         /// map.
         /// </summary>
-        public T1047A14 GetNeighbor(int column,int row,int direction)
+        public FightGrid GetNeighbor(int column,int row,int direction)
         {
             if (direction < 1 || direction > 12)
                 return null;
@@ -262,7 +262,7 @@ namespace MelneLor
                 return GetCell(column + oddColumnOffsets[direction],row + oddRowOffsets[direction]);
             return GetCell(column + evenColumnOffsets[direction],row + evenRowOffsets[direction]);
         }
-        public T1047A14 GetNeighborByVector(int column,int row,float x,float z)
+        public FightGrid GetNeighborByVector(int column,int row,float x,float z)
         {
             return GetNeighbor(column,row,DirectionFromVector(x,z));
         }
@@ -300,7 +300,7 @@ namespace MelneLor
         /// Left, Right, Up and Down do not depend on row parity. Up and Down move two rows, which
         /// keeps the same column. Every other direction needs the parity check below.
         /// </summary>
-        public T1047A14 GetCellInDirection(int column,int row,AIDirection direction)
+        public FightGrid GetCellInDirection(int column,int row,AIDirection direction)
         {
             switch (direction)
             {
@@ -338,7 +338,7 @@ namespace MelneLor
         }
 
         /// <param name="movedBehind">是否移动到了部队身后</param>
-        public T1047A14 FindNextCell(short bodySize,DirectionGuideSchemeType schemeType, T1047A14 from, T1047A14 previous, T1047A14 target, out bool movedBehind,out TA41 enemyUnit,out TA41 allyUnit)//地图寻找下一个前进到的位置
+        public FightGrid FindNextCell(short bodySize,DirectionGuideSchemeType schemeType, FightGrid from, FightGrid previous, FightGrid target, out bool movedBehind,out AI_FightUnit enemyUnit,out AI_FightUnit allyUnit)//地图寻找下一个前进到的位置
         {
             // Tries the guide directions in order and returns the first cell that passes
             // CheckCell. MovedBehind ends up true when the move is not the first guide direction,
@@ -371,7 +371,7 @@ namespace MelneLor
             for (int count = guideGrids.Length,index=0; index < count; ++index)
             {
                 int direction = guideGrids[index];
-                T1047A14 next = null;
+                FightGrid next = null;
                 if (bodySize > 0)
                 {
                     // Units with a body only move in directions 3 to 8. Every offset cell of the
@@ -385,8 +385,8 @@ namespace MelneLor
                     bool passable = true;
                     for (int offsetIndex = 0; offsetIndex < offsetCount; ++offsetIndex)
                     {
-                        T1047A14 bodyCell = GetCell(column + offsets[offsetIndex].offsetX, row + offsets[offsetIndex].offsetZ);
-                        T1047A14 checkedCell = CheckCell(from, bodyCell, previous, ref movedBehind, direction, ownFlag, enemyFlag, ref enemyUnit, ref allyUnit);
+                        FightGrid bodyCell = GetCell(column + offsets[offsetIndex].offsetX, row + offsets[offsetIndex].offsetZ);
+                        FightGrid checkedCell = CheckCell(from, bodyCell, previous, ref movedBehind, direction, ownFlag, enemyFlag, ref enemyUnit, ref allyUnit);
                         if (checkedCell == null)
                         {
                             passable = false;
@@ -400,7 +400,7 @@ namespace MelneLor
                 }
                 else
                 {
-                    T1047A14 neighbor = GetNeighbor(column, row, direction);
+                    FightGrid neighbor = GetNeighbor(column, row, direction);
                     next = CheckCell(from, neighbor, previous, ref movedBehind, direction, ownFlag, enemyFlag, ref enemyUnit, ref allyUnit);
                 }
                 if (next != null)
@@ -418,7 +418,7 @@ namespace MelneLor
         /// Same search as FindNextCell, except that it returns null instead of stepping whenever an
         /// allied soldier was met and no enemy was met.
         /// </summary>
-        public T1047A14 FindNextCellStopAtAlly(short bodySize,DirectionGuideSchemeType schemeType, T1047A14 from, T1047A14 previous, T1047A14 target, out bool movedBehind,out TA41 enemyUnit,out TA41 allyUnit)//地图寻找下一个前进到的位置
+        public FightGrid FindNextCellStopAtAlly(short bodySize,DirectionGuideSchemeType schemeType, FightGrid from, FightGrid previous, FightGrid target, out bool movedBehind,out AI_FightUnit enemyUnit,out AI_FightUnit allyUnit)//地图寻找下一个前进到的位置
         {
             ArmyFlag ownFlag = from.F6956 == null ? ArmyFlag.None : from.F6956.P9591DC;
             ArmyFlag enemyFlag = AIExtension.GetOpponentFlag(from.F6956 == null ? ArmyFlag.None : ownFlag);
@@ -443,7 +443,7 @@ namespace MelneLor
             for (int count = guideGrids.Length,index=0; index < count; ++index)
             {
                 int direction = guideGrids[index];
-                T1047A14 next = null;
+                FightGrid next = null;
                 if (bodySize > 0)
                 {
                     if (direction < 3 || direction > 8)
@@ -453,8 +453,8 @@ namespace MelneLor
                     bool passable = true;
                     for (int offsetIndex = 0; offsetIndex < offsetCount; ++offsetIndex)
                     {
-                        T1047A14 bodyCell = GetCell(column + offsets[offsetIndex].offsetX, row + offsets[offsetIndex].offsetZ);
-                        T1047A14 checkedCell = CheckCell(from, bodyCell, previous, ref movedBehind, direction, ownFlag, enemyFlag, ref enemyUnit, ref allyUnit);
+                        FightGrid bodyCell = GetCell(column + offsets[offsetIndex].offsetX, row + offsets[offsetIndex].offsetZ);
+                        FightGrid checkedCell = CheckCell(from, bodyCell, previous, ref movedBehind, direction, ownFlag, enemyFlag, ref enemyUnit, ref allyUnit);
                         if (checkedCell == null)
                         {
                             passable = false;
@@ -468,7 +468,7 @@ namespace MelneLor
                 }
                 else
                 {
-                    T1047A14 neighbor = GetNeighbor(column, row, direction);
+                    FightGrid neighbor = GetNeighbor(column, row, direction);
                     next = CheckCell(from, neighbor, previous, ref movedBehind, direction, ownFlag, enemyFlag, ref enemyUnit, ref allyUnit);
                 }
                 // For bodies, the unit does not stop only when the ally's body also holds a unit
@@ -478,7 +478,7 @@ namespace MelneLor
                     bool stop;
                     if (bodySize > 0) {
                         stop = true;
-                        List<TA41> units = this.GetUnitsInBody(allyUnit.P9256, bodySize);
+                        List<AI_FightUnit> units = this.GetUnitsInBody(allyUnit.P9256, bodySize);
                         for (int unitIndex = 0; unitIndex < units.Count; ++unitIndex)
                         {
                             if (units[unitIndex].P9691B2 != UnitType.Soldiers) {
@@ -509,9 +509,9 @@ namespace MelneLor
         /**
          * @prama 剑阵大小
          **/
-        public List<TA41> GetUnitsInBody(T1047A14 center,short bodySize)
+        public List<AI_FightUnit> GetUnitsInBody(FightGrid center,short bodySize)
         {
-            List<TA41> units = PrivaLix.Create<List<TA41>>(new List<TA41>());
+            List<AI_FightUnit> units = PrivaLix.Create<List<AI_FightUnit>>(new List<AI_FightUnit>());
             int evenRow = 1 - center.F446F4BB % 2;
             for (int size = bodySize; size >= 0; --size)
             {
@@ -519,7 +519,7 @@ namespace MelneLor
                 for (int count = offsets.Length,index=0; index < count; ++index)
                 {
                     DamoxingYindaoInfo.Offset offset= offsets[index];
-                    T1047A14 cell = GetCell(center.F445E2E + offset.offsetX, center.F446F4BB + offset.offsetZ);
+                    FightGrid cell = GetCell(center.F445E2E + offset.offsetX, center.F446F4BB + offset.offsetZ);
                     if (cell == null || cell.F6956 == null)
                         continue;
                     units.Add(cell.F6956);
@@ -531,9 +531,9 @@ namespace MelneLor
         /// Same traversal as GetUnitsInBody, but it returns in-map cells whether or not they are
         /// occupied.
         /// </summary>
-        public List<T1047A14> GetCellsInBody(T1047A14 center, short bodySize)
+        public List<FightGrid> GetCellsInBody(FightGrid center, short bodySize)
         {
-            List<T1047A14> cells = PrivaLix.Create<List<T1047A14>>(new List<T1047A14>());
+            List<FightGrid> cells = PrivaLix.Create<List<FightGrid>>(new List<FightGrid>());
             int evenRow = 1 - center.F446F4BB % 2;
             for (int size = bodySize; size >= 0; --size)
             {
@@ -541,7 +541,7 @@ namespace MelneLor
                 for (int count = offsets.Length, index = 0; index < count; ++index)
                 {
                     DamoxingYindaoInfo.Offset offset = offsets[index];
-                    T1047A14 cell = GetCell(center.F445E2E + offset.offsetX, center.F446F4BB + offset.offsetZ);
+                    FightGrid cell = GetCell(center.F445E2E + offset.offsetX, center.F446F4BB + offset.offsetZ);
                     if (cell == null)
                         continue;
                     cells.Add(cell);
@@ -554,7 +554,7 @@ namespace MelneLor
         /// blocked flag is the caller's movedBehind. An ally or enemy is recorded on the first hit;
         /// later hits replace it only for directions 3 to 8.
         /// </summary>
-        T1047A14 CheckCell(T1047A14 from,T1047A14 cell,T1047A14 previous, ref bool blocked,int direction,ArmyFlag ownFlag,ArmyFlag enemyFlag,ref TA41 enemyUnit,ref TA41 allyUnit)
+        FightGrid CheckCell(FightGrid from,FightGrid cell,FightGrid previous, ref bool blocked,int direction,ArmyFlag ownFlag,ArmyFlag enemyFlag,ref AI_FightUnit enemyUnit,ref AI_FightUnit allyUnit)
         {
             int column = from.F445E2E;
             int row = from.F446F4BB;
@@ -590,7 +590,7 @@ namespace MelneLor
                 bool hasWay = false;
                 for (int count = pathways.ways.Length,index=0; index < count; ++index)
                 {
-                    T1047A14 wayCell = GetNeighbor(column, row, pathways.ways[index]);
+                    FightGrid wayCell = GetNeighbor(column, row, pathways.ways[index]);
                     if (wayCell != null)
                     {
                         if (!wayCell.P8CD8 && (object)wayCell != (object)previous)
@@ -640,6 +640,6 @@ namespace MelneLor
             return cell;
         }
 
-        public bool IsBlocked(T1047A14 cell) { return false; }//不可移动区域
+        public bool IsBlocked(FightGrid cell) { return false; }//不可移动区域
     }
 }

@@ -5,7 +5,7 @@ namespace MelneLor
     /// </summary>
     public abstract class BattleEvent
     {
-        public abstract TAC09 EventType
+        public abstract BattleEventType EventType
         {
             get;
         }

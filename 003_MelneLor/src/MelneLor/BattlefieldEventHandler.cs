@@ -15,7 +15,7 @@ namespace MelneLor
         {
             switch (battleEvent.EventType)
             {
-                case TAC09.F2410:
+                case BattleEventType.F2410:
                     SkillSelectEvent operation = battleEvent as SkillSelectEvent;
 
                     int instid = operation.SkillInstanceId;
@@ -37,12 +37,12 @@ namespace MelneLor
                                     // reaches this switch.
                                     if (battlefield.FightST < FightST.Fight)
                                     {
-                                        MonoEX.SingletonAuto<T98>.Single.ME494(unit.F6CDD);
+                                        MonoEX.SingletonAuto<ManualSkillPreview>.Single.ME494(unit.F6CDD);
                                     }
                                 }
                                 else          // 弓兵
                                 {
-                                    MonoEX.SingletonAuto<T98>.Single.M216E494(unit.F6CDD);
+                                    MonoEX.SingletonAuto<ManualSkillPreview>.Single.M216E494(unit.F6CDD);
                                 }
                                 break;
                             }
@@ -59,7 +59,7 @@ namespace MelneLor
 
             switch (battleEvent.EventType)
             {
-                case TAC09.F2428:
+                case BattleEventType.F2428:
                     ReleaseSkillEvent p = battleEvent as ReleaseSkillEvent;
                     // Manual release needs the fight state to be at least Shoudong and, from the
                     // check above, below Fight.
@@ -83,13 +83,13 @@ namespace MelneLor
                     }
                     break;
 
-                case TAC09.F23C8:
+                case BattleEventType.F23C8:
                     ChargeEvent p2 = battleEvent as ChargeEvent;
                     // Charge has no state gate of its own beyond the Fight check above.
                     battlefield.Charge();
                     break;
 
-                case TAC09.F2470:
+                case BattleEventType.F2470:
                     if (battlefield.FightST >= FightST.Shoudong)
                     {
                         FightResultEvent p3 = battleEvent as FightResultEvent;
@@ -99,13 +99,13 @@ namespace MelneLor
                     }
                     break;
 
-                case TAC09.F101651B:
-                    T21ABB1 p4 = battleEvent as T21ABB1;
+                case BattleEventType.F101651B:
+                    NpcEventCommand p4 = battleEvent as NpcEventCommand;
                     battlefield.NpcEventManage.M39946A7(p4.F655C);
                     break;
 
 
-                case TAC09.F651B:
+                case BattleEventType.F651B:
                     if (battlefield.FightST >= FightST.Shoudong)
                     {
                         CommandEvent p5 = battleEvent as CommandEvent;

@@ -6,9 +6,9 @@ namespace MelneLor
 	/// </summary>
 	public class BoxTarget
 	{
-		public T1047A14 Grid;
+		public FightGrid Grid;
 		public SkillBoxInfo BoxInfo;
-		public TA41 Target;
+		public AI_FightUnit Target;
 		public byte Index;
 	}
 }

@@ -10,15 +10,15 @@ namespace MelneLor
     /// </summary>
     public class BuffManager
     {
-        private TA41 owner;
+        private AI_FightUnit owner;
 
-        private List<T24AC8C> pendingRemovals = PrivaLix.Create<List<T24AC8C>>(new List<T24AC8C>());
+        private List<BuffEntry> pendingRemovals = PrivaLix.Create<List<BuffEntry>>(new List<BuffEntry>());
 
-        private List<T24AC8C> timedBuffs = PrivaLix.Create<List<T24AC8C>>(new List<T24AC8C>());
+        private List<BuffEntry> timedBuffs = PrivaLix.Create<List<BuffEntry>>(new List<BuffEntry>());
 
-        private List<T24AC8C> conditionalBuffs = PrivaLix.Create<List<T24AC8C>>(new List<T24AC8C>());
+        private List<BuffEntry> conditionalBuffs = PrivaLix.Create<List<BuffEntry>>(new List<BuffEntry>());
 
-        public BuffManager(TA41 buffOwner)
+        public BuffManager(AI_FightUnit buffOwner)
         {
             this.owner = buffOwner;
         }
@@ -83,9 +83,9 @@ namespace MelneLor
         /// same stacking type. The add is refused once this caster already holds DiejiaFloor buffs
         /// from the same skill and stacking type.
         /// </summary>
-        public void AddBuff(float time, TA41 caster, Skill skillInfo, SkillEffect effectInfo, short level)
+        public void AddBuff(float time, AI_FightUnit caster, Skill skillInfo, SkillEffect effectInfo, short level)
         {
-            TA41 attacker = caster;
+            AI_FightUnit attacker = caster;
             SkillEffect effect = effectInfo;
             Skill skill = skillInfo;
             SkillEffectBOOLST sts = this.GetImmunityState(effect.Zhuangtai);
@@ -101,7 +101,7 @@ namespace MelneLor
                 short diejiaType = effect.DiejiaType;
                 // Removes every existing buff with the same DiejiaType, whatever its caster or
                 // skill.
-                this.ForEachBuff(delegate (T24AC8C currbuff)
+                this.ForEachBuff(delegate (BuffEntry currbuff)
                 {
                     if (currbuff.F6562.DiejiaType == diejiaType)
                     {
@@ -112,7 +112,7 @@ namespace MelneLor
             }
 
             int count = 0;
-            this.ForEachBuff(delegate (T24AC8C currbuff)
+            this.ForEachBuff(delegate (BuffEntry currbuff)
             {
                 if ((object)currbuff.F1256563 == (object)attacker && currbuff.F6562.DiejiaType == effect.DiejiaType && skill.id == currbuff.F1266563.id)
                 {
@@ -124,7 +124,7 @@ namespace MelneLor
             if (count >= effect.DiejiaFloor)
                 return;
 
-            T24AC8C buff = PrivaLix.Create<T24AC8C>(new T24AC8C());
+            BuffEntry buff = PrivaLix.Create<BuffEntry>(new BuffEntry());
             buff.F1266563 = skill;
             buff.F6562 = effect;
             buff.F1286562 = level;
@@ -191,7 +191,7 @@ namespace MelneLor
             // fails.
             if (effect.Zhuangtai == SkillEffectBOOLST.ArmyWudi || effect.Zhuangtai == SkillEffectBOOLST.HeroWudi)
             {
-                this.ForEachBuff(delegate (T24AC8C currbuff)
+                this.ForEachBuff(delegate (BuffEntry currbuff)
                 {
                     if (currbuff.F6562.SkillRange.SelfOrEnemy == SelfOrEnemyEnum.Enemy && !this.owner.P9134.CanTarget(currbuff.F1256563))
                     {
@@ -225,7 +225,7 @@ namespace MelneLor
         /// Visits timed buffs and then conditional buffs. The counts are fixed at the start, so the
         /// action must not add to or remove from the lists. Queue into pendingRemovals instead.
         /// </summary>
-        public void ForEachBuff(Action<T24AC8C> action)
+        public void ForEachBuff(Action<BuffEntry> action)
         {
             if (this.timedBuffs.Count > 0)
             {
@@ -249,7 +249,7 @@ namespace MelneLor
         {
             SkillEffectBOOLST[] sts = states;
             int stcount = sts.Length;
-            this.ForEachBuff(delegate (T24AC8C curr)
+            this.ForEachBuff(delegate (BuffEntry curr)
             {
                 for (int i = 0; i < stcount; i++)
                 {
@@ -266,7 +266,7 @@ namespace MelneLor
         private void RemoveBuffsWithState(SkillEffectBOOLST state, float time)
         {
             SkillEffectBOOLST sts = state;
-            this.ForEachBuff(delegate (T24AC8C curr)
+            this.ForEachBuff(delegate (BuffEntry curr)
             {
                 if (curr.F6562.Zhuangtai == sts)
                 {
@@ -297,7 +297,7 @@ namespace MelneLor
             int num = this.timedBuffs.Count;
             for (int i = 0; i < num; i++)
             {
-                T24AC8C buff = this.timedBuffs[i];
+                BuffEntry buff = this.timedBuffs[i];
                 if (buff.F6563 <= 0f)
                 {
                     this.pendingRemovals.Add(buff);
@@ -327,7 +327,7 @@ namespace MelneLor
         /// Removes the buff from both lists, reverses its effect, destroys its effect actor,
         /// restores the avatar style and hides its icon. This works whichever list holds the buff.
         /// </summary>
-        public void RemoveBuff(T24AC8C buff, float time)
+        public void RemoveBuff(BuffEntry buff, float time)
         {
             this.conditionalBuffs.Remove(buff);
             this.timedBuffs.Remove(buff);
@@ -348,7 +348,7 @@ namespace MelneLor
             this.HideBuffIcon(buff);
         }
 
-        public void HideBuffIcon(T24AC8C buff)
+        public void HideBuffIcon(BuffEntry buff)
         {
             // Clearing the id to -1 means a second call does nothing.
             if (buff.F6503 >= 0)
@@ -434,7 +434,7 @@ namespace MelneLor
         /// <summary>
         /// Appends matches to result without clearing it first.
         /// </summary>
-        public void CollectBuffsWithState(SkillEffectBOOLST state, List<T24AC8C> result)
+        public void CollectBuffsWithState(SkillEffectBOOLST state, List<BuffEntry> result)
         {
             if (this.timedBuffs.Count > 0)
             {
@@ -517,7 +517,7 @@ namespace MelneLor
             this.FlushRemovals(time);
         }
 
-        public void ForEachConditionalBuff(Action<T24AC8C> action)
+        public void ForEachConditionalBuff(Action<BuffEntry> action)
         {
             int num = this.conditionalBuffs.Count;
             for (int i = 0; i < num; i++)

@@ -5,11 +5,11 @@ namespace MelneLor
     /// </summary>
     public class ChargeEvent : BattleEvent
     {
-        public override TAC09 EventType
+        public override BattleEventType EventType
         {
             get
             {
-                return TAC09.F23C8;
+                return BattleEventType.F23C8;
             }
         }
 

@@ -19,11 +19,11 @@ namespace MelneLor
 
         public CommandEvent.CommandType Command;
 
-        public override TAC09 EventType
+        public override BattleEventType EventType
         {
             get
             {
-                return TAC09.F651B;
+                return BattleEventType.F651B;
             }
         }
 

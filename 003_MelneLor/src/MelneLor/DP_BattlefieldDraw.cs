@@ -169,7 +169,7 @@ namespace MelneLor
 			for(int i=0;i<m_RCmdList.Count;)
 			{
 				StatefulBattleEvent	cmd		=m_RCmdList[i];
-				if( cmd.State==StatefulBattleEvent.EventState.Accepted && cmd.EventType==TAC09.F2428 )
+				if( cmd.State==StatefulBattleEvent.EventState.Accepted && cmd.EventType==BattleEventType.F2428 )
 				{
 					ReleaseSkillEvent		heroCmd		=cmd as ReleaseSkillEvent;
 					if(heroCmd.Side==ArmyFlag.Attacker )

@@ -10,11 +10,11 @@ namespace MelneLor
         /// Gathers every bundle and sound name the listed squares need into A_1. The set removes
         /// duplicates.
         /// </summary>
-        public static void AssetBundleDependJasonCollecter(List<T16B2F> A_0, HashSet<string> A_1)
+        public static void AssetBundleDependJasonCollecter(List<ArmySquare> A_0, HashSet<string> A_1)
         {
             for (int i = A_0.Count, j = 0; j < i; j++)
             {
-                T16B2F _data = A_0[j];
+                ArmySquare _data = A_0[j];
                 int _audioID = _data.PFEA7;
                 if (_audioID > 0)
                 {

@@ -6,8 +6,8 @@ namespace MelneLor
 	/// </summary>
 	public class EffectTarget
 	{
-		public T1047A14 Grid;
-		public TA41 Target;
+		public FightGrid Grid;
+		public AI_FightUnit Target;
 		public SkillEffect Effect;
 		public byte Index;
 		public bool IsDirect;

@@ -13,8 +13,8 @@ namespace MelneLor
         /// Events wait here until their trigger condition fires; TriggerEvent then moves them to
         /// m_TriggeredEvents, where they wait for ReleaseEvent to deploy them.
         /// </summary>
-        private List<T4C80> m_PendingEvents = PrivaLix.Create<List<T4C80>>();
-        private List<T4C80> m_TriggeredEvents = PrivaLix.Create<List<T4C80>>();
+        private List<NpcEventEntry> m_PendingEvents = PrivaLix.Create<List<NpcEventEntry>>();
+        private List<NpcEventEntry> m_TriggeredEvents = PrivaLix.Create<List<NpcEventEntry>>();
 
         /// <summary>
         /// Subscribes to three battlefield events and never unsubscribes, so the battlefield's
@@ -37,7 +37,7 @@ namespace MelneLor
             // soldier slot index is then looked up inside that layout.
             TacticalDeployment zhen = zhenfa.ZhenInfo[(int)npcEvent.ZhenfaIdx];
 
-            T4C80 formation = PrivaLix.Create<T4C80>(new T4C80(npcEvent));
+            NpcEventEntry formation = PrivaLix.Create<NpcEventEntry>(new NpcEventEntry(npcEvent));
             // 武将事件
             for (int i = 0; i < npcEvent.HeroList.Count; i++)
             {
@@ -64,7 +64,7 @@ namespace MelneLor
                 // uses slot 3.
                 IndependentFightFormation zhenInfo = zhen.independentFormations[(byte)(i + 1)];
                 // 创建
-                T16B2F p16f = T7279.MC6(m_Battlefield, zhenInfo, npcEvent.Flag, armyId, 1000, npcEvent.ShowFace, npcEvent.HeroModulus, npcEvent.HeroModulus);
+                ArmySquare p16f = T7279.MC6(m_Battlefield, zhenInfo, npcEvent.Flag, armyId, 1000, npcEvent.ShowFace, npcEvent.HeroModulus, npcEvent.HeroModulus);
                 p16f.F6CDC.isNpc = true;
                 formation.FF4BB.Add(p16f);
             }
@@ -81,7 +81,7 @@ namespace MelneLor
             int count = m_PendingEvents.Count;
             for (int i = 0; i < count; i++)
             {
-                T4C80 p4c = m_PendingEvents[i];
+                NpcEventEntry p4c = m_PendingEvents[i];
                 DataLoader.AssetBundleDependJasonCollecter(p4c.FE2E, resources);
                 DataLoader.AssetBundleDependJasonCollecter(p4c.FF4BB, resources);
 
@@ -102,13 +102,13 @@ namespace MelneLor
             this.KillEvents(time, m_TriggeredEvents);
         }
         
-        private void KillEvents(float time, List<T4C80> events)
+        private void KillEvents(float time, List<NpcEventEntry> events)
         {
             int count = events.Count;
             // The list is walked backwards and cleared only after every event has been killed.
             for (int i = count - 1; i >= 0; i--)
             {
-                T4C80 p4c = events[i];
+                NpcEventEntry p4c = events[i];
                 KillEventTroops(p4c, time);
             }
             events.Clear();
@@ -124,7 +124,7 @@ namespace MelneLor
             // still to be checked.
             for (int i = count - 1; i >= 0; i--)
             {
-                T4C80 p4c = m_PendingEvents[i];
+                NpcEventEntry p4c = m_PendingEvents[i];
                 if (p4c.F438DDD4.Trigger != FightNpcEvent.TriggerType.Time)
                 {
                     continue;
@@ -150,7 +150,7 @@ namespace MelneLor
             int count = this.m_TriggeredEvents.Count;
             for (int i = count - 1; i >= 0; i--)
             {
-                T4C80 p4c = this.m_TriggeredEvents[i];
+                NpcEventEntry p4c = this.m_TriggeredEvents[i];
                 if (p4c.F438DDD4.EventID != eventId)
                 {
                     continue;
@@ -162,13 +162,13 @@ namespace MelneLor
             }
         }
 
-        private void DeployEvent(T4C80 npcEvent)
+        private void DeployEvent(NpcEventEntry npcEvent)
         {
             float ElapsedTime = this.m_Battlefield.TotalLostTime;
 
             for (int j = 0; j < npcEvent.FE2E.Count; j++)
             {
-                T16B2F square = npcEvent.FE2E[j];
+                ArmySquare square = npcEvent.FE2E[j];
                 // Every square gets both calls before any square runs M406F, so all of the event's
                 // troops are placed before any of them starts.
                 T7279.M7561(this.m_Battlefield, square, ElapsedTime);
@@ -177,7 +177,7 @@ namespace MelneLor
             }
             for (int i = 0; i < npcEvent.FF4BB.Count; i++)
             {
-                T16B2F square = npcEvent.FF4BB[i];
+                ArmySquare square = npcEvent.FF4BB[i];
                 T7279.M7561(this.m_Battlefield, square, ElapsedTime);
                 T7279.M1790(this.m_Battlefield, square, ElapsedTime);
                 this.ApplyCommandShadow(npcEvent.F438DDD4, square);
@@ -202,7 +202,7 @@ namespace MelneLor
             m_Battlefield.FightStatistical.F2346503++;
         }
 
-        private void ApplyCommandShadow(FightNpcEvent npcEvent, T16B2F square)
+        private void ApplyCommandShadow(FightNpcEvent npcEvent, ArmySquare square)
         {
             // The shadow is applied only to attacker events when the left side uses the Zhihui
             // formation. Hidden-face events, or both charges being active, get the first kind;
@@ -240,7 +240,7 @@ namespace MelneLor
             int count = m_PendingEvents.Count;
             for (int i = count - 1; i >= 0; i--)
             {
-                T4C80 p4c = m_PendingEvents[i];
+                NpcEventEntry p4c = m_PendingEvents[i];
                 if (p4c.F438DDD4.Trigger != FightNpcEvent.TriggerType.Time)
                 {
                     continue;
@@ -252,12 +252,12 @@ namespace MelneLor
 
                 for (int j = 0; j < p4c.FE2E.Count; j++)
                 {
-                    T16B2F square = p4c.FE2E[j];
+                    ArmySquare square = p4c.FE2E[j];
                     T7279.M7561(this.m_Battlefield, square, time);
                 }
                 for (int j = 0; j < p4c.FF4BB.Count; j++)
                 {
-                    T16B2F square = p4c.FF4BB[j];
+                    ArmySquare square = p4c.FF4BB[j];
                     T7279.M7561(this.m_Battlefield, square, time);
                 }
                 for (int j = 0; j < p4c.FE2E.Count; j++)
@@ -280,7 +280,7 @@ namespace MelneLor
         /// <summary>
         /// 士兵数量触发事件
         /// </summary>
-        private void OnSoldiersDie(TCDBD soldier, TA41 killer)
+        private void OnSoldiersDie(AI_Soldier soldier, AI_FightUnit killer)
         {
             ArmyFlag fg = soldier.P9591DC;
             // The live soldier total for this side is summed at most once per death, and only when
@@ -289,7 +289,7 @@ namespace MelneLor
             int count = m_PendingEvents.Count;
             for (int i = count - 1; i >= 0; i--)
             {
-                T4C80 p4c = m_PendingEvents[i];
+                NpcEventEntry p4c = m_PendingEvents[i];
                 if (p4c.F438DDD4.Flag != fg)
                 {
                     continue;
@@ -299,11 +299,11 @@ namespace MelneLor
                     if (num < 0)
                     {
                         num = 0;
-                        List<T16B2F> squares = m_Battlefield.m_ArmySquareList;
+                        List<ArmySquare> squares = m_Battlefield.m_ArmySquareList;
                         int count3 = squares.Count;
                         for (int j = 0; j < count3; j++)
                         {
-                            T16B2F p16f = squares[j];
+                            ArmySquare p16f = squares[j];
                             if (p16f.F4495B4 != fg)
                             {
                                 continue;
@@ -340,13 +340,13 @@ namespace MelneLor
         /// <summary>
         /// 武将死亡触发事件
         /// </summary>
-        private void OnHeroDie(AI_Hero hero, TA41 killer)
+        private void OnHeroDie(AI_Hero hero, AI_FightUnit killer)
         {
             ArmyFlag fg = hero.P9591DC;
             int count = m_PendingEvents.Count;
             for (int i = count - 1; i >= 0; i--)
             {
-                T4C80 p4c = m_PendingEvents[i];
+                NpcEventEntry p4c = m_PendingEvents[i];
                 if (p4c.F438DDD4.Flag != fg)
                 {
                     continue;
@@ -383,7 +383,7 @@ namespace MelneLor
             int count = m_PendingEvents.Count;
             for (int i = count - 1; i >= 0; i--)
             {
-                T4C80 p4c = m_PendingEvents[i];
+                NpcEventEntry p4c = m_PendingEvents[i];
                 if (p4c.F438DDD4.Flag != fg || p4c.F438DDD4.Trigger != FightNpcEvent.TriggerType.SDRelease)
                 {
                     continue;
@@ -399,30 +399,30 @@ namespace MelneLor
         /// <summary>
         /// 事件跳过,杀死事件部队
         /// </summary>
-        private void KillEventTroops(T4C80 npcEvent, float time)
+        private void KillEventTroops(NpcEventEntry npcEvent, float time)
         {
             for (int j = 0; j < npcEvent.FE2E.Count; j++)
             {
-                T16B2F square = npcEvent.FE2E[j];
+                ArmySquare square = npcEvent.FE2E[j];
                 // Hero squares also kill their leader's shape, while soldier squares kill only
                 // their members.
                 square.F6CDD.Shape.DestroyAll(this.m_Battlefield, time);
-                foreach (TCDBD sd in square.F419616)
+                foreach (AI_Soldier sd in square.F419616)
                 {
                     sd.F9F78.DestroyAll(this.m_Battlefield, time);
                 }
             }
             for (int i = 0; i < npcEvent.FF4BB.Count; i++)
             {
-                T16B2F square = npcEvent.FF4BB[i];
-                foreach (TCDBD sd in square.F419616)
+                ArmySquare square = npcEvent.FF4BB[i];
+                foreach (AI_Soldier sd in square.F419616)
                 {
                     sd.F9F78.DestroyAll(this.m_Battlefield, time);
                 }
             }
         }
         
-        private void TriggerEvent(T4C80 npcEvent, float time)
+        private void TriggerEvent(NpcEventEntry npcEvent, float time)
         {
             // 登场绝技
             this.m_Battlefield.WorldActor.M5DD0(time, npcEvent.F438DDD4);

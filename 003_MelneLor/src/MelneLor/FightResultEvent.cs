@@ -6,11 +6,11 @@ namespace MelneLor
     public class FightResultEvent : BattleEvent
     {
         public bool IsWin;
-        public override TAC09 EventType
+        public override BattleEventType EventType
         {
             get
             {
-                return TAC09.F2470;
+                return BattleEventType.F2470;
             }
         }
 

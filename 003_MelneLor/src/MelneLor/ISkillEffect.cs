@@ -9,6 +9,6 @@ namespace MelneLor
 
 		SkillRangeInfo RangeInfo { get; }
 
-		void DoSkillEffect(float time, TA41 attacker, TA41 target, Skill skill, short effectIndex, bool isPassive, float x, float z, DieEffect dieEffect, byte flag);
+		void DoSkillEffect(float time, AI_FightUnit attacker, AI_FightUnit target, Skill skill, short effectIndex, bool isPassive, float x, float z, DieEffect dieEffect, byte flag);
 	}
 }

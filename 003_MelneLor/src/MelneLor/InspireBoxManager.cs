@@ -17,14 +17,14 @@ namespace MelneLor
         /// Grid boxes are keyed by F304719D, then F303719D. Empty inner lists and empty
         /// dictionaries are pruned in RemovePending.
         /// </summary>
-        Dictionary<byte,Dictionary<byte,List<TFF55>>> gridBoxes = PrivaLix.Create<Dictionary<byte,Dictionary<byte,List<TFF55>>>>(new Dictionary<byte,Dictionary<byte,List<TFF55>>>());
-        Dictionary<TA41,List<TFF55>> unitBoxes = PrivaLix.Create<Dictionary<TA41,List<TFF55>>>(new Dictionary<TA41,List<TFF55>>());
+        Dictionary<byte,Dictionary<byte,List<InspireBox>>> gridBoxes = PrivaLix.Create<Dictionary<byte,Dictionary<byte,List<InspireBox>>>>(new Dictionary<byte,Dictionary<byte,List<InspireBox>>>());
+        Dictionary<AI_FightUnit,List<InspireBox>> unitBoxes = PrivaLix.Create<Dictionary<AI_FightUnit,List<InspireBox>>>(new Dictionary<AI_FightUnit,List<InspireBox>>());
         /// <summary>
         /// Removals are queued and applied in RemovePending. This is needed because removing from
         /// activeBoxes during the foreach loops would invalidate the enumeration.
         /// </summary>
-        List<TFF55> pendingRemoval = PrivaLix.Create<List<TFF55>>(new List<TFF55>());
-        HashSet<TFF55> activeBoxes = PrivaLix.Create<HashSet<TFF55>>(new HashSet<TFF55>());
+        List<InspireBox> pendingRemoval = PrivaLix.Create<List<InspireBox>>(new List<InspireBox>());
+        HashSet<InspireBox> activeBoxes = PrivaLix.Create<HashSet<InspireBox>>(new HashSet<InspireBox>());
         public InspireBoxManager(AI_Battlefield battlefield)
         {
             this.battlefield = battlefield;
@@ -34,11 +34,11 @@ namespace MelneLor
         /// <summary>
         /// Only queues the hero's boxes. They stay active until the next RemovePending.
         /// </summary>
-        void OnHeroDie(AI_Hero hero,TA41 killer)
+        void OnHeroDie(AI_Hero hero,AI_FightUnit killer)
         {
             if (!unitBoxes.ContainsKey(hero))
                 return;
-            List<TFF55> boxes = unitBoxes[hero];
+            List<InspireBox> boxes = unitBoxes[hero];
             for (int index = 0; index < boxes.Count; ++index)
             {
                 pendingRemoval.Add(boxes[index]);
@@ -89,7 +89,7 @@ namespace MelneLor
             RemovePending(lostTime);
         }
 
-        public void AddBox(float time,TFF55 box)
+        public void AddBox(float time,InspireBox box)
         {
             // CD_StartFull boxes fire immediately when they are added, as well as on each later
             // full cooldown.
@@ -103,18 +103,18 @@ namespace MelneLor
                 byte outerKey = box.F304719D;
                 byte innerKey = box.F303719D;
                 if (!gridBoxes.ContainsKey(outerKey))
-                    gridBoxes.Add(outerKey,PrivaLix.Create<Dictionary<byte,List<TFF55>>>(new Dictionary<byte,List<TFF55>>()));
-                Dictionary<byte,List<TFF55>> row = gridBoxes[outerKey];
+                    gridBoxes.Add(outerKey,PrivaLix.Create<Dictionary<byte,List<InspireBox>>>(new Dictionary<byte,List<InspireBox>>()));
+                Dictionary<byte,List<InspireBox>> row = gridBoxes[outerKey];
                 if (!row.ContainsKey(innerKey))
-                    row.Add(innerKey,PrivaLix.Create<List<TFF55>>(new List<TFF55>()));
+                    row.Add(innerKey,PrivaLix.Create<List<InspireBox>>(new List<InspireBox>()));
                 row[innerKey].Add(box);
                 box.F3117183 = PlayAudioFx(time,box,box.F719D.ShengcunAudioFxObj);
             }
             else
             {
-                TA41 owner = box.F301719D;
+                AI_FightUnit owner = box.F301719D;
                 if (!unitBoxes.ContainsKey(owner))
-                    unitBoxes.Add(owner,PrivaLix.Create<List<TFF55>>(new List<TFF55>()));
+                    unitBoxes.Add(owner,PrivaLix.Create<List<InspireBox>>(new List<InspireBox>()));
                 unitBoxes[owner].Add(box);
                 if (box.F719D.ShengcunAudioFxObj != null)
                 {
@@ -134,10 +134,10 @@ namespace MelneLor
             }
         }
 
-        public void TriggerBox(float time,TFF55 box)
+        public void TriggerBox(float time,InspireBox box)
         {
             PlayAudioFx(time,box,box.F719D.DiaoyongAudioFxObj);
-            T20A4 context = PrivaLix.Create<T20A4>(new T20A4(battlefield,time,box.F71A2,box.F30671A2));
+            TrackInfo context = PrivaLix.Create<TrackInfo>(new TrackInfo(battlefield,time,box.F71A2,box.F30671A2));
             List<EffectTarget> effectsA = PrivaLix.Create<List<EffectTarget>>(new List<EffectTarget>());
             List<SkillRangeArea> effectsB = PrivaLix.Create<List<SkillRangeArea>>(new List<SkillRangeArea>());
             for (int index = 0; index < box.F719D.TakeEffectObjs.Length; ++index)
@@ -151,7 +151,7 @@ namespace MelneLor
         }
 
         ///<summary>播放音效</summary>
-        public DrawActorBase PlayAudioFx(float time,TFF55 box,AudioFxInfo audioFx)
+        public DrawActorBase PlayAudioFx(float time,InspireBox box,AudioFxInfo audioFx)
         {
             if (audioFx == null)
                 return null;
@@ -160,7 +160,7 @@ namespace MelneLor
             float rotation = (float)(0);
             if (box.F719D.BoxDanwei == BoxDanweiEnum.Hero)
             {
-                TA41 owner = box.F301719D;
+                AI_FightUnit owner = box.F301719D;
                 if (owner != null && !owner.P91B2)
                 {
                     scale = owner.F2447226;
@@ -169,7 +169,7 @@ namespace MelneLor
                 else
                     return null;
             }
-            T1047A14 cell = box.P9256;
+            FightGrid cell = box.P9256;
             return AudioFxHelper.CreateAtPosition(time,audioFx,battlefield,cell.F528C,0,cell.F4449993,scale,rotation,true);
         }
 
@@ -206,7 +206,7 @@ namespace MelneLor
         {
             for (int count = pendingRemoval.Count,index=0; index < count; ++index)
             {//遍历结束播放结束音效
-                TFF55 item = pendingRemoval[index];
+                InspireBox item = pendingRemoval[index];
                 if (!activeBoxes.Contains(item))
                     continue;
                 PlayAudioFx(time,item,item.F719D.SiwangAudioFxObj);
@@ -225,11 +225,11 @@ namespace MelneLor
                 activeBoxes.Remove(item);
                 if (item.F719D.BoxDanwei == BoxDanweiEnum.Grid)
                 {
-                    List<TFF55> boxes = gridBoxes[item.F304719D][item.F303719D];
+                    List<InspireBox> boxes = gridBoxes[item.F304719D][item.F303719D];
                     boxes.Remove(item);
                     if (boxes.Count == 0)
                     {
-                        Dictionary<byte,List<TFF55>> row = gridBoxes[item.F304719D];
+                        Dictionary<byte,List<InspireBox>> row = gridBoxes[item.F304719D];
                         row.Remove(item.F303719D);
                         if (row.Count == 0)
                             gridBoxes.Remove(item.F304719D);
@@ -237,7 +237,7 @@ namespace MelneLor
                 }
                 else
                 {
-                    List<TFF55> boxes = unitBoxes[item.F301719D];
+                    List<InspireBox> boxes = unitBoxes[item.F301719D];
                     boxes.Remove(item);
                     if (boxes.Count == 0)
                         unitBoxes.Remove(item.F301719D);
@@ -249,7 +249,7 @@ namespace MelneLor
         /// <summary>
         /// Skips boxes that have no end trigger, and boxes whose end trigger's TriggerStart is CD.
         /// </summary>
-        public void ForEachNonCdBox(Action<TFF55> action)
+        public void ForEachNonCdBox(Action<InspireBox> action)
         {
             foreach (var item in activeBoxes)
             {
@@ -263,7 +263,7 @@ namespace MelneLor
         /// <summary>
         /// Removal takes effect at the next Update, EndAll or RemovePending call.
         /// </summary>
-        public void RemoveBox(TFF55 box)
+        public void RemoveBox(InspireBox box)
         {
             pendingRemoval.Add(box);
         }

@@ -11,7 +11,7 @@ namespace MelneLor {
         /// Units already hit. Shared with the caller when a set is passed in, so one unit is hit
         /// only once across users of the same set.
         /// </summary>
-        private HashSet<TA41> armies = null;
+        private HashSet<AI_FightUnit> armies = null;
         private float previousX = -1;
         private float previousY = -1;
         private TEEAF gridMap = null;
@@ -19,8 +19,8 @@ namespace MelneLor {
         /// <summary>
         /// excludedArmy is pre-added so it never triggers the callback.
         /// </summary>
-        public T9561(float currentSituationX, float currentSituationY, TEEAF map, TA41 excludedArmy, HashSet<TA41> previousHashset) {
-            this.armies = previousHashset == null ? PrivaLix.Create<HashSet<TA41>>(new HashSet<TA41>()) : previousHashset;
+        public T9561(float currentSituationX, float currentSituationY, TEEAF map, AI_FightUnit excludedArmy, HashSet<AI_FightUnit> previousHashset) {
+            this.armies = previousHashset == null ? PrivaLix.Create<HashSet<AI_FightUnit>>(new HashSet<AI_FightUnit>()) : previousHashset;
             if (excludedArmy != null)
                 this.armies.Add(excludedArmy);
             this.previousX = currentSituationX;
@@ -33,7 +33,7 @@ namespace MelneLor {
         /// and calls callback once for each newly found unit. For example, a side of 10 gives 8.66
         /// steps, so a move of 20 samples 2 cells.
         /// </summary>
-        public void UpdateRange(float current, float currx, float curry, Action<TA41> callback) {
+        public void UpdateRange(float current, float currx, float curry, Action<AI_FightUnit> callback) {
             float dfs = AIExtension.Distance(previousX, previousY, currx, curry);
             float del = SData_MapConstantData.Single.TerrainCellBianchang * 0.866f;
             // Below one step nothing is sampled and the previous point is kept, so short moves add
@@ -54,9 +54,9 @@ namespace MelneLor {
                 previousY += dy;
                 gridMap.M5E79(previousX, previousY, out int fx, out int fy);
 
-                T1047A14 bm = gridMap.M1772(fx, fy);
+                FightGrid bm = gridMap.M1772(fx, fy);
                 if (bm != null) {
-                    TA41 army = bm.M8C0D(current, gridMap);
+                    AI_FightUnit army = bm.M8C0D(current, gridMap);
                     if (army != null && !armies.Contains(army)) {
                         armies.Add(army);
                         callback(army);
@@ -66,7 +66,7 @@ namespace MelneLor {
             }
         }
 
-        public bool Contains(TA41 army) {
+        public bool Contains(AI_FightUnit army) {
             return armies.Contains(army);
         }
     }
@@ -89,7 +89,7 @@ namespace MelneLor {
         private bool isOwnerMoved;
 
         private T9561 feixingwuRangeUpdater;
-        public HashSet<TA41> includedArmies;
+        public HashSet<AI_FightUnit> includedArmies;
         public float startX;
         public float startY;
         public float endX;
@@ -107,7 +107,7 @@ namespace MelneLor {
                 float t = Math.Min((CurrTime - feichuTime - feichuRFSTime) / arriveDeltaTime, 1.0f);
                 var nowPX = DP_TweenFuncs.Tween_Linear_Float(startX, endX, t);
                 var nowPY = DP_TweenFuncs.Tween_Linear_Float(startY, endY, t);
-                feixingwuRangeUpdater.UpdateRange(CurrTime, nowPX, nowPY, delegate (TA41 army) {
+                feixingwuRangeUpdater.UpdateRange(CurrTime, nowPX, nowPY, delegate (AI_FightUnit army) {
                     ApplySkillToTarget(army, false);
                 });
             }
@@ -126,7 +126,7 @@ namespace MelneLor {
         /// Skips dead or ineligible units, and all units once the fight has ended. With checkCamp,
         /// units of the owner's side are skipped too. This path always passes false.
         /// </summary>
-        private void ApplySkillToTarget(TA41 A_0, bool checkCamp) {
+        private void ApplySkillToTarget(AI_FightUnit A_0, bool checkCamp) {
             if (A_0.P91B2 || !MAFEF(A_0)) {
                 return;
             }
@@ -135,13 +135,13 @@ namespace MelneLor {
 
             SkillRangeInfo skillRange = F659E.RangeInfo;
 
-            if (TCD84.M3181358(F64F9, A_0, false, skillRange.SubRange, skillRange.IsSelf, skillRange._2rdSubRangeIntArray, skillRange._2rdSubRangeFloat, skillRange.HeroOrArmy, true)) {
+            if (RangeTriggerMatch.M3181358(F64F9, A_0, false, skillRange.SubRange, skillRange.IsSelf, skillRange._2rdSubRangeIntArray, skillRange._2rdSubRangeFloat, skillRange.HeroOrArmy, true)) {
                 // The normalized flight direction is passed as the effect's push direction.
                 F659E.DoSkillEffect(CurrTime, F64F9, A_0, F6599.F1466599, F6599.F1476599, checkCamp || F143659E, xDistance, yDistance, F6599.F1466599.ArmyDeadType, F142659E);
 
                 // A unit that this effect killed is reported with the battlefield's current time.
                 if (A_0.P91B2) {
-                    F6599.MAF91(A_0 as TCDBD, ownerBattlefield.TotalLostTime);
+                    F6599.MAF91(A_0 as AI_Soldier, ownerBattlefield.TotalLostTime);
                 }
             }
         }
@@ -207,8 +207,8 @@ namespace MelneLor {
         private float startTime;
         private float ownerStartPosX;
         private float ownerStartPosY;
-        private HashSet<TA41> listeningArmies = PrivaLix.Create<HashSet<TA41>>(new HashSet<TA41>());
-        private HashSet<T1047A14> listeningGrids = PrivaLix.Create<HashSet<T1047A14>>(new HashSet<T1047A14>());
+        private HashSet<AI_FightUnit> listeningArmies = PrivaLix.Create<HashSet<AI_FightUnit>>(new HashSet<AI_FightUnit>());
+        private HashSet<FightGrid> listeningGrids = PrivaLix.Create<HashSet<FightGrid>>(new HashSet<FightGrid>());
 
         public T9603() : base()
         { }
@@ -218,7 +218,7 @@ namespace MelneLor {
 
             if (!P734070 && F64F9.P9114.FightST < FightST.FightEnd) {
                 //遍历监听的
-                foreach (TA41 army in listeningArmies) {
+                foreach (AI_FightUnit army in listeningArmies) {
                     if (army.P91B2 || !MAFEF(army)) {
                         continue;
                     }
@@ -230,26 +230,26 @@ namespace MelneLor {
 
                     if (army.P91B2) {
                         // Deaths are reported at the scheduled end time, not the current time.
-                        F6599.MAF91(army as TCDBD, startTime + ExistTime);
+                        F6599.MAF91(army as AI_Soldier, startTime + ExistTime);
                     }
                 }
 
-                foreach (T1047A14 grid in listeningGrids) {
+                foreach (FightGrid grid in listeningGrids) {
                     // A grid cell hits whichever unit occupies it at the moment, after the same
                     // range check used by the projectile skill.
-                    TA41 army = grid.M8C0D(CurrTime, F64F9.P9114.GridMap);
+                    AI_FightUnit army = grid.M8C0D(CurrTime, F64F9.P9114.GridMap);
                     if (army == null || !MAFEF(army)) {
                         continue;
                     }
                     SkillRangeInfo skillRange = F659E.RangeInfo;
-                    if (TCD84.M3181358(F64F9, army, false, skillRange.SubRange, skillRange.IsSelf,
+                    if (RangeTriggerMatch.M3181358(F64F9, army, false, skillRange.SubRange, skillRange.IsSelf,
                         skillRange._2rdSubRangeIntArray, skillRange._2rdSubRangeFloat, skillRange.HeroOrArmy, true)) {
                         float deltaX = grid.F528C - ownerStartPosX;
                         float deltaY = grid.F4449993 - ownerStartPosY;
                         F659E.DoSkillEffect(CurrTime, F64F9, army, F6599.F1466599, F6599.F1476599, F143659E, deltaX, deltaY, F6599.F1466599.ArmyDeadType, F142659E);
 
                         if (army.P91B2) {
-                            F6599.MAF91(army as TCDBD, startTime + ExistTime);
+                            F6599.MAF91(army as AI_Soldier, startTime + ExistTime);
                         }
                     }
                 }
@@ -271,11 +271,11 @@ namespace MelneLor {
             ownerStartPosY = F64F9.P9256.F4449993;
         }
 
-        public void AddListeningArmy(TA41 army) {
+        public void AddListeningArmy(AI_FightUnit army) {
             listeningArmies.Add(army);
         }
 
-        public void AddListeningGrid(T1047A14 grid) {
+        public void AddListeningGrid(FightGrid grid) {
             listeningGrids.Add(grid);
         }
 

@@ -10,12 +10,12 @@ namespace MelneLor
         public AIDirection Direction;
         public float Distance;
         public bool HasTarget;
-        public T1047A14 Target;
-        public override TAC09 EventType
+        public FightGrid Target;
+        public override BattleEventType EventType
         {
             get
             {
-                return TAC09.F2428;
+                return BattleEventType.F2428;
             }
         }
 

@@ -29,17 +29,17 @@ namespace MelneLor
 		/// <summary>
 		/// Base stat scaled by a percentage multiplier; a multiplier of 150 gives 1.5x the base.
 		/// </summary>
-		public static float GetPhysicalAttack(TA41 unit)
+		public static float GetPhysicalAttack(AI_FightUnit unit)
 		{
 			return unit.P112362B.ToFloat() * ((float)unit.P362A.ToFloat() / 100f);
 		}
 
-		public static float GetPhysicalDefense(TA41 unit)
+		public static float GetPhysicalDefense(AI_FightUnit unit)
 		{
 			return unit.P122360D.ToFloat() * ((float)unit.P115362B.ToFloat() / 100f);
 		}
 
-		public static float GetMagicAttack(TA41 unit)
+		public static float GetMagicAttack(AI_FightUnit unit)
 		{
 			return (float)unit.P113362B.ToFloat() * ((float)unit.P117362A.ToFloat() / 100f);
 		}
@@ -48,12 +48,12 @@ namespace MelneLor
 		/// Troops contribute no magic attack, so army magic damage reduces to the flat skill hit
 		/// alone.
 		/// </summary>
-		public static float GetArmyMagicAttack(T16B2F army)
+		public static float GetArmyMagicAttack(ArmySquare army)
 		{
 			return 0f;
 		}
 
-		public static float GetMagicDefense(TA41 unit)
+		public static float GetMagicDefense(AI_FightUnit unit)
 		{
 			return (float)unit.P114362B.ToFloat() * ((float)unit.P117362A.ToFloat() / 100f);
 		}
@@ -62,7 +62,7 @@ namespace MelneLor
 		/// Hero attacker against a hero: returns the hero's own loss and a per-soldier loss for the
 		/// troops guarding it.
 		/// </summary>
-		public static void CalcPhysicalDamageToHero(TA41 attacker, SkillEffect effect, int level, AI_Hero target, out int heroDamage, out int soldierDamage)
+		public static void CalcPhysicalDamageToHero(AI_FightUnit attacker, SkillEffect effect, int level, AI_Hero target, out int heroDamage, out int soldierDamage)
 		{
 			int soldierCount = target.F7206.F49971C;
 			float defProportion = 0f;
@@ -91,7 +91,7 @@ namespace MelneLor
 			}
 		}
 
-		public static void CalcMagicDamageToHero(TA41 attacker, SkillEffect effect, int level, AI_Hero target, out int heroDamage, out int soldierDamage)
+		public static void CalcMagicDamageToHero(AI_FightUnit attacker, SkillEffect effect, int level, AI_Hero target, out int heroDamage, out int soldierDamage)
 		{
 			int soldierCount = target.F7206.F49971C;
 			float defProportion = 0f;
@@ -117,7 +117,7 @@ namespace MelneLor
 		/// <summary>
 		/// Damage to a troop is reduced only by its defense rate, with no troop share split.
 		/// </summary>
-		public static int CalcPhysicalDamageToArmy(TA41 attacker, SkillEffect effect, int level, T16B2F target)
+		public static int CalcPhysicalDamageToArmy(AI_FightUnit attacker, SkillEffect effect, int level, ArmySquare target)
 		{
 			float skillHit = effect.GetSkillHit(level);
 			float hitPercent = effect.GetHitPercent(level);
@@ -125,7 +125,7 @@ namespace MelneLor
 			return (int)Math.Ceiling((skillHit + hitPercent * attack) * (1f - target.P5C8E));
 		}
 
-		public static int CalcMagicDamageToArmy(TA41 attacker, SkillEffect effect, int level, T16B2F target)
+		public static int CalcMagicDamageToArmy(AI_FightUnit attacker, SkillEffect effect, int level, ArmySquare target)
 		{
 			float skillHit = effect.GetSkillHit(level);
 			float hitPercent = effect.GetHitPercent(level);
@@ -133,7 +133,7 @@ namespace MelneLor
 			return (int)Math.Ceiling((skillHit + hitPercent * attack) * (1f - target.PD129));
 		}
 
-		public static void CalcArmyPhysicalDamageToHero(T16B2F attacker, SkillEffect effect, int level, AI_Hero target, out int heroDamage, out int soldierDamage)
+		public static void CalcArmyPhysicalDamageToHero(ArmySquare attacker, SkillEffect effect, int level, AI_Hero target, out int heroDamage, out int soldierDamage)
 		{
 			int soldierCount = target.F7206.F49971C;
 			float defProportion = 0f;
@@ -157,7 +157,7 @@ namespace MelneLor
 			}
 		}
 
-		public static void CalcArmyMagicDamageToHero(T16B2F attacker, SkillEffect effect, int level, AI_Hero target, out int heroDamage, out int soldierDamage)
+		public static void CalcArmyMagicDamageToHero(ArmySquare attacker, SkillEffect effect, int level, AI_Hero target, out int heroDamage, out int soldierDamage)
 		{
 			int soldierCount = target.F7206.F49971C;
 			float defProportion = 0f;
@@ -180,7 +180,7 @@ namespace MelneLor
 			}
 		}
 
-		public static int CalcArmyPhysicalDamageToArmy(T16B2F attacker, SkillEffect effect, int level, T16B2F target)
+		public static int CalcArmyPhysicalDamageToArmy(ArmySquare attacker, SkillEffect effect, int level, ArmySquare target)
 		{
 			float skillHit = effect.GetSkillHit(level);
 			float hitPercent = effect.GetHitPercent(level);
@@ -191,7 +191,7 @@ namespace MelneLor
 			return (int)Math.Ceiling((skillHit + hitPercent * attack) * (1f - target.P5C8E) * modulus);
 		}
 
-		public static int CalcArmyMagicDamageToArmy(T16B2F attacker, SkillEffect effect, int level, T16B2F target)
+		public static int CalcArmyMagicDamageToArmy(ArmySquare attacker, SkillEffect effect, int level, ArmySquare target)
 		{
 			float skillHit = effect.GetSkillHit(level);
 			float hitPercent = effect.GetHitPercent(level);
@@ -204,7 +204,7 @@ namespace MelneLor
 		/// Collision loss is zero whenever the defender holds a restraint entry against the
 		/// attacker's type; otherwise it is capped at the configured maximum.
 		/// </summary>
-		public static int CalcCollisionLoss(T16B2F attacker, T16B2F defender)
+		public static int CalcCollisionLoss(ArmySquare attacker, ArmySquare defender)
 		{
 			ArmyRestraintOnce restraintAttr = defender.F519616.GetRestraintAttr(attacker.F519616.Type);
 			if (restraintAttr != null)
@@ -220,7 +220,7 @@ namespace MelneLor
 		/// Effects are collected before box objects, so any area an effect produces is tagged to
 		/// that effect first.
 		/// </summary>
-		public static void CollectSkillTargets(Skill skill, TA41 caster, List<EffectTarget> effectTargets, List<BoxTarget> boxTargets, List<SkillRangeArea> areas)
+		public static void CollectSkillTargets(Skill skill, AI_FightUnit caster, List<EffectTarget> effectTargets, List<BoxTarget> boxTargets, List<SkillRangeArea> areas)
 		{
 			foreach (SkillEffect current in skill.TakeEffects)
 			{
@@ -232,15 +232,15 @@ namespace MelneLor
 			}
 		}
 
-		public static void CollectBoxTargets(TA41 caster, Skill skill, SkillBoxInfo boxInfo, List<BoxTarget> boxTargets, List<SkillRangeArea> areas)
+		public static void CollectBoxTargets(AI_FightUnit caster, Skill skill, SkillBoxInfo boxInfo, List<BoxTarget> boxTargets, List<SkillRangeArea> areas)
 		{
-			List<KeyValuePair<TA41, TargetInfo>> list = GetTargets(caster, skill, boxInfo.SkillRange, areas);
-			using (List<KeyValuePair<TA41, TargetInfo>>.Enumerator enumerator = list.GetEnumerator())
+			List<KeyValuePair<AI_FightUnit, TargetInfo>> list = GetTargets(caster, skill, boxInfo.SkillRange, areas);
+			using (List<KeyValuePair<AI_FightUnit, TargetInfo>>.Enumerator enumerator = list.GetEnumerator())
 			{
 				while (enumerator.MoveNext())
 				{
-					KeyValuePair<TA41, TargetInfo> current = enumerator.Current;
-					TA41 key = current.Key;
+					KeyValuePair<AI_FightUnit, TargetInfo> current = enumerator.Current;
+					AI_FightUnit key = current.Key;
 					byte index = current.Value.Index;
 					// Dead units are skipped, and hero-only boxes take heroes only.
 					if (key.P91B2 || (boxInfo.BoxDanwei == BoxDanweiEnum.Hero && key.P9691B2 != 0))
@@ -272,7 +272,7 @@ namespace MelneLor
 			}
 		}
 
-		private static void AddEffectTarget(List<EffectTarget> targets, TA41 target, SkillEffect effect, byte index, bool isDirect, byte factor)
+		private static void AddEffectTarget(List<EffectTarget> targets, AI_FightUnit target, SkillEffect effect, byte index, bool isDirect, byte factor)
 		{
 			if (!target.P91B2)
 			{
@@ -291,9 +291,9 @@ namespace MelneLor
 		/// Shape and user-selected ranges only add areas and return an empty list; only object
 		/// ranges yield units, each with index 0, factor 1 and direct.
 		/// </summary>
-		public static List<KeyValuePair<TA41, TargetInfo>> GetTargets(TA41 caster, Skill skill, SkillRangeInfo range, List<SkillRangeArea> areas)
+		public static List<KeyValuePair<AI_FightUnit, TargetInfo>> GetTargets(AI_FightUnit caster, Skill skill, SkillRangeInfo range, List<SkillRangeArea> areas)
 		{
-			List<KeyValuePair<TA41, TargetInfo>> list = PrivaLix.Create<List<KeyValuePair<TA41, TargetInfo>>>(new List<KeyValuePair<TA41, TargetInfo>>());
+			List<KeyValuePair<AI_FightUnit, TargetInfo>> list = PrivaLix.Create<List<KeyValuePair<AI_FightUnit, TargetInfo>>>(new List<KeyValuePair<AI_FightUnit, TargetInfo>>());
 			list.Clear();
 			if (range.RangeType == RangeTypeEnum.Shape)
 			{
@@ -306,7 +306,7 @@ namespace MelneLor
 			else if (range.RangeType == RangeTypeEnum.UserSelGrid)
 			{
 				AI_Hero hero = AI_Hero.As(caster);
-				T1047A14 grid = (hero != null) ? hero.GetSDGrid() : null;
+				FightGrid grid = (hero != null) ? hero.GetSDGrid() : null;
 				// A user-selected range with no chosen grid produces no area at all.
 				if (hero != null && grid != null)
 				{
@@ -319,14 +319,14 @@ namespace MelneLor
 			}
 			else
 			{
-				List<TA41> units = PrivaLix.Create<List<TA41>>(new List<TA41>());
+				List<AI_FightUnit> units = PrivaLix.Create<List<AI_FightUnit>>(new List<AI_FightUnit>());
 				units.Clear();
-				TCD84.M5E97(caster, range.SelfOrEnemy == SelfOrEnemyEnum.Self, range.ObjectType, range.SubObjectType, range.IsSelf, range._3rdObjectTypeIntArray, range._3rdObjectTypeFloat, range.HeroOrArmy, units);
+				RangeTriggerMatch.M5E97(caster, range.SelfOrEnemy == SelfOrEnemyEnum.Self, range.ObjectType, range.SubObjectType, range.IsSelf, range._3rdObjectTypeIntArray, range._3rdObjectTypeFloat, range.HeroOrArmy, units);
 				if (units.Count > 0)
 				{
-					foreach (TA41 current in units)
+					foreach (AI_FightUnit current in units)
 					{
-						list.Add(PrivaLix.Create<KeyValuePair<TA41, TargetInfo>>(new KeyValuePair<TA41, TargetInfo>(current, PrivaLix.Create<TargetInfo>(new TargetInfo
+						list.Add(PrivaLix.Create<KeyValuePair<AI_FightUnit, TargetInfo>>(new KeyValuePair<AI_FightUnit, TargetInfo>(current, PrivaLix.Create<TargetInfo>(new TargetInfo
 						{
 							Index = 0,
 							Factor = 1,
@@ -338,7 +338,7 @@ namespace MelneLor
 			return list;
 		}
 
-		private static SkillRangeArea CreateRangeArea(T1047A14 origin, short rangeOffset, TA41 caster, bool freeDirection, SkillRangeInfo range)
+		private static SkillRangeArea CreateRangeArea(FightGrid origin, short rangeOffset, AI_FightUnit caster, bool freeDirection, SkillRangeInfo range)
 		{
 			XingzhuangEnum xingzhuang = range.Xingzhuang;
 			TEEAF gridMap = caster.P9114.GridMap;
@@ -380,10 +380,10 @@ namespace MelneLor
 			});
 		}
 
-		public static void CollectEffectTargets(TA41 caster, Skill skill, SkillEffect effect, List<EffectTarget> targets, List<SkillRangeArea> areas)
+		public static void CollectEffectTargets(AI_FightUnit caster, Skill skill, SkillEffect effect, List<EffectTarget> targets, List<SkillRangeArea> areas)
 		{
-			List<KeyValuePair<TA41, TargetInfo>> list = GetTargets(caster, skill, effect.SkillRange, areas);
-			foreach (KeyValuePair<TA41, TargetInfo> current in list)
+			List<KeyValuePair<AI_FightUnit, TargetInfo>> list = GetTargets(caster, skill, effect.SkillRange, areas);
+			foreach (KeyValuePair<AI_FightUnit, TargetInfo> current in list)
 			{
 				TargetInfo value = current.Value;
 				AddEffectTarget(targets, current.Key, effect, value.Index, value.IsDirect, value.Factor);
@@ -399,7 +399,7 @@ namespace MelneLor
 			}
 		}
 
-		public static void ApplyEffect(TA41 caster, TA41 target, Skill skill, SkillEffect effect, short level, DieEffect dieEffect, byte factor, bool directOnly)
+		public static void ApplyEffect(AI_FightUnit caster, AI_FightUnit target, Skill skill, SkillEffect effect, short level, DieEffect dieEffect, byte factor, bool directOnly)
 		{
 			HeroOrArmyEnum heroOrArmy = effect.SkillRange.HeroOrArmy;
 			if (!target.P91B2 && effect.SkillRange.CheckHeroOrArmy(target))
@@ -414,10 +414,10 @@ namespace MelneLor
 			}
 			// Only the first living soldier gets the state, as the state is stored on the shared
 			// army object.
-			List<TCDBD>.Enumerator enumerator = target.F7206.F419616.GetEnumerator();
+			List<AI_Soldier>.Enumerator enumerator = target.F7206.F419616.GetEnumerator();
 			while (enumerator.MoveNext())
 			{
-				TCDBD current = enumerator.Current;
+				AI_Soldier current = enumerator.Current;
 				if (!current.P91B2)
 				{
 					ApplyEffectByMode(caster, current, skill, effect, level, dieEffect, factor, ApplyMode.StateOnly);
@@ -426,7 +426,7 @@ namespace MelneLor
 			}
 		}
 
-		private static void ApplyEffectByMode(TA41 caster, TA41 target, Skill skill, SkillEffect effect, short level, DieEffect dieEffect, byte factor, ApplyMode mode)
+		private static void ApplyEffectByMode(AI_FightUnit caster, AI_FightUnit target, Skill skill, SkillEffect effect, short level, DieEffect dieEffect, byte factor, ApplyMode mode)
 		{
 			// Enemy effects do nothing to targets the check says are not hostile to the caster.
 			if (effect.SkillRange.SelfOrEnemy == SelfOrEnemyEnum.Enemy && !target.P9134.CanTarget(caster))
@@ -465,7 +465,7 @@ namespace MelneLor
 			}
 		}
 
-		public static void ApplyInstantEffect(TA41 caster, TA41 target, Skill skill, SkillEffect effect, short level, bool isAdd, DieEffect dieEffect, byte factor)
+		public static void ApplyInstantEffect(AI_FightUnit caster, AI_FightUnit target, Skill skill, SkillEffect effect, short level, bool isAdd, DieEffect dieEffect, byte factor)
 		{
 			switch (effect.EffectType)
 			{
@@ -483,7 +483,7 @@ namespace MelneLor
 			}
 		}
 
-		private static void ApplyStateEffect(TA41 caster, TA41 target, SkillEffect effect, int level, bool isAdd, DieEffect dieEffect)
+		private static void ApplyStateEffect(AI_FightUnit caster, AI_FightUnit target, SkillEffect effect, int level, bool isAdd, DieEffect dieEffect)
 		{
 			SkillEffectBOOLST zhuangtai = effect.Zhuangtai;
 			if (zhuangtai != SkillEffectBOOLST.CDEditor)
@@ -493,7 +493,7 @@ namespace MelneLor
 			ApplyCDEdit(caster, target, effect, level, isAdd, dieEffect);
 		}
 
-		private static void ApplyCDEdit(TA41 caster, TA41 target, SkillEffect effect, int level, bool isAdd, DieEffect dieEffect)
+		private static void ApplyCDEdit(AI_FightUnit caster, AI_FightUnit target, SkillEffect effect, int level, bool isAdd, DieEffect dieEffect)
 		{
 			if (target.P9691B2 != 0)
 			{
@@ -520,7 +520,7 @@ namespace MelneLor
 			}
 		}
 
-		private static bool TryApplySpecialState(TA41 caster, TA41 target, SkillEffect effect, int level)
+		private static bool TryApplySpecialState(AI_FightUnit caster, AI_FightUnit target, SkillEffect effect, int level)
 		{
 			switch (effect.Zhuangtai)
 			{
@@ -547,7 +547,7 @@ namespace MelneLor
 					SkillEffectBOOLST.Mianyi_All
 				}))
 				{
-					(target as TCDBD).M30913BC(caster.P9114.TotalLostTime, caster);
+					(target as AI_Soldier).M30913BC(caster.P9114.TotalLostTime, caster);
 				}
 				return true;
 			}
@@ -663,7 +663,7 @@ namespace MelneLor
 			}
 		}
 
-		private static void ApplyEditAttr(TA41 caster, TA41 target, Skill skill, SkillEffect effect, int level, bool isAdd, DieEffect dieEffect, byte factor)
+		private static void ApplyEditAttr(AI_FightUnit caster, AI_FightUnit target, Skill skill, SkillEffect effect, int level, bool isAdd, DieEffect dieEffect, byte factor)
 		{
 			// Magic-based edits scale with the caster's magic attack like a hit; plain edits use
 			// the table value.
@@ -696,13 +696,13 @@ namespace MelneLor
 				case SkillHitType.Jian:
 				{
 					int amount = (int)value;
-					target.Lost_HP(amount, caster, dieEffect, skill.SkillType != SkillType.General, TA41.MD874(skill, effect), factor);
+					target.Lost_HP(amount, caster, dieEffect, skill.SkillType != SkillType.General, AI_FightUnit.MD874(skill, effect), factor);
 					break;
 				}
 				case SkillHitType.JianBfb:
 				{
 					int amount = (int)(target.P128360E * value);
-					target.Lost_HP(amount, caster, dieEffect, skill.SkillType != SkillType.General, TA41.MD874(skill, effect), factor);
+					target.Lost_HP(amount, caster, dieEffect, skill.SkillType != SkillType.General, AI_FightUnit.MD874(skill, effect), factor);
 					break;
 				}
 				}
@@ -729,13 +729,13 @@ namespace MelneLor
 				case SkillHitType.Jian:
 				{
 					int amount = (int)value;
-					target.Lost_HP(amount, caster, dieEffect, skill.SkillType != SkillType.General, TA41.MD874(skill, effect), factor);
+					target.Lost_HP(amount, caster, dieEffect, skill.SkillType != SkillType.General, AI_FightUnit.MD874(skill, effect), factor);
 					break;
 				}
 				case SkillHitType.JianBfb:
 				{
 					int amount = (int)(target.P111362B.ToFloat() * value);
-					target.Lost_HP(amount, caster, dieEffect, skill.SkillType != SkillType.General, TA41.MD874(skill, effect), factor);
+					target.Lost_HP(amount, caster, dieEffect, skill.SkillType != SkillType.General, AI_FightUnit.MD874(skill, effect), factor);
 					break;
 				}
 				}
@@ -865,7 +865,7 @@ namespace MelneLor
 			}
 		}
 
-		private static void ApplyHit(TA41 caster, TA41 target, Skill skill, SkillEffect effect, int level, DieEffect dieEffect, byte factor)
+		private static void ApplyHit(AI_FightUnit caster, AI_FightUnit target, Skill skill, SkillEffect effect, int level, DieEffect dieEffect, byte factor)
 		{
 			// Hero casters use hero stats; troop casters use army stats and never count as skill
 			// damage.
@@ -873,10 +873,10 @@ namespace MelneLor
 			{
 				if (target.P9691B2 == UnitType.Soldiers)
 				{
-					int damage = (effect.EffectType == SkillEffectType.Zhili) ? CalcMagicDamageToArmy(caster, effect, level, (target as TCDBD).F7206) : CalcPhysicalDamageToArmy(caster, effect, level, (target as TCDBD).F7206);
+					int damage = (effect.EffectType == SkillEffectType.Zhili) ? CalcMagicDamageToArmy(caster, effect, level, (target as AI_Soldier).F7206) : CalcPhysicalDamageToArmy(caster, effect, level, (target as AI_Soldier).F7206);
 					if (damage > 0)
 					{
-						target.Lost_HP(damage, caster, dieEffect, skill.SkillType != SkillType.General, TA41.MD874(skill, effect), factor);
+						target.Lost_HP(damage, caster, dieEffect, skill.SkillType != SkillType.General, AI_FightUnit.MD874(skill, effect), factor);
 					}
 				}
 				else if (target.P9691B2 == UnitType.Hero)
@@ -893,7 +893,7 @@ namespace MelneLor
 					}
 					if (heroDamage > 0)
 					{
-						target.Lost_HP(heroDamage, caster, dieEffect, skill.SkillType != SkillType.General, TA41.MD874(skill, effect), factor);
+						target.Lost_HP(heroDamage, caster, dieEffect, skill.SkillType != SkillType.General, AI_FightUnit.MD874(skill, effect), factor);
 					}
 					if (soldierDamage > 0)
 					{
@@ -905,10 +905,10 @@ namespace MelneLor
 			{
 				if (target.P9691B2 == UnitType.Soldiers)
 				{
-					int damage2 = (effect.EffectType == SkillEffectType.Zhili) ? CalcArmyMagicDamageToArmy((caster as TCDBD).F7206, effect, level, (target as TCDBD).F7206) : CalcArmyPhysicalDamageToArmy((caster as TCDBD).F7206, effect, level, (target as TCDBD).F7206);
+					int damage2 = (effect.EffectType == SkillEffectType.Zhili) ? CalcArmyMagicDamageToArmy((caster as AI_Soldier).F7206, effect, level, (target as AI_Soldier).F7206) : CalcArmyPhysicalDamageToArmy((caster as AI_Soldier).F7206, effect, level, (target as AI_Soldier).F7206);
 					if (damage2 > 0)
 					{
-						target.Lost_HP(damage2, caster, dieEffect, false, TA41.MD874(skill, effect), factor);
+						target.Lost_HP(damage2, caster, dieEffect, false, AI_FightUnit.MD874(skill, effect), factor);
 					}
 				}
 				else if (target.P9691B2 == UnitType.Hero)
@@ -917,15 +917,15 @@ namespace MelneLor
 					int soldierDamage2;
 					if (effect.EffectType == SkillEffectType.Zhili)
 					{
-						CalcArmyMagicDamageToHero((caster as TCDBD).F7206, effect, level, target as AI_Hero, out heroDamage2, out soldierDamage2);
+						CalcArmyMagicDamageToHero((caster as AI_Soldier).F7206, effect, level, target as AI_Hero, out heroDamage2, out soldierDamage2);
 					}
 					else
 					{
-						CalcArmyPhysicalDamageToHero((caster as TCDBD).F7206, effect, level, target as AI_Hero, out heroDamage2, out soldierDamage2);
+						CalcArmyPhysicalDamageToHero((caster as AI_Soldier).F7206, effect, level, target as AI_Hero, out heroDamage2, out soldierDamage2);
 					}
 					if (heroDamage2 > 0)
 					{
-						target.Lost_HP(heroDamage2, caster, dieEffect, false, TA41.MD874(skill, effect), factor);
+						target.Lost_HP(heroDamage2, caster, dieEffect, false, AI_FightUnit.MD874(skill, effect), factor);
 					}
 					if (soldierDamage2 > 0)
 					{

@@ -8,7 +8,7 @@ namespace MelneLor
 		public short Length;
 		public short Width;
 		public RangeShape Shape;
-		public T1047A14 Origin;
+		public FightGrid Origin;
 		public AIDirection Direction;
 		public SkillBoxInfo BoxInfo;
 		public SkillEffect Effect;

@@ -7,11 +7,11 @@ namespace MelneLor
     {
         public int SkillInstanceId;
         public bool IsShieldUnit;
-        public override TAC09 EventType
+        public override BattleEventType EventType
         {
             get
             {
-                return TAC09.F2410;
+                return BattleEventType.F2410;
             }
         }
 

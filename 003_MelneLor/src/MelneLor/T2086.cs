@@ -18,7 +18,7 @@ namespace MelneLor
 
 		private float directionY;
 
-		public HashSet<TA41> F1756586;
+		public HashSet<AI_FightUnit> F1756586;
 
 		private AudioFxInfo flyAudioFx;
 
@@ -64,7 +64,7 @@ namespace MelneLor
 		{
 		}
 
-		private void ApplyEffect(TA41 target, float dirX, float dirY, bool isPassHit)
+		private void ApplyEffect(AI_FightUnit target, float dirX, float dirY, bool isPassHit)
 		{
 			// Skips targets already recorded in the hit list, so one projectile hits each actor at
 			// most once.
@@ -75,7 +75,7 @@ namespace MelneLor
 			SkillRangeInfo rangeInfo = this.F659E.RangeInfo;
 			// Pass-through hits must also pass the sub-range filter; the direct arrival hit skips
 			// this check.
-			if (isPassHit && !TCD84.M3181358(this.F64F9, target, false, rangeInfo.SubRange, rangeInfo.IsSelf, rangeInfo._2rdSubRangeIntArray, rangeInfo._2rdSubRangeFloat, rangeInfo.HeroOrArmy, true))
+			if (isPassHit && !RangeTriggerMatch.M3181358(this.F64F9, target, false, rangeInfo.SubRange, rangeInfo.IsSelf, rangeInfo._2rdSubRangeIntArray, rangeInfo._2rdSubRangeFloat, rangeInfo.HeroOrArmy, true))
 			{
 				return;
 			}
@@ -83,7 +83,7 @@ namespace MelneLor
 			// Dead-army audio is requested only when this hit left the target dead.
 			if (target.P91B2)
 			{
-				this.F6599.MAF91(target as TCDBD, this.ownerBattlefield.TotalLostTime);
+				this.F6599.MAF91(target as AI_Soldier, this.ownerBattlefield.TotalLostTime);
 			}
 		}
 
@@ -216,7 +216,7 @@ namespace MelneLor
 				if (this.hitDetector != null)
 				{
 					// Pass-through hits are tested at the position after this frame's move.
-					this.hitDetector.UpdateRange(this.CurrTime, this.positionX, this.positionY, delegate(TA41 f)
+					this.hitDetector.UpdateRange(this.CurrTime, this.positionX, this.positionY, delegate(AI_FightUnit f)
 					{
 						this.ApplyEffect(f, this.directionX, this.directionY, true);
 					});

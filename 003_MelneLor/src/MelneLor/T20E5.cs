@@ -27,7 +27,7 @@ namespace MelneLor
 
 		private bool arrived;
 
-		public T1047A14 F16565D8;
+		public FightGrid F16565D8;
 
 		private T9561 hitDetector;
 
@@ -73,7 +73,7 @@ namespace MelneLor
 				float progress = Math.Min((this.CurrTime - this.joinTime - this.launchDelay) / this.totalDuration, 1f);
 				float x = DP_TweenFuncs.Tween_Linear_Float(this.startX, this.endX, progress);
 				float y = DP_TweenFuncs.Tween_Linear_Float(this.startY, this.endY, progress);
-				this.hitDetector.UpdateRange(this.CurrTime, x, y, delegate(TA41 e)
+				this.hitDetector.UpdateRange(this.CurrTime, x, y, delegate(AI_FightUnit e)
 				{
 					this.ApplyEffect(e, true);
 				});
@@ -101,7 +101,7 @@ namespace MelneLor
 			}
 		}
 
-		private void ApplyEffect(TA41 target, bool isPassHit)
+		private void ApplyEffect(AI_FightUnit target, bool isPassHit)
 		{
 			if (target.P91B2 || !this.MAFEF(target))
 			{
@@ -114,12 +114,12 @@ namespace MelneLor
 				return;
 			}
 			SkillRangeInfo rangeInfo = this.F659E.RangeInfo;
-			if (TCD84.M3181358(this.F64F9, target, false, rangeInfo.SubRange, rangeInfo.IsSelf, rangeInfo._2rdSubRangeIntArray, rangeInfo._2rdSubRangeFloat, rangeInfo.HeroOrArmy, true))
+			if (RangeTriggerMatch.M3181358(this.F64F9, target, false, rangeInfo.SubRange, rangeInfo.IsSelf, rangeInfo._2rdSubRangeIntArray, rangeInfo._2rdSubRangeFloat, rangeInfo.HeroOrArmy, true))
 			{
 				this.F659E.DoSkillEffect(this.CurrTime, this.F64F9, target, this.F6599.F1466599, this.F6599.F1476599, (isPassHit ? true : this.F143659E), this.directionX, this.directionY, this.F6599.F1466599.ArmyDeadType, this.F142659E);
 				if (target.P91B2)
 				{
-					this.F6599.MAF91(target as TCDBD, this.ownerBattlefield.TotalLostTime);
+					this.F6599.MAF91(target as AI_Soldier, this.ownerBattlefield.TotalLostTime);
 				}
 			}
 		}

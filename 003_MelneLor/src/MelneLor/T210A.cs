@@ -41,7 +41,7 @@ namespace MelneLor
 			return this.skillEffect;
 		}
 
-		public void DoSkillEffect(float time, TA41 caster, TA41 target, Skill skill, short level, bool isPassHit, float dirX, float dirY, DieEffect dieEffect, byte flag)
+		public void DoSkillEffect(float time, AI_FightUnit caster, AI_FightUnit target, Skill skill, short level, bool isPassHit, float dirX, float dirY, DieEffect dieEffect, byte flag)
 		{
 			SkillLogic.ApplyEffect(caster, target, skill, this.skillEffect, level, dieEffect, flag, isPassHit);
 			// The hit effect faces back against the flight direction, toward the caster.

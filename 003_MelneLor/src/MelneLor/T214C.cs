@@ -9,9 +9,9 @@ namespace MelneLor
 	/// </summary>
 	public abstract class T214C : AI_Object
 	{
-		public TA41 F64F9;
+		public AI_FightUnit F64F9;
 
-		public TA41 F13964F9;
+		public AI_FightUnit F13964F9;
 
 		public ISkillEffect F659E;
 
@@ -21,9 +21,9 @@ namespace MelneLor
 
 		public bool F143659E;
 
-		public List<TA41> F144659E;
+		public List<AI_FightUnit> F144659E;
 
-		public T20A4 F6599;
+		public TrackInfo F6599;
 
 		public abstract bool P734070
 		{
@@ -32,7 +32,7 @@ namespace MelneLor
 
 		public abstract void Update(float deltaTime);
 
-		public bool MAFEF(TA41 target)
+		public bool MAFEF(AI_FightUnit target)
 		{
 			// With no hit list, or when the target's P105364D is zero, repeat hits are always
 			// allowed and nothing is recorded.

@@ -38,17 +38,17 @@ namespace MelneLor
 			this.battlefield = battlefield;
 		}
 
-		public void DoSkillEffect(float time, TA41 caster, TA41 target, Skill skill, short level, bool isPassHit, float dirX, float dirY, DieEffect dieEffect, byte flag)
+		public void DoSkillEffect(float time, AI_FightUnit caster, AI_FightUnit target, Skill skill, short level, bool isPassHit, float dirX, float dirY, DieEffect dieEffect, byte flag)
 		{
-			TFF55 box;
+			InspireBox box;
 			// Grid boxes take the target's grid cell; other boxes bind to the target actor itself.
 			if (this.boxInfo.BoxDanwei == BoxDanweiEnum.Grid)
 			{
-				box = PrivaLix.Create<TFF55>(new TFF55(this.boxInfo, caster, target.P9256.F445E2E, target.P9256.F446F4BB, this.battlefield));
+				box = PrivaLix.Create<InspireBox>(new InspireBox(this.boxInfo, caster, target.P9256.F445E2E, target.P9256.F446F4BB, this.battlefield));
 			}
 			else
 			{
-				box = PrivaLix.Create<TFF55>(new TFF55(this.boxInfo, caster, target));
+				box = PrivaLix.Create<InspireBox>(new InspireBox(this.boxInfo, caster, target));
 			}
 			box.F7206 = caster.F7206;
 			box.M126D874(target.P9256, 0f, 0f);

@@ -43,7 +43,7 @@ namespace MelneLor
         /// visited and removed only afterwards, in RemovePendingBuffs, which also empties the list
         /// for the next hero.
         /// </summary>
-        private List<T24AC8C> FBuffRemoveList = PrivaLix.Create<List<T24AC8C>>(new List<T24AC8C>());
+        private List<BuffEntry> FBuffRemoveList = PrivaLix.Create<List<BuffEntry>>(new List<BuffEntry>());
         private ConditionTriggerEnum[] SelfHeroDie = PrivaLix.Create<ConditionTriggerEnum[]>(new ConditionTriggerEnum[] { ConditionTriggerEnum.SelfHeroDie });
         private ConditionTriggerEnum[] EnemyHeroDie = PrivaLix.Create<ConditionTriggerEnum[]>(new ConditionTriggerEnum[] { ConditionTriggerEnum.EnemyHeroDie });
         private ConditionTriggerEnum[] SelfArmyZero = new ConditionTriggerEnum[] { ConditionTriggerEnum.SelfArmyZero };
@@ -109,11 +109,11 @@ namespace MelneLor
         private void HandleYinchangInterrupt(AI_Hero source)
         {
             AI_Hero hero = source;
-            List<T16B2F> list = hero.P9114.m_ArmySquareList;
+            List<ArmySquare> list = hero.P9114.m_ArmySquareList;
             int count = list.Count;
             for (int i = 0; i < count; i++)
             {
-                T16B2F info = list[i];
+                ArmySquare info = list[i];
                 AI_Hero self = info.F6CDD;
 
                 if ((self == null) || (self.P91B2 == true)) continue;
@@ -153,7 +153,7 @@ namespace MelneLor
 
                 // Matching buffs are only collected at this point. Removing them inside the
                 // callback would change the collection while it is still being visited.
-                self.P127360E.M88B0FA(delegate(T24AC8C buff)
+                self.P127360E.M88B0FA(delegate(BuffEntry buff)
                 {
                     SkillTriggerInfo skillTriggerObj = buff.F6562.EndSkillTriggerObj;
 
@@ -166,7 +166,7 @@ namespace MelneLor
             }
             // Box end checks run before M234E459 and before the start checks. A box started by
             // this event is therefore not tested against its end trigger in the same pass.
-            FOwner.SkillBoxManage.M235E459(delegate(TFF55 box)
+            FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
             {
                 SkillTriggerInfo skillTriggerObj = box.F719D.EndSkillTrigger;
 
@@ -178,7 +178,7 @@ namespace MelneLor
             // Called between the end pass and the start pass with the current TotalLostTime. Every
             // handler keeps this order.
             FOwner.SkillBoxManage.M234E459(FOwner.TotalLostTime);
-            FOwner.SkillBoxManage.M235E459(delegate(TFF55 box)
+            FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
             {
                 SkillTriggerInfo skillTriggerObj = box.F719D.StartSkillTrigger;
 
@@ -198,12 +198,12 @@ namespace MelneLor
         /// </summary>
         private void HandleBattlefieldStart()
         {
-            List<T16B2F> list = FOwner.m_ArmySquareList;
+            List<ArmySquare> list = FOwner.m_ArmySquareList;
             int count = list.Count;
 
             for (int i = 0; i < count; i++)
             {
-                T16B2F info = list[i];
+                ArmySquare info = list[i];
                 AI_Hero self = info.F6CDD;
 
                 if ((self == null) || (self.P91B2 == true)) continue;
@@ -257,12 +257,12 @@ namespace MelneLor
         private void HandleHeroHitFirst(AI_Hero source)
         {
             AI_Hero hero = source;
-            List<T16B2F> list = hero.P9114.m_ArmySquareList;
+            List<ArmySquare> list = hero.P9114.m_ArmySquareList;
             int count = list.Count;
 
             for (int i = 0; i < count; i++)
             {
-                T16B2F info = list[i];
+                ArmySquare info = list[i];
                 AI_Hero self = info.F6CDD;
 
                 if ((self == null) || (self.P91B2 == true)) continue;
@@ -295,7 +295,7 @@ namespace MelneLor
                     }
                 }
 
-                self.P127360E.M88B0FA(delegate(T24AC8C buff)
+                self.P127360E.M88B0FA(delegate(BuffEntry buff)
                 {
                     SkillTriggerInfo skillTriggerObj = buff.F6562.EndSkillTriggerObj;
 
@@ -306,7 +306,7 @@ namespace MelneLor
                 });
                 RemovePendingBuffs(self.P127360E);
             }
-            FOwner.SkillBoxManage.M235E459(delegate(TFF55 box)
+            FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
             {
                 SkillTriggerInfo skillTriggerObj = box.F719D.EndSkillTrigger;
 
@@ -316,7 +316,7 @@ namespace MelneLor
                 }
             });
             FOwner.SkillBoxManage.M234E459(FOwner.TotalLostTime);
-            FOwner.SkillBoxManage.M235E459(delegate(TFF55 box)
+            FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
             {
                 SkillTriggerInfo skillTriggerObj = box.F719D.StartSkillTrigger;
 
@@ -333,11 +333,11 @@ namespace MelneLor
         /// at 500, the check passes. When a skill is given, it must also not already be reported by
         /// M437B960 on unit.F7206.F95D4.
         /// </summary>
-        private static bool SoldiersBelowStart(TA41 unit, SkillTriggerInfo trigger, int soldiers, Skill skill = null)
+        private static bool SoldiersBelowStart(AI_FightUnit unit, SkillTriggerInfo trigger, int soldiers, Skill skill = null)
         {
             return trigger != null && (soldiers <= trigger.Int_3rdTriggerStart) && (skill == null || unit.F7206.F95D4.M437B960(skill) == false);
         }
-        private static bool SoldiersBelowStart2(TA41 unit, SkillTriggerInfo trigger, int soldiers, Skill skill = null)
+        private static bool SoldiersBelowStart2(AI_FightUnit unit, SkillTriggerInfo trigger, int soldiers, Skill skill = null)
         {
             return trigger != null && (soldiers <= trigger.Int_3rdTriggerStart2) && (skill == null || unit.F7206.F95D4.M437B960(skill) == false);
         }
@@ -345,7 +345,7 @@ namespace MelneLor
         /// Takes only the count and the end threshold. The unit and skill arguments are accepted
         /// but never read.
         /// </summary>
-        private static bool SoldiersBelowEnd(TA41 unit, SkillTriggerInfo trigger, int soldiers, Skill skill = null)
+        private static bool SoldiersBelowEnd(AI_FightUnit unit, SkillTriggerInfo trigger, int soldiers, Skill skill = null)
         {
             return trigger != null && soldiers <= trigger.Int_3rdTriggerEnd;
         }
@@ -353,19 +353,19 @@ namespace MelneLor
         /// Walks FOwner's full square list, so every side's heroes see the drop. The square that
         /// fell is the target, and its soldier count F49971C is compared against each threshold.
         /// </summary>
-        private void HandleArmySoldiersFirstLower(T16B2F lowerSquare)
+        private void HandleArmySoldiersFirstLower(ArmySquare lowerSquare)
         {
-            T16B2F square = lowerSquare;
+            ArmySquare square = lowerSquare;
             // A square with no F6CDD ends the event here, before anything is checked.
             if (square.F6CDD == null) return;
 
             int SoldiersCount = square.F49971C;
-            List<T16B2F> list = FOwner.m_ArmySquareList;
+            List<ArmySquare> list = FOwner.m_ArmySquareList;
             int count = list.Count;
 
             for (int i = 0; i < count; i++)
             {
-                T16B2F info = list[i];
+                ArmySquare info = list[i];
                 AI_Hero self = info.F6CDD;
                 if ((self == null) || (self.P91B2 == true)) continue;
 
@@ -407,7 +407,7 @@ namespace MelneLor
                     }
                 }
 
-                self.P127360E.M88B0FA(delegate(T24AC8C buff)
+                self.P127360E.M88B0FA(delegate(BuffEntry buff)
                 {
                     SkillTriggerInfo skillTriggerObj = buff.F6562.EndSkillTriggerObj;
 
@@ -418,7 +418,7 @@ namespace MelneLor
                 });
                 RemovePendingBuffs(self.P127360E);
             }
-            FOwner.SkillBoxManage.M235E459(delegate(TFF55 box)
+            FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
             {
                 SkillTriggerInfo skillTriggerObj = box.F719D.EndSkillTrigger;
 
@@ -429,7 +429,7 @@ namespace MelneLor
                 }
             });
             FOwner.SkillBoxManage.M234E459(FOwner.TotalLostTime);
-            FOwner.SkillBoxManage.M235E459(delegate(TFF55 box)
+            FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
             {
                 SkillTriggerInfo skillTriggerObj = box.F719D.StartSkillTrigger;
 
@@ -479,18 +479,18 @@ namespace MelneLor
         /// A win count below 1 ends the chain. Every hero with F6CDD set gets OnLianzhanDestroy,
         /// whatever its P91B2, and no skill, buff or box checks run.
         /// </summary>
-        private void HandleLianzhan(TA41 source, int id, int winCount)
+        private void HandleLianzhan(AI_FightUnit source, int id, int winCount)
         {
             int lianzhanID = id;
             int num = winCount;
-            TA41 unit = source;
+            AI_FightUnit unit = source;
             if (num < 1)
             {
-                List<T16B2F> list1 = unit.P9114.m_ArmySquareList;
+                List<ArmySquare> list1 = unit.P9114.m_ArmySquareList;
                 int num4 = list1.Count;
                 for (int j = 0; j < num4; j++)
                 {
-                    T16B2F info = list1[j];
+                    ArmySquare info = list1[j];
                     AI_Hero self = info.F6CDD;
 
                     if (self != null)
@@ -500,11 +500,11 @@ namespace MelneLor
                 }
                 return;
             }
-            List<T16B2F> list = unit.P9114.m_ArmySquareList;
+            List<ArmySquare> list = unit.P9114.m_ArmySquareList;
             int count = list.Count;
             for (int i = 0; i < count; i++)
             {
-                T16B2F info = list[i];
+                ArmySquare info = list[i];
                 AI_Hero self = info.F6CDD;
                 if ((self == null) || (self.P91B2 == true)) continue;
 
@@ -539,7 +539,7 @@ namespace MelneLor
                     }
                 }
 
-                self.P127360E.M88B0FA(delegate(T24AC8C buff)
+                self.P127360E.M88B0FA(delegate(BuffEntry buff)
                 {
                     SkillTriggerInfo skillTriggerObj = buff.F6562.EndSkillTriggerObj;
 
@@ -554,7 +554,7 @@ namespace MelneLor
                 RemovePendingBuffs(self.P127360E);
             }
 
-            FOwner.SkillBoxManage.M235E459(delegate(TFF55 box)
+            FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
             {
                 SkillTriggerInfo skillTriggerObj = box.F719D.EndSkillTrigger;
 
@@ -564,7 +564,7 @@ namespace MelneLor
                 }
             });
             FOwner.SkillBoxManage.M234E459(FOwner.TotalLostTime);
-            FOwner.SkillBoxManage.M235E459(delegate(TFF55 box)
+            FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
             {
                 SkillTriggerInfo skillTriggerObj = box.F719D.StartSkillTrigger;
 
@@ -586,11 +586,11 @@ namespace MelneLor
         private void HandlePowerFull(AI_Hero source)
         {
             AI_Hero hero = source;
-            List<T16B2F> list = hero.P9114.m_ArmySquareList;
+            List<ArmySquare> list = hero.P9114.m_ArmySquareList;
             int count = list.Count;
             for (int i = 0; i < count; i++)
             {
-                T16B2F info = list[i];
+                ArmySquare info = list[i];
                 AI_Hero self = info.F6CDD;
 
                 if ((self == null) || (self.P91B2 == true)) continue;
@@ -625,7 +625,7 @@ namespace MelneLor
                     }
                 }
 
-                self.P127360E.M88B0FA(delegate(T24AC8C buff)
+                self.P127360E.M88B0FA(delegate(BuffEntry buff)
                 {
                     SkillTriggerInfo skillTriggerObj = buff.F6562.EndSkillTriggerObj;
 
@@ -637,7 +637,7 @@ namespace MelneLor
                 RemovePendingBuffs(self.P127360E);
 
             }
-            FOwner.SkillBoxManage.M235E459(delegate(TFF55 box)
+            FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
             {
                 SkillTriggerInfo skillTriggerObj = box.F719D.EndSkillTrigger;
 
@@ -647,7 +647,7 @@ namespace MelneLor
                 }
             });
             FOwner.SkillBoxManage.M234E459(FOwner.TotalLostTime);
-            FOwner.SkillBoxManage.M235E459(delegate(TFF55 box)
+            FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
             {
                 SkillTriggerInfo skillTriggerObj = box.F719D.StartSkillTrigger;
 
@@ -663,12 +663,12 @@ namespace MelneLor
         private void HandleYun(AI_Hero source)
         {
             AI_Hero hero = source;
-            List<T16B2F> list = hero.P9114.m_ArmySquareList;
+            List<ArmySquare> list = hero.P9114.m_ArmySquareList;
             int count = list.Count;
 
             for (int i = 0; i < count; i++)
             {
-                T16B2F info = list[i];
+                ArmySquare info = list[i];
                 AI_Hero self = info.F6CDD;
 
                 if ((self == null) || (self.P91B2 == true)) continue;
@@ -702,7 +702,7 @@ namespace MelneLor
                     }
                 }
 
-                self.P127360E.M88B0FA(delegate(T24AC8C buff)
+                self.P127360E.M88B0FA(delegate(BuffEntry buff)
                 {
                     SkillTriggerInfo skillTriggerObj = buff.F6562.EndSkillTriggerObj;
 
@@ -713,7 +713,7 @@ namespace MelneLor
                 });
                 RemovePendingBuffs(self.P127360E);
             }
-            FOwner.SkillBoxManage.M235E459(delegate(TFF55 box)
+            FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
             {
                 SkillTriggerInfo skillTriggerObj = box.F719D.EndSkillTrigger;
 
@@ -723,7 +723,7 @@ namespace MelneLor
                 }
             });
             FOwner.SkillBoxManage.M234E459(FOwner.TotalLostTime);
-            FOwner.SkillBoxManage.M235E459(delegate(TFF55 box)
+            FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
             {
                 SkillTriggerInfo skillTriggerObj = box.F719D.StartSkillTrigger;
 
@@ -759,12 +759,12 @@ namespace MelneLor
         {
             int num = remaining;
             AI_Hero hero = source;
-            List<T16B2F> list = hero.P9114.m_ArmySquareList;
+            List<ArmySquare> list = hero.P9114.m_ArmySquareList;
             int count = list.Count;
 
             for (int i = 0; i < count; i++)
             {
-                T16B2F info = list[i];
+                ArmySquare info = list[i];
                 AI_Hero self = info.F6CDD;
 
                 if ((self == null) || (self.P91B2 == true)) continue;
@@ -796,7 +796,7 @@ namespace MelneLor
                     }
                 }
 
-                self.P127360E.M88B0FA(delegate(T24AC8C buff)
+                self.P127360E.M88B0FA(delegate(BuffEntry buff)
                 {
                     SkillTriggerInfo skillTriggerObj = buff.F6562.EndSkillTriggerObj;
                     if (LostHPBelowEnd(skillTriggerObj, num) && (CheckEnd(skillTriggerObj, SelfLostHPFirst, EnemyLostHPFirst, self, hero) == true))
@@ -807,7 +807,7 @@ namespace MelneLor
                 RemovePendingBuffs(self.P127360E);
             }
 
-            FOwner.SkillBoxManage.M235E459(delegate(TFF55 box)
+            FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
             {
                 SkillTriggerInfo skillTriggerObj = box.F719D.EndSkillTrigger;
                 // Boxes whose end trigger is not a lost-HP condition, or whose end threshold is
@@ -820,7 +820,7 @@ namespace MelneLor
                 }
             });
             FOwner.SkillBoxManage.M234E459(FOwner.TotalLostTime);
-            FOwner.SkillBoxManage.M235E459(delegate(TFF55 box)
+            FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
             {
                 SkillTriggerInfo skillTriggerObj = box.F719D.StartSkillTrigger;
                 // The early return tests only the first start threshold. A box that would pass
@@ -845,11 +845,11 @@ namespace MelneLor
         /// FBuffRemoveList even when the list was already empty, so the next hero starts with no
         /// leftovers.
         /// </summary>
-        private void RemovePendingBuffs(TAC29 buffs)
+        private void RemovePendingBuffs(EffectBuffManager buffs)
         {
             if (FBuffRemoveList.Count > 0)
             {
-                foreach (T24AC8C buff in FBuffRemoveList)
+                foreach (BuffEntry buff in FBuffRemoveList)
                 {
                     buffs.MAFF4(buff, FOwner.TotalLostTime);
                 }
@@ -862,17 +862,17 @@ namespace MelneLor
         /// square has no F6CDD, or holds another living hero whose F4495B4 equals the dead hero's
         /// P9591DC. In every other case it always continues.
         /// </summary>
-        private void HandleHeroDie(AI_Hero deadHero, TA41 killer)
+        private void HandleHeroDie(AI_Hero deadHero, AI_FightUnit killer)
         {
             AI_Hero hero = deadHero;
             bool thisHeroDieTrigger = false;
 
             if (hero.P9114.IsFinalStage && FOwner.GetFightParameter().fightType != FightType.LianYing)
             {
-                List<T16B2F> squareList1 = hero.P9114.m_ArmySquareList;
+                List<ArmySquare> squareList1 = hero.P9114.m_ArmySquareList;
                 for (int i = 0; i < squareList1.Count; i++)
                 {
-                    T16B2F square = squareList1[i];
+                    ArmySquare square = squareList1[i];
                     // The square of the dead hero itself is excluded by the inequality with hero.
                     // Squares whose hero has P91B2 set do not count.
                     if (square.F6CDD == null || (square.F4495B4 == hero.P9591DC && !square.F6CDD.P91B2 && square.F6CDD != hero))
@@ -888,12 +888,12 @@ namespace MelneLor
                 thisHeroDieTrigger = true;
             }
 
-            List<T16B2F> list = hero.P9114.m_ArmySquareList;
+            List<ArmySquare> list = hero.P9114.m_ArmySquareList;
             int count = list.Count;
 
             for (int i = 0; i < count; i++)
             {
-                T16B2F info = list[i];
+                ArmySquare info = list[i];
                 AI_Hero self = info.F6CDD;
 
                 if ((self == null) || (self.P91B2 == true)) continue;
@@ -925,7 +925,7 @@ namespace MelneLor
                     }
                 }
 
-                self.P127360E.M88B0FA(delegate(T24AC8C buff)
+                self.P127360E.M88B0FA(delegate(BuffEntry buff)
                 {
                     SkillTriggerInfo skillTriggerObj = buff.F6562.EndSkillTriggerObj;
 
@@ -937,7 +937,7 @@ namespace MelneLor
 
                 RemovePendingBuffs(self.P127360E);
             }
-            FOwner.SkillBoxManage.M235E459(delegate(TFF55 box)
+            FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
             {
                 SkillTriggerInfo skillTriggerObj = box.F719D.EndSkillTrigger;
 
@@ -947,7 +947,7 @@ namespace MelneLor
                 }
             });
             FOwner.SkillBoxManage.M234E459(FOwner.TotalLostTime);
-            FOwner.SkillBoxManage.M235E459(delegate(TFF55 box)
+            FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
             {
                 SkillTriggerInfo skillTriggerObj = box.F719D.StartSkillTrigger;
 
@@ -961,17 +961,17 @@ namespace MelneLor
         /// Checks the zeroed square's own P9114 list, with the square's F6CDD as target. It returns
         /// at once when F6CDD is null.
         /// </summary>
-        private void HandleArmyZero(T16B2F zeroSquare)
+        private void HandleArmyZero(ArmySquare zeroSquare)
         {
-            T16B2F square = zeroSquare;
+            ArmySquare square = zeroSquare;
             if (square.F6CDD == null) return;
 
-            List<T16B2F> list = square.P9114.m_ArmySquareList;
+            List<ArmySquare> list = square.P9114.m_ArmySquareList;
             int count = list.Count;
 
             for (int i = 0; i < count; i++)
             {
-                T16B2F info = list[i];
+                ArmySquare info = list[i];
                 AI_Hero self = info.F6CDD;
 
                 if ((self == null) || (self.P91B2 == true)) continue;
@@ -1004,7 +1004,7 @@ namespace MelneLor
                     }
                 }
 
-                self.P127360E.M88B0FA(delegate(T24AC8C buff)
+                self.P127360E.M88B0FA(delegate(BuffEntry buff)
                 {
                     SkillTriggerInfo skillTriggerObj = buff.F6562.EndSkillTriggerObj;
 
@@ -1016,7 +1016,7 @@ namespace MelneLor
 
                 RemovePendingBuffs(self.P127360E);
             }
-            FOwner.SkillBoxManage.M235E459(delegate(TFF55 box)
+            FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
             {
                 SkillTriggerInfo skillTriggerObj = box.F719D.EndSkillTrigger;
 
@@ -1027,7 +1027,7 @@ namespace MelneLor
             });
             FOwner.SkillBoxManage.M234E459(FOwner.TotalLostTime);
 
-            FOwner.SkillBoxManage.M235E459(delegate(TFF55 box)
+            FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
             {
                 SkillTriggerInfo skillTriggerObj = box.F719D.StartSkillTrigger;
 
@@ -1043,12 +1043,12 @@ namespace MelneLor
         private void HandleHeroKillHero(AI_Hero killer, AI_Hero victim)
         {
             AI_Hero attacker = killer;
-            List<T16B2F> list = attacker.P9114.m_ArmySquareList;
+            List<ArmySquare> list = attacker.P9114.m_ArmySquareList;
             int count = list.Count;
 
             for (int i = 0; i < count; i++)
             {
-                T16B2F info = list[i];
+                ArmySquare info = list[i];
                 AI_Hero self = info.F6CDD;
 
                 if ((self == null) || (self.P91B2 == true)) continue;
@@ -1081,7 +1081,7 @@ namespace MelneLor
                     }
                 }
 
-                self.P127360E.M88B0FA(delegate(T24AC8C buff)
+                self.P127360E.M88B0FA(delegate(BuffEntry buff)
                 {
                     SkillTriggerInfo skillTriggerObj = buff.F6562.EndSkillTriggerObj;
 
@@ -1092,7 +1092,7 @@ namespace MelneLor
                 });
                 RemovePendingBuffs(self.P127360E);
             }
-            FOwner.SkillBoxManage.M235E459(delegate(TFF55 box)
+            FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
             {
                 SkillTriggerInfo skillTriggerObj = box.F719D.EndSkillTrigger;
 
@@ -1102,7 +1102,7 @@ namespace MelneLor
                 }
             });
             FOwner.SkillBoxManage.M234E459(FOwner.TotalLostTime);
-            FOwner.SkillBoxManage.M235E459(delegate(TFF55 box)
+            FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
             {
                 SkillTriggerInfo skillTriggerObj = box.F719D.StartSkillTrigger;
                 if (CheckStart(skillTriggerObj, SelfKill, EnemyKill, box, attacker) == true)
@@ -1116,15 +1116,15 @@ namespace MelneLor
         /// Uses the same pattern as HandleHeroKillHero, with the kill-army arrays. victim is not
         /// read.
         /// </summary>
-        private void HandleHeroKillSoldiers(AI_Hero killer, TCDBD victim)
+        private void HandleHeroKillSoldiers(AI_Hero killer, AI_Soldier victim)
         {
             AI_Hero attacker = killer;
-            List<T16B2F> list = attacker.P9114.m_ArmySquareList;
+            List<ArmySquare> list = attacker.P9114.m_ArmySquareList;
             int count = list.Count;
 
             for (int i = 0; i < count; i++)
             {
-                T16B2F info = list[i];
+                ArmySquare info = list[i];
                 AI_Hero self = info.F6CDD;
 
                 if ((self == null) || (self.P91B2 == true)) continue;
@@ -1156,7 +1156,7 @@ namespace MelneLor
                     }
                 }
 
-                self.P127360E.M88B0FA(delegate(T24AC8C buff)
+                self.P127360E.M88B0FA(delegate(BuffEntry buff)
                 {
                     SkillTriggerInfo skillTriggerObj = buff.F6562.EndSkillTriggerObj;
 
@@ -1167,7 +1167,7 @@ namespace MelneLor
                 });
                 RemovePendingBuffs(self.P127360E);
             }
-            FOwner.SkillBoxManage.M235E459(delegate(TFF55 box)
+            FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
             {
                 SkillTriggerInfo skillTriggerObj = box.F719D.EndSkillTrigger;
 
@@ -1177,7 +1177,7 @@ namespace MelneLor
                 }
             });
             FOwner.SkillBoxManage.M234E459(FOwner.TotalLostTime);
-            FOwner.SkillBoxManage.M235E459(delegate(TFF55 box)
+            FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
             {
                 SkillTriggerInfo skillTriggerObj = box.F719D.StartSkillTrigger;
 
@@ -1215,12 +1215,12 @@ namespace MelneLor
             // Uses float division. For example, 300 / 1000 gives 0.3. A zero divisor gives
             // infinity or NaN, and both fail the less-than test.
             float hpBfb = (float)hero.P128360E / (float)hero.P999256;
-            List<T16B2F> list = hero.P9114.m_ArmySquareList;
+            List<ArmySquare> list = hero.P9114.m_ArmySquareList;
             int count = list.Count;
 
             for (int i = 0; i < count; i++)
             {
-                T16B2F info = list[i];
+                ArmySquare info = list[i];
                 AI_Hero self = info.F6CDD;
 
                 if ((self == null) || (self.P91B2 == true)) continue;
@@ -1257,7 +1257,7 @@ namespace MelneLor
                     }
                 }
 
-                self.P127360E.M88B0FA(delegate(T24AC8C buff)
+                self.P127360E.M88B0FA(delegate(BuffEntry buff)
                 {
                     SkillTriggerInfo skillTriggerObj = buff.F6562.EndSkillTriggerObj;
                     // End checks for buffs and boxes also compare against Float_3rdTriggerStart,
@@ -1269,7 +1269,7 @@ namespace MelneLor
                 });
                 RemovePendingBuffs(self.P127360E);
             }
-            FOwner.SkillBoxManage.M235E459(delegate(TFF55 box)
+            FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
             {
                 SkillTriggerInfo skillTriggerObj = box.F719D.EndSkillTrigger;
 
@@ -1280,7 +1280,7 @@ namespace MelneLor
                 }
             });
             FOwner.SkillBoxManage.M234E459(FOwner.TotalLostTime);
-            FOwner.SkillBoxManage.M235E459(delegate(TFF55 box)
+            FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
             {
                 SkillTriggerInfo skillTriggerObj = box.F719D.StartSkillTrigger;
 
@@ -1293,17 +1293,17 @@ namespace MelneLor
         /// <summary>
         /// Exits when the killing square has no F6CDD. Its hero is the target for every check.
         /// </summary>
-        private void HandleSquareKill(T16B2F killerSquare, TA41 victim)
+        private void HandleSquareKill(ArmySquare killerSquare, AI_FightUnit victim)
         {
-            T16B2F attacker = killerSquare;
+            ArmySquare attacker = killerSquare;
             if (attacker.F6CDD == null) return;
 
-            List<T16B2F> list = attacker.P9114.m_ArmySquareList;
+            List<ArmySquare> list = attacker.P9114.m_ArmySquareList;
             int count = list.Count;
 
             for (int i = 0; i < count; i++)
             {
-                T16B2F info = list[i];
+                ArmySquare info = list[i];
                 AI_Hero self = info.F6CDD;
 
                 if ((self == null) || (self.P91B2 == true)) continue;
@@ -1336,7 +1336,7 @@ namespace MelneLor
                     }
                 }
 
-                self.P127360E.M88B0FA(delegate(T24AC8C buff)
+                self.P127360E.M88B0FA(delegate(BuffEntry buff)
                 {
                     SkillTriggerInfo skillTriggerObj = buff.F6562.EndSkillTriggerObj;
                     if (CheckEnd(skillTriggerObj, SelfSquareKill, EnemySquareKill, self, attacker.F6CDD) == true)
@@ -1347,7 +1347,7 @@ namespace MelneLor
                 RemovePendingBuffs(self.P127360E);
 
             }
-            FOwner.SkillBoxManage.M235E459(delegate(TFF55 box)
+            FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
             {
                 SkillTriggerInfo skillTriggerObj = box.F719D.EndSkillTrigger;
                 if (CheckEnd(skillTriggerObj, SelfSquareKill, EnemySquareKill, box, attacker.F6CDD) == true)
@@ -1356,7 +1356,7 @@ namespace MelneLor
                 }
             });
             FOwner.SkillBoxManage.M234E459(FOwner.TotalLostTime);
-            FOwner.SkillBoxManage.M235E459(delegate(TFF55 box)
+            FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
             {
                 SkillTriggerInfo skillTriggerObj = box.F719D.StartSkillTrigger;
                 if (CheckStart(skillTriggerObj, SelfSquareKill, EnemySquareKill, box, attacker.F6CDD) == true)
@@ -1375,7 +1375,7 @@ namespace MelneLor
         /// owners are ignored, and addTrigger is not used. A passive skill goes to M134D814 with
         /// addTrigger.
         /// </summary>
-        private void TriggerSkill(TA41 owner, Skill skill, bool addTrigger)
+        private void TriggerSkill(AI_FightUnit owner, Skill skill, bool addTrigger)
         {
             if (skill.IsShouDong)
             {
@@ -1429,12 +1429,12 @@ namespace MelneLor
         /// A null trigger gives false. Otherwise either start slot may match, with slot 1 tried
         /// first.
         /// </summary>
-        private static bool CheckStart(SkillTriggerInfo triggerInfo, ConditionTriggerEnum[] selfConditions, ConditionTriggerEnum[] enemyConditions, TA41 self, TA41 target)
+        private static bool CheckStart(SkillTriggerInfo triggerInfo, ConditionTriggerEnum[] selfConditions, ConditionTriggerEnum[] enemyConditions, AI_FightUnit self, AI_FightUnit target)
         {
             if (triggerInfo == null) return false;
             return CheckStart1(triggerInfo, selfConditions, enemyConditions, self, target) || CheckStart2(triggerInfo, selfConditions, enemyConditions, self, target);
         }
-        private static bool CheckStart1(SkillTriggerInfo triggerInfo, ConditionTriggerEnum[] selfConditions, ConditionTriggerEnum[] enemyConditions, TA41 self, TA41 target)
+        private static bool CheckStart1(SkillTriggerInfo triggerInfo, ConditionTriggerEnum[] selfConditions, ConditionTriggerEnum[] enemyConditions, AI_FightUnit self, AI_FightUnit target)
         {
             SkillTriggerInfo trigger = triggerInfo;
             if (trigger == null) return false;
@@ -1446,10 +1446,10 @@ namespace MelneLor
 
             // Slot 1 reads the 4rd start arrays. The last argument is false only for hero-die
             // conditions.
-            return TCD84.M3181358(self, target, isSelf, trigger._2ndTriggerStart, trigger.IsSelfStart, trigger.IntArray_4rdTriggerStart,
+            return RangeTriggerMatch.M3181358(self, target, isSelf, trigger._2ndTriggerStart, trigger.IsSelfStart, trigger.IntArray_4rdTriggerStart,
                 trigger.Float_4rdTriggerStart, HeroOrArmyEnum.HeroAndSoldiers, !IsHeroDieCondition(trigger.TriggerStart));
         }
-        private static bool CheckStart2(SkillTriggerInfo triggerInfo, ConditionTriggerEnum[] selfConditions, ConditionTriggerEnum[] enemyConditions, TA41 self, TA41 target)
+        private static bool CheckStart2(SkillTriggerInfo triggerInfo, ConditionTriggerEnum[] selfConditions, ConditionTriggerEnum[] enemyConditions, AI_FightUnit self, AI_FightUnit target)
         {
             SkillTriggerInfo trigger = triggerInfo;
             if (trigger == null) return false;
@@ -1458,10 +1458,10 @@ namespace MelneLor
             bool isSelf = Array.Exists(selfConditions, e => e == trigger.TriggerStart2);
 
             // Slot 2 reads IntArray_3rdTriggerStart2 and Float_3rdTriggerStart2, not 4rd fields.
-            return TCD84.M3181358(self, target, isSelf, trigger._2ndTriggerStart2, trigger.IsSelfStart2, trigger.IntArray_3rdTriggerStart2,
+            return RangeTriggerMatch.M3181358(self, target, isSelf, trigger._2ndTriggerStart2, trigger.IsSelfStart2, trigger.IntArray_3rdTriggerStart2,
                 trigger.Float_3rdTriggerStart2, HeroOrArmyEnum.HeroAndSoldiers, !IsHeroDieCondition(trigger.TriggerStart2));
         }
-        private static bool CheckEnd(SkillTriggerInfo triggerInfo, ConditionTriggerEnum[] selfConditions, ConditionTriggerEnum[] enemyConditions, TA41 self, TA41 target)
+        private static bool CheckEnd(SkillTriggerInfo triggerInfo, ConditionTriggerEnum[] selfConditions, ConditionTriggerEnum[] enemyConditions, AI_FightUnit self, AI_FightUnit target)
         {
             SkillTriggerInfo trigger = triggerInfo;
             if (trigger == null) return false;
@@ -1469,7 +1469,7 @@ namespace MelneLor
 
             bool isSelf = Array.Exists(selfConditions, e => e == trigger.TriggerEnd);
 
-            return TCD84.M3181358(self, target, isSelf, trigger._2ndTriggerEnd, trigger.IsSelfEnd, trigger.IntArray_4rdTriggerEnd,
+            return RangeTriggerMatch.M3181358(self, target, isSelf, trigger._2ndTriggerEnd, trigger.IsSelfEnd, trigger.IntArray_4rdTriggerEnd,
                 trigger.Float_4rdTriggerEnd, HeroOrArmyEnum.HeroAndSoldiers, !IsHeroDieCondition(trigger.TriggerEnd));
         }
 
@@ -1519,12 +1519,12 @@ namespace MelneLor
         {
             Skill _skill = released;
             AI_Hero hero = source;
-            List<T16B2F> list = hero.P9114.m_ArmySquareList;
+            List<ArmySquare> list = hero.P9114.m_ArmySquareList;
             int count = list.Count;
 
             for (int i = 0; i < count; i++)
             {
-                T16B2F info = list[i];
+                ArmySquare info = list[i];
                 AI_Hero self = info.F6CDD;
 
                 if ((self == null) || (self.P91B2 == true)) continue;
@@ -1561,7 +1561,7 @@ namespace MelneLor
                     }
                 }
 
-                self.P127360E.M88B0FA(delegate(T24AC8C buff)
+                self.P127360E.M88B0FA(delegate(BuffEntry buff)
                 {
                     SkillTriggerInfo skillTriggerObj = buff.F6562.EndSkillTriggerObj;
                     // Buffs whose end trigger is not a release condition, or whose end id list
@@ -1576,7 +1576,7 @@ namespace MelneLor
                 });
                 RemovePendingBuffs(self.P127360E);
             }
-            FOwner.SkillBoxManage.M235E459(delegate(TFF55 box)
+            FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
             {
                 SkillTriggerInfo skillTriggerObj = box.F719D.EndSkillTrigger;
                 if (skillTriggerObj == null || (skillTriggerObj.TriggerEnd != ConditionTriggerEnum.SelfReleaseSkill && skillTriggerObj.TriggerEnd != ConditionTriggerEnum.EnemyReleaseSkill || !Array.Exists(skillTriggerObj.IntArray_3rdTriggerEnd, (int element) => element == _skill.id))) return;
@@ -1588,7 +1588,7 @@ namespace MelneLor
             });
 
             FOwner.SkillBoxManage.M234E459(FOwner.TotalLostTime);
-            FOwner.SkillBoxManage.M235E459(delegate(TFF55 box)
+            FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
             {
                 SkillTriggerInfo skillTriggerObj = box.F719D.StartSkillTrigger;
 
@@ -1608,11 +1608,11 @@ namespace MelneLor
         private void HandleUniqueRelease(AI_Hero source, Skill releasedSkill)
         {
             AI_Hero hero = source;
-            List<T16B2F> list = hero.P9114.m_ArmySquareList;
+            List<ArmySquare> list = hero.P9114.m_ArmySquareList;
             int count = list.Count;
             for (int i = 0; i < count; i++)
             {
-                T16B2F info = list[i];
+                ArmySquare info = list[i];
                 AI_Hero self = info.F6CDD;
                 if ((self == null) || (self.P91B2 == true)) continue;
                 Skill[] texingSkill = self.TexingSkill;
@@ -1638,7 +1638,7 @@ namespace MelneLor
                         TriggerSkill(self, shoudongSkill, false);
                     }
                 }
-                self.P127360E.M88B0FA(delegate(T24AC8C buff)
+                self.P127360E.M88B0FA(delegate(BuffEntry buff)
                 {
                     SkillTriggerInfo skillTriggerObj = buff.F6562.EndSkillTriggerObj;
                     if (CheckEnd(skillTriggerObj, SelfBisha, EnemyBisha, self, hero) == true)
@@ -1648,7 +1648,7 @@ namespace MelneLor
                 });
                 RemovePendingBuffs(self.P127360E);
             }
-            FOwner.SkillBoxManage.M235E459(delegate(TFF55 box)
+            FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
             {
                 SkillTriggerInfo skillTriggerObj = box.F719D.EndSkillTrigger;
                 if (CheckEnd(skillTriggerObj, SelfBisha, EnemyBisha, box, hero) == true)
@@ -1657,7 +1657,7 @@ namespace MelneLor
                 }
             });
             FOwner.SkillBoxManage.M234E459(FOwner.TotalLostTime);
-            FOwner.SkillBoxManage.M235E459(delegate(TFF55 box)
+            FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
             {
                 SkillTriggerInfo skillTriggerObj = box.F719D.StartSkillTrigger;
                 if (CheckStart(skillTriggerObj, SelfBisha, EnemyBisha, box, hero) == true)
@@ -1674,11 +1674,11 @@ namespace MelneLor
         private void HandleShoudongRelease(AI_Hero source, Skill releasedSkill)
         {
             AI_Hero hero = source;
-            List<T16B2F> list1 = hero.P9114.m_ArmySquareList;
+            List<ArmySquare> list1 = hero.P9114.m_ArmySquareList;
             int num = list1.Count;
             for (int j = 0; j < num; j++)
             {
-                T16B2F info = list1[j];
+                ArmySquare info = list1[j];
                 AI_Hero self = info.F6CDD;
                 if ((self == null) || (self.P91B2 == true)) continue;
                 Skill[] texingSkill = self.TexingSkill;
@@ -1704,7 +1704,7 @@ namespace MelneLor
                         TriggerSkill(self, shoudongSkill, false);
                     }
                 }
-                self.P127360E.M88B0FA(delegate(T24AC8C buff)
+                self.P127360E.M88B0FA(delegate(BuffEntry buff)
                 {
                     SkillTriggerInfo skillTriggerObj = buff.F6562.EndSkillTriggerObj;
                     if (CheckEnd(skillTriggerObj, SelfShoudong, EnemyShoudong, self, hero) == true)
@@ -1714,7 +1714,7 @@ namespace MelneLor
                 });
                 RemovePendingBuffs(self.P127360E);
             }
-            FOwner.SkillBoxManage.M235E459(delegate(TFF55 box)
+            FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
             {
                 SkillTriggerInfo skillTriggerObj = box.F719D.EndSkillTrigger;
                 if (CheckEnd(skillTriggerObj, SelfShoudong, EnemyShoudong, box, hero) == true)
@@ -1723,7 +1723,7 @@ namespace MelneLor
                 }
             });
             FOwner.SkillBoxManage.M234E459(FOwner.TotalLostTime);
-            FOwner.SkillBoxManage.M235E459(delegate(TFF55 box)
+            FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
             {
                 SkillTriggerInfo skillTriggerObj = box.F719D.StartSkillTrigger;
                 if (CheckStart(skillTriggerObj, SelfShoudong, EnemyShoudong, box, hero) == true)
@@ -1739,11 +1739,11 @@ namespace MelneLor
         private void HandleTexingRelease(AI_Hero source, Skill releasedSkill)
         {
             AI_Hero hero = source;
-            List<T16B2F> list = hero.P9114.m_ArmySquareList;
+            List<ArmySquare> list = hero.P9114.m_ArmySquareList;
             int count = list.Count;
             for (int i = 0; i < count; i++)
             {
-                T16B2F info = list[i];
+                ArmySquare info = list[i];
                 AI_Hero self = info.F6CDD;
                 if ((self == null) || (self.P91B2 == true)) continue;
                 Skill[] texingSkill = self.TexingSkill;
@@ -1770,7 +1770,7 @@ namespace MelneLor
                         TriggerSkill(self, shoudongSkill, false);
                     }
                 }
-                self.P127360E.M88B0FA(delegate(T24AC8C buff)
+                self.P127360E.M88B0FA(delegate(BuffEntry buff)
                 {
                     SkillTriggerInfo skillTriggerObj = buff.F6562.EndSkillTriggerObj;
                     if (CheckEnd(skillTriggerObj, SelfTriggerEffect, EnemyTriggerEffect, self, hero) == true)
@@ -1780,7 +1780,7 @@ namespace MelneLor
                 });
                 RemovePendingBuffs(self.P127360E);
             }
-            FOwner.SkillBoxManage.M235E459(delegate(TFF55 box)
+            FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
             {
                 SkillTriggerInfo skillTriggerObj = box.F719D.EndSkillTrigger;
                 if (CheckEnd(skillTriggerObj, SelfTriggerEffect, EnemyTriggerEffect, box, hero) == true)
@@ -1789,7 +1789,7 @@ namespace MelneLor
                 }
             });
             FOwner.SkillBoxManage.M234E459(FOwner.TotalLostTime);
-            FOwner.SkillBoxManage.M235E459(delegate(TFF55 box)
+            FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
             {
                 SkillTriggerInfo skillTriggerObj = box.F719D.StartSkillTrigger;
                 if (CheckStart(skillTriggerObj, SelfTriggerEffect, EnemyTriggerEffect, box, hero) == true)

@@ -20,7 +20,7 @@ namespace MelneLor
 			this.battlefield = field;
 			this.battlefield.Event.OnSoldiersDie += this.MD87B;
 		}
-		public void MD87B(TCDBD soldiers, TA41 detail)
+		public void MD87B(AI_Soldier soldiers, AI_FightUnit detail)
 		{
 			if (soldiers.P9591DC == ArmyFlag.Attacker)
 			{

@@ -1,7 +1,7 @@
 namespace MelneLor
 {
     /// <summary>
-    /// Basis of a unit's actor in the world (T92292).
+    /// Basis of a unit's actor in the world (UnitShape).
     /// </summary>
     public enum T7236
     {

@@ -11,10 +11,10 @@ namespace MelneLor{
 		}
 		public void M1357(AI_Battlefield A_0) {
 			float tm = A_0.TotalLostTime;
-			List<T16B2F> ls = A_0.m_ArmySquareList;
+			List<ArmySquare> ls = A_0.m_ArmySquareList;
 			int n = ls.Count;
 			for (int i = 0; i < n; i++) {
-				T16B2F lsItem = ls[i];
+				ArmySquare lsItem = ls[i];
 				int num = lsItem.F49971C;
 				if (lsItem.F48973C != num) {
 					lsItem.F48973C = num;

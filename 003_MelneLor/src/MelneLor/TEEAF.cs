@@ -17,25 +17,25 @@ namespace MelneLor
 
         public static MapDataInfo F9931 { get { return MapInfo; } }
 
-        public T1047A14[,] F7FBE { get { return Cells; } }
+        public FightGrid[,] F7FBE { get { return Cells; } }
 
         public int FC6C5 { get { return ColumnCount; } }
 
         public int F3B60 { get { return RowCount; } }
 
-        public T1047A14 M1772(int column, int row) { return GetCell(column, row); }
+        public FightGrid M1772(int column, int row) { return GetCell(column, row); }
 
-        public T1047A14 MD331(int column, int row, int direction) { return GetNeighbor(column, row, direction); }
+        public FightGrid MD331(int column, int row, int direction) { return GetNeighbor(column, row, direction); }
 
         public int M178F(float x, float z) { return DirectionFromVector(x, z); }
 
-        public bool M476E(T1047A14 cell) { return cell == null || IsBlocked(cell); }
+        public bool M476E(FightGrid cell) { return cell == null || IsBlocked(cell); }
 
-        public T1047A14 M7560(int column, int row, AIDirection direction) { return GetCellInDirection(column, row, direction); }
+        public FightGrid M7560(int column, int row, AIDirection direction) { return GetCellInDirection(column, row, direction); }
 
         public void M5E79(float x, float z, out int column, out int row) { WorldToGrid(x, z, out column, out row); }
 
-        public T1047A14 MC5(short bodySize, DirectionGuideSchemeType schemeType, T1047A14 from, T1047A14 previous, T1047A14 target, out bool movedBehind, out TA41 enemyUnit, out TA41 allyUnit)
+        public FightGrid MC5(short bodySize, DirectionGuideSchemeType schemeType, FightGrid from, FightGrid previous, FightGrid target, out bool movedBehind, out AI_FightUnit enemyUnit, out AI_FightUnit allyUnit)
         {
             return FindNextCell(bodySize, schemeType, from, previous, target, out movedBehind, out enemyUnit, out allyUnit);
         }

@@ -5,7 +5,7 @@ namespace MelneLor
 	/// <summary>
 	/// The army square under the names AI_Battlefield, ArmyFunc and the scripts use (AI_ArmySquare).
 	/// </summary>
-	public partial class T16B2F
+	public partial class ArmySquare
 	{
 		public AI_Hero Hero { get { return this.F6CDD; } set { this.F6CDD = value; } }
 
@@ -29,22 +29,22 @@ namespace MelneLor
 
 		public ArmyFlag flag { get { return this.F4495B4; } set { this.F4495B4 = value; } }
 
-		public List<TCDBD> m_Soldiers => this.F419616;
+		public List<AI_Soldier> m_Soldiers => this.F419616;
 
-		public List<TCDBD> Units => this.F419616;
+		public List<AI_Soldier> Units => this.F419616;
 
 		/// <summary>
 		/// The front units, which look for enemies ahead.
 		/// </summary>
-		public HashSet<TA41> m_TargetList => this.F429682;
+		public HashSet<AI_FightUnit> m_TargetList => this.F429682;
 
-		public HashSet<TA41> attackSelectUnit => this.F429682;
+		public HashSet<AI_FightUnit> attackSelectUnit => this.F429682;
 
-		public HashSet<TA41> m_DefendList => this.F439662;
+		public HashSet<AI_FightUnit> m_DefendList => this.F439662;
 
-		public HashSet<TA41> idleSelectUnit => this.F439662;
+		public HashSet<AI_FightUnit> idleSelectUnit => this.F439662;
 
-		public TCDBD mFlagHeroActor { get { return this.F38973C; } set { this.F38973C = value; } }
+		public AI_Soldier mFlagHeroActor { get { return this.F38973C; } set { this.F38973C = value; } }
 
 		public ArmySquareInfo InfoInSF { get { return this.F6CDC; } set { this.F6CDC = value; } }
 
@@ -128,7 +128,7 @@ namespace MelneLor
 			{
 				this.F6CDD.M129D874(null, true);
 			}
-			foreach (TCDBD soldier in this.F419616)
+			foreach (AI_Soldier soldier in this.F419616)
 			{
 				if (soldier.P9256 != null)
 				{

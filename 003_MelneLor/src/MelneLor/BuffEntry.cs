@@ -6,11 +6,11 @@ namespace MelneLor
 	/// <summary>
 	/// Plain data holder with public fields and no behaviour.
 	/// </summary>
-	public class T24AC8C
+	public class BuffEntry
 	{
 		public float F6563;
 
-		public TA41 F1256563;
+		public AI_FightUnit F1256563;
 
 		public Skill F1266563;
 
@@ -22,7 +22,7 @@ namespace MelneLor
 
 		public int F6503;
 
-		public T24AC8C()
+		public BuffEntry()
 		{
 		}
 	}

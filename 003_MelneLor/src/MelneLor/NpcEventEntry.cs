@@ -5,7 +5,7 @@ using System.Xml.Serialization;
 using UnityEngine;
 namespace MelneLor
 {
-	public class T4C80
+	public class NpcEventEntry
 	{
 		public readonly FightNpcEvent F438DDD4;
 
@@ -13,14 +13,14 @@ namespace MelneLor
 
 		public readonly int F9993;
 
-		public List<T16B2F> FE2E = PrivaLix.Create<List<T16B2F>>();
+		public List<ArmySquare> FE2E = PrivaLix.Create<List<ArmySquare>>();
 
-		public List<T16B2F> FF4BB = PrivaLix.Create<List<T16B2F>>();
+		public List<ArmySquare> FF4BB = PrivaLix.Create<List<ArmySquare>>();
 		/// <summary>
 		/// Only Time triggers parse TriggerParam as a float, other triggers parse it as an int; the
 		/// unused field stays zero. A malformed TriggerParam throws from Parse.
 		/// </summary>
-		public T4C80(FightNpcEvent npcEvent)
+		public NpcEventEntry(FightNpcEvent npcEvent)
 		{
 			this.F438DDD4 = npcEvent;
 			if (npcEvent.Trigger == FightNpcEvent.TriggerType.Time)

@@ -3,7 +3,7 @@ namespace MelneLor
 	using System.Collections.Generic;
 	using System;
 
-	public partial class T16B2F : TA41
+	public partial class ArmySquare : AI_FightUnit
 	{
 		public float F2897;
 
@@ -11,35 +11,35 @@ namespace MelneLor
 
 		public float FE439 = 0.2f;
 
-		public T25D8 F6CDF = PrivaLix.Create<T25D8>(new T25D8(Attr_Type.Speed));
+		public FightAttr F6CDF = PrivaLix.Create<FightAttr>(new FightAttr(Attr_Type.Speed));
 
-		public T25D8 F6CE8 = PrivaLix.Create<T25D8>(new T25D8(Attr_Type.MaxQiXue));
+		public FightAttr F6CE8 = PrivaLix.Create<FightAttr>(new FightAttr(Attr_Type.MaxQiXue));
 
-		public T25D8 F6CE9 = PrivaLix.Create<T25D8>(new T25D8(Attr_Type.WuGong));
+		public FightAttr F6CE9 = PrivaLix.Create<FightAttr>(new FightAttr(Attr_Type.WuGong));
 
-		public T25D8 F6CE0 = PrivaLix.Create<T25D8>(new T25D8(Attr_Type.NuQi));
+		public FightAttr F6CE0 = PrivaLix.Create<FightAttr>(new FightAttr(Attr_Type.NuQi));
 
-		public T25D8 F6CE1 = PrivaLix.Create<T25D8>(new T25D8(Attr_Type.WuFang));
+		public FightAttr F6CE1 = PrivaLix.Create<FightAttr>(new FightAttr(Attr_Type.WuFang));
 
-		public T25D8 F6CE2 = PrivaLix.Create<T25D8>(new T25D8(Attr_Type.FaFang));
+		public FightAttr F6CE2 = PrivaLix.Create<FightAttr>(new FightAttr(Attr_Type.FaFang));
 
-		public T25D8 F6CE3 = PrivaLix.Create<T25D8>(new T25D8(Attr_Type.FaFang));
+		public FightAttr F6CE3 = PrivaLix.Create<FightAttr>(new FightAttr(Attr_Type.FaFang));
 
-		public TF0E F95B4 = PrivaLix.Create<TF0E>(new TF0E());
+		public RateAttr F95B4 = PrivaLix.Create<RateAttr>(new RateAttr());
 
-		public TF0E F9594 = PrivaLix.Create<TF0E>(new TF0E());
+		public RateAttr F9594 = PrivaLix.Create<RateAttr>(new RateAttr());
 
-		public TF0E F95F4 = PrivaLix.Create<TF0E>(new TF0E());
+		public RateAttr F95F4 = PrivaLix.Create<RateAttr>(new RateAttr());
 
-		public T107C11A F95D4 = PrivaLix.Create<T107C11A>(new T107C11A());
+		public SkillTriggerRecord F95D4 = PrivaLix.Create<SkillTriggerRecord>(new SkillTriggerRecord());
 
 		public List<DrawActorBase> F409636 = PrivaLix.Create<List<DrawActorBase>>(new List<DrawActorBase>());
 
-		public List<TCDBD> F419616 = PrivaLix.Create<List<TCDBD>>();
+		public List<AI_Soldier> F419616 = PrivaLix.Create<List<AI_Soldier>>();
 
-		public HashSet<TA41> F429682 = PrivaLix.Create<HashSet<TA41>>();
+		public HashSet<AI_FightUnit> F429682 = PrivaLix.Create<HashSet<AI_FightUnit>>();
 
-		public HashSet<TA41> F439662 = PrivaLix.Create<HashSet<TA41>>();
+		public HashSet<AI_FightUnit> F439662 = PrivaLix.Create<HashSet<AI_FightUnit>>();
 
 		public int F48973C = -1;
 
@@ -79,13 +79,13 @@ namespace MelneLor
 
 		public float F559594 = 999999f;
 
-		public TCDBD F38973C;
+		public AI_Soldier F38973C;
 
 		public SquareFlogEvInfo F39971C;
 
 		public ArmyFlag F4495B4;
 
-		public T6B2F F459594;
+		public SquareJoinState F459594;
 
 		public bool F4695F4;
 
@@ -93,27 +93,27 @@ namespace MelneLor
 
 		public int F49971C;
 
-		public T16B2F F509636;
+		public ArmySquare F509636;
 
 		public ArmyInfo F519616;
 
-		public TAC29 F529682;
+		public EffectBuffManager F529682;
 
 		private ActionRestriction actionHelper;
 
 		private float readyTime;
 
-		private TA41 enemyFrontUnit;
+		private AI_FightUnit enemyFrontUnit;
 
-		private TA41 ownFrontUnit;
+		private AI_FightUnit ownFrontUnit;
 
 		private DrawActorBase chargeSound;
 
-		private TA41 blockingEnemy;
+		private AI_FightUnit blockingEnemy;
 
 		private List<CommandEvent> pendingCommands = PrivaLix.Create<List<CommandEvent>>();
 
-		public T16B2F(AI_Battlefield A_0)
+		public ArmySquare(AI_Battlefield A_0)
 		{
 			this.ownerBattlefield = A_0;
 			this.actionHelper = PrivaLix.Create<ActionRestriction>(new ActionRestriction(this));
@@ -131,7 +131,7 @@ namespace MelneLor
 			this.spiritFactor = MonoEX.Singleton<SData_FightKeyValueMath>.Single.Get(this.P7358).NJingshenBeishu;
 			this.spiritConst = MonoEX.Singleton<SData_FightKeyValue>.Single.Cjingshen;
 			this.F6CDF.SetV(this.F519616.Speed);
-			this.F529682 = PrivaLix.Create<TAC29>(new TAC29(this));
+			this.F529682 = PrivaLix.Create<EffectBuffManager>(new EffectBuffManager(this));
 			this.FE439 = ((this.P9591DC == ArmyFlag.Attacker) ? MonoEX.Singleton<SData_FightKeyValue>.Single.ArmyWaitTime : MonoEX.Singleton<SData_FightKeyValue>.Single.OtherArmyWaitTime);
 			this.M9E59();
 		}
@@ -152,7 +152,7 @@ namespace MelneLor
 		public void M9E59()
 		{
 			bool isFastCalculation = this.P9114.GetFightParameter().IsFastCalculation;
-			this.F4795D4 = (this.F4695F4 = T16B2F.M6E1C(isFastCalculation, (this.P9591DC == ArmyFlag.Attacker) ? this.P9114.LeftZhenType : this.P9114.RightZhenType));
+			this.F4795D4 = (this.F4695F4 = ArmySquare.M6E1C(isFastCalculation, (this.P9591DC == ArmyFlag.Attacker) ? this.P9114.LeftZhenType : this.P9114.RightZhenType));
 		}
 
 		public override float P9154 => this.FE439;
@@ -177,14 +177,14 @@ namespace MelneLor
 			}
 		}
 
-		public void M29BE(int A_0, TA41 A_1)
+		public void M29BE(int A_0, AI_FightUnit A_1)
 		{
 			if (A_0 == 0)
 			{
 				return;
 			}
 			int waitingCount = 0;
-			foreach (TCDBD item in this.F419616)
+			foreach (AI_Soldier item in this.F419616)
 			{
 				if (item.P91B2)
 				{
@@ -213,7 +213,7 @@ namespace MelneLor
 				int share = A_0 / waitingCount;
 				if (share > 0)
 				{
-					foreach (TCDBD item2 in this.F419616)
+					foreach (AI_Soldier item2 in this.F419616)
 					{
 						item2.Lost_HP(share, A_1, DieEffect.Putong, true, PiaoXueType.None, 0);
 					}
@@ -255,7 +255,7 @@ namespace MelneLor
 		{
 			this.F38973C = null;
 			float nearest = 1E+08f;
-			foreach (TCDBD item in this.F419616)
+			foreach (AI_Soldier item in this.F419616)
 			{
 				if (!item.P91B2)
 				{
@@ -288,30 +288,30 @@ namespace MelneLor
 			this.MB523();
 		}
 
-		public override TAC29 P127360E => this.F529682;
+		public override EffectBuffManager P127360E => this.F529682;
 
 		public override void MountActor(float A_0, DrawActorBase A_1)
 		{
 			this.ownerBattlefield.WorldActor.M445D(A_0, A_1.FC74C);
 		}
 
-		protected override void OnDie(TA41 A_0, float A_1)
+		protected override void OnDie(AI_FightUnit A_0, float A_1)
 		{
 		}
 
-		public override void Lost_HP(int A_0, TA41 A_1, DieEffect A_2, bool A_3, PiaoXueType A_4, byte A_5)
+		public override void Lost_HP(int A_0, AI_FightUnit A_1, DieEffect A_2, bool A_3, PiaoXueType A_4, byte A_5)
 		{
 		}
 
-		public override void Add_HP(TA41 A_0, int A_1, bool A_2, bool A_3 = true)
+		public override void Add_HP(AI_FightUnit A_0, int A_1, bool A_2, bool A_3 = true)
 		{
 		}
 
-		protected override void PlayExplodedDieEffect(TA41 A_0)
+		protected override void PlayExplodedDieEffect(AI_FightUnit A_0)
 		{
 		}
 
-		protected override void PlayFlyDieEffect(TA41 A_0, byte A_1)
+		protected override void PlayFlyDieEffect(AI_FightUnit A_0, byte A_1)
 		{
 		}
 
@@ -319,7 +319,7 @@ namespace MelneLor
 		{
 		}
 
-		public override TA41 FindEnemy(bool A_0)
+		public override AI_FightUnit FindEnemy(bool A_0)
 		{
 			return null;
 		}
@@ -351,23 +351,23 @@ namespace MelneLor
 
 		public override int P109364A => 1;
 
-		public override T25D8 P362B => this.F6CDF;
+		public override FightAttr P362B => this.F6CDF;
 
-		public override T25D8 P111362B => this.F6CE8;
+		public override FightAttr P111362B => this.F6CE8;
 
-		public override T25D8 P112362B => this.F6CE9;
+		public override FightAttr P112362B => this.F6CE9;
 
-		public override T25D8 P113362B => this.F6CE3;
+		public override FightAttr P113362B => this.F6CE3;
 
-		public override T25D8 P114362B => this.F6CE2;
+		public override FightAttr P114362B => this.F6CE2;
 
-		public override T25D8 P121360D => this.F6CE0;
+		public override FightAttr P121360D => this.F6CE0;
 
-		public override T25D8 P122360D => this.F6CE1;
+		public override FightAttr P122360D => this.F6CE1;
 
-		public override TF0E P123360D => this.F9594;
+		public override RateAttr P123360D => this.F9594;
 
-		public override TF0E P124360D => this.F95F4;
+		public override RateAttr P124360D => this.F95F4;
 
 		public override I_AAttr P115362B => this.F95B4;
 
@@ -423,27 +423,27 @@ namespace MelneLor
 			// out of the loop so that it can be switched to the fighting state below.
 			while (this.HasNotUsedTime)
 			{
-				if (this.F459594 == T6B2F.F19E15)
+				if (this.F459594 == SquareJoinState.F19E15)
 				{
 					break;
 				}
 				switch (this.F459594)
 				{
-				case T6B2F.F9E15:
-				case T6B2F.F29E15:
+				case SquareJoinState.F9E15:
+				case SquareJoinState.F29E15:
 					this.ReduceAllTime();
 					break;
-				case T6B2F.F39E15:
-					T16B2F.MB516(this.P9114, this);
+				case SquareJoinState.F39E15:
+					ArmySquare.MB516(this.P9114, this);
 					break;
 				default:
 					return;
 				}
 			}
-			if (this.F459594 == T6B2F.F19E15)
+			if (this.F459594 == SquareJoinState.F19E15)
 			{
-				this.F459594 = T6B2F.F39E15;
-				this.MB50F(T6B2F.F49E15);
+				this.F459594 = SquareJoinState.F39E15;
+				this.MB50F(SquareJoinState.F49E15);
 			}
 		}
 
@@ -460,22 +460,22 @@ namespace MelneLor
 
 		public void MF981()
 		{
-			if (this.F459594 < T6B2F.F49E15)
+			if (this.F459594 < SquareJoinState.F49E15)
 			{
 				return;
 			}
-			if (this.F459594 == T6B2F.F49E15)
+			if (this.F459594 == SquareJoinState.F49E15)
 			{
 				this.ReduceAllTime();
 			}
-			if (this.F459594 == T6B2F.F49E15 || this.F459594 == T6B2F.F59E15)
+			if (this.F459594 == SquareJoinState.F49E15 || this.F459594 == SquareJoinState.F59E15)
 			{
 				if (this.F6CDD != null && !this.F6CDD.P91B2)
 				{
 					this.F6CDD.DoAI();
 				}
 			}
-			if (this.F459594 == T6B2F.F49E15 || this.F459594 == T6B2F.F69E15)
+			if (this.F459594 == SquareJoinState.F49E15 || this.F459594 == SquareJoinState.F69E15)
 			{
 				foreach (var soldier in this.F419616)
 				{
@@ -489,43 +489,43 @@ namespace MelneLor
 
 		public void M29A9()
 		{
-			if (this.F459594 != T6B2F.F39E15 && this.F459594 != T6B2F.F59E15 && this.F459594 != T6B2F.F69E15)
+			if (this.F459594 != SquareJoinState.F39E15 && this.F459594 != SquareJoinState.F59E15 && this.F459594 != SquareJoinState.F69E15)
 			{
 				return;
 			}
-			this.F459594 = T6B2F.F19E15;
+			this.F459594 = SquareJoinState.F19E15;
 		}
 
 		/// <summary>
 		/// Requesting the hero-only state or the soldiers-only state while the other one is already
 		/// active merges into the combined state F49E15.
 		/// </summary>
-		public void MB50F(T6B2F A_0)
+		public void MB50F(SquareJoinState A_0)
 		{
 			switch (A_0)
 			{
-			case T6B2F.F59E15:
-				if (this.F459594 != T6B2F.F39E15 && this.F459594 != T6B2F.F69E15)
+			case SquareJoinState.F59E15:
+				if (this.F459594 != SquareJoinState.F39E15 && this.F459594 != SquareJoinState.F69E15)
 				{
 					return;
 				}
-				if (this.F459594 == T6B2F.F69E15)
+				if (this.F459594 == SquareJoinState.F69E15)
 				{
-					A_0 = T6B2F.F49E15;
+					A_0 = SquareJoinState.F49E15;
 				}
 				break;
-			case T6B2F.F69E15:
-				if (this.F459594 != T6B2F.F39E15 && this.F459594 != T6B2F.F59E15)
+			case SquareJoinState.F69E15:
+				if (this.F459594 != SquareJoinState.F39E15 && this.F459594 != SquareJoinState.F59E15)
 				{
 					return;
 				}
-				if (this.F459594 == T6B2F.F59E15)
+				if (this.F459594 == SquareJoinState.F59E15)
 				{
-					A_0 = T6B2F.F49E15;
+					A_0 = SquareJoinState.F49E15;
 				}
 				break;
-			case T6B2F.F49E15:
-				if (this.F459594 != T6B2F.F39E15 && this.F459594 != T6B2F.F59E15 && this.F459594 != T6B2F.F69E15)
+			case SquareJoinState.F49E15:
+				if (this.F459594 != SquareJoinState.F39E15 && this.F459594 != SquareJoinState.F59E15 && this.F459594 != SquareJoinState.F69E15)
 				{
 					return;
 				}
@@ -533,8 +533,8 @@ namespace MelneLor
 			}
 			this.MB510();
 			// Units already active in the current state are not re-joined or reset.
-			bool soldiersJoin = (A_0 == T6B2F.F69E15 || A_0 == T6B2F.F49E15) && this.F459594 != T6B2F.F69E15;
-			bool heroJoins = (A_0 == T6B2F.F59E15 || A_0 == T6B2F.F49E15) && this.F459594 != T6B2F.F59E15;
+			bool soldiersJoin = (A_0 == SquareJoinState.F69E15 || A_0 == SquareJoinState.F49E15) && this.F459594 != SquareJoinState.F69E15;
+			bool heroJoins = (A_0 == SquareJoinState.F59E15 || A_0 == SquareJoinState.F49E15) && this.F459594 != SquareJoinState.F59E15;
 			if (soldiersJoin)
 			{
 				foreach (var soldier in this.F419616)
@@ -545,7 +545,7 @@ namespace MelneLor
 					}
 				}
 			}
-			if (A_0 == T6B2F.F49E15)
+			if (A_0 == SquareJoinState.F49E15)
 			{
 				// Entering the combined state clears the ready delay, so PCE67 reports this
 				// formation as ready at once.
@@ -576,7 +576,7 @@ namespace MelneLor
 		{
 			// Stop orders suppress the charge sound only when both the hero and the soldiers are
 			// stopped.
-			this.F459594 = T6B2F.F39E15;
+			this.F459594 = SquareJoinState.F39E15;
 			if (!this.F4695F4 || !this.F4795D4)
 			{
 				this.MB50A(true, A_0);
@@ -586,7 +586,7 @@ namespace MelneLor
 
 		public void MB50A(bool A_0, float A_1)
 		{
-			if (this.F459594 != T6B2F.F39E15)
+			if (this.F459594 != SquareJoinState.F39E15)
 			{
 				return;
 			}
@@ -641,7 +641,7 @@ namespace MelneLor
 
 		public void MB50B()
 		{
-			if (this.F459594 != T6B2F.F39E15) 
+			if (this.F459594 != SquareJoinState.F39E15) 
 			{
 				return;
 			}
@@ -685,29 +685,29 @@ namespace MelneLor
 			}
 		}
 
-		private static T16B2F.AdvanceResult CheckAdvance(AI_Battlefield A_0, TEEAF A_1, short A_2, T16B2F A_3, HashSet<T16B2F> A_4, HashSet<T16B2F> A_5)
+		private static ArmySquare.AdvanceResult CheckAdvance(AI_Battlefield A_0, TEEAF A_1, short A_2, ArmySquare A_3, HashSet<ArmySquare> A_4, HashSet<ArmySquare> A_5)
 		{
 			A_3.UpdateDisbandTime();
 			// The attacker in the Fang formation holds position. Every formation stops once the
 			// fight time reaches its expected contact deadline.
 			if ((A_3.F4495B4 == ArmyFlag.Attacker && A_0.LeftZhenType == ZhenfaInfo.ZhenfaTypeEnum.Fang) || A_3.P9114.FightLostTime >= A_3.F559594)
 			{
-				return T16B2F.AdvanceResult.Stop;
+				return ArmySquare.AdvanceResult.Stop;
 			}
 			foreach (var unit in A_3.F429682)
 			{
-				T1047A14 cell = unit.P9256;
+				FightGrid cell = unit.P9256;
 				// Each front unit checks one cell ahead and the cell two steps ahead in its
 				// movement direction.
-				T1047A14 target = A_1.M1772((int)(cell.F445E2E + A_2), (int)cell.F446F4BB);
-				T16B2F.AdvanceResult result = T16B2F.CheckCell(A_3, target, A_4, A_5);
-				if (result != T16B2F.AdvanceResult.Continue)
+				FightGrid target = A_1.M1772((int)(cell.F445E2E + A_2), (int)cell.F446F4BB);
+				ArmySquare.AdvanceResult result = ArmySquare.CheckCell(A_3, target, A_4, A_5);
+				if (result != ArmySquare.AdvanceResult.Continue)
 				{
 					return result;
 				}
 				target = A_1.M1772((int)(cell.F445E2E + A_2 + A_2), (int)cell.F446F4BB);
-				result = T16B2F.CheckCell(A_3, target, A_4, A_5);
-				if (result != T16B2F.AdvanceResult.Continue)
+				result = ArmySquare.CheckCell(A_3, target, A_4, A_5);
+				if (result != ArmySquare.AdvanceResult.Continue)
 				{
 					return result;
 				}
@@ -719,66 +719,66 @@ namespace MelneLor
 				// tested around its current cell and around the cell it would move into.
 				if (A_3.F429682.Contains(A_3.F6CDD) && modelRange > 0)
 				{
-					T1047A14 heroCell = A_3.F6CDD.P9256;
+					FightGrid heroCell = A_3.F6CDD.P9256;
 					foreach (DamoxingYindaoInfo.Offset offset in MonoEX.Singleton<SData_DamoxingYindao>.Single.GetMoveGuideOffset(modelRange, (1 - heroCell.F446F4BB % 2), (A_2 < 0) ? 8 : 5))
 					{
-						T1047A14 target = A_1.M1772((int)(heroCell.F445E2E + offset.offsetX), (int)(heroCell.F446F4BB + offset.offsetZ));
-						T16B2F.AdvanceResult result = T16B2F.CheckCell(A_3, target, A_4, A_5);
-						if (result != T16B2F.AdvanceResult.Continue)
+						FightGrid target = A_1.M1772((int)(heroCell.F445E2E + offset.offsetX), (int)(heroCell.F446F4BB + offset.offsetZ));
+						ArmySquare.AdvanceResult result = ArmySquare.CheckCell(A_3, target, A_4, A_5);
+						if (result != ArmySquare.AdvanceResult.Continue)
 						{
 							return result;
 						}
 					}
-					T1047A14 nextCell = A_1.M1772((int)(heroCell.F445E2E + A_2), (int)heroCell.F446F4BB);
+					FightGrid nextCell = A_1.M1772((int)(heroCell.F445E2E + A_2), (int)heroCell.F446F4BB);
 					foreach (DamoxingYindaoInfo.Offset offset in MonoEX.Singleton<SData_DamoxingYindao>.Single.GetMoveGuideOffset(modelRange, (1 - nextCell.F446F4BB % 2), (A_2 < 0) ? 8 : 5))
 					{
-						T1047A14 target = A_1.M1772((int)(nextCell.F445E2E + offset.offsetX), (int)(nextCell.F446F4BB + offset.offsetZ));
-						T16B2F.AdvanceResult result = T16B2F.CheckCell(A_3, target, A_4, A_5);
-						if (result != T16B2F.AdvanceResult.Continue)
+						FightGrid target = A_1.M1772((int)(nextCell.F445E2E + offset.offsetX), (int)(nextCell.F446F4BB + offset.offsetZ));
+						ArmySquare.AdvanceResult result = ArmySquare.CheckCell(A_3, target, A_4, A_5);
+						if (result != ArmySquare.AdvanceResult.Continue)
 						{
 							return result;
 						}
 					}
 				}
 			}
-			return T16B2F.AdvanceResult.Clear;
+			return ArmySquare.AdvanceResult.Clear;
 		}
 
-		private static T16B2F.AdvanceResult CheckCell(T16B2F A_0, T1047A14 A_1, HashSet<T16B2F> A_2, HashSet<T16B2F> A_3)
+		private static ArmySquare.AdvanceResult CheckCell(ArmySquare A_0, FightGrid A_1, HashSet<ArmySquare> A_2, HashSet<ArmySquare> A_3)
 		{
 			if (A_1 == null)
 			{
-				return T16B2F.AdvanceResult.Stop;
+				return ArmySquare.AdvanceResult.Stop;
 			}
 			if (!A_1.P8CD8)
 			{
-				return T16B2F.AdvanceResult.Continue;
+				return ArmySquare.AdvanceResult.Continue;
 			}
 			// A cell held by the enemy, or by a dead friendly unit, always stops the advance.
 			if (A_1.F6956.P9591DC != A_0.F4495B4)
 			{
-				return T16B2F.AdvanceResult.Stop;
+				return ArmySquare.AdvanceResult.Stop;
 			}
 			if (A_1.F6956.P91B2)
 			{
-				return T16B2F.AdvanceResult.Stop;
+				return ArmySquare.AdvanceResult.Stop;
 			}
-			T16B2F square = A_1.F6956.F7206;
+			ArmySquare square = A_1.F6956.F7206;
 			// Formations already in the group or already queued are skipped, which prevents cycles
 			// in the breadth-first gathering.
 			if (A_2.Contains(square) || A_3.Contains(square))
 			{
-				return T16B2F.AdvanceResult.Continue;
+				return ArmySquare.AdvanceResult.Continue;
 			}
-			if (square.F459594 != T6B2F.F39E15)
+			if (square.F459594 != SquareJoinState.F39E15)
 			{
-				return T16B2F.AdvanceResult.Stop;
+				return ArmySquare.AdvanceResult.Stop;
 			}
 			// A ready formation that is still inside its ready delay makes this one wait rather
 			// than stop.
 			if (!square.PCE67)
 			{
-				return T16B2F.AdvanceResult.Wait;
+				return ArmySquare.AdvanceResult.Wait;
 			}
 			// The blocking friend joins the pending set and advances together with this formation.
 			A_3.Add(square);
@@ -795,7 +795,7 @@ namespace MelneLor
 
 		public float PFEB0 => Math.Min(this.F6CDD == null ? 999999f : this.F6CDD.P989276, this.P989276);
 
-		public static void MB516(AI_Battlefield A_0, T16B2F A_1)
+		public static void MB516(AI_Battlefield A_0, ArmySquare A_1)
 		{
 			// With both stop flags set, the formation does not move and its remaining time is
 			// spent.
@@ -807,16 +807,16 @@ namespace MelneLor
 			short step = (short)((A_1.P9591DC == ArmyFlag.Attacker) ? 1 : -1);
 			TEEAF gridMap = A_0.GridMap;
 			bool canMove = true;
-			HashSet<T16B2F> moving = PrivaLix.Create<HashSet<T16B2F>>(new HashSet<T16B2F>());
-			HashSet<T16B2F> pending = PrivaLix.Create<HashSet<T16B2F>>(new HashSet<T16B2F>());
+			HashSet<ArmySquare> moving = PrivaLix.Create<HashSet<ArmySquare>>(new HashSet<ArmySquare>());
+			HashSet<ArmySquare> pending = PrivaLix.Create<HashSet<ArmySquare>>(new HashSet<ArmySquare>());
 			pending.Add(A_1);
 			// Breadth-first gathering of friendly formations that must move together. A ready
 			// formation directly ahead is pulled into the group, and its own front is checked on
 			// the next pass.
 			do
 			{
-				HashSet<T16B2F> checking = pending;
-				pending = PrivaLix.Create<HashSet<T16B2F>>(new HashSet<T16B2F>());
+				HashSet<ArmySquare> checking = pending;
+				pending = PrivaLix.Create<HashSet<ArmySquare>>(new HashSet<ArmySquare>());
 				foreach (var square in checking)
 				{
 					moving.Add(square);
@@ -826,13 +826,13 @@ namespace MelneLor
 					// Any Stop stops the whole chain. Wait, or a Continue left over from the hero
 					// checks, marks the group as unable to move this turn, so every member spends
 					// its time in place.
-					T16B2F.AdvanceResult result = T16B2F.CheckAdvance(A_0, gridMap, step, square, moving, pending);
-					if (result == T16B2F.AdvanceResult.Stop)
+					ArmySquare.AdvanceResult result = ArmySquare.CheckAdvance(A_0, gridMap, step, square, moving, pending);
+					if (result == ArmySquare.AdvanceResult.Stop)
 					{
 						A_1.M29A9();
 						return;
 					}
-					if (result != T16B2F.AdvanceResult.Clear)
+					if (result != ArmySquare.AdvanceResult.Clear)
 					{
 						canMove = false;
 						break;
@@ -859,7 +859,7 @@ namespace MelneLor
 				}
 				else
 				{
-					List<T16B2F> armySquareList = A_0.m_ArmySquareList;
+					List<ArmySquare> armySquareList = A_0.m_ArmySquareList;
 					int count = armySquareList.Count;
 					for (int i = 0; i < count; i++)
 					{
@@ -900,10 +900,10 @@ namespace MelneLor
 						// Units flagged with F25671FF are drawn shifted by the side offset. The
 						// grid target itself is unaffected.
 						float heroOffset = square.F6CDD.F25671FF ? sideOffset : 0f;
-						T1047A14 cell = square.F6CDD.P9256;
+						FightGrid cell = square.F6CDD.P9256;
 						float oldPosX = cell.F528C + heroOffset;
 						float oldPosY = cell.F4449993;
-						T1047A14 target = gridMap.M1772((int)(cell.F445E2E + step), (int)cell.F446F4BB);
+						FightGrid target = gridMap.M1772((int)(cell.F445E2E + step), (int)cell.F446F4BB);
 						moveTime = square.F6CDD.Shape.TimeNeededToMove(square.CurrTime, oldPosX, oldPosY, target.F528C + heroOffset, oldPosY, moveSpeed, out square.F6CDD.F2447226, out square.F6CDD.F7227);
 						square.F6CDE.AddMoveTo(square.CurrTime, oldPosX, oldPosY, target.F528C + heroOffset, oldPosY, moveSpeed, out square.F2447226, out square.F7227);
 						square.F6CDD.M126D874(target, square.CurrTime, moveTime);
@@ -913,8 +913,8 @@ namespace MelneLor
 					{
 						if (!soldier.P91B2)
 						{
-							T1047A14 cell = soldier.P9256;
-							T1047A14 target = gridMap.M1772((int)(cell.F445E2E + step), (int)cell.F446F4BB);
+							FightGrid cell = soldier.P9256;
+							FightGrid target = gridMap.M1772((int)(cell.F445E2E + step), (int)cell.F446F4BB);
 							float oldPosX = cell.F528C;
 							float oldPosY = cell.F4449993;
 							float soldierOffset = soldier.F25671FF ? sideOffset : 0f;
@@ -961,7 +961,7 @@ namespace MelneLor
 		public void MB517(float A_0)
 		{
 			this.blockingEnemy = null;
-			this.F459594 = T6B2F.F9E15;
+			this.F459594 = SquareJoinState.F9E15;
 			foreach (var soldier in this.F419616)
 			{
 				soldier.P9174 = null;
@@ -978,9 +978,9 @@ namespace MelneLor
 			this.P127360E.M87B056(A_0);
 		}
 
-		private void FindEnemyAhead(TA41 A_0, ArmyFlag A_1)
+		private void FindEnemyAhead(AI_FightUnit A_0, ArmyFlag A_1)
 		{
-			T1047A14 cell = A_0.P9256;
+			FightGrid cell = A_0.P9256;
 			int x = (int)cell.F445E2E;
 			int z = (int)cell.F446F4BB;
 			TEEAF gridMap = this.P9114.GridMap;
@@ -989,7 +989,7 @@ namespace MelneLor
 			{
 				for (int i = 1; i <= range; i++)
 				{
-					T1047A14 target = gridMap.M1772(x + i, z);
+					FightGrid target = gridMap.M1772(x + i, z);
 					if (target != null && target.P8CD8 && target.F6956.P9591DC == A_1 && !target.F6956.P91B2)
 					{
 						this.blockingEnemy = target.F6956;
@@ -1000,7 +1000,7 @@ namespace MelneLor
 			}
 			for (int i = 1; i <= range; i++)
 			{
-				T1047A14 target = gridMap.M1772(x - i, z);
+				FightGrid target = gridMap.M1772(x - i, z);
 				if (target != null && target.P8CD8 && target.F6956.P9591DC == A_1 && !target.F6956.P91B2)
 				{
 					this.blockingEnemy = target.F6956;
@@ -1015,7 +1015,7 @@ namespace MelneLor
 			// forward within the same row. Rows are keyed by z, and entries within a row are keyed
 			// by x.
 			this.F429682.Clear();
-			Dictionary<int, Dictionary<int, TA41>> rows = PrivaLix.Create<Dictionary<int, Dictionary<int, TA41>>>(new Dictionary<int, Dictionary<int, TA41>>());
+			Dictionary<int, Dictionary<int, AI_FightUnit>> rows = PrivaLix.Create<Dictionary<int, Dictionary<int, AI_FightUnit>>>(new Dictionary<int, Dictionary<int, AI_FightUnit>>());
 			foreach (var soldier in this.F419616)
 			{
 				this.AddToRows(soldier, rows);
@@ -1025,10 +1025,10 @@ namespace MelneLor
 				this.AddToRows(this.F6CDD, rows);
 			}
 			int forward = (this.F4495B4 == ArmyFlag.Attacker) ? 1 : -1;
-			foreach (KeyValuePair<int, Dictionary<int, TA41>> row in rows)
+			foreach (KeyValuePair<int, Dictionary<int, AI_FightUnit>> row in rows)
 			{
-				Dictionary<int, TA41> value = row.Value;
-				foreach (KeyValuePair<int, TA41> entry in value)
+				Dictionary<int, AI_FightUnit> value = row.Value;
+				foreach (KeyValuePair<int, AI_FightUnit> entry in value)
 				{
 					if (!value.ContainsKey(entry.Key + forward))
 					{
@@ -1038,16 +1038,16 @@ namespace MelneLor
 			}
 		}
 
-		private void AddToRows(TA41 A_0, Dictionary<int, Dictionary<int, TA41>> A_1)
+		private void AddToRows(AI_FightUnit A_0, Dictionary<int, Dictionary<int, AI_FightUnit>> A_1)
 		{
 			if (A_0.P91B2)
 			{
 				return;
 			}
-			T1047A14 cell = A_0.P9256;
+			FightGrid cell = A_0.P9256;
 			if (!A_1.ContainsKey(cell.F446F4BB))
 			{
-				A_1.Add(cell.F446F4BB, PrivaLix.Create<Dictionary<int, TA41>>(new Dictionary<int, TA41>()));
+				A_1.Add(cell.F446F4BB, PrivaLix.Create<Dictionary<int, AI_FightUnit>>(new Dictionary<int, AI_FightUnit>()));
 			}
 			// Dictionary.Add throws if two live units share a cell.
 			A_1[cell.F446F4BB].Add(cell.F445E2E, A_0);
@@ -1055,11 +1055,11 @@ namespace MelneLor
 
 		public override int P360E => -1;
 
-		public override void HitMe(TA41 A_0)
+		public override void HitMe(AI_FightUnit A_0)
 		{
 		}
 
-		protected override void PlayCommonDieEffect(TA41 A_0)
+		protected override void PlayCommonDieEffect(AI_FightUnit A_0)
 		{
 		}
 
@@ -1077,7 +1077,7 @@ namespace MelneLor
 
 		public void M4076(float A_0)
 		{
-			if (this.F459594 != T6B2F.F39E15)
+			if (this.F459594 != SquareJoinState.F39E15)
 			{
 				return;
 			}
@@ -1163,7 +1163,7 @@ namespace MelneLor
 			{
 				return;
 			}
-			TA41 enemyFront = this.enemyFrontUnit;
+			AI_FightUnit enemyFront = this.enemyFrontUnit;
 			if (enemyFront == null)
 			{
 				return;
@@ -1195,7 +1195,7 @@ namespace MelneLor
 		{
 			// Commands are kept until the formation reaches state F39E15 or later. MB511 then
 			// applies them.
-			if (this.F459594 < T6B2F.F39E15)
+			if (this.F459594 < SquareJoinState.F39E15)
 			{
 				return;
 			}
@@ -1207,9 +1207,9 @@ namespace MelneLor
 				// Most stop and resume orders first move a ready formation into the combined
 				// state.
 				case CommandEvent.CommandType.RestrictHero:
-					if (this.F459594 == T6B2F.F39E15)
+					if (this.F459594 == SquareJoinState.F39E15)
 					{
-						this.MB50F(T6B2F.F49E15);
+						this.MB50F(SquareJoinState.F49E15);
 					}
 					this.F4695F4 = true;
 					if (this.F6CDD != null && !this.F6CDD.P91B2)
@@ -1219,9 +1219,9 @@ namespace MelneLor
 					break;
 				case CommandEvent.CommandType.RestrictSoldier:
 				{
-					if (this.F459594 == T6B2F.F39E15)
+					if (this.F459594 == SquareJoinState.F39E15)
 					{
-						this.MB50F(T6B2F.F49E15);
+						this.MB50F(SquareJoinState.F49E15);
 					}
 					this.F4795D4 = true;
 					int count = this.F419616.Count;
@@ -1236,16 +1236,16 @@ namespace MelneLor
 					break;
 				}
 				case CommandEvent.CommandType.ReleaseHero:
-					if (this.F459594 == T6B2F.F39E15)
+					if (this.F459594 == SquareJoinState.F39E15)
 					{
-						this.MB50F(T6B2F.F49E15);
+						this.MB50F(SquareJoinState.F49E15);
 					}
 					this.F4695F4 = false;
 					break;
 				case CommandEvent.CommandType.ReleaseSoldier:
-					if (this.F459594 == T6B2F.F39E15)
+					if (this.F459594 == SquareJoinState.F39E15)
 					{
-						this.MB50F(T6B2F.F49E15);
+						this.MB50F(SquareJoinState.F49E15);
 					}
 					this.F4795D4 = false;
 					break;
@@ -1267,12 +1267,12 @@ namespace MelneLor
 						{
 							// While ready, the formation's own time keeps units in step. Otherwise
 							// each unit uses its own time.
-							soldier.F9F78.StopGoForward((this.F459594 == T6B2F.F39E15) ? this.CurrTime : soldier.CurrTime);
+							soldier.F9F78.StopGoForward((this.F459594 == SquareJoinState.F39E15) ? this.CurrTime : soldier.CurrTime);
 						}
 					}
 					if (this.F6CDD != null && !this.F6CDD.P91B2)
 					{
-						this.F6CDD.Shape.StopGoForward((this.F459594 == T6B2F.F39E15) ? this.CurrTime : this.F6CDD.CurrTime);
+						this.F6CDD.Shape.StopGoForward((this.F459594 == SquareJoinState.F39E15) ? this.CurrTime : this.F6CDD.CurrTime);
 					}
 					break;
 				}
@@ -1287,11 +1287,11 @@ namespace MelneLor
 			float nearest = 999999f;
 			float attackerSpeed = 999999f;
 			float defenderSpeed = 999999f;
-			List<T16B2F> armySquareList = this.P9114.m_ArmySquareList;
+			List<ArmySquare> armySquareList = this.P9114.m_ArmySquareList;
 			int count = armySquareList.Count;
 			for (int i = 0; i < count; i++)
 			{
-				T16B2F square = armySquareList[i];
+				ArmySquare square = armySquareList[i];
 				float speed = square.PFEB0;
 				if (square.F4495B4 == ArmyFlag.Attacker)
 				{
@@ -1310,11 +1310,11 @@ namespace MelneLor
 			foreach (var unit in this.F429682)
 			{
 				byte row = unit.P9256.F446F4BB;
-				List<T16B2F> armySquareList2 = this.P9114.m_ArmySquareList;
+				List<ArmySquare> armySquareList2 = this.P9114.m_ArmySquareList;
 				int count2 = armySquareList2.Count;
 				for (int j = 0; j < count2; j++)
 				{
-					T16B2F other = armySquareList2[j];
+					ArmySquare other = armySquareList2[j];
 					if (other.F4495B4 != unit.P9591DC)
 					{
 						foreach (var enemy in other.F429682)

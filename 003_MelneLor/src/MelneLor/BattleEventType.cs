@@ -3,7 +3,7 @@ namespace MelneLor
     /// <summary>
     /// Kind of a BattleEvent: one value for each event class.
     /// </summary>
-    public enum TAC09
+    public enum BattleEventType
     {
         F2410,
         F2428,

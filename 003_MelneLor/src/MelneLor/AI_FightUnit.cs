@@ -4,7 +4,7 @@ using UnityEngine;
 
 namespace MelneLor
 {
-	public abstract class TA41 : AI_Object
+	public abstract class AI_FightUnit : AI_Object
 	{
 		public bool F2397141;
 
@@ -18,33 +18,33 @@ namespace MelneLor
 
 		public float F7141 = 1f;
 
-		private T1047A14 currentGrid;
+		private FightGrid currentGrid;
 
 		private float moveStartTime;
 
 		private float moveDuration;
 
-		private TA41 targetUnit;
+		private AI_FightUnit targetUnit;
 
-		public T16B2F F7206;
+		public ArmySquare F7206;
 
-		private TA41 firstFollower;
+		private AI_FightUnit firstFollower;
 
-		private TA41 secondFollower;
+		private AI_FightUnit secondFollower;
 
 		/// <summary>
 		/// The HP store starts at 100 and is overwritten through P128360E. Reads and writes go only
 		/// through ME518 and ME517.
 		/// </summary>
-		private T8BD8 hpStore = new T8BD8(100);
+		private ByteValue hpStore = new ByteValue(100);
 
 		public bool F2547206 = false;
 
-		protected T1047A14 F71FF;
+		protected FightGrid F71FF;
 
 		public bool F25671FF = false;
 
-		protected TA41 F25871FF;
+		protected AI_FightUnit F25871FF;
 
 		public bool F25771FF = true;
 
@@ -53,22 +53,22 @@ namespace MelneLor
 			get;
 		}
 
-		protected abstract void OnDie(TA41 killer, float time);
+		protected abstract void OnDie(AI_FightUnit killer, float time);
 
 		public abstract ActionRestriction P9134
 		{
 			get;
 		}
 
-		protected abstract void PlayExplodedDieEffect(TA41 killer);
+		protected abstract void PlayExplodedDieEffect(AI_FightUnit killer);
 
 		protected abstract void PlayEscapeEffect(float time, float speed);
 
-		protected abstract void PlayCommonDieEffect(TA41 killer);
+		protected abstract void PlayCommonDieEffect(AI_FightUnit killer);
 
-		protected abstract void PlayFlyDieEffect(TA41 killer, byte flyPower);
+		protected abstract void PlayFlyDieEffect(AI_FightUnit killer, byte flyPower);
 
-		public abstract TA41 FindEnemy(bool option);
+		public abstract AI_FightUnit FindEnemy(bool option);
 
 		public abstract AI_Battlefield P9114
 		{
@@ -119,7 +119,7 @@ namespace MelneLor
 			get;
 		}
 
-		public abstract void HitMe(TA41 attacker);
+		public abstract void HitMe(AI_FightUnit attacker);
 
 		public abstract void PlayHitAction(string action, float dirX, float dirZ);
 
@@ -167,27 +167,27 @@ namespace MelneLor
 			get;
 		}
 
-		public abstract T25D8 P362B
+		public abstract FightAttr P362B
 		{
 			get;
 		}
 
-		public abstract T25D8 P111362B
+		public abstract FightAttr P111362B
 		{
 			get;
 		}
 
-		public abstract T25D8 P112362B
+		public abstract FightAttr P112362B
 		{
 			get;
 		}
 
-		public abstract T25D8 P113362B
+		public abstract FightAttr P113362B
 		{
 			get;
 		}
 
-		public abstract T25D8 P114362B
+		public abstract FightAttr P114362B
 		{
 			get;
 		}
@@ -222,22 +222,22 @@ namespace MelneLor
 			get;
 		}
 
-		public abstract T25D8 P121360D
+		public abstract FightAttr P121360D
 		{
 			get;
 		}
 
-		public abstract T25D8 P122360D
+		public abstract FightAttr P122360D
 		{
 			get;
 		}
 
-		public abstract TF0E P123360D
+		public abstract RateAttr P123360D
 		{
 			get;
 		}
 
-		public abstract TF0E P124360D
+		public abstract RateAttr P124360D
 		{
 			get;
 		}
@@ -252,12 +252,12 @@ namespace MelneLor
 			get;
 		}
 
-		public abstract TAC29 P127360E
+		public abstract EffectBuffManager P127360E
 		{
 			get;
 		}
 
-		protected List<T8C03> F2417226 = PrivaLix.Create<List<T8C03>>(new List<T8C03>());
+		protected List<CachedSkill> F2417226 = PrivaLix.Create<List<CachedSkill>>(new List<CachedSkill>());
 
 		private List<KeyValuePair<int, short>> extraSkillWeights = PrivaLix.Create<List<KeyValuePair<int, short>>>(new List<KeyValuePair<int, short>>());
 
@@ -272,7 +272,7 @@ namespace MelneLor
 			return (PiaoXueType)((skill.SkillType != SkillType.General) ? 2 : 1);
 		}
 
-		public virtual void Lost_HP(int damage, TA41 attacker, DieEffect dieEffect, bool option, PiaoXueType piaoXue, byte flyPower)
+		public virtual void Lost_HP(int damage, AI_FightUnit attacker, DieEffect dieEffect, bool option, PiaoXueType piaoXue, byte flyPower)
 		{
 			// Damage is ignored once the unit is dead or once FightST reaches 10. This keeps a
 			// unit from dying twice.
@@ -331,7 +331,7 @@ namespace MelneLor
 			}
 		}
 
-		public virtual void Add_HP(TA41 healer, int amount, bool option, bool countStats = true)
+		public virtual void Add_HP(AI_FightUnit healer, int amount, bool option, bool countStats = true)
 		{
 			// Dead units cannot be healed.
 			if (!P91B2)
@@ -374,7 +374,7 @@ namespace MelneLor
 			}
 		}
 
-		public void M123D874(TA41 killer, float time, bool forceDie, float speed)
+		public void M123D874(AI_FightUnit killer, float time, bool forceDie, float speed)
 		{
 			if (!P91B2)
 			{
@@ -400,7 +400,7 @@ namespace MelneLor
 			}
 		}
 
-		public bool M124D874(T92292 mover)
+		public bool M124D874(UnitShape mover)
 		{
 			// With no live target, the unit falls back to the moving state and the caller should
 			// not attack.
@@ -412,7 +412,7 @@ namespace MelneLor
 			return true;
 		}
 
-		protected void M125D874(T1047A14 destination, T92292 mover, List<DrawActorBase> mounts)
+		protected void M125D874(FightGrid destination, UnitShape mover, List<DrawActorBase> mounts)
 		{
 			int row = P9256.F446F4BB;
 			int column = P9256.F445E2E;
@@ -423,7 +423,7 @@ namespace MelneLor
 			{
 				if (destination.F445E2E > column)
 				{
-					T1047A14 aheadGrid = P9114.GridMap.M1772(column + 2, row);
+					FightGrid aheadGrid = P9114.GridMap.M1772(column + 2, row);
 					if (aheadGrid != null && aheadGrid.P8CD8 && aheadGrid.F6956.P9591DC == P9591DC)
 					{
 						speed = aheadGrid.F6956.P989276;
@@ -431,7 +431,7 @@ namespace MelneLor
 				}
 				else
 				{
-					T1047A14 behindGrid = P9114.GridMap.M1772(column - 2, row);
+					FightGrid behindGrid = P9114.GridMap.M1772(column - 2, row);
 					if (behindGrid != null && behindGrid.P8CD8 && behindGrid.F6956.P9591DC == P9591DC)
 					{
 						speed = behindGrid.F6956.P989276;
@@ -457,7 +457,7 @@ namespace MelneLor
 			ReduceTime(duration);
 		}
 
-		public void M126D874(T1047A14 grid, float startTime, float duration)
+		public void M126D874(FightGrid grid, float startTime, float duration)
 		{
 			// The previous grid is kept in F71FF as the start point for interpolation in M127D874.
 			// A null P9256 keeps the older F71FF.
@@ -494,7 +494,7 @@ namespace MelneLor
 			}
 		}
 
-		public void M128D874(TA41 occupant)
+		public void M128D874(AI_FightUnit occupant)
 		{
 			// Units with a P105364D body size occupy several grids. The offset table is chosen by
 			// row parity, 1 - row % 2, because odd and even rows are staggered.
@@ -505,7 +505,7 @@ namespace MelneLor
 				for (int i = 0; i < count; i++)
 				{
 					DamoxingYindaoInfo.Offset offset = body[i];
-					T1047A14 grid = P9114.GridMap.M1772(P9256.F445E2E + offset.offsetX, P9256.F446F4BB + offset.offsetZ);
+					FightGrid grid = P9114.GridMap.M1772(P9256.F445E2E + offset.offsetX, P9256.F446F4BB + offset.offsetZ);
 					if (grid != null)
 					{
 						grid.F6956 = occupant;
@@ -519,7 +519,7 @@ namespace MelneLor
 					for (int j = 0; j < count; j++)
 					{
 						DamoxingYindaoInfo.Offset offset2 = body2[j];
-						T1047A14 grid2 = P9114.GridMap.M1772(P9256.F445E2E + offset2.offsetX, P9256.F446F4BB + offset2.offsetZ);
+						FightGrid grid2 = P9114.GridMap.M1772(P9256.F445E2E + offset2.offsetX, P9256.F446F4BB + offset2.offsetZ);
 						if (grid2 != null)
 						{
 							grid2.F6956 = occupant;
@@ -533,7 +533,7 @@ namespace MelneLor
 			}
 		}
 
-		public bool M129D874(TA41 occupant, bool force)
+		public bool M129D874(AI_FightUnit occupant, bool force)
 		{
 			// The first pass only checks the footprint from size P105364D down to 0 and changes
 			// nothing. A refusal therefore leaves the map untouched.
@@ -546,7 +546,7 @@ namespace MelneLor
 					for (int i = 0; i < count; i++)
 					{
 						DamoxingYindaoInfo.Offset offset = body[i];
-						T1047A14 grid = P9114.GridMap.M1772(P9256.F445E2E + offset.offsetX, P9256.F446F4BB + offset.offsetZ);
+						FightGrid grid = P9114.GridMap.M1772(P9256.F445E2E + offset.offsetX, P9256.F446F4BB + offset.offsetZ);
 						// The placement is refused only when an occupant is given, a footprint
 						// grid is taken and force is false.
 						if (occupant != null && grid != null && grid.F6956 != null && !force)
@@ -562,14 +562,14 @@ namespace MelneLor
 					for (int j = 0; j < count2; j++)
 					{
 						DamoxingYindaoInfo.Offset offset2 = body2[j];
-						T1047A14 grid2 = P9114.GridMap.M1772(P9256.F445E2E + offset2.offsetX, P9256.F446F4BB + offset2.offsetZ);
+						FightGrid grid2 = P9114.GridMap.M1772(P9256.F445E2E + offset2.offsetX, P9256.F446F4BB + offset2.offsetZ);
 						if (grid2 != null)
 						{
 							// When placing, any unit standing in the footprint is evicted. Its
 							// grids are cleared and its position is reset to no grid.
 							if (grid2.F6956 != null && occupant != null)
 							{
-								TA41 evictedUnit = grid2.F6956;
+								AI_FightUnit evictedUnit = grid2.F6956;
 								evictedUnit.M129D874(null, true);
 								evictedUnit.M126D874(null, 0f, 0f);
 							}
@@ -586,7 +586,7 @@ namespace MelneLor
 				{
 					if (force)
 					{
-						TA41 evictedUnit = P9256.F6956;
+						AI_FightUnit evictedUnit = P9256.F6956;
 						evictedUnit.M129D874(null, true);
 						// The evicted unit's own clear empties this grid, so the unit is kept
 						// aside to reset its position.
@@ -611,7 +611,7 @@ namespace MelneLor
 			P9114.AddToFindEnemyCache(this);
 		}
 
-		public virtual void DoReadyEnter(float time, T92292 mover)
+		public virtual void DoReadyEnter(float time, UnitShape mover)
 		{
 			float x = P9256.F528C;
 			float z = P9256.F4449993;
@@ -628,7 +628,7 @@ namespace MelneLor
 			mover.SetPosition(P9114, time, x, 0f, z);
 			mover.TimeNeededToMove(time, fromX, fromZ, x, z, 10000f, out float _, out float _);
 			mover.StopGoForward(time);
-			TCDBD leader = this as TCDBD;
+			AI_Soldier leader = this as AI_Soldier;
 			// Only the leader of F7206 spawns an escort. The escort becomes the only entry in
 			// F409636.
 			if (leader != null && F7206.F38973C == leader)
@@ -667,12 +667,12 @@ namespace MelneLor
 				// Close range units scan the six neighbour directions, indices 3 to 8.
 				for (int i = 3; i < 9; i++)
 				{
-					T1047A14 grid = gridMap.MD331(column, row, i);
+					FightGrid grid = gridMap.MD331(column, row, i);
 					if (grid == null || !grid.P8CD8)
 					{
 						continue;
 					}
-					T1047A14 neighbor = grid;
+					FightGrid neighbor = grid;
 					if (!neighbor.F6956.P91B2 && neighbor.F6956.P9591DC == enemyFlag)
 					{
 						P9174 = neighbor.F6956;
@@ -689,7 +689,7 @@ namespace MelneLor
 				// and check the right side before the left at each distance.
 				for (int offset = range; offset > 0; offset--)
 				{
-					T1047A14 rightGrid = gridMap.M1772(column + offset, row);
+					FightGrid rightGrid = gridMap.M1772(column + offset, row);
 					if (rightGrid != null && rightGrid.P8CD8 && rightGrid.F6956.P9591DC == enemyFlag && !rightGrid.F6956.P91B2)
 					{
 						P9174 = rightGrid.F6956;
@@ -697,7 +697,7 @@ namespace MelneLor
 						ReduceTime(0.1f);
 						return;
 					}
-					T1047A14 leftGrid = gridMap.M1772(column - offset, row);
+					FightGrid leftGrid = gridMap.M1772(column - offset, row);
 					if (leftGrid != null && leftGrid.P8CD8 && leftGrid.F6956.P9591DC == enemyFlag && !leftGrid.F6956.P91B2)
 					{
 						P9174 = leftGrid.F6956;
@@ -715,13 +715,13 @@ namespace MelneLor
 			}
 		}
 
-		private bool TryFollowNeighbor(T1047A14 grid)
+		private bool TryFollowNeighbor(FightGrid grid)
 		{
 			if (grid == null)
 			{
 				return false;
 			}
-			TA41 neighbor = grid.F6956;
+			AI_FightUnit neighbor = grid.F6956;
 			if (neighbor == null || neighbor.P9591DC != P9591DC || neighbor.P91B2)
 			{
 				return false;
@@ -766,7 +766,7 @@ namespace MelneLor
 
 		public void M134D814(Skill skill, bool forceAddEffects, bool playTriggerSound)
 		{
-			T8C03 item = PrivaLix.Create<T8C03>(new T8C03
+			CachedSkill item = PrivaLix.Create<CachedSkill>(new CachedSkill
 			{
 				F25971FF = skill,
 				F71DC = playTriggerSound,
@@ -795,7 +795,7 @@ namespace MelneLor
 			}
 		}
 
-		protected void M136D814(T92292 mover)
+		protected void M136D814(UnitShape mover)
 		{
 			if (!M124D874(mover))
 			{
@@ -824,7 +824,7 @@ namespace MelneLor
 					// whose skill this unit owns.
 					short weighted = P108364A;
 					extraSkillWeights.Clear();
-					P127360E.M742517(delegate(T24AC8C buff)
+					P127360E.M742517(delegate(BuffEntry buff)
 					{
 						if (buff.F6562.Zhuangtai == SkillEffectBOOLST.AddBisha)
 						{
@@ -901,10 +901,10 @@ namespace MelneLor
 			M134D814(skill, false, false);
 		}
 
-		public void M137D814(out T1047A14 front, out T1047A14 left, out T1047A14 right)
+		public void M137D814(out FightGrid front, out FightGrid left, out FightGrid right)
 		{
 			TEEAF gridMap = P9114.GridMap;
-			T1047A14 targetGrid = P9174.P9256;
+			FightGrid targetGrid = P9174.P9256;
 			// The front index comes from the reverse of the facing vector. Its neighbours wrap
 			// within the six direction indices 3 to 8, so 2 becomes 8 and 9 becomes 3.
 			int frontIndex = gridMap.M178F(0f - F2447226, 0f - F7227);
@@ -955,8 +955,8 @@ namespace MelneLor
 				{
 					return false;
 				}
-				P9174.M137D814(out T1047A14 front, out T1047A14 left, out T1047A14 right);
-				T1047A14 grid = P9256;
+				P9174.M137D814(out FightGrid front, out FightGrid left, out FightGrid right);
+				FightGrid grid = P9256;
 				return grid == front || grid == left || grid == right;
 			}
 			case ObjectTriggerEnum.Gailv:
@@ -967,7 +967,7 @@ namespace MelneLor
 			case ObjectTriggerEnum.Soldiers:
 				return P9192 && P9174.P9691B2 == UnitType.Soldiers;
 			default:
-				return P9192 && TCD84.M3181358(this, P9174, false, trigger.BishaRangeTrigger, false, trigger.IntArray_SubBishaTrigger, trigger.Float_SubBishaTrigger, HeroOrArmyEnum.HeroAndSoldiers, true);
+				return P9192 && RangeTriggerMatch.M3181358(this, P9174, false, trigger.BishaRangeTrigger, false, trigger.IntArray_SubBishaTrigger, trigger.Float_SubBishaTrigger, HeroOrArmyEnum.HeroAndSoldiers, true);
 			}
 		}
 
@@ -992,7 +992,7 @@ namespace MelneLor
 
 		protected void MD8B8(List<EffectTarget> targets, List<BoxTarget> boxes, List<SkillRangeArea> shapeHits)
 		{
-			TA41 faceTarget = P9174;
+			AI_FightUnit faceTarget = P9174;
 			// The facing target is taken from the first target hit, or else the first box hit, but
 			// only when there are no shape hits. Otherwise P9174 is kept.
 			if (shapeHits.Count <= 0)
@@ -1112,7 +1112,7 @@ namespace MelneLor
 				{
 					// ShoudongUserRange skills play their cast sound at the grid the hero
 					// selected, not at the caster.
-					T1047A14 sDGrid = caster.GetSDGrid();
+					FightGrid sDGrid = caster.GetSDGrid();
 					AudioFxHelper.CreateAtPosition(CurrTime, shifaAudioFxObj, P9114, sDGrid.F528C, 0f, sDGrid.F4449993, F2447226, F7227, true);
 				}
 				if (caster != null)
@@ -1145,8 +1145,8 @@ namespace MelneLor
 					}
 				}
 			}
-			// All hits of this cast share one T20A4 context.
-			T20A4 deadAudioFilter = PrivaLix.Create<T20A4>(new T20A4(ownerBattlefield, CurrTime, skill, skillLevel));
+			// All hits of this cast share one TrackInfo context.
+			TrackInfo deadAudioFilter = PrivaLix.Create<TrackInfo>(new TrackInfo(ownerBattlefield, CurrTime, skill, skillLevel));
 			M146D8B8(deadAudioFilter, targets);
 			LaunchBoxHits(deadAudioFilter, boxes);
 			M144D8B8(deadAudioFilter, shapeHits);
@@ -1171,7 +1171,7 @@ namespace MelneLor
 			}
 		}
 
-		private void LaunchBoxHits(T20A4 hitContext, List<BoxTarget> boxes)
+		private void LaunchBoxHits(TrackInfo hitContext, List<BoxTarget> boxes)
 		{
 			for (int i = 0; i < boxes.Count; i++)
 			{
@@ -1179,10 +1179,10 @@ namespace MelneLor
 			}
 		}
 
-		private void LaunchBoxHit(BoxTarget boxHit, T20A4 hitContext, List<TA41> groupBigModels = null)
+		private void LaunchBoxHit(BoxTarget boxHit, TrackInfo hitContext, List<AI_FightUnit> groupBigModels = null)
 		{
 			SkillBoxInfo box = boxHit.BoxInfo;
-			TA41 target = boxHit.Target;
+			AI_FightUnit target = boxHit.Target;
 			T214C track = null;
 			// The track type follows the arrive type. Fly skills with grid-like ranges fly to a
 			// grid, and other fly skills use T2086.
@@ -1254,9 +1254,9 @@ namespace MelneLor
 			}
 		}
 
-		public void M144D8B8(T20A4 hitContext, List<SkillRangeArea> rangeHits)
+		public void M144D8B8(TrackInfo hitContext, List<SkillRangeArea> rangeHits)
 		{
-			T20A4 deadAudioFilter = hitContext;
+			TrackInfo deadAudioFilter = hitContext;
 			TEEAF gridMap = ownerBattlefield.GridMap;
 			for (int i = 0; i < rangeHits.Count; i++)
 			{
@@ -1264,7 +1264,7 @@ namespace MelneLor
 				bool isbox = rangeHit.BoxInfo != null;
 				SkillRangeInfo skillRange = (isbox ? rangeHit.BoxInfo.SkillRange : rangeHit.Effect.SkillRange);
 				bool is360 = rangeHit.SourceSkill.SkillType == SkillType.Shoudong360;
-				List<TA41> GroupBigModels = PrivaLix.Create<List<TA41>>(new List<TA41>());
+				List<AI_FightUnit> GroupBigModels = PrivaLix.Create<List<AI_FightUnit>>(new List<AI_FightUnit>());
 				RangeShape shape = rangeHit.Shape;
 				int length = rangeHit.Length;
 				byte column = rangeHit.Origin.F445E2E;
@@ -1315,7 +1315,7 @@ namespace MelneLor
 						originX += offsetDirX * step * skillRange.YuandianDis;
 						originZ += offsetDirZ * step * skillRange.YuandianDis;
 					}
-					HashSet<TA41> hitUnits = PrivaLix.Create<HashSet<TA41>>(new HashSet<TA41>());
+					HashSet<AI_FightUnit> hitUnits = PrivaLix.Create<HashSet<AI_FightUnit>>(new HashSet<AI_FightUnit>());
 					float reach = (float)length * TEEAF.PA39F;
 					float endX = originX + dirX * reach;
 					float endZ = originZ + dirZ * reach;
@@ -1358,7 +1358,7 @@ namespace MelneLor
 					}
 					continue;
 				}
-				Action<T1047A14, byte, byte> hitGrid = delegate(T1047A14 gzObj, byte angleOrder, byte hitPower)
+				Action<FightGrid, byte, byte> hitGrid = delegate(FightGrid gzObj, byte angleOrder, byte hitPower)
 				{
 					if (gzObj != null)
 					{
@@ -1401,7 +1401,7 @@ namespace MelneLor
 						for (int m = 0; m < count; m++)
 						{
 							RangeGrid rangeGrid = rangeGrids.Grids[m];
-							T1047A14 grid = gridMap.M1772(column + rangeGrid.OffsetX, row + rangeGrid.OffsetZ);
+							FightGrid grid = gridMap.M1772(column + rangeGrid.OffsetX, row + rangeGrid.OffsetZ);
 							hitGrid(grid, rangeGrid.AngleOrder, rangeGrid.flyRadian);
 						}
 					}
@@ -1423,7 +1423,7 @@ namespace MelneLor
 					for (int idx = 0; idx < count2; idx++)
 					{
 						RangeGrid edgeGrid = edgeGrids.Grids[idx];
-						T1047A14 grid2 = gridMap.M1772(column + edgeGrid.OffsetX, row + edgeGrid.OffsetZ);
+						FightGrid grid2 = gridMap.M1772(column + edgeGrid.OffsetX, row + edgeGrid.OffsetZ);
 						hitGrid(grid2, edgeGrid.AngleOrder, edgeGrid.flyRadian);
 						if (grid2 == null)
 						{
@@ -1443,7 +1443,7 @@ namespace MelneLor
 			}
 		}
 
-		private void LaunchShapeTrack(List<TA41> groupBigModels, HashSet<TA41> hitUnits, T20A4 hitContext, SkillEffect effect, float startX, float startZ, float endX, float endZ)
+		private void LaunchShapeTrack(List<AI_FightUnit> groupBigModels, HashSet<AI_FightUnit> hitUnits, TrackInfo hitContext, SkillEffect effect, float startX, float startZ, float endX, float endZ)
 		{
 			T95A4 track = PrivaLix.Create<T95A4>(new T95A4());
 			track.F144659E = groupBigModels;
@@ -1461,7 +1461,7 @@ namespace MelneLor
 			P9114.EffectTrackManage.MAFD2(P9114, track);
 		}
 
-		public void M146D8B8(T20A4 hitContext, List<EffectTarget> targets)
+		public void M146D8B8(TrackInfo hitContext, List<EffectTarget> targets)
 		{
 			for (int i = 0; i < targets.Count; i++)
 			{
@@ -1469,9 +1469,9 @@ namespace MelneLor
 			}
 		}
 
-		private void LaunchTargetHit(EffectTarget hit, T20A4 hitContext, List<TA41> groupBigModels = null)
+		private void LaunchTargetHit(EffectTarget hit, TrackInfo hitContext, List<AI_FightUnit> groupBigModels = null)
 		{
-			TA41 target = hit.Target;
+			AI_FightUnit target = hit.Target;
 			SkillEffect effect = hit.Effect;
 			T214C track = null;
 			if (effect.SkillArriveObj != null && effect.SkillArriveObj.ArriveType == SkillArriveInfo.ArriveTypeEnum.Fly)
@@ -1548,7 +1548,7 @@ namespace MelneLor
 			}
 		}
 
-		public float M148D8B8(T1047A14 destination, T92292 mover, List<DrawActorBase> mounts)
+		public float M148D8B8(FightGrid destination, UnitShape mover, List<DrawActorBase> mounts)
 		{
 			if (F2547206)
 			{
@@ -1591,7 +1591,7 @@ namespace MelneLor
 			}
 			// The head is removed only after it has been cast, so P91FC stays true while the cast
 			// runs.
-			T8C03 next = F2417226[0];
+			CachedSkill next = F2417226[0];
 			M141D8B8(next.F25971FF, next.F26171DC, next.F71DC);
 			F2417226.RemoveAt(0);
 			return true;
@@ -1624,14 +1624,14 @@ namespace MelneLor
 			}
 		}
 
-		public virtual T1047A14 P9256 => currentGrid;
+		public virtual FightGrid P9256 => currentGrid;
 
-		public T1047A14 MD858()
+		public FightGrid MD858()
 		{
 			return P9256;
 		}
 
-		public virtual TA41 P9174
+		public virtual AI_FightUnit P9174
 		{
 			get
 			{
@@ -1682,7 +1682,7 @@ namespace MelneLor
 		/// <summary>
 		/// At most two followers are allowed. A third one throws.
 		/// </summary>
-		public void M153D858(TA41 follower)
+		public void M153D858(AI_FightUnit follower)
 		{
 			if (firstFollower == null)
 			{
@@ -1698,7 +1698,7 @@ namespace MelneLor
 			}
 		}
 
-		public bool M154D858(TA41 unit)
+		public bool M154D858(AI_FightUnit unit)
 		{
 			if (firstFollower != unit)
 			{
@@ -1707,7 +1707,7 @@ namespace MelneLor
 			return true;
 		}
 
-		private void HandleDeath(TA41 killer, float time)
+		private void HandleDeath(AI_FightUnit killer, float time)
 		{
 			// F7206 runs M4074 only while F459594 is below 4.
 			if ((int)F7206.F459594 < 4)
@@ -1724,7 +1724,7 @@ namespace MelneLor
 			}
 		}
 
-		private void ReleaseFollower(ref TA41 follower)
+		private void ReleaseFollower(ref AI_FightUnit follower)
 		{
 			// A dead follower keeps its slot.
 			if (follower == null || follower.P91B2)
@@ -1735,7 +1735,7 @@ namespace MelneLor
 			follower = null;
 		}
 
-		protected bool ME515(T92292 mover, DrawOverheadPanel state)
+		protected bool ME515(UnitShape mover, DrawOverheadPanel state)
 		{
 			if (P9192)
 			{
@@ -1770,16 +1770,16 @@ namespace MelneLor
 		/// first 4 bytes. The float accessors store the value widened to a double, so they need 8
 		/// bytes.
 		/// </summary>
-		public class T8BD8
+		public class ByteValue
 		{
 			private byte[] bytes;
 
-			public T8BD8(int value)
+			public ByteValue(int value)
 			{
 				bytes = BitConverter.GetBytes(value);
 			}
 
-			public T8BD8(double value)
+			public ByteValue(double value)
 			{
 				bytes = BitConverter.GetBytes(value);
 			}
@@ -1832,7 +1832,7 @@ namespace MelneLor
 			}
 		}
 
-		protected class T8C03
+		protected class CachedSkill
 		{
 			public Skill F25971FF;
 

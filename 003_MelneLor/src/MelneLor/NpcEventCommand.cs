@@ -3,15 +3,15 @@ using UnityEngine;
 
 namespace MelneLor
 {
-	public class T21ABB1 : BattleEvent
+	public class NpcEventCommand : BattleEvent
 	{
 		public int F655C;
 
-		public override TAC09 EventType
+		public override BattleEventType EventType
 		{
 			get
 			{
-				return TAC09.F101651B;
+				return BattleEventType.F101651B;
 			}
 		}
 	}

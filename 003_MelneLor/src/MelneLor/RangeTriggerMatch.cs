@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 namespace MelneLor
 {
-	public class TCD84
+	public class RangeTriggerMatch
 	{
 		/// <summary>
 		/// Picks at most one unit from the squares by a ranking rule, or returns null when the
@@ -12,9 +12,9 @@ namespace MelneLor
 		/// not be flagged P91B2, the caster's own square counts only when includeSelf is set, and
 		/// HasLivingUnits must pass for heroOrArmy. nameIds and hpRatio are not read here.
 		/// </summary>
-		private static TA41 SelectTarget(List<T16B2F> squares, TA41 caster, bool sameSide, RangeTriggerEnum trigger, bool includeSelf, int[] nameIds, float hpRatio, HeroOrArmyEnum heroOrArmy)
+		private static AI_FightUnit SelectTarget(List<ArmySquare> squares, AI_FightUnit caster, bool sameSide, RangeTriggerEnum trigger, bool includeSelf, int[] nameIds, float hpRatio, HeroOrArmyEnum heroOrArmy)
 		{
-			T16B2F selfSquare = caster.F7206;
+			ArmySquare selfSquare = caster.F7206;
 			// When sameSide is false, the flag is mapped through AIExtension.GetOpponentFlag to get the other
 			// side. When it is true, the caster's own flag is used.
 			ArmyFlag targetFlag = (!sameSide) ? AIExtension.GetOpponentFlag(caster.P9591DC) : caster.P9591DC;
@@ -24,15 +24,15 @@ namespace MelneLor
 			{
 				// The list comes from PrivaLix.Create and is cleared before use, so entries
 				// left from an earlier use never become candidates.
-				List<TA41> candidates = PrivaLix.Create<List<TA41>>(new List<TA41>());
+				List<AI_FightUnit> candidates = PrivaLix.Create<List<AI_FightUnit>>(new List<AI_FightUnit>());
 				candidates.Clear();
 				int count = squares.Count;
 				for (int i = 0; i < count; i++)
 				{
-					T16B2F square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && TCD84.HasLivingUnits(heroOrArmy, square.F6CDD))
+					ArmySquare square = squares[i];
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
 					{
-						candidates.Add((TA41)square.F6CDD);
+						candidates.Add((AI_FightUnit)square.F6CDD);
 					}
 				}
 				// With no candidates this returns null. The caller then treats Random like a
@@ -52,31 +52,31 @@ namespace MelneLor
 				// P9691B2 is Hero. It then skips the side, self and living checks the nearest
 				// search applies. In every other case this behaves like MinDistance.
 				bool hasCenterEnemy = caster.P9192 && caster.P9174.P9691B2 == UnitType.Hero;
-				TA41 best;
+				AI_FightUnit best;
 				if (hasCenterEnemy)
 				{
 					best = caster.P9174;
 				}
 				else
 				{
-					best = TCD84.FindNearest(caster, squares, targetFlag, heroOrArmy);
+					best = RangeTriggerMatch.FindNearest(caster, squares, targetFlag, heroOrArmy);
 				}
 				return best;
 			}
 			case RangeTriggerEnum.MinDistance:
-				return TCD84.FindNearest(caster, squares, targetFlag, heroOrArmy);
+				return RangeTriggerMatch.FindNearest(caster, squares, targetFlag, heroOrArmy);
 			case RangeTriggerEnum.MostCurrHPV:
 			{
 				// Every Most* case uses a strict greater-than against a seed of 0. Units whose
 				// value is 0 or below are never picked, so if every value is 0 or below the result
 				// is null. On equal values, the first square in list order wins.
 				int bestValue = 0;
-				TA41 best = null;
+				AI_FightUnit best = null;
 				int count = squares.Count;
 				for (int i = 0; i < count; i++)
 				{
-					T16B2F square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && TCD84.HasLivingUnits(heroOrArmy, square.F6CDD))
+					ArmySquare square = squares[i];
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
 					{
 						if (square.F6CDD.P128360E > bestValue)
 						{
@@ -92,12 +92,12 @@ namespace MelneLor
 				// Every Least* case uses a strict less-than against a large seed. A value at or
 				// above the seed is never picked, and on ties the first square in list order wins.
 				int bestValue = 99999999;
-				TA41 best = null;
+				AI_FightUnit best = null;
 				int count = squares.Count;
 				for (int i = 0; i < count; i++)
 				{
-					T16B2F square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && TCD84.HasLivingUnits(heroOrArmy, square.F6CDD))
+					ArmySquare square = squares[i];
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
 					{
 						if (square.F6CDD.P128360E < bestValue)
 						{
@@ -114,12 +114,12 @@ namespace MelneLor
 				// 0, float division gives infinity, or NaN when both are 0. A NaN ratio fails
 				// every comparison, so that unit is never picked.
 				float bestValue = 0f;
-				TA41 best = null;
+				AI_FightUnit best = null;
 				int count = squares.Count;
 				for (int i = 0; i < count; i++)
 				{
-					T16B2F square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && TCD84.HasLivingUnits(heroOrArmy, square.F6CDD))
+					ArmySquare square = squares[i];
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
 					{
 						float value = (float)square.F6CDD.P128360E / (float)square.F6CDD.P999256;
 						if (value > bestValue)
@@ -136,12 +136,12 @@ namespace MelneLor
 				// The seed is 99, so any ratio of 99 or more, including infinity from a zero
 				// maximum, is never picked here.
 				float bestValue = 99f;
-				TA41 best = null;
+				AI_FightUnit best = null;
 				int count = squares.Count;
 				for (int i = 0; i < count; i++)
 				{
-					T16B2F square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && TCD84.HasLivingUnits(heroOrArmy, square.F6CDD))
+					ArmySquare square = squares[i];
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
 					{
 						float value = (float)square.F6CDD.P128360E / (float)square.F6CDD.P999256;
 						if (value < bestValue)
@@ -156,12 +156,12 @@ namespace MelneLor
 			case RangeTriggerEnum.MostMaxHP:
 			{
 				int bestValue = 0;
-				TA41 best = null;
+				AI_FightUnit best = null;
 				int count = squares.Count;
 				for (int i = 0; i < count; i++)
 				{
-					T16B2F square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && TCD84.HasLivingUnits(heroOrArmy, square.F6CDD))
+					ArmySquare square = squares[i];
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
 					{
 						if (square.F6CDD.P999256 > bestValue)
 						{
@@ -175,12 +175,12 @@ namespace MelneLor
 			case RangeTriggerEnum.LeastMaxHP:
 			{
 				int bestValue = 99999999;
-				TA41 best = null;
+				AI_FightUnit best = null;
 				int count = squares.Count;
 				for (int i = 0; i < count; i++)
 				{
-					T16B2F square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && TCD84.HasLivingUnits(heroOrArmy, square.F6CDD))
+					ArmySquare square = squares[i];
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
 					{
 						if (square.F6CDD.P999256 < bestValue)
 						{
@@ -194,12 +194,12 @@ namespace MelneLor
 			case RangeTriggerEnum.MostPower:
 			{
 				int bestValue = 0;
-				TA41 best = null;
+				AI_FightUnit best = null;
 				int count = squares.Count;
 				for (int i = 0; i < count; i++)
 				{
-					T16B2F square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && TCD84.HasLivingUnits(heroOrArmy, square.F6CDD))
+					ArmySquare square = squares[i];
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
 					{
 						if (square.F6CDD.PowerAttr.Power > bestValue)
 						{
@@ -213,12 +213,12 @@ namespace MelneLor
 			case RangeTriggerEnum.LeastPower:
 			{
 				int bestValue = 99999999;
-				TA41 best = null;
+				AI_FightUnit best = null;
 				int count = squares.Count;
 				for (int i = 0; i < count; i++)
 				{
-					T16B2F square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && TCD84.HasLivingUnits(heroOrArmy, square.F6CDD))
+					ArmySquare square = squares[i];
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
 					{
 						if (square.F6CDD.PowerAttr.Power < bestValue)
 						{
@@ -232,12 +232,12 @@ namespace MelneLor
 			case RangeTriggerEnum.MostFagong:
 			{
 				float bestValue = 0f;
-				TA41 best = null;
+				AI_FightUnit best = null;
 				int count = squares.Count;
 				for (int i = 0; i < count; i++)
 				{
-					T16B2F square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && TCD84.HasLivingUnits(heroOrArmy, square.F6CDD))
+					ArmySquare square = squares[i];
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
 					{
 						// Stat values are converted with ToFloat before comparing. The 1E+08 seeds
 						// in the Least* cases mean a converted value of 100000000 or more can
@@ -255,12 +255,12 @@ namespace MelneLor
 			case RangeTriggerEnum.LeastFagong:
 			{
 				float bestValue = 1E+08f;
-				TA41 best = null;
+				AI_FightUnit best = null;
 				int count = squares.Count;
 				for (int i = 0; i < count; i++)
 				{
-					T16B2F square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && TCD84.HasLivingUnits(heroOrArmy, square.F6CDD))
+					ArmySquare square = squares[i];
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
 					{
 						float value = square.F6CDD.P113362B.ToFloat();
 						if (value < bestValue)
@@ -275,12 +275,12 @@ namespace MelneLor
 			case RangeTriggerEnum.MostFafang:
 			{
 				float bestValue = 0f;
-				TA41 best = null;
+				AI_FightUnit best = null;
 				int count = squares.Count;
 				for (int i = 0; i < count; i++)
 				{
-					T16B2F square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && TCD84.HasLivingUnits(heroOrArmy, square.F6CDD))
+					ArmySquare square = squares[i];
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
 					{
 						float value = square.F6CDD.P114362B.ToFloat();
 						if (value > bestValue)
@@ -295,12 +295,12 @@ namespace MelneLor
 			case RangeTriggerEnum.LeastFafang:
 			{
 				float bestValue = 1E+08f;
-				TA41 best = null;
+				AI_FightUnit best = null;
 				int count = squares.Count;
 				for (int i = 0; i < count; i++)
 				{
-					T16B2F square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && TCD84.HasLivingUnits(heroOrArmy, square.F6CDD))
+					ArmySquare square = squares[i];
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
 					{
 						float value = square.F6CDD.P114362B.ToFloat();
 						if (value < bestValue)
@@ -315,12 +315,12 @@ namespace MelneLor
 			case RangeTriggerEnum.MostTipo:
 			{
 				float bestValue = 0f;
-				TA41 best = null;
+				AI_FightUnit best = null;
 				int count = squares.Count;
 				for (int i = 0; i < count; i++)
 				{
-					T16B2F square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && TCD84.HasLivingUnits(heroOrArmy, square.F6CDD))
+					ArmySquare square = squares[i];
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
 					{
 						float value = square.F6CDD.P115362B.ToFloat();
 						if (value > bestValue)
@@ -335,12 +335,12 @@ namespace MelneLor
 			case RangeTriggerEnum.LeastTipo:
 			{
 				float bestValue = 1E+08f;
-				TA41 best = null;
+				AI_FightUnit best = null;
 				int count = squares.Count;
 				for (int i = 0; i < count; i++)
 				{
-					T16B2F square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && TCD84.HasLivingUnits(heroOrArmy, square.F6CDD))
+					ArmySquare square = squares[i];
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
 					{
 						float value = square.F6CDD.P115362B.ToFloat();
 						if (value < bestValue)
@@ -355,12 +355,12 @@ namespace MelneLor
 			case RangeTriggerEnum.MostWuli:
 			{
 				float bestValue = 0f;
-				TA41 best = null;
+				AI_FightUnit best = null;
 				int count = squares.Count;
 				for (int i = 0; i < count; i++)
 				{
-					T16B2F square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && TCD84.HasLivingUnits(heroOrArmy, square.F6CDD))
+					ArmySquare square = squares[i];
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
 					{
 						float value = square.F6CDD.P362A.ToFloat();
 						if (value > bestValue)
@@ -375,12 +375,12 @@ namespace MelneLor
 			case RangeTriggerEnum.LeastWuli:
 			{
 				float bestValue = 1E+08f;
-				TA41 best = null;
+				AI_FightUnit best = null;
 				int count = squares.Count;
 				for (int i = 0; i < count; i++)
 				{
-					T16B2F square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && TCD84.HasLivingUnits(heroOrArmy, square.F6CDD))
+					ArmySquare square = squares[i];
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
 					{
 						float value = square.F6CDD.P362A.ToFloat();
 						if (value < bestValue)
@@ -395,12 +395,12 @@ namespace MelneLor
 			case RangeTriggerEnum.MostZhili:
 			{
 				float bestValue = 0f;
-				TA41 best = null;
+				AI_FightUnit best = null;
 				int count = squares.Count;
 				for (int i = 0; i < count; i++)
 				{
-					T16B2F square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && TCD84.HasLivingUnits(heroOrArmy, square.F6CDD))
+					ArmySquare square = squares[i];
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
 					{
 						float value = square.F6CDD.P117362A.ToFloat();
 						if (value > bestValue)
@@ -415,12 +415,12 @@ namespace MelneLor
 			case RangeTriggerEnum.LeastZhili:
 			{
 				float bestValue = 1E+08f;
-				TA41 best = null;
+				AI_FightUnit best = null;
 				int count = squares.Count;
 				for (int i = 0; i < count; i++)
 				{
-					T16B2F square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && TCD84.HasLivingUnits(heroOrArmy, square.F6CDD))
+					ArmySquare square = squares[i];
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
 					{
 						float value = square.F6CDD.P117362A.ToFloat();
 						if (value < bestValue)
@@ -435,12 +435,12 @@ namespace MelneLor
 			case RangeTriggerEnum.MostTongshuai:
 			{
 				float bestValue = 0f;
-				TA41 best = null;
+				AI_FightUnit best = null;
 				int count = squares.Count;
 				for (int i = 0; i < count; i++)
 				{
-					T16B2F square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && TCD84.HasLivingUnits(heroOrArmy, square.F6CDD))
+					ArmySquare square = squares[i];
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
 					{
 						float value = square.F6CDD.P118362A.ToFloat();
 						if (value > bestValue)
@@ -455,12 +455,12 @@ namespace MelneLor
 			case RangeTriggerEnum.LeastTongshuai:
 			{
 				float bestValue = 1E+08f;
-				TA41 best = null;
+				AI_FightUnit best = null;
 				int count = squares.Count;
 				for (int i = 0; i < count; i++)
 				{
-					T16B2F square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && TCD84.HasLivingUnits(heroOrArmy, square.F6CDD))
+					ArmySquare square = squares[i];
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
 					{
 						float value = square.F6CDD.P118362A.ToFloat();
 						if (value < bestValue)
@@ -475,12 +475,12 @@ namespace MelneLor
 			case RangeTriggerEnum.MostWugong:
 			{
 				float bestValue = 0f;
-				TA41 best = null;
+				AI_FightUnit best = null;
 				int count = squares.Count;
 				for (int i = 0; i < count; i++)
 				{
-					T16B2F square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && TCD84.HasLivingUnits(heroOrArmy, square.F6CDD))
+					ArmySquare square = squares[i];
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
 					{
 						// ToFloat is called twice, once to compare and once to store. Both calls
 						// read the same member, so the stored value matches the one compared.
@@ -496,12 +496,12 @@ namespace MelneLor
 			case RangeTriggerEnum.LeastWugong:
 			{
 				float bestValue = 1E+08f;
-				TA41 best = null;
+				AI_FightUnit best = null;
 				int count = squares.Count;
 				for (int i = 0; i < count; i++)
 				{
-					T16B2F square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && TCD84.HasLivingUnits(heroOrArmy, square.F6CDD))
+					ArmySquare square = squares[i];
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
 					{
 						if (square.F6CDD.P112362B.ToFloat() < bestValue)
 						{
@@ -515,12 +515,12 @@ namespace MelneLor
 			case RangeTriggerEnum.MostTili:
 			{
 				float bestValue = 0f;
-				TA41 best = null;
+				AI_FightUnit best = null;
 				int count = squares.Count;
 				for (int i = 0; i < count; i++)
 				{
-					T16B2F square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && TCD84.HasLivingUnits(heroOrArmy, square.F6CDD))
+					ArmySquare square = squares[i];
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
 					{
 						if (square.F6CDD.P122360D.ToFloat() > bestValue)
 						{
@@ -534,12 +534,12 @@ namespace MelneLor
 			case RangeTriggerEnum.LeastTili:
 			{
 				float bestValue = 1E+08f;
-				TA41 best = null;
+				AI_FightUnit best = null;
 				int count = squares.Count;
 				for (int i = 0; i < count; i++)
 				{
-					T16B2F square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && TCD84.HasLivingUnits(heroOrArmy, square.F6CDD))
+					ArmySquare square = squares[i];
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
 					{
 						if (square.F6CDD.P122360D.ToFloat() < bestValue)
 						{
@@ -553,12 +553,12 @@ namespace MelneLor
 			case RangeTriggerEnum.MostNu:
 			{
 				float bestValue = 0f;
-				TA41 best = null;
+				AI_FightUnit best = null;
 				int count = squares.Count;
 				for (int i = 0; i < count; i++)
 				{
-					T16B2F square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && TCD84.HasLivingUnits(heroOrArmy, square.F6CDD))
+					ArmySquare square = squares[i];
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
 					{
 						if (square.F6CDD.P121360D.ToFloat() > bestValue)
 						{
@@ -572,12 +572,12 @@ namespace MelneLor
 			case RangeTriggerEnum.LeastNu:
 			{
 				float bestValue = 1E+08f;
-				TA41 best = null;
+				AI_FightUnit best = null;
 				int count = squares.Count;
 				for (int i = 0; i < count; i++)
 				{
-					T16B2F square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && TCD84.HasLivingUnits(heroOrArmy, square.F6CDD))
+					ArmySquare square = squares[i];
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
 					{
 						if (square.F6CDD.P121360D.ToFloat() < bestValue)
 						{
@@ -591,12 +591,12 @@ namespace MelneLor
 			case RangeTriggerEnum.MostSpeed:
 			{
 				float bestValue = 0f;
-				TA41 best = null;
+				AI_FightUnit best = null;
 				int count = squares.Count;
 				for (int i = 0; i < count; i++)
 				{
-					T16B2F square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && TCD84.HasLivingUnits(heroOrArmy, square.F6CDD))
+					ArmySquare square = squares[i];
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
 					{
 						if (square.F6CDD.P362B.ToFloat() > bestValue)
 						{
@@ -610,12 +610,12 @@ namespace MelneLor
 			case RangeTriggerEnum.LeastSpeed:
 			{
 				float bestValue = 1E+08f;
-				TA41 best = null;
+				AI_FightUnit best = null;
 				int count = squares.Count;
 				for (int i = 0; i < count; i++)
 				{
-					T16B2F square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && TCD84.HasLivingUnits(heroOrArmy, square.F6CDD))
+					ArmySquare square = squares[i];
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
 					{
 						if (square.F6CDD.P362B.ToFloat() < bestValue)
 						{
@@ -630,12 +630,12 @@ namespace MelneLor
 			{
 				// The soldier count here is the square's F49971C, not a stat on the hero.
 				int bestValue = 0;
-				TA41 best = null;
+				AI_FightUnit best = null;
 				int count = squares.Count;
 				for (int i = 0; i < count; i++)
 				{
-					T16B2F square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && TCD84.HasLivingUnits(heroOrArmy, square.F6CDD))
+					ArmySquare square = squares[i];
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
 					{
 						if (square.F49971C > bestValue)
 						{
@@ -651,12 +651,12 @@ namespace MelneLor
 				// The seed is 99999, far lower than the other Least* seeds. A square holding 99999
 				// or more soldiers is never picked.
 				int bestValue = 99999;
-				TA41 best = null;
+				AI_FightUnit best = null;
 				int count = squares.Count;
 				for (int i = 0; i < count; i++)
 				{
-					T16B2F square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && TCD84.HasLivingUnits(heroOrArmy, square.F6CDD))
+					ArmySquare square = squares[i];
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
 					{
 						if (square.F49971C < bestValue)
 						{
@@ -678,20 +678,20 @@ namespace MelneLor
 		/// coordinates of P9256. It has no includeSelf parameter and always skips the caster's own
 		/// square. On equal distances, the earlier square wins.
 		/// </summary>
-		private static TA41 FindNearest(TA41 caster, List<T16B2F> squares, ArmyFlag targetFlag, HeroOrArmyEnum heroOrArmy)
+		private static AI_FightUnit FindNearest(AI_FightUnit caster, List<ArmySquare> squares, ArmyFlag targetFlag, HeroOrArmyEnum heroOrArmy)
 		{
-			T16B2F selfSquare = caster.F7206;
-			T1047A14 casterPos = caster.P9256;
+			ArmySquare selfSquare = caster.F7206;
+			FightGrid casterPos = caster.P9256;
 			// The 1E+08 seed means a unit at that distance or farther is never returned.
 			float minDistance = 1E+08f;
-			TA41 nearest = null;
+			AI_FightUnit nearest = null;
 			int count = squares.Count;
 			for (int i = 0; i < count; i++)
 			{
-				T16B2F square = squares[i];
-				if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && square != selfSquare && TCD84.HasLivingUnits(heroOrArmy, square.F6CDD))
+				ArmySquare square = squares[i];
+				if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && square != selfSquare && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
 				{
-					T1047A14 targetPos = square.F6CDD.P9256;
+					FightGrid targetPos = square.F6CDD.P9256;
 					float distance = AIExtension.Distance(casterPos.F528C, casterPos.F4449993, targetPos.F528C, targetPos.F4449993);
 					if (distance < minDistance)
 					{
@@ -708,7 +708,7 @@ namespace MelneLor
 		/// hero to be live. Soldiers mode needs at least one soldier. Any other mode accepts
 		/// either.
 		/// </summary>
-		private static bool HasLivingUnits(HeroOrArmyEnum heroOrArmy, TA41 unit)
+		private static bool HasLivingUnits(HeroOrArmyEnum heroOrArmy, AI_FightUnit unit)
 		{
 			bool isHero = heroOrArmy == HeroOrArmyEnum.Hero;
 			bool result;
@@ -739,7 +739,7 @@ namespace MelneLor
 		/// The filter test for one candidate. The side and self checks run first so that even None
 		/// and All only accept units on the requested side.
 		/// </summary>
-		private static bool MatchesTrigger(TA41 caster, TA41 candidate, bool sameSide, RangeTriggerEnum trigger, bool includeSelf, int[] nameIds, float hpRatio, HeroOrArmyEnum heroOrArmy, bool checkAll)
+		private static bool MatchesTrigger(AI_FightUnit caster, AI_FightUnit candidate, bool sameSide, RangeTriggerEnum trigger, bool includeSelf, int[] nameIds, float hpRatio, HeroOrArmyEnum heroOrArmy, bool checkAll)
 		{
 			ArmyFlag targetFlag = sameSide ? caster.P9591DC : AIExtension.GetOpponentFlag(caster.P9591DC);
 			// Self is decided by comparing squares, so any unit sharing the caster's F7206 square
@@ -766,9 +766,9 @@ namespace MelneLor
 			}
 			case RangeTriggerEnum.Onlyme:
 			{
-				// When the caster is a TFF55, Onlyme matches the unit in its F301719D instead of
+				// When the caster is a InspireBox, Onlyme matches the unit in its F301719D instead of
 				// the caster itself.
-				TFF55 owner = caster as TFF55;
+				InspireBox owner = caster as InspireBox;
 				if (owner == null)
 				{
 					return candidate == caster;
@@ -895,9 +895,9 @@ namespace MelneLor
 		/// unit matches. Otherwise the filter rules in MatchesTrigger decide. Each call runs
 		/// SelectTarget again on the battle's full square list.
 		/// </summary>
-		public static bool M3181358(TA41 caster, TA41 candidate, bool sameSide, RangeTriggerEnum trigger, bool includeSelf, int[] nameIds, float hpRatio, HeroOrArmyEnum heroOrArmy, bool checkAll)
+		public static bool M3181358(AI_FightUnit caster, AI_FightUnit candidate, bool sameSide, RangeTriggerEnum trigger, bool includeSelf, int[] nameIds, float hpRatio, HeroOrArmyEnum heroOrArmy, bool checkAll)
 		{
-			TA41 target = TCD84.SelectTarget(caster.P9114.m_ArmySquareList, caster, sameSide, trigger, includeSelf, nameIds, hpRatio, heroOrArmy);
+			AI_FightUnit target = RangeTriggerMatch.SelectTarget(caster.P9114.m_ArmySquareList, caster, sameSide, trigger, includeSelf, nameIds, hpRatio, heroOrArmy);
 			bool result;
 			if (target != null)
 			{
@@ -907,7 +907,7 @@ namespace MelneLor
 			}
 			else
 			{
-				result = TCD84.MatchesTrigger(caster, candidate, sameSide, trigger, includeSelf, nameIds, hpRatio, heroOrArmy, checkAll);
+				result = RangeTriggerMatch.MatchesTrigger(caster, candidate, sameSide, trigger, includeSelf, nameIds, hpRatio, heroOrArmy, checkAll);
 			}
 			return result;
 		}
@@ -915,18 +915,18 @@ namespace MelneLor
 		/// <summary>
 		/// Collects targets from the battle's full square list, m_ArmySquareList on P9114.
 		/// </summary>
-		public static void M3191358(TA41 caster, bool sameSide, RangeTriggerEnum trigger, bool includeSelf, int[] nameIds, float hpRatio, HeroOrArmyEnum heroOrArmy, List<TA41> results)
+		public static void M3191358(AI_FightUnit caster, bool sameSide, RangeTriggerEnum trigger, bool includeSelf, int[] nameIds, float hpRatio, HeroOrArmyEnum heroOrArmy, List<AI_FightUnit> results)
 		{
-			TCD84.M1375(caster.P9114.m_ArmySquareList, caster, sameSide, trigger, includeSelf, nameIds, hpRatio, heroOrArmy, results);
+			RangeTriggerMatch.M1375(caster.P9114.m_ArmySquareList, caster, sameSide, trigger, includeSelf, nameIds, hpRatio, heroOrArmy, results);
 		}
 
 		/// <summary>
 		/// Appends targets to results without clearing it first, so callers must pass a list in the
 		/// state they want. Each square contributes at most one unit, its hero.
 		/// </summary>
-		public static void M1375(List<T16B2F> squares, TA41 caster, bool sameSide, RangeTriggerEnum trigger, bool includeSelf, int[] nameIds, float hpRatio, HeroOrArmyEnum heroOrArmy, List<TA41> results)
+		public static void M1375(List<ArmySquare> squares, AI_FightUnit caster, bool sameSide, RangeTriggerEnum trigger, bool includeSelf, int[] nameIds, float hpRatio, HeroOrArmyEnum heroOrArmy, List<AI_FightUnit> results)
 		{
-			TA41 target = TCD84.SelectTarget(squares, caster, sameSide, trigger, includeSelf, nameIds, hpRatio, heroOrArmy);
+			AI_FightUnit target = RangeTriggerMatch.SelectTarget(squares, caster, sameSide, trigger, includeSelf, nameIds, hpRatio, heroOrArmy);
 			if (target != null)
 			{
 				// A ranking trigger that found a unit adds exactly that one unit and nothing else.
@@ -946,7 +946,7 @@ namespace MelneLor
 					int count = squares.Count;
 					for (int i = 0; i < count; i++)
 					{
-						T16B2F square = squares[i];
+						ArmySquare square = squares[i];
 						// The skip reads P91B2 on the square, while the other checks in this file
 						// read P91B2 on the square's hero.
 						bool skip = square.F6CDD == null || square.P91B2;
@@ -959,9 +959,9 @@ namespace MelneLor
 						// re-rolled unit can match here. When squares holds fewer squares than the
 						// full list, as in M5E97, a pick from the full list can also miss squares
 						// entirely, leaving nothing to add.
-						if (TCD84.M3181358(caster, square.F6CDD, sameSide, trigger, includeSelf, nameIds, hpRatio, heroOrArmy, true))
+						if (RangeTriggerMatch.M3181358(caster, square.F6CDD, sameSide, trigger, includeSelf, nameIds, hpRatio, heroOrArmy, true))
 						{
-							results.Add((TA41)square.F6CDD);
+							results.Add((AI_FightUnit)square.F6CDD);
 						}
 					}
 				}
@@ -972,37 +972,37 @@ namespace MelneLor
 		/// Applies one trigger, or two in sequence. With a second trigger, it is applied only to
 		/// the squares of the units the first trigger found.
 		/// </summary>
-		public static void M5E97(TA41 caster, bool sameSide, RangeTriggerEnum firstTrigger, RangeTriggerEnum secondTrigger, bool includeSelf, int[] nameIds, float hpRatio, HeroOrArmyEnum heroOrArmy, List<TA41> results)
+		public static void M5E97(AI_FightUnit caster, bool sameSide, RangeTriggerEnum firstTrigger, RangeTriggerEnum secondTrigger, bool includeSelf, int[] nameIds, float hpRatio, HeroOrArmyEnum heroOrArmy, List<AI_FightUnit> results)
 		{
 			// A None second trigger means one pass straight into results.
 			bool singlePass = secondTrigger == RangeTriggerEnum.None;
 			if (singlePass)
 			{
-				TCD84.M3191358(caster, sameSide, firstTrigger, includeSelf, nameIds, hpRatio, heroOrArmy, results);
+				RangeTriggerMatch.M3191358(caster, sameSide, firstTrigger, includeSelf, nameIds, hpRatio, heroOrArmy, results);
 			}
 			else
 			{
 				// The pooled lists are cleared after Create so earlier contents cannot leak into
 				// this pass.
-				List<TA41> firstResults = PrivaLix.Create<List<TA41>>(new List<TA41>());
+				List<AI_FightUnit> firstResults = PrivaLix.Create<List<AI_FightUnit>>(new List<AI_FightUnit>());
 				firstResults.Clear();
-				TCD84.M3191358(caster, sameSide, firstTrigger, includeSelf, nameIds, hpRatio, heroOrArmy, firstResults);
-				List<T16B2F> tmpSquares = PrivaLix.Create<List<T16B2F>>(new List<T16B2F>());
+				RangeTriggerMatch.M3191358(caster, sameSide, firstTrigger, includeSelf, nameIds, hpRatio, heroOrArmy, firstResults);
+				List<ArmySquare> tmpSquares = PrivaLix.Create<List<ArmySquare>>(new List<ArmySquare>());
 				tmpSquares.Clear();
 				// The second pass works on squares, so each first-pass unit is reduced to its
 				// F7206 square. Units that share a square add that square more than once.
-				firstResults.ForEach(delegate(TA41 u)
+				firstResults.ForEach(delegate(AI_FightUnit u)
 				{
 					tmpSquares.Add(u.F7206);
 				});
 				// This reaches M3181358, which ranks against the battle's full square list and not
 				// just tmpSquares. A single-target second trigger therefore adds a unit only if
 				// the unit picked from the full list is also in the narrowed set.
-				TCD84.M1375(tmpSquares, caster, sameSide, secondTrigger, includeSelf, nameIds, hpRatio, heroOrArmy, results);
+				RangeTriggerMatch.M1375(tmpSquares, caster, sameSide, secondTrigger, includeSelf, nameIds, hpRatio, heroOrArmy, results);
 			}
 		}
 
-		public TCD84()
+		public RangeTriggerMatch()
 		{
 		}
 	}

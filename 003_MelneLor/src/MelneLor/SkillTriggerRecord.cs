@@ -3,14 +3,14 @@ using System.Collections.Generic;
 using System.Linq;
 namespace MelneLor
 {
-	public class T107C11A
+	public class SkillTriggerRecord
 	{
 		#region 
 
 		int FF47C=99999999;
 		HashSet <int> F6917			=PrivaLix.Create<HashSet  <int>>(new HashSet<int>());
 
-		public T107C11A()
+		public SkillTriggerRecord()
 		{
 		}
 		public void M43667(Skill A_0)

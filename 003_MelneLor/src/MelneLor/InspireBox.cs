@@ -3,15 +3,15 @@ namespace MelneLor
     /// <summary>
     /// 技能盒子单位，属性取自所属单位
     /// </summary>
-    public class TFF55 : TA41
+    public class InspireBox : AI_FightUnit
     {
         /// <summary>
         /// Mounting mode (hero or grid) is taken from this info and decides how position and target
         /// are resolved.
         /// </summary>
         public readonly SkillBoxInfo F719D;
-        public readonly TA41 F301719D;
-        public readonly TA41 F302719D;
+        public readonly AI_FightUnit F301719D;
+        public readonly AI_FightUnit F302719D;
 
         public byte F303719D;
         public byte F304719D;
@@ -31,7 +31,7 @@ namespace MelneLor
         /// Hero-mounted box: the target supplies the battlefield, so target must not be null. Grid
         /// position stays at its default of zero.
         /// </summary>
-        public TFF55(SkillBoxInfo boxInfo, TA41 owner, TA41 target)
+        public InspireBox(SkillBoxInfo boxInfo, AI_FightUnit owner, AI_FightUnit target)
         {
             F719D = boxInfo;
             F302719D = owner;
@@ -43,7 +43,7 @@ namespace MelneLor
         /// Grid-mounted box: there is no fixed target, so F301719D stays null and only the grid
         /// coordinates locate the box.
         /// </summary>
-        public TFF55(SkillBoxInfo boxInfo, TA41 owner, byte gridX, byte gridY, AI_Battlefield battlefield)
+        public InspireBox(SkillBoxInfo boxInfo, AI_FightUnit owner, byte gridX, byte gridY, AI_Battlefield battlefield)
         {
             F719D = boxInfo;
             F302719D = owner;
@@ -78,7 +78,7 @@ namespace MelneLor
         }
 
 
-        protected override void PlayExplodedDieEffect(TA41 killer)
+        protected override void PlayExplodedDieEffect(AI_FightUnit killer)
         {
         }
 
@@ -86,16 +86,16 @@ namespace MelneLor
         {
         }
 
-        protected override void PlayCommonDieEffect(TA41 killer)
+        protected override void PlayCommonDieEffect(AI_FightUnit killer)
         {
         }
 
-        protected override void PlayFlyDieEffect(TA41 killer, byte direction)
+        protected override void PlayFlyDieEffect(AI_FightUnit killer, byte direction)
         {
         }
 
 
-        public override TA41 FindEnemy(bool force)
+        public override AI_FightUnit FindEnemy(bool force)
         {
             return null;
         }
@@ -163,11 +163,11 @@ namespace MelneLor
         }
 
 
-        public override void HitMe(TA41 attacker)
+        public override void HitMe(AI_FightUnit attacker)
         {
         }
 
-        protected override void OnDie(TA41 killer, float delay)
+        protected override void OnDie(AI_FightUnit killer, float delay)
         {
         }
 
@@ -225,22 +225,22 @@ namespace MelneLor
             get { return F302719D.P109364A; }
         }
 
-        public override T25D8 P362B
+        public override FightAttr P362B
         {
             get { return F302719D.P362B; }
         }
 
-        public override T25D8 P111362B
+        public override FightAttr P111362B
         {
             get { return F302719D.P111362B; }
         }
 
-        public override T25D8 P112362B
+        public override FightAttr P112362B
         {
             get { return F302719D.P112362B; }
         }
 
-        public override T25D8 P121360D
+        public override FightAttr P121360D
         {
             get
             {
@@ -248,7 +248,7 @@ namespace MelneLor
             }
         }
 
-        public override T25D8 P122360D
+        public override FightAttr P122360D
         {
             get
             {
@@ -286,22 +286,22 @@ namespace MelneLor
             get { return F302719D.P117362A; }
         }
 
-        public override T25D8 P113362B
+        public override FightAttr P113362B
         {
             get { return F302719D.P113362B; }
         }
 
-        public override T25D8 P114362B
+        public override FightAttr P114362B
         {
             get { return F302719D.P114362B; }
         }
 
-        public override TF0E P123360D
+        public override RateAttr P123360D
         {
             get { return F302719D.P123360D; }
         }
 
-        public override TF0E P124360D
+        public override RateAttr P124360D
         {
             get { return F302719D.P124360D; }
         }
@@ -316,13 +316,13 @@ namespace MelneLor
             get { return -1; }
         }
 
-        public override TAC29 P127360E
+        public override EffectBuffManager P127360E
         {
             get { return null; }
         }
 
 
-        public override T1047A14 P9256
+        public override FightGrid P9256
         {
             get {
                 // On a hero the box sits on the target's cell; otherwise it looks up its own grid
@@ -333,7 +333,7 @@ namespace MelneLor
             }
         }
 
-        public override TA41 P9174
+        public override AI_FightUnit P9174
         {
             get
             {
@@ -346,8 +346,8 @@ namespace MelneLor
                 {
                     // Grid box: whatever unit currently stands on the cell is read afresh each
                     // time, so the target follows the cell rather than a fixed unit.
-                    T1047A14 grid = P9114.GridMap.M1772(F303719D, F304719D);
-                    TA41 aoe = grid.F6956;
+                    FightGrid grid = P9114.GridMap.M1772(F303719D, F304719D);
+                    AI_FightUnit aoe = grid.F6956;
                     // A unit of the owner's own army is never treated as a target, so null is
                     // returned for friends.
                     return aoe == null || aoe.P9591DC == F302719D.P9591DC ? null : aoe;

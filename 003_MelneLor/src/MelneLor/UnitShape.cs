@@ -5,7 +5,7 @@ namespace MelneLor {
     /// waiting to play it. Most helpers below route calls to fxWorldActor alone when it exists,
     /// otherwise to both of the other two.
     /// </summary>
-    public class T92292 {
+    public class UnitShape {
         /// <summary>
         /// 非英雄单位\打斗动画播放过的英雄单位的fxWorldActor
         /// </summary>
@@ -34,7 +34,7 @@ namespace MelneLor {
         /// gets a single fxWorldActor. Each actor is attached to the battlefield world actor at
         /// startTime.
         /// </summary>
-        public T92292(AI_Battlefield battlefield, float startTime, string normalFxName, string shadowFxName,
+        public UnitShape(AI_Battlefield battlefield, float startTime, string normalFxName, string shadowFxName,
             T7236 worldBasis, byte playMode, bool IsShadowLoop, bool hasShadow, int arrayIndexOfSDATA) {
             // isLoop and isHero decide the branches in KnockBack, FlyAway and PlayFenshi, so both
             // must be set before any of those run.
@@ -84,7 +84,7 @@ namespace MelneLor {
         /// position while fading out, then removes it on arrival. Attackers move in the negative x
         /// direction.
         /// </summary>
-        public void HotMoveBegin(float startTime, TA41 targetArmy, float playSpeed) {
+        public void HotMoveBegin(float startTime, AI_FightUnit targetArmy, float playSpeed) {
             float speed = TEEAF.PA39F * 1.5f;
             float tx = targetArmy.P9256.F528C;
             float ty = targetArmy.P9256.F4449993;
@@ -143,7 +143,7 @@ namespace MelneLor {
         /// removes it at startTime + 1.8. A shadow, if present, slides 1.5 grid units against the
         /// target's facing while fading.
         /// </summary>
-        public void KnockBack(TA41 currArmy, TA41 targetArmy, string beginString, string firstString, string endString) {
+        public void KnockBack(AI_FightUnit currArmy, AI_FightUnit targetArmy, string beginString, string firstString, string endString) {
             AI_Battlefield wbt = currArmy.P9114;
             float startTime = wbt.TotalLostTime;
             FightWorldActor wa = wbt.WorldActor;
@@ -200,7 +200,7 @@ namespace MelneLor {
         /// <summary>
         /// flyLevel 为0时原地淡出，否则按飞行等级（1~3时在配置区间内随机）飞出
         /// </summary>
-        public void FlyAway(TA41 currArmy, TA41 targetArmy, byte flyLevel, string beginString, string firstString, string endString) {
+        public void FlyAway(AI_FightUnit currArmy, AI_FightUnit targetArmy, byte flyLevel, string beginString, string firstString, string endString) {
             AI_Battlefield wbt = currArmy.P9114;
             float startTime = wbt.TotalLostTime;
             float ttDelata;
@@ -341,7 +341,7 @@ namespace MelneLor {
         /// Replaces the unit's effect with a "fenshi" shatter effect. The old actors are removed
         /// now, and the new actor becomes fxWorldActor at the end.
         /// </summary>
-        public void PlayFenshi(TA41 currArmy, TA41 targetArmy, string fxName) {
+        public void PlayFenshi(AI_FightUnit currArmy, AI_FightUnit targetArmy, string fxName) {
             AI_Battlefield wbt = targetArmy.P9114;
             float currTime = wbt.TotalLostTime;
             FightWorldActor wa = wbt.WorldActor;

@@ -1,5 +1,5 @@
 /// <summary>
 /// The name the game's own code (Equip) gives AAttrLight.
 /// </summary>
-public class TF0E : AAttrLight {
+public class RateAttr : AAttrLight {
 }

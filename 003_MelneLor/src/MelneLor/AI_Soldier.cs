@@ -8,14 +8,14 @@ namespace MelneLor {
 	/// AI单位。
 	/// 小兵
 	/// </summary>
-	public class TCDBD : TA41{
+	public class AI_Soldier : AI_FightUnit{
 		/// <summary>
 		/// Visual actor for this soldier; hit, move, swap and die effects all go through it, and
 		/// M30813BC replaces it.
 		/// </summary>
-		public T92292 F9F78; // actor
+		public UnitShape F9F78; // actor
 
-		private TA41 m_CachedEnemy;
+		private AI_FightUnit m_CachedEnemy;
 		/// <summary>
 		/// One shared array is returned by every soldier from P107364A, so writing into it changes
 		/// the weights for all of them.
@@ -34,25 +34,25 @@ namespace MelneLor {
 		public override float P989276 {get{return (float)base.F7206.F359594;}}
 		public override ActionRestriction P9134 {get{return base.F7206.P9134;}}
 		public override short P108364A { get { return P209654E.SuperSkillCountWeight; } }
-		public override T25D8 P362B { get { return base.F7206.F6CDF; } }
-		public override T25D8 P111362B { get { return base.F7206.F6CE8; } }
+		public override FightAttr P362B { get { return base.F7206.F6CDF; } }
+		public override FightAttr P111362B { get { return base.F7206.F6CE8; } }
 		public override I_AAttr P119362A { get { return base.F7206.P119362A; } }
 		public override I_AAttr P360D { get { return base.F7206.P360D; } }
-		public override T25D8 P112362B { get { return base.F7206.F6CE9; } }
-		public override T25D8 P113362B { get { return base.F7206.F6CE3; } }
-		public override T25D8 P114362B { get { return base.F7206.F6CE2; } }
+		public override FightAttr P112362B { get { return base.F7206.F6CE9; } }
+		public override FightAttr P113362B { get { return base.F7206.F6CE3; } }
+		public override FightAttr P114362B { get { return base.F7206.F6CE2; } }
 		public override float P9154 { get { return base.F7206.FE439; } }
 		public override I_AAttr P115362B { get { return base.F7206.P115362B; } }
 		public override I_AAttr P118362A { get { return base.F7206.P118362A; } }
 		public override I_AAttr P362A { get { return base.F7206.P362A; } }
 		public override I_AAttr P117362A { get { return base.F7206.P117362A; } }
-		public override T25D8 P121360D { get { return base.F7206.F6CE0; } }
-		public override T25D8 P122360D { get { return base.F7206.F6CE1; } }
-		public override TF0E P123360D { get { return base.F7206.F9594; } }
-		public override TF0E P124360D { get { return base.F7206.F95F4; }}
+		public override FightAttr P121360D { get { return base.F7206.F6CE0; } }
+		public override FightAttr P122360D { get { return base.F7206.F6CE1; } }
+		public override RateAttr P123360D { get { return base.F7206.F9594; } }
+		public override RateAttr P124360D { get { return base.F7206.F95F4; }}
 		public override int P125360D {get{return F9F78.fxWorldActor.FC74C;}}
 
-		public override TAC29 P127360E { get { return base.F7206.P127360E; } }
+		public override EffectBuffManager P127360E { get { return base.F7206.P127360E; } }
 		public ArmyInfo P209654E { get { return m_ArmyInfo; } }
 
 		public override string[] P364A { get { return P209654E.SkillAtks; } }
@@ -64,7 +64,7 @@ namespace MelneLor {
 		/// A_1 and A_2 are stored before Init, which reads the squad's fields to fill P128360E and
 		/// the army info.
 		/// </summary>
-		public TCDBD(T16B2F A_0, float A_1, float A_2, bool A_3) {
+		public AI_Soldier(ArmySquare A_0, float A_1, float A_2, bool A_3) {
 			F7206 = A_0;
 			F2447226 = A_1;
 			F7227 = A_2;
@@ -116,7 +116,7 @@ namespace MelneLor {
 			// Target choice follows three paths. If P91DC holds and ME515 fails, the cached enemy
 			// is reused until it dies. If P91DC is off and ME515 fails, a fresh FindEnemy(true) is
 			// stored into P9174. In every other case P9174 stays and the cache is cleared.
-			TA41 target = P9174;
+			AI_FightUnit target = P9174;
 			if (P91DC){
 				if (!ME515(F9F78 , null)){
 					if (m_CachedEnemy == null || m_CachedEnemy.P91B2){
@@ -172,13 +172,13 @@ namespace MelneLor {
 			}
 			// 各种判断是否该重寻路
 			AI_Battlefield bf = P9114;
-			T1047A14 targetNode = target.P9256;
+			FightGrid targetNode = target.P9256;
 			if (targetNode != null){
 				bool needMoveNow;
-				TA41 targetHero, curNextHero;
+				AI_FightUnit targetHero, curNextHero;
 				// The grid gives either the next node to move to, or a unit that blocks the way
 				// (targetHero). When it gives a node, the move goes ahead.
-				T1047A14 moveTargetNode = bf.GridMap.MC5(P105364D, P209654E.DirectionGuideType, P9256, F71FF, targetNode, out needMoveNow, out targetHero, out curNextHero);
+				FightGrid moveTargetNode = bf.GridMap.MC5(P105364D, P209654E.DirectionGuideType, P9256, F71FF, targetNode, out needMoveNow, out targetHero, out curNextHero);
 				if (moveTargetNode != null){
 					// F409636 is passed only when this soldier is the squad's F38973C.
 					M125D874(moveTargetNode, F9F78, F7206.F38973C == this? F7206.F409636:null);
@@ -198,7 +198,7 @@ namespace MelneLor {
 			Wait(P9154);
 		}
 
-		protected override void PlayCommonDieEffect(TA41 A_0)
+		protected override void PlayCommonDieEffect(AI_FightUnit A_0)
 		{
 			F9F78.KnockBack(A_0, this, "die", P209654E.ZiyuanBaoming, P209654E.ZiyuanBaomingZuoqi);
 		}
@@ -207,7 +207,7 @@ namespace MelneLor {
 		/// ZhangAi soldiers never fly or explode on death and always fall back to the common die
 		/// effect.
 		/// </summary>
-		protected override void PlayFlyDieEffect(TA41 A_0, byte A_1) {
+		protected override void PlayFlyDieEffect(AI_FightUnit A_0, byte A_1) {
 			if ((SoldierType)P209654E.Type == SoldierType.ZhangAi)
 			{
 				PlayCommonDieEffect(A_0);
@@ -221,10 +221,10 @@ namespace MelneLor {
 		public void M30813BC(float A_0){
 			// Byte 0 marks an Attacker squad and 1 any other flag. The bool is true only when
 			// ZiyuanBaomingZuoqi is non-empty.
-			F9F78 = PrivaLix.Create<T92292>(new T92292(F7206.P9114, A_0, P209654E.ZiyuanBaoming, P209654E.ZiyuanBaomingZuoqi, T7236.FF438, (byte)(F7206.F4495B4 == ArmyFlag.Attacker ? 0 : 1), !string.IsNullOrEmpty(P209654E.ZiyuanBaomingZuoqi), false, P209654E.ID));
+			F9F78 = PrivaLix.Create<UnitShape>(new UnitShape(F7206.P9114, A_0, P209654E.ZiyuanBaoming, P209654E.ZiyuanBaomingZuoqi, T7236.FF438, (byte)(F7206.F4495B4 == ArmyFlag.Attacker ? 0 : 1), !string.IsNullOrEmpty(P209654E.ZiyuanBaomingZuoqi), false, P209654E.ID));
 		}
 
-		protected override void PlayExplodedDieEffect(TA41 A_0)
+		protected override void PlayExplodedDieEffect(AI_FightUnit A_0)
 		{
 			if ((SoldierType)P209654E.Type == SoldierType.ZhangAi)
 			{
@@ -245,7 +245,7 @@ namespace MelneLor {
 		/// Each death lowers the squad count once. Two separate events can fire: one when the count
 		/// reaches exactly 0, and one whenever F95D4 accepts the new count.
 		/// </summary>
-		protected override void OnDie(TA41 A_0, float A_1) {
+		protected override void OnDie(AI_FightUnit A_0, float A_1) {
 			if (A_0 != null && A_0.P9691B2 == UnitType.Hero){
 				((AI_Hero)A_0).AddKillSoldiersCount(1);
 			}
@@ -261,7 +261,7 @@ namespace MelneLor {
 			if (F7206.F38973C == this){
 				F7206.M4088(this.P9256.F528C, this.P9256.F4449993);
 				if (F7206.F38973C != null){
-					T1047A14 c = F7206.F38973C.P9256;
+					FightGrid c = F7206.F38973C.P9256;
 					float _;
 					F7206.F39971C.AddMoveTo(A_1, c.F528C, c.F4449993, c.F528C, c.F4449993, 1000, out _, out _);
 				}
@@ -269,7 +269,7 @@ namespace MelneLor {
 					P9114.WorldActor.M445D(A_1, F7206.F39971C.FC74C);
 			}
 			// Runs after the count update, so M29A9 sees the lowered count.
-			if (F7206.F4795D4 && F7206.F459594 == T6B2F.F39E15)
+			if (F7206.F4795D4 && F7206.F459594 == SquareJoinState.F39E15)
 			{
 				F7206.M29A9();
 			}
@@ -279,7 +279,7 @@ namespace MelneLor {
 		/// <summary>
 		/// 转移到另一个方块里。仅马副将专用
 		/// </summary>
-		public void M30913BC(float A_0, TA41 A_1){
+		public void M30913BC(float A_0, AI_FightUnit A_1){
 			// Dead units are not moved. Counts and sets are changed on both squads before F7206 is
 			// reassigned, because the removal needs the old squad.
 			if (P91B2)
@@ -302,15 +302,15 @@ namespace MelneLor {
 			// so no one attacks a teammate.
 			ArmyFlag flag = P9591DC;
 			AI_Battlefield bf = P9114;
-			List<T16B2F> ls = bf.m_ArmySquareList;
+			List<ArmySquare> ls = bf.m_ArmySquareList;
 			for (int n = ls.Count, i = 0; i < n; i++){
-				T16B2F square = ls[i];
+				ArmySquare square = ls[i];
 				if (square.F4495B4 != flag)
 					continue;
 				if (square.F6CDD.P9174 == this){
 					square.F6CDD.P9174 = null;
 				}
-				foreach (TCDBD unit in square.F419616){
+				foreach (AI_Soldier unit in square.F419616){
 					if (unit.P9174 == this){
 						unit.P9174 = null;
 					}
@@ -321,7 +321,7 @@ namespace MelneLor {
 			P9114.GetLianzhan(A_1.P9591DC).AddLianzhan(A_1, A_0, 1);
 		}
 
-		public override void HitMe(TA41 A_0)
+		public override void HitMe(AI_FightUnit A_0)
 		{
 			// ZhangAi units ignore hits.
 			if ((SoldierType)P209654E.Type == SoldierType.ZhangAi)
@@ -359,7 +359,7 @@ namespace MelneLor {
 		/// Hits on a dead unit are ignored, so the kill events below fire only once, on the hit
 		/// that causes the death.
 		/// </summary>
-		public override void Lost_HP(int A_0, TA41 A_1, DieEffect A_2, bool A_3, PiaoXueType A_4, byte A_5){
+		public override void Lost_HP(int A_0, AI_FightUnit A_1, DieEffect A_2, bool A_3, PiaoXueType A_4, byte A_5){
 			if (P91B2)
 				return;
 			base.Lost_HP(A_0, A_1, A_2, A_3, A_4, A_5);
@@ -421,14 +421,14 @@ namespace MelneLor {
 			// The sentinel is larger than any expected distance, so the first live candidate
 			// always replaces it.
 			float minLen = 10000000;
-			TA41 t = null;
+			AI_FightUnit t = null;
 			
 			AI_Battlefield bf = P9114;
 			float curNodeX = P9256.F528C;
 			float curNodeY = P9256.F4449993;
-			List<T16B2F> ls = bf.m_ArmySquareList;
+			List<ArmySquare> ls = bf.m_ArmySquareList;
 			for (int n = ls.Count, i = 0; i < n; i++){
-				T16B2F nei = ls[i];
+				ArmySquare nei = ls[i];
 				if (nei.F4495B4 == this.F7206.F4495B4)
 					continue;
 				FindNearestIn(nei.F439662 , curNodeX , curNodeY , fixtonghang , tonghang , ref minLen , ref t);
@@ -436,7 +436,7 @@ namespace MelneLor {
 			
 			if (t == null){
 				for (int n = ls.Count, i = 0; i < n; i++){
-					T16B2F nei = ls[i];
+					ArmySquare nei = ls[i];
 					if (nei.F4495B4 == this.F7206.F4495B4)
 						continue;
 					FindNearestIn(nei.F429682 , curNodeX , curNodeY , fixtonghang , tonghang , ref minLen , ref t);
@@ -448,11 +448,11 @@ namespace MelneLor {
 			}
 		}
 		
-		private void FindNearestIn(HashSet<TA41> A_0 , float A_1, float A_2, float A_3, float A_4, ref float A_5, ref TA41 A_6){
-			foreach (TA41 e in A_0){
+		private void FindNearestIn(HashSet<AI_FightUnit> A_0 , float A_1, float A_2, float A_3, float A_4, ref float A_5, ref AI_FightUnit A_6){
+			foreach (AI_FightUnit e in A_0){
 				if (e.P91B2)
 					continue;
-				T1047A14 toNode = e.P9256;
+				FightGrid toNode = e.P9256;
 				// Example: distance 50 to a soldier on the same row, with A_3=10 and A_4=5, gives
 				// len 35.
 				float d = AIExtension.Distance(A_1, A_2, toNode.F528C, toNode.F4449993);
@@ -473,7 +473,7 @@ namespace MelneLor {
 		/// <summary>
 		/// 找与自己最近的敌方士兵
 		/// </summary>
-		public override TA41 FindEnemy(bool A_0){
+		public override AI_FightUnit FindEnemy(bool A_0){
 			// When P9192 holds, or for ZhangAi units, the locked target is returned as it is, even
 			// when it is null.
 			if (P9192 || (SoldierType)P209654E.Type == SoldierType.ZhangAi){
@@ -485,12 +485,12 @@ namespace MelneLor {
 			float armyNodeDis = MonoEX.Singleton<SData_FightKeyValue>.Single.GetArmyTonghangByType(SoldierType.Dao);
 			float fixArmyNodeDis = MonoEX.Singleton<SData_FightKeyValue>.Single.ArmyToArmyDis;
 			float minLen = 10000000;
-			TA41 resultEnemy = null;
+			AI_FightUnit resultEnemy = null;
 			
 			AI_Battlefield bf = P9114;
-			List<T16B2F> ls = bf.m_ArmySquareList;
+			List<ArmySquare> ls = bf.m_ArmySquareList;
 			int num = ls.Count;
-			T1047A14 curNode = P9256;
+			FightGrid curNode = P9256;
 			float curNodeX = curNode.F528C;
 			float curNodeY = curNode.F4449993;
 			
@@ -498,15 +498,15 @@ namespace MelneLor {
 			// F6CDD is always a candidate and does not get the fixArmyNodeDis discount.
 			if (P91DC){
 				for (int i = 0; i < num; i++){
-					T16B2F nei = ls[i];
+					ArmySquare nei = ls[i];
 					if (nei.F4495B4 == this.F7206.F4495B4)
 						continue;
 					if (A_0){  // 下一方块优先看士兵，有再进入看将领攻击感化范围内的目标
-						foreach (TCDBD e in nei.F419616){
+						foreach (AI_Soldier e in nei.F419616){
 							if (e.P91B2){
 								continue;
 							}
-							T1047A14 toNode = e.P9256;
+							FightGrid toNode = e.P9256;
 							float d = AIExtension.Distance(curNodeX, curNodeY, toNode.F528C, toNode.F4449993);
 							float len = d - fixArmyNodeDis;
 							if (e.P9256.F446F4BB == this.P9256.F446F4BB){
@@ -519,7 +519,7 @@ namespace MelneLor {
 						}
 					}
 					if (nei.F6CDD != null && !nei.F6CDD.P91B2){
-						T1047A14 toNode = nei.F6CDD.P9256;
+						FightGrid toNode = nei.F6CDD.P9256;
 						float d = AIExtension.Distance(curNodeX, curNodeY, toNode.F528C, toNode.F4449993);
 						float len = d;
 						if (toNode.F446F4BB == this.P9256.F446F4BB){
@@ -541,15 +541,15 @@ namespace MelneLor {
 			int atkrng = P209654E.AtkRange;
 			bool hasR = false;
 			for (int i = 0; i < num; i++){
-				T16B2F nei = ls[i];
+				ArmySquare nei = ls[i];
 				if (nei.F4495B4 == this.F7206.F4495B4)
 					continue;
 				if (A_0){  // 下一方块优先看士兵，有再进入看将领攻击感化范围内的目标
-					foreach (TCDBD e in nei.F419616){
+					foreach (AI_Soldier e in nei.F419616){
 						if (e.P91B2){
 							continue;
 						}
-						T1047A14 toNode = e.P9256;
+						FightGrid toNode = e.P9256;
 						float d = AIExtension.Distance(curNodeX, curNodeY, toNode.F528C, toNode.F4449993);
 						float len = d - fixArmyNodeDis;
 						if (e.P9256.F446F4BB == this.P9256.F446F4BB){
@@ -571,7 +571,7 @@ namespace MelneLor {
 					}
 				}
 				if (nei.F6CDD != null && !nei.F6CDD.P91B2){
-					T1047A14 toNode = nei.F6CDD.P9256;
+					FightGrid toNode = nei.F6CDD.P9256;
 					float d = AIExtension.Distance(curNodeX, curNodeY, toNode.F528C, toNode.F4449993);
 					float len = d;
 					if (toNode.F446F4BB == this.P9256.F446F4BB){

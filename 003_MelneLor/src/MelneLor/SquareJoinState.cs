@@ -1,9 +1,9 @@
 namespace MelneLor
 {
     /// <summary>
-    /// State of an army square (T16B2F.F459594).
+    /// State of an army square (ArmySquare.F459594).
     /// </summary>
-    public enum T6B2F
+    public enum SquareJoinState
     {
         F9E15,
         F19E15,

@@ -1,24 +1,24 @@
 using System;
 namespace MelneLor
 {
-	public class T1047A14
+	public class FightGrid
 	{
 		public readonly float F528C;
 		public readonly float F4449993;
 		public readonly byte F445E2E;readonly public byte F446F4BB;
-		public TA41 F6956;
-		public T1047A14(byte A_0,byte A_1,float A_2,float A_3)
+		public AI_FightUnit F6956;
+		public FightGrid(byte A_0,byte A_1,float A_2,float A_3)
 		{
 			F445E2E=A_0;F446F4BB=A_1;
 		F528C=A_2;F4449993=A_3;
 		}
-		public float M480E(T1047A14 A_0)
+		public float M480E(FightGrid A_0)
 		{
 			float	D402		=F528C-A_0.F528C;
 			float	C864		=F4449993-A_0.F4449993;
 			return	(float)Math.Sqrt(D402*D402+C864*C864);
 		}
-		static public bool M409D373(T1047A14 A_0)
+		static public bool M409D373(FightGrid A_0)
 		{
 			return A_0!=null && !A_0.P8CD8;
 		}
@@ -40,10 +40,10 @@ namespace MelneLor
 		/// Returns the unit nearest this cell among its own occupant and neighbours 3 to 8, or null
 		/// if the best is more than half of PA39F away.
 		/// </summary>
-		public TA41 M8C0D(float A_0,TEEAF A_1)
+		public AI_FightUnit M8C0D(float A_0,TEEAF A_1)
 		{
 			float	result		=9999;
-			TA41	dest		=null;
+			AI_FightUnit	dest		=null;
 			if( P8CD8 )
 			{
 				float	ownX	;
@@ -63,13 +63,13 @@ namespace MelneLor
 			}
 			for(int index=3;index<9;index++)
 			{
-				T1047A14 neighbor
+				FightGrid neighbor
 					=A_1.MD331( F445E2E,F446F4BB,index);
 				if( neighbor == null ||!neighbor.P8CD8 )
 				{
 					continue;
 				}
-				TA41	occupant	=neighbor.F6956;
+				AI_FightUnit	occupant	=neighbor.F6956;
 				if(occupant.P91B2)
 				{
 					continue;

@@ -6,7 +6,7 @@ namespace MelneLor
 	/// <summary>
 	/// Per-skill state that limits how often and how many times army death sounds play.
 	/// </summary>
-	public class T20A4
+	public class TrackInfo
 	{
 		public readonly Skill F1466599;
 
@@ -20,7 +20,7 @@ namespace MelneLor
 
 		private AI_Battlefield battlefield;
 
-		public T20A4(AI_Battlefield battlefield, float startTime, Skill skill, short level)
+		public TrackInfo(AI_Battlefield battlefield, float startTime, Skill skill, short level)
 		{
 			this.F1466599 = skill;
 			this.F1476599 = level;
@@ -28,7 +28,7 @@ namespace MelneLor
 			this.battlefield = battlefield;
 		}
 
-		public void MAF91(TCDBD army, float time)
+		public void MAF91(AI_Soldier army, float time)
 		{
 			if (army == null)
 			{

@@ -9,7 +9,7 @@ namespace MelneLor
     /// Per-frame preview of the current hero's manual skill: ground shapes for Shape ranges and
     /// target marks for the other range types. Only one hero is previewed at a time.
     /// </summary>
-    internal class T98 : SingletonAuto<T98>
+    internal class ManualSkillPreview : SingletonAuto<ManualSkillPreview>
     {
         private TargetSelection targetSelection;
         private MonoEX.Coroutine updateCoroutine;
@@ -147,7 +147,7 @@ namespace MelneLor
                             // can show on several heroes.
                             default:
                             {
-                                List<TA41> unitList = this.CollectTargets(info.SkillRange);
+                                List<AI_FightUnit> unitList = this.CollectTargets(info.SkillRange);
                                 // The loop is bounded by TakeEffects but indexes TakeEffectObjs,
                                 // so both arrays are assumed to have the same length.
                                 int effectCount = info.TakeEffects.Length;
@@ -203,10 +203,10 @@ namespace MelneLor
         /// Fills a new list with the units the range selects from the current hero's position. It
         /// also refreshes target marks to exactly this set.
         /// </summary>
-        private List<TA41> CollectTargets(SkillRangeInfo range)
+        private List<AI_FightUnit> CollectTargets(SkillRangeInfo range)
         {
-            List<TA41> unitList = PrivaLix.Create<List<TA41>>(new List<TA41>());
-            TCD84.M5E97(this.currentHero, range.SelfOrEnemy == SelfOrEnemyEnum.Self, range.ObjectType, range.SubObjectType, range.IsSelf, range._3rdObjectTypeIntArray, range._3rdObjectTypeFloat, range.HeroOrArmy, unitList);
+            List<AI_FightUnit> unitList = PrivaLix.Create<List<AI_FightUnit>>(new List<AI_FightUnit>());
+            RangeTriggerMatch.M5E97(this.currentHero, range.SelfOrEnemy == SelfOrEnemyEnum.Self, range.ObjectType, range.SubObjectType, range.IsSelf, range._3rdObjectTypeIntArray, range._3rdObjectTypeFloat, range.HeroOrArmy, unitList);
             this.UpdateTargetMarks(unitList);
             return unitList;
         }
@@ -217,7 +217,7 @@ namespace MelneLor
         /// </summary>
         private void ShowShape(AI_Hero hero, SkillRangeInfo range)
         {
-            T1047A14 shape = hero.MD858();
+            FightGrid shape = hero.MD858();
             TEEAF gridMap = hero.P9114.GridMap;
             XingzhuangEnum xingzhuang = range.Xingzhuang;
             short sizeSecondary = (xingzhuang != XingzhuangEnum.Rect) ? ((short) 0) : range.XingzhuangCanshu2;
@@ -402,7 +402,7 @@ namespace MelneLor
         /// New marks and links are added only for units whose P9691B2 equals F4BAF and which are
         /// not the current hero.
         /// </summary>
-        private void UpdateTargetMarks(List<TA41> units)
+        private void UpdateTargetMarks(List<AI_FightUnit> units)
         {
             List<AI_Hero> newTargets = PrivaLix.Create<List<AI_Hero>>(new List<AI_Hero>());
             float time = this.currentHero.P9114.TotalLostTime - 1f;
@@ -505,7 +505,7 @@ namespace MelneLor
         private class TargetSelection
         {
             public DrawActorBase SelfMarker;
-            public List<T98.TargetMark> Targets = PrivaLix.Create<List<T98.TargetMark>>(new List<T98.TargetMark>());
+            public List<ManualSkillPreview.TargetMark> Targets = PrivaLix.Create<List<ManualSkillPreview.TargetMark>>(new List<ManualSkillPreview.TargetMark>());
         }
     }
 }

@@ -6,13 +6,13 @@ namespace MelneLor
     /// <summary>
     /// A unit's buffs under the names the obfuscated units use; BuffManager holds them.
     /// </summary>
-    public class TAC29 : BuffManager
+    public class EffectBuffManager : BuffManager
     {
-        public TAC29(TA41 owner) : base(owner)
+        public EffectBuffManager(AI_FightUnit owner) : base(owner)
         {
         }
 
-        public void M73246F(float time, TA41 caster, Skill skill, SkillEffect effect, short level) { AddBuff(time, caster, skill, effect, level); }
+        public void M73246F(float time, AI_FightUnit caster, Skill skill, SkillEffect effect, short level) { AddBuff(time, caster, skill, effect, level); }
 
         public bool MB034(SkillEffectBOOLST state) { return HasState(state); }
 
@@ -20,11 +20,11 @@ namespace MelneLor
 
         public bool MAFD4() { return HasControlState(); }
 
-        public void MB01C(SkillEffectBOOLST state, List<T24AC8C> result) { CollectBuffsWithState(state, result); }
+        public void MB01C(SkillEffectBOOLST state, List<BuffEntry> result) { CollectBuffsWithState(state, result); }
 
-        public void M742517(Action<T24AC8C> action) { ForEachBuff(action); }
+        public void M742517(Action<BuffEntry> action) { ForEachBuff(action); }
 
-        public void M88B0FA(Action<T24AC8C> action) { ForEachConditionalBuff(action); }
+        public void M88B0FA(Action<BuffEntry> action) { ForEachConditionalBuff(action); }
 
         public void MB056(float deltaTime) { UpdateTimers(deltaTime); }
 
@@ -32,6 +32,6 @@ namespace MelneLor
 
         public void M87B056(float time) { RemoveAllBuffs(time); }
 
-        public void MAFF4(T24AC8C buff, float time) { RemoveBuff(buff, time); }
+        public void MAFF4(BuffEntry buff, float time) { RemoveBuff(buff, time); }
     }
 }
