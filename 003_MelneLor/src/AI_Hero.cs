@@ -23,7 +23,7 @@ public class AI_Hero : AI_FightUnit
     /// Actor that shows the hero; hit, move and die effects go through it.
     /// </summary>
     public UnitShape Shape;
-    public TC11A SpotlightShape;
+    public HeroSpotlight SpotlightShape;
 
     public HeroPowerAttr PowerAttr;
 
@@ -481,7 +481,7 @@ public class AI_Hero : AI_FightUnit
         ArmySquareInfo info = F7206.F6CDC;
         // A hero not yet on the grid gets its panel at the origin; the panel follows its moves.
         FightGrid cell = P9256;
-        F7206.F6CDE = T22AC4B.M24B7(info.fid, P9114, time, cell != null ? cell.F528C : 0, cell != null ? cell.F4449993 : 0, Data.ID, info.hxj, info.hjj, info.heroLevel, F7206.F519616.ID, P125360D,
+        F7206.F6CDE = DrawActorFactory.M24B7(info.fid, P9114, time, cell != null ? cell.F528C : 0, cell != null ? cell.F4449993 : 0, Data.ID, info.hxj, info.hjj, info.heroLevel, F7206.F519616.ID, P125360D,
             P9591DC == ArmyFlag.Attacker, 0, ShoudongIsCD, ShoudongIsPower, false);
     }
 

@@ -7,14 +7,14 @@ using MelneLor;
 /// </summary>
 public class AudioFXCache
 {
-    List<TADF7> m_Fx = PrivaLix.Create<List<TADF7>>(new List<TADF7>());
+    List<FlyingFx> m_Fx = PrivaLix.Create<List<FlyingFx>>(new List<FlyingFx>());
     AI_Battlefield m_Battlefield;
 
-    public TADF7 M9A2D(int fxId, float time, float x, float z, bool follow, float dirX, float dirZ)
+    public FlyingFx M9A2D(int fxId, float time, float x, float z, bool follow, float dirX, float dirZ)
     {
         m_Battlefield = AI_Single.Battlefield;
-        DrawEffect actor = T22AC4B.M246F(m_Battlefield, fxId, 0f, follow, x, 0f, z, dirX, dirZ, time);
-        TADF7 fx = PrivaLix.Create<TADF7>(new TADF7(actor));
+        DrawEffect actor = DrawActorFactory.M246F(m_Battlefield, fxId, 0f, follow, x, 0f, z, dirX, dirZ, time);
+        FlyingFx fx = PrivaLix.Create<FlyingFx>(new FlyingFx(actor));
         m_Fx.Add(fx);
         return fx;
     }
@@ -22,7 +22,7 @@ public class AudioFXCache
     /// <summary>
     /// The projectile landed: its effect ends now.
     /// </summary>
-    public void M998B(TADF7 fx)
+    public void M998B(FlyingFx fx)
     {
         if (!m_Fx.Remove(fx))
             return;

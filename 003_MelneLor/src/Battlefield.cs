@@ -461,7 +461,7 @@ public class Battlefield {
         // Reset and the hidden draw mode come before the parameters are set, so the fast
         // calculation renders nothing.
         MonoEX.SingletonAuto<DP_Battlefield>.Single._Reset();
-        DP_BattlefieldDraw.Single.ShownMode = DP_BattlefieldDraw.T872B.FBBF2;
+        DP_BattlefieldDraw.Single.ShownMode = DP_BattlefieldDraw.DrawMode.FBBF2;
         SenceDefineInfo senceDefData = MonoEX.Singleton<SData_SenceDefine>.Single.Get((short)param.sceneID);
         FightGlobal.SCENE_CAMERA = MonoEX.Singleton<SData_MapData>.Single.Get((short)senceDefData.Camera);
 
@@ -633,7 +633,7 @@ public class Battlefield {
             }
         }
 
-        DP_BattlefieldDraw.Single.ShownMode = DP_BattlefieldDraw.T872B.FA528;
+        DP_BattlefieldDraw.Single.ShownMode = DP_BattlefieldDraw.DrawMode.FA528;
         DP_BattlefieldDraw.Single.MaxTotalLostTime = 1.9f;
         // In playback the draw side may only advance to 1.9 seconds of lost time; the loop waits
         // until that cap is reached, then pause is applied and the cap is cleared with -1 so later

@@ -10,7 +10,7 @@ using MelneLor;
 public class EffectTrackManage
 {
     AI_Battlefield m_Battlefield;
-    List<T214C> m_Tracks = PrivaLix.Create<List<T214C>>(new List<T214C>());
+    List<SkillTrack> m_Tracks = PrivaLix.Create<List<SkillTrack>>(new List<SkillTrack>());
     float m_HoldTime;
 
     public EffectTrackManage(AI_Battlefield battlefield)
@@ -26,7 +26,7 @@ public class EffectTrackManage
     /// <summary>
     /// A track joins at the battlefield's current time.
     /// </summary>
-    public void MAFD2(AI_Battlefield battlefield, T214C track)
+    public void MAFD2(AI_Battlefield battlefield, SkillTrack track)
     {
         track.OnJoin(battlefield, battlefield.TotalLostTime);
         m_Tracks.Add(track);
@@ -45,7 +45,7 @@ public class EffectTrackManage
         m_HoldTime -= time;
         // A track's effect can launch new tracks, so the ones present now are stepped and the new
         // ones wait for the next step.
-        T214C[] tracks = m_Tracks.ToArray();
+        SkillTrack[] tracks = m_Tracks.ToArray();
         for (int i = 0; i < tracks.Length; i++)
         {
             tracks[i].Update(time);

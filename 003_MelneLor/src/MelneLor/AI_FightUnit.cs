@@ -634,7 +634,7 @@ namespace MelneLor
 			if (leader != null && F7206.F38973C == leader)
 			{
 				float startTime = time;
-				SquareFlogEvInfo escort = T22AC4B.M2535(P9114, startTime, (byte)((P9591DC == ArmyFlag.Attacker) ? 0 : 1));
+				SquareFlogEvInfo escort = DrawActorFactory.M2535(P9114, startTime, (byte)((P9591DC == ArmyFlag.Attacker) ? 0 : 1));
 				escort.AddActiveInstance(startTime);
 				escort.AddMoveTo(startTime, fromX, fromZ, x, z, 1000f, out float _, out float _);
 				F7206.F39971C = escort;
@@ -1183,9 +1183,9 @@ namespace MelneLor
 		{
 			SkillBoxInfo box = boxHit.BoxInfo;
 			AI_FightUnit target = boxHit.Target;
-			T214C track = null;
+			SkillTrack track = null;
 			// The track type follows the arrive type. Fly skills with grid-like ranges fly to a
-			// grid, and other fly skills use T2086.
+			// grid, and other fly skills use FlyTrack.
 			if (box.SkillArriveObj != null && box.SkillArriveObj.ArriveType == SkillArriveInfo.ArriveTypeEnum.Fly)
 			{
 				switch (box.SkillRange.RangeType)
@@ -1195,7 +1195,7 @@ namespace MelneLor
 				case RangeTypeEnum.Shape:
 				case RangeTypeEnum.UserSelGrid:
 				{
-					T20E5 gridTrack = PrivaLix.Create<T20E5>(new T20E5());
+					GridFlyTrack gridTrack = PrivaLix.Create<GridFlyTrack>(new GridFlyTrack());
 					track = gridTrack;
 					if (boxHit.Grid != null)
 					{
@@ -1205,14 +1205,14 @@ namespace MelneLor
 					break;
 				}
 				default:
-					track = PrivaLix.Create<T2086>(new T2086());
+					track = PrivaLix.Create<FlyTrack>(new FlyTrack());
 					track.F144659E = groupBigModels;
 					break;
 				}
 			}
 			else if (box.SkillArriveObj != null && box.SkillArriveObj.ArriveType == SkillArriveInfo.ArriveTypeEnum.Angle)
 			{
-				T9603 angleTrack = PrivaLix.Create<T9603>(new T9603());
+				DirectTrack angleTrack = PrivaLix.Create<DirectTrack>(new DirectTrack());
 				track = angleTrack;
 				// The angle delay is FeichuYanchi plus the angle order times ArriveTime. For
 				// example, 0.2 + 3 × 0.1 gives 0.5.
@@ -1225,7 +1225,7 @@ namespace MelneLor
 			}
 			else
 			{
-				T9603 directTrack = PrivaLix.Create<T9603>(new T9603());
+				DirectTrack directTrack = PrivaLix.Create<DirectTrack>(new DirectTrack());
 				track = directTrack;
 				if (target == null)
 				{
@@ -1237,7 +1237,7 @@ namespace MelneLor
 			{
 				track.F64F9 = this;
 				track.F13964F9 = target;
-				track.F659E = PrivaLix.Create<T21B0>(new T21B0(box, ownerBattlefield));
+				track.F659E = PrivaLix.Create<BoxSkillEffect>(new BoxSkillEffect(box, ownerBattlefield));
 				track.F143659E = false;
 				track.F6599 = hitContext;
 				// Shape, Grid and GridFlyHit ranges set F143659E. All other ranges leave it false.
@@ -1272,7 +1272,7 @@ namespace MelneLor
 				int width = rangeHit.Width;
 				AIDirection direction = rangeHit.Direction;
 				XingzhuangEnum xingzhuang = skillRange.Xingzhuang;
-				// A Shoudong360 rectangle is swept as parallel lines of T95A4 tracks. One hitUnits
+				// A Shoudong360 rectangle is swept as parallel lines of ShapeTrack tracks. One hitUnits
 				// set is shared across all of those lines.
 				if (is360 && xingzhuang == XingzhuangEnum.Rect)
 				{
@@ -1445,12 +1445,12 @@ namespace MelneLor
 
 		private void LaunchShapeTrack(List<AI_FightUnit> groupBigModels, HashSet<AI_FightUnit> hitUnits, TrackInfo hitContext, SkillEffect effect, float startX, float startZ, float endX, float endZ)
 		{
-			T95A4 track = PrivaLix.Create<T95A4>(new T95A4());
+			ShapeTrack track = PrivaLix.Create<ShapeTrack>(new ShapeTrack());
 			track.F144659E = groupBigModels;
 			track.includedArmies = hitUnits;
 			track.F64F9 = this;
 			track.F6599 = hitContext;
-			track.F659E = PrivaLix.Create<T210A>(new T210A(effect));
+			track.F659E = PrivaLix.Create<DirectSkillEffect>(new DirectSkillEffect(effect));
 			track.F143659E = false;
 			// Shape tracks always use F142659E 5.
 			track.F142659E = 5;
@@ -1473,7 +1473,7 @@ namespace MelneLor
 		{
 			AI_FightUnit target = hit.Target;
 			SkillEffect effect = hit.Effect;
-			T214C track = null;
+			SkillTrack track = null;
 			if (effect.SkillArriveObj != null && effect.SkillArriveObj.ArriveType == SkillArriveInfo.ArriveTypeEnum.Fly)
 			{
 				bool flyToGrid = false;
@@ -1496,7 +1496,7 @@ namespace MelneLor
 				}
 				if (flyToGrid)
 				{
-					T20E5 gridTrack = PrivaLix.Create<T20E5>(new T20E5());
+					GridFlyTrack gridTrack = PrivaLix.Create<GridFlyTrack>(new GridFlyTrack());
 					track = gridTrack;
 					if (hit.Grid != null)
 					{
@@ -1506,13 +1506,13 @@ namespace MelneLor
 				}
 				else
 				{
-					track = PrivaLix.Create<T2086>(new T2086());
+					track = PrivaLix.Create<FlyTrack>(new FlyTrack());
 					track.F144659E = groupBigModels;
 				}
 			}
 			else if (effect.SkillArriveObj != null && effect.SkillArriveObj.ArriveType == SkillArriveInfo.ArriveTypeEnum.Angle)
 			{
-				T9603 angleTrack = PrivaLix.Create<T9603>(new T9603());
+				DirectTrack angleTrack = PrivaLix.Create<DirectTrack>(new DirectTrack());
 				track = angleTrack;
 				angleTrack.ExistTime = effect.SkillArriveObj.FeichuYanchi + hit.Index * effect.SkillArriveObj.ArriveTime;
 				if (target == null)
@@ -1523,7 +1523,7 @@ namespace MelneLor
 			}
 			else
 			{
-				T9603 directTrack = PrivaLix.Create<T9603>(new T9603());
+				DirectTrack directTrack = PrivaLix.Create<DirectTrack>(new DirectTrack());
 				track = directTrack;
 				if (target == null)
 				{
@@ -1536,7 +1536,7 @@ namespace MelneLor
 				track.F64F9 = this;
 				track.F13964F9 = target;
 				track.F6599 = hitContext;
-				track.F659E = PrivaLix.Create<T210A>(new T210A(effect));
+				track.F659E = PrivaLix.Create<DirectSkillEffect>(new DirectSkillEffect(effect));
 				track.F143659E = false;
 				if (effect.SkillRange.RangeType == RangeTypeEnum.Grid)
 				{

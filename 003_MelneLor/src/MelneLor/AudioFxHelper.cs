@@ -18,7 +18,7 @@ namespace MelneLor
             if (info == null)
                 return null;
 
-            DrawActorBase current = T22AC4B.M246F(owner.P9114, info.ID, 0f, false, owner.P9256.F528C, 0f, owner.P9256.F4449993, scale, angle, time);
+            DrawActorBase current = DrawActorFactory.M246F(owner.P9114, info.ID, 0f, false, owner.P9256.F528C, 0f, owner.P9256.F4449993, scale, angle, time);
             current.AddActiveInstance(time);
             owner.MountActor(time, current);
             current.IsEnabled = false;
@@ -42,7 +42,7 @@ namespace MelneLor
         {
             if (info == null)
                 return null;
-            DrawActorBase current = T22AC4B.M246F(owner.P9114, info.ID, 0f, false, owner.P9256.F528C, 0f, owner.P9256.F4449993, scale, angle, time);
+            DrawActorBase current = DrawActorFactory.M246F(owner.P9114, info.ID, 0f, false, owner.P9256.F528C, 0f, owner.P9256.F4449993, scale, angle, time);
             current.AddActiveInstance(time);
             float num = info.LiveTime;
             if (limitLifetime && num > 60f)
@@ -63,7 +63,7 @@ namespace MelneLor
         {
             if (info == null)
                 return null;
-            DrawActorBase current = T22AC4B.M246F(battlefield, info.ID, 0f, false, x, y, z, scale, angle, time);
+            DrawActorBase current = DrawActorFactory.M246F(battlefield, info.ID, 0f, false, x, y, z, scale, angle, time);
             current.AddActiveInstance(time);
             float num = info.LiveTime;
             if (autoDestroy)

@@ -47,10 +47,10 @@ namespace MelneLor
 			}
 		}
 		public float MaxTotalLostTime=-1f;
-		TCB88	m_VisibleMode		=MemoryManage.Create<TCB88>(new TCB88());
-		T56ED	m_HiddenMode		=MemoryManage.Create<T56ED>(new T56ED());
+		VisibleDrawer	m_VisibleMode		=MemoryManage.Create<VisibleDrawer>(new VisibleDrawer());
+		HiddenDrawer	m_HiddenMode		=MemoryManage.Create<HiddenDrawer>(new HiddenDrawer());
 		List<DrawActorBase>	m_DieActors		=MemoryManage.Create<List<DrawActorBase>>(new List<DrawActorBase>());
-		public enum T872B			:int
+		public enum DrawMode			:int
 		{
 			FBBF2,
 			F308D,
@@ -63,13 +63,13 @@ namespace MelneLor
 		{
 			get
 			{ 
-				return (m_ShownMode==T872B.FBBF2 );
+				return (m_ShownMode==DrawMode.FBBF2 );
 			}
 		}
 		void LateUpdate()
 		{
 
-			if( m_ShownMode!=T872B.FA528)
+			if( m_ShownMode!=DrawMode.FA528)
 			{
 				// Outside FA528 nothing advances until a battlefield exists and its FightST is at
 				// least 1.
@@ -108,7 +108,7 @@ namespace MelneLor
 			// visible at speed 1.
 			if(m_CurrBattlefieldShown==null)
 			{
-				if(m_ShownMode==T872B.FBBF2)
+				if(m_ShownMode==DrawMode.FBBF2)
 				{
 					m_FightSpeed=60;
 					m_CurrBattlefieldShown=m_HiddenMode;
@@ -121,7 +121,7 @@ namespace MelneLor
 			}
 			
 			m_CurrBattlefieldShown.Update0(frameLostTime);
-			if( m_ShownMode ==T872B.FA528)
+			if( m_ShownMode ==DrawMode.FA528)
 			{
 				DPActorBirth();
 				m_CurrBattlefieldShown.DrawActors(frameLostTime,NeedSaveKeys);
@@ -205,14 +205,14 @@ namespace MelneLor
 			m_VisibleMode.Reset();
 			m_HiddenMode.Reset();
 			MaxTotalLostTime=-1f;
-			m_ShownMode=T872B.F308D;
+			m_ShownMode=DrawMode.F308D;
 		}
 		public int RandomInt(int min,int max)
 		{
 			return m_Random.RangeI(min,max);
 		}
 		List<BattleEvent> m_ActiveCmd			=MemoryManage.Create<List<BattleEvent>>(new List<BattleEvent>());
-		T872B	m_ShownMode= T872B.F308D;
+		DrawMode	m_ShownMode= DrawMode.F308D;
 		float	m_FightSpeed= 1;
 		QKRandom m_Random;
 		float m_totalLostTime=0;
@@ -249,7 +249,7 @@ namespace MelneLor
 			m_isPause=isPause;
 		}
 		IActorDrawer m_CurrBattlefieldShown;
-		public TCB88 VisibleMode
+		public VisibleDrawer VisibleMode
 		{
 			get
 			{
@@ -264,7 +264,7 @@ namespace MelneLor
 			m_DieActors=MemoryManage.Create<List<DrawActorBase>>(new List<DrawActorBase>());
 			return actors;
 		}
-		public T872B ShownMode
+		public DrawMode ShownMode
 		{
 			get
 			{

@@ -374,7 +374,7 @@ namespace MelneLor
             });
             this.activeIndicators.Add(item);
             // Sizes are cast to byte, so values above 255 wrap.
-            item.Actor = T22AC4B.M248F(this.currentHero.P125360D, hero.P9114, timePos, range.Xingzhuang, (byte) sizePrimary, (byte) sizeSecondary, 0, offsetZ, offsetX, angle);
+            item.Actor = DrawActorFactory.M248F(this.currentHero.P125360D, hero.P9114, timePos, range.Xingzhuang, (byte) sizePrimary, (byte) sizeSecondary, 0, offsetZ, offsetX, angle);
             item.Actor.AddSetOwner(timePos, hero.P125360D);
             item.Actor.AddSetOwnerHero(timePos, this.currentHero.P125360D);
         }
@@ -454,7 +454,7 @@ namespace MelneLor
                 // The first call creates the self marker over the current hero. Every qualifying
                 // unit is then new.
                 this.targetSelection = PrivaLix.Create<TargetSelection>(new TargetSelection());
-                this.targetSelection.SelfMarker = T22AC4B.M24CF(this.currentHero.P9114, time, Obj3DType.F52CE, 1f);
+                this.targetSelection.SelfMarker = DrawActorFactory.M24CF(this.currentHero.P9114, time, Obj3DType.F52CE, 1f);
                 this.targetSelection.SelfMarker.AddSetParent(time + 0.01f, this.currentHero.P125360D);
                 this.targetSelection.SelfMarker.AddSetOwnerHero(time, this.currentHero.P125360D);
                 for (int k = 0; k < units.Count; k++)
@@ -471,11 +471,11 @@ namespace MelneLor
                 AI_Hero hero = newTargets[n];
                 TargetMark item = PrivaLix.Create<TargetMark>(new TargetMark());
                 item.Hero = hero;
-                item.Marker = T22AC4B.M24CF(this.currentHero.P9114, time, Obj3DType.F99D5, 1f);
+                item.Marker = DrawActorFactory.M24CF(this.currentHero.P9114, time, Obj3DType.F99D5, 1f);
                 // Attachment is scheduled 0.01 after creation so the spawn is processed first.
                 item.Marker.AddSetParent(time + 0.01f, hero.P125360D);
                 item.Marker.AddSetOwnerHero(time, this.currentHero.P125360D);
-                item.Link = T22AC4B.M242F(this.currentHero.P125360D, this.currentHero.P9114, time, this.currentHero.P125360D, hero.P125360D);
+                item.Link = DrawActorFactory.M242F(this.currentHero.P125360D, this.currentHero.P9114, time, this.currentHero.P125360D, hero.P125360D);
                 item.Link.AddSetOwnerHero(time, this.currentHero.P125360D);
                 item.Hero.Shape.SetState(time, true);
                 item.Hero.F7206.F6CDE.AddSkillLock(time, true);

@@ -6,7 +6,7 @@ namespace MelneLor {
     /// <summary>
     /// 技能影响区计算算法
     /// </summary>
-    internal class T9561 {
+    internal class SkillAreaSampler {
         /// <summary>
         /// Units already hit. Shared with the caller when a set is passed in, so one unit is hit
         /// only once across users of the same set.
@@ -19,7 +19,7 @@ namespace MelneLor {
         /// <summary>
         /// excludedArmy is pre-added so it never triggers the callback.
         /// </summary>
-        public T9561(float currentSituationX, float currentSituationY, TEEAF map, AI_FightUnit excludedArmy, HashSet<AI_FightUnit> previousHashset) {
+        public SkillAreaSampler(float currentSituationX, float currentSituationY, TEEAF map, AI_FightUnit excludedArmy, HashSet<AI_FightUnit> previousHashset) {
             this.armies = previousHashset == null ? PrivaLix.Create<HashSet<AI_FightUnit>>(new HashSet<AI_FightUnit>()) : previousHashset;
             if (excludedArmy != null)
                 this.armies.Add(excludedArmy);
@@ -74,12 +74,12 @@ namespace MelneLor {
     /// <summary>
     /// 飞行技能特效，飞过路径上的单位受到技能效果
     /// </summary>
-    public class T95A4 : T214C {
+    public class ShapeTrack : SkillTrack {
         /// <summary>
         /// Projectile skill: units under the line from (startX, startY) to (endX, endY) are hit as
         /// the projectile passes over them.
         /// </summary>
-        private TADF7 feixingwuAFX;
+        private FlyingFx feixingwuAFX;
         private float feichuRFSTime;
         private float feichuTime;
         private float xDistance;
@@ -88,14 +88,14 @@ namespace MelneLor {
         private float arriveDeltaTime;
         private bool isOwnerMoved;
 
-        private T9561 feixingwuRangeUpdater;
+        private SkillAreaSampler feixingwuRangeUpdater;
         public HashSet<AI_FightUnit> includedArmies;
         public float startX;
         public float startY;
         public float endX;
         public float endY;
 
-        public T95A4() : base()
+        public ShapeTrack() : base()
         { }
 
         public override void Update(float deltaTime) {
@@ -192,14 +192,14 @@ namespace MelneLor {
             }
 
             // Passing includedArmies lets hit units be shared with, or preset by, the creator.
-            feixingwuRangeUpdater = PrivaLix.Create<T9561>(new T9561(startX, startY, F64F9.P9114.GridMap, null, includedArmies));
+            feixingwuRangeUpdater = PrivaLix.Create<SkillAreaSampler>(new SkillAreaSampler(startX, startY, F64F9.P9114.GridMap, null, includedArmies));
         }
     }
 
     /// <summary>
     /// Hits watched units and watched grid cells every update for ExistTime, measured from joining.
     /// </summary>
-    public class T9603 : T214C {
+    public class DirectTrack : SkillTrack {
         /// <summary>
         /// 小于0时取技能到达配置中的时间
         /// </summary>
@@ -210,7 +210,7 @@ namespace MelneLor {
         private HashSet<AI_FightUnit> listeningArmies = PrivaLix.Create<HashSet<AI_FightUnit>>(new HashSet<AI_FightUnit>());
         private HashSet<FightGrid> listeningGrids = PrivaLix.Create<HashSet<FightGrid>>(new HashSet<FightGrid>());
 
-        public T9603() : base()
+        public DirectTrack() : base()
         { }
 
         public override void Update(float deltaTime) {

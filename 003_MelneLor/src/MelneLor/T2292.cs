@@ -37,7 +37,7 @@ namespace MelneLor
 			}
 			else
 			{
-				DrawActorBase newPlayer = T22AC4B.M2517(battlefield, audio.ID, time);
+				DrawActorBase newPlayer = DrawActorFactory.M2517(battlefield, audio.ID, time);
 				newPlayer.AddActiveInstance(time);
 				if (actorId >= 0)
 				{

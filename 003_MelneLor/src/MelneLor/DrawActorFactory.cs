@@ -7,7 +7,7 @@ namespace MelneLor
 	/// Factories that create display events stamped with a time and a new ID, and add each one to
 	/// the battle timeline.
 	/// </summary>
-	internal class T22AC4B
+	internal class DrawActorFactory
 	{
 		public static ChangeAvatarEvInfo M2595(AI_Battlefield battlefield, AIDirection direction, float time, bool option, string meshPackName, string texturePackName, byte flogColorIndex, AvatarMaterialType cmType, bool colorMat, bool extraFlag, int extraValue)
 		{
@@ -89,9 +89,9 @@ namespace MelneLor
 			return t;
 		}
 
-		public static T9871F2 M24F1(AI_Battlefield battlefield, float time, int value1, int value2, int value3, bool flag)
+		public static DrawBelowPanel M24F1(AI_Battlefield battlefield, float time, int value1, int value2, int value3, bool flag)
 		{
-			T9871F2 t = PrivaLix.Create<T9871F2>(new T9871F2(value1, value2, value3, flag, battlefield.NewDPID));
+			DrawBelowPanel t = PrivaLix.Create<DrawBelowPanel>(new DrawBelowPanel(value1, value2, value3, flag, battlefield.NewDPID));
 			t.FDE76 = time;
 			battlefield.DPTimeLine.M46A7(t);
 			return t;

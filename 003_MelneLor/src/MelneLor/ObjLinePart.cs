@@ -6,13 +6,13 @@ namespace MelneLor
     /// A line drawn between two drawn actors (an ObjLine actor): each update it is laid from the
     /// first actor's position to the second's.
     /// </summary>
-    internal class T2022A80 : IDisplayPart
+    internal class ObjLinePart : IDisplayPart
     {
         GameObject m_Obj;
         ObjLineEvInfo m_Data;
         LineRenderer m_Line;
 
-        public T2022A80(GameObject obj, ObjLineEvInfo data)
+        public ObjLinePart(GameObject obj, ObjLineEvInfo data)
         {
             m_Obj = obj;
             m_Data = data;

@@ -7,7 +7,7 @@ namespace MelneLor{
 	/// <summary>
 	/// 饭堂战骑身
 	/// </summary>
-	internal class TD929
+	internal class OverheadPowerBar
 	{
 		/// <summary>
 		/// Shows a hero's charge-up power bar, fading it in and out and telling the left hero panel
@@ -22,7 +22,7 @@ namespace MelneLor{
 		private int m_Index;
 		private GameObject m_PowerObj;
 
-		public TD929(GameObject A_0, bool A_1, int A_2){
+		public OverheadPowerBar(GameObject A_0, bool A_1, int A_2){
 			m_Root = A_0;
 			m_PowerObj = A_0.transform.Find("power").gameObject;
 			m_PowerBar = m_PowerObj.GetComponent<UIProgressBar>();

@@ -8,7 +8,7 @@ namespace MelneLor
 	/// Projectile that homes on a target actor, applies the skill effect on arrival (optionally
 	/// after a delay), and can hit actors it passes through.
 	/// </summary>
-	public class T2086 : T214C
+	public class FlyTrack : SkillTrack
 	{
 		private float launchDelay;
 
@@ -36,7 +36,7 @@ namespace MelneLor
 
 		private float arriveTime;
 
-		private T9561 hitDetector;
+		private SkillAreaSampler hitDetector;
 
 		private float targetX;
 
@@ -48,7 +48,7 @@ namespace MelneLor
 
 		private float initialDirectionY;
 
-		private T2086.FlyState state;
+		private FlyTrack.FlyState state;
 
 		public override bool P734070
 		{
@@ -60,7 +60,7 @@ namespace MelneLor
 			}
 		}
 
-		public T2086()
+		public FlyTrack()
 		{
 		}
 
@@ -126,14 +126,14 @@ namespace MelneLor
 			// configured minimum display time.
 			if (this.flyAudioFx != null && AIExtension.Distance(this.positionX, this.positionY, xx, yy) / this.flySpeed > arriveInfo.FlyXianshiMinTime)
 			{
-				this.F141659E = T22AC4B.M246F(this.F64F9.P9114, this.flyAudioFx.ID, 0f, arriveInfo.Gensui, this.positionX, 0f, this.positionY, dirX, dirY, this.CurrTime);
+				this.F141659E = DrawActorFactory.M246F(this.F64F9.P9114, this.flyAudioFx.ID, 0f, arriveInfo.Gensui, this.positionX, 0f, this.positionY, dirX, dirY, this.CurrTime);
 				this.F141659E.AddActiveInstance(this.CurrTime);
 			}
 			this.initialDirectionX = dirX;
 			this.initialDirectionY = dirY;
 			if (this.F659E.RangeInfo.RangeType == RangeTypeEnum.ObjFlyHit)
 			{
-				this.hitDetector = PrivaLix.Create<T9561>(new T9561(this.positionX, this.positionY, this.F64F9.P9114.GridMap, this.F13964F9, this.F1756586));
+				this.hitDetector = PrivaLix.Create<SkillAreaSampler>(new SkillAreaSampler(this.positionX, this.positionY, this.F64F9.P9114.GridMap, this.F13964F9, this.F1756586));
 			}
 		}
 
@@ -156,14 +156,14 @@ namespace MelneLor
 			}
 			else
 			{
-				if (this.state == T2086.FlyState.Waiting)
+				if (this.state == FlyTrack.FlyState.Waiting)
 				{
 					// Nothing moves until the launch delay measured from joining has passed.
 					if (this.CurrTime - this.joinTime < this.launchDelay)
 					{
 						return;
 					}
-					this.state = T2086.FlyState.Flying;
+					this.state = FlyTrack.FlyState.Flying;
 				}
 				float startX = this.positionX;
 				float startY = this.positionY;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 namespace MelneLor
 {
-    internal class TCB88 : IActorDrawer
+    internal class VisibleDrawer : IActorDrawer
     {
         public int F5E58;
         public int FD2F3;
@@ -14,53 +14,53 @@ namespace MelneLor
         private Camera uiCamera;
         private Dictionary<int, DPKey_EnableInstance> pendingEnables = new Dictionary<int, DPKey_EnableInstance>();
         private List<int> pendingDestroyIds = MemoryManage.Create<List<int>>(new List<int>());
-        private Dictionary<int, T56EE> activeActors = MemoryManage.Create<Dictionary<int, T56EE>>(new Dictionary<int, T56EE>());
-        private List<T56EE> activeActorList = MemoryManage.Create<List<T56EE>>(new List<T56EE>());
+        private Dictionary<int, DrawnActor> activeActors = MemoryManage.Create<Dictionary<int, DrawnActor>>(new Dictionary<int, DrawnActor>());
+        private List<DrawnActor> activeActorList = MemoryManage.Create<List<DrawnActor>>(new List<DrawnActor>());
         private List<GameObject> pendingSoldierModels = MemoryManage.Create<List<GameObject>>(new List<GameObject>());
         private List<GameObject> pendingHeroModels = MemoryManage.Create<List<GameObject>>(new List<GameObject>());
         private List<KeyValuePair<int, int>> parentLinks = MemoryManage.Create<List<KeyValuePair<int, int>>>(new List<KeyValuePair<int, int>>());
-        private Dictionary<int, T56EE> disabledActors = MemoryManage.Create<Dictionary<int, T56EE>>(new Dictionary<int, T56EE>());
+        private Dictionary<int, DrawnActor> disabledActors = MemoryManage.Create<Dictionary<int, DrawnActor>>(new Dictionary<int, DrawnActor>());
         private Vector3 tempPosition = MemoryManage.Create<Vector3>(default(Vector3));
         private PosTrack2DManage posTrackManage = MemoryManage.Create<PosTrack2DManage>(new PosTrack2DManage());
-        public TCB88()
+        public VisibleDrawer()
         {
         }
-        private void CreateSceneObject(T56EE actor, DrawObj3D data)
+        private void CreateSceneObject(DrawnActor actor, DrawObj3D data)
         {
-            actor.F19C3 = T144E.M8094(data.Resources.ObjType);
+            actor.F19C3 = SceneObjectFactory.M8094(data.Resources.ObjType);
             // The object starts far out on x at horizon height, so it is not seen at the origin
             // until a position key moves it.
             actor.F19C3.transform.localPosition = MemoryManage.Create<Vector3>(new Vector3(-999999f, MonoEX.SingletonAuto<DP_Battlefield>.Single.Horizon, 0f));
             float scale = data.Scale;
             actor.F19C3.transform.localScale = MemoryManage.Create<Vector3>(new Vector3(scale, scale, scale));
-            actor.F60CA = MemoryManage.Create<T58AD>(new T58AD(actor.F19C3));
+            actor.F60CA = MemoryManage.Create<Obj3DPart>(new Obj3DPart(actor.F19C3));
         }
-        private void CreateFlag(T56EE actor, SquareFlogEvInfo data)
+        private void CreateFlag(DrawnActor actor, SquareFlogEvInfo data)
         {
-            actor.F19C3 = T144E.M3C36(data.Resources.FlogColorIndex);
+            actor.F19C3 = SceneObjectFactory.M3C36(data.Resources.FlogColorIndex);
             actor.F19C3.transform.localPosition = MemoryManage.Create<Vector3>(new Vector3(-999999f, MonoEX.SingletonAuto<DP_Battlefield>.Single.Horizon, 0f));
             actor.F60CA = MemoryManage.Create<SquareFlagActionCtrl>(new SquareFlagActionCtrl(actor.F19C3, data.Resources));
         }
-        public static void M5966B07(T56EE actor, DrawAttackRange data)
+        public static void M5966B07(DrawnActor actor, DrawAttackRange data)
         {
-            actor.F19C3 = T144E.MBF9(data.Resources.tp, data.Resources.changOrRadius, data.Resources.kuan, data.Resources.offsetx, data.Resources.offsetz, data.Resources.StyleID);
+            actor.F19C3 = SceneObjectFactory.MBF9(data.Resources.tp, data.Resources.changOrRadius, data.Resources.kuan, data.Resources.offsetx, data.Resources.offsetz, data.Resources.StyleID);
             // The range marker sits one unit above the horizon. FE986 holds that full height and
             // is applied unchanged.
             actor.FE986 = MemoryManage.Create<Vector3>(new Vector3(0f, MonoEX.SingletonAuto<DP_Battlefield>.Single.Horizon + 1f, 0f));
             actor.F19C3.transform.localPosition = actor.FE986;
-            actor.F60CA = MemoryManage.Create<T9FB4>(new T9FB4(actor.F19C3, data.Resources));
+            actor.F60CA = MemoryManage.Create<AttackRangePart>(new AttackRangePart(actor.F19C3, data.Resources));
         }
-        private void CreateLine(T56EE actor, ObjLineEvInfo data)
+        private void CreateLine(DrawnActor actor, ObjLineEvInfo data)
         {
             actor.F19C3 = MemoryManage.Create<GameObject>(new GameObject("ObjLine"));
-            actor.F60CA = MemoryManage.Create<T2022A80>(new T2022A80(actor.F19C3, data));
+            actor.F60CA = MemoryManage.Create<ObjLinePart>(new ObjLinePart(actor.F19C3, data));
         }
-        private void CreateModel(T56EE actor, ChangeAvatarEvInfo data)
+        private void CreateModel(DrawnActor actor, ChangeAvatarEvInfo data)
         {
             bool isHero = data.Resources.IsHero;
-            actor.F19C3 = T144E.MB0D1(data.Resources.cmType, data.Resources.colorMat, data.Resources.FlogColorIndex, data.Resources.MeshPackName, data.Resources.TexturePackName, isHero);
+            actor.F19C3 = SceneObjectFactory.MB0D1(data.Resources.cmType, data.Resources.colorMat, data.Resources.FlogColorIndex, data.Resources.MeshPackName, data.Resources.TexturePackName, isHero);
             actor.F19C3.transform.localPosition = MemoryManage.Create<Vector3>(new Vector3(-999999f, MonoEX.SingletonAuto<DP_Battlefield>.Single.Horizon, 0f));
-            actor.F60CA = MemoryManage.Create<TCD48>(new TCD48(actor.F19C3, data.Resources, actor.F306E.FC74C));
+            actor.F60CA = MemoryManage.Create<ModelPart>(new ModelPart(actor.F19C3, data.Resources, actor.F306E.FC74C));
             actor.F4757 = data.Resources.NeedPostMoveEvent;
             // Models are queued so that Update0 can initialise their renderers in batches.
             if (isHero)
@@ -74,16 +74,16 @@ namespace MelneLor
             // The handler is told about the initial placement once here, before any key runs.
             actor.F60CA.OnTransformChanged();
         }
-        private void CreateOverhead(T56EE actor, DrawOverheadPanel data)
+        private void CreateOverhead(DrawnActor actor, DrawOverheadPanel data)
         {
             OverheadPanelResources resources = data.Resources;
             actor.F19C3 = wnd_scene.Single.CreateOverhead(SData_Hero.Get(resources.DataID).OverheadStyle);
             actor.FE986 = MemoryManage.Create<Vector3>(new Vector3(resources.x, MonoEX.SingletonAuto<DP_Battlefield>.Single.Horizon, resources.z));
-            actor.F60CA = MemoryManage.Create<TB5E5>(new TB5E5(sceneryCamera, uiCamera, posTrackManage, data.Resources, actor.F19C3));
+            actor.F60CA = MemoryManage.Create<OverheadPanelPart>(new OverheadPanelPart(sceneryCamera, uiCamera, posTrackManage, data.Resources, actor.F19C3));
             // FD2BC routes this actor's position through OnUISet3DPos instead of its transform.
             actor.FD2BC = true;
         }
-        private void CreateBelow(T56EE actor, T9871F2 data)
+        private void CreateBelow(DrawnActor actor, DrawBelowPanel data)
         {
             BelowPanelResources resources = data.FDDD4;
             actor.F19C3 = wnd_fight.Single.CreateBelow();
@@ -91,12 +91,12 @@ namespace MelneLor
             actor.F60CA = MemoryManage.Create<HeroPowerBar>(new HeroPowerBar(sceneryCamera, uiCamera, posTrackManage, data.FDDD4, actor.F19C3));
             actor.FD2BC = true;
         }
-        private void CreateLight(T56EE actor, FightWorldActor data)
+        private void CreateLight(DrawnActor actor, FightWorldActor data)
         {
             actor.F19C3 = MemoryManage.Create<GameObject>(new GameObject());
             actor.F60CA = MemoryManage.Create<BattlefieldEnvironment>(new BattlefieldEnvironment());
         }
-        private void CreateEffect(T56EE actor, DrawEffect data)
+        private void CreateEffect(DrawnActor actor, DrawEffect data)
         {
             EffectResources resources = data.Resources;
             YQ2AudioFx effect = M5394(resources.AudioFxID, resources.LiveTime, resources.dirx, resources.dirz);
@@ -112,7 +112,7 @@ namespace MelneLor
             // Effects and audio start inactive and are shown by an ActiveInstance key.
             actor.F19C3.SetActive(false);
         }
-        private void CreateAudio(T56EE actor, AudioResItem data)
+        private void CreateAudio(DrawnActor actor, AudioResItem data)
         {
             AudioResources resources = data.Audio;
             GameObject audioObject = MemoryManage.Create<GameObject>(new GameObject());
@@ -145,7 +145,7 @@ namespace MelneLor
             pendingEnables.Clear();
             for (int actorIndex = 0; actorIndex < activeActorList.Count; actorIndex++)
             {
-                T56EE actor = activeActorList[actorIndex];
+                DrawnActor actor = activeActorList[actorIndex];
                 bool posChanged = false;
                 bool yChanged = false;
                 bool alphaChanged = false;
@@ -607,7 +607,7 @@ namespace MelneLor
                                 // processed after an enable wins.
                                 if (!disabledActors.ContainsKey(disableId) && activeActors.ContainsKey(disableId))
                                 {
-                                    T56EE disabledActor = activeActors[disableId];
+                                    DrawnActor disabledActor = activeActors[disableId];
                                     disabledActors.Add(disableId, disabledActor);
                                     if (disabledActor.F19C3 != null)
                                     {
@@ -787,7 +787,7 @@ namespace MelneLor
                     int enabledId = enable.actorID;
                     if (disabledActors.ContainsKey(enabledId))
                     {
-                        T56EE enabledActor = disabledActors[enabledId];
+                        DrawnActor enabledActor = disabledActors[enabledId];
                         if (enabledActor.F19C3 != null)
                         {
                             enabledActor.F19C3.transform.localPosition = MemoryManage.Create<Vector3>(new Vector3(enable.x, enable.y + (enabledActor.FA509 ? 0f : MonoEX.SingletonAuto<DP_Battlefield>.Single.Horizon), enable.z));
@@ -816,7 +816,7 @@ namespace MelneLor
         public void OnActorBirth(DrawActorBase actorData)
         {
             float time = DP_BattlefieldDraw.Single.TotalLostTime;
-            T56EE actor = MemoryManage.Create<T56EE>(new T56EE());
+            DrawnActor actor = MemoryManage.Create<DrawnActor>(new DrawnActor());
             actor.F306E = actorData;
             switch (actor.F306E.P183C)
             {
@@ -846,7 +846,7 @@ namespace MelneLor
                 }
                 case ResourceCategory.F39951A8:
                 {
-                    T9871F2 belowData = actor.F306E as T9871F2;
+                    DrawBelowPanel belowData = actor.F306E as DrawBelowPanel;
                     CreateBelow(actor, belowData);
                     break;
                 }
@@ -906,7 +906,7 @@ namespace MelneLor
         /// </summary>
         public void M6A5E(int actorId, out Transform transform, out float value)
         {
-            T56EE actor = null;
+            DrawnActor actor = null;
             if (activeActors.ContainsKey(actorId))
             {
                 actor = activeActors[actorId];
@@ -926,7 +926,7 @@ namespace MelneLor
         }
         private void DestroyActor(int actorId)
         {
-            T56EE actor = null;
+            DrawnActor actor = null;
             // Disabled actors are checked first because they are no longer in activeActorList. An
             // id found in neither collection is ignored, so destroying the same id twice is
             // harmless.
@@ -964,7 +964,7 @@ namespace MelneLor
                     {
                         if (activeActors.ContainsKey(link.Value))
                         {
-                            T56EE child = activeActors[link.Value];
+                            DrawnActor child = activeActors[link.Value];
                             if (child.F19C3 != null)
                             {
                                 // Children are unparented so they are not destroyed along with
@@ -1009,11 +1009,11 @@ namespace MelneLor
         public void Reset()
         {
             pendingDestroyIds.Clear();
-            foreach (KeyValuePair<int, T56EE> activePair in activeActors)
+            foreach (KeyValuePair<int, DrawnActor> activePair in activeActors)
             {
                 pendingDestroyIds.Add(activePair.Value.F306E.FC74C);
             }
-            foreach (KeyValuePair<int, T56EE> disabledPair in disabledActors)
+            foreach (KeyValuePair<int, DrawnActor> disabledPair in disabledActors)
             {
                 pendingDestroyIds.Add(disabledPair.Value.F306E.FC74C);
             }

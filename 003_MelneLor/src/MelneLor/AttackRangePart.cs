@@ -8,7 +8,7 @@ namespace MelneLor
     /// Range marker that copies its owner's drawn position every update and turns with it, or with
     /// an explicit angle.
     /// </summary>
-    internal class T9FB4 : ISelectableHeroObj, IDisplayPart
+    internal class AttackRangePart : ISelectableHeroObj, IDisplayPart
     {
         private GameObject rangeObject;
         private AttackRangeResources resources;
@@ -21,7 +21,7 @@ namespace MelneLor
         /// </summary>
         private int ownerId = -1;
 
-        public T9FB4(GameObject rangeObject, AttackRangeResources resources)
+        public AttackRangePart(GameObject rangeObject, AttackRangeResources resources)
         {
             this.rangeObject = rangeObject;
             this.resources = resources;

@@ -3,14 +3,14 @@ namespace MelneLor
     /// <summary>
     /// A flying effect kept by the battlefield's AudioFXCache while its projectile flies.
     /// </summary>
-    public class TADF7
+    public class FlyingFx
     {
         /// <summary>
         /// The effect's actor on the display timeline.
         /// </summary>
         public DrawEffect F8159;
 
-        public TADF7(DrawEffect actor)
+        public FlyingFx(DrawEffect actor)
         {
             F8159 = actor;
         }

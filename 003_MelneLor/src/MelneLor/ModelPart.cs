@@ -6,7 +6,7 @@ namespace MelneLor
     /// A soldier's or hero's model as a drawn part: fades and brightens its renderers, and plays
     /// the acts its keys name on the model's renderers.
     /// </summary>
-    internal class TCD48 : IDisplayPart
+    internal class ModelPart : IDisplayPart
     {
         GameObject m_Model;
         AvatarResources m_Resources;
@@ -15,7 +15,7 @@ namespace MelneLor
 
         public string CurrAct;
 
-        public TCD48(GameObject model, AvatarResources resources, int actorID)
+        public ModelPart(GameObject model, AvatarResources resources, int actorID)
         {
             m_Model = model;
             m_Resources = resources;

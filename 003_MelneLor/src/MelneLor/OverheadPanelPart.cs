@@ -10,7 +10,7 @@ namespace MelneLor
     /// <summary>
     /// 可视化，表现层
     /// </summary>
-    class TB5E5 : IDisplayPart
+    class OverheadPanelPart : IDisplayPart
     {
         private int position_depth;
         /// <summary>
@@ -72,14 +72,14 @@ namespace MelneLor
         private List<KeyValuePair<UIWidget, int>> depthKeeper = MemoryManage.Create<List<KeyValuePair<UIWidget, int>>>(new List<KeyValuePair<UIWidget, int>>());
         private int lastBuffSkillID = -1;
 
-        private TD929 tborderRapirs;
+        private OverheadPowerBar tborderRapirs;
 
         /// <summary>
         /// Steps run in order: screen tracking, child lookups, pools, depth slot, HP bars, flash
         /// tweens, then depth bookkeeping. Several Find calls here use .gameObject or GetComponent
         /// directly, so the panel prefab must contain those children.
         /// </summary>
-        public TB5E5(Camera camera3D, Camera camera2D, PosTrack2DManage manage, OverheadPanelResources resources, GameObject panelObj)
+        public OverheadPanelPart(Camera camera3D, Camera camera2D, PosTrack2DManage manage, OverheadPanelResources resources, GameObject panelObj)
         {
             panel = panelObj;
 
@@ -305,7 +305,7 @@ namespace MelneLor
                 }
             }
 
-            tborderRapirs = MemoryManage.Create<TD929>(new TD929(panelObj, _resources.IsAttack, _resources.Cid));
+            tborderRapirs = MemoryManage.Create<OverheadPowerBar>(new OverheadPowerBar(panelObj, _resources.IsAttack, _resources.Cid));
         }
 
         /// <summary>

@@ -7,7 +7,7 @@ namespace MelneLor
 	/// Base for skill projectiles; holds the caster, the target, the effect and the shared audio
 	/// limiter.
 	/// </summary>
-	public abstract class T214C : AI_Object
+	public abstract class SkillTrack : AI_Object
 	{
 		public AI_FightUnit F64F9;
 

@@ -5,12 +5,12 @@ namespace MelneLor
 	/// <summary>
 	/// Hero-panel visual driven by recorded keys; most display hooks are no-ops.
 	/// </summary>
-	internal class T58AD : ISelectableHeroObj, IDisplayPart
+	internal class Obj3DPart : ISelectableHeroObj, IDisplayPart
 	{
 		private GameObject root;
 
 		private Renderer[] renderers;
-		public T58AD(GameObject target)
+		public Obj3DPart(GameObject target)
 		{
 			this.root = target;
 			// Renderers are captured once; children added later are not faded or highlighted.

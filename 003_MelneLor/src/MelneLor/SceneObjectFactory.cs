@@ -7,7 +7,7 @@ namespace MelneLor
     /// attack-range marker, a soldier or hero model from its mesh and texture packs. Each starts
     /// under the drawn battlefield's root, named after what it shows.
     /// </summary>
-    static class T144E
+    static class SceneObjectFactory
     {
         static GameObject Make(string name)
         {

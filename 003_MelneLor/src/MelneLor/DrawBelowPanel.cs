@@ -5,11 +5,11 @@ namespace MelneLor
     /// <summary>
     /// Panel event actor that carries the data id, cid, hero actor id and attack flag in FDDD4.
     /// </summary>
-    public class T9871F2 : DrawActorBase
+    public class DrawBelowPanel : DrawActorBase
     {
         public BelowPanelResources FDDD4 = PrivaLix.Create<BelowPanelResources>(default(BelowPanelResources));
 
-        public T9871F2(int dataId, int cid, int heroActorId, bool isAttack, int id) : base(id)
+        public DrawBelowPanel(int dataId, int cid, int heroActorId, bool isAttack, int id) : base(id)
         {
             base.actorType = ResourceCategory.F39951A8;
             this.FDDD4.DataID = dataId;

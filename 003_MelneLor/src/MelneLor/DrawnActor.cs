@@ -4,7 +4,7 @@ namespace MelneLor
 	/// <summary>
 	/// Per-actor data bundle; all fields are public and set externally.
 	/// </summary>
-	internal class T56EE
+	internal class DrawnActor
 	{
 		public DrawActorBase F306E;
 

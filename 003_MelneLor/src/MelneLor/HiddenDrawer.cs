@@ -3,12 +3,12 @@ using System.Collections.Generic;
 using UnityEngine;
 namespace MelneLor
 {
-	internal class T56ED : IActorDrawer
+	internal class HiddenDrawer : IActorDrawer
 	{
 		private List<int> destroyedActorIds = MemoryManage.Create<List<int>>(new List<int>());
 
 		private List<DrawActorBase> actors = MemoryManage.Create<List<DrawActorBase>>(new List<DrawActorBase>());
-		public T56ED()
+		public HiddenDrawer()
 		{
 		}
 		public void Reset()

@@ -7,7 +7,7 @@ namespace MelneLor
 	/// Skill effect applied directly: it resolves the effect, plays the hit effect, and may disable
 	/// the hero's retaliation.
 	/// </summary>
-	public class T210A : ISkillEffect
+	public class DirectSkillEffect : ISkillEffect
 	{
 		private SkillEffect skillEffect;
 
@@ -31,7 +31,7 @@ namespace MelneLor
 			}
 		}
 
-		public T210A(SkillEffect skillEffect)
+		public DirectSkillEffect(SkillEffect skillEffect)
 		{
 			this.skillEffect = skillEffect;
 		}

@@ -6,7 +6,7 @@ namespace MelneLor
 	/// <summary>
 	/// Skill effect that spawns a skill box at the target instead of applying damage directly.
 	/// </summary>
-	public class T21B0 : ISkillEffect
+	public class BoxSkillEffect : ISkillEffect
 	{
 		private SkillBoxInfo boxInfo;
 
@@ -32,7 +32,7 @@ namespace MelneLor
 			}
 		}
 
-		public T21B0(SkillBoxInfo boxInfo, AI_Battlefield battlefield)
+		public BoxSkillEffect(SkillBoxInfo boxInfo, AI_Battlefield battlefield)
 		{
 			this.boxInfo = boxInfo;
 			this.battlefield = battlefield;

@@ -9,9 +9,9 @@ namespace MelneLor
 	/// Projectile flown to a fixed grid point along a precomputed straight or arced path, with
 	/// optional pass-through hits on the grid.
 	/// </summary>
-	public class T20E5 : T214C
+	public class GridFlyTrack : SkillTrack
 	{
-		private TADF7 flyAudioFx;
+		private FlyingFx flyAudioFx;
 
 		private float launchDelay;
 
@@ -29,7 +29,7 @@ namespace MelneLor
 
 		public FightGrid F16565D8;
 
-		private T9561 hitDetector;
+		private SkillAreaSampler hitDetector;
 
 		private float startX;
 
@@ -59,7 +59,7 @@ namespace MelneLor
 			}
 		}
 
-		public T20E5()
+		public GridFlyTrack()
 		{
 		}
 
@@ -187,7 +187,7 @@ namespace MelneLor
 			}
 			if (this.F659E.RangeInfo.RangeType == RangeTypeEnum.GridFlyHit)
 			{
-				this.hitDetector = PrivaLix.Create<T9561>(new T9561(this.startX, this.startY, this.F64F9.P9114.GridMap, null, null));
+				this.hitDetector = PrivaLix.Create<SkillAreaSampler>(new SkillAreaSampler(this.startX, this.startY, this.F64F9.P9114.GridMap, null, null));
 			}
 		}
 	}
