@@ -1,5 +1,5 @@
 /// <summary>
-/// The name the battle units (AI_FightUnit, ArmySquare, AI_Soldier, InspireBox) give Attr_Skill.
+/// An attribute of the battle units (AI_FightUnit, ArmySquare, AI_Soldier, InspireBox): an Attr_Skill.
 /// </summary>
 public class FightAttr : Attr_Skill
 {

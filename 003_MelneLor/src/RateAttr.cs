@@ -1,5 +1,5 @@
 /// <summary>
-/// The name the game's own code (Equip) gives AAttrLight.
+/// A rate attribute as the game's own code (Equip) makes it: an AAttrLight.
 /// </summary>
 public class RateAttr : AAttrLight {
 }

@@ -3,7 +3,7 @@ namespace MelneLor
 	using System.Collections.Generic;
 
 	/// <summary>
-	/// The army square under the names AI_Battlefield, ArmyFunc and the scripts use (AI_ArmySquare).
+	/// Readable properties over the army square's fields, as AI_Battlefield, ArmyFunc and the scripts read them.
 	/// </summary>
 	public partial class ArmySquare
 	{

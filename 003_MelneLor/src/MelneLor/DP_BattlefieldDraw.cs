@@ -181,7 +181,7 @@ namespace MelneLor
 						wnd_fight.Single.RightHeroPanel.MD49A(heroCmd.SkillInstanceId);
 					}
 				}
-				// Entries of kind T26DE stay in the list and are revisited every frame.
+				// Pending entries stay in the list and are revisited every frame.
 				if( cmd.State!=StatefulBattleEvent.EventState.Pending )
 				{
 					m_RCmdList.RemoveAt(i);

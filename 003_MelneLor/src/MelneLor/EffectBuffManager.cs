@@ -4,7 +4,7 @@ using System.Collections.Generic;
 namespace MelneLor
 {
     /// <summary>
-    /// A unit's buffs under the names the obfuscated units use; BuffManager holds them.
+    /// A unit's buffs: BuffManager holds them, and each method here hands on to it.
     /// </summary>
     public class EffectBuffManager : BuffManager
     {

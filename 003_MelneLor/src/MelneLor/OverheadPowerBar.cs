@@ -5,14 +5,11 @@ using DG.Tweening;
 
 namespace MelneLor{
 	/// <summary>
-	/// 饭堂战骑身
+	/// Shows a hero's charge-up power bar, fading it in and out and telling the left hero panel
+	/// when m_NotifyPanel is set.
 	/// </summary>
 	internal class OverheadPowerBar
 	{
-		/// <summary>
-		/// Shows a hero's charge-up power bar, fading it in and out and telling the left hero panel
-		/// when m_NotifyPanel is set.
-		/// </summary>
 		private GameObject m_Root;
 		private UIProgressBar m_PowerBar;
 		private float m_HideCountdown;

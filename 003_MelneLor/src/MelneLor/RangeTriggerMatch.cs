@@ -766,7 +766,7 @@ namespace MelneLor
 			}
 			case RangeTriggerEnum.Onlyme:
 			{
-				// When the caster is a InspireBox, Onlyme matches the unit in its F301719D instead of
+				// When the caster is an InspireBox, Onlyme matches the unit in its F301719D instead of
 				// the caster itself.
 				InspireBox owner = caster as InspireBox;
 				if (owner == null)

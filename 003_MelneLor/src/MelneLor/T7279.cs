@@ -3,7 +3,7 @@ using System.Collections.Generic;
 namespace MelneLor
 {
     /// <summary>
-    /// The army builder under the names the obfuscated code uses; ArmyFunc builds the squares.
+    /// The army builder: each method hands on to ArmyFunc, which builds the squares.
     /// </summary>
     public static class T7279
     {

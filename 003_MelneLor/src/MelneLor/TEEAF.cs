@@ -1,7 +1,7 @@
 namespace MelneLor
 {
     /// <summary>
-    /// The battle grid under the name the obfuscated units use; BaseMap holds the grid itself.
+    /// The battle grid: BaseMap holds the grid itself, and the methods here hand on to it.
     /// </summary>
     public class TEEAF : BaseMap
     {
