@@ -140,13 +140,13 @@ public partial class AI_Battlefield
             {
                 continue;
             }
-            if (item.Hero != null && !item.Hero.P91B2)
+            if (item.Hero != null && !item.Hero.IsDead)
             {
                 item.Hero.RemoveSelf();
             }
             foreach (var item2 in item.m_Soldiers)
             {
-                if (!item2.P91B2)
+                if (!item2.IsDead)
                 {
                     item2.RemoveSelf();
                 }
@@ -166,7 +166,7 @@ public partial class AI_Battlefield
 
             // Squares whose hero is dead are dropped together with their remaining soldiers.
             // Squares without a hero are kept.
-            if (item.Hero != null && item.Hero.P91B2)
+            if (item.Hero != null && item.Hero.IsDead)
             {
                 m_ArmySquareList.Remove(item);
                 foreach (var item2 in item.m_Soldiers)
@@ -187,7 +187,7 @@ public partial class AI_Battlefield
             {
                 continue;
             }
-            if (item.Hero != null && item.Hero.P91B2)
+            if (item.Hero != null && item.Hero.IsDead)
             {
                 continue;
             }
@@ -202,10 +202,10 @@ public partial class AI_Battlefield
 
             if (item.Hero != null)
             {
-                item.Hero.M126D874(td, 0, 0);
-                item.Hero.F25671FF = true;
+                item.Hero.SetOwnerGrid(td, 0, 0);
+                item.Hero.IndentPos = true;
                 item.Hero.IndentValue = tempUnit.indent;
-                DataMath.GetPosOffset(item.Flag, tempUnit.dir, out item.Hero.F2447226, out item.Hero.F7227);
+                DataMath.GetPosOffset(item.Flag, tempUnit.dir, out item.Hero.DirX, out item.Hero.DirZ);
             }
 
             item.m_TargetList.Clear();
@@ -234,7 +234,7 @@ public partial class AI_Battlefield
         for (int i = 0; i < temp.Length; i++)
         {
             var item = temp[i];
-            if (item.Flag != ArmyFlag.Attacker || (item.Hero != null && item.Hero.P91B2))
+            if (item.Flag != ArmyFlag.Attacker || (item.Hero != null && item.Hero.IsDead))
             {
                 continue;
             }            
@@ -417,21 +417,21 @@ public partial class AI_Battlefield
         {
             var item = m_ArmySquareList[i];
             item.CheckHeros();
-            if (item.Hero != null && !item.Hero.P91B2)
+            if (item.Hero != null && !item.Hero.IsDead)
             {
-                apple.Add(item.Hero.P9256, item.Hero);
+                apple.Add(item.Hero.OwnerGrid, item.Hero);
             }
             foreach (var item2 in item.m_Soldiers)
             {
-                if (item2.P91B2)
+                if (item2.IsDead)
                 {
                     continue;
                 }
-                if (apple.ContainsKey(item2.P9256))
+                if (apple.ContainsKey(item2.OwnerGrid))
                 {
-                    CLog.LogDebug(string.Format("{2} ID1:{0} ID2:{1}", apple[item2.P9256].P125360D, item2.P125360D, dbgtxt));
+                    CLog.LogDebug(string.Format("{2} ID1:{0} ID2:{1}", apple[item2.OwnerGrid].ID, item2.ID, dbgtxt));
                 }
-                apple.Add(item2.P9256, item2);
+                apple.Add(item2.OwnerGrid, item2);
             }
         }
     }

@@ -219,7 +219,7 @@ public partial class AI_Battlefield
             {
                 var item = m_ArmySquareList[i];
                 if (item.Hero != null 
-                    && item.Hero.P91B2
+                    && item.Hero.IsDead
                     && item.Flag == ArmyFlag.Defender
                     && m_FightParameter.EnemyKeyUnitFID == item.Soldier_OrigData.staticHeroID
                     )
@@ -246,7 +246,7 @@ public partial class AI_Battlefield
             for (int i = 0; i < iMax; i++)
             {
                 var item = m_ArmySquareList[i];
-                if (item.Flag == enemyFlag && item.Hero != null && !item.Hero.P91B2)
+                if (item.Flag == enemyFlag && item.Hero != null && !item.Hero.IsDead)
                 {
                     bIsWin = false;
                     break;
@@ -265,7 +265,7 @@ public partial class AI_Battlefield
             for (int i = 0; i < iMax; i++)
             {
                 var item = m_ArmySquareList[i];
-                if (item.Flag == enemyFlag && !item.P91B2)
+                if (item.Flag == enemyFlag && !item.IsDead)
                 {
                     bIsWin = false;
                     break;
@@ -317,7 +317,7 @@ public partial class AI_Battlefield
             for (int i = 0; i < iMax; i++)
             {
                 var item = m_ArmySquareList[i];
-                if (item.Flag != enemyFlag && item.Hero != null && !item.Hero.P91B2)
+                if (item.Flag != enemyFlag && item.Hero != null && !item.Hero.IsDead)
                 {
                     bIsWin = false;
                     break;
@@ -339,7 +339,7 @@ public partial class AI_Battlefield
             for (int i = 0; i < iMax; i++)
             {
                 var item = m_ArmySquareList[i];
-                if (item.Flag != enemyFlag && !item.P91B2)
+                if (item.Flag != enemyFlag && !item.IsDead)
                 {
                     bIsWin = false;
                     break;
@@ -381,7 +381,7 @@ public partial class AI_Battlefield
             // FightEnd are ignored here.
             if (item.TimeColor > TimeStatus.FightEnd)
             {
-                if (item.IsAoeing || (item.Hero != null && !item.Hero.P91B2 && item.Hero.IsAoeing))
+                if (item.IsAoeing || (item.Hero != null && !item.Hero.IsDead && item.Hero.IsAoeing))
                 {
                     return;
                 }
@@ -429,7 +429,7 @@ public partial class AI_Battlefield
         {
             var item = m_ArmySquareList[i];
             if (item.Hero != null
-                && !item.Hero.P91B2
+                && !item.Hero.IsDead
                 && item.Hero.Yinchanging
                 )
             {
@@ -455,7 +455,7 @@ public partial class AI_Battlefield
         for (int i = 0; i < iMax; i++)
         {
             var item = m_ArmySquareList[i];
-            if (item.Hero != null && !item.Hero.P91B2)
+            if (item.Hero != null && !item.Hero.IsDead)
             {
                 // Each unit freezes on its square's clock when TimeColor is at or below FightEnd,
                 // and on its own clock otherwise. The same choice of time is repeated for every
@@ -467,7 +467,7 @@ public partial class AI_Battlefield
             for (int iMaxi = list.Count, i2 = 0; i2 < iMaxi; i2++)
             {
                 var sbitem = list[i2];
-                if (!sbitem.P91B2)
+                if (!sbitem.IsDead)
                 {
                     sbitem.F9F78.StopGoForward((int)item.TimeColor <= (int)TimeStatus.FightEnd ? item.CurrTime : sbitem.CurrTime);
                 }
@@ -484,7 +484,7 @@ public partial class AI_Battlefield
         for (int i = 0, iMax = m_ArmySquareList.Count; i < iMax; i++)
         {
             var item = m_ArmySquareList[i];
-            if (item.Hero != null && !item.Hero.P91B2)
+            if (item.Hero != null && !item.Hero.IsDead)
             {
                 var time = (int)item.TimeColor <= (int)TimeStatus.FightEnd ? item.CurrTime : item.Hero.CurrTime;
                 item.Hero.Shape.GetFxDuration(time);
@@ -502,13 +502,13 @@ public partial class AI_Battlefield
             var item = m_ArmySquareList[i];
             if (item.Flag == ArmyFlag.Attacker)
             {
-                if (item.Hero != null && !item.Hero.P91B2)
+                if (item.Hero != null && !item.Hero.IsDead)
                 {
                     if (null == right)
                     {
                         right = item;
                     }
-                    else if (item.Hero.P9256.F4449993 < right.Hero.P9256.F4449993)
+                    else if (item.Hero.OwnerGrid.F4449993 < right.Hero.OwnerGrid.F4449993)
                     {
                         right = item;
                     }
@@ -516,9 +516,9 @@ public partial class AI_Battlefield
                 //改为整排移动
                 float speed = 3 * GridMap.OneGridWidth;
                 float _;
-                if (item.Hero != null && !item.Hero.P91B2)
+                if (item.Hero != null && !item.Hero.IsDead)
                 {
-                    FightGrid p1 = item.Hero.P9256;
+                    FightGrid p1 = item.Hero.OwnerGrid;
                     float x = p1.F528C;
                     float z = p1.F4449993;
                     var tt = (int)item.TimeColor <= (int)TimeStatus.FightEnd ? item.CurrTime : item.Hero.CurrTime;
@@ -529,12 +529,12 @@ public partial class AI_Battlefield
                 }
                 foreach (var item2 in item.m_Soldiers)
                 {
-                    if (item2.P91B2)
+                    if (item2.IsDead)
                     {
                         continue;
                     }
                     {
-                        FightGrid p1 = item2.P9256;
+                        FightGrid p1 = item2.OwnerGrid;
                         float x = p1.F528C;
                         float z = p1.F4449993;
                         item2.F9F78.TimeNeededToMove((int)item.TimeColor <= (int)TimeStatus.FightEnd ? item.CurrTime : item2.CurrTime, x, z, x + 100000, z, speed, out _, out _);
@@ -543,17 +543,17 @@ public partial class AI_Battlefield
                 continue;
             }
 
-            if (item.Hero != null && !item.Hero.P91B2)
+            if (item.Hero != null && !item.Hero.IsDead)
             {
-                item.Hero.M123D874(null, (int)item.TimeColor <= (int)TimeStatus.FightEnd ? item.CurrTime : item.Hero.CurrTime, true, 1f);
+                item.Hero.DoEscape(null, (int)item.TimeColor <= (int)TimeStatus.FightEnd ? item.CurrTime : item.Hero.CurrTime, true, 1f);
             }
             foreach (var item2 in item.m_Soldiers)
             {
-                if (item2.P91B2)
+                if (item2.IsDead)
                 {
                     continue;
                 }
-                item2.M123D874(null, (int)item.TimeColor <= (int)TimeStatus.FightEnd ? item.CurrTime : item2.CurrTime, true, 1f);
+                item2.DoEscape(null, (int)item.TimeColor <= (int)TimeStatus.FightEnd ? item.CurrTime : item2.CurrTime, true, 1f);
             }
         }
         if (null != right)
@@ -574,7 +574,7 @@ public partial class AI_Battlefield
         for (int i = 0, iMax = m_ArmySquareList.Count; i < iMax; i++)
         {
             var item = m_ArmySquareList[i];
-            if (item.Hero != null && !item.Hero.P91B2)
+            if (item.Hero != null && !item.Hero.IsDead)
             {
                 var time = (int)item.TimeColor <= (int)TimeStatus.FightEnd ? item.CurrTime : item.Hero.CurrTime;
                 item.Hero.Shape.GetFxDuration(time);
@@ -593,7 +593,7 @@ public partial class AI_Battlefield
                 var item = m_ArmySquareList[i];
                 if (item.Flag == ArmyFlag.Attacker)
                 {
-                    if (item.Hero != null && !item.Hero.P91B2)
+                    if (item.Hero != null && !item.Hero.IsDead)
                     {
                         item.Hero.Shape.AddFxFlayData(
                             (int)item.TimeColor <= (int)TimeStatus.FightEnd? item.CurrTime : item.Hero.CurrTime,
@@ -605,7 +605,7 @@ public partial class AI_Battlefield
                     for (int iMaxi = list.Count, i2 = 0; i2 < iMaxi; i2++)
                     {
                         var sbitem = list[i2];
-                        if (!sbitem.P91B2)
+                        if (!sbitem.IsDead)
                         {
                             soldierNum++;
                             sbitem.F9F78.AddFxFlayData(
@@ -621,17 +621,17 @@ public partial class AI_Battlefield
                     {
                         // For the defenders, only a Gonghui fight kills the heroes, and it spares
                         // the key enemy unit. Defender soldiers are killed in every fight type.
-                        if (item.Hero != null && !item.Hero.P91B2 && AI_Single.Battlefield.GetFightParameter().fightType == FightType.Gonghui && item.Hero.staticID != AI_Single.Battlefield.EnemyKeyUnitFID)
+                        if (item.Hero != null && !item.Hero.IsDead && AI_Single.Battlefield.GetFightParameter().fightType == FightType.Gonghui && item.Hero.staticID != AI_Single.Battlefield.EnemyKeyUnitFID)
                         {
-                            item.Hero.M123D874(null, (int)item.TimeColor <= (int)TimeStatus.FightEnd ? item.CurrTime : item.Hero.CurrTime, true, 1f);
+                            item.Hero.DoEscape(null, (int)item.TimeColor <= (int)TimeStatus.FightEnd ? item.CurrTime : item.Hero.CurrTime, true, 1f);
                         }
                         var list = item.m_Soldiers;
                         for (int iMaxi = list.Count, i2 = 0; i2 < iMaxi; i2++)
                         {
                             var sbitem = list[i2];
-                            if (!sbitem.P91B2)
+                            if (!sbitem.IsDead)
                             {
-                                sbitem.M123D874(null, (int)item.TimeColor <= (int)TimeStatus.FightEnd ? item.CurrTime : sbitem.CurrTime, true, 1f);
+                                sbitem.DoEscape(null, (int)item.TimeColor <= (int)TimeStatus.FightEnd ? item.CurrTime : sbitem.CurrTime, true, 1f);
                             }
                         }
                     }
@@ -666,25 +666,25 @@ public partial class AI_Battlefield
                 {
                     if (m_NeedKillOther)
                     {
-                        if (item.Hero != null && !item.Hero.P91B2)
+                        if (item.Hero != null && !item.Hero.IsDead)
                         {
-                            item.Hero.M123D874(null, (int)item.TimeColor <= (int)TimeStatus.FightEnd ? item.CurrTime : item.Hero.CurrTime,
+                            item.Hero.DoEscape(null, (int)item.TimeColor <= (int)TimeStatus.FightEnd ? item.CurrTime : item.Hero.CurrTime,
                                 isDelayDead, totalDeadTime);
                         }
                         var list = item.m_Soldiers;
                         for (int iMaxi = list.Count, i2 = 0; i2 < iMaxi; i2++)
                         {
                             var sbitem = list[i2];
-                            if (!sbitem.P91B2)
+                            if (!sbitem.IsDead)
                             {
-                                sbitem.M123D874(null, (int)item.TimeColor <= (int)TimeStatus.FightEnd ? item.CurrTime : sbitem.CurrTime,
+                                sbitem.DoEscape(null, (int)item.TimeColor <= (int)TimeStatus.FightEnd ? item.CurrTime : sbitem.CurrTime,
                                 isDelayDead, totalDeadTime);
                             }
                         }
                     }
                     continue;
                 }
-                if (item.Hero != null && !item.Hero.P91B2)
+                if (item.Hero != null && !item.Hero.IsDead)
                 {
                     item.Hero.Shape.AddFxFlayData(
                             (int)item.TimeColor <= (int)TimeStatus.FightEnd ? item.CurrTime : item.Hero.CurrTime,
@@ -696,7 +696,7 @@ public partial class AI_Battlefield
                 for (int iMaxi = list2.Count, i2 = 0; i2 < iMaxi; i2++)
                 {
                     var sbitem = list2[i2];
-                    if (!sbitem.P91B2)
+                    if (!sbitem.IsDead)
                     {
                         sbitem.F9F78.AddFxFlayData(
                                 (int)item.TimeColor <= (int)TimeStatus.FightEnd ? item.CurrTime : sbitem.CurrTime,
@@ -754,11 +754,11 @@ public partial class AI_Battlefield
             hero.TotalHerohits = item.Hero.TotalHerohits;
             hero.NursedCount = item.Hero.NursedCount;
             hero.KillSoldiersCount = item.Hero.KillSoldiersCount;
-            hero.currHP = Math.Max(item.Hero.P128360E, 0);
+            hero.currHP = Math.Max(item.Hero.CurrHP, 0);
             hero.heroLevel = item.Soldier_OrigData.heroLevel;
             hero.heroXJ = item.Soldier_OrigData.hxj;
             hero.heroJJ = item.Soldier_OrigData.hjj;
-            hero.MaxHP = item.Hero.P999256;
+            hero.MaxHP = item.Hero.FinalMaxHP;
             hero.AliveSoldiers = ourFlag == item.Flag ? item.m_Soldiers.Count : 0;
             hero.ShoudongIsCD = item.Hero.ShoudongIsCD;
             hero.ShoudongIsPower = item.Hero.ShoudongIsPower;
@@ -792,17 +792,17 @@ public partial class AI_Battlefield
     private List<AI_FightUnit> FindEnemyCache = PrivaLix.Create<List<AI_FightUnit>>(new List<AI_FightUnit>());
 
     /// <summary>
-    /// Queued once per unit, since the unit's F2397141 guards against duplicates. The search runs
+    /// Queued once per unit, since the unit's IsInFindEnemyQueue guards against duplicates. The search runs
     /// later, in DoFindEnemyCache.
     /// </summary>
     public void AddToFindEnemyCache(AI_FightUnit unit)
     {
-        if (unit.F2397141)
+        if (unit.IsInFindEnemyQueue)
         {
             return;
         }
         FindEnemyCache.Add(unit);
-        unit.F2397141 = true;
+        unit.IsInFindEnemyQueue = true;
     }
 
     void DoFindEnemyCache()
@@ -814,9 +814,9 @@ public partial class AI_Battlefield
             for (int i = 0, iMax = Math.Min(FindEnemyCache.Count, 10); i < iMax; i++)
             {
                 var item = FindEnemyCache[0];
-                item.P9174 = item.FindEnemy(true);
+                item.Enemy = item.FindEnemy(true);
                 FindEnemyCache.RemoveAt(0);
-                item.F2397141 = false;
+                item.IsInFindEnemyQueue = false;
             }            
         }
     }
@@ -839,11 +839,11 @@ public partial class AI_Battlefield
                 if (!(item is AI_Hero))
                 {
                     var sb = item as AI_Soldier;
-                    var squareInfo = sb.F7206;
+                    var squareInfo = sb.OwnerArmySquare;
                     squareInfo.m_Soldiers.Remove(sb);
                 }
-                item.F7206.m_TargetList.Remove(item);
-                item.F7206.m_DefendList.Remove(item);
+                item.OwnerArmySquare.m_TargetList.Remove(item);
+                item.OwnerArmySquare.m_DefendList.Remove(item);
                 #endregion
 
                 m_UnitLeaveGridCache.Add(PrivaLix.Create<UnitLeaveGridT>(new UnitLeaveGridT { unit = item }));
@@ -856,7 +856,7 @@ public partial class AI_Battlefield
     public void OnUnityDie(AI_FightUnit unit)
     {
         // Squares and skill boxes never go through the death queue.
-        if (unit.P9691B2 == UnitType.Square || unit.P9691B2 == UnitType.SkillBox)
+        if (unit.UnitType == UnitType.Square || unit.UnitType == UnitType.SkillBox)
         {
             return;
         }
@@ -1033,7 +1033,7 @@ public partial class AI_Battlefield
                 {
                     continue;
                 }
-                if (item.Hero == null || item.Hero.P91B2)
+                if (item.Hero == null || item.Hero.IsDead)
                 {
                     continue;
                 }
@@ -1075,7 +1075,7 @@ public partial class AI_Battlefield
                     {
                         continue;
                     }
-                    if (item.Hero == null || item.Hero.P91B2)
+                    if (item.Hero == null || item.Hero.IsDead)
                     {
                         continue;
                     }

@@ -205,10 +205,10 @@ public class AI_Hero : AI_FightUnit
     /// </summary>
     public void InitAttrs(ArmySquare square, float hp, float dirX, float dirZ)
     {
-        F7206 = square;
-        ownerBattlefield = square.P9114;
-        F2447226 = dirX;
-        F7227 = dirZ;
+        OwnerArmySquare = square;
+        ownerBattlefield = square.OwnerBattlefield;
+        DirX = dirX;
+        DirZ = dirZ;
         int level = square.F6CDC.heroLevel;
         short xj = square.F6CDC.hxj;
         m_Speed.SetV(Data.Speed);
@@ -219,56 +219,56 @@ public class AI_Hero : AI_FightUnit
         m_Fafang.SetV(Data.CalculationFafang(level, xj));
         m_Nu.SetV((int)Data.CalculationNu(level, xj));
         m_Buffs = PrivaLix.Create<EffectBuffManager>(new EffectBuffManager(this));
-        P128360E = P999256;
-        PowerAttr = PrivaLix.Create<HeroPowerAttr>(new HeroPowerAttr(this, P119362A));
+        CurrHP = FinalMaxHP;
+        PowerAttr = PrivaLix.Create<HeroPowerAttr>(new HeroPowerAttr(this, NengliangHuifu));
         ShoudongCDTime = square.F6CDC.cd;
     }
 
-    public AI_Battlefield Node { get { return P9114; } }
+    public AI_Battlefield Node { get { return OwnerBattlefield; } }
 
-    public override AI_Battlefield P9114 { get { return ownerBattlefield != null ? ownerBattlefield : F7206.P9114; } }
-    public override ArmyFlag P9591DC { get { return F7206.F4495B4; } }
-    public override int P9491FC { get { return Data.ID; } }
-    public override UnitType P9691B2 { get { return UnitType.Hero; } }
-    public override ActionRestriction P9134 { get { return F7206.P9134; } }
-    public override float P9154 { get { return F7206.FE439; } }
-    public override int P979192 { get { return Data.AtkRange; } }
-    public override float P989276 { get { return m_Speed.ToFloat(); } }
-    public override int P999256 { get { return (int)m_MaxHP.ToFloat(); } }
-    public override int P364D { get { return F7206.F3795D4; } }
-    public override float P101364D { get { return F7206.F9616; } }
-    public override Skill[] P102364D { get { return m_BishaSkills; } }
-    public override Skill[] P103364D { get { return m_NormalSkills; } }
-    public override Skill P104364D { get { return m_JinshenSkill; } }
-    public override short P105364D { get { return Data.ModelRange; } }
-    public override string[] P364A { get { return m_SkillAtks; } }
+    public override AI_Battlefield OwnerBattlefield { get { return ownerBattlefield != null ? ownerBattlefield : OwnerArmySquare.OwnerBattlefield; } }
+    public override ArmyFlag Flag { get { return OwnerArmySquare.F4495B4; } }
+    public override int DataID { get { return Data.ID; } }
+    public override UnitType UnitType { get { return UnitType.Hero; } }
+    public override ActionRestriction ActionsLimit { get { return OwnerArmySquare.ActionsLimit; } }
+    public override float WaitTime { get { return OwnerArmySquare.FE439; } }
+    public override int AtkRange { get { return Data.AtkRange; } }
+    public override float FinalSpeed { get { return m_Speed.ToFloat(); } }
+    public override int FinalMaxHP { get { return (int)m_MaxHP.ToFloat(); } }
+    public override int FinalBishaGL { get { return OwnerArmySquare.F3795D4; } }
+    public override float FinalNu { get { return OwnerArmySquare.F9616; } }
+    public override Skill[] BishaSkills { get { return m_BishaSkills; } }
+    public override Skill[] SkillObjs { get { return m_NormalSkills; } }
+    public override Skill JinshenSkill { get { return m_JinshenSkill; } }
+    public override short ModelRange { get { return Data.ModelRange; } }
+    public override string[] SkillAtks { get { return m_SkillAtks; } }
     /// <summary>
     /// Level of each skill, by its place among the hero's skills (the square info's sklv).
     /// </summary>
-    public override short[] P107364A { get { return F7206.F6CDC.sklv; } }
-    public override short P108364A { get { return 1; } }
-    public override int P109364A { get { return F7206.F6CDC.heroLevel; } }
-    public override FightAttr P362B { get { return m_Speed; } }
-    public override FightAttr P111362B { get { return m_MaxHP; } }
-    public override FightAttr P112362B { get { return m_Wugong; } }
-    public override FightAttr P113362B { get { return m_Fagong; } }
-    public override FightAttr P114362B { get { return m_Fafang; } }
-    public override FightAttr P121360D { get { return m_Nu; } }
-    public override FightAttr P122360D { get { return m_Wufang; } }
-    public override I_AAttr P115362B { get { return m_Tipo; } }
-    public override I_AAttr P118362A { get { return m_Tongshuai; } }
-    public override I_AAttr P362A { get { return m_Wuli; } }
-    public override I_AAttr P117362A { get { return m_Zhili; } }
-    public override I_AAttr P119362A { get { return F7206.P119362A; } }
-    public override I_AAttr P360D { get { return F7206.P360D; } }
-    public override RateAttr P123360D { get { return m_HPHuifu; } }
-    public override RateAttr P124360D { get { return m_PWHuifu; } }
+    public override short[] SkillLevels { get { return OwnerArmySquare.F6CDC.sklv; } }
+    public override short SuperSkillCountWeight { get { return 1; } }
+    public override int Level { get { return OwnerArmySquare.F6CDC.heroLevel; } }
+    public override FightAttr Speed { get { return m_Speed; } }
+    public override FightAttr MaxHP { get { return m_MaxHP; } }
+    public override FightAttr Wugong { get { return m_Wugong; } }
+    public override FightAttr Fagong { get { return m_Fagong; } }
+    public override FightAttr Fafang { get { return m_Fafang; } }
+    public override FightAttr Nu { get { return m_Nu; } }
+    public override FightAttr Wufang { get { return m_Wufang; } }
+    public override I_AAttr Tipo { get { return m_Tipo; } }
+    public override I_AAttr Tongshuai { get { return m_Tongshuai; } }
+    public override I_AAttr Wuli { get { return m_Wuli; } }
+    public override I_AAttr Zhili { get { return m_Zhili; } }
+    public override I_AAttr NengliangHuifu { get { return OwnerArmySquare.NengliangHuifu; } }
+    public override I_AAttr HPHuifu { get { return OwnerArmySquare.HPHuifu; } }
+    public override RateAttr AddFYL { get { return m_HPHuifu; } }
+    public override RateAttr AddBSGL { get { return m_PWHuifu; } }
     /// <summary>
     /// The id of the hero's drawn actor, as a soldier's is its own (effects are parented to it).
     /// </summary>
-    public override int P125360D { get { return Shape.fxWorldActor.FC74C; } }
-    public override int P360E { get { return m_JinshenSkill != null ? m_JinshenSkill.id : -1; } }
-    public override EffectBuffManager P127360E { get { return m_Buffs; } }
+    public override int ID { get { return Shape.fxWorldActor.FC74C; } }
+    public override int JinshenSkillID { get { return m_JinshenSkill != null ? m_JinshenSkill.id : -1; } }
+    public override EffectBuffManager EffectBuffManage { get { return m_Buffs; } }
 
     public override void Wait(float seconds)
     {
@@ -277,7 +277,7 @@ public class AI_Hero : AI_FightUnit
 
     public override void MountActor(float time, DrawActorBase actor)
     {
-        actor.AddSetParent(time, P125360D);
+        actor.AddSetParent(time, ID);
     }
 
     public override void PlayHitAction(string action, float dirX, float dirZ)
@@ -293,10 +293,10 @@ public class AI_Hero : AI_FightUnit
     public override void HitMe(AI_FightUnit attacker)
     {
         // A hero answers the first attacker when it has no live target of its own.
-        if (!P9192)
+        if (!IsEnemyValid)
         {
-            P9174 = attacker;
-            P9276 = HeroST.Fighting;
+            Enemy = attacker;
+            State = HeroST.Fighting;
         }
     }
 
@@ -330,26 +330,26 @@ public class AI_Hero : AI_FightUnit
             InterruptShoudong(time);
         AI_Hero killerHero = As(killer);
         if (killerHero != null)
-            P9114.Event.HeroKillHero(killerHero, this);
-        P9114.Event.HeroDie(this, killer);
+            OwnerBattlefield.Event.HeroKillHero(killerHero, this);
+        OwnerBattlefield.Event.HeroDie(this, killer);
     }
 
     public override void Lost_HP(int damage, AI_FightUnit attacker, DieEffect dieEffect, bool option, PiaoXueType piaoXue, byte flyPower)
     {
-        if (P91B2)
+        if (IsDead)
             return;
-        int before = P128360E;
+        int before = CurrHP;
         base.Lost_HP(damage, attacker, dieEffect, option, piaoXue, flyPower);
-        int lost = before - P128360E;
-        if (lost <= 0 || P91B2)
+        int lost = before - CurrHP;
+        if (lost <= 0 || IsDead)
             return;
         if (!m_HitFirst)
         {
             m_HitFirst = true;
-            P9114.Event.HeroHitFirst(this);
+            OwnerBattlefield.Event.HeroHitFirst(this);
         }
-        P9114.Event.HeroLostHP(this, lost, P128360E);
-        P9114.Event.HPFirstLower(this);
+        OwnerBattlefield.Event.HeroLostHP(this, lost, CurrHP);
+        OwnerBattlefield.Event.HPFirstLower(this);
     }
 
     public void AddHitCount(int hits) { HitCount += hits; }
@@ -367,7 +367,7 @@ public class AI_Hero : AI_FightUnit
         m_Buffs.MB056(time);
         if (ShoudongSkill == null || ShoudongIsActived)
             return;
-        ShoudongIsCD = P9114.TotalLostTime < ShoudongCDFullTime;
+        ShoudongIsCD = OwnerBattlefield.TotalLostTime < ShoudongCDFullTime;
     }
 
     public void StartCD(float time)
@@ -393,7 +393,7 @@ public class AI_Hero : AI_FightUnit
         ShoudongTargetList.Clear();
         ShoudongBoxList.Clear();
         ShoudongShapeHitList.Clear();
-        P9114.Event.YinchangInterrupt(this);
+        OwnerBattlefield.Event.YinchangInterrupt(this);
     }
 
     /// <summary>
@@ -401,14 +401,14 @@ public class AI_Hero : AI_FightUnit
     /// </summary>
     public void UserReleaseShoudong(ReleaseSkillEvent p)
     {
-        if (ShoudongSkill == null || P91B2 || ShoudongIsCD)
+        if (ShoudongSkill == null || IsDead || ShoudongIsCD)
             return;
         ShoudongTargetList.Clear();
         ShoudongBoxList.Clear();
         ShoudongShapeHitList.Clear();
         SelectSkillTargets(ShoudongSkill, ShoudongTargetList, ShoudongBoxList, false, ShoudongShapeHitList);
-        M134D814(ShoudongSkill, false, true);
-        StartCD(P9114.TotalLostTime);
+        AddCacheSkill(ShoudongSkill, false, true);
+        StartCD(OwnerBattlefield.TotalLostTime);
     }
 
     /// <summary>
@@ -416,7 +416,7 @@ public class AI_Hero : AI_FightUnit
     /// </summary>
     public FightGrid GetSDGrid()
     {
-        return P9192 ? P9174.P9256 : P9256;
+        return IsEnemyValid ? Enemy.OwnerGrid : OwnerGrid;
     }
 
     /// <summary>
@@ -424,8 +424,8 @@ public class AI_Hero : AI_FightUnit
     /// </summary>
     public void CorrectDir()
     {
-        float angle = AIExtension.GetAngle(F2447226, F7227);
-        AIExtension.DirectionToVector(AIExtension.AngleToDirection(angle), out F2447226, out F7227);
+        float angle = AIExtension.GetAngle(DirX, DirZ);
+        AIExtension.DirectionToVector(AIExtension.AngleToDirection(angle), out DirX, out DirZ);
     }
 
     /// <summary>
@@ -433,7 +433,7 @@ public class AI_Hero : AI_FightUnit
     /// </summary>
     public void RemoveTX(float time)
     {
-        P127360E.M87B056(time);
+        EffectBuffManage.M87B056(time);
     }
 
     /// <summary>
@@ -468,7 +468,7 @@ public class AI_Hero : AI_FightUnit
     public void AddCD(float cd)
     {
         ShoudongCDFullTime -= cd;
-        ShoudongIsCD = P9114.TotalLostTime < ShoudongCDFullTime;
+        ShoudongIsCD = OwnerBattlefield.TotalLostTime < ShoudongCDFullTime;
     }
 
     /// <summary>
@@ -477,12 +477,12 @@ public class AI_Hero : AI_FightUnit
     /// </summary>
     public void CreateDPActors(float time)
     {
-        Shape = PrivaLix.Create<UnitShape>(new UnitShape(P9114, time, Data.ZiyuanBaoming, Data.ZiyuanBaomingZuoqi, T7236.FF438, (byte)(P9591DC == ArmyFlag.Attacker ? 0 : 1), false, true, staticID));
-        ArmySquareInfo info = F7206.F6CDC;
+        Shape = PrivaLix.Create<UnitShape>(new UnitShape(OwnerBattlefield, time, Data.ZiyuanBaoming, Data.ZiyuanBaomingZuoqi, T7236.FF438, (byte)(Flag == ArmyFlag.Attacker ? 0 : 1), false, true, staticID));
+        ArmySquareInfo info = OwnerArmySquare.F6CDC;
         // A hero not yet on the grid gets its panel at the origin; the panel follows its moves.
-        FightGrid cell = P9256;
-        F7206.F6CDE = DrawActorFactory.M24B7(info.fid, P9114, time, cell != null ? cell.F528C : 0, cell != null ? cell.F4449993 : 0, Data.ID, info.hxj, info.hjj, info.heroLevel, F7206.F519616.ID, P125360D,
-            P9591DC == ArmyFlag.Attacker, 0, ShoudongIsCD, ShoudongIsPower, false);
+        FightGrid cell = OwnerGrid;
+        OwnerArmySquare.F6CDE = DrawActorFactory.M24B7(info.fid, OwnerBattlefield, time, cell != null ? cell.F528C : 0, cell != null ? cell.F4449993 : 0, Data.ID, info.hxj, info.hjj, info.heroLevel, OwnerArmySquare.F519616.ID, ID,
+            Flag == ArmyFlag.Attacker, 0, ShoudongIsCD, ShoudongIsPower, false);
     }
 
     public AnimaTemplateInfo AnimaTemplate
@@ -498,8 +498,8 @@ public class AI_Hero : AI_FightUnit
     {
         get
         {
-            float def = P122360D.ToFloat();
-            return MonoEX.Singleton<SData_FightKeyValue>.Single.CTili * def / (def + MonoEX.Singleton<SData_FightKeyValueMath>.Single.Get(F7206.P7358).NTiliBeishu);
+            float def = Wufang.ToFloat();
+            return MonoEX.Singleton<SData_FightKeyValue>.Single.CTili * def / (def + MonoEX.Singleton<SData_FightKeyValueMath>.Single.Get(OwnerArmySquare.P7358).NTiliBeishu);
         }
     }
 
@@ -510,8 +510,8 @@ public class AI_Hero : AI_FightUnit
     {
         get
         {
-            float def = P114362B.ToFloat();
-            return MonoEX.Singleton<SData_FightKeyValue>.Single.Cjingshen * def / (def + MonoEX.Singleton<SData_FightKeyValueMath>.Single.Get(F7206.P7358).NJingshenBeishu);
+            float def = Fafang.ToFloat();
+            return MonoEX.Singleton<SData_FightKeyValue>.Single.Cjingshen * def / (def + MonoEX.Singleton<SData_FightKeyValueMath>.Single.Get(OwnerArmySquare.P7358).NJingshenBeishu);
         }
     }
 
@@ -566,20 +566,20 @@ public class AI_Hero : AI_FightUnit
     {
         float minLen = 10000000;
         AI_FightUnit result = null;
-        FightGrid cur = P9256;
-        List<ArmySquare> ls = P9114.m_ArmySquareList;
+        FightGrid cur = OwnerGrid;
+        List<ArmySquare> ls = OwnerBattlefield.m_ArmySquareList;
         for (int i = 0, n = ls.Count; i < n; i++)
         {
             ArmySquare nei = ls[i];
-            if (nei.F4495B4 == P9591DC)
+            if (nei.F4495B4 == Flag)
                 continue;
             if (withSoldiers)
             {
                 foreach (AI_Soldier e in nei.F419616)
                 {
-                    if (e.P91B2)
+                    if (e.IsDead)
                         continue;
-                    float d = AIExtension.Distance(cur.F528C, cur.F4449993, e.P9256.F528C, e.P9256.F4449993);
+                    float d = AIExtension.Distance(cur.F528C, cur.F4449993, e.OwnerGrid.F528C, e.OwnerGrid.F4449993);
                     if (d < minLen)
                     {
                         minLen = d;
@@ -587,9 +587,9 @@ public class AI_Hero : AI_FightUnit
                     }
                 }
             }
-            if (nei.F6CDD != null && !nei.F6CDD.P91B2)
+            if (nei.F6CDD != null && !nei.F6CDD.IsDead)
             {
-                FightGrid to = nei.F6CDD.P9256;
+                FightGrid to = nei.F6CDD.OwnerGrid;
                 float d = AIExtension.Distance(cur.F528C, cur.F4449993, to.F528C, to.F4449993);
                 if (d < minLen)
                 {
@@ -611,7 +611,7 @@ public class AI_Hero : AI_FightUnit
     {
         if (ownerBattlefield.FightST < FightST.FightEnd)
             m_Buffs.MB0FA();
-        while (HasNotUsedTime && !P91B2)
+        while (HasNotUsedTime && !IsDead)
         {
             if (M149D8B8())
             {
@@ -622,7 +622,7 @@ public class AI_Hero : AI_FightUnit
             }
             else
             {
-                switch (P9276)
+                switch (State)
                 {
                     case HeroST.Moveing:
                         SeekAndMove();
@@ -631,7 +631,7 @@ public class AI_Hero : AI_FightUnit
                         ReduceAllTime();
                         break;
                     case HeroST.Wait:
-                        P9276 = HeroST.Moveing;
+                        State = HeroST.Moveing;
                         break;
                     case HeroST.Fighting:
                         M136D814(Shape);
@@ -643,45 +643,45 @@ public class AI_Hero : AI_FightUnit
 
     void SeekAndMove()
     {
-        AI_FightUnit target = P9174;
+        AI_FightUnit target = Enemy;
         if (!ME515(Shape, null))
         {
-            if (m_CachedEnemy == null || m_CachedEnemy.P91B2)
+            if (m_CachedEnemy == null || m_CachedEnemy.IsDead)
                 m_CachedEnemy = FindEnemy(true);
-            target = P9174 = m_CachedEnemy;
+            target = Enemy = m_CachedEnemy;
         }
         if (target == null)
         {
-            Wait(P9154);
+            Wait(WaitTime);
             return;
         }
-        if (AIExtension.IsWithinCellRange(this, target, P979192))
+        if (AIExtension.IsWithinCellRange(this, target, AtkRange))
         {
-            P9276 = HeroST.Fighting;
-            Wait(P9154);
+            State = HeroST.Fighting;
+            Wait(WaitTime);
             return;
         }
-        if (!P9134.CanMove || target.P91B2)
+        if (!ActionsLimit.CanMove || target.IsDead)
         {
-            Wait(P9154);
+            Wait(WaitTime);
             return;
         }
         bool needMoveNow;
         AI_FightUnit enemy, ally;
-        FightGrid next = P9114.GridMap.MC5(P105364D, EquipSkillHelper.GetDirectionGuideScheme(Data), P9256, F71FF, target.P9256, out needMoveNow, out enemy, out ally);
+        FightGrid next = OwnerBattlefield.GridMap.MC5(ModelRange, EquipSkillHelper.GetDirectionGuideScheme(Data), OwnerGrid, F71FF, target.OwnerGrid, out needMoveNow, out enemy, out ally);
         if (next != null)
         {
-            M125D874(next, Shape, F7206.F409636);
+            M125D874(next, Shape, OwnerArmySquare.F409636);
             return;
         }
         if (enemy != null)
         {
-            P9174 = enemy;
-            P9276 = HeroST.Fighting;
+            Enemy = enemy;
+            State = HeroST.Fighting;
             Wait(0.1f);
             return;
         }
-        P9276 = HeroST.Wait;
-        Wait(P9154);
+        State = HeroST.Wait;
+        Wait(WaitTime);
     }
 }

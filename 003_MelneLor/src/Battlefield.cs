@@ -1017,7 +1017,7 @@ public class Battlefield {
                 // The drum sound is placed at the attacking leader hero with the largest X
                 // position; squares without leader forces are skipped.
                 if (armysq.Flag != ArmyFlag.Attacker || armysq.F6CDD == null) { continue; }
-                FightGrid tempArmy = armysq.F6CDD.MD858();
+                FightGrid tempArmy = armysq.F6CDD.GetOwnerGrid();
                 if (heroSoundGrid == null) {
                     heroSoundGrid = tempArmy;
                 } else if(tempArmy.F528C > heroSoundGrid.F528C) {

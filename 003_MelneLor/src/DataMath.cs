@@ -14,7 +14,7 @@ public static class DataMath
     /// Column of a formation slot. The attacker's slots count from the left edge; the defender's are
     /// mirrored about the middle of the map. Even rows lie half a column to the right
     /// (BaseMap.CellToPosition), so there the mirror lands one column nearer the left.
-    /// The indent only shifts the unit as it is drawn (AI_FightUnit.F25671FF), not its cell.
+    /// The indent only shifts the unit as it is drawn (AI_FightUnit.IndentPos), not its cell.
     /// </summary>
     public static int GetXGridIndex(int x, int z, ArmyFlag flag, bool indent)
     {

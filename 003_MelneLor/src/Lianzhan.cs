@@ -94,7 +94,7 @@ public class Lianzhan
 
 		OwnerBattlefield.Event.SetLianZhan(unit, m_LianzhanID, nLianzhan);
 
-		if (unit.P9591DC == ArmyFlag.Attacker)
+		if (unit.Flag == ArmyFlag.Attacker)
 		{
 			OwnerBattlefield.WorldActor.SetLianZhan(time, nLianzhan);
 

@@ -136,7 +136,7 @@ public class MelneLor_AI_FightUnitWrap
 			ToLua.CheckArgsCount(L, 2);
 			Skill a1 = (Skill)ToLua.CheckObject<Skill>(L, 1);
 			SkillEffect a2 = (SkillEffect)ToLua.CheckObject<SkillEffect>(L, 2);
-			PiaoXueType o = AI_FightUnit.MD874(a1, a2);
+			PiaoXueType o = AI_FightUnit.GeneratePiaoxueType(a1, a2);
 			ToLua.Push(L, o);
 			return 1;
 		}
@@ -244,7 +244,7 @@ public class MelneLor_AI_FightUnitWrap
 			float targetDir = (float)LuaDLL.luaL_checknumber(L, 3);
 			bool showalert = LuaDLL.luaL_checkboolean(L, 4);
 			float crossTime = (float)LuaDLL.luaL_checknumber(L, 5);
-			target.M123D874(src, targetDir, showalert, crossTime);
+			target.DoEscape(src, targetDir, showalert, crossTime);
 			return 0;
 		}
 		catch (Exception e)
@@ -261,7 +261,7 @@ public class MelneLor_AI_FightUnitWrap
 			ToLua.CheckArgsCount(L, 2);
 			AI_FightUnit ai_FightUnit = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 1);
 			UnitShape t = (UnitShape)ToLua.CheckObject<UnitShape>(L, 2);
-			bool b = ai_FightUnit.M124D874(t);
+			bool b = ai_FightUnit.CheckEnemy(t);
 			LuaDLL.lua_pushboolean(L, b);
 			return 1;
 		}
@@ -283,7 +283,7 @@ public class MelneLor_AI_FightUnitWrap
 			FightGrid task = (FightGrid)ToLua.CheckObject<FightGrid>(L, 2);
 			float worldX = (float)LuaDLL.luaL_checknumber(L, 3);
 			float centerOffset = (float)LuaDLL.luaL_checknumber(L, 4);
-			ai_FightUnit.M126D874(task, worldX, centerOffset);
+			ai_FightUnit.SetOwnerGrid(task, worldX, centerOffset);
 			return 0;
 		}
 		catch (Exception e)
@@ -305,7 +305,7 @@ public class MelneLor_AI_FightUnitWrap
 			float centerOffset = (float)LuaDLL.luaL_checknumber(L, 2);
 			float x;
 			float z;
-			ai_FightUnit.M127D874(centerOffset, out x, out z);
+			ai_FightUnit.GetWorldPos(centerOffset, out x, out z);
 			// x is pushed before z, so a script receives them in that order, e.g. local x, z =
 			// unit:GetWorldPos(offset, 0, 0).
 			LuaDLL.lua_pushnumber(L, (double)x);
@@ -328,7 +328,7 @@ public class MelneLor_AI_FightUnitWrap
 			ToLua.CheckArgsCount(L, 2);
 			AI_FightUnit ai_FightUnit = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 1);
 			AI_FightUnit ai_FightUnit2 = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 2);
-			ai_FightUnit.M128D874(ai_FightUnit2);
+			ai_FightUnit.SetGridObjFast(ai_FightUnit2);
 			return 0;
 		}
 		catch (Exception e)
@@ -348,7 +348,7 @@ public class MelneLor_AI_FightUnitWrap
 			// one is rejected by the type check.
 			AI_FightUnit grid = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 2);
 			bool b = LuaDLL.luaL_checkboolean(L, 3);
-			bool b2 = ai_FightUnit.M129D874(grid, b);
+			bool b2 = ai_FightUnit.SetGridObj(grid, b);
 			LuaDLL.lua_pushboolean(L, b2);
 			return 1;
 		}
@@ -366,7 +366,7 @@ public class MelneLor_AI_FightUnitWrap
 			// Only the unit is expected, so a call with any extra argument is rejected.
 			ToLua.CheckArgsCount(L, 1);
 			AI_FightUnit ai_FightUnit = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 1);
-			ai_FightUnit.MD814();
+			ai_FightUnit.AddToFindEnemy();
 			return 0;
 		}
 		catch (Exception e)
@@ -404,7 +404,7 @@ public class MelneLor_AI_FightUnitWrap
 			Skill skill = (Skill)ToLua.CheckObject<Skill>(L, 2);
 			bool bishaSkill = LuaDLL.luaL_checkboolean(L, 3);
 			bool isbish = LuaDLL.luaL_checkboolean(L, 4);
-			ai_FightUnit.M134D814(skill, bishaSkill, isbish);
+			ai_FightUnit.AddCacheSkill(skill, bishaSkill, isbish);
 			return 0;
 		}
 		catch (Exception e)
@@ -425,7 +425,7 @@ public class MelneLor_AI_FightUnitWrap
 			FightGrid t;
 			FightGrid t2;
 			FightGrid t3;
-			ai_FightUnit.M137D814(out t, out t2, out t3);
+			ai_FightUnit.GetCehouGrids(out t, out t2, out t3);
 			ToLua.PushObject(L, t);
 			ToLua.PushObject(L, t2);
 			ToLua.PushObject(L, t3);
@@ -446,7 +446,7 @@ public class MelneLor_AI_FightUnitWrap
 			ToLua.CheckArgsCount(L, 2);
 			AI_FightUnit ai_FightUnit = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 1);
 			AudioFxInfo fx = (AudioFxInfo)ToLua.CheckObject<AudioFxInfo>(L, 2);
-			ai_FightUnit.M139D814(fx);
+			ai_FightUnit.CreateShifaFX(fx);
 			return 0;
 		}
 		catch (Exception e)
@@ -466,7 +466,7 @@ public class MelneLor_AI_FightUnitWrap
 			// The path argument is checked against List<ShapeTrackPath> itself, so the script has
 			// to hand over a list object of that element type.
 			List<SkillRangeArea> paths = (List<SkillRangeArea>)ToLua.CheckObject(L, 3, typeof(List<SkillRangeArea>));
-			ai_FightUnit.M144D8B8(info, paths);
+			ai_FightUnit.CreateShapeTrack(info, paths);
 			return 0;
 		}
 		catch (Exception e)
@@ -485,7 +485,7 @@ public class MelneLor_AI_FightUnitWrap
 			TrackInfo info = (TrackInfo)ToLua.CheckObject<TrackInfo>(L, 2);
 			// The same rule applies here, with List<EffectTrackPath> as the required type.
 			List<EffectTarget> paths = (List<EffectTarget>)ToLua.CheckObject(L, 3, typeof(List<EffectTarget>));
-			ai_FightUnit.M146D8B8(info, paths);
+			ai_FightUnit.CreateEffectTrack(info, paths);
 			return 0;
 		}
 		catch (Exception e)
@@ -508,7 +508,7 @@ public class MelneLor_AI_FightUnitWrap
 			List<DrawActorBase> velocityPieces = (List<DrawActorBase>)ToLua.CheckObject(L, 4, typeof(List<DrawActorBase>));
 			// The float result is widened to double for Lua, so no precision is lost on the way
 			// out.
-			float d = ai_FightUnit.M148D8B8(task, end, velocityPieces);
+			float d = ai_FightUnit.MoveTo(task, end, velocityPieces);
 			LuaDLL.lua_pushnumber(L, (double)d);
 			return 1;
 		}
@@ -525,7 +525,7 @@ public class MelneLor_AI_FightUnitWrap
 		{
 			ToLua.CheckArgsCount(L, 1);
 			AI_FightUnit ai_FightUnit = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 1);
-			FightGrid o = ai_FightUnit.MD858();
+			FightGrid o = ai_FightUnit.GetOwnerGrid();
 			ToLua.PushObject(L, o);
 			return 1;
 		}
@@ -565,7 +565,7 @@ public class MelneLor_AI_FightUnitWrap
 			int id = (int)LuaDLL.luaL_checknumber(L, 3);
 			// The index is handed back unchanged. No shift between C# zero-based and Lua one-based
 			// indexing is made at this boundary.
-			int i = AI_FightUnit.M151D858(skills, num, id);
+			int i = AI_FightUnit.SkillID2Index(skills, num, id);
 			LuaDLL.lua_pushinteger(L, i);
 			return 1;
 		}
@@ -584,7 +584,7 @@ public class MelneLor_AI_FightUnitWrap
 			AI_FightUnit ai_FightUnit = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 1);
 			// level is truncated toward zero before the lookup, so 2.7 asks for level 2.
 			int level = (int)LuaDLL.luaL_checknumber(L, 2);
-			string skillAtk = ai_FightUnit.M152D858(level);
+			string skillAtk = ai_FightUnit.GetSkillAtk(level);
 			LuaDLL.lua_pushstring(L, skillAtk);
 			return 1;
 		}
@@ -602,7 +602,7 @@ public class MelneLor_AI_FightUnitWrap
 			ToLua.CheckArgsCount(L, 2);
 			AI_FightUnit ai_FightUnit = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 1);
 			AI_FightUnit enemy = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 2);
-			ai_FightUnit.M153D858(enemy);
+			ai_FightUnit.SetContextFindEnemyUnit(enemy);
 			return 0;
 		}
 		catch (Exception e)
@@ -619,7 +619,7 @@ public class MelneLor_AI_FightUnitWrap
 			ToLua.CheckArgsCount(L, 2);
 			AI_FightUnit ai_FightUnit = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 1);
 			AI_FightUnit input = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 2);
-			bool b = ai_FightUnit.M154D858(input);
+			bool b = ai_FightUnit.IsInContextFindEnemy(input);
 			LuaDLL.lua_pushboolean(L, b);
 			return 1;
 		}
@@ -769,7 +769,7 @@ public class MelneLor_AI_FightUnitWrap
 		{
 			obj = ToLua.ToObject(L, 1);
 			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			float xianzhiHpMaxBfb = ai_FightUnit.F7141;
+			float xianzhiHpMaxBfb = ai_FightUnit.XianzhiHpMaxBfb;
 			LuaDLL.lua_pushnumber(L, (double)xianzhiHpMaxBfb);
 			result = 1;
 		}
@@ -791,7 +791,7 @@ public class MelneLor_AI_FightUnitWrap
 		{
 			obj = ToLua.ToObject(L, 1);
 			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			bool isInFindEnemyQueue = ai_FightUnit.F2397141;
+			bool isInFindEnemyQueue = ai_FightUnit.IsInFindEnemyQueue;
 			LuaDLL.lua_pushboolean(L, isInFindEnemyQueue);
 			result = 1;
 		}
@@ -811,7 +811,7 @@ public class MelneLor_AI_FightUnitWrap
 		{
 			obj = ToLua.ToObject(L, 1);
 			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			HeroST o = ai_FightUnit.F2437226;
+			HeroST o = ai_FightUnit._state;
 			// HeroST goes out through ToLua.Push rather than PushObject, and the same holds for st
 			// below.
 			ToLua.Push(L, o);
@@ -833,7 +833,7 @@ public class MelneLor_AI_FightUnitWrap
 		{
 			obj = ToLua.ToObject(L, 1);
 			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			float dirx = ai_FightUnit.F2447226;
+			float dirx = ai_FightUnit.DirX;
 			LuaDLL.lua_pushnumber(L, (double)dirx);
 			result = 1;
 		}
@@ -853,7 +853,7 @@ public class MelneLor_AI_FightUnitWrap
 		{
 			obj = ToLua.ToObject(L, 1);
 			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			float dirz = ai_FightUnit.F7227;
+			float dirz = ai_FightUnit.DirZ;
 			LuaDLL.lua_pushnumber(L, (double)dirz);
 			result = 1;
 		}
@@ -873,7 +873,7 @@ public class MelneLor_AI_FightUnitWrap
 		{
 			obj = ToLua.ToObject(L, 1);
 			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			ArmySquare ownerArmySquare = ai_FightUnit.F7206;
+			ArmySquare ownerArmySquare = ai_FightUnit.OwnerArmySquare;
 			ToLua.PushObject(L, ownerArmySquare);
 			result = 1;
 		}
@@ -893,7 +893,7 @@ public class MelneLor_AI_FightUnitWrap
 		{
 			obj = ToLua.ToObject(L, 1);
 			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			bool isJinshenModel = ai_FightUnit.F2547206;
+			bool isJinshenModel = ai_FightUnit.IsJinshenModel;
 			LuaDLL.lua_pushboolean(L, isJinshenModel);
 			result = 1;
 		}
@@ -913,7 +913,7 @@ public class MelneLor_AI_FightUnitWrap
 		{
 			obj = ToLua.ToObject(L, 1);
 			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			bool indentPos = ai_FightUnit.F25671FF;
+			bool indentPos = ai_FightUnit.IndentPos;
 			LuaDLL.lua_pushboolean(L, indentPos);
 			result = 1;
 		}
@@ -933,7 +933,7 @@ public class MelneLor_AI_FightUnitWrap
 		{
 			obj = ToLua.ToObject(L, 1);
 			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			bool isFirstMove = ai_FightUnit.F25771FF;
+			bool isFirstMove = ai_FightUnit.IsFirstMove;
 			LuaDLL.lua_pushboolean(L, isFirstMove);
 			result = 1;
 		}
@@ -953,7 +953,7 @@ public class MelneLor_AI_FightUnitWrap
 		{
 			obj = ToLua.ToObject(L, 1);
 			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			bool exsitCacheSkill = ai_FightUnit.P91FC;
+			bool exsitCacheSkill = ai_FightUnit.ExistCacheSkill;
 			LuaDLL.lua_pushboolean(L, exsitCacheSkill);
 			result = 1;
 		}
@@ -973,7 +973,7 @@ public class MelneLor_AI_FightUnitWrap
 		{
 			obj = ToLua.ToObject(L, 1);
 			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			bool isMelee = ai_FightUnit.P91DC;
+			bool isMelee = ai_FightUnit.IsMelee;
 			LuaDLL.lua_pushboolean(L, isMelee);
 			result = 1;
 		}
@@ -993,7 +993,7 @@ public class MelneLor_AI_FightUnitWrap
 		{
 			obj = ToLua.ToObject(L, 1);
 			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			bool isDie = ai_FightUnit.P91B2;
+			bool isDie = ai_FightUnit.IsDead;
 			LuaDLL.lua_pushboolean(L, isDie);
 			result = 1;
 		}
@@ -1013,7 +1013,7 @@ public class MelneLor_AI_FightUnitWrap
 		{
 			obj = ToLua.ToObject(L, 1);
 			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			bool isEnemyValid = ai_FightUnit.P9192;
+			bool isEnemyValid = ai_FightUnit.IsEnemyValid;
 			LuaDLL.lua_pushboolean(L, isEnemyValid);
 			result = 1;
 		}
@@ -1033,7 +1033,7 @@ public class MelneLor_AI_FightUnitWrap
 		{
 			obj = ToLua.ToObject(L, 1);
 			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			HeroST o = ai_FightUnit.P9276;
+			HeroST o = ai_FightUnit.State;
 			ToLua.Push(L, o);
 			result = 1;
 		}
@@ -1053,7 +1053,7 @@ public class MelneLor_AI_FightUnitWrap
 		{
 			obj = ToLua.ToObject(L, 1);
 			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			FightGrid ownerGrid = ai_FightUnit.P9256;
+			FightGrid ownerGrid = ai_FightUnit.OwnerGrid;
 			ToLua.PushObject(L, ownerGrid);
 			result = 1;
 		}
@@ -1073,7 +1073,7 @@ public class MelneLor_AI_FightUnitWrap
 		{
 			obj = ToLua.ToObject(L, 1);
 			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			AI_FightUnit enemy = ai_FightUnit.P9174;
+			AI_FightUnit enemy = ai_FightUnit.Enemy;
 			ToLua.PushObject(L, enemy);
 			result = 1;
 		}
@@ -1093,7 +1093,7 @@ public class MelneLor_AI_FightUnitWrap
 		{
 			obj = ToLua.ToObject(L, 1);
 			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			float waitTime = ai_FightUnit.P9154;
+			float waitTime = ai_FightUnit.WaitTime;
 			LuaDLL.lua_pushnumber(L, (double)waitTime);
 			result = 1;
 		}
@@ -1113,7 +1113,7 @@ public class MelneLor_AI_FightUnitWrap
 		{
 			obj = ToLua.ToObject(L, 1);
 			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			ActionRestriction actionsLimit = ai_FightUnit.P9134;
+			ActionRestriction actionsLimit = ai_FightUnit.ActionsLimit;
 			ToLua.PushObject(L, actionsLimit);
 			result = 1;
 		}
@@ -1133,7 +1133,7 @@ public class MelneLor_AI_FightUnitWrap
 		{
 			obj = ToLua.ToObject(L, 1);
 			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			AI_Battlefield ownerBattlefield = ai_FightUnit.P9114;
+			AI_Battlefield ownerBattlefield = ai_FightUnit.OwnerBattlefield;
 			ToLua.PushObject(L, ownerBattlefield);
 			result = 1;
 		}
@@ -1153,7 +1153,7 @@ public class MelneLor_AI_FightUnitWrap
 		{
 			obj = ToLua.ToObject(L, 1);
 			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			int dataID = ai_FightUnit.P9491FC;
+			int dataID = ai_FightUnit.DataID;
 			LuaDLL.lua_pushinteger(L, dataID);
 			result = 1;
 		}
@@ -1173,7 +1173,7 @@ public class MelneLor_AI_FightUnitWrap
 		{
 			obj = ToLua.ToObject(L, 1);
 			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			ArmyFlag flag = ai_FightUnit.P9591DC;
+			ArmyFlag flag = ai_FightUnit.Flag;
 			// Flag and UnitType also use ToLua.Push rather than PushObject.
 			ToLua.Push(L, flag);
 			result = 1;
@@ -1194,7 +1194,7 @@ public class MelneLor_AI_FightUnitWrap
 		{
 			obj = ToLua.ToObject(L, 1);
 			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			UnitType unitType = ai_FightUnit.P9691B2;
+			UnitType unitType = ai_FightUnit.UnitType;
 			ToLua.Push(L, unitType);
 			result = 1;
 		}
@@ -1214,7 +1214,7 @@ public class MelneLor_AI_FightUnitWrap
 		{
 			obj = ToLua.ToObject(L, 1);
 			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			int atkRange = ai_FightUnit.P979192;
+			int atkRange = ai_FightUnit.AtkRange;
 			LuaDLL.lua_pushinteger(L, atkRange);
 			result = 1;
 		}
@@ -1234,7 +1234,7 @@ public class MelneLor_AI_FightUnitWrap
 		{
 			obj = ToLua.ToObject(L, 1);
 			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			float finalSpeed = ai_FightUnit.P989276;
+			float finalSpeed = ai_FightUnit.FinalSpeed;
 			LuaDLL.lua_pushnumber(L, (double)finalSpeed);
 			result = 1;
 		}
@@ -1254,7 +1254,7 @@ public class MelneLor_AI_FightUnitWrap
 		{
 			obj = ToLua.ToObject(L, 1);
 			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			int finalMaxHP = ai_FightUnit.P999256;
+			int finalMaxHP = ai_FightUnit.FinalMaxHP;
 			LuaDLL.lua_pushinteger(L, finalMaxHP);
 			result = 1;
 		}
@@ -1274,7 +1274,7 @@ public class MelneLor_AI_FightUnitWrap
 		{
 			obj = ToLua.ToObject(L, 1);
 			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			int finalBishaGL = ai_FightUnit.P364D;
+			int finalBishaGL = ai_FightUnit.FinalBishaGL;
 			LuaDLL.lua_pushinteger(L, finalBishaGL);
 			result = 1;
 		}
@@ -1294,7 +1294,7 @@ public class MelneLor_AI_FightUnitWrap
 		{
 			obj = ToLua.ToObject(L, 1);
 			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			float finalNu = ai_FightUnit.P101364D;
+			float finalNu = ai_FightUnit.FinalNu;
 			LuaDLL.lua_pushnumber(L, (double)finalNu);
 			result = 1;
 		}
@@ -1314,7 +1314,7 @@ public class MelneLor_AI_FightUnitWrap
 		{
 			obj = ToLua.ToObject(L, 1);
 			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			Skill[] bishaSkills = ai_FightUnit.P102364D;
+			Skill[] bishaSkills = ai_FightUnit.BishaSkills;
 			ToLua.Push(L, bishaSkills);
 			result = 1;
 		}
@@ -1334,7 +1334,7 @@ public class MelneLor_AI_FightUnitWrap
 		{
 			obj = ToLua.ToObject(L, 1);
 			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			Skill[] skillObjs = ai_FightUnit.P103364D;
+			Skill[] skillObjs = ai_FightUnit.SkillObjs;
 			ToLua.Push(L, skillObjs);
 			result = 1;
 		}
@@ -1354,7 +1354,7 @@ public class MelneLor_AI_FightUnitWrap
 		{
 			obj = ToLua.ToObject(L, 1);
 			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			Skill jinshenSkill = ai_FightUnit.P104364D;
+			Skill jinshenSkill = ai_FightUnit.JinshenSkill;
 			ToLua.PushObject(L, jinshenSkill);
 			result = 1;
 		}
@@ -1374,7 +1374,7 @@ public class MelneLor_AI_FightUnitWrap
 		{
 			obj = ToLua.ToObject(L, 1);
 			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			short modelRange = ai_FightUnit.P105364D;
+			short modelRange = ai_FightUnit.ModelRange;
 			// This value is pushed with lua_pushnumber rather than lua_pushinteger. Every short
 			// fits a double exactly, so the value reaches Lua unchanged. SuperSkillCountWeight is
 			// pushed the same way.
@@ -1397,7 +1397,7 @@ public class MelneLor_AI_FightUnitWrap
 		{
 			obj = ToLua.ToObject(L, 1);
 			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			string[] skillAtks = ai_FightUnit.P364A;
+			string[] skillAtks = ai_FightUnit.SkillAtks;
 			ToLua.Push(L, skillAtks);
 			result = 1;
 		}
@@ -1417,7 +1417,7 @@ public class MelneLor_AI_FightUnitWrap
 		{
 			obj = ToLua.ToObject(L, 1);
 			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			short[] skillLevels = ai_FightUnit.P107364A;
+			short[] skillLevels = ai_FightUnit.SkillLevels;
 			ToLua.Push(L, skillLevels);
 			result = 1;
 		}
@@ -1437,7 +1437,7 @@ public class MelneLor_AI_FightUnitWrap
 		{
 			obj = ToLua.ToObject(L, 1);
 			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			short superSkillCountWeight = ai_FightUnit.P108364A;
+			short superSkillCountWeight = ai_FightUnit.SuperSkillCountWeight;
 			LuaDLL.lua_pushnumber(L, (double)superSkillCountWeight);
 			result = 1;
 		}
@@ -1457,7 +1457,7 @@ public class MelneLor_AI_FightUnitWrap
 		{
 			obj = ToLua.ToObject(L, 1);
 			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			int level = ai_FightUnit.P109364A;
+			int level = ai_FightUnit.Level;
 			LuaDLL.lua_pushinteger(L, level);
 			result = 1;
 		}
@@ -1477,7 +1477,7 @@ public class MelneLor_AI_FightUnitWrap
 		{
 			obj = ToLua.ToObject(L, 1);
 			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			FightAttr speed = ai_FightUnit.P362B;
+			FightAttr speed = ai_FightUnit.Speed;
 			// Speed, MaxHP and the other attribute properties are pushed as FightAttr, I_AAttr or
 			// RateAttr objects, not as numbers. Scripts must go through those types' own bindings
 			// to read a value.
@@ -1500,7 +1500,7 @@ public class MelneLor_AI_FightUnitWrap
 		{
 			obj = ToLua.ToObject(L, 1);
 			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			FightAttr maxHP = ai_FightUnit.P111362B;
+			FightAttr maxHP = ai_FightUnit.MaxHP;
 			ToLua.PushObject(L, maxHP);
 			result = 1;
 		}
@@ -1520,7 +1520,7 @@ public class MelneLor_AI_FightUnitWrap
 		{
 			obj = ToLua.ToObject(L, 1);
 			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			FightAttr wugong = ai_FightUnit.P112362B;
+			FightAttr wugong = ai_FightUnit.Wugong;
 			ToLua.PushObject(L, wugong);
 			result = 1;
 		}
@@ -1540,7 +1540,7 @@ public class MelneLor_AI_FightUnitWrap
 		{
 			obj = ToLua.ToObject(L, 1);
 			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			FightAttr fagong = ai_FightUnit.P113362B;
+			FightAttr fagong = ai_FightUnit.Fagong;
 			ToLua.PushObject(L, fagong);
 			result = 1;
 		}
@@ -1560,7 +1560,7 @@ public class MelneLor_AI_FightUnitWrap
 		{
 			obj = ToLua.ToObject(L, 1);
 			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			FightAttr fafang = ai_FightUnit.P114362B;
+			FightAttr fafang = ai_FightUnit.Fafang;
 			ToLua.PushObject(L, fafang);
 			result = 1;
 		}
@@ -1580,7 +1580,7 @@ public class MelneLor_AI_FightUnitWrap
 		{
 			obj = ToLua.ToObject(L, 1);
 			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			I_AAttr tipo = ai_FightUnit.P115362B;
+			I_AAttr tipo = ai_FightUnit.Tipo;
 			ToLua.PushObject(L, tipo);
 			result = 1;
 		}
@@ -1600,7 +1600,7 @@ public class MelneLor_AI_FightUnitWrap
 		{
 			obj = ToLua.ToObject(L, 1);
 			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			I_AAttr wuli = ai_FightUnit.P362A;
+			I_AAttr wuli = ai_FightUnit.Wuli;
 			ToLua.PushObject(L, wuli);
 			result = 1;
 		}
@@ -1620,7 +1620,7 @@ public class MelneLor_AI_FightUnitWrap
 		{
 			obj = ToLua.ToObject(L, 1);
 			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			I_AAttr zhili = ai_FightUnit.P117362A;
+			I_AAttr zhili = ai_FightUnit.Zhili;
 			ToLua.PushObject(L, zhili);
 			result = 1;
 		}
@@ -1640,7 +1640,7 @@ public class MelneLor_AI_FightUnitWrap
 		{
 			obj = ToLua.ToObject(L, 1);
 			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			I_AAttr tongshuai = ai_FightUnit.P118362A;
+			I_AAttr tongshuai = ai_FightUnit.Tongshuai;
 			ToLua.PushObject(L, tongshuai);
 			result = 1;
 		}
@@ -1660,7 +1660,7 @@ public class MelneLor_AI_FightUnitWrap
 		{
 			obj = ToLua.ToObject(L, 1);
 			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			I_AAttr nengliangHuifu = ai_FightUnit.P119362A;
+			I_AAttr nengliangHuifu = ai_FightUnit.NengliangHuifu;
 			ToLua.PushObject(L, nengliangHuifu);
 			result = 1;
 		}
@@ -1680,7 +1680,7 @@ public class MelneLor_AI_FightUnitWrap
 		{
 			obj = ToLua.ToObject(L, 1);
 			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			I_AAttr hPHuifu = ai_FightUnit.P360D;
+			I_AAttr hPHuifu = ai_FightUnit.HPHuifu;
 			ToLua.PushObject(L, hPHuifu);
 			result = 1;
 		}
@@ -1700,7 +1700,7 @@ public class MelneLor_AI_FightUnitWrap
 		{
 			obj = ToLua.ToObject(L, 1);
 			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			FightAttr nu = ai_FightUnit.P121360D;
+			FightAttr nu = ai_FightUnit.Nu;
 			ToLua.PushObject(L, nu);
 			result = 1;
 		}
@@ -1720,7 +1720,7 @@ public class MelneLor_AI_FightUnitWrap
 		{
 			obj = ToLua.ToObject(L, 1);
 			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			FightAttr wufang = ai_FightUnit.P122360D;
+			FightAttr wufang = ai_FightUnit.Wufang;
 			ToLua.PushObject(L, wufang);
 			result = 1;
 		}
@@ -1740,7 +1740,7 @@ public class MelneLor_AI_FightUnitWrap
 		{
 			obj = ToLua.ToObject(L, 1);
 			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			RateAttr addFYL = ai_FightUnit.P123360D;
+			RateAttr addFYL = ai_FightUnit.AddFYL;
 			ToLua.PushObject(L, addFYL);
 			result = 1;
 		}
@@ -1760,7 +1760,7 @@ public class MelneLor_AI_FightUnitWrap
 		{
 			obj = ToLua.ToObject(L, 1);
 			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			RateAttr addBSGL = ai_FightUnit.P124360D;
+			RateAttr addBSGL = ai_FightUnit.AddBSGL;
 			ToLua.PushObject(L, addBSGL);
 			result = 1;
 		}
@@ -1780,7 +1780,7 @@ public class MelneLor_AI_FightUnitWrap
 		{
 			obj = ToLua.ToObject(L, 1);
 			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			int id = ai_FightUnit.P125360D;
+			int id = ai_FightUnit.ID;
 			LuaDLL.lua_pushinteger(L, id);
 			result = 1;
 		}
@@ -1800,7 +1800,7 @@ public class MelneLor_AI_FightUnitWrap
 		{
 			obj = ToLua.ToObject(L, 1);
 			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			int jinshenSkillID = ai_FightUnit.P360E;
+			int jinshenSkillID = ai_FightUnit.JinshenSkillID;
 			LuaDLL.lua_pushinteger(L, jinshenSkillID);
 			result = 1;
 		}
@@ -1820,7 +1820,7 @@ public class MelneLor_AI_FightUnitWrap
 		{
 			obj = ToLua.ToObject(L, 1);
 			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			EffectBuffManager effectBuffManage = ai_FightUnit.P127360E;
+			EffectBuffManager effectBuffManage = ai_FightUnit.EffectBuffManage;
 			ToLua.PushObject(L, effectBuffManage);
 			result = 1;
 		}
@@ -1840,7 +1840,7 @@ public class MelneLor_AI_FightUnitWrap
 		{
 			obj = ToLua.ToObject(L, 1);
 			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
-			int currHP = ai_FightUnit.P128360E;
+			int currHP = ai_FightUnit.CurrHP;
 			// CurrHP goes out as a Lua integer, while set_CurrHP reads it back as a number and
 			// truncates it.
 			LuaDLL.lua_pushinteger(L, currHP);
@@ -1869,7 +1869,7 @@ public class MelneLor_AI_FightUnitWrap
 			// No range is enforced at this boundary; any number a script supplies is narrowed to
 			// float and stored.
 			float xianzhiHpMaxBfb = (float)LuaDLL.luaL_checknumber(L, 2);
-			ai_FightUnit.F7141 = xianzhiHpMaxBfb;
+			ai_FightUnit.XianzhiHpMaxBfb = xianzhiHpMaxBfb;
 			result = 0;
 		}
 		catch (Exception e)
@@ -1889,7 +1889,7 @@ public class MelneLor_AI_FightUnitWrap
 			obj = ToLua.ToObject(L, 1);
 			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
 			bool isInFindEnemyQueue = LuaDLL.luaL_checkboolean(L, 2);
-			ai_FightUnit.F2397141 = isInFindEnemyQueue;
+			ai_FightUnit.IsInFindEnemyQueue = isInFindEnemyQueue;
 			result = 0;
 		}
 		catch (Exception e)
@@ -1911,7 +1911,7 @@ public class MelneLor_AI_FightUnitWrap
 			// Both _st and st take a HeroST checked against that runtime type, and any other value
 			// raises a Lua error.
 			HeroST _st = (HeroST)ToLua.CheckObject(L, 2, typeof(HeroST));
-			ai_FightUnit.F2437226 = _st;
+			ai_FightUnit._state = _st;
 			result = 0;
 		}
 		catch (Exception e)
@@ -1931,7 +1931,7 @@ public class MelneLor_AI_FightUnitWrap
 			obj = ToLua.ToObject(L, 1);
 			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
 			float dirx = (float)LuaDLL.luaL_checknumber(L, 2);
-			ai_FightUnit.F2447226 = dirx;
+			ai_FightUnit.DirX = dirx;
 			result = 0;
 		}
 		catch (Exception e)
@@ -1951,7 +1951,7 @@ public class MelneLor_AI_FightUnitWrap
 			obj = ToLua.ToObject(L, 1);
 			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
 			float dirz = (float)LuaDLL.luaL_checknumber(L, 2);
-			ai_FightUnit.F7227 = dirz;
+			ai_FightUnit.DirZ = dirz;
 			result = 0;
 		}
 		catch (Exception e)
@@ -1972,7 +1972,7 @@ public class MelneLor_AI_FightUnitWrap
 			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
 			// The new value must be an ArmySquare, checked by type.
 			ArmySquare ownerArmySquare = (ArmySquare)ToLua.CheckObject<ArmySquare>(L, 2);
-			ai_FightUnit.F7206 = ownerArmySquare;
+			ai_FightUnit.OwnerArmySquare = ownerArmySquare;
 			result = 0;
 		}
 		catch (Exception e)
@@ -1992,7 +1992,7 @@ public class MelneLor_AI_FightUnitWrap
 			obj = ToLua.ToObject(L, 1);
 			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
 			bool isJinshenModel = LuaDLL.luaL_checkboolean(L, 2);
-			ai_FightUnit.F2547206 = isJinshenModel;
+			ai_FightUnit.IsJinshenModel = isJinshenModel;
 			result = 0;
 		}
 		catch (Exception e)
@@ -2012,7 +2012,7 @@ public class MelneLor_AI_FightUnitWrap
 			obj = ToLua.ToObject(L, 1);
 			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
 			bool indentPos = LuaDLL.luaL_checkboolean(L, 2);
-			ai_FightUnit.F25671FF = indentPos;
+			ai_FightUnit.IndentPos = indentPos;
 			result = 0;
 		}
 		catch (Exception e)
@@ -2032,7 +2032,7 @@ public class MelneLor_AI_FightUnitWrap
 			obj = ToLua.ToObject(L, 1);
 			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
 			bool isFirstMove = LuaDLL.luaL_checkboolean(L, 2);
-			ai_FightUnit.F25771FF = isFirstMove;
+			ai_FightUnit.IsFirstMove = isFirstMove;
 			result = 0;
 		}
 		catch (Exception e)
@@ -2052,7 +2052,7 @@ public class MelneLor_AI_FightUnitWrap
 			obj = ToLua.ToObject(L, 1);
 			AI_FightUnit ai_FightUnit = (AI_FightUnit)obj;
 			HeroST st = (HeroST)ToLua.CheckObject(L, 2, typeof(HeroST));
-			ai_FightUnit.P9276 = st;
+			ai_FightUnit.State = st;
 			result = 0;
 		}
 		catch (Exception e)
@@ -2074,7 +2074,7 @@ public class MelneLor_AI_FightUnitWrap
 			// Enemy accepts only an AI_FightUnit, checked the same way as the unit arguments of
 			// the methods above.
 			AI_FightUnit enemy = (AI_FightUnit)ToLua.CheckObject<AI_FightUnit>(L, 2);
-			ai_FightUnit.P9174 = enemy;
+			ai_FightUnit.Enemy = enemy;
 			result = 0;
 		}
 		catch (Exception e)
@@ -2097,7 +2097,7 @@ public class MelneLor_AI_FightUnitWrap
 			// Add_HP. None of their inputs, such as the source unit, miss chance or allowMaxHP,
 			// take part. The value is truncated toward zero, so 150.8 is stored as 150.
 			int currHP = (int)LuaDLL.luaL_checknumber(L, 2);
-			ai_FightUnit.P128360E = currHP;
+			ai_FightUnit.CurrHP = currHP;
 			result = 0;
 		}
 		catch (Exception e)

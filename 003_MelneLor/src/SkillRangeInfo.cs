@@ -146,9 +146,9 @@ public class SkillRangeInfo
     {
         if (HeroOrArmy == HeroOrArmyEnum.HeroAndSoldiers)
             return true;
-        if (HeroOrArmy == HeroOrArmyEnum.Hero && unit.P9691B2 != UnitType.Hero)
+        if (HeroOrArmy == HeroOrArmyEnum.Hero && unit.UnitType != UnitType.Hero)
             return false;
-        if (HeroOrArmy == HeroOrArmyEnum.Soldiers && unit.P9691B2 != UnitType.Soldiers)
+        if (HeroOrArmy == HeroOrArmyEnum.Soldiers && unit.UnitType != UnitType.Soldiers)
             return false;
 
         return true;

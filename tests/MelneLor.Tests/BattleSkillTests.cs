@@ -39,7 +39,7 @@ public class BattleSkillTests
 
         // Level 2: (skill hit 1.1 + hit percent 500 * (attack 20 * the row's force 60%)) * (1 - defence rate
         // 1 * 20 / (20 + 10)) = 2000.4, rounded up.
-        Assert.Equal(5000 - 2001, target.P128360E);
+        Assert.Equal(5000 - 2001, target.CurrHP);
     }
 
     [Fact]
@@ -49,19 +49,19 @@ public class BattleSkillTests
         AI_Hero caster = bf.m_LeftPreList[0].Hero;
         AI_Hero target = bf.m_RightPreList[0].Hero;
         Skill rally = Singleton<SData_Skill>.Single.Get(102);
-        BuffManager buffs = (BuffManager)target.P127360E;
+        BuffManager buffs = (BuffManager)target.EffectBuffManage;
 
         buffs.AddBuff(0, caster, rally, rally.TakeEffects[0], 1);
-        Assert.Equal(10000f, target.P111362B.ToFloat());
+        Assert.Equal(10000f, target.MaxHP.ToFloat());
 
         // A battlefield step: the square counts its hero's buffs down, the hero drops the run-out ones.
-        target.F7206.HurtCheck(4f);
+        target.OwnerArmySquare.HurtCheck(4f);
         target.DoAI();
-        Assert.Equal(10000f, target.P111362B.ToFloat());
+        Assert.Equal(10000f, target.MaxHP.ToFloat());
 
         // The end trigger's CD is 5 s.
-        target.F7206.HurtCheck(2f);
+        target.OwnerArmySquare.HurtCheck(2f);
         target.DoAI();
-        Assert.Equal(5000f, target.P111362B.ToFloat());
+        Assert.Equal(5000f, target.MaxHP.ToFloat());
     }
 }

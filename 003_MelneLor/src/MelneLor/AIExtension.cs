@@ -203,8 +203,8 @@ namespace MelneLor
 
 		public static int GetCellDistance(AI_FightUnit from, AI_FightUnit to)
 		{
-			FightGrid position = from.P9256;
-			FightGrid targetPosition = to.P9256;
+			FightGrid position = from.OwnerGrid;
+			FightGrid targetPosition = to.OwnerGrid;
 			float distance = Distance(position.F528C, position.F4449993, targetPosition.F528C, targetPosition.F4449993);
 
 			return DistanceToCellCount(distance);
@@ -212,15 +212,15 @@ namespace MelneLor
 
 		public static bool IsWithinCellRange(AI_FightUnit from, AI_FightUnit to, int range)
 		{
-			FightGrid position = from.P9256;
-			FightGrid targetPosition = to.P9256;
+			FightGrid position = from.OwnerGrid;
+			FightGrid targetPosition = to.OwnerGrid;
 			float distance = Distance(position.F528C, position.F4449993, targetPosition.F528C, targetPosition.F4449993);
 			float cells = distance / MonoEX.Singleton<SData_MapConstantData>.Single.TerrainCellBianchang / 1.732F;
 
             // The range is widened by a value read from each of the two units. A distance of
             // exactly half a cell past the limit rounds away from zero and therefore fails the
             // check.
-            if ((int)System.Math.Round(cells, MidpointRounding.AwayFromZero) > range + from.P105364D + to.P105364D)
+            if ((int)System.Math.Round(cells, MidpointRounding.AwayFromZero) > range + from.ModelRange + to.ModelRange)
 			{
 				return false;
 			}
@@ -575,7 +575,7 @@ namespace MelneLor
 		{
 			get
 			{
-				return !m_Owner.P127360E.M86B0B6(new SkillEffectBOOLST[] { SkillEffectBOOLST.Dingshen, SkillEffectBOOLST.Yun }
+				return !m_Owner.EffectBuffManage.M86B0B6(new SkillEffectBOOLST[] { SkillEffectBOOLST.Dingshen, SkillEffectBOOLST.Yun }
 				);
 			}
 		}
@@ -584,7 +584,7 @@ namespace MelneLor
 		{
 			get
 			{
-				return !m_Owner.P127360E.M86B0B6(new SkillEffectBOOLST[] { SkillEffectBOOLST.Fengji, SkillEffectBOOLST.Jiaoxie, SkillEffectBOOLST.Yun, }
+				return !m_Owner.EffectBuffManage.M86B0B6(new SkillEffectBOOLST[] { SkillEffectBOOLST.Fengji, SkillEffectBOOLST.Jiaoxie, SkillEffectBOOLST.Yun, }
 			);
 			}
 		}
@@ -592,13 +592,13 @@ namespace MelneLor
 
 		public bool CanTarget(AI_FightUnit target)
 		{
-			// A P9691B2 value of 0 selects the hero targeting limit, and any other value selects
+			// A UnitType value of 0 selects the hero targeting limit, and any other value selects
 			// the army one.
-			SkillEffectBOOLST effectType = m_Owner.P9691B2 == 0 ? SkillEffectBOOLST.HeroTargetLimit : SkillEffectBOOLST.ArmyTargetLimit;
+			SkillEffectBOOLST effectType = m_Owner.UnitType == 0 ? SkillEffectBOOLST.HeroTargetLimit : SkillEffectBOOLST.ArmyTargetLimit;
 			// The shared list is cleared and reused on every call instead of being allocated each
 			// time. This method is therefore not reentrant.
 			m_Effects.Clear();
-            m_Owner.P127360E.MB01C(effectType, m_Effects);
+            m_Owner.EffectBuffManage.MB01C(effectType, m_Effects);
 			if (m_Effects.Count < 1)
 			{
 				return true;
@@ -620,7 +620,7 @@ namespace MelneLor
         {
             get
             {
-                return !m_Owner.P127360E.M86B0B6(new SkillEffectBOOLST[] { SkillEffectBOOLST.Fengji, SkillEffectBOOLST.Jiaoxie, SkillEffectBOOLST.Yun }
+                return !m_Owner.EffectBuffManage.M86B0B6(new SkillEffectBOOLST[] { SkillEffectBOOLST.Fengji, SkillEffectBOOLST.Jiaoxie, SkillEffectBOOLST.Yun }
             );
             }
         }
@@ -629,7 +629,7 @@ namespace MelneLor
         {
             get
             {
-                return !m_Owner.P127360E.M86B0B6(new SkillEffectBOOLST[] { SkillEffectBOOLST.Fengji, SkillEffectBOOLST.Jiaoxie, SkillEffectBOOLST.Yun }
+                return !m_Owner.EffectBuffManage.M86B0B6(new SkillEffectBOOLST[] { SkillEffectBOOLST.Fengji, SkillEffectBOOLST.Jiaoxie, SkillEffectBOOLST.Yun }
             );
             }
         }
@@ -639,7 +639,7 @@ namespace MelneLor
         {
             get
             {
-                return !m_Owner.P127360E.M86B0B6(new SkillEffectBOOLST[] { SkillEffectBOOLST.Jiaoxie, SkillEffectBOOLST.Yun }
+                return !m_Owner.EffectBuffManage.M86B0B6(new SkillEffectBOOLST[] { SkillEffectBOOLST.Jiaoxie, SkillEffectBOOLST.Yun }
             );
             }
         }
@@ -649,7 +649,7 @@ namespace MelneLor
         {
             get
             {
-                return !m_Owner.P127360E.MB034(SkillEffectBOOLST.Zhongdu);
+                return !m_Owner.EffectBuffManage.MB034(SkillEffectBOOLST.Zhongdu);
             }
         }
 
@@ -709,9 +709,9 @@ namespace MelneLor
 
 		public void AddPower(int value, bool showValue)
 		{
-			// Input is ignored when the P91B2 flag is set, when the gauge is already full, or when
+			// Input is ignored when the IsDead flag is set, when the gauge is already full, or when
 			// the value is not positive. The full event therefore fires once per fill.
-			if (m_Hero.P91B2 || m_Power >=MonoEX.Singleton<SData_FightKeyValue>.Single.NengliangMax || value <= 0)
+			if (m_Hero.IsDead || m_Power >=MonoEX.Singleton<SData_FightKeyValue>.Single.NengliangMax || value <= 0)
 			{
 				return;
 			}
@@ -721,7 +721,7 @@ namespace MelneLor
 			if (m_Power >= MonoEX.Singleton<SData_FightKeyValue>.Single.NengliangMax)
 			{
 				m_Power =MonoEX.Singleton<SData_FightKeyValue>.Single.NengliangMax;
-				m_Hero.P9114.Event.M107D836(m_Hero);
+				m_Hero.OwnerBattlefield.Event.M107D836(m_Hero);
 			}
 			RefreshView(showValue ? value : 0);
 		}
@@ -748,7 +748,7 @@ namespace MelneLor
 
 		public void RefreshView(int addedValue)
 		{
-			m_Hero.F7206.F6CDE.AddPowerChange(m_Hero.P9114.TotalLostTime,(float)m_Power /MonoEX.Singleton<SData_FightKeyValue>.Single.NengliangMax, addedValue);
+			m_Hero.OwnerArmySquare.F6CDE.AddPowerChange(m_Hero.OwnerBattlefield.TotalLostTime,(float)m_Power /MonoEX.Singleton<SData_FightKeyValue>.Single.NengliangMax, addedValue);
 		}
 
 		public bool IsFull
@@ -791,14 +791,14 @@ namespace MelneLor
 
 		void OnHeroDie(AI_Hero hero, AI_FightUnit killer)
 		{
-			// A killer carrying the P91B2 flag, or a null killer, gets nothing. An army's kill
+			// A killer carrying the IsDead flag, or a null killer, gets nothing. An army's kill
 			// credits its leading hero, and otherwise a hero killer is credited directly.
-			if (killer == null || killer.P91B2) {
+			if (killer == null || killer.IsDead) {
 				return;
 			}
 			AI_Soldier killerArmy = killer as AI_Soldier;
-			if (killerArmy != null && killerArmy.F7206.F6CDD != null && killerArmy.F7206.F6CDD.PowerAttr != null) {
-				killerArmy.F7206.F6CDD.PowerAttr.AddPower (MonoEX.Singleton<SData_FightKeyValue>.Single.ArmyToHeroNengliang, true);
+			if (killerArmy != null && killerArmy.OwnerArmySquare.F6CDD != null && killerArmy.OwnerArmySquare.F6CDD.PowerAttr != null) {
+				killerArmy.OwnerArmySquare.F6CDD.PowerAttr.AddPower (MonoEX.Singleton<SData_FightKeyValue>.Single.ArmyToHeroNengliang, true);
 			} else {
 				AI_Hero killerHero = killer as AI_Hero;
 				if (killerHero != null && killerHero.PowerAttr != null) {
@@ -811,7 +811,7 @@ namespace MelneLor
 		{
 			AI_Soldier killerArmy = killer as AI_Soldier;
 			if (killerArmy != null) {
-				AI_Hero leader = killerArmy.F7206.F6CDD;
+				AI_Hero leader = killerArmy.OwnerArmySquare.F6CDD;
 				if (leader == null || leader.PowerAttr == null) {
 					return;
 				}
@@ -838,10 +838,10 @@ namespace MelneLor
 				return;
 			}
 			hero.PowerAttr.LostHpAccumulated += lostHp;
-			// One step is a thousandth of the value P999256. For example, at 5000 a step is 5, so
+			// One step is a thousandth of the value FinalMaxHP. For example, at 5000 a step is 5, so
 			// 12 HP lost gives 12 / 5 * rate, truncated. The remainder is dropped when the total
 			// resets to 0.
-			float hpStep = hero.P999256 / 1000F;
+			float hpStep = hero.FinalMaxHP / 1000F;
 			if (hero.PowerAttr.LostHpAccumulated > hpStep) {
 				hero.PowerAttr.AddPower ((int)(hero.PowerAttr.LostHpAccumulated / hpStep * MonoEX.Singleton<SData_FightKeyValue>.Single.HpLostNengliang), false);
 				hero.PowerAttr.LostHpAccumulated = 0;
@@ -850,7 +850,7 @@ namespace MelneLor
 
 		void OnLianzhan(AI_FightUnit unit, int killCount, int lianzhanCount)
 		{
-			ArmyPowerAttr attr = unit.P9114.BattlefieldPowerAttr.GetAttr (unit.P9591DC);
+			ArmyPowerAttr attr = unit.OwnerBattlefield.BattlefieldPowerAttr.GetAttr (unit.Flag);
 			// A count below 1 means the streak has ended, so the side's stored count is reset.
 			if (lianzhanCount < 1) {
 				attr.LianzhanCount = 0;
@@ -875,7 +875,7 @@ namespace MelneLor
 					// only to the unit that made the kill.
 					for (int i = 0; i < count; i++) {
 						ArmySquare army = armyList[i];
-						if (army.F4495B4 == unit.P9591DC && army.F6CDD != null && army.F6CDD.PowerAttr != null) {
+						if (army.F4495B4 == unit.Flag && army.F6CDD != null && army.F6CDD.PowerAttr != null) {
 							army.F6CDD.PowerAttr.AddPower (addPower, true);
 						}
 					}

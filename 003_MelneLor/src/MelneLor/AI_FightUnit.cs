@@ -6,17 +6,17 @@ namespace MelneLor
 {
 	public abstract class AI_FightUnit : AI_Object
 	{
-		public bool F2397141;
+		public bool IsInFindEnemyQueue;
 
 		protected bool F7226;
 
-		public HeroST F2437226;
+		public HeroST _state;
 
-		public float F2447226;
+		public float DirX;
 
-		public float F7227;
+		public float DirZ;
 
-		public float F7141 = 1f;
+		public float XianzhiHpMaxBfb = 1f;
 
 		private FightGrid currentGrid;
 
@@ -26,36 +26,36 @@ namespace MelneLor
 
 		private AI_FightUnit targetUnit;
 
-		public ArmySquare F7206;
+		public ArmySquare OwnerArmySquare;
 
 		private AI_FightUnit firstFollower;
 
 		private AI_FightUnit secondFollower;
 
 		/// <summary>
-		/// The HP store starts at 100 and is overwritten through P128360E. Reads and writes go only
+		/// The HP store starts at 100 and is overwritten through CurrHP. Reads and writes go only
 		/// through ME518 and ME517.
 		/// </summary>
 		private ByteValue hpStore = new ByteValue(100);
 
-		public bool F2547206 = false;
+		public bool IsJinshenModel = false;
 
 		protected FightGrid F71FF;
 
-		public bool F25671FF = false;
+		public bool IndentPos = false;
 
 		protected AI_FightUnit F25871FF;
 
-		public bool F25771FF = true;
+		public bool IsFirstMove = true;
 
-		public abstract float P9154
+		public abstract float WaitTime
 		{
 			get;
 		}
 
 		protected abstract void OnDie(AI_FightUnit killer, float time);
 
-		public abstract ActionRestriction P9134
+		public abstract ActionRestriction ActionsLimit
 		{
 			get;
 		}
@@ -70,12 +70,12 @@ namespace MelneLor
 
 		public abstract AI_FightUnit FindEnemy(bool option);
 
-		public abstract AI_Battlefield P9114
+		public abstract AI_Battlefield OwnerBattlefield
 		{
 			get;
 		}
 
-		public abstract int P9491FC
+		public abstract int DataID
 		{
 			get;
 		}
@@ -84,37 +84,37 @@ namespace MelneLor
 
 		public abstract void Wait(float seconds);
 
-		public abstract ArmyFlag P9591DC
+		public abstract ArmyFlag Flag
 		{
 			get;
 		}
 
-		public abstract UnitType P9691B2
+		public abstract UnitType UnitType
 		{
 			get;
 		}
 
-		public abstract int P979192
+		public abstract int AtkRange
 		{
 			get;
 		}
 
-		public abstract float P989276
+		public abstract float FinalSpeed
 		{
 			get;
 		}
 
-		public abstract int P999256
+		public abstract int FinalMaxHP
 		{
 			get;
 		}
 
-		public abstract int P364D
+		public abstract int FinalBishaGL
 		{
 			get;
 		}
 
-		public abstract float P101364D
+		public abstract float FinalNu
 		{
 			get;
 		}
@@ -125,134 +125,134 @@ namespace MelneLor
 
 		public abstract void SwapJinYuan(bool restore);
 
-		public abstract Skill[] P102364D
+		public abstract Skill[] BishaSkills
 		{
 			get;
 		}
 
-		public abstract Skill[] P103364D
+		public abstract Skill[] SkillObjs
 		{
 			get;
 		}
 
-		public abstract Skill P104364D
+		public abstract Skill JinshenSkill
 		{
 			get;
 		}
 
-		public abstract short P105364D
+		public abstract short ModelRange
 		{
 			get;
 		}
 
-		public abstract string[] P364A
+		public abstract string[] SkillAtks
 		{
 			get;
 		}
 
-		public abstract short[] P107364A
+		public abstract short[] SkillLevels
 		{
 			get;
 		}
 
 		public abstract void MountActor(float time, DrawActorBase actor);
 
-		public abstract short P108364A
+		public abstract short SuperSkillCountWeight
 		{
 			get;
 		}
 
-		public abstract int P109364A
+		public abstract int Level
 		{
 			get;
 		}
 
-		public abstract FightAttr P362B
+		public abstract FightAttr Speed
 		{
 			get;
 		}
 
-		public abstract FightAttr P111362B
+		public abstract FightAttr MaxHP
 		{
 			get;
 		}
 
-		public abstract FightAttr P112362B
+		public abstract FightAttr Wugong
 		{
 			get;
 		}
 
-		public abstract FightAttr P113362B
+		public abstract FightAttr Fagong
 		{
 			get;
 		}
 
-		public abstract FightAttr P114362B
+		public abstract FightAttr Fafang
 		{
 			get;
 		}
 
-		public abstract I_AAttr P115362B
+		public abstract I_AAttr Tipo
 		{
 			get;
 		}
 
-		public abstract I_AAttr P362A
+		public abstract I_AAttr Wuli
 		{
 			get;
 		}
 
-		public abstract I_AAttr P117362A
+		public abstract I_AAttr Zhili
 		{
 			get;
 		}
 
-		public abstract I_AAttr P118362A
+		public abstract I_AAttr Tongshuai
 		{
 			get;
 		}
 
-		public abstract I_AAttr P119362A
+		public abstract I_AAttr NengliangHuifu
 		{
 			get;
 		}
 
-		public abstract I_AAttr P360D
+		public abstract I_AAttr HPHuifu
 		{
 			get;
 		}
 
-		public abstract FightAttr P121360D
+		public abstract FightAttr Nu
 		{
 			get;
 		}
 
-		public abstract FightAttr P122360D
+		public abstract FightAttr Wufang
 		{
 			get;
 		}
 
-		public abstract RateAttr P123360D
+		public abstract RateAttr AddFYL
 		{
 			get;
 		}
 
-		public abstract RateAttr P124360D
+		public abstract RateAttr AddBSGL
 		{
 			get;
 		}
 
-		public abstract int P125360D
+		public abstract int ID
 		{
 			get;
 		}
 
-		public abstract int P360E
+		public abstract int JinshenSkillID
 		{
 			get;
 		}
 
-		public abstract EffectBuffManager P127360E
+		public abstract EffectBuffManager EffectBuffManage
 		{
 			get;
 		}
@@ -261,7 +261,7 @@ namespace MelneLor
 
 		private List<KeyValuePair<int, short>> extraSkillWeights = PrivaLix.Create<List<KeyValuePair<int, short>>>(new List<KeyValuePair<int, short>>());
 
-		public static PiaoXueType MD874(Skill skill, SkillEffect effect)
+		public static PiaoXueType GeneratePiaoxueType(Skill skill, SkillEffect effect)
 		{
 			// Floating text type: 1 for General skills, 2 for any other skill type, and None when
 			// the effect has no PiaoXue.
@@ -276,7 +276,7 @@ namespace MelneLor
 		{
 			// Damage is ignored once the unit is dead or once FightST reaches 10. This keeps a
 			// unit from dying twice.
-			if (P91B2 || (int)P9114.FightST >= 10)
+			if (IsDead || (int)OwnerBattlefield.FightST >= 10)
 			{
 				return;
 			}
@@ -287,27 +287,27 @@ namespace MelneLor
 				{
 					// Hit statistics are capped at the HP the target still has. With 30 HP left
 					// and 50 damage, only 30 is counted.
-					int hits = System.Math.Min(P128360E, damage);
+					int hits = System.Math.Min(CurrHP, damage);
 					hero.AddHitCount(hits);
 					// Hero-hit statistics count only when the victim is a Hero and the attacker's
-					// P125360D differs from the victim's.
-					if (attacker.P125360D != P125360D && P9691B2 == UnitType.Hero)
+					// ID differs from the victim's.
+					if (attacker.ID != ID && UnitType == UnitType.Hero)
 					{
 						hero.AddHeroHits(hits);
 					}
 				}
 			}
-			P128360E -= damage;
+			CurrHP -= damage;
 			// HP is clamped at zero so that overkill never leaves a negative value.
-			if (P128360E < 0)
+			if (CurrHP < 0)
 			{
-				P128360E = 0;
+				CurrHP = 0;
 			}
-			if (P91B2)
+			if (IsDead)
 			{
 				// The death time comes from the attacker's battlefield, or from this unit's own
 				// when there is no attacker.
-				float totalLostTime = (attacker != null ? attacker : this).P9114.TotalLostTime;
+				float totalLostTime = (attacker != null ? attacker : this).OwnerBattlefield.TotalLostTime;
 				// Death bookkeeping runs before the die effect and before OnUnityDie, so followers
 				// are released and OnDie runs first.
 				HandleDeath(attacker, totalLostTime);
@@ -327,31 +327,31 @@ namespace MelneLor
 					PlayFlyDieEffect(attacker, flyPower);
 					break;
 				}
-				P9114.OnUnityDie(this);
+				OwnerBattlefield.OnUnityDie(this);
 			}
 		}
 
 		public virtual void Add_HP(AI_FightUnit healer, int amount, bool option, bool countStats = true)
 		{
 			// Dead units cannot be healed.
-			if (!P91B2)
+			if (!IsDead)
 			{
-				int maxHp = P999256;
+				int maxHp = FinalMaxHP;
 				if (ownerBattlefield.GetFightParameter().fightType == FightType.Kuafu)
 				{
-					Debug.Log((object)("-------------------xianzhibaifenbi------------------------" + F7141 + ">>>>>>>" + P999256));
-					maxHp = Convert.ToInt32(F7141 * (float)P999256);
+					Debug.Log((object)("-------------------xianzhibaifenbi------------------------" + XianzhiHpMaxBfb + ">>>>>>>" + FinalMaxHP));
+					maxHp = Convert.ToInt32(XianzhiHpMaxBfb * (float)FinalMaxHP);
 				}
-				P128360E += amount;
+				CurrHP += amount;
 				int healed = 0;
 				int overflow = 0;
 				// The heal is split into applied and overflow parts. At 900 HP with a cap of 1000,
 				// healing 300 gives healed 100 and overflow 200, and HP is set to the cap.
-				if (P128360E > maxHp)
+				if (CurrHP > maxHp)
 				{
-					overflow = P128360E - maxHp;
+					overflow = CurrHP - maxHp;
 					healed = amount - overflow;
-					P128360E = maxHp;
+					CurrHP = maxHp;
 				}
 				else
 				{
@@ -374,39 +374,39 @@ namespace MelneLor
 			}
 		}
 
-		public void M123D874(AI_FightUnit killer, float time, bool forceDie, float speed)
+		public void DoEscape(AI_FightUnit killer, float time, bool forceDie, float speed)
 		{
-			if (!P91B2)
+			if (!IsDead)
 			{
 				bool notCrossServer = AI_Single.Battlefield.GetFightParameter().fightType != FightType.Kuafu;
 				// A forced death applies only in Kuafu fights. In any other case the unit only
 				// leaves the field, and a hero's TX is removed.
 				if (forceDie && !notCrossServer)
 				{
-					P128360E = 0;
-					if (P9691B2 == UnitType.Hero)
+					CurrHP = 0;
+					if (UnitType == UnitType.Hero)
 					{
-						F7206.F6CDE.AddHPChange(time, 0, 0f, AI_Hero.As(killer) != null, true, (killer == null) ? 0 : killer.F7206.F6CDD.P9491FC);
+						OwnerArmySquare.F6CDE.AddHPChange(time, 0, 0f, AI_Hero.As(killer) != null, true, (killer == null) ? 0 : killer.OwnerArmySquare.F6CDD.DataID);
 					}
 					HandleDeath(killer, time);
 				}
-				else if (P9691B2 == UnitType.Hero)
+				else if (UnitType == UnitType.Hero)
 				{
 					((AI_Hero)this).RemoveTX(time);
 				}
 				// The escape effect and OnUnityDie run whether the unit died or only escaped.
 				PlayEscapeEffect(time, speed);
-				P9114.OnUnityDie(this);
+				OwnerBattlefield.OnUnityDie(this);
 			}
 		}
 
-		public bool M124D874(UnitShape mover)
+		public bool CheckEnemy(UnitShape mover)
 		{
 			// With no live target, the unit falls back to the moving state and the caller should
 			// not attack.
-			if (!P9192)
+			if (!IsEnemyValid)
 			{
-				P9276 = HeroST.Moveing;
+				State = HeroST.Moveing;
 				return false;
 			}
 			return true;
@@ -414,63 +414,63 @@ namespace MelneLor
 
 		protected void M125D874(FightGrid destination, UnitShape mover, List<DrawActorBase> mounts)
 		{
-			int row = P9256.F446F4BB;
-			int column = P9256.F445E2E;
-			float speed = P989276;
+			int row = OwnerGrid.F446F4BB;
+			int column = OwnerGrid.F445E2E;
+			float speed = FinalSpeed;
 			// When moving along its own row, the unit takes the speed of an allied unit two
 			// columns ahead or behind, so the two keep pace.
 			if (destination.F446F4BB == row)
 			{
 				if (destination.F445E2E > column)
 				{
-					FightGrid aheadGrid = P9114.GridMap.M1772(column + 2, row);
-					if (aheadGrid != null && aheadGrid.P8CD8 && aheadGrid.F6956.P9591DC == P9591DC)
+					FightGrid aheadGrid = OwnerBattlefield.GridMap.M1772(column + 2, row);
+					if (aheadGrid != null && aheadGrid.P8CD8 && aheadGrid.F6956.Flag == Flag)
 					{
-						speed = aheadGrid.F6956.P989276;
+						speed = aheadGrid.F6956.FinalSpeed;
 					}
 				}
 				else
 				{
-					FightGrid behindGrid = P9114.GridMap.M1772(column - 2, row);
-					if (behindGrid != null && behindGrid.P8CD8 && behindGrid.F6956.P9591DC == P9591DC)
+					FightGrid behindGrid = OwnerBattlefield.GridMap.M1772(column - 2, row);
+					if (behindGrid != null && behindGrid.P8CD8 && behindGrid.F6956.Flag == Flag)
 					{
-						speed = behindGrid.F6956.P989276;
+						speed = behindGrid.F6956.FinalSpeed;
 					}
 				}
 			}
 			// The step length is the unit speed times the grid step PA39F.
 			float stepLength = speed * TEEAF.PA39F;
-			float duration = mover.TimeNeededToMove(CurrTime, P9256.F528C, P9256.F4449993, destination.F528C, destination.F4449993, stepLength, out F2447226, out F7227);
+			float duration = mover.TimeNeededToMove(CurrTime, OwnerGrid.F528C, OwnerGrid.F4449993, destination.F528C, destination.F4449993, stepLength, out DirX, out DirZ);
 			if (mounts != null)
 			{
 				for (int i = 0; i < mounts.Count; i++)
 				{
-					mounts[i].AddMoveTo(CurrTime, P9256.F528C, P9256.F4449993, destination.F528C, destination.F4449993, stepLength, out F2447226, out F7227);
+					mounts[i].AddMoveTo(CurrTime, OwnerGrid.F528C, OwnerGrid.F4449993, destination.F528C, destination.F4449993, stepLength, out DirX, out DirZ);
 				}
 			}
-			// The order matters. The reservation is cleared on the old grid while P9256 still
+			// The order matters. The reservation is cleared on the old grid while OwnerGrid still
 			// points at it, then the position is moved, then the new grid is reserved. Swapping
 			// the first two steps would clear the destination instead.
-			M128D874(null);
-			M126D874(destination, CurrTime, duration);
-			M128D874(this);
+			SetGridObjFast(null);
+			SetOwnerGrid(destination, CurrTime, duration);
+			SetGridObjFast(this);
 			ReduceTime(duration);
 		}
 
-		public void M126D874(FightGrid grid, float startTime, float duration)
+		public void SetOwnerGrid(FightGrid grid, float startTime, float duration)
 		{
-			// The previous grid is kept in F71FF as the start point for interpolation in M127D874.
-			// A null P9256 keeps the older F71FF.
-			if (P9256 != null)
+			// The previous grid is kept in F71FF as the start point for interpolation in GetWorldPos.
+			// A null OwnerGrid keeps the older F71FF.
+			if (OwnerGrid != null)
 			{
-				F71FF = P9256;
+				F71FF = OwnerGrid;
 			}
 			currentGrid = grid;
 			moveStartTime = startTime;
 			moveDuration = duration;
 		}
 
-		public void M127D874(float time, out float x, out float z)
+		public void GetWorldPos(float time, out float x, out float z)
 		{
 			// Past the end of the move, or with no previous grid, the current grid is returned.
 			// Because the test is >=, a zero duration never reaches the division below.
@@ -494,32 +494,32 @@ namespace MelneLor
 			}
 		}
 
-		public void M128D874(AI_FightUnit occupant)
+		public void SetGridObjFast(AI_FightUnit occupant)
 		{
-			// Units with a P105364D body size occupy several grids. The offset table is chosen by
+			// Units with a ModelRange body size occupy several grids. The offset table is chosen by
 			// row parity, 1 - row % 2, because odd and even rows are staggered.
-			if (P105364D > 0)
+			if (ModelRange > 0)
 			{
-				DamoxingYindaoInfo.Offset[] body = MonoEX.Singleton<SData_DamoxingYindao>.Single.GetBody(P105364D, 1 - P9256.F446F4BB % 2);
+				DamoxingYindaoInfo.Offset[] body = MonoEX.Singleton<SData_DamoxingYindao>.Single.GetBody(ModelRange, 1 - OwnerGrid.F446F4BB % 2);
 				int count = body.Length;
 				for (int i = 0; i < count; i++)
 				{
 					DamoxingYindaoInfo.Offset offset = body[i];
-					FightGrid grid = P9114.GridMap.M1772(P9256.F445E2E + offset.offsetX, P9256.F446F4BB + offset.offsetZ);
+					FightGrid grid = OwnerBattlefield.GridMap.M1772(OwnerGrid.F445E2E + offset.offsetX, OwnerGrid.F446F4BB + offset.offsetZ);
 					if (grid != null)
 					{
 						grid.F6956 = occupant;
 					}
 				}
-				// The ring of size P105364D - 1 is also written, both when occupying and when
+				// The ring of size ModelRange - 1 is also written, both when occupying and when
 				// clearing.
 				{
-					DamoxingYindaoInfo.Offset[] body2 = MonoEX.Singleton<SData_DamoxingYindao>.Single.GetBody(P105364D - 1, 1 - P9256.F446F4BB % 2);
+					DamoxingYindaoInfo.Offset[] body2 = MonoEX.Singleton<SData_DamoxingYindao>.Single.GetBody(ModelRange - 1, 1 - OwnerGrid.F446F4BB % 2);
 					count = body2.Length;
 					for (int j = 0; j < count; j++)
 					{
 						DamoxingYindaoInfo.Offset offset2 = body2[j];
-						FightGrid grid2 = P9114.GridMap.M1772(P9256.F445E2E + offset2.offsetX, P9256.F446F4BB + offset2.offsetZ);
+						FightGrid grid2 = OwnerBattlefield.GridMap.M1772(OwnerGrid.F445E2E + offset2.offsetX, OwnerGrid.F446F4BB + offset2.offsetZ);
 						if (grid2 != null)
 						{
 							grid2.F6956 = occupant;
@@ -529,24 +529,24 @@ namespace MelneLor
 			}
 			else
 			{
-				P9256.F6956 = occupant;
+				OwnerGrid.F6956 = occupant;
 			}
 		}
 
-		public bool M129D874(AI_FightUnit occupant, bool force)
+		public bool SetGridObj(AI_FightUnit occupant, bool force)
 		{
-			// The first pass only checks the footprint from size P105364D down to 0 and changes
+			// The first pass only checks the footprint from size ModelRange down to 0 and changes
 			// nothing. A refusal therefore leaves the map untouched.
-			if (P105364D > 0)
+			if (ModelRange > 0)
 			{
-				for (int size = P105364D; size >= 0; size--)
+				for (int size = ModelRange; size >= 0; size--)
 				{
-					DamoxingYindaoInfo.Offset[] body = MonoEX.Singleton<SData_DamoxingYindao>.Single.GetBody(size, 1 - P9256.F446F4BB % 2);
+					DamoxingYindaoInfo.Offset[] body = MonoEX.Singleton<SData_DamoxingYindao>.Single.GetBody(size, 1 - OwnerGrid.F446F4BB % 2);
 					int count = body.Length;
 					for (int i = 0; i < count; i++)
 					{
 						DamoxingYindaoInfo.Offset offset = body[i];
-						FightGrid grid = P9114.GridMap.M1772(P9256.F445E2E + offset.offsetX, P9256.F446F4BB + offset.offsetZ);
+						FightGrid grid = OwnerBattlefield.GridMap.M1772(OwnerGrid.F445E2E + offset.offsetX, OwnerGrid.F446F4BB + offset.offsetZ);
 						// The placement is refused only when an occupant is given, a footprint
 						// grid is taken and force is false.
 						if (occupant != null && grid != null && grid.F6956 != null && !force)
@@ -555,14 +555,14 @@ namespace MelneLor
 						}
 					}
 				}
-				for (int size2 = P105364D; size2 >= 0; size2--)
+				for (int size2 = ModelRange; size2 >= 0; size2--)
 				{
-					DamoxingYindaoInfo.Offset[] body2 = MonoEX.Singleton<SData_DamoxingYindao>.Single.GetBody(size2, 1 - P9256.F446F4BB % 2);
+					DamoxingYindaoInfo.Offset[] body2 = MonoEX.Singleton<SData_DamoxingYindao>.Single.GetBody(size2, 1 - OwnerGrid.F446F4BB % 2);
 					int count2 = body2.Length;
 					for (int j = 0; j < count2; j++)
 					{
 						DamoxingYindaoInfo.Offset offset2 = body2[j];
-						FightGrid grid2 = P9114.GridMap.M1772(P9256.F445E2E + offset2.offsetX, P9256.F446F4BB + offset2.offsetZ);
+						FightGrid grid2 = OwnerBattlefield.GridMap.M1772(OwnerGrid.F445E2E + offset2.offsetX, OwnerGrid.F446F4BB + offset2.offsetZ);
 						if (grid2 != null)
 						{
 							// When placing, any unit standing in the footprint is evicted. Its
@@ -570,8 +570,8 @@ namespace MelneLor
 							if (grid2.F6956 != null && occupant != null)
 							{
 								AI_FightUnit evictedUnit = grid2.F6956;
-								evictedUnit.M129D874(null, true);
-								evictedUnit.M126D874(null, 0f, 0f);
+								evictedUnit.SetGridObj(null, true);
+								evictedUnit.SetOwnerGrid(null, 0f, 0f);
 							}
 							grid2.F6956 = occupant;
 						}
@@ -582,64 +582,64 @@ namespace MelneLor
 			{
 				// For a single-grid unit, the same rule applies: refuse unless forced, otherwise
 				// evict the current occupant.
-				if (occupant != null && P9256.F6956 != null)
+				if (occupant != null && OwnerGrid.F6956 != null)
 				{
 					if (force)
 					{
-						AI_FightUnit evictedUnit = P9256.F6956;
-						evictedUnit.M129D874(null, true);
+						AI_FightUnit evictedUnit = OwnerGrid.F6956;
+						evictedUnit.SetGridObj(null, true);
 						// The evicted unit's own clear empties this grid, so the unit is kept
 						// aside to reset its position.
-						evictedUnit.M126D874(null, 0f, 0f);
+						evictedUnit.SetOwnerGrid(null, 0f, 0f);
 					}
 					else
 					{
 						return false;
 					}
 				}
-				// P9256 can be null after this unit has itself been evicted.
-				if (P9256 != null)
+				// OwnerGrid can be null after this unit has itself been evicted.
+				if (OwnerGrid != null)
 				{
-					P9256.F6956 = occupant;
+					OwnerGrid.F6956 = occupant;
 				}
 			}
 			return true;
 		}
 
-		public void MD814()
+		public void AddToFindEnemy()
 		{
-			P9114.AddToFindEnemyCache(this);
+			OwnerBattlefield.AddToFindEnemyCache(this);
 		}
 
 		public virtual void DoReadyEnter(float time, UnitShape mover)
 		{
-			float x = P9256.F528C;
-			float z = P9256.F4449993;
-			// With F25671FF set, the x position is shifted by an amount that depends on the army
+			float x = OwnerGrid.F528C;
+			float z = OwnerGrid.F4449993;
+			// With IndentPos set, the x position is shifted by an amount that depends on the army
 			// side.
-			if (F25671FF)
+			if (IndentPos)
 			{
-				x += AIExtension.GetPositionMidLine(P9591DC);
+				x += AIExtension.GetPositionMidLine(Flag);
 			}
 			// The entry starts one facing vector behind the grid, so the unit walks in along its
 			// direction.
-			float fromZ = z - F7227;
-			float fromX = x - F2447226;
-			mover.SetPosition(P9114, time, x, 0f, z);
+			float fromZ = z - DirZ;
+			float fromX = x - DirX;
+			mover.SetPosition(OwnerBattlefield, time, x, 0f, z);
 			mover.TimeNeededToMove(time, fromX, fromZ, x, z, 10000f, out float _, out float _);
 			mover.StopGoForward(time);
 			AI_Soldier leader = this as AI_Soldier;
-			// Only the leader of F7206 spawns an escort. The escort becomes the only entry in
+			// Only the leader of OwnerArmySquare spawns an escort. The escort becomes the only entry in
 			// F409636.
-			if (leader != null && F7206.F38973C == leader)
+			if (leader != null && OwnerArmySquare.F38973C == leader)
 			{
 				float startTime = time;
-				SquareFlogEvInfo escort = DrawActorFactory.M2535(P9114, startTime, (byte)((P9591DC == ArmyFlag.Attacker) ? 0 : 1));
+				SquareFlogEvInfo escort = DrawActorFactory.M2535(OwnerBattlefield, startTime, (byte)((Flag == ArmyFlag.Attacker) ? 0 : 1));
 				escort.AddActiveInstance(startTime);
 				escort.AddMoveTo(startTime, fromX, fromZ, x, z, 1000f, out float _, out float _);
-				F7206.F39971C = escort;
-				F7206.F409636.Clear();
-				F7206.F409636.Add(escort);
+				OwnerArmySquare.F39971C = escort;
+				OwnerArmySquare.F409636.Clear();
+				OwnerArmySquare.F409636.Add(escort);
 			}
 		}
 
@@ -650,19 +650,19 @@ namespace MelneLor
 		/// </summary>
 		protected void M131D814()
 		{
-			ArmyFlag enemyFlag = AIExtension.GetOpponentFlag(P9591DC);
-			TEEAF gridMap = P9114.GridMap;
-			int column = P9256.F445E2E;
-			int row = P9256.F446F4BB;
-			if (F25871FF != null && !F25871FF.P91B2)
+			ArmyFlag enemyFlag = AIExtension.GetOpponentFlag(Flag);
+			TEEAF gridMap = OwnerBattlefield.GridMap;
+			int column = OwnerGrid.F445E2E;
+			int row = OwnerGrid.F446F4BB;
+			if (F25871FF != null && !F25871FF.IsDead)
 			{
-				P9174 = F25871FF;
+				Enemy = F25871FF;
 				F25871FF = null;
-				P9276 = HeroST.Fighting;
+				State = HeroST.Fighting;
 				ReduceTime(0.1f);
 				return;
 			}
-			if (P91DC)
+			if (IsMelee)
 			{
 				// Close range units scan the six neighbour directions, indices 3 to 8.
 				for (int i = 3; i < 9; i++)
@@ -673,10 +673,10 @@ namespace MelneLor
 						continue;
 					}
 					FightGrid neighbor = grid;
-					if (!neighbor.F6956.P91B2 && neighbor.F6956.P9591DC == enemyFlag)
+					if (!neighbor.F6956.IsDead && neighbor.F6956.Flag == enemyFlag)
 					{
-						P9174 = neighbor.F6956;
-						P9276 = HeroST.Fighting;
+						Enemy = neighbor.F6956;
+						State = HeroST.Fighting;
 						ReduceTime(0.1f);
 						return;
 					}
@@ -684,24 +684,24 @@ namespace MelneLor
 			}
 			else
 			{
-				int range = P979192;
+				int range = AtkRange;
 				// Ranged units scan their own row from the farthest column down to the nearest,
 				// and check the right side before the left at each distance.
 				for (int offset = range; offset > 0; offset--)
 				{
 					FightGrid rightGrid = gridMap.M1772(column + offset, row);
-					if (rightGrid != null && rightGrid.P8CD8 && rightGrid.F6956.P9591DC == enemyFlag && !rightGrid.F6956.P91B2)
+					if (rightGrid != null && rightGrid.P8CD8 && rightGrid.F6956.Flag == enemyFlag && !rightGrid.F6956.IsDead)
 					{
-						P9174 = rightGrid.F6956;
-						P9276 = HeroST.Fighting;
+						Enemy = rightGrid.F6956;
+						State = HeroST.Fighting;
 						ReduceTime(0.1f);
 						return;
 					}
 					FightGrid leftGrid = gridMap.M1772(column - offset, row);
-					if (leftGrid != null && leftGrid.P8CD8 && leftGrid.F6956.P9591DC == enemyFlag && !leftGrid.F6956.P91B2)
+					if (leftGrid != null && leftGrid.P8CD8 && leftGrid.F6956.Flag == enemyFlag && !leftGrid.F6956.IsDead)
 					{
-						P9174 = leftGrid.F6956;
-						P9276 = HeroST.Fighting;
+						Enemy = leftGrid.F6956;
+						State = HeroST.Fighting;
 						ReduceTime(0.1f);
 						return;
 					}
@@ -709,9 +709,9 @@ namespace MelneLor
 			}
 			// The right neighbour is tried before the left one. Only when both fail is the unit
 			// queued in the cache.
-			if (!TryFollowNeighbor(P9114.GridMap.M1772(P9256.F445E2E + 1, P9256.F446F4BB)) && !TryFollowNeighbor(P9114.GridMap.M1772(P9256.F445E2E - 1, P9256.F446F4BB)))
+			if (!TryFollowNeighbor(OwnerBattlefield.GridMap.M1772(OwnerGrid.F445E2E + 1, OwnerGrid.F446F4BB)) && !TryFollowNeighbor(OwnerBattlefield.GridMap.M1772(OwnerGrid.F445E2E - 1, OwnerGrid.F446F4BB)))
 			{
-				MD814();
+				AddToFindEnemy();
 			}
 		}
 
@@ -722,23 +722,23 @@ namespace MelneLor
 				return false;
 			}
 			AI_FightUnit neighbor = grid.F6956;
-			if (neighbor == null || neighbor.P9591DC != P9591DC || neighbor.P91B2)
+			if (neighbor == null || neighbor.Flag != Flag || neighbor.IsDead)
 			{
 				return false;
 			}
 			// If the allied neighbour already has a live target, this unit copies it and moves on.
-			if (neighbor.P9192)
+			if (neighbor.IsEnemyValid)
 			{
-				P9174 = neighbor.P9174;
+				Enemy = neighbor.Enemy;
 				ResumeMoving();
 				return true;
 			}
 			// The unit registers with the neighbour only when the neighbour is not already one of
 			// this unit's followers. F7226 then marks the unit as waiting, so ME515 will not search
 			// again.
-			if (!M154D858(neighbor))
+			if (!IsInContextFindEnemy(neighbor))
 			{
-				neighbor.M153D858(this);
+				neighbor.SetContextFindEnemyUnit(this);
 				F7226 = true;
 				return true;
 			}
@@ -746,25 +746,25 @@ namespace MelneLor
 		}
 
 		/// <summary>
-		/// Runs on every assignment to P9174, including null. Each follower gets the target once
+		/// Runs on every assignment to Enemy, including null. Each follower gets the target once
 		/// and its slot is freed, and the waiting flag is reset.
 		/// </summary>
 		private void PassTargetToFollowers()
 		{
 			if (firstFollower != null)
 			{
-				firstFollower.P9174 = P9174;
+				firstFollower.Enemy = Enemy;
 				firstFollower = null;
 			}
 			if (secondFollower != null)
 			{
-				secondFollower.P9174 = P9174;
+				secondFollower.Enemy = Enemy;
 				secondFollower = null;
 			}
 			F7226 = false;
 		}
 
-		public void M134D814(Skill skill, bool forceAddEffects, bool playTriggerSound)
+		public void AddCacheSkill(Skill skill, bool forceAddEffects, bool playTriggerSound)
 		{
 			CachedSkill item = PrivaLix.Create<CachedSkill>(new CachedSkill
 			{
@@ -785,52 +785,52 @@ namespace MelneLor
 
 		private void ResumeMoving()
 		{
-			P9276 = HeroST.Moveing;
+			State = HeroST.Moveing;
 			ReduceTime(0.1f);
-			// Restores the JinYuan swap made for P104364D before the unit moves.
-			if (F2547206)
+			// Restores the JinYuan swap made for JinshenSkill before the unit moves.
+			if (IsJinshenModel)
 			{
 				SwapJinYuan(true);
-				F2547206 = false;
+				IsJinshenModel = false;
 			}
 		}
 
 		protected void M136D814(UnitShape mover)
 		{
-			if (!M124D874(mover))
+			if (!CheckEnemy(mover))
 			{
 				return;
 			}
 			// An out-of-range target makes the unit move instead of attack.
-			if (!AIExtension.IsWithinCellRange(this, P9174, P979192))
+			if (!AIExtension.IsWithinCellRange(this, Enemy, AtkRange))
 			{
 				ResumeMoving();
 				return;
 			}
-			P9174.HitMe(this);
+			Enemy.HitMe(this);
 			Skill skill = null;
-			int skillCount = P102364D.Length;
-			// The special-skill chance is P364D out of the 100 values 0 to 99. For example, 30
+			int skillCount = BishaSkills.Length;
+			// The special-skill chance is FinalBishaGL out of the 100 values 0 to 99. For example, 30
 			// gives 30 in 100.
-			if (skillCount > 0 && P9114.RandomInt(0, 99) < P364D && P9134.CanUseSpecialSkill)
+			if (skillCount > 0 && OwnerBattlefield.RandomInt(0, 99) < FinalBishaGL && ActionsLimit.CanUseSpecialSkill)
 			{
 				if (skillCount == 1)
 				{
-					skill = P102364D[0];
+					skill = BishaSkills[0];
 				}
 				else
 				{
-					// The roll is taken from P108364A plus the weights added by AddBisha buffs
+					// The roll is taken from SuperSkillCountWeight plus the weights added by AddBisha buffs
 					// whose skill this unit owns.
-					short weighted = P108364A;
+					short weighted = SuperSkillCountWeight;
 					extraSkillWeights.Clear();
-					P127360E.M742517(delegate(BuffEntry buff)
+					EffectBuffManage.M742517(delegate(BuffEntry buff)
 					{
 						if (buff.F6562.Zhuangtai == SkillEffectBOOLST.AddBisha)
 						{
 							int skillId = buff.F6562._2ndZhuangtai;
 							short weight = (short)buff.F6562._3rdZhuangtai;
-							if (M151D858(P103364D, P360E, skillId) >= 0)
+							if (SkillID2Index(SkillObjs, JinshenSkillID, skillId) >= 0)
 							{
 								extraSkillWeights.Add(PrivaLix.Create(new KeyValuePair<int, short>(skillId, weight)));
 								weighted += weight;
@@ -838,12 +838,12 @@ namespace MelneLor
 						}
 					});
 					int extraCount = extraSkillWeights.Count;
-					int roll = P9114.RandomInt(0, weighted - 1);
+					int roll = OwnerBattlefield.RandomInt(0, weighted - 1);
 					short accumulated = 0;
 					for (int i = 0; i < skillCount; i++)
 					{
-						Skill candidate = P102364D[i];
-						// Cumulative pick. Suppose P108364A is 100, the candidate weights are 40
+						Skill candidate = BishaSkills[i];
+						// Cumulative pick. Suppose SuperSkillCountWeight is 100, the candidate weights are 40
 						// and 60, and the second has a buff adding 20. The second candidate is
 						// then reached at 120, and a roll of 50 picks it.
 						accumulated += candidate.SuperSkillWeight;
@@ -881,33 +881,33 @@ namespace MelneLor
 			}
 			if (skill == null)
 			{
-				// When CanUseNormalSkill is false, the unit only spends P9154 time and queues nothing.
-				if (!P9134.CanUseNormalSkill)
+				// When CanUseNormalSkill is false, the unit only spends WaitTime time and queues nothing.
+				if (!ActionsLimit.CanUseNormalSkill)
 				{
-					ReduceTime(P9154);
+					ReduceTime(WaitTime);
 					return;
 				}
-				// P104364D is used when the IsAdjacent position test passes. Otherwise the first
-				// skill in P103364D is used.
-				if (P104364D != null && AIExtension.IsAdjacent(P9256.F445E2E, P9256.F446F4BB, P9174.P9256.F445E2E, P9174.P9256.F446F4BB))
+				// JinshenSkill is used when the IsAdjacent position test passes. Otherwise the first
+				// skill in SkillObjs is used.
+				if (JinshenSkill != null && AIExtension.IsAdjacent(OwnerGrid.F445E2E, OwnerGrid.F446F4BB, Enemy.OwnerGrid.F445E2E, Enemy.OwnerGrid.F446F4BB))
 				{
-					skill = P104364D;
+					skill = JinshenSkill;
 				}
 				else
 				{
-					skill = P103364D[0];
+					skill = SkillObjs[0];
 				}
 			}
-			M134D814(skill, false, false);
+			AddCacheSkill(skill, false, false);
 		}
 
-		public void M137D814(out FightGrid front, out FightGrid left, out FightGrid right)
+		public void GetCehouGrids(out FightGrid front, out FightGrid left, out FightGrid right)
 		{
-			TEEAF gridMap = P9114.GridMap;
-			FightGrid targetGrid = P9174.P9256;
+			TEEAF gridMap = OwnerBattlefield.GridMap;
+			FightGrid targetGrid = Enemy.OwnerGrid;
 			// The front index comes from the reverse of the facing vector. Its neighbours wrap
 			// within the six direction indices 3 to 8, so 2 becomes 8 and 9 becomes 3.
-			int frontIndex = gridMap.M178F(0f - F2447226, 0f - F7227);
+			int frontIndex = gridMap.M178F(0f - DirX, 0f - DirZ);
 			int leftIndex = frontIndex - 1;
 			int rightIndex = frontIndex + 1;
 			if (leftIndex < 3)
@@ -949,31 +949,31 @@ namespace MelneLor
 				return true;
 			case ObjectTriggerEnum.Cehou:
 			{
-				// Cehou passes when this unit stands on one of the three grids that M137D814
+				// Cehou passes when this unit stands on one of the three grids that GetCehouGrids
 				// returns for its target.
-				if (!P9192)
+				if (!IsEnemyValid)
 				{
 					return false;
 				}
-				P9174.M137D814(out FightGrid front, out FightGrid left, out FightGrid right);
-				FightGrid grid = P9256;
+				Enemy.GetCehouGrids(out FightGrid front, out FightGrid left, out FightGrid right);
+				FightGrid grid = OwnerGrid;
 				return grid == front || grid == left || grid == right;
 			}
 			case ObjectTriggerEnum.Gailv:
 				// Gailv is a percent chance out of the values 0 to 99.
-				return P9114.RandomInt(0, 99) < trigger.Int_SubBishaTrigger;
+				return OwnerBattlefield.RandomInt(0, 99) < trigger.Int_SubBishaTrigger;
 			case ObjectTriggerEnum.Hero:
-				return P9192 && P9174.P9691B2 == UnitType.Hero;
+				return IsEnemyValid && Enemy.UnitType == UnitType.Hero;
 			case ObjectTriggerEnum.Soldiers:
-				return P9192 && P9174.P9691B2 == UnitType.Soldiers;
+				return IsEnemyValid && Enemy.UnitType == UnitType.Soldiers;
 			default:
-				return P9192 && RangeTriggerMatch.M3181358(this, P9174, false, trigger.BishaRangeTrigger, false, trigger.IntArray_SubBishaTrigger, trigger.Float_SubBishaTrigger, HeroOrArmyEnum.HeroAndSoldiers, true);
+				return IsEnemyValid && RangeTriggerMatch.M3181358(this, Enemy, false, trigger.BishaRangeTrigger, false, trigger.IntArray_SubBishaTrigger, trigger.Float_SubBishaTrigger, HeroOrArmyEnum.HeroAndSoldiers, true);
 			}
 		}
 
-		public void M139D814(AudioFxInfo sound)
+		public void CreateShifaFX(AudioFxInfo sound)
 		{
-			AudioFxHelper.CreateAtPosition(CurrTime, sound, P9114, P9256.F528C, 0f, P9256.F4449993, F2447226, F7227, true);
+			AudioFxHelper.CreateAtPosition(CurrTime, sound, OwnerBattlefield, OwnerGrid.F528C, 0f, OwnerGrid.F4449993, DirX, DirZ, true);
 		}
 
 		protected virtual void SelectSkillTargets(Skill skill, List<EffectTarget> targets, List<BoxTarget> boxes, bool forceAddEffects, List<SkillRangeArea> shapeHits)
@@ -992,9 +992,9 @@ namespace MelneLor
 
 		protected void MD8B8(List<EffectTarget> targets, List<BoxTarget> boxes, List<SkillRangeArea> shapeHits)
 		{
-			AI_FightUnit faceTarget = P9174;
+			AI_FightUnit faceTarget = Enemy;
 			// The facing target is taken from the first target hit, or else the first box hit, but
-			// only when there are no shape hits. Otherwise P9174 is kept.
+			// only when there are no shape hits. Otherwise Enemy is kept.
 			if (shapeHits.Count <= 0)
 			{
 				if (targets.Count > 0)
@@ -1008,21 +1008,21 @@ namespace MelneLor
 			}
 			if (faceTarget != null && faceTarget != this)
 			{
-				AIExtension.Subtract(P9256.F528C, P9256.F4449993, faceTarget.P9256.F528C, faceTarget.P9256.F4449993, out F2447226, out F7227);
-				AIExtension.Normalize(ref F2447226, ref F7227);
+				AIExtension.Subtract(OwnerGrid.F528C, OwnerGrid.F4449993, faceTarget.OwnerGrid.F528C, faceTarget.OwnerGrid.F4449993, out DirX, out DirZ);
+				AIExtension.Normalize(ref DirX, ref DirZ);
 			}
 		}
 
 		protected void M141D8B8(Skill skill, bool forceAddEffects, bool playTriggerSound)
 		{
-			// M151D858 returns -1 when the skill is not found. A level below 1 makes the unit wait
+			// SkillID2Index returns -1 when the skill is not found. A level below 1 makes the unit wait
 			// instead of casting.
-			int skillIndex = M151D858(P103364D, P360E, skill.id);
-			short skillLevel = P107364A[skillIndex];
+			int skillIndex = SkillID2Index(SkillObjs, JinshenSkillID, skill.id);
+			short skillLevel = SkillLevels[skillIndex];
 			if (skillLevel < 1)
 			{
-				Wait(P9154);
-				P9114.EffectTrackManage.MB016(0.0001f);
+				Wait(WaitTime);
+				OwnerBattlefield.EffectTrackManage.MB016(0.0001f);
 				return;
 			}
 			List<EffectTarget> targets;
@@ -1040,13 +1040,13 @@ namespace MelneLor
 			else
 			{
 				// Shaped hero skills turn toward the target before targets are selected, because
-				// selection depends on F2447226 and F7227.
-				if (P9691B2 == UnitType.Hero && skill.HasShape)
+				// selection depends on DirX and DirZ.
+				if (UnitType == UnitType.Hero && skill.HasShape)
 				{
-					if (!skill.IsShouDong && P9174 != null)
+					if (!skill.IsShouDong && Enemy != null)
 					{
-						AIExtension.Subtract(P9256.F528C, P9256.F4449993, P9174.P9256.F528C, P9174.P9256.F4449993, out F2447226, out F7227);
-						AIExtension.Normalize(ref F2447226, ref F7227);
+						AIExtension.Subtract(OwnerGrid.F528C, OwnerGrid.F4449993, Enemy.OwnerGrid.F528C, Enemy.OwnerGrid.F4449993, out DirX, out DirZ);
+						AIExtension.Normalize(ref DirX, ref DirZ);
 					}
 					((AI_Hero)this).CorrectDir();
 				}
@@ -1063,7 +1063,7 @@ namespace MelneLor
 				if (!isPassive)
 				{
 					Wait(0.3f);
-					P9114.EffectTrackManage.MB016(0.0001f);
+					OwnerBattlefield.EffectTrackManage.MB016(0.0001f);
 				}
 				return;
 			}
@@ -1074,53 +1074,53 @@ namespace MelneLor
 				{
 					MD8B8(targets, boxes, shapeHits);
 				}
-				// Casting P104364D swaps JinYuan once. Any other skill swaps it back.
-				if (skill == P104364D)
+				// Casting JinshenSkill swaps JinYuan once. Any other skill swaps it back.
+				if (skill == JinshenSkill)
 				{
-					if (!F2547206)
+					if (!IsJinshenModel)
 					{
 						SwapJinYuan(false);
-						F2547206 = true;
+						IsJinshenModel = true;
 					}
 				}
-				else if (F2547206)
+				else if (IsJinshenModel)
 				{
 					SwapJinYuan(true);
-					F2547206 = false;
+					IsJinshenModel = false;
 				}
 				// The attack animation needs a valid index, FightST below 10 and a non-zero
 				// AtkTime.
-				if (skillIndex >= 0 && skillIndex < P364A.Length && (int)P9114.FightST < 10 && skill.AtkTime != 0f)
+				if (skillIndex >= 0 && skillIndex < SkillAtks.Length && (int)OwnerBattlefield.FightST < 10 && skill.AtkTime != 0f)
 				{
-					string action = P364A[skillIndex];
+					string action = SkillAtks[skillIndex];
 					if (action != null)
 					{
-						PlayHitAction(action, F2447226, F7227);
+						PlayHitAction(action, DirX, DirZ);
 					}
 				}
 				if (playTriggerSound)
 				{
 					AudioFxInfo triggerSound = skill.ChufaAudioFxObj;
-					M139D814(triggerSound);
+					CreateShifaFX(triggerSound);
 				}
 				AudioFxInfo shifaAudioFxObj = skill.ShifaAudioFxObj;
 				if (skill.SkillType != SkillType.ShoudongUserRange)
 				{
-					M139D814(shifaAudioFxObj);
+					CreateShifaFX(shifaAudioFxObj);
 				}
 				else
 				{
 					// ShoudongUserRange skills play their cast sound at the grid the hero
 					// selected, not at the caster.
 					FightGrid sDGrid = caster.GetSDGrid();
-					AudioFxHelper.CreateAtPosition(CurrTime, shifaAudioFxObj, P9114, sDGrid.F528C, 0f, sDGrid.F4449993, F2447226, F7227, true);
+					AudioFxHelper.CreateAtPosition(CurrTime, shifaAudioFxObj, OwnerBattlefield, sDGrid.F528C, 0f, sDGrid.F4449993, DirX, DirZ, true);
 				}
 				if (caster != null)
 				{
 					DPKey_PopupText.textType textType = DPKey_PopupText.textType.None;
 					// Attackers show popups for Unique, Texing and manual skills. Defenders show
 					// them for manual skills only.
-					if (caster.P9591DC == ArmyFlag.Attacker)
+					if (caster.Flag == ArmyFlag.Attacker)
 					{
 						if (skill.SkillType == SkillType.Unique)
 						{
@@ -1141,33 +1141,33 @@ namespace MelneLor
 					}
 					if (textType != DPKey_PopupText.textType.None && !string.IsNullOrEmpty(skill.Name))
 					{
-						caster.F7206.F6CDE.AddPopupText(CurrTime, skill.Name, textType);
+						caster.OwnerArmySquare.F6CDE.AddPopupText(CurrTime, skill.Name, textType);
 					}
 				}
 			}
 			// All hits of this cast share one TrackInfo context.
 			TrackInfo deadAudioFilter = PrivaLix.Create<TrackInfo>(new TrackInfo(ownerBattlefield, CurrTime, skill, skillLevel));
-			M146D8B8(deadAudioFilter, targets);
+			CreateEffectTrack(deadAudioFilter, targets);
 			LaunchBoxHits(deadAudioFilter, boxes);
-			M144D8B8(deadAudioFilter, shapeHits);
+			CreateShapeTrack(deadAudioFilter, shapeHits);
 			// The slow-down and spotlight for manual skills apply only on the attacker side, after
 			// the hits are launched.
-			if (skill.IsShouDong && P9591DC == ArmyFlag.Attacker)
+			if (skill.IsShouDong && Flag == ArmyFlag.Attacker)
 			{
 				caster.Shape.ApplyTween(MakingUpFunc.SlowDown, CurrTime, HightBrightness, NormalBrightness, 0.3f);
-				caster.F7206.F6CDE.AddBrightnessTo(MakingUpFunc.SlowDown, CurrTime, HightBrightness, NormalBrightness, 0.3f);
+				caster.OwnerArmySquare.F6CDE.AddBrightnessTo(MakingUpFunc.SlowDown, CurrTime, HightBrightness, NormalBrightness, 0.3f);
 				caster.SpotlightShape.M5E38(CurrTime);
-				P9114.EffectTrackManage.MB016(MonoEX.Singleton<SData_FightKeyValue>.Single.ShoudongBianliangYanchi);
+				OwnerBattlefield.EffectTrackManage.MB016(MonoEX.Singleton<SData_FightKeyValue>.Single.ShoudongBianliangYanchi);
 			}
 			if (caster != null)
 			{
-				P9114.Event.M113D7D6(caster, skill);
+				OwnerBattlefield.Event.M113D7D6(caster, skill);
 			}
 			// Only active skills spend AtkTime.
 			if (!isPassive)
 			{
 				ReduceTime(skill.AtkTime);
-				F7206.M4076(CurrTime);
+				OwnerArmySquare.M4076(CurrTime);
 			}
 		}
 
@@ -1250,11 +1250,11 @@ namespace MelneLor
 					track.F143659E = true;
 				}
 				track.F142659E = 0;
-				P9114.EffectTrackManage.MAFD2(P9114, track);
+				OwnerBattlefield.EffectTrackManage.MAFD2(OwnerBattlefield, track);
 			}
 		}
 
-		public void M144D8B8(TrackInfo hitContext, List<SkillRangeArea> rangeHits)
+		public void CreateShapeTrack(TrackInfo hitContext, List<SkillRangeArea> rangeHits)
 		{
 			TrackInfo deadAudioFilter = hitContext;
 			TEEAF gridMap = ownerBattlefield.GridMap;
@@ -1276,8 +1276,8 @@ namespace MelneLor
 				// set is shared across all of those lines.
 				if (is360 && xingzhuang == XingzhuangEnum.Rect)
 				{
-					float dirX = F2447226;
-					float dirZ = F7227;
+					float dirX = DirX;
+					float dirZ = DirZ;
 					float originX = rangeHit.Origin.F528C;
 					float originZ = rangeHit.Origin.F4449993;
 					float angle;
@@ -1458,10 +1458,10 @@ namespace MelneLor
 			track.startY = startZ;
 			track.endX = endX;
 			track.endY = endZ;
-			P9114.EffectTrackManage.MAFD2(P9114, track);
+			OwnerBattlefield.EffectTrackManage.MAFD2(OwnerBattlefield, track);
 		}
 
-		public void M146D8B8(TrackInfo hitContext, List<EffectTarget> targets)
+		public void CreateEffectTrack(TrackInfo hitContext, List<EffectTarget> targets)
 		{
 			for (int i = 0; i < targets.Count; i++)
 			{
@@ -1544,38 +1544,38 @@ namespace MelneLor
 				}
 				// Target hits carry their own Factor value in F142659E.
 				track.F142659E = hit.Factor;
-				P9114.EffectTrackManage.MAFD2(P9114, track);
+				OwnerBattlefield.EffectTrackManage.MAFD2(OwnerBattlefield, track);
 			}
 		}
 
-		public float M148D8B8(FightGrid destination, UnitShape mover, List<DrawActorBase> mounts)
+		public float MoveTo(FightGrid destination, UnitShape mover, List<DrawActorBase> mounts)
 		{
-			if (F2547206)
+			if (IsJinshenModel)
 			{
 				SwapJinYuan(true);
-				F2547206 = false;
+				IsJinshenModel = false;
 			}
-			P9276 = HeroST.Moveing;
+			State = HeroST.Moveing;
 			// Soldiers drop any queued skills and move through F2367 without mounts.
-			if (P9691B2 == UnitType.Soldiers)
+			if (UnitType == UnitType.Soldiers)
 			{
 				F2417226.Clear();
 			}
-			float speed = P989276;
+			float speed = FinalSpeed;
 			float stepLength = speed * TEEAF.PA39F;
 			float duration;
-			if (P9691B2 == UnitType.Soldiers)
+			if (UnitType == UnitType.Soldiers)
 			{
-				duration = mover.fxWorldActor.AddArcMoveTo(CurrTime, P9256.F528C, P9256.F4449993, destination.F528C, destination.F4449993, stepLength, out F2447226, out F7227);
+				duration = mover.fxWorldActor.AddArcMoveTo(CurrTime, OwnerGrid.F528C, OwnerGrid.F4449993, destination.F528C, destination.F4449993, stepLength, out DirX, out DirZ);
 			}
 			else
 			{
-				duration = mover.TimeNeededToMove(CurrTime, P9256.F528C, P9256.F4449993, destination.F528C, destination.F4449993, stepLength, out F2447226, out F7227);
+				duration = mover.TimeNeededToMove(CurrTime, OwnerGrid.F528C, OwnerGrid.F4449993, destination.F528C, destination.F4449993, stepLength, out DirX, out DirZ);
 				if (mounts != null)
 				{
 					for (int i = 0; i < mounts.Count; i++)
 					{
-						mounts[i].AddMoveTo(CurrTime, P9256.F528C, P9256.F4449993, destination.F528C, destination.F4449993, stepLength, out F2447226, out F7227);
+						mounts[i].AddMoveTo(CurrTime, OwnerGrid.F528C, OwnerGrid.F4449993, destination.F528C, destination.F4449993, stepLength, out DirX, out DirZ);
 					}
 				}
 			}
@@ -1589,7 +1589,7 @@ namespace MelneLor
 			{
 				return false;
 			}
-			// The head is removed only after it has been cast, so P91FC stays true while the cast
+			// The head is removed only after it has been cast, so ExistCacheSkill stays true while the cast
 			// runs.
 			CachedSkill next = F2417226[0];
 			M141D8B8(next.F25971FF, next.F26171DC, next.F71DC);
@@ -1597,41 +1597,41 @@ namespace MelneLor
 			return true;
 		}
 
-		public bool P91FC => F2417226.Count > 0;
+		public bool ExistCacheSkill => F2417226.Count > 0;
 
 		/// <summary>
 		/// A range of 3 or less counts as close range.
 		/// </summary>
-		public bool P91DC => P979192 <= 3;
+		public bool IsMelee => AtkRange <= 3;
 
 		/// <summary>
-		/// A unit counts as dead as soon as P128360E is zero or below. Everything that checks P91B2
+		/// A unit counts as dead as soon as CurrHP is zero or below. Everything that checks IsDead
 		/// follows from this one rule.
 		/// </summary>
-		public virtual bool P91B2 => P128360E <= 0;
+		public virtual bool IsDead => CurrHP <= 0;
 
-		public bool P9192 => P9174 != null && !P9174.P91B2;
+		public bool IsEnemyValid => Enemy != null && !Enemy.IsDead;
 
-		public HeroST P9276
+		public HeroST State
 		{
 			get
 			{
-				return F2437226;
+				return _state;
 			}
 			set
 			{
-				F2437226 = value;
+				_state = value;
 			}
 		}
 
-		public virtual FightGrid P9256 => currentGrid;
+		public virtual FightGrid OwnerGrid => currentGrid;
 
-		public FightGrid MD858()
+		public FightGrid GetOwnerGrid()
 		{
-			return P9256;
+			return OwnerGrid;
 		}
 
-		public virtual AI_FightUnit P9174
+		public virtual AI_FightUnit Enemy
 		{
 			get
 			{
@@ -1648,7 +1648,7 @@ namespace MelneLor
 		{
 		}
 
-		public static int M151D858(Skill[] skills, int defaultSkillId, int skillId)
+		public static int SkillID2Index(Skill[] skills, int defaultSkillId, int skillId)
 		{
 			int count = skills.Length;
 			for (int i = 0; i < count; i++)
@@ -1668,21 +1668,21 @@ namespace MelneLor
 			return -1;
 		}
 
-		public string M152D858(int skillId)
+		public string GetSkillAtk(int skillId)
 		{
-			int index = M151D858(P103364D, P360E, skillId);
+			int index = SkillID2Index(SkillObjs, JinshenSkillID, skillId);
 			if (index < 0)
 			{
 				// Unknown skills have no action name.
 				return null;
 			}
-			return P364A[index];
+			return SkillAtks[index];
 		}
 
 		/// <summary>
 		/// At most two followers are allowed. A third one throws.
 		/// </summary>
-		public void M153D858(AI_FightUnit follower)
+		public void SetContextFindEnemyUnit(AI_FightUnit follower)
 		{
 			if (firstFollower == null)
 			{
@@ -1698,7 +1698,7 @@ namespace MelneLor
 			}
 		}
 
-		public bool M154D858(AI_FightUnit unit)
+		public bool IsInContextFindEnemy(AI_FightUnit unit)
 		{
 			if (firstFollower != unit)
 			{
@@ -1709,10 +1709,10 @@ namespace MelneLor
 
 		private void HandleDeath(AI_FightUnit killer, float time)
 		{
-			// F7206 runs M4074 only while F459594 is below 4.
-			if ((int)F7206.F459594 < 4)
+			// OwnerArmySquare runs M4074 only while F459594 is below 4.
+			if ((int)OwnerArmySquare.F459594 < 4)
 			{
-				F7206.M4074();
+				OwnerArmySquare.M4074();
 			}
 			// Followers are released before OnDie so they search for a new target themselves.
 			ReleaseFollower(ref firstFollower);
@@ -1720,14 +1720,14 @@ namespace MelneLor
 			OnDie(killer, time);
 			if (killer != null)
 			{
-				P9114.Event.MD836(killer.F7206, this);
+				OwnerBattlefield.Event.MD836(killer.OwnerArmySquare, this);
 			}
 		}
 
 		private void ReleaseFollower(ref AI_FightUnit follower)
 		{
 			// A dead follower keeps its slot.
-			if (follower == null || follower.P91B2)
+			if (follower == null || follower.IsDead)
 			{
 				return;
 			}
@@ -1737,15 +1737,15 @@ namespace MelneLor
 
 		protected bool ME515(UnitShape mover, DrawOverheadPanel state)
 		{
-			if (P9192)
+			if (IsEnemyValid)
 			{
 				return true;
 			}
-			// Waiting on a neighbour through F7226, or F2397141 being set, blocks a new search.
-			if (!F7226 && !F2397141)
+			// Waiting on a neighbour through F7226, or IsInFindEnemyQueue being set, blocks a new search.
+			if (!F7226 && !IsInFindEnemyQueue)
 			{
 				M131D814();
-				if (P9192)
+				if (IsEnemyValid)
 				{
 					return true;
 				}
@@ -1753,7 +1753,7 @@ namespace MelneLor
 			return false;
 		}
 
-		public int P128360E
+		public int CurrHP
 		{
 			get
 			{

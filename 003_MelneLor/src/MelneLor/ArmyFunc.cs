@@ -50,17 +50,17 @@ namespace MelneLor
                 else
                 {
                     _unit = _unitarray[j - 1];
-                    _unit.F25671FF = _posinfo.indent;
-                    _unit.F25771FF = true;
-                    _unit.F2447226 = _ox;
-                    _unit.F7227 = _oz;
+                    _unit.IndentPos = _posinfo.indent;
+                    _unit.IsFirstMove = true;
+                    _unit.DirX = _ox;
+                    _unit.DirZ = _oz;
                 }
                 // A null cell means the slot lies outside the battle grid; the unit is then
                 // neither placed nor, when newly created, added to Units.
                 var _r = A_0.GridMap.GetItemReal(DataMath.GetXGridIndex(_posinfo.x, _posinfo.z, A_6, _posinfo.indent), _posinfo.z);
                 if (_r != null)
                 {
-                    _unit.M126D874(_r, 0, 0);
+                    _unit.SetOwnerGrid(_r, 0, 0);
                     if (A_4) A_1.Units.Add(_unit);
                     // The flag-bearer is chosen by formation slot index, so it only takes effect
                     // if that slot landed on the grid.
@@ -125,13 +125,13 @@ namespace MelneLor
                 else
                 {
                     _unit = _unitarray[j];
-                    _unit.F25671FF = _posinfo.indent;
-                    _unit.F25771FF = true;
+                    _unit.IndentPos = _posinfo.indent;
+                    _unit.IsFirstMove = true;
                 }
                 var _r = A_0.GridMap.GetItemReal(DataMath.GetXGridIndex(_posinfo.x, _posinfo.z, A_6, _posinfo.indent), _posinfo.z);
                 if (_r != null)
                 {
-                    _unit.M126D874(_r, 0, 0);
+                    _unit.SetOwnerGrid(_r, 0, 0);
                     if (A_4) A_1.Units.Add(_unit);
                 }
                 A_3--;
@@ -190,7 +190,7 @@ namespace MelneLor
             DataMath.GetPosOffset(A_2.flag, _formationinfo.dir, out _ox, out _oz);
             _inst.InitAttrs(_square, A_2.hp, _ox, _oz);
 
-            _square.Commander.M126D874(_r, 0, 0);
+            _square.Commander.SetOwnerGrid(_r, 0, 0);
             int _count = A_2.soldiersCount;
             // The commander is already placed, so InitFormationUnit starts from slot 1.
             InitFormationUnit(A_0, _square, A_3, _count, true);
@@ -222,16 +222,16 @@ namespace MelneLor
         public static void SquareRealJoin(this AI_Battlefield A_0, ArmySquare A_1, float A_t)
         {
             // A unit whose cell cannot be claimed is detached from the grid rather than removed.
-            if (A_1.Commander != null && (!A_1.Commander.M129D874(A_1.Commander, false)))
+            if (A_1.Commander != null && (!A_1.Commander.SetGridObj(A_1.Commander, false)))
             {
-                A_1.Commander.M126D874(null, 0, 0);
+                A_1.Commander.SetOwnerGrid(null, 0, 0);
             }
             for (int i = A_1.Units.Count, j = 0; j < i; j++)
             {
                 var _unit = A_1.Units[j];
-                if (!_unit.M129D874(_unit, false))
+                if (!_unit.SetGridObj(_unit, false))
                 {
-                    _unit.M126D874(null, 0, 0);
+                    _unit.SetOwnerGrid(null, 0, 0);
                 }
 
             }
@@ -262,7 +262,7 @@ namespace MelneLor
 
             for (int i = A_1.Units.Count, j = 0; j < i; j++)
             {
-                A_1.Units[j].MD814();
+                A_1.Units[j].AddToFindEnemy();
             }
 
             if (A_1.Commander != null)
@@ -320,16 +320,16 @@ namespace MelneLor
             {
                 // Starts at 0 and uses a strict >, so a square whose indices are all 0 leaves
                 // LeftFrontUnit unchanged.
-                if (_hero != null && _hero.P9256.F445E2E > _tmcr)
+                if (_hero != null && _hero.OwnerGrid.F445E2E > _tmcr)
                 {
-                    _tmcr = _hero.P9256.F445E2E;
+                    _tmcr = _hero.OwnerGrid.F445E2E;
                     A_0.m_BehindInfo.LeftFrontUnit = _hero;
                 }
                 foreach (var item in A_1.Units)
                 {
-                    if (item.P9256.F445E2E > _tmcr)
+                    if (item.OwnerGrid.F445E2E > _tmcr)
                     {
-                        _tmcr = item.P9256.F445E2E;
+                        _tmcr = item.OwnerGrid.F445E2E;
                         A_0.m_BehindInfo.LeftFrontUnit = item;
                     }
                 }
@@ -339,16 +339,16 @@ namespace MelneLor
                 // Starts at 255 and uses a strict <, so a square whose indices are all 255 leaves
                 // RightFrontUnit unchanged.
                 byte _tMRh = byte.MaxValue;
-                if (_hero != null && _hero.P9256.F445E2E < _tMRh)
+                if (_hero != null && _hero.OwnerGrid.F445E2E < _tMRh)
                 {
-                    _tMRh = _hero.P9256.F445E2E;
+                    _tMRh = _hero.OwnerGrid.F445E2E;
                     A_0.m_BehindInfo.RightFrontUnit = _hero;
                 }
                 foreach (var item in A_1.Units)
                 {
-                    if (item.P9256.F445E2E < _tMRh)
+                    if (item.OwnerGrid.F445E2E < _tMRh)
                     {
-                        _tMRh = item.P9256.F445E2E;
+                        _tMRh = item.OwnerGrid.F445E2E;
                         A_0.m_BehindInfo.RightFrontUnit = item;
                     }
                 }
@@ -382,7 +382,7 @@ namespace MelneLor
             var _hero = A_1.Commander;
             if (_hero != null)
             {
-                if (_hero.P9256 == null)
+                if (_hero.OwnerGrid == null)
                 {
                     A_1.attackSelectUnit.Remove(_hero);
                     A_1.idleSelectUnit.Remove(_hero);
@@ -396,7 +396,7 @@ namespace MelneLor
             for (int i = _cunt - 1; i >= 0; i--)
             {
                 var _unit = _unitslst[i];
-                if (_unit.P9256 == null)
+                if (_unit.OwnerGrid == null)
                 {
                     // Soldiers destroy ReadyShape, while the commander destroys Shape.
                     _unit.F9F78.DestroyAll(A_0, A_t);
@@ -412,10 +412,10 @@ namespace MelneLor
         /// </summary>
         public static void RemoveSelf(this AI_FightUnit A_0)
         {
-            if (A_0.P9256 != null)
+            if (A_0.OwnerGrid != null)
             {
-                A_0.M129D874(null, true);
-                A_0.M126D874(null, 0, 0);
+                A_0.SetGridObj(null, true);
+                A_0.SetOwnerGrid(null, 0, 0);
             }
         }
     }

@@ -20,12 +20,10 @@ namespace MelneLor
 				this.F6CDD = value;
 				if (value != null)
 				{
-					value.F7206 = this;
+					value.OwnerArmySquare = this;
 				}
 			}
 		}
-
-		public ArmyFlag Flag { get { return this.F4495B4; } set { this.F4495B4 = value; } }
 
 		public ArmyFlag flag { get { return this.F4495B4; } set { this.F4495B4 = value; } }
 
@@ -98,9 +96,9 @@ namespace MelneLor
 		/// </summary>
 		public void PreAssignFlagHeroActor()
 		{
-			if (this.F38973C == null && this.F6CDD != null && this.F6CDD.P9256 != null)
+			if (this.F38973C == null && this.F6CDD != null && this.F6CDD.OwnerGrid != null)
 			{
-				this.M4088(this.F6CDD.P9256.F528C, this.F6CDD.P9256.F4449993);
+				this.M4088(this.F6CDD.OwnerGrid.F528C, this.F6CDD.OwnerGrid.F4449993);
 			}
 		}
 
@@ -124,15 +122,15 @@ namespace MelneLor
 		/// </summary>
 		public void ClearUnitGrid()
 		{
-			if (this.F6CDD != null && this.F6CDD.P9256 != null)
+			if (this.F6CDD != null && this.F6CDD.OwnerGrid != null)
 			{
-				this.F6CDD.M129D874(null, true);
+				this.F6CDD.SetGridObj(null, true);
 			}
 			foreach (AI_Soldier soldier in this.F419616)
 			{
-				if (soldier.P9256 != null)
+				if (soldier.OwnerGrid != null)
 				{
-					soldier.M129D874(null, true);
+					soldier.SetGridObj(null, true);
 				}
 			}
 		}

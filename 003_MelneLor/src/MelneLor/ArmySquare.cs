@@ -117,12 +117,12 @@ namespace MelneLor
 		{
 			this.ownerBattlefield = A_0;
 			this.actionHelper = PrivaLix.Create<ActionRestriction>(new ActionRestriction(this));
-			this.F7206 = this;
+			this.OwnerArmySquare = this;
 		}
 
-		public override short P105364D => this.F519616.ModelRange;
+		public override short ModelRange => this.F519616.ModelRange;
 
-		public override int P9491FC => this.F519616.ID;
+		public override int DataID => this.F519616.ID;
 
 		public void ME51C()
 		{
@@ -132,7 +132,7 @@ namespace MelneLor
 			this.spiritConst = MonoEX.Singleton<SData_FightKeyValue>.Single.Cjingshen;
 			this.F6CDF.SetV(this.F519616.Speed);
 			this.F529682 = PrivaLix.Create<EffectBuffManager>(new EffectBuffManager(this));
-			this.FE439 = ((this.P9591DC == ArmyFlag.Attacker) ? MonoEX.Singleton<SData_FightKeyValue>.Single.ArmyWaitTime : MonoEX.Singleton<SData_FightKeyValue>.Single.OtherArmyWaitTime);
+			this.FE439 = ((this.Flag == ArmyFlag.Attacker) ? MonoEX.Singleton<SData_FightKeyValue>.Single.ArmyWaitTime : MonoEX.Singleton<SData_FightKeyValue>.Single.OtherArmyWaitTime);
 			this.M9E59();
 		}
 
@@ -140,7 +140,7 @@ namespace MelneLor
 		{
 			get
 			{
-				FightParameter fightParameter = this.P9114.GetFightParameter();
+				FightParameter fightParameter = this.OwnerBattlefield.GetFightParameter();
 				if (this.F4495B4 != ArmyFlag.Attacker)
 				{
 					return fightParameter.RightMajestyLevel;
@@ -151,11 +151,11 @@ namespace MelneLor
 
 		public void M9E59()
 		{
-			bool isFastCalculation = this.P9114.GetFightParameter().IsFastCalculation;
-			this.F4795D4 = (this.F4695F4 = ArmySquare.M6E1C(isFastCalculation, (this.P9591DC == ArmyFlag.Attacker) ? this.P9114.LeftZhenType : this.P9114.RightZhenType));
+			bool isFastCalculation = this.OwnerBattlefield.GetFightParameter().IsFastCalculation;
+			this.F4795D4 = (this.F4695F4 = ArmySquare.M6E1C(isFastCalculation, (this.Flag == ArmyFlag.Attacker) ? this.OwnerBattlefield.LeftZhenType : this.OwnerBattlefield.RightZhenType));
 		}
 
-		public override float P9154 => this.FE439;
+		public override float WaitTime => this.FE439;
 
 		public float P5C8E
         {
@@ -186,18 +186,18 @@ namespace MelneLor
 			int waitingCount = 0;
 			foreach (AI_Soldier item in this.F419616)
 			{
-				if (item.P91B2)
+				if (item.IsDead)
 				{
 					continue;
 				}
-				if (item.P9276 != HeroST.Fighting)
+				if (item.State != HeroST.Fighting)
 				{
 					waitingCount++;
 					continue;
 				}
 				// Damage is spread across fighting soldiers in list order, each taking at most its
-				// current value from P128360E.
-				int damage = Math.Min(item.P128360E, A_0);
+				// current value from CurrHP.
+				int damage = Math.Min(item.CurrHP, A_0);
 				A_0 -= damage;
 				item.Lost_HP(damage, A_1, DieEffect.Putong, false, PiaoXueType.None, 0);
 				if (A_0 <= 0)
@@ -221,14 +221,14 @@ namespace MelneLor
 			}
 		}
 
-		public override I_AAttr P119362A => this.F95B4;
+		public override I_AAttr NengliangHuifu => this.F95B4;
 
-		public override I_AAttr P360D => this.F95B4;
+		public override I_AAttr HPHuifu => this.F95B4;
 
 		public void MB523()
 		{
 			// Without a hero, a default stat of 100 feeds the per-level formulas.
-			var heroStat = this.F6CDD == null ? 100 : (int)this.F6CDD.P118362A.ToFloat();
+			var heroStat = this.F6CDD == null ? 100 : (int)this.F6CDD.Tongshuai.ToFloat();
 			this.F6CE1.SetV((int)(this.F519616.CalculationWufang(this.F6CDC.soldiersLevel, heroStat) * F6F9E));
 			this.F6CE8.SetV((int)(this.F519616.CalculationHP(this.F6CDC.soldiersLevel, heroStat) * F6F9E));
 			this.F6CE9.SetV((int)(this.F519616.CalculationWugong(this.F6CDC.soldiersLevel, heroStat) * F6F9E));
@@ -257,9 +257,9 @@ namespace MelneLor
 			float nearest = 1E+08f;
 			foreach (AI_Soldier item in this.F419616)
 			{
-				if (!item.P91B2)
+				if (!item.IsDead)
 				{
-					float distance = AIExtension.Distance(item.P9256.F528C, item.P9256.F4449993, A_0, A_1);
+					float distance = AIExtension.Distance(item.OwnerGrid.F528C, item.OwnerGrid.F4449993, A_0, A_1);
 					if (distance < nearest)
 					{
 						nearest = distance;
@@ -269,13 +269,13 @@ namespace MelneLor
 			}
 		}
 
-		public bool P8A22 => this.P9114.LeftZhenType != ZhenfaInfo.ZhenfaTypeEnum.Zhihui;
+		public bool P8A22 => this.OwnerBattlefield.LeftZhenType != ZhenfaInfo.ZhenfaTypeEnum.Zhihui;
 
-		public override bool P91B2
+		public override bool IsDead
 		{
 			get
 			{
-				if ((this.F6CDD == null || this.F6CDD.P91B2) && this.F419616.Count < 1)
+				if ((this.F6CDD == null || this.F6CDD.IsDead) && this.F419616.Count < 1)
 				{
 					return true;
 				}
@@ -288,7 +288,7 @@ namespace MelneLor
 			this.MB523();
 		}
 
-		public override EffectBuffManager P127360E => this.F529682;
+		public override EffectBuffManager EffectBuffManage => this.F529682;
 
 		public override void MountActor(float A_0, DrawActorBase A_1)
 		{
@@ -324,71 +324,71 @@ namespace MelneLor
 			return null;
 		}
 
-		public override AI_Battlefield P9114 => this.ownerBattlefield;
+		public override AI_Battlefield OwnerBattlefield => this.ownerBattlefield;
 
-		public override float P989276 => this.F359594;
+		public override float FinalSpeed => this.F359594;
 
-		public override int P999256 => (int)this.F3695F4;
+		public override int FinalMaxHP => (int)this.F3695F4;
 
-		public override int P364D => this.F3795D4;
+		public override int FinalBishaGL => this.F3795D4;
 
-		public override float P101364D => this.F9616;
+		public override float FinalNu => this.F9616;
 
 		public override void PlayHitAction(string A_0, float A_1, float A_2)
 		{
 			throw PrivaLix.Create<Exception>();
 		}
 
-		public override Skill[] P102364D => throw PrivaLix.Create<Exception>();
+		public override Skill[] BishaSkills => throw PrivaLix.Create<Exception>();
 
-		public override Skill[] P103364D => throw PrivaLix.Create<Exception>();
+		public override Skill[] SkillObjs => throw PrivaLix.Create<Exception>();
 
-		public override string[] P364A => throw PrivaLix.Create<Exception>();
+		public override string[] SkillAtks => throw PrivaLix.Create<Exception>();
 
-		public override short[] P107364A => throw PrivaLix.Create<Exception>();
+		public override short[] SkillLevels => throw PrivaLix.Create<Exception>();
 
-		public override short P108364A => throw PrivaLix.Create<Exception>();
+		public override short SuperSkillCountWeight => throw PrivaLix.Create<Exception>();
 
-		public override int P109364A => 1;
+		public override int Level => 1;
 
-		public override FightAttr P362B => this.F6CDF;
+		public override FightAttr Speed => this.F6CDF;
 
-		public override FightAttr P111362B => this.F6CE8;
+		public override FightAttr MaxHP => this.F6CE8;
 
-		public override FightAttr P112362B => this.F6CE9;
+		public override FightAttr Wugong => this.F6CE9;
 
-		public override FightAttr P113362B => this.F6CE3;
+		public override FightAttr Fagong => this.F6CE3;
 
-		public override FightAttr P114362B => this.F6CE2;
+		public override FightAttr Fafang => this.F6CE2;
 
-		public override FightAttr P121360D => this.F6CE0;
+		public override FightAttr Nu => this.F6CE0;
 
-		public override FightAttr P122360D => this.F6CE1;
+		public override FightAttr Wufang => this.F6CE1;
 
-		public override RateAttr P123360D => this.F9594;
+		public override RateAttr AddFYL => this.F9594;
 
-		public override RateAttr P124360D => this.F95F4;
+		public override RateAttr AddBSGL => this.F95F4;
 
-		public override I_AAttr P115362B => this.F95B4;
+		public override I_AAttr Tipo => this.F95B4;
 
-		public override I_AAttr P362A => this.F95B4;
+		public override I_AAttr Wuli => this.F95B4;
 
-		public override I_AAttr P117362A => this.F95B4;
+		public override I_AAttr Zhili => this.F95B4;
 
-		public override I_AAttr P118362A => this.F95B4;
+		public override I_AAttr Tongshuai => this.F95B4;
 
-		public override Skill P104364D => null;
+		public override Skill JinshenSkill => null;
 
 		public override void SwapJinYuan(bool A_0)
 		{
 		}
 
-		public override ActionRestriction P9134 => this.actionHelper;
+		public override ActionRestriction ActionsLimit => this.actionHelper;
 
 		public void MCBED(float A_0)
 		{
-			this.P127360E.MB056(A_0);
-			if (this.F6CDD != null && !this.F6CDD.P91B2)
+			this.EffectBuffManage.MB056(A_0);
+			if (this.F6CDD != null && !this.F6CDD.IsDead)
 			{
 				this.F6CDD.AddTime(A_0);
 			}
@@ -398,27 +398,27 @@ namespace MelneLor
 		{
 			foreach (var soldier in this.F419616)
 			{
-				if (!soldier.P91B2)
+				if (!soldier.IsDead)
 				{
 					// Every live soldier must be the occupant of its own cell. Any mismatch
 					// throws.
-					if (soldier.P9256.F6956 == null || (object)soldier.P9256.F6956 != soldier)
+					if (soldier.OwnerGrid.F6956 == null || (object)soldier.OwnerGrid.F6956 != soldier)
 					{
-						throw PrivaLix.Create<Exception>(new Exception(string.Format(" sb x {0},z{1}", soldier.P9256.F445E2E, soldier.P9256.F446F4BB)));
+						throw PrivaLix.Create<Exception>(new Exception(string.Format(" sb x {0},z{1}", soldier.OwnerGrid.F445E2E, soldier.OwnerGrid.F446F4BB)));
 					}
 				}
 			}
 			// A live hero must occupy its own cell. A dead hero's cell may hold another unit, but
 			// only if it is empty.
-			if (this.F6CDD != null && (!this.F6CDD.P91B2 || (object)this.F6CDD.P9256.F6956 != this.F6CDD) && this.F6CDD.MD858().F6956 == null)
+			if (this.F6CDD != null && (!this.F6CDD.IsDead || (object)this.F6CDD.OwnerGrid.F6956 != this.F6CDD) && this.F6CDD.GetOwnerGrid().F6956 == null)
 			{
-				throw PrivaLix.Create<Exception>(new Exception(string.Format(" hero x {0},z{1}", this.F6CDD.P9256.F445E2E, this.F6CDD.P9256.F446F4BB)));
+				throw PrivaLix.Create<Exception>(new Exception(string.Format(" hero x {0},z{1}", this.F6CDD.OwnerGrid.F445E2E, this.F6CDD.OwnerGrid.F446F4BB)));
 			}
 		}
 
 		public override void DoAI()
 		{
-			this.P127360E.MB0FA();
+			this.EffectBuffManage.MB0FA();
 			// States F9E15 and F29E15 simply spend time. F39E15 tries to advance. F19E15 breaks
 			// out of the loop so that it can be switched to the fighting state below.
 			while (this.HasNotUsedTime)
@@ -434,7 +434,7 @@ namespace MelneLor
 					this.ReduceAllTime();
 					break;
 				case SquareJoinState.F39E15:
-					ArmySquare.MB516(this.P9114, this);
+					ArmySquare.MB516(this.OwnerBattlefield, this);
 					break;
 				default:
 					return;
@@ -470,7 +470,7 @@ namespace MelneLor
 			}
 			if (this.F459594 == SquareJoinState.F49E15 || this.F459594 == SquareJoinState.F59E15)
 			{
-				if (this.F6CDD != null && !this.F6CDD.P91B2)
+				if (this.F6CDD != null && !this.F6CDD.IsDead)
 				{
 					this.F6CDD.DoAI();
 				}
@@ -479,7 +479,7 @@ namespace MelneLor
 			{
 				foreach (var soldier in this.F419616)
 				{
-					if (!soldier.P91B2)
+					if (!soldier.IsDead)
 					{
 						soldier.DoAI();
 					}
@@ -539,9 +539,9 @@ namespace MelneLor
 			{
 				foreach (var soldier in this.F419616)
 				{
-					if (!soldier.P91B2)
+					if (!soldier.IsDead)
 					{
-						soldier.OnJoin(this.P9114, this.P9114.TotalLostTime);
+						soldier.OnJoin(this.OwnerBattlefield, this.OwnerBattlefield.TotalLostTime);
 					}
 				}
 			}
@@ -555,7 +555,7 @@ namespace MelneLor
 			if (heroJoins && this.F6CDD != null)
 			{
 				this.F6CDD.ResetTime(this.CurrTime);
-				this.F6CDD.P9276 = HeroST.Moveing;
+				this.F6CDD.State = HeroST.Moveing;
 				if (this.F4695F4)
 				{
 					this.F6CDD.Wait(0.1f);
@@ -567,7 +567,7 @@ namespace MelneLor
 		{
 			if (this.chargeSound != null)
 			{
-				this.P9114.WorldActor.M445D(this.P9114.TotalLostTime, this.chargeSound.FC74C);
+				this.OwnerBattlefield.WorldActor.M445D(this.OwnerBattlefield.TotalLostTime, this.chargeSound.FC74C);
 				this.chargeSound = null;
 			}
 		}
@@ -601,17 +601,17 @@ namespace MelneLor
 						// The side sign, 1 for the attacker and -1 otherwise, is passed as a
 						// direction.
 						this.chargeSound = AudioFxHelper.CreateAtPosition(A_1, audio, this.ownerBattlefield, 0f, 0f, 0f, (this.F4495B4 == ArmyFlag.Attacker) ? 1 : -1, 0f, false);
-						this.chargeSound.AddSetParent(A_1 + 0.001f, this.F6CDD.P125360D);
+						this.chargeSound.AddSetParent(A_1 + 0.001f, this.F6CDD.ID);
 					}
 				}
 				else
 				{
-					this.P9114.WorldActor.MB95E(A_1, this.chargeSound.FC74C, 0f, 0f, 0f);
+					this.OwnerBattlefield.WorldActor.MB95E(A_1, this.chargeSound.FC74C, 0f, 0f, 0f);
 				}
 			}
 			else if (this.chargeSound != null)
 			{
-				this.P9114.WorldActor.M7500(A_1, this.chargeSound.FC74C);
+				this.OwnerBattlefield.WorldActor.M7500(A_1, this.chargeSound.FC74C);
 			}
 		}
 
@@ -645,7 +645,7 @@ namespace MelneLor
 			{
 				return;
 			}
-			if (this.F6CDD != null && !this.F6CDD.P91B2)
+			if (this.F6CDD != null && !this.F6CDD.IsDead)
 			{
 				this.F6CDD.DoAI();
 			}
@@ -656,7 +656,7 @@ namespace MelneLor
 			// still mark the formation as blocked.
 			foreach (var unit in this.F429682) {
 				this.FindEnemyAhead(unit, enemyFlag);
-				if (!unit.P91B2 && this.blockingEnemy != null)
+				if (!unit.IsDead && this.blockingEnemy != null)
 				{
 					blocked = true;
 					break;
@@ -665,7 +665,7 @@ namespace MelneLor
 			if (this.F6CDD != null)
 			{
 				this.FindEnemyAhead(this.F6CDD, enemyFlag);
-				if (!blocked && !this.F6CDD.P91B2 && this.blockingEnemy != null)
+				if (!blocked && !this.F6CDD.IsDead && this.blockingEnemy != null)
 				{
 					blocked = true;
 				}
@@ -690,13 +690,13 @@ namespace MelneLor
 			A_3.UpdateDisbandTime();
 			// The attacker in the Fang formation holds position. Every formation stops once the
 			// fight time reaches its expected contact deadline.
-			if ((A_3.F4495B4 == ArmyFlag.Attacker && A_0.LeftZhenType == ZhenfaInfo.ZhenfaTypeEnum.Fang) || A_3.P9114.FightLostTime >= A_3.F559594)
+			if ((A_3.F4495B4 == ArmyFlag.Attacker && A_0.LeftZhenType == ZhenfaInfo.ZhenfaTypeEnum.Fang) || A_3.OwnerBattlefield.FightLostTime >= A_3.F559594)
 			{
 				return ArmySquare.AdvanceResult.Stop;
 			}
 			foreach (var unit in A_3.F429682)
 			{
-				FightGrid cell = unit.P9256;
+				FightGrid cell = unit.OwnerGrid;
 				// Each front unit checks one cell ahead and the cell two steps ahead in its
 				// movement direction.
 				FightGrid target = A_1.M1772((int)(cell.F445E2E + A_2), (int)cell.F446F4BB);
@@ -714,12 +714,12 @@ namespace MelneLor
 			}
 			if (A_3.F6CDD != null)
 			{
-				short modelRange = A_3.F6CDD.P105364D;
+				short modelRange = A_3.F6CDD.ModelRange;
 				// A hero with a positive model range covers several cells. The guide offsets are
 				// tested around its current cell and around the cell it would move into.
 				if (A_3.F429682.Contains(A_3.F6CDD) && modelRange > 0)
 				{
-					FightGrid heroCell = A_3.F6CDD.P9256;
+					FightGrid heroCell = A_3.F6CDD.OwnerGrid;
 					foreach (DamoxingYindaoInfo.Offset offset in MonoEX.Singleton<SData_DamoxingYindao>.Single.GetMoveGuideOffset(modelRange, (1 - heroCell.F446F4BB % 2), (A_2 < 0) ? 8 : 5))
 					{
 						FightGrid target = A_1.M1772((int)(heroCell.F445E2E + offset.offsetX), (int)(heroCell.F446F4BB + offset.offsetZ));
@@ -755,15 +755,15 @@ namespace MelneLor
 				return ArmySquare.AdvanceResult.Continue;
 			}
 			// A cell held by the enemy, or by a dead friendly unit, always stops the advance.
-			if (A_1.F6956.P9591DC != A_0.F4495B4)
+			if (A_1.F6956.Flag != A_0.F4495B4)
 			{
 				return ArmySquare.AdvanceResult.Stop;
 			}
-			if (A_1.F6956.P91B2)
+			if (A_1.F6956.IsDead)
 			{
 				return ArmySquare.AdvanceResult.Stop;
 			}
-			ArmySquare square = A_1.F6956.F7206;
+			ArmySquare square = A_1.F6956.OwnerArmySquare;
 			// Formations already in the group or already queued are skipped, which prevents cycles
 			// in the breadth-first gathering.
 			if (A_2.Contains(square) || A_3.Contains(square))
@@ -793,7 +793,7 @@ namespace MelneLor
 			Continue
 		}
 
-		public float PFEB0 => Math.Min(this.F6CDD == null ? 999999f : this.F6CDD.P989276, this.P989276);
+		public float PFEB0 => Math.Min(this.F6CDD == null ? 999999f : this.F6CDD.FinalSpeed, this.FinalSpeed);
 
 		public static void MB516(AI_Battlefield A_0, ArmySquare A_1)
 		{
@@ -804,7 +804,7 @@ namespace MelneLor
 				A_1.ReduceAllTime();
 				return;
 			}
-			short step = (short)((A_1.P9591DC == ArmyFlag.Attacker) ? 1 : -1);
+			short step = (short)((A_1.Flag == ArmyFlag.Attacker) ? 1 : -1);
 			TEEAF gridMap = A_0.GridMap;
 			bool canMove = true;
 			HashSet<ArmySquare> moving = PrivaLix.Create<HashSet<ArmySquare>>(new HashSet<ArmySquare>());
@@ -846,7 +846,7 @@ namespace MelneLor
 				// In the Chongfeng formation, only the moving group shares its slowest speed.
 				// Otherwise the slowest formation on the whole side sets the pace, which keeps the
 				// line together.
-				if ((A_1.P9591DC == ArmyFlag.Attacker && A_0.LeftZhenType == ZhenfaInfo.ZhenfaTypeEnum.Chongfeng) || (A_1.P9591DC == ArmyFlag.Defender && A_0.RightZhenType == ZhenfaInfo.ZhenfaTypeEnum.Chongfeng))
+				if ((A_1.Flag == ArmyFlag.Attacker && A_0.LeftZhenType == ZhenfaInfo.ZhenfaTypeEnum.Chongfeng) || (A_1.Flag == ArmyFlag.Defender && A_0.RightZhenType == ZhenfaInfo.ZhenfaTypeEnum.Chongfeng))
 				{
 					foreach (var square in moving)
 					{
@@ -864,7 +864,7 @@ namespace MelneLor
 					for (int i = 0; i < count; i++)
 					{
 						var square = armySquareList[i];
-						if (square.F4495B4 == A_1.P9591DC)
+						if (square.F4495B4 == A_1.Flag)
 						{
 							float speed = square.PFEB0 * TEEAF.PA39F;
 							if (speed < moveSpeed)
@@ -879,53 +879,53 @@ namespace MelneLor
 				// left.
 				foreach (var square in moving)
 				{
-					if (square.F6CDD != null && !square.F6CDD.P91B2)
+					if (square.F6CDD != null && !square.F6CDD.IsDead)
 					{
-						square.F6CDD.M128D874(null);
+						square.F6CDD.SetGridObjFast(null);
 					}
 					foreach (var soldier in square.F419616)
 					{
-						if (!soldier.P91B2)
+						if (!soldier.IsDead)
 						{
-							soldier.M128D874(null);
+							soldier.SetGridObjFast(null);
 						}
 					}
 				}
 				float moveTime = 0f;
-				float sideOffset = AIExtension.GetPositionMidLine(A_1.P9591DC);
+				float sideOffset = AIExtension.GetPositionMidLine(A_1.Flag);
 				foreach (var square in moving)
 				{
-					if (square.F6CDD != null && !square.F6CDD.P91B2)
+					if (square.F6CDD != null && !square.F6CDD.IsDead)
 					{
-						// Units flagged with F25671FF are drawn shifted by the side offset. The
+						// Units flagged with IndentPos are drawn shifted by the side offset. The
 						// grid target itself is unaffected.
-						float heroOffset = square.F6CDD.F25671FF ? sideOffset : 0f;
-						FightGrid cell = square.F6CDD.P9256;
+						float heroOffset = square.F6CDD.IndentPos ? sideOffset : 0f;
+						FightGrid cell = square.F6CDD.OwnerGrid;
 						float oldPosX = cell.F528C + heroOffset;
 						float oldPosY = cell.F4449993;
 						FightGrid target = gridMap.M1772((int)(cell.F445E2E + step), (int)cell.F446F4BB);
-						moveTime = square.F6CDD.Shape.TimeNeededToMove(square.CurrTime, oldPosX, oldPosY, target.F528C + heroOffset, oldPosY, moveSpeed, out square.F6CDD.F2447226, out square.F6CDD.F7227);
-						square.F6CDE.AddMoveTo(square.CurrTime, oldPosX, oldPosY, target.F528C + heroOffset, oldPosY, moveSpeed, out square.F2447226, out square.F7227);
-						square.F6CDD.M126D874(target, square.CurrTime, moveTime);
-						square.F6CDD.M128D874(square.F6CDD);
+						moveTime = square.F6CDD.Shape.TimeNeededToMove(square.CurrTime, oldPosX, oldPosY, target.F528C + heroOffset, oldPosY, moveSpeed, out square.F6CDD.DirX, out square.F6CDD.DirZ);
+						square.F6CDE.AddMoveTo(square.CurrTime, oldPosX, oldPosY, target.F528C + heroOffset, oldPosY, moveSpeed, out square.DirX, out square.DirZ);
+						square.F6CDD.SetOwnerGrid(target, square.CurrTime, moveTime);
+						square.F6CDD.SetGridObjFast(square.F6CDD);
 					}
 					foreach (var soldier in square.F419616)
 					{
-						if (!soldier.P91B2)
+						if (!soldier.IsDead)
 						{
-							FightGrid cell = soldier.P9256;
+							FightGrid cell = soldier.OwnerGrid;
 							FightGrid target = gridMap.M1772((int)(cell.F445E2E + step), (int)cell.F446F4BB);
 							float oldPosX = cell.F528C;
 							float oldPosY = cell.F4449993;
-							float soldierOffset = soldier.F25671FF ? sideOffset : 0f;
-							moveTime = soldier.F9F78.TimeNeededToMove(square.CurrTime, oldPosX + soldierOffset, oldPosY, target.F528C + soldierOffset, oldPosY, moveSpeed, out soldier.F2447226, out soldier.F7227);
+							float soldierOffset = soldier.IndentPos ? sideOffset : 0f;
+							moveTime = soldier.F9F78.TimeNeededToMove(square.CurrTime, oldPosX + soldierOffset, oldPosY, target.F528C + soldierOffset, oldPosY, moveSpeed, out soldier.DirX, out soldier.DirZ);
 							if (square.F38973C == soldier)
 							{
 								float ignored;
 								square.F39971C.AddMoveTo(square.CurrTime, oldPosX + soldierOffset, oldPosY, target.F528C + soldierOffset, oldPosY, moveSpeed, out ignored, out ignored);
 							}
-							soldier.M126D874(target, square.CurrTime, moveTime);
-							soldier.M128D874(soldier);
+							soldier.SetOwnerGrid(target, square.CurrTime, moveTime);
+							soldier.SetGridObjFast(soldier);
 						}
 					}
 					// If no unit moved, moveTime stays 0, so all time is spent instead of reducing
@@ -945,7 +945,7 @@ namespace MelneLor
 			{
 				foreach (var soldier in square.F419616)
 				{
-					if (!soldier.P91B2)
+					if (!soldier.IsDead)
 					{
 						soldier.F9F78.fxWorldActor.AddWait(square.CurrTime);
 					}
@@ -964,33 +964,33 @@ namespace MelneLor
 			this.F459594 = SquareJoinState.F9E15;
 			foreach (var soldier in this.F419616)
 			{
-				soldier.P9174 = null;
-				soldier.M129D874(null, true);
+				soldier.Enemy = null;
+				soldier.SetGridObj(null, true);
 			}
 			if (this.F6CDD != null)
 			{
-				this.F6CDD.P9174 = null;
-				this.F6CDD.M129D874(null, true);
-				this.F6CDD.P127360E.M87B056(A_0);
+				this.F6CDD.Enemy = null;
+				this.F6CDD.SetGridObj(null, true);
+				this.F6CDD.EffectBuffManage.M87B056(A_0);
 				this.F6CDD.RemoveStageEquips();
 			}
 			this.M9E59();
-			this.P127360E.M87B056(A_0);
+			this.EffectBuffManage.M87B056(A_0);
 		}
 
 		private void FindEnemyAhead(AI_FightUnit A_0, ArmyFlag A_1)
 		{
-			FightGrid cell = A_0.P9256;
+			FightGrid cell = A_0.OwnerGrid;
 			int x = (int)cell.F445E2E;
 			int z = (int)cell.F446F4BB;
-			TEEAF gridMap = this.P9114.GridMap;
-			int range = A_0.P979192;
+			TEEAF gridMap = this.OwnerBattlefield.GridMap;
+			int range = A_0.AtkRange;
 			if (this.F4495B4 == ArmyFlag.Attacker)
 			{
 				for (int i = 1; i <= range; i++)
 				{
 					FightGrid target = gridMap.M1772(x + i, z);
-					if (target != null && target.P8CD8 && target.F6956.P9591DC == A_1 && !target.F6956.P91B2)
+					if (target != null && target.P8CD8 && target.F6956.Flag == A_1 && !target.F6956.IsDead)
 					{
 						this.blockingEnemy = target.F6956;
 						break;
@@ -1001,7 +1001,7 @@ namespace MelneLor
 			for (int i = 1; i <= range; i++)
 			{
 				FightGrid target = gridMap.M1772(x - i, z);
-				if (target != null && target.P8CD8 && target.F6956.P9591DC == A_1 && !target.F6956.P91B2)
+				if (target != null && target.P8CD8 && target.F6956.Flag == A_1 && !target.F6956.IsDead)
 				{
 					this.blockingEnemy = target.F6956;
 					break;
@@ -1040,11 +1040,11 @@ namespace MelneLor
 
 		private void AddToRows(AI_FightUnit A_0, Dictionary<int, Dictionary<int, AI_FightUnit>> A_1)
 		{
-			if (A_0.P91B2)
+			if (A_0.IsDead)
 			{
 				return;
 			}
-			FightGrid cell = A_0.P9256;
+			FightGrid cell = A_0.OwnerGrid;
 			if (!A_1.ContainsKey(cell.F446F4BB))
 			{
 				A_1.Add(cell.F446F4BB, PrivaLix.Create<Dictionary<int, AI_FightUnit>>(new Dictionary<int, AI_FightUnit>()));
@@ -1053,7 +1053,7 @@ namespace MelneLor
 			A_1[cell.F446F4BB].Add(cell.F445E2E, A_0);
 		}
 
-		public override int P360E => -1;
+		public override int JinshenSkillID => -1;
 
 		public override void HitMe(AI_FightUnit A_0)
 		{
@@ -1067,13 +1067,13 @@ namespace MelneLor
 		{
 		}
 
-		public override ArmyFlag P9591DC => this.F4495B4;
+		public override ArmyFlag Flag => this.F4495B4;
 
-		public override UnitType P9691B2 => UnitType.Square;
+		public override UnitType UnitType => UnitType.Square;
 
-		public override int P979192 => throw PrivaLix.Create<Exception>(new Exception());
+		public override int AtkRange => throw PrivaLix.Create<Exception>(new Exception());
 
-		public override int P125360D => this.F6CDC.fid;
+		public override int ID => this.F6CDC.fid;
 
 		public void M4076(float A_0)
 		{
@@ -1087,7 +1087,7 @@ namespace MelneLor
 			{
 				foreach (var soldier in this.F419616)
 				{
-					if (!soldier.P91B2)
+					if (!soldier.IsDead)
 					{
 						soldier.F9F78.fxWorldActor.AddWait(this.CurrTime);
 					}
@@ -1109,11 +1109,11 @@ namespace MelneLor
 			}
 			if (this.F4495B4 == ArmyFlag.Attacker)
 			{
-				this.enemyFrontUnit = this.P9114.m_BehindInfo.RightFrontUnit;
+				this.enemyFrontUnit = this.OwnerBattlefield.m_BehindInfo.RightFrontUnit;
 				int frontX = 0;
 				foreach (var soldier in this.F419616)
 				{
-					byte x = soldier.P9256.F445E2E;
+					byte x = soldier.OwnerGrid.F445E2E;
 					if ((int)x > frontX)
 					{
 						frontX = (int)x;
@@ -1122,7 +1122,7 @@ namespace MelneLor
 				}
 				if (this.F6CDD != null)
 				{
-					byte x = this.F6CDD.P9256.F445E2E;
+					byte x = this.F6CDD.OwnerGrid.F445E2E;
 					if ((int)x > frontX)
 					{
 						frontX = (int)x;
@@ -1132,13 +1132,13 @@ namespace MelneLor
 			}
 			else
 			{
-				this.enemyFrontUnit = this.P9114.m_BehindInfo.LeftFrontUnit;
+				this.enemyFrontUnit = this.OwnerBattlefield.m_BehindInfo.LeftFrontUnit;
 				// The defender advances toward lower x, so its front is the smallest x. The
 				// starting value is larger than any byte coordinate.
 				int frontX = 99999;
 				foreach (var soldier in this.F419616)
 				{
-					byte x = soldier.P9256.F445E2E;
+					byte x = soldier.OwnerGrid.F445E2E;
 					if ((int)x < frontX)
 					{
 						frontX = (int)x;
@@ -1147,7 +1147,7 @@ namespace MelneLor
 				}
 				if (this.F6CDD != null)
 				{
-					byte x = this.F6CDD.P9256.F445E2E;
+					byte x = this.F6CDD.OwnerGrid.F445E2E;
 					if ((int)x < frontX)
 					{
 						frontX = (int)x;
@@ -1159,7 +1159,7 @@ namespace MelneLor
 
 		private void UpdateDisbandTime()
 		{
-			if (this.ownFrontUnit == null || this.ownFrontUnit.P91B2)
+			if (this.ownFrontUnit == null || this.ownFrontUnit.IsDead)
 			{
 				return;
 			}
@@ -1168,13 +1168,13 @@ namespace MelneLor
 			{
 				return;
 			}
-			int distance = Math.Abs(this.ownFrontUnit.P9256.F445E2E - enemyFront.P9256.F445E2E);
+			int distance = Math.Abs(this.ownFrontUnit.OwnerGrid.F445E2E - enemyFront.OwnerGrid.F445E2E);
 			// Once the fronts are within the disband distance, the deadline becomes the current
 			// fight time plus the delay. Both front references are then cleared, so this early
 			// branch is taken only once.
 			if (distance <= MonoEX.Singleton<SData_FightKeyValue>.Single.JiesanJvli)
 			{
-				this.F559594 = this.P9114.FightLostTime + MonoEX.Singleton<SData_FightKeyValue>.Single.JiesanYanchi;
+				this.F559594 = this.OwnerBattlefield.FightLostTime + MonoEX.Singleton<SData_FightKeyValue>.Single.JiesanYanchi;
 				this.enemyFrontUnit = null;
 				this.ownFrontUnit = null;
 				return;
@@ -1182,7 +1182,7 @@ namespace MelneLor
 			// Expected contact time: distance over the summed speeds of both front units'
 			// formations, plus the disband delay. Example: distance 10, speeds 2 and 3, give 10 /
 			// 5 = 2 seconds after the current fight time, plus the delay.
-			this.F559594 = this.P9114.FightLostTime + (float)distance / (enemyFront.F7206.PFEB0 + this.PFEB0) + MonoEX.Singleton<SData_FightKeyValue>.Single.JiesanYanchi;
+			this.F559594 = this.OwnerBattlefield.FightLostTime + (float)distance / (enemyFront.OwnerArmySquare.PFEB0 + this.PFEB0) + MonoEX.Singleton<SData_FightKeyValue>.Single.JiesanYanchi;
 		}
 
 		public void M4071(CommandEvent A_0)
@@ -1212,7 +1212,7 @@ namespace MelneLor
 						this.MB50F(SquareJoinState.F49E15);
 					}
 					this.F4695F4 = true;
-					if (this.F6CDD != null && !this.F6CDD.P91B2)
+					if (this.F6CDD != null && !this.F6CDD.IsDead)
 					{
 						this.F6CDD.Shape.StopGoForward(this.F6CDD.CurrTime);
 					}
@@ -1228,7 +1228,7 @@ namespace MelneLor
 					for (int j = 0; j < count; j++)
 					{
 						var soldier = this.F419616[j];
-						if (!soldier.P91B2)
+						if (!soldier.IsDead)
 						{
 							soldier.F9F78.StopGoForward(soldier.CurrTime);
 						}
@@ -1250,27 +1250,27 @@ namespace MelneLor
 					this.F4795D4 = false;
 					break;
 				case CommandEvent.CommandType.ReleaseAll:
-					this.MB50A(true, this.P9114.TotalLostTime);
+					this.MB50A(true, this.OwnerBattlefield.TotalLostTime);
 					this.F4695F4 = false;
 					this.F4795D4 = false;
 					break;
 				case CommandEvent.CommandType.RestrictAll:
 				{
-					this.MB50A(false, this.P9114.TotalLostTime);
+					this.MB50A(false, this.OwnerBattlefield.TotalLostTime);
 					this.F4795D4 = true;
 					this.F4695F4 = true;
 					int count = this.F419616.Count;
 					for (int j = 0; j < count; j++)
 					{
 						var soldier = this.F419616[j];
-						if (!soldier.P91B2)
+						if (!soldier.IsDead)
 						{
 							// While ready, the formation's own time keeps units in step. Otherwise
 							// each unit uses its own time.
 							soldier.F9F78.StopGoForward((this.F459594 == SquareJoinState.F39E15) ? this.CurrTime : soldier.CurrTime);
 						}
 					}
-					if (this.F6CDD != null && !this.F6CDD.P91B2)
+					if (this.F6CDD != null && !this.F6CDD.IsDead)
 					{
 						this.F6CDD.Shape.StopGoForward((this.F459594 == SquareJoinState.F39E15) ? this.CurrTime : this.F6CDD.CurrTime);
 					}
@@ -1287,7 +1287,7 @@ namespace MelneLor
 			float nearest = 999999f;
 			float attackerSpeed = 999999f;
 			float defenderSpeed = 999999f;
-			List<ArmySquare> armySquareList = this.P9114.m_ArmySquareList;
+			List<ArmySquare> armySquareList = this.OwnerBattlefield.m_ArmySquareList;
 			int count = armySquareList.Count;
 			for (int i = 0; i < count; i++)
 			{
@@ -1309,19 +1309,19 @@ namespace MelneLor
 			// is shared, the result stays false and the deadline is left unchanged.
 			foreach (var unit in this.F429682)
 			{
-				byte row = unit.P9256.F446F4BB;
-				List<ArmySquare> armySquareList2 = this.P9114.m_ArmySquareList;
+				byte row = unit.OwnerGrid.F446F4BB;
+				List<ArmySquare> armySquareList2 = this.OwnerBattlefield.m_ArmySquareList;
 				int count2 = armySquareList2.Count;
 				for (int j = 0; j < count2; j++)
 				{
 					ArmySquare other = armySquareList2[j];
-					if (other.F4495B4 != unit.P9591DC)
+					if (other.F4495B4 != unit.Flag)
 					{
 						foreach (var enemy in other.F429682)
 						{
-							if (enemy.P9256.F446F4BB == row)
+							if (enemy.OwnerGrid.F446F4BB == row)
 							{
-								int distance = Math.Abs(unit.P9256.F445E2E - enemy.P9256.F445E2E);
+								int distance = Math.Abs(unit.OwnerGrid.F445E2E - enemy.OwnerGrid.F445E2E);
 								if (distance < nearest)
 								{
 									nearest = (float)distance;
@@ -1338,7 +1338,7 @@ namespace MelneLor
 				// summed. Example: nearest gap 12, slowest attacker 1.5, slowest defender 2.5,
 				// give 12 / 4 = 3.
 				float contactTime = nearest / (attackerSpeed + defenderSpeed);
-				this.F559594 = this.P9114.FightLostTime + contactTime;
+				this.F559594 = this.OwnerBattlefield.FightLostTime + contactTime;
 			}
 			return result;
 		}

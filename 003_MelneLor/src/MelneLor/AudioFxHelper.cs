@@ -18,7 +18,7 @@ namespace MelneLor
             if (info == null)
                 return null;
 
-            DrawActorBase current = DrawActorFactory.M246F(owner.P9114, info.ID, 0f, false, owner.P9256.F528C, 0f, owner.P9256.F4449993, scale, angle, time);
+            DrawActorBase current = DrawActorFactory.M246F(owner.OwnerBattlefield, info.ID, 0f, false, owner.OwnerGrid.F528C, 0f, owner.OwnerGrid.F4449993, scale, angle, time);
             current.AddActiveInstance(time);
             owner.MountActor(time, current);
             current.IsEnabled = false;
@@ -29,7 +29,7 @@ namespace MelneLor
             {
                 CLog.LogWarning("AudioFX生命时间过长，强制设置为30秒 ID:" + info.ID);
                 num = 30f;
-                owner.P9114.WorldActor.M445D(time + num, current.FC74C);
+                owner.OwnerBattlefield.WorldActor.M445D(time + num, current.FC74C);
             }
             return current;
         }
@@ -42,14 +42,14 @@ namespace MelneLor
         {
             if (info == null)
                 return null;
-            DrawActorBase current = DrawActorFactory.M246F(owner.P9114, info.ID, 0f, false, owner.P9256.F528C, 0f, owner.P9256.F4449993, scale, angle, time);
+            DrawActorBase current = DrawActorFactory.M246F(owner.OwnerBattlefield, info.ID, 0f, false, owner.OwnerGrid.F528C, 0f, owner.OwnerGrid.F4449993, scale, angle, time);
             current.AddActiveInstance(time);
             float num = info.LiveTime;
             if (limitLifetime && num > 60f)
             {
                 CLog.LogWarning("AudioFX生命时间过长，强制设置为30秒 ID:" + info.ID);
                 num = 30f;
-                owner.P9114.WorldActor.M445D(time + num, current.FC74C);
+                owner.OwnerBattlefield.WorldActor.M445D(time + num, current.FC74C);
             }
             return current;
         }

@@ -347,7 +347,7 @@ namespace MelneLor
             enemyUnit = null;
             allyUnit = null;
             movedBehind = false;
-            ArmyFlag ownFlag = from.F6956 == null ? ArmyFlag.None : from.F6956.P9591DC;
+            ArmyFlag ownFlag = from.F6956 == null ? ArmyFlag.None : from.F6956.Flag;
             ArmyFlag enemyFlag = AIExtension.GetOpponentFlag(from.F6956 == null ? ArmyFlag.None : ownFlag);
 
             float angle = AIExtension.GetAngle(target.F528C - from.F528C, target.F4449993 - from.F4449993);
@@ -420,7 +420,7 @@ namespace MelneLor
         /// </summary>
         public FightGrid FindNextCellStopAtAlly(short bodySize,DirectionGuideSchemeType schemeType, FightGrid from, FightGrid previous, FightGrid target, out bool movedBehind,out AI_FightUnit enemyUnit,out AI_FightUnit allyUnit)//地图寻找下一个前进到的位置
         {
-            ArmyFlag ownFlag = from.F6956 == null ? ArmyFlag.None : from.F6956.P9591DC;
+            ArmyFlag ownFlag = from.F6956 == null ? ArmyFlag.None : from.F6956.Flag;
             ArmyFlag enemyFlag = AIExtension.GetOpponentFlag(from.F6956 == null ? ArmyFlag.None : ownFlag);
 
             enemyUnit = null;
@@ -478,10 +478,10 @@ namespace MelneLor
                     bool stop;
                     if (bodySize > 0) {
                         stop = true;
-                        List<AI_FightUnit> units = this.GetUnitsInBody(allyUnit.P9256, bodySize);
+                        List<AI_FightUnit> units = this.GetUnitsInBody(allyUnit.OwnerGrid, bodySize);
                         for (int unitIndex = 0; unitIndex < units.Count; ++unitIndex)
                         {
-                            if (units[unitIndex].P9691B2 != UnitType.Soldiers) {
+                            if (units[unitIndex].UnitType != UnitType.Soldiers) {
                                 if (units[unitIndex] != from.F6956) {
                                     stop = false;
                                 }
@@ -563,16 +563,16 @@ namespace MelneLor
             if (cell.P8CD8)
             {
                 blocked = true;
-                if (!cell.F6956.P91B2)
+                if (!cell.F6956.IsDead)
                 {
-                    if (cell.F6956.P9591DC == ownFlag && cell.F6956.P9691B2 == UnitType.Soldiers)
+                    if (cell.F6956.Flag == ownFlag && cell.F6956.UnitType == UnitType.Soldiers)
                     {
                         if (allyUnit == null || (direction < 9 && direction > 2))
                         {
                             allyUnit = cell.F6956;
                         }
                     }
-                    if (cell.F6956.P9591DC == enemyFlag)
+                    if (cell.F6956.Flag == enemyFlag)
                     {
                         if (enemyUnit == null || (direction < 9 && direction > 2))
                         {
@@ -603,16 +603,16 @@ namespace MelneLor
                             if (wayCell.P8CD8)
                             {
                                 blocked = true;
-                                if (!wayCell.F6956.P91B2)
+                                if (!wayCell.F6956.IsDead)
                                 {
-                                    if (wayCell.F6956.P9591DC == ownFlag && wayCell.F6956.P9691B2 == UnitType.Soldiers)
+                                    if (wayCell.F6956.Flag == ownFlag && wayCell.F6956.UnitType == UnitType.Soldiers)
                                     {
                                         if (allyUnit == null || (direction < 9 && direction > 2))
                                         {
                                             allyUnit = wayCell.F6956;
                                         }
                                     }
-                                    if (wayCell.F6956.P9591DC == enemyFlag)
+                                    if (wayCell.F6956.Flag == enemyFlag)
                                     {
                                         if (enemyUnit == null || (direction < 9 && direction > 2))
                                         {

@@ -24,11 +24,11 @@ namespace MelneLor
                     for (int i = battlefield.m_ArmySquareList.Count, iter = 0; iter < i; ++iter)
                     {
                         var unit = battlefield.m_ArmySquareList[iter];
-                        // The P91B2 flag is read only once F6CDD is known to be present,
+                        // The IsDead flag is read only once F6CDD is known to be present,
                         // so a unit without F6CDD is skipped.
-                        if (unit.F4495B4 == ArmyFlag.Attacker && unit.F6CDD != null && unit.F6CDD.P91B2 == false)
+                        if (unit.F4495B4 == ArmyFlag.Attacker && unit.F6CDD != null && unit.F6CDD.IsDead == false)
                         {
-                            if (unit.F6CDD != null && unit.F6CDD.P125360D == instid)
+                            if (unit.F6CDD != null && unit.F6CDD.ID == instid)
                             {
                                 if (operation.IsShieldUnit)  // 盾兵
                                 {
@@ -71,9 +71,9 @@ namespace MelneLor
                             var unit = battlefield.m_ArmySquareList[iter];
                             // Matches units on the side carried by the event, not only attackers,
                             // so either side can release a skill this way.
-                            if (unit.F4495B4 == p.Side && unit.F6CDD != null && unit.F6CDD.P91B2 == false)
+                            if (unit.F4495B4 == p.Side && unit.F6CDD != null && unit.F6CDD.IsDead == false)
                             {
-                                if (unit.F6CDD != null && unit.F6CDD.P125360D == skill)
+                                if (unit.F6CDD != null && unit.F6CDD.ID == skill)
                                 {
                                     unit.F6CDD.UserReleaseShoudong(p);
                                     break;

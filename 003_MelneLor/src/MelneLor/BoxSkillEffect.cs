@@ -44,20 +44,20 @@ namespace MelneLor
 			// Grid boxes take the target's grid cell; other boxes bind to the target actor itself.
 			if (this.boxInfo.BoxDanwei == BoxDanweiEnum.Grid)
 			{
-				box = PrivaLix.Create<InspireBox>(new InspireBox(this.boxInfo, caster, target.P9256.F445E2E, target.P9256.F446F4BB, this.battlefield));
+				box = PrivaLix.Create<InspireBox>(new InspireBox(this.boxInfo, caster, target.OwnerGrid.F445E2E, target.OwnerGrid.F446F4BB, this.battlefield));
 			}
 			else
 			{
 				box = PrivaLix.Create<InspireBox>(new InspireBox(this.boxInfo, caster, target));
 			}
-			box.F7206 = caster.F7206;
-			box.M126D874(target.P9256, 0f, 0f);
+			box.OwnerArmySquare = caster.OwnerArmySquare;
+			box.SetOwnerGrid(target.OwnerGrid, 0f, 0f);
 			box.F71A2 = skill;
 			box.F30671A2 = level;
 			box.F30771A2 = isPassHit;
 			box.F30871A2 = dieEffect;
 			// The box is handed to the battlefield's skill box manager at the given time.
-			caster.P9114.SkillBoxManage.M229E47A(time, box);
+			caster.OwnerBattlefield.SkillBoxManage.M229E47A(time, box);
 		}
 	}
 }

@@ -150,7 +150,7 @@ namespace MelneLor
             SkillLogic.ApplyInstantEffect(attacker, this.owner, buff.F1266563, buff.F6562, buff.F1286562, true, DieEffect.Putong, 0);
             if (buff.F6562.ShengcunAudioFxObj != null)
             {
-                buff.F1296562 = DrawActorFactory.M246F(this.owner.P9114, buff.F6562.ShengcunAudioFxObj.ID, 0f, false, 0f, 0f, 0f, 1f, 0f, time);
+                buff.F1296562 = DrawActorFactory.M246F(this.owner.OwnerBattlefield, buff.F6562.ShengcunAudioFxObj.ID, 0f, false, 0f, 0f, 0f, 1f, 0f, time);
                 buff.F1296562.AddActiveInstance(time);
                 this.owner.MountActor(time, buff.F1296562);
                 short avatarStyle1 = buff.F6562.ShengcunAudioFxObj.AvatarStyle1;
@@ -170,8 +170,8 @@ namespace MelneLor
             {
                 // Icon ids are allocated only for effects that have an icon; HideBuffIcon treats
                 // negative ids as having no icon.
-                buff.F6503 = this.owner.P9114.NewDPID;
-                this.owner.F7206.F6CDE.AddBuffIcon(time, buff.F6503, buff.F1266563.id, buff.F6562.EffectID, buff.F1256563 != null ? buff.F1256563.P9591DC : ArmyFlag.None);
+                buff.F6503 = this.owner.OwnerBattlefield.NewDPID;
+                this.owner.OwnerArmySquare.F6CDE.AddBuffIcon(time, buff.F6503, buff.F1266563.id, buff.F6562.EffectID, buff.F1256563 != null ? buff.F1256563.Flag : ArmyFlag.None);
             }
             // Gaining an immunity removes any existing buffs of the states it covers. Mianyi_All
             // covers all six control states.
@@ -187,13 +187,13 @@ namespace MelneLor
                     this.RemoveBuffsWithState(immuneState, time);
                 }
             }
-            // Invincibility removes enemy-range buffs from casters for which the P9134 check
+            // Invincibility removes enemy-range buffs from casters for which the ActionsLimit check
             // fails.
             if (effect.Zhuangtai == SkillEffectBOOLST.ArmyWudi || effect.Zhuangtai == SkillEffectBOOLST.HeroWudi)
             {
                 this.ForEachBuff(delegate (BuffEntry currbuff)
                 {
-                    if (currbuff.F6562.SkillRange.SelfOrEnemy == SelfOrEnemyEnum.Enemy && !this.owner.P9134.CanTarget(currbuff.F1256563))
+                    if (currbuff.F6562.SkillRange.SelfOrEnemy == SelfOrEnemyEnum.Enemy && !this.owner.ActionsLimit.CanTarget(currbuff.F1256563))
                     {
                         this.pendingRemovals.Add(currbuff);
                     }
@@ -202,7 +202,7 @@ namespace MelneLor
             }
             // In the main city, the listed states interrupt a hero's manual action. The cast
             // assumes the owner there is an AI_Hero.
-            if (this.owner.P9691B2 == UnitType.Hero)
+            if (this.owner.UnitType == UnitType.Hero)
             {
                 switch (effect.Zhuangtai)
                 {
@@ -215,9 +215,9 @@ namespace MelneLor
                         break;
                 }
             }
-            if (effect.Zhuangtai == SkillEffectBOOLST.Yun && this.owner.P9691B2 == UnitType.Hero)
+            if (effect.Zhuangtai == SkillEffectBOOLST.Yun && this.owner.UnitType == UnitType.Hero)
             {
-                this.owner.P9114.Event.MD7D5(this.owner as AI_Hero);
+                this.owner.OwnerBattlefield.Event.MD7D5(this.owner as AI_Hero);
             }
         }
 
@@ -303,7 +303,7 @@ namespace MelneLor
                     this.pendingRemovals.Add(buff);
                 }
             }
-            this.FlushRemovals(this.owner.P9114.TotalLostTime);
+            this.FlushRemovals(this.owner.OwnerBattlefield.TotalLostTime);
         }
 
         /// <summary>
@@ -334,7 +334,7 @@ namespace MelneLor
             SkillLogic.ApplyInstantEffect(buff.F1256563, this.owner, buff.F1266563, buff.F6562, buff.F1286562, false, DieEffect.Putong, 0);
             if (buff.F1296562 != null)
             {
-                this.owner.P9114.WorldActor.M445D(time, buff.F1296562.FC74C);
+                this.owner.OwnerBattlefield.WorldActor.M445D(time, buff.F1296562.FC74C);
                 short avatarStyle1 = buff.F6562.ShengcunAudioFxObj.AvatarStyle1;
                 if (avatarStyle1 > 0)
                 {
@@ -353,7 +353,7 @@ namespace MelneLor
             // Clearing the id to -1 means a second call does nothing.
             if (buff.F6503 >= 0)
             {
-                this.owner.F7206.F6CDE.AddBuffIcon(this.owner.P9114.TotalLostTime, buff.F6503, -1, -1, ArmyFlag.None);
+                this.owner.OwnerArmySquare.F6CDE.AddBuffIcon(this.owner.OwnerBattlefield.TotalLostTime, buff.F6503, -1, -1, ArmyFlag.None);
                 buff.F6503 = -1;
             }
         }

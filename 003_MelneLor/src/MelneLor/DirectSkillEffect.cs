@@ -47,9 +47,9 @@ namespace MelneLor
 			// The hit effect faces back against the flight direction, toward the caster.
 			AudioFxHelper.CreateMounted(time, this.skillEffect.BeijiAudioFxObj, target, -dirX, -dirY, true);
 			AI_Hero ai_Hero = AI_Hero.As(caster);
-			// A non-general skill that kills the caster's P9174 target disables the hero's
+			// A non-general skill that kills the caster's Enemy target disables the hero's
 			// retaliation.
-			if (ai_Hero != null && skill.SkillType != SkillType.General && target == caster.P9174 && target.P91B2)
+			if (ai_Hero != null && skill.SkillType != SkillType.General && target == caster.Enemy && target.IsDead)
 			{
 				ai_Hero.DisableRetaliate();
 			}

@@ -282,7 +282,7 @@ namespace MelneLor
         /// </summary>
         private void OnSoldiersDie(AI_Soldier soldier, AI_FightUnit killer)
         {
-            ArmyFlag fg = soldier.P9591DC;
+            ArmyFlag fg = soldier.Flag;
             // The live soldier total for this side is summed at most once per death, and only when
             // a SoldiersNum event needs it; -1 marks it as not yet computed.
             int num = -1;
@@ -342,7 +342,7 @@ namespace MelneLor
         /// </summary>
         private void OnHeroDie(AI_Hero hero, AI_FightUnit killer)
         {
-            ArmyFlag fg = hero.P9591DC;
+            ArmyFlag fg = hero.Flag;
             int count = m_PendingEvents.Count;
             for (int i = count - 1; i >= 0; i--)
             {
@@ -379,7 +379,7 @@ namespace MelneLor
             // Only manual skills count; automatically cast skills never trigger events.
             if (skill.IsShouDong == false) return;
 
-            ArmyFlag fg = hero.P9591DC;
+            ArmyFlag fg = hero.Flag;
             int count = m_PendingEvents.Count;
             for (int i = count - 1; i >= 0; i--)
             {

@@ -48,13 +48,13 @@ namespace MelneLor
 			{
 				float	ownX	;
 				float	ownY	;
-				F6956.M127D874(A_0,out ownX,out ownY)
+				F6956.GetWorldPos(A_0,out ownX,out ownY)
 				;float ownDist=AIExtension.Distance(F528C,F4449993,ownX,ownY);
-				if(F6956.P105364D>0 )
+				if(F6956.ModelRange>0 )
 				{
-					// A positive P105364D lowers the distance by that many PA39F units, favouring
+					// A positive ModelRange lowers the distance by that many PA39F units, favouring
 					// those units.
-					ownDist-=TEEAF.PA39F*F6956.P105364D;
+					ownDist-=TEEAF.PA39F*F6956.ModelRange;
 				}
 				if(ownDist<result)
 				{
@@ -70,17 +70,17 @@ namespace MelneLor
 					continue;
 				}
 				AI_FightUnit	occupant	=neighbor.F6956;
-				if(occupant.P91B2)
+				if(occupant.IsDead)
 				{
 					continue;
 				}
 				float	posX	;
 				float	posY	;
-				occupant.M127D874(A_0,out posX,out posY)
+				occupant.GetWorldPos(A_0,out posX,out posY)
 				;float dist=AIExtension.Distance(F528C,F4449993,posX,posY);
-				if(occupant.P105364D >0)
+				if(occupant.ModelRange >0)
 				{
-					dist-=TEEAF.PA39F*occupant.P105364D;
+					dist-=TEEAF.PA39F*occupant.ModelRange;
 				}
 				if(dist<result)
 				{

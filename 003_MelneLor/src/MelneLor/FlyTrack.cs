@@ -81,7 +81,7 @@ namespace MelneLor
 			}
 			this.F659E.DoSkillEffect(this.CurrTime, this.F64F9, target, this.F6599.F1466599, this.F6599.F1476599, (isPassHit ? true : this.F143659E), dirX, dirY, this.F6599.F1466599.ArmyDeadType, this.F142659E);
 			// Dead-army audio is requested only when this hit left the target dead.
-			if (target.P91B2)
+			if (target.IsDead)
 			{
 				this.F6599.MAF91(target as AI_Soldier, this.ownerBattlefield.TotalLostTime);
 			}
@@ -91,10 +91,10 @@ namespace MelneLor
 		{
 			base.OnJoin(battlefield, time);
 			this.joinTime = this.CurrTime;
-			this.targetX = this.F13964F9.P9256.F528C;
-			this.targetY = this.F13964F9.P9256.F4449993;
-			this.positionX = this.F64F9.P9256.F528C;
-			this.positionY = this.F64F9.P9256.F4449993;
+			this.targetX = this.F13964F9.OwnerGrid.F528C;
+			this.targetY = this.F13964F9.OwnerGrid.F4449993;
+			this.positionX = this.F64F9.OwnerGrid.F528C;
+			this.positionY = this.F64F9.OwnerGrid.F4449993;
 			SkillArriveInfo arriveInfo = this.F659E.ArriveInfo;
 			this.flyAudioFx = arriveInfo.FeixingwuAudioFxObj;
 			if (this.flyAudioFx == null || this.flyAudioFx.Texiaos.Length == 0 || this.flyAudioFx.Texiaos[0] == null)
@@ -110,8 +110,8 @@ namespace MelneLor
 			// A fly speed of zero means one unit per second; otherwise the configured speed is
 			// scaled by the same unit.
 			this.flySpeed = (arriveInfo.FlySpeed == 0f ? TEEAF.PA39F : arriveInfo.FlySpeed * TEEAF.PA39F);
-			float xx = this.F13964F9.P9256.F528C;
-			float yy = this.F13964F9.P9256.F4449993;
+			float xx = this.F13964F9.OwnerGrid.F528C;
+			float yy = this.F13964F9.OwnerGrid.F4449993;
 			float dirX = xx - this.positionX;
 			float dirY = yy - this.positionY;
 			AIExtension.Normalize(ref dirX, ref dirY);
@@ -119,21 +119,21 @@ namespace MelneLor
 			// direction non-zero.
 			if (dirX == dirY && dirX == 0f)
 			{
-				dirX = this.F64F9.F2447226;
-				dirY = this.F64F9.F7227;
+				dirX = this.F64F9.DirX;
+				dirY = this.F64F9.DirZ;
 			}
 			// The flying effect is only shown when the flight would last longer than the
 			// configured minimum display time.
 			if (this.flyAudioFx != null && AIExtension.Distance(this.positionX, this.positionY, xx, yy) / this.flySpeed > arriveInfo.FlyXianshiMinTime)
 			{
-				this.F141659E = DrawActorFactory.M246F(this.F64F9.P9114, this.flyAudioFx.ID, 0f, arriveInfo.Gensui, this.positionX, 0f, this.positionY, dirX, dirY, this.CurrTime);
+				this.F141659E = DrawActorFactory.M246F(this.F64F9.OwnerBattlefield, this.flyAudioFx.ID, 0f, arriveInfo.Gensui, this.positionX, 0f, this.positionY, dirX, dirY, this.CurrTime);
 				this.F141659E.AddActiveInstance(this.CurrTime);
 			}
 			this.initialDirectionX = dirX;
 			this.initialDirectionY = dirY;
 			if (this.F659E.RangeInfo.RangeType == RangeTypeEnum.ObjFlyHit)
 			{
-				this.hitDetector = PrivaLix.Create<SkillAreaSampler>(new SkillAreaSampler(this.positionX, this.positionY, this.F64F9.P9114.GridMap, this.F13964F9, this.F1756586));
+				this.hitDetector = PrivaLix.Create<SkillAreaSampler>(new SkillAreaSampler(this.positionX, this.positionY, this.F64F9.OwnerBattlefield.GridMap, this.F13964F9, this.F1756586));
 			}
 		}
 
@@ -171,9 +171,9 @@ namespace MelneLor
 				float yy;
 				// A living target is tracked every frame; once it dies the projectile keeps flying
 				// to its last known position.
-				if (!this.F13964F9.P91B2)
+				if (!this.F13964F9.IsDead)
 				{
-					this.F13964F9.M127D874(this.CurrTime, out xx, out yy);
+					this.F13964F9.GetWorldPos(this.CurrTime, out xx, out yy);
 					this.targetX = xx;
 					this.targetY = yy;
 				}

@@ -83,7 +83,7 @@ namespace MelneLor
 				this.arrived = true;
 				// The landing target is looked up at the grid point on arrival, not taken from the
 				// original target.
-				this.F13964F9 = this.F16565D8.M8C0D(this.CurrTime, this.F64F9.P9114.GridMap);
+				this.F13964F9 = this.F16565D8.M8C0D(this.CurrTime, this.F64F9.OwnerBattlefield.GridMap);
 				// A target already hit in passing does not take the landing effect a second time.
 				if (this.F13964F9 != null && (this.hitDetector == null || !this.hitDetector.Contains(this.F13964F9)))
 				{
@@ -96,20 +96,20 @@ namespace MelneLor
 			// The flying effect is returned to the cache once the projectile is no longer active.
 			if (!this.P734070 && this.flyAudioFx != null)
 			{
-				this.F64F9.P9114.AudioFXCache.M998B(this.flyAudioFx);
+				this.F64F9.OwnerBattlefield.AudioFXCache.M998B(this.flyAudioFx);
 				this.flyAudioFx = null;
 			}
 		}
 
 		private void ApplyEffect(AI_FightUnit target, bool isPassHit)
 		{
-			if (target.P91B2 || !this.MAFEF(target))
+			if (target.IsDead || !this.MAFEF(target))
 			{
 				return;
 			}
 			// Nothing applies after the fight has ended. Pass-through hits ignore actors with the
-			// caster's value of P9591DC.
-			if (this.F64F9.P9114.FightST >= FightST.FightEnd || (isPassHit && target.P9591DC == this.F64F9.P9591DC))
+			// caster's value of Flag.
+			if (this.F64F9.OwnerBattlefield.FightST >= FightST.FightEnd || (isPassHit && target.Flag == this.F64F9.Flag))
 			{
 				return;
 			}
@@ -117,7 +117,7 @@ namespace MelneLor
 			if (RangeTriggerMatch.M3181358(this.F64F9, target, false, rangeInfo.SubRange, rangeInfo.IsSelf, rangeInfo._2rdSubRangeIntArray, rangeInfo._2rdSubRangeFloat, rangeInfo.HeroOrArmy, true))
 			{
 				this.F659E.DoSkillEffect(this.CurrTime, this.F64F9, target, this.F6599.F1466599, this.F6599.F1476599, (isPassHit ? true : this.F143659E), this.directionX, this.directionY, this.F6599.F1466599.ArmyDeadType, this.F142659E);
-				if (target.P91B2)
+				if (target.IsDead)
 				{
 					this.F6599.MAF91(target as AI_Soldier, this.ownerBattlefield.TotalLostTime);
 				}
@@ -131,11 +131,11 @@ namespace MelneLor
 			SkillArriveInfo arriveInfo = this.F659E.ArriveInfo;
 			AudioFxInfo feixingwuAudioFxObj = arriveInfo.FeixingwuAudioFxObj;
 			TexiaoInfo texiaoInfo = (feixingwuAudioFxObj != null && feixingwuAudioFxObj.Texiaos.Length > 0) ? feixingwuAudioFxObj.Texiaos[0] : null;
-			this.startX = this.F64F9.P9256.F528C;
-			this.startY = this.F64F9.P9256.F4449993;
+			this.startX = this.F64F9.OwnerGrid.F528C;
+			this.startY = this.F64F9.OwnerGrid.F4449993;
 			if (this.F16565D8 == null)
 			{
-				this.F16565D8 = this.F13964F9.P9256;
+				this.F16565D8 = this.F13964F9.OwnerGrid;
 			}
 			// The landing point is shifted on X by the effect's start-to-end offset difference.
 			this.endX = this.F16565D8.F528C - ((texiaoInfo == null) ? 0f : (texiaoInfo.OffSetX - texiaoInfo.OffSetXEnd));
@@ -187,7 +187,7 @@ namespace MelneLor
 			}
 			if (this.F659E.RangeInfo.RangeType == RangeTypeEnum.GridFlyHit)
 			{
-				this.hitDetector = PrivaLix.Create<SkillAreaSampler>(new SkillAreaSampler(this.startX, this.startY, this.F64F9.P9114.GridMap, null, null));
+				this.hitDetector = PrivaLix.Create<SkillAreaSampler>(new SkillAreaSampler(this.startX, this.startY, this.F64F9.OwnerBattlefield.GridMap, null, null));
 			}
 		}
 	}

@@ -23,19 +23,19 @@ namespace MelneLor
             this.hero = hero;
 
             _otherActor = DrawActorFactory.M24CF(this.hero.Node, time, Obj3DType.FE70, 1f); //加载第一个效果
-            _otherActor.AddSetParent(time + 0.01f, hero.P125360D);
+            _otherActor.AddSetParent(time + 0.01f, hero.ID);
             float startTime, duration;
             // -1 and 10000 are passed as open or long bounds. The start and duration outputs are
             // not used.
             _otherActor.AddMoveTo(time + 0.01f, -1f, 0f, 0f, 0f, 10000f, out startTime, out duration);
             this.hero.Node.WorldActor.M7500(time + 0.01f, _otherActor.FC74C); 
             this.secondActor = DrawActorFactory.M24CF(this.hero.Node, time, Obj3DType.FF4FD, 1f);
-            this.secondActor.AddSetParent(time + 0.01f, hero.P125360D);
+            this.secondActor.AddSetParent(time + 0.01f, hero.ID);
             float startTime2, duration2;
             this.secondActor.AddMoveTo(time + 0.01f, -1f, 0f, 0f, 0f, 10000f, out startTime2, out duration2);
             this.hero.Node.WorldActor.M7500(time + 0.01f, this.secondActor.FC74C);
             Obj3DType actorType;
-            if (hero.P9591DC == ArmyFlag.Attacker)
+            if (hero.Flag == ArmyFlag.Attacker)
             {
                 actorType = Obj3DType.FBC7;
             }
@@ -67,7 +67,7 @@ namespace MelneLor
                 }
             }
             this.endActor = DrawActorFactory.M24CF(this.hero.Node, time, actorType, 1f);
-            this.endActor.AddSetParent(time + 0.01f, hero.P125360D);
+            this.endActor.AddSetParent(time + 0.01f, hero.ID);
 
             this.hero.Node.WorldActor.M7500(time + 0.01f, this.endActor.FC74C);
         }

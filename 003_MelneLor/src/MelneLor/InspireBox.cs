@@ -36,7 +36,7 @@ namespace MelneLor
             F719D = boxInfo;
             F302719D = owner;
             F301719D = target;
-            base.ownerBattlefield = target.P9114;
+            base.ownerBattlefield = target.OwnerBattlefield;
         }
 
         /// <summary>
@@ -53,7 +53,7 @@ namespace MelneLor
             base.ownerBattlefield = battlefield;
         }
 
-        public override float P9154
+        public override float WaitTime
         {
             get
             {
@@ -62,14 +62,14 @@ namespace MelneLor
         }
 
 
-        public override int P9491FC
+        public override int DataID
         {
             // For a hero box, this value comes from the target rather than the owner. A grid box
             // has no target, so reading it there would fail.
-            get { return F301719D.P9491FC; }
+            get { return F301719D.DataID; }
         }
 
-        public override ActionRestriction P9134
+        public override ActionRestriction ActionsLimit
         {
             get
             {
@@ -104,9 +104,9 @@ namespace MelneLor
         /// The battlefield is read through the owner, not from the field set in the constructor, so
         /// the owner must stay non-null.
         /// </summary>
-        public override AI_Battlefield P9114
+        public override AI_Battlefield OwnerBattlefield
         {
-            get { return F302719D.P9114; }
+            get { return F302719D.OwnerBattlefield; }
         }
 
         /// <summary>
@@ -122,44 +122,44 @@ namespace MelneLor
         }
 
 
-        public override ArmyFlag P9591DC
+        public override ArmyFlag Flag
         {
-            get { return F302719D.P9591DC; }
+            get { return F302719D.Flag; }
         }
 
-        public override UnitType P9691B2
+        public override UnitType UnitType
         {
             get { return UnitType.SkillBox; }
         }
 
-        public override short P105364D
+        public override short ModelRange
         {
-            get { return F302719D.P105364D; }
+            get { return F302719D.ModelRange; }
         }
 
-        public override int P979192
+        public override int AtkRange
         {
-            get { return F302719D.P979192; }
+            get { return F302719D.AtkRange; }
         }
 
-        public override float P989276
+        public override float FinalSpeed
         {
-            get { return F302719D.P989276; }
+            get { return F302719D.FinalSpeed; }
         }
 
-        public override int P999256
+        public override int FinalMaxHP
         {
-            get { return F302719D.P999256; }
+            get { return F302719D.FinalMaxHP; }
         }
 
-        public override int P364D
+        public override int FinalBishaGL
         {
-            get { return F302719D.P364D; }
+            get { return F302719D.FinalBishaGL; }
         }
 
-        public override float P101364D
+        public override float FinalNu
         {
-            get { return F302719D.P101364D; }
+            get { return F302719D.FinalNu; }
         }
 
 
@@ -180,34 +180,34 @@ namespace MelneLor
         }
 
 
-        public override Skill[] P102364D
+        public override Skill[] BishaSkills
         {
-            get { return F302719D.P102364D; }
+            get { return F302719D.BishaSkills; }
         }
 
-        public override Skill[] P103364D
+        public override Skill[] SkillObjs
         {
-            get { return F302719D.P103364D; }
+            get { return F302719D.SkillObjs; }
         }
 
         /// <summary>
         /// Stats, skills and attributes below are taken from the owner, except for the ones that
         /// return fixed null or -1 values.
         /// </summary>
-        public override Skill P104364D
+        public override Skill JinshenSkill
         {
             get { return null; }
         }
 
 
-        public override string[] P364A
+        public override string[] SkillAtks
         {
-            get { return F302719D.P364A; }
+            get { return F302719D.SkillAtks; }
         }
 
-        public override short[] P107364A
+        public override short[] SkillLevels
         {
-            get { return F302719D.P107364A; }
+            get { return F302719D.SkillLevels; }
         }
 
         public override void MountActor(float delay, DrawActorBase actor)
@@ -215,125 +215,125 @@ namespace MelneLor
         }
 
 
-        public override short P108364A
+        public override short SuperSkillCountWeight
         {
-            get { return F302719D.P108364A; }
+            get { return F302719D.SuperSkillCountWeight; }
         }
 
-        public override int P109364A
+        public override int Level
         {
-            get { return F302719D.P109364A; }
+            get { return F302719D.Level; }
         }
 
-        public override FightAttr P362B
+        public override FightAttr Speed
         {
-            get { return F302719D.P362B; }
+            get { return F302719D.Speed; }
         }
 
-        public override FightAttr P111362B
+        public override FightAttr MaxHP
         {
-            get { return F302719D.P111362B; }
+            get { return F302719D.MaxHP; }
         }
 
-        public override FightAttr P112362B
+        public override FightAttr Wugong
         {
-            get { return F302719D.P112362B; }
+            get { return F302719D.Wugong; }
         }
 
-        public override FightAttr P121360D
-        {
-            get
-            {
-                return F302719D.P121360D;
-            }
-        }
-
-        public override FightAttr P122360D
+        public override FightAttr Nu
         {
             get
             {
-                return F302719D.P122360D;
+                return F302719D.Nu;
             }
         }
 
-        public override I_AAttr P119362A
+        public override FightAttr Wufang
         {
-            get { return F302719D.P119362A; }
+            get
+            {
+                return F302719D.Wufang;
+            }
         }
 
-        public override I_AAttr P360D
+        public override I_AAttr NengliangHuifu
         {
-            get { return F302719D.P360D; }
+            get { return F302719D.NengliangHuifu; }
         }
 
-        public override I_AAttr P115362B
+        public override I_AAttr HPHuifu
         {
-            get { return F302719D.P115362B; }
+            get { return F302719D.HPHuifu; }
         }
 
-        public override I_AAttr P118362A
+        public override I_AAttr Tipo
         {
-            get { return F302719D.P118362A; }
+            get { return F302719D.Tipo; }
         }
 
-        public override I_AAttr P362A
+        public override I_AAttr Tongshuai
         {
-            get { return F302719D.P362A; }
+            get { return F302719D.Tongshuai; }
         }
 
-        public override I_AAttr P117362A
+        public override I_AAttr Wuli
         {
-            get { return F302719D.P117362A; }
+            get { return F302719D.Wuli; }
         }
 
-        public override FightAttr P113362B
+        public override I_AAttr Zhili
         {
-            get { return F302719D.P113362B; }
+            get { return F302719D.Zhili; }
         }
 
-        public override FightAttr P114362B
+        public override FightAttr Fagong
         {
-            get { return F302719D.P114362B; }
+            get { return F302719D.Fagong; }
         }
 
-        public override RateAttr P123360D
+        public override FightAttr Fafang
         {
-            get { return F302719D.P123360D; }
+            get { return F302719D.Fafang; }
         }
 
-        public override RateAttr P124360D
+        public override RateAttr AddFYL
         {
-            get { return F302719D.P124360D; }
+            get { return F302719D.AddFYL; }
         }
 
-        public override int P125360D
+        public override RateAttr AddBSGL
+        {
+            get { return F302719D.AddBSGL; }
+        }
+
+        public override int ID
         {
             get { return -1; }
         }
 
-        public override int P360E
+        public override int JinshenSkillID
         {
             get { return -1; }
         }
 
-        public override EffectBuffManager P127360E
+        public override EffectBuffManager EffectBuffManage
         {
             get { return null; }
         }
 
 
-        public override FightGrid P9256
+        public override FightGrid OwnerGrid
         {
             get {
                 // On a hero the box sits on the target's cell; otherwise it looks up its own grid
                 // coordinates each time the property is read.
                 return F719D.BoxDanwei == BoxDanweiEnum.Hero ?
-                        F301719D.P9256 :
-                        P9114.GridMap.M1772(F303719D, F304719D);
+                        F301719D.OwnerGrid :
+                        OwnerBattlefield.GridMap.M1772(F303719D, F304719D);
             }
         }
 
-        public override AI_FightUnit P9174
+        public override AI_FightUnit Enemy
         {
             get
             {
@@ -346,11 +346,11 @@ namespace MelneLor
                 {
                     // Grid box: whatever unit currently stands on the cell is read afresh each
                     // time, so the target follows the cell rather than a fixed unit.
-                    FightGrid grid = P9114.GridMap.M1772(F303719D, F304719D);
+                    FightGrid grid = OwnerBattlefield.GridMap.M1772(F303719D, F304719D);
                     AI_FightUnit aoe = grid.F6956;
                     // A unit of the owner's own army is never treated as a target, so null is
                     // returned for friends.
-                    return aoe == null || aoe.P9591DC == F302719D.P9591DC ? null : aoe;
+                    return aoe == null || aoe.Flag == F302719D.Flag ? null : aoe;
                 }
             }
             // Setting the target is ignored; it always comes from the cell or the fixed target

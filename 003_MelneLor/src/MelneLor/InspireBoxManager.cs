@@ -82,7 +82,7 @@ namespace MelneLor
                 SkillTriggerInfo endSkillDis = item.F719D.EndSkillTrigger;
                 if (endSkillDis != null && endSkillDis.TriggerEnd == ConditionTriggerEnum.CD && item.F7183 >= endSkillDis.Float_3rdTriggerEnd)
                     pendingRemoval.Add(item);
-                if (item.F301719D != null && item.F301719D.P91B2)
+                if (item.F301719D != null && item.F301719D.IsDead)
                     pendingRemoval.Add(item);
             }
 
@@ -121,7 +121,7 @@ namespace MelneLor
                     // Hero boxes attach their ongoing effect to the owner and use the owner's
                     // scale and rotation. F3117183 is set only when ShengcunAudioFxObj exists, and
                     // RemovePending relies on this when it reads AvatarStyle1.
-                    box.F3117183 = AudioFxHelper.CreateAtPosition(time,box.F719D.ShengcunAudioFxObj,battlefield,0,0,0,owner.F2447226,owner.F7227,false);
+                    box.F3117183 = AudioFxHelper.CreateAtPosition(time,box.F719D.ShengcunAudioFxObj,battlefield,0,0,0,owner.DirX,owner.DirZ,false);
                     owner.MountActor(time,box.F3117183);
                     short avatarStyle = box.F719D.ShengcunAudioFxObj.AvatarStyle1;
                     if (avatarStyle > 0)
@@ -145,9 +145,9 @@ namespace MelneLor
                 SkillLogic.CollectEffectTargets(box,box.F71A2,box.F719D.TakeEffectObjs[index],effectsA,effectsB);
             }
             if (effectsA.Count != 0)
-                box.M146D8B8(context,effectsA);
+                box.CreateEffectTrack(context,effectsA);
             if (effectsB.Count != 0)
-                box.M144D8B8(context,effectsB);
+                box.CreateShapeTrack(context,effectsB);
         }
 
         ///<summary>播放音效</summary>
@@ -161,15 +161,15 @@ namespace MelneLor
             if (box.F719D.BoxDanwei == BoxDanweiEnum.Hero)
             {
                 AI_FightUnit owner = box.F301719D;
-                if (owner != null && !owner.P91B2)
+                if (owner != null && !owner.IsDead)
                 {
-                    scale = owner.F2447226;
-                    rotation = owner.F7227;
+                    scale = owner.DirX;
+                    rotation = owner.DirZ;
                 }
                 else
                     return null;
             }
-            FightGrid cell = box.P9256;
+            FightGrid cell = box.OwnerGrid;
             return AudioFxHelper.CreateAtPosition(time,audioFx,battlefield,cell.F528C,0,cell.F4449993,scale,rotation,true);
         }
 

@@ -104,10 +104,10 @@ namespace MelneLor
             }
             if (this.currentHero != null)
             {
-                // When P91B2 is set, the preview is torn down; elsewhere it is described as the
+                // When IsDead is set, the preview is torn down; elsewhere it is described as the
                 // hero stopping or dying. Afterwards currentHero is null, and the sweep below
                 // finds nothing active.
-                if (!this.currentHero.P91B2)
+                if (!this.currentHero.IsDead)
                 {
                     Skill shoudongSkill = this.currentHero.ShoudongSkill;
                     int num = shoudongSkill.TakeEffects.Length;
@@ -143,7 +143,7 @@ namespace MelneLor
                                 break;
 
                             // A box's targets are marked. Each Shape effect of the box is then
-                            // drawn around every hit hero for which P91B2 is not set, so one range
+                            // drawn around every hit hero for which IsDead is not set, so one range
                             // can show on several heroes.
                             default:
                             {
@@ -160,7 +160,7 @@ namespace MelneLor
                                         for (int m = 0; m < unitCount; m++)
                                         {
                                             AI_Hero hero = AI_Hero.As(unitList[m]);
-                                            if ((hero != null) && !hero.P91B2)
+                                            if ((hero != null) && !hero.IsDead)
                                             {
                                                 this.ShowShape(hero, boxEffect.SkillRange);
                                             }
@@ -213,16 +213,16 @@ namespace MelneLor
 
         /// <summary>
         /// Builds the indicator geometry from the range data. The primary size grows by the hero's
-        /// P105364D bonus. The secondary size is used only for Rect and is 0 otherwise.
+        /// ModelRange bonus. The secondary size is used only for Rect and is 0 otherwise.
         /// </summary>
         private void ShowShape(AI_Hero hero, SkillRangeInfo range)
         {
-            FightGrid shape = hero.MD858();
-            TEEAF gridMap = hero.P9114.GridMap;
+            FightGrid shape = hero.GetOwnerGrid();
+            TEEAF gridMap = hero.OwnerBattlefield.GridMap;
             XingzhuangEnum xingzhuang = range.Xingzhuang;
             short sizeSecondary = (xingzhuang != XingzhuangEnum.Rect) ? ((short) 0) : range.XingzhuangCanshu2;
             short sizePrimary = range.XingzhuangCanshu1;
-            sizePrimary = (short) (sizePrimary + hero.P105364D);
+            sizePrimary = (short) (sizePrimary + hero.ModelRange);
             float z = 0f;
             float x = 0f;
             short yuandianDis = range.YuandianDis;
@@ -313,8 +313,8 @@ namespace MelneLor
             {
                 // The 0.02 lead puts these removals just after events queued at TotalLostTime-1 in
                 // the same frame.
-                float time = (this.currentHero.P9114.TotalLostTime - 1f) + 0.02f;
-                FightWorldActor worldActor = this.currentHero.P9114.WorldActor;
+                float time = (this.currentHero.OwnerBattlefield.TotalLostTime - 1f) + 0.02f;
+                FightWorldActor worldActor = this.currentHero.OwnerBattlefield.WorldActor;
                 worldActor.M445D(time, this.targetSelection.SelfMarker.FC74C);
                 List<TargetMark> targets = this.targetSelection.Targets;
                 int count = targets.Count;
@@ -324,7 +324,7 @@ namespace MelneLor
                     worldActor.M445D(time, mark.Link.FC74C);
                     worldActor.M445D(time, mark.Marker.FC74C);
                     mark.Hero.Shape.SetState(time, false);
-                    mark.Hero.F7206.F6CDE.AddSkillLock(time, false);
+                    mark.Hero.OwnerArmySquare.F6CDE.AddSkillLock(time, false);
                 }
                 this.targetSelection = null;
             }
@@ -336,7 +336,7 @@ namespace MelneLor
         /// </summary>
         private void ShowRangeIndicator(short sizeSecondary, short sizePrimary, float offsetZ, float offsetX, float angle, SkillRangeInfo range, AI_Hero hero)
         {
-            float timePos = hero.P9114.TotalLostTime - 1f;
+            float timePos = hero.OwnerBattlefield.TotalLostTime - 1f;
             foreach (RangeIndicator indicator in this.activeIndicators)
             {
                 if (indicator.IsUnused && (indicator.Range == range))
@@ -346,8 +346,8 @@ namespace MelneLor
                     // owner's actor.
                     if (hero != indicator.Owner)
                     {
-                        indicator.Actor.AddSetOwner(timePos, hero.P125360D);
-                        indicator.Actor.AddSetOwnerHero(timePos, this.currentHero.P125360D);
+                        indicator.Actor.AddSetOwner(timePos, hero.ID);
+                        indicator.Actor.AddSetOwnerHero(timePos, this.currentHero.ID);
                     }
                     if ((sizeSecondary != indicator.SizeSecondary) || (sizePrimary != indicator.SizePrimary))
                     {
@@ -374,9 +374,9 @@ namespace MelneLor
             });
             this.activeIndicators.Add(item);
             // Sizes are cast to byte, so values above 255 wrap.
-            item.Actor = DrawActorFactory.M248F(this.currentHero.P125360D, hero.P9114, timePos, range.Xingzhuang, (byte) sizePrimary, (byte) sizeSecondary, 0, offsetZ, offsetX, angle);
-            item.Actor.AddSetOwner(timePos, hero.P125360D);
-            item.Actor.AddSetOwnerHero(timePos, this.currentHero.P125360D);
+            item.Actor = DrawActorFactory.M248F(this.currentHero.ID, hero.OwnerBattlefield, timePos, range.Xingzhuang, (byte) sizePrimary, (byte) sizeSecondary, 0, offsetZ, offsetX, angle);
+            item.Actor.AddSetOwner(timePos, hero.ID);
+            item.Actor.AddSetOwnerHero(timePos, this.currentHero.ID);
         }
 
         private void RemoveStaleIndicators()
@@ -389,7 +389,7 @@ namespace MelneLor
                     RangeIndicator indicator = this.staleIndicators[i];
                     // The owner's battlefield is used, not currentHero's, because currentHero may
                     // already be null.
-                    AI_Battlefield battlefield = indicator.Owner.P9114;
+                    AI_Battlefield battlefield = indicator.Owner.OwnerBattlefield;
                     float time = battlefield.TotalLostTime - 1f;
                     battlefield.WorldActor.M445D(time, indicator.Actor.FC74C);
                 }
@@ -399,16 +399,16 @@ namespace MelneLor
 
         /// <summary>
         /// Diffs the marked heroes against the units. Marks for units no longer hit are removed.
-        /// New marks and links are added only for units whose P9691B2 equals F4BAF and which are
+        /// New marks and links are added only for units whose UnitType equals F4BAF and which are
         /// not the current hero.
         /// </summary>
         private void UpdateTargetMarks(List<AI_FightUnit> units)
         {
             List<AI_Hero> newTargets = PrivaLix.Create<List<AI_Hero>>(new List<AI_Hero>());
-            float time = this.currentHero.P9114.TotalLostTime - 1f;
+            float time = this.currentHero.OwnerBattlefield.TotalLostTime - 1f;
             if (this.targetSelection != null)
             {
-                FightWorldActor worldActor = this.currentHero.P9114.WorldActor;
+                FightWorldActor worldActor = this.currentHero.OwnerBattlefield.WorldActor;
                 int index = 0;
                 // The index is not advanced after RemoveAt, so the element shifted into this slot
                 // is still checked.
@@ -421,7 +421,7 @@ namespace MelneLor
                         worldActor.M445D(time, mark.Link.FC74C);
                         worldActor.M445D(time, mark.Marker.FC74C);
                         mark.Hero.Shape.SetState(time, false);
-                        mark.Hero.F7206.F6CDE.AddSkillLock(time, false);
+                        mark.Hero.OwnerArmySquare.F6CDE.AddSkillLock(time, false);
                         this.targetSelection.Targets.RemoveAt(index);
                         continue;
                     }
@@ -429,7 +429,7 @@ namespace MelneLor
                 }
                 for (int i = 0; i < units.Count; i++)
                 {
-                    if ((units[i].P9691B2 == UnitType.Hero) && (units[i] != this.currentHero))
+                    if ((units[i].UnitType == UnitType.Hero) && (units[i] != this.currentHero))
                     {
                         bool alreadyMarked = false;
                         for (int j = 0; j < this.targetSelection.Targets.Count; j++)
@@ -454,12 +454,12 @@ namespace MelneLor
                 // The first call creates the self marker over the current hero. Every qualifying
                 // unit is then new.
                 this.targetSelection = PrivaLix.Create<TargetSelection>(new TargetSelection());
-                this.targetSelection.SelfMarker = DrawActorFactory.M24CF(this.currentHero.P9114, time, Obj3DType.F52CE, 1f);
-                this.targetSelection.SelfMarker.AddSetParent(time + 0.01f, this.currentHero.P125360D);
-                this.targetSelection.SelfMarker.AddSetOwnerHero(time, this.currentHero.P125360D);
+                this.targetSelection.SelfMarker = DrawActorFactory.M24CF(this.currentHero.OwnerBattlefield, time, Obj3DType.F52CE, 1f);
+                this.targetSelection.SelfMarker.AddSetParent(time + 0.01f, this.currentHero.ID);
+                this.targetSelection.SelfMarker.AddSetOwnerHero(time, this.currentHero.ID);
                 for (int k = 0; k < units.Count; k++)
                 {
-                    if ((units[k].P9691B2 == UnitType.Hero) && (units[k] != this.currentHero))
+                    if ((units[k].UnitType == UnitType.Hero) && (units[k] != this.currentHero))
                     {
                         newTargets.Add(units[k] as AI_Hero);
                     }
@@ -471,14 +471,14 @@ namespace MelneLor
                 AI_Hero hero = newTargets[n];
                 TargetMark item = PrivaLix.Create<TargetMark>(new TargetMark());
                 item.Hero = hero;
-                item.Marker = DrawActorFactory.M24CF(this.currentHero.P9114, time, Obj3DType.F99D5, 1f);
+                item.Marker = DrawActorFactory.M24CF(this.currentHero.OwnerBattlefield, time, Obj3DType.F99D5, 1f);
                 // Attachment is scheduled 0.01 after creation so the spawn is processed first.
-                item.Marker.AddSetParent(time + 0.01f, hero.P125360D);
-                item.Marker.AddSetOwnerHero(time, this.currentHero.P125360D);
-                item.Link = DrawActorFactory.M242F(this.currentHero.P125360D, this.currentHero.P9114, time, this.currentHero.P125360D, hero.P125360D);
-                item.Link.AddSetOwnerHero(time, this.currentHero.P125360D);
+                item.Marker.AddSetParent(time + 0.01f, hero.ID);
+                item.Marker.AddSetOwnerHero(time, this.currentHero.ID);
+                item.Link = DrawActorFactory.M242F(this.currentHero.ID, this.currentHero.OwnerBattlefield, time, this.currentHero.ID, hero.ID);
+                item.Link.AddSetOwnerHero(time, this.currentHero.ID);
                 item.Hero.Shape.SetState(time, true);
-                item.Hero.F7206.F6CDE.AddSkillLock(time, true);
+                item.Hero.OwnerArmySquare.F6CDE.AddSkillLock(time, true);
                 this.targetSelection.Targets.Add(item);
             }
         }

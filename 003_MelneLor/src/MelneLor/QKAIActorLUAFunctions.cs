@@ -117,7 +117,7 @@ namespace MelneLor {
 
             // The flight sound is released once the skill stops being active.
             if (!P734070 && feixingwuAFX != null) {
-                F64F9.P9114.AudioFXCache.M998B(feixingwuAFX);
+                F64F9.OwnerBattlefield.AudioFXCache.M998B(feixingwuAFX);
                 feixingwuAFX = null;
             }
         }
@@ -127,10 +127,10 @@ namespace MelneLor {
         /// units of the owner's side are skipped too. This path always passes false.
         /// </summary>
         private void ApplySkillToTarget(AI_FightUnit A_0, bool checkCamp) {
-            if (A_0.P91B2 || !MAFEF(A_0)) {
+            if (A_0.IsDead || !MAFEF(A_0)) {
                 return;
             }
-            if (F64F9.P9114.FightST >= FightST.FightEnd || (checkCamp && A_0.P9591DC == F64F9.P9591DC))
+            if (F64F9.OwnerBattlefield.FightST >= FightST.FightEnd || (checkCamp && A_0.Flag == F64F9.Flag))
                 return;
 
             SkillRangeInfo skillRange = F659E.RangeInfo;
@@ -140,7 +140,7 @@ namespace MelneLor {
                 F659E.DoSkillEffect(CurrTime, F64F9, A_0, F6599.F1466599, F6599.F1476599, checkCamp || F143659E, xDistance, yDistance, F6599.F1466599.ArmyDeadType, F142659E);
 
                 // A unit that this effect killed is reported with the battlefield's current time.
-                if (A_0.P91B2) {
+                if (A_0.IsDead) {
                     F6599.MAF91(A_0 as AI_Soldier, ownerBattlefield.TotalLostTime);
                 }
             }
@@ -192,7 +192,7 @@ namespace MelneLor {
             }
 
             // Passing includedArmies lets hit units be shared with, or preset by, the creator.
-            feixingwuRangeUpdater = PrivaLix.Create<SkillAreaSampler>(new SkillAreaSampler(startX, startY, F64F9.P9114.GridMap, null, includedArmies));
+            feixingwuRangeUpdater = PrivaLix.Create<SkillAreaSampler>(new SkillAreaSampler(startX, startY, F64F9.OwnerBattlefield.GridMap, null, includedArmies));
         }
     }
 
@@ -216,19 +216,19 @@ namespace MelneLor {
         public override void Update(float deltaTime) {
             ReduceAllTime();
 
-            if (!P734070 && F64F9.P9114.FightST < FightST.FightEnd) {
+            if (!P734070 && F64F9.OwnerBattlefield.FightST < FightST.FightEnd) {
                 //遍历监听的
                 foreach (AI_FightUnit army in listeningArmies) {
-                    if (army.P91B2 || !MAFEF(army)) {
+                    if (army.IsDead || !MAFEF(army)) {
                         continue;
                     }
                     // Push direction is measured from where the owner stood at join time, not from
                     // where it is now.
-                    float deltaX = army.P9256.F528C - ownerStartPosX;
-                    float deltaY = army.P9256.F4449993 - ownerStartPosY;
+                    float deltaX = army.OwnerGrid.F528C - ownerStartPosX;
+                    float deltaY = army.OwnerGrid.F4449993 - ownerStartPosY;
                     F659E.DoSkillEffect(CurrTime, F64F9, army, F6599.F1466599, F6599.F1476599, F143659E, deltaX, deltaY, F6599.F1466599.ArmyDeadType, F142659E);
 
-                    if (army.P91B2) {
+                    if (army.IsDead) {
                         // Deaths are reported at the scheduled end time, not the current time.
                         F6599.MAF91(army as AI_Soldier, startTime + ExistTime);
                     }
@@ -237,7 +237,7 @@ namespace MelneLor {
                 foreach (FightGrid grid in listeningGrids) {
                     // A grid cell hits whichever unit occupies it at the moment, after the same
                     // range check used by the projectile skill.
-                    AI_FightUnit army = grid.M8C0D(CurrTime, F64F9.P9114.GridMap);
+                    AI_FightUnit army = grid.M8C0D(CurrTime, F64F9.OwnerBattlefield.GridMap);
                     if (army == null || !MAFEF(army)) {
                         continue;
                     }
@@ -248,7 +248,7 @@ namespace MelneLor {
                         float deltaY = grid.F4449993 - ownerStartPosY;
                         F659E.DoSkillEffect(CurrTime, F64F9, army, F6599.F1466599, F6599.F1476599, F143659E, deltaX, deltaY, F6599.F1466599.ArmyDeadType, F142659E);
 
-                        if (army.P91B2) {
+                        if (army.IsDead) {
                             F6599.MAF91(army as AI_Soldier, startTime + ExistTime);
                         }
                     }
@@ -267,8 +267,8 @@ namespace MelneLor {
             if (F13964F9 != null) {
                 listeningArmies.Add(F13964F9);
             }
-            ownerStartPosX = F64F9.P9256.F528C;
-            ownerStartPosY = F64F9.P9256.F4449993;
+            ownerStartPosX = F64F9.OwnerGrid.F528C;
+            ownerStartPosY = F64F9.OwnerGrid.F4449993;
         }
 
         public void AddListeningArmy(AI_FightUnit army) {

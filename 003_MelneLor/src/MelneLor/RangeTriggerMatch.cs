@@ -9,15 +9,15 @@ namespace MelneLor
 		/// Picks at most one unit from the squares by a ranking rule, or returns null when the
 		/// trigger is not a ranking rule so callers fall back to MatchesTrigger. Every ranking case
 		/// uses the same filter: the square's side must equal targetFlag, its hero must exist and
-		/// not be flagged P91B2, the caster's own square counts only when includeSelf is set, and
+		/// not be flagged IsDead, the caster's own square counts only when includeSelf is set, and
 		/// HasLivingUnits must pass for heroOrArmy. nameIds and hpRatio are not read here.
 		/// </summary>
 		private static AI_FightUnit SelectTarget(List<ArmySquare> squares, AI_FightUnit caster, bool sameSide, RangeTriggerEnum trigger, bool includeSelf, int[] nameIds, float hpRatio, HeroOrArmyEnum heroOrArmy)
 		{
-			ArmySquare selfSquare = caster.F7206;
+			ArmySquare selfSquare = caster.OwnerArmySquare;
 			// When sameSide is false, the flag is mapped through AIExtension.GetOpponentFlag to get the other
 			// side. When it is true, the caster's own flag is used.
-			ArmyFlag targetFlag = (!sameSide) ? AIExtension.GetOpponentFlag(caster.P9591DC) : caster.P9591DC;
+			ArmyFlag targetFlag = (!sameSide) ? AIExtension.GetOpponentFlag(caster.Flag) : caster.Flag;
 			switch (trigger)
 			{
 			case RangeTriggerEnum.Random:
@@ -30,7 +30,7 @@ namespace MelneLor
 				for (int i = 0; i < count; i++)
 				{
 					ArmySquare square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
 					{
 						candidates.Add((AI_FightUnit)square.F6CDD);
 					}
@@ -44,18 +44,18 @@ namespace MelneLor
 				// The bounds are passed as 0 and Count - 1. Whether the upper bound is inclusive
 				// depends on RandomInt; if it were exclusive, the last candidate could never be
 				// picked.
-				return candidates[caster.P9114.RandomInt(0, candidates.Count - 1)];
+				return candidates[caster.OwnerBattlefield.RandomInt(0, candidates.Count - 1)];
 			}
 			case RangeTriggerEnum.CurrHeroOrMinDistance:
 			{
-				// The current enemy is used directly only when P9192 is set and that enemy's
-				// P9691B2 is Hero. It then skips the side, self and living checks the nearest
+				// The current enemy is used directly only when IsEnemyValid is set and that enemy's
+				// UnitType is Hero. It then skips the side, self and living checks the nearest
 				// search applies. In every other case this behaves like MinDistance.
-				bool hasCenterEnemy = caster.P9192 && caster.P9174.P9691B2 == UnitType.Hero;
+				bool hasCenterEnemy = caster.IsEnemyValid && caster.Enemy.UnitType == UnitType.Hero;
 				AI_FightUnit best;
 				if (hasCenterEnemy)
 				{
-					best = caster.P9174;
+					best = caster.Enemy;
 				}
 				else
 				{
@@ -76,11 +76,11 @@ namespace MelneLor
 				for (int i = 0; i < count; i++)
 				{
 					ArmySquare square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
 					{
-						if (square.F6CDD.P128360E > bestValue)
+						if (square.F6CDD.CurrHP > bestValue)
 						{
-							bestValue = square.F6CDD.P128360E;
+							bestValue = square.F6CDD.CurrHP;
 							best = square.F6CDD;
 						}
 					}
@@ -97,11 +97,11 @@ namespace MelneLor
 				for (int i = 0; i < count; i++)
 				{
 					ArmySquare square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
 					{
-						if (square.F6CDD.P128360E < bestValue)
+						if (square.F6CDD.CurrHP < bestValue)
 						{
-							bestValue = square.F6CDD.P128360E;
+							bestValue = square.F6CDD.CurrHP;
 							best = square.F6CDD;
 						}
 					}
@@ -119,9 +119,9 @@ namespace MelneLor
 				for (int i = 0; i < count; i++)
 				{
 					ArmySquare square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
 					{
-						float value = (float)square.F6CDD.P128360E / (float)square.F6CDD.P999256;
+						float value = (float)square.F6CDD.CurrHP / (float)square.F6CDD.FinalMaxHP;
 						if (value > bestValue)
 						{
 							bestValue = value;
@@ -141,9 +141,9 @@ namespace MelneLor
 				for (int i = 0; i < count; i++)
 				{
 					ArmySquare square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
 					{
-						float value = (float)square.F6CDD.P128360E / (float)square.F6CDD.P999256;
+						float value = (float)square.F6CDD.CurrHP / (float)square.F6CDD.FinalMaxHP;
 						if (value < bestValue)
 						{
 							bestValue = value;
@@ -161,11 +161,11 @@ namespace MelneLor
 				for (int i = 0; i < count; i++)
 				{
 					ArmySquare square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
 					{
-						if (square.F6CDD.P999256 > bestValue)
+						if (square.F6CDD.FinalMaxHP > bestValue)
 						{
-							bestValue = square.F6CDD.P999256;
+							bestValue = square.F6CDD.FinalMaxHP;
 							best = square.F6CDD;
 						}
 					}
@@ -180,11 +180,11 @@ namespace MelneLor
 				for (int i = 0; i < count; i++)
 				{
 					ArmySquare square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
 					{
-						if (square.F6CDD.P999256 < bestValue)
+						if (square.F6CDD.FinalMaxHP < bestValue)
 						{
-							bestValue = square.F6CDD.P999256;
+							bestValue = square.F6CDD.FinalMaxHP;
 							best = square.F6CDD;
 						}
 					}
@@ -199,7 +199,7 @@ namespace MelneLor
 				for (int i = 0; i < count; i++)
 				{
 					ArmySquare square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
 					{
 						if (square.F6CDD.PowerAttr.Power > bestValue)
 						{
@@ -218,7 +218,7 @@ namespace MelneLor
 				for (int i = 0; i < count; i++)
 				{
 					ArmySquare square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
 					{
 						if (square.F6CDD.PowerAttr.Power < bestValue)
 						{
@@ -237,12 +237,12 @@ namespace MelneLor
 				for (int i = 0; i < count; i++)
 				{
 					ArmySquare square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
 					{
 						// Stat values are converted with ToFloat before comparing. The 1E+08 seeds
 						// in the Least* cases mean a converted value of 100000000 or more can
 						// never be chosen.
-						float value = square.F6CDD.P113362B.ToFloat();
+						float value = square.F6CDD.Fagong.ToFloat();
 						if (value > bestValue)
 						{
 							bestValue = value;
@@ -260,9 +260,9 @@ namespace MelneLor
 				for (int i = 0; i < count; i++)
 				{
 					ArmySquare square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
 					{
-						float value = square.F6CDD.P113362B.ToFloat();
+						float value = square.F6CDD.Fagong.ToFloat();
 						if (value < bestValue)
 						{
 							bestValue = value;
@@ -280,9 +280,9 @@ namespace MelneLor
 				for (int i = 0; i < count; i++)
 				{
 					ArmySquare square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
 					{
-						float value = square.F6CDD.P114362B.ToFloat();
+						float value = square.F6CDD.Fafang.ToFloat();
 						if (value > bestValue)
 						{
 							bestValue = value;
@@ -300,9 +300,9 @@ namespace MelneLor
 				for (int i = 0; i < count; i++)
 				{
 					ArmySquare square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
 					{
-						float value = square.F6CDD.P114362B.ToFloat();
+						float value = square.F6CDD.Fafang.ToFloat();
 						if (value < bestValue)
 						{
 							bestValue = value;
@@ -320,9 +320,9 @@ namespace MelneLor
 				for (int i = 0; i < count; i++)
 				{
 					ArmySquare square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
 					{
-						float value = square.F6CDD.P115362B.ToFloat();
+						float value = square.F6CDD.Tipo.ToFloat();
 						if (value > bestValue)
 						{
 							bestValue = value;
@@ -340,9 +340,9 @@ namespace MelneLor
 				for (int i = 0; i < count; i++)
 				{
 					ArmySquare square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
 					{
-						float value = square.F6CDD.P115362B.ToFloat();
+						float value = square.F6CDD.Tipo.ToFloat();
 						if (value < bestValue)
 						{
 							bestValue = value;
@@ -360,9 +360,9 @@ namespace MelneLor
 				for (int i = 0; i < count; i++)
 				{
 					ArmySquare square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
 					{
-						float value = square.F6CDD.P362A.ToFloat();
+						float value = square.F6CDD.Wuli.ToFloat();
 						if (value > bestValue)
 						{
 							bestValue = value;
@@ -380,9 +380,9 @@ namespace MelneLor
 				for (int i = 0; i < count; i++)
 				{
 					ArmySquare square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
 					{
-						float value = square.F6CDD.P362A.ToFloat();
+						float value = square.F6CDD.Wuli.ToFloat();
 						if (value < bestValue)
 						{
 							bestValue = value;
@@ -400,9 +400,9 @@ namespace MelneLor
 				for (int i = 0; i < count; i++)
 				{
 					ArmySquare square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
 					{
-						float value = square.F6CDD.P117362A.ToFloat();
+						float value = square.F6CDD.Zhili.ToFloat();
 						if (value > bestValue)
 						{
 							bestValue = value;
@@ -420,9 +420,9 @@ namespace MelneLor
 				for (int i = 0; i < count; i++)
 				{
 					ArmySquare square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
 					{
-						float value = square.F6CDD.P117362A.ToFloat();
+						float value = square.F6CDD.Zhili.ToFloat();
 						if (value < bestValue)
 						{
 							bestValue = value;
@@ -440,9 +440,9 @@ namespace MelneLor
 				for (int i = 0; i < count; i++)
 				{
 					ArmySquare square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
 					{
-						float value = square.F6CDD.P118362A.ToFloat();
+						float value = square.F6CDD.Tongshuai.ToFloat();
 						if (value > bestValue)
 						{
 							bestValue = value;
@@ -460,9 +460,9 @@ namespace MelneLor
 				for (int i = 0; i < count; i++)
 				{
 					ArmySquare square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
 					{
-						float value = square.F6CDD.P118362A.ToFloat();
+						float value = square.F6CDD.Tongshuai.ToFloat();
 						if (value < bestValue)
 						{
 							bestValue = value;
@@ -480,13 +480,13 @@ namespace MelneLor
 				for (int i = 0; i < count; i++)
 				{
 					ArmySquare square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
 					{
 						// ToFloat is called twice, once to compare and once to store. Both calls
 						// read the same member, so the stored value matches the one compared.
-						if (square.F6CDD.P112362B.ToFloat() > bestValue)
+						if (square.F6CDD.Wugong.ToFloat() > bestValue)
 						{
-							bestValue = square.F6CDD.P112362B.ToFloat();
+							bestValue = square.F6CDD.Wugong.ToFloat();
 							best = square.F6CDD;
 						}
 					}
@@ -501,11 +501,11 @@ namespace MelneLor
 				for (int i = 0; i < count; i++)
 				{
 					ArmySquare square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
 					{
-						if (square.F6CDD.P112362B.ToFloat() < bestValue)
+						if (square.F6CDD.Wugong.ToFloat() < bestValue)
 						{
-							bestValue = square.F6CDD.P112362B.ToFloat();
+							bestValue = square.F6CDD.Wugong.ToFloat();
 							best = square.F6CDD;
 						}
 					}
@@ -520,11 +520,11 @@ namespace MelneLor
 				for (int i = 0; i < count; i++)
 				{
 					ArmySquare square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
 					{
-						if (square.F6CDD.P122360D.ToFloat() > bestValue)
+						if (square.F6CDD.Wufang.ToFloat() > bestValue)
 						{
-							bestValue = square.F6CDD.P122360D.ToFloat();
+							bestValue = square.F6CDD.Wufang.ToFloat();
 							best = square.F6CDD;
 						}
 					}
@@ -539,11 +539,11 @@ namespace MelneLor
 				for (int i = 0; i < count; i++)
 				{
 					ArmySquare square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
 					{
-						if (square.F6CDD.P122360D.ToFloat() < bestValue)
+						if (square.F6CDD.Wufang.ToFloat() < bestValue)
 						{
-							bestValue = square.F6CDD.P122360D.ToFloat();
+							bestValue = square.F6CDD.Wufang.ToFloat();
 							best = square.F6CDD;
 						}
 					}
@@ -558,11 +558,11 @@ namespace MelneLor
 				for (int i = 0; i < count; i++)
 				{
 					ArmySquare square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
 					{
-						if (square.F6CDD.P121360D.ToFloat() > bestValue)
+						if (square.F6CDD.Nu.ToFloat() > bestValue)
 						{
-							bestValue = square.F6CDD.P121360D.ToFloat();
+							bestValue = square.F6CDD.Nu.ToFloat();
 							best = square.F6CDD;
 						}
 					}
@@ -577,11 +577,11 @@ namespace MelneLor
 				for (int i = 0; i < count; i++)
 				{
 					ArmySquare square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
 					{
-						if (square.F6CDD.P121360D.ToFloat() < bestValue)
+						if (square.F6CDD.Nu.ToFloat() < bestValue)
 						{
-							bestValue = square.F6CDD.P121360D.ToFloat();
+							bestValue = square.F6CDD.Nu.ToFloat();
 							best = square.F6CDD;
 						}
 					}
@@ -596,11 +596,11 @@ namespace MelneLor
 				for (int i = 0; i < count; i++)
 				{
 					ArmySquare square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
 					{
-						if (square.F6CDD.P362B.ToFloat() > bestValue)
+						if (square.F6CDD.Speed.ToFloat() > bestValue)
 						{
-							bestValue = square.F6CDD.P362B.ToFloat();
+							bestValue = square.F6CDD.Speed.ToFloat();
 							best = square.F6CDD;
 						}
 					}
@@ -615,11 +615,11 @@ namespace MelneLor
 				for (int i = 0; i < count; i++)
 				{
 					ArmySquare square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
 					{
-						if (square.F6CDD.P362B.ToFloat() < bestValue)
+						if (square.F6CDD.Speed.ToFloat() < bestValue)
 						{
-							bestValue = square.F6CDD.P362B.ToFloat();
+							bestValue = square.F6CDD.Speed.ToFloat();
 							best = square.F6CDD;
 						}
 					}
@@ -635,7 +635,7 @@ namespace MelneLor
 				for (int i = 0; i < count; i++)
 				{
 					ArmySquare square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
 					{
 						if (square.F49971C > bestValue)
 						{
@@ -656,7 +656,7 @@ namespace MelneLor
 				for (int i = 0; i < count; i++)
 				{
 					ArmySquare square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
+					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
 					{
 						if (square.F49971C < bestValue)
 						{
@@ -675,13 +675,13 @@ namespace MelneLor
 
 		/// <summary>
 		/// Returns the closest matching unit by AIExtension.Distance over the F528C and F4449993
-		/// coordinates of P9256. It has no includeSelf parameter and always skips the caster's own
+		/// coordinates of OwnerGrid. It has no includeSelf parameter and always skips the caster's own
 		/// square. On equal distances, the earlier square wins.
 		/// </summary>
 		private static AI_FightUnit FindNearest(AI_FightUnit caster, List<ArmySquare> squares, ArmyFlag targetFlag, HeroOrArmyEnum heroOrArmy)
 		{
-			ArmySquare selfSquare = caster.F7206;
-			FightGrid casterPos = caster.P9256;
+			ArmySquare selfSquare = caster.OwnerArmySquare;
+			FightGrid casterPos = caster.OwnerGrid;
 			// The 1E+08 seed means a unit at that distance or farther is never returned.
 			float minDistance = 1E+08f;
 			AI_FightUnit nearest = null;
@@ -689,9 +689,9 @@ namespace MelneLor
 			for (int i = 0; i < count; i++)
 			{
 				ArmySquare square = squares[i];
-				if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.P91B2 && square != selfSquare && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
+				if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.IsDead && square != selfSquare && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
 				{
-					FightGrid targetPos = square.F6CDD.P9256;
+					FightGrid targetPos = square.F6CDD.OwnerGrid;
 					float distance = AIExtension.Distance(casterPos.F528C, casterPos.F4449993, targetPos.F528C, targetPos.F4449993);
 					if (distance < minDistance)
 					{
@@ -704,7 +704,7 @@ namespace MelneLor
 		}
 
 		/// <summary>
-		/// Checks the unit's own square, F7206, not the unit itself. Hero mode needs the square's
+		/// Checks the unit's own square, OwnerArmySquare, not the unit itself. Hero mode needs the square's
 		/// hero to be live. Soldiers mode needs at least one soldier. Any other mode accepts
 		/// either.
 		/// </summary>
@@ -716,20 +716,20 @@ namespace MelneLor
 			{
 				// F6CDD is dereferenced without a null check. Every caller shown has already
 				// checked F6CDD on the same square, which keeps this from throwing.
-				result = !unit.F7206.F6CDD.P91B2;
+				result = !unit.OwnerArmySquare.F6CDD.IsDead;
 			}
 			else
 			{
 				bool isSoldiers = heroOrArmy == HeroOrArmyEnum.Soldiers;
 				if (isSoldiers)
 				{
-					result = (unit.F7206.F49971C > 0);
+					result = (unit.OwnerArmySquare.F49971C > 0);
 				}
 				else
 				{
 					// The null check matters here because this branch can pass with soldiers only
 					// and no hero present.
-					result = ((unit.F7206.F6CDD != null && !unit.F7206.F6CDD.P91B2) || unit.F7206.F49971C > 0);
+					result = ((unit.OwnerArmySquare.F6CDD != null && !unit.OwnerArmySquare.F6CDD.IsDead) || unit.OwnerArmySquare.F49971C > 0);
 				}
 			}
 			return result;
@@ -741,10 +741,10 @@ namespace MelneLor
 		/// </summary>
 		private static bool MatchesTrigger(AI_FightUnit caster, AI_FightUnit candidate, bool sameSide, RangeTriggerEnum trigger, bool includeSelf, int[] nameIds, float hpRatio, HeroOrArmyEnum heroOrArmy, bool checkAll)
 		{
-			ArmyFlag targetFlag = sameSide ? caster.P9591DC : AIExtension.GetOpponentFlag(caster.P9591DC);
-			// Self is decided by comparing squares, so any unit sharing the caster's F7206 square
+			ArmyFlag targetFlag = sameSide ? caster.Flag : AIExtension.GetOpponentFlag(caster.Flag);
+			// Self is decided by comparing squares, so any unit sharing the caster's OwnerArmySquare square
 			// counts as the caster.
-			bool excluded = candidate.P9591DC != targetFlag || (!includeSelf && caster.F7206 == candidate.F7206);
+			bool excluded = candidate.Flag != targetFlag || (!includeSelf && caster.OwnerArmySquare == candidate.OwnerArmySquare);
 			if (excluded)
 			{
 				return false;
@@ -755,14 +755,14 @@ namespace MelneLor
 				return true;
 			case RangeTriggerEnum.CurrEnemy:
 			{
-				bool hasEnemy = caster.P9192;
+				bool hasEnemy = caster.IsEnemyValid;
 				if (!hasEnemy)
 				{
 					return false;
 				}
-				// Without a current enemy (P9192 false), nothing matches, not even a candidate on
+				// Without a current enemy (IsEnemyValid false), nothing matches, not even a candidate on
 				// the right side.
-				return caster.P9174 == candidate;
+				return caster.Enemy == candidate;
 			}
 			case RangeTriggerEnum.Onlyme:
 			{
@@ -780,7 +780,7 @@ namespace MelneLor
 			}
 			// Every trigger past this point reads hero data. A candidate whose square has no hero
 			// fails all of them instead of throwing.
-			AI_Hero hero = candidate.F7206.F6CDD;
+			AI_Hero hero = candidate.OwnerArmySquare.F6CDD;
 			if (hero == null)
 			{
 				return false;
@@ -818,23 +818,23 @@ namespace MelneLor
 			case RangeTriggerEnum.Qunxiong:
 				return hero.Data.HeroZhenying == HeroZhenyingEnum.Qunxiong;
 			case RangeTriggerEnum.DaiDao:
-				return hero.F7206.F519616.Type == SoldierType.Dao;
+				return hero.OwnerArmySquare.F519616.Type == SoldierType.Dao;
 			case RangeTriggerEnum.DaiQiang:
-				return hero.F7206.F519616.Type == SoldierType.Qiang;
+				return hero.OwnerArmySquare.F519616.Type == SoldierType.Qiang;
 			case RangeTriggerEnum.DaiQi:
-				return hero.F7206.F519616.Type == SoldierType.Qi;
+				return hero.OwnerArmySquare.F519616.Type == SoldierType.Qi;
 			case RangeTriggerEnum.DaiGong:
-				return hero.F7206.F519616.Type == SoldierType.Gong;
+				return hero.OwnerArmySquare.F519616.Type == SoldierType.Gong;
 			case RangeTriggerEnum.SoldiersNUMComplete:
 				// True only when the current soldier count equals soldiersCount from the square's
 				// F6CDC, so a square that has lost even one soldier fails.
-				return hero.F7206.F49971C == hero.F7206.F6CDC.soldiersCount;
+				return hero.OwnerArmySquare.F49971C == hero.OwnerArmySquare.F6CDC.soldiersCount;
 			case RangeTriggerEnum.SoldiersNUMZero:
-				return hero.F7206.F49971C == 0;
+				return hero.OwnerArmySquare.F49971C == 0;
 			case RangeTriggerEnum.Mou:
 				return hero.Data.Type == HeroType.Moushi;
 			case RangeTriggerEnum.FashuBing:
-				return hero.F7206.F519616.Type == SoldierType.Fa;
+				return hero.OwnerArmySquare.F519616.Type == SoldierType.Fa;
 			case RangeTriggerEnum.MengOrMou:
 				return hero.Data.Type == HeroType.Moushi || hero.Data.Type == HeroType.Meng;
 			case RangeTriggerEnum.YongOrMou:
@@ -858,30 +858,30 @@ namespace MelneLor
 				// Uses the same current-over-maximum ratio as the ranking cases. With hpRatio 0.5,
 				// a hero at 400 of 1000 (0.4) passes HPLess and fails HPGreater. A zero maximum
 				// gives infinity or NaN, and a NaN fails both checks.
-				float ratio = (float)hero.P128360E / (float)hero.P999256;
+				float ratio = (float)hero.CurrHP / (float)hero.FinalMaxHP;
 				return ratio < hpRatio;
 			}
 			case RangeTriggerEnum.HPGreater:
 			{
-				float ratio = (float)hero.P128360E / (float)hero.P999256;
+				float ratio = (float)hero.CurrHP / (float)hero.FinalMaxHP;
 				return ratio > hpRatio;
 			}
 			case RangeTriggerEnum.NegativeState:
 				// MAFD4 is called with no argument. The other status cases below each test one
 				// SkillEffectBOOLST flag through MB034.
-				return hero.P127360E.MAFD4();
+				return hero.EffectBuffManage.MAFD4();
 			case RangeTriggerEnum.FengJi:
-				return hero.P127360E.MB034(SkillEffectBOOLST.Fengji);
+				return hero.EffectBuffManage.MB034(SkillEffectBOOLST.Fengji);
 			case RangeTriggerEnum.DingShen:
-				return hero.P127360E.MB034(SkillEffectBOOLST.Dingshen);
+				return hero.EffectBuffManage.MB034(SkillEffectBOOLST.Dingshen);
 			case RangeTriggerEnum.Yun:
-				return hero.P127360E.MB034(SkillEffectBOOLST.Yun);
+				return hero.EffectBuffManage.MB034(SkillEffectBOOLST.Yun);
 			case RangeTriggerEnum.Zhongdu:
-				return hero.P127360E.MB034(SkillEffectBOOLST.Zhongdu);
+				return hero.EffectBuffManage.MB034(SkillEffectBOOLST.Zhongdu);
 			case RangeTriggerEnum.Bianxing:
-				return hero.P127360E.MB034(SkillEffectBOOLST.Bianxing);
+				return hero.EffectBuffManage.MB034(SkillEffectBOOLST.Bianxing);
 			case RangeTriggerEnum.LostEquip:
-				return hero.P127360E.MB034(SkillEffectBOOLST.Jiaoxie);
+				return hero.EffectBuffManage.MB034(SkillEffectBOOLST.Jiaoxie);
 			case RangeTriggerEnum.Qixi:
 				// Qixi never matches any candidate.
 				return false;
@@ -897,7 +897,7 @@ namespace MelneLor
 		/// </summary>
 		public static bool M3181358(AI_FightUnit caster, AI_FightUnit candidate, bool sameSide, RangeTriggerEnum trigger, bool includeSelf, int[] nameIds, float hpRatio, HeroOrArmyEnum heroOrArmy, bool checkAll)
 		{
-			AI_FightUnit target = RangeTriggerMatch.SelectTarget(caster.P9114.m_ArmySquareList, caster, sameSide, trigger, includeSelf, nameIds, hpRatio, heroOrArmy);
+			AI_FightUnit target = RangeTriggerMatch.SelectTarget(caster.OwnerBattlefield.m_ArmySquareList, caster, sameSide, trigger, includeSelf, nameIds, hpRatio, heroOrArmy);
 			bool result;
 			if (target != null)
 			{
@@ -913,11 +913,11 @@ namespace MelneLor
 		}
 
 		/// <summary>
-		/// Collects targets from the battle's full square list, m_ArmySquareList on P9114.
+		/// Collects targets from the battle's full square list, m_ArmySquareList on OwnerBattlefield.
 		/// </summary>
 		public static void M3191358(AI_FightUnit caster, bool sameSide, RangeTriggerEnum trigger, bool includeSelf, int[] nameIds, float hpRatio, HeroOrArmyEnum heroOrArmy, List<AI_FightUnit> results)
 		{
-			RangeTriggerMatch.M1375(caster.P9114.m_ArmySquareList, caster, sameSide, trigger, includeSelf, nameIds, hpRatio, heroOrArmy, results);
+			RangeTriggerMatch.M1375(caster.OwnerBattlefield.m_ArmySquareList, caster, sameSide, trigger, includeSelf, nameIds, hpRatio, heroOrArmy, results);
 		}
 
 		/// <summary>
@@ -936,10 +936,10 @@ namespace MelneLor
 			{
 				// When CurrEnemy has an enemy whose square is in squares, that enemy is added
 				// directly. It does not have to be on the requested side.
-				bool useCurrentEnemy = trigger == RangeTriggerEnum.CurrEnemy && caster.P9192 && squares.Contains(caster.P9174.F7206);
+				bool useCurrentEnemy = trigger == RangeTriggerEnum.CurrEnemy && caster.IsEnemyValid && squares.Contains(caster.Enemy.OwnerArmySquare);
 				if (useCurrentEnemy)
 				{
-					results.Add(caster.P9174);
+					results.Add(caster.Enemy);
 				}
 				else
 				{
@@ -947,9 +947,9 @@ namespace MelneLor
 					for (int i = 0; i < count; i++)
 					{
 						ArmySquare square = squares[i];
-						// The skip reads P91B2 on the square, while the other checks in this file
-						// read P91B2 on the square's hero.
-						bool skip = square.F6CDD == null || square.P91B2;
+						// The skip reads IsDead on the square, while the other checks in this file
+						// read IsDead on the square's hero.
+						bool skip = square.F6CDD == null || square.IsDead;
 						if (skip)
 						{
 							continue;
@@ -990,10 +990,10 @@ namespace MelneLor
 				List<ArmySquare> tmpSquares = PrivaLix.Create<List<ArmySquare>>(new List<ArmySquare>());
 				tmpSquares.Clear();
 				// The second pass works on squares, so each first-pass unit is reduced to its
-				// F7206 square. Units that share a square add that square more than once.
+				// OwnerArmySquare square. Units that share a square add that square more than once.
 				firstResults.ForEach(delegate(AI_FightUnit u)
 				{
-					tmpSquares.Add(u.F7206);
+					tmpSquares.Add(u.OwnerArmySquare);
 				});
 				// This reaches M3181358, which ranks against the battle's full square list and not
 				// just tmpSquares. A single-target second trigger therefore adds a unit only if

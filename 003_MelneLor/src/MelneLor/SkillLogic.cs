@@ -31,17 +31,17 @@ namespace MelneLor
 		/// </summary>
 		public static float GetPhysicalAttack(AI_FightUnit unit)
 		{
-			return unit.P112362B.ToFloat() * ((float)unit.P362A.ToFloat() / 100f);
+			return unit.Wugong.ToFloat() * ((float)unit.Wuli.ToFloat() / 100f);
 		}
 
 		public static float GetPhysicalDefense(AI_FightUnit unit)
 		{
-			return unit.P122360D.ToFloat() * ((float)unit.P115362B.ToFloat() / 100f);
+			return unit.Wufang.ToFloat() * ((float)unit.Tipo.ToFloat() / 100f);
 		}
 
 		public static float GetMagicAttack(AI_FightUnit unit)
 		{
-			return (float)unit.P113362B.ToFloat() * ((float)unit.P117362A.ToFloat() / 100f);
+			return (float)unit.Fagong.ToFloat() * ((float)unit.Zhili.ToFloat() / 100f);
 		}
 
 		/// <summary>
@@ -55,7 +55,7 @@ namespace MelneLor
 
 		public static float GetMagicDefense(AI_FightUnit unit)
 		{
-			return (float)unit.P114362B.ToFloat() * ((float)unit.P117362A.ToFloat() / 100f);
+			return (float)unit.Fafang.ToFloat() * ((float)unit.Zhili.ToFloat() / 100f);
 		}
 
 		/// <summary>
@@ -64,11 +64,11 @@ namespace MelneLor
 		/// </summary>
 		public static void CalcPhysicalDamageToHero(AI_FightUnit attacker, SkillEffect effect, int level, AI_Hero target, out int heroDamage, out int soldierDamage)
 		{
-			int soldierCount = target.F7206.F49971C;
+			int soldierCount = target.OwnerArmySquare.F49971C;
 			float defProportion = 0f;
 			if (soldierCount > 0)
 			{
-				defProportion = target.F7206.F519616.DefProportion;
+				defProportion = target.OwnerArmySquare.F519616.DefProportion;
 			}
 			float skillHit = effect.GetSkillHit(level);
 			float hitPercent = effect.GetHitPercent(level);
@@ -93,11 +93,11 @@ namespace MelneLor
 
 		public static void CalcMagicDamageToHero(AI_FightUnit attacker, SkillEffect effect, int level, AI_Hero target, out int heroDamage, out int soldierDamage)
 		{
-			int soldierCount = target.F7206.F49971C;
+			int soldierCount = target.OwnerArmySquare.F49971C;
 			float defProportion = 0f;
 			if (soldierCount > 0)
 			{
-				defProportion = target.F7206.F519616.DefProportion;
+				defProportion = target.OwnerArmySquare.F519616.DefProportion;
 			}
 			float skillHit = effect.GetSkillHit(level);
 			float hitPercent = effect.GetHitPercent(level);
@@ -135,11 +135,11 @@ namespace MelneLor
 
 		public static void CalcArmyPhysicalDamageToHero(ArmySquare attacker, SkillEffect effect, int level, AI_Hero target, out int heroDamage, out int soldierDamage)
 		{
-			int soldierCount = target.F7206.F49971C;
+			int soldierCount = target.OwnerArmySquare.F49971C;
 			float defProportion = 0f;
 			if (soldierCount > 0)
 			{
-				defProportion = target.F7206.F519616.DefProportion;
+				defProportion = target.OwnerArmySquare.F519616.DefProportion;
 			}
 			float skillHit = effect.GetSkillHit(level);
 			float hitPercent = effect.GetHitPercent(level);
@@ -159,11 +159,11 @@ namespace MelneLor
 
 		public static void CalcArmyMagicDamageToHero(ArmySquare attacker, SkillEffect effect, int level, AI_Hero target, out int heroDamage, out int soldierDamage)
 		{
-			int soldierCount = target.F7206.F49971C;
+			int soldierCount = target.OwnerArmySquare.F49971C;
 			float defProportion = 0f;
 			if (soldierCount > 0)
 			{
-				defProportion = target.F7206.F519616.DefProportion;
+				defProportion = target.OwnerArmySquare.F519616.DefProportion;
 			}
 			float skillHit = effect.GetSkillHit(level);
 			float hitPercent = effect.GetHitPercent(level);
@@ -243,7 +243,7 @@ namespace MelneLor
 					AI_FightUnit key = current.Key;
 					byte index = current.Value.Index;
 					// Dead units are skipped, and hero-only boxes take heroes only.
-					if (key.P91B2 || (boxInfo.BoxDanwei == BoxDanweiEnum.Hero && key.P9691B2 != 0))
+					if (key.IsDead || (boxInfo.BoxDanwei == BoxDanweiEnum.Hero && key.UnitType != 0))
 					{
 						continue;
 					}
@@ -274,7 +274,7 @@ namespace MelneLor
 
 		private static void AddEffectTarget(List<EffectTarget> targets, AI_FightUnit target, SkillEffect effect, byte index, bool isDirect, byte factor)
 		{
-			if (!target.P91B2)
+			if (!target.IsDead)
 			{
 				targets.Add(PrivaLix.Create<EffectTarget>(new EffectTarget
 				{
@@ -297,7 +297,7 @@ namespace MelneLor
 			list.Clear();
 			if (range.RangeType == RangeTypeEnum.Shape)
 			{
-				SkillRangeArea area = CreateRangeArea(caster.P9256, caster.P105364D, caster, skill.SkillType == SkillType.Shoudong360, range);
+				SkillRangeArea area = CreateRangeArea(caster.OwnerGrid, caster.ModelRange, caster, skill.SkillType == SkillType.Shoudong360, range);
 				if (area != null)
 				{
 					areas.Add(area);
@@ -341,9 +341,9 @@ namespace MelneLor
 		private static SkillRangeArea CreateRangeArea(FightGrid origin, short rangeOffset, AI_FightUnit caster, bool freeDirection, SkillRangeInfo range)
 		{
 			XingzhuangEnum xingzhuang = range.Xingzhuang;
-			TEEAF gridMap = caster.P9114.GridMap;
+			TEEAF gridMap = caster.OwnerBattlefield.GridMap;
 			AIDirection direction = AIDirection.None;
-			float angle = AIExtension.GetAngle(caster.F2447226, caster.F7227);
+			float angle = AIExtension.GetAngle(caster.DirX, caster.DirZ);
 			// Free-direction skills take the raw facing; others snap it, shift the origin by the
 			// range offset and then turn by the range's own direction.
 			if (freeDirection)
@@ -402,23 +402,23 @@ namespace MelneLor
 		public static void ApplyEffect(AI_FightUnit caster, AI_FightUnit target, Skill skill, SkillEffect effect, short level, DieEffect dieEffect, byte factor, bool directOnly)
 		{
 			HeroOrArmyEnum heroOrArmy = effect.SkillRange.HeroOrArmy;
-			if (!target.P91B2 && effect.SkillRange.CheckHeroOrArmy(target))
+			if (!target.IsDead && effect.SkillRange.CheckHeroOrArmy(target))
 			{
 				ApplyEffectByMode(caster, target, skill, effect, level, dieEffect, factor, directOnly ? ApplyMode.HitOnly : ApplyMode.Both);
 			}
 			// Troop spread applies only to heroes with living soldiers, when the effect is not
 			// hero-only and not direct-only.
-			if (target.P9691B2 != 0 || heroOrArmy == HeroOrArmyEnum.Hero || directOnly || target.F7206.F49971C <= 0)
+			if (target.UnitType != 0 || heroOrArmy == HeroOrArmyEnum.Hero || directOnly || target.OwnerArmySquare.F49971C <= 0)
 			{
 				return;
 			}
 			// Only the first living soldier gets the state, as the state is stored on the shared
 			// army object.
-			List<AI_Soldier>.Enumerator enumerator = target.F7206.F419616.GetEnumerator();
+			List<AI_Soldier>.Enumerator enumerator = target.OwnerArmySquare.F419616.GetEnumerator();
 			while (enumerator.MoveNext())
 			{
 				AI_Soldier current = enumerator.Current;
-				if (!current.P91B2)
+				if (!current.IsDead)
 				{
 					ApplyEffectByMode(caster, current, skill, effect, level, dieEffect, factor, ApplyMode.StateOnly);
 					break;
@@ -429,7 +429,7 @@ namespace MelneLor
 		private static void ApplyEffectByMode(AI_FightUnit caster, AI_FightUnit target, Skill skill, SkillEffect effect, short level, DieEffect dieEffect, byte factor, ApplyMode mode)
 		{
 			// Enemy effects do nothing to targets the check says are not hostile to the caster.
-			if (effect.SkillRange.SelfOrEnemy == SelfOrEnemyEnum.Enemy && !target.P9134.CanTarget(caster))
+			if (effect.SkillRange.SelfOrEnemy == SelfOrEnemyEnum.Enemy && !target.ActionsLimit.CanTarget(caster))
 			{
 				return;
 			}
@@ -443,7 +443,7 @@ namespace MelneLor
 				}
 				return;
 			}
-			float totalLostTime = caster.P9114.TotalLostTime;
+			float totalLostTime = caster.OwnerBattlefield.TotalLostTime;
 			// Escape, refresh and charm are resolved at once and skip the lasting state.
 			if (effect.EffectType == SkillEffectType.State && TryApplySpecialState(caster, target, effect, level))
 			{
@@ -453,14 +453,14 @@ namespace MelneLor
 			{
 				if (effect.SkillRange.HeroOrArmy == HeroOrArmyEnum.Hero || effect.SkillRange.HeroOrArmy == HeroOrArmyEnum.HeroAndSoldiers)
 				{
-					if (!target.F7206.F6CDD.P91B2)
+					if (!target.OwnerArmySquare.F6CDD.IsDead)
 					{
-						target.F7206.F6CDD.P127360E.M73246F(totalLostTime, caster, skill, effect, level);
+						target.OwnerArmySquare.F6CDD.EffectBuffManage.M73246F(totalLostTime, caster, skill, effect, level);
 					}
 				}
 				if (effect.SkillRange.HeroOrArmy == HeroOrArmyEnum.Soldiers || effect.SkillRange.HeroOrArmy == HeroOrArmyEnum.HeroAndSoldiers)
 				{
-					target.F7206.P127360E.M73246F(totalLostTime, caster, skill, effect, level);
+					target.OwnerArmySquare.EffectBuffManage.M73246F(totalLostTime, caster, skill, effect, level);
 				}
 			}
 		}
@@ -495,7 +495,7 @@ namespace MelneLor
 
 		private static void ApplyCDEdit(AI_FightUnit caster, AI_FightUnit target, SkillEffect effect, int level, bool isAdd, DieEffect dieEffect)
 		{
-			if (target.P9691B2 != 0)
+			if (target.UnitType != 0)
 			{
 				return;
 			}
@@ -515,8 +515,8 @@ namespace MelneLor
 			if (!hero.ShoudongIsActived)
 			{
 				hero.ShoudongCDFullTime = hero.ShoudongCDStartTime + hero.ShoudongCDTime;
-				float totalLostTime = hero.P9114.TotalLostTime;
-				hero.F7206.F6CDE.AddCD(totalLostTime, 0f, hero.ShoudongCDFullTime - (totalLostTime - hero.ShoudongCDStartTime));
+				float totalLostTime = hero.OwnerBattlefield.TotalLostTime;
+				hero.OwnerArmySquare.F6CDE.AddCD(totalLostTime, 0f, hero.ShoudongCDFullTime - (totalLostTime - hero.ShoudongCDStartTime));
 			}
 		}
 
@@ -527,27 +527,27 @@ namespace MelneLor
 			case SkillEffectBOOLST.Taopao:
 				// Escape removes all current HP of troops without immunity; heroes are unaffected
 				// but the state is still consumed.
-				if (target.P9691B2 == UnitType.Soldiers && !target.P127360E.M86B0B6(new SkillEffectBOOLST[]
+				if (target.UnitType == UnitType.Soldiers && !target.EffectBuffManage.M86B0B6(new SkillEffectBOOLST[]
 				{
 					SkillEffectBOOLST.Mianyi_Taopao,
 					SkillEffectBOOLST.Mianyi_All
 				}))
 				{
-					target.Lost_HP(target.P128360E, caster, DieEffect.Taopao, true, PiaoXueType.None, 0);
+					target.Lost_HP(target.CurrHP, caster, DieEffect.Taopao, true, PiaoXueType.None, 0);
 				}
 				return true;
 			case SkillEffectBOOLST.Shuaxin:
-				target.F7206.F6CDD.ActiveShoudong(true);
+				target.OwnerArmySquare.F6CDD.ActiveShoudong(true);
 				return true;
 			case SkillEffectBOOLST.Meihuo:
 			{
-                if (target.P9691B2 == UnitType.Soldiers && !target.P127360E.M86B0B6(new SkillEffectBOOLST[]
+                if (target.UnitType == UnitType.Soldiers && !target.EffectBuffManage.M86B0B6(new SkillEffectBOOLST[]
 				{
 					SkillEffectBOOLST.Mianyi_Meihuo,
 					SkillEffectBOOLST.Mianyi_All
 				}))
 				{
-					(target as AI_Soldier).M30913BC(caster.P9114.TotalLostTime, caster);
+					(target as AI_Soldier).M30913BC(caster.OwnerBattlefield.TotalLostTime, caster);
 				}
 				return true;
 			}
@@ -678,31 +678,31 @@ namespace MelneLor
 				case SkillHitType.Jia:
 					// Healing applies only when the target passes this flag; damage is applied
 					// without that check.
-					if (target.P9134.IsNotPoisoned)
+					if (target.ActionsLimit.IsNotPoisoned)
 					{
 						int amount = (int)value;
 						target.Add_HP(caster, amount, effect.PiaoXue, true);
 					}
 					break;
 				case SkillHitType.JiaBfb:
-					if (target.P9134.IsNotPoisoned)
+					if (target.ActionsLimit.IsNotPoisoned)
 					{
 						// Percent heal or damage is taken of current HP here, and of max HP in the
 						// next case.
-						int amount = (int)(target.P128360E * value);
+						int amount = (int)(target.CurrHP * value);
 						target.Add_HP(caster, amount, effect.PiaoXue, true);
 					}
 					break;
 				case SkillHitType.Jian:
 				{
 					int amount = (int)value;
-					target.Lost_HP(amount, caster, dieEffect, skill.SkillType != SkillType.General, AI_FightUnit.MD874(skill, effect), factor);
+					target.Lost_HP(amount, caster, dieEffect, skill.SkillType != SkillType.General, AI_FightUnit.GeneratePiaoxueType(skill, effect), factor);
 					break;
 				}
 				case SkillHitType.JianBfb:
 				{
-					int amount = (int)(target.P128360E * value);
-					target.Lost_HP(amount, caster, dieEffect, skill.SkillType != SkillType.General, AI_FightUnit.MD874(skill, effect), factor);
+					int amount = (int)(target.CurrHP * value);
+					target.Lost_HP(amount, caster, dieEffect, skill.SkillType != SkillType.General, AI_FightUnit.GeneratePiaoxueType(skill, effect), factor);
 					break;
 				}
 				}
@@ -713,29 +713,29 @@ namespace MelneLor
 				switch (effect.HitType)
 				{
 				case SkillHitType.Jia:
-					if (target.P9134.IsNotPoisoned)
+					if (target.ActionsLimit.IsNotPoisoned)
 					{
 						int amount = (int)value;
 						target.Add_HP(caster, amount, effect.PiaoXue, true);
 					}
 					break;
 				case SkillHitType.JiaBfb:
-					if (target.P9134.IsNotPoisoned)
+					if (target.ActionsLimit.IsNotPoisoned)
 					{
-						int amount = (int)(target.P111362B.ToFloat() * value);
+						int amount = (int)(target.MaxHP.ToFloat() * value);
 						target.Add_HP(caster, amount, effect.PiaoXue, true);
 					}
 					break;
 				case SkillHitType.Jian:
 				{
 					int amount = (int)value;
-					target.Lost_HP(amount, caster, dieEffect, skill.SkillType != SkillType.General, AI_FightUnit.MD874(skill, effect), factor);
+					target.Lost_HP(amount, caster, dieEffect, skill.SkillType != SkillType.General, AI_FightUnit.GeneratePiaoxueType(skill, effect), factor);
 					break;
 				}
 				case SkillHitType.JianBfb:
 				{
-					int amount = (int)(target.P111362B.ToFloat() * value);
-					target.Lost_HP(amount, caster, dieEffect, skill.SkillType != SkillType.General, AI_FightUnit.MD874(skill, effect), factor);
+					int amount = (int)(target.MaxHP.ToFloat() * value);
+					target.Lost_HP(amount, caster, dieEffect, skill.SkillType != SkillType.General, AI_FightUnit.GeneratePiaoxueType(skill, effect), factor);
 					break;
 				}
 				}
@@ -773,54 +773,54 @@ namespace MelneLor
 				return;
 			}
 			case SkillDVType.hpmap:
-				aAttr = target.P111362B;
+				aAttr = target.MaxHP;
 				break;
 			case SkillDVType.wugong:
-				aAttr = target.P112362B;
+				aAttr = target.Wugong;
 				break;
 			case SkillDVType.wufang:
-				aAttr = target.P122360D;
+				aAttr = target.Wufang;
 				break;
 			case SkillDVType.fyl:
-				aAttr = target.P123360D;
+				aAttr = target.AddFYL;
 				break;
 			case SkillDVType.nu:
-				aAttr = target.P121360D;
+				aAttr = target.Nu;
 				break;
 			case SkillDVType.bsjgl:
-				aAttr = target.P124360D;
+				aAttr = target.AddBSGL;
 				break;
 			case SkillDVType.speed:
-				aAttr = target.P362B;
+				aAttr = target.Speed;
 				break;
 			case SkillDVType.fagong:
-				aAttr = target.P113362B;
+				aAttr = target.Fagong;
 				break;
 			case SkillDVType.fafang:
-				aAttr = target.P114362B;
+				aAttr = target.Fafang;
 				break;
 			case SkillDVType.nenglianghuifu:
 			{
-				Debug.Log("<color=#FAd0e9>英雄-----------------------" + caster.P9491FC + "-----Add-----" + target.P9491FC + ">>>>>>>>>>>>>>>>>>>>" + value + "</color>");
+				Debug.Log("<color=#FAd0e9>英雄-----------------------" + caster.DataID + "-----Add-----" + target.DataID + ">>>>>>>>>>>>>>>>>>>>" + value + "</color>");
 				short maxNengliangHuifu = MonoEX.Singleton<SData_FightKeyValue>.Single.MaxNengliangHuifu;
 				value = ((value <= maxNengliangHuifu) ? value : maxNengliangHuifu);
-				aAttr = target.P119362A;
+				aAttr = target.NengliangHuifu;
 				break;
 			}
 			case SkillDVType.hphuifu:
-				aAttr = target.P360D;
+				aAttr = target.HPHuifu;
 				break;
 			case SkillDVType.tipo:
-				aAttr = target.P115362B;
+				aAttr = target.Tipo;
 				break;
 			case SkillDVType.wuli:
-				aAttr = target.P362A;
+				aAttr = target.Wuli;
 				break;
 			case SkillDVType.zhili:
-				aAttr = target.P117362A;
+				aAttr = target.Zhili;
 				break;
 			case SkillDVType.tongshuai:
-				aAttr = target.P118362A;
+				aAttr = target.Tongshuai;
 				break;
 			default:
 				return;
@@ -849,7 +849,7 @@ namespace MelneLor
 			target.OnAttrChanged();
 			// Raising max HP heals by the gain; lowering it trims current HP down to the new
 			// maximum.
-			if (aAttr == target.P111362B)
+			if (aAttr == target.MaxHP)
 			{
 				float newValue = aAttr.ToFloat();
 				float diff = newValue - oldValue;
@@ -859,7 +859,7 @@ namespace MelneLor
 				}
 				else
 				{
-					int hpLoss = (target.P128360E > newValue) ? target.P128360E - (int)newValue : 0;
+					int hpLoss = (target.CurrHP > newValue) ? target.CurrHP - (int)newValue : 0;
 					target.Lost_HP(hpLoss, caster, DieEffect.Putong, false, PiaoXueType.None, 0);
 				}
 			}
@@ -871,15 +871,15 @@ namespace MelneLor
 			// damage.
 			if (AI_Hero.As(caster) != null)
 			{
-				if (target.P9691B2 == UnitType.Soldiers)
+				if (target.UnitType == UnitType.Soldiers)
 				{
-					int damage = (effect.EffectType == SkillEffectType.Zhili) ? CalcMagicDamageToArmy(caster, effect, level, (target as AI_Soldier).F7206) : CalcPhysicalDamageToArmy(caster, effect, level, (target as AI_Soldier).F7206);
+					int damage = (effect.EffectType == SkillEffectType.Zhili) ? CalcMagicDamageToArmy(caster, effect, level, (target as AI_Soldier).OwnerArmySquare) : CalcPhysicalDamageToArmy(caster, effect, level, (target as AI_Soldier).OwnerArmySquare);
 					if (damage > 0)
 					{
-						target.Lost_HP(damage, caster, dieEffect, skill.SkillType != SkillType.General, AI_FightUnit.MD874(skill, effect), factor);
+						target.Lost_HP(damage, caster, dieEffect, skill.SkillType != SkillType.General, AI_FightUnit.GeneratePiaoxueType(skill, effect), factor);
 					}
 				}
-				else if (target.P9691B2 == UnitType.Hero)
+				else if (target.UnitType == UnitType.Hero)
 				{
 					int heroDamage;
 					int soldierDamage;
@@ -893,43 +893,43 @@ namespace MelneLor
 					}
 					if (heroDamage > 0)
 					{
-						target.Lost_HP(heroDamage, caster, dieEffect, skill.SkillType != SkillType.General, AI_FightUnit.MD874(skill, effect), factor);
+						target.Lost_HP(heroDamage, caster, dieEffect, skill.SkillType != SkillType.General, AI_FightUnit.GeneratePiaoxueType(skill, effect), factor);
 					}
 					if (soldierDamage > 0)
 					{
-						(target as AI_Hero).F7206.M29BE(soldierDamage, caster);
+						(target as AI_Hero).OwnerArmySquare.M29BE(soldierDamage, caster);
 					}
 				}
 			}
-			else if (caster.P9691B2 == UnitType.Soldiers)
+			else if (caster.UnitType == UnitType.Soldiers)
 			{
-				if (target.P9691B2 == UnitType.Soldiers)
+				if (target.UnitType == UnitType.Soldiers)
 				{
-					int damage2 = (effect.EffectType == SkillEffectType.Zhili) ? CalcArmyMagicDamageToArmy((caster as AI_Soldier).F7206, effect, level, (target as AI_Soldier).F7206) : CalcArmyPhysicalDamageToArmy((caster as AI_Soldier).F7206, effect, level, (target as AI_Soldier).F7206);
+					int damage2 = (effect.EffectType == SkillEffectType.Zhili) ? CalcArmyMagicDamageToArmy((caster as AI_Soldier).OwnerArmySquare, effect, level, (target as AI_Soldier).OwnerArmySquare) : CalcArmyPhysicalDamageToArmy((caster as AI_Soldier).OwnerArmySquare, effect, level, (target as AI_Soldier).OwnerArmySquare);
 					if (damage2 > 0)
 					{
-						target.Lost_HP(damage2, caster, dieEffect, false, AI_FightUnit.MD874(skill, effect), factor);
+						target.Lost_HP(damage2, caster, dieEffect, false, AI_FightUnit.GeneratePiaoxueType(skill, effect), factor);
 					}
 				}
-				else if (target.P9691B2 == UnitType.Hero)
+				else if (target.UnitType == UnitType.Hero)
 				{
 					int heroDamage2;
 					int soldierDamage2;
 					if (effect.EffectType == SkillEffectType.Zhili)
 					{
-						CalcArmyMagicDamageToHero((caster as AI_Soldier).F7206, effect, level, target as AI_Hero, out heroDamage2, out soldierDamage2);
+						CalcArmyMagicDamageToHero((caster as AI_Soldier).OwnerArmySquare, effect, level, target as AI_Hero, out heroDamage2, out soldierDamage2);
 					}
 					else
 					{
-						CalcArmyPhysicalDamageToHero((caster as AI_Soldier).F7206, effect, level, target as AI_Hero, out heroDamage2, out soldierDamage2);
+						CalcArmyPhysicalDamageToHero((caster as AI_Soldier).OwnerArmySquare, effect, level, target as AI_Hero, out heroDamage2, out soldierDamage2);
 					}
 					if (heroDamage2 > 0)
 					{
-						target.Lost_HP(heroDamage2, caster, dieEffect, false, AI_FightUnit.MD874(skill, effect), factor);
+						target.Lost_HP(heroDamage2, caster, dieEffect, false, AI_FightUnit.GeneratePiaoxueType(skill, effect), factor);
 					}
 					if (soldierDamage2 > 0)
 					{
-						(target as AI_Hero).F7206.M29BE(soldierDamage2, caster);
+						(target as AI_Hero).OwnerArmySquare.M29BE(soldierDamage2, caster);
 					}
 				}
 			}

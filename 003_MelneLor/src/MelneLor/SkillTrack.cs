@@ -34,9 +34,9 @@ namespace MelneLor
 
 		public bool MAFEF(AI_FightUnit target)
 		{
-			// With no hit list, or when the target's P105364D is zero, repeat hits are always
+			// With no hit list, or when the target's ModelRange is zero, repeat hits are always
 			// allowed and nothing is recorded.
-			if (this.F144659E == null || target.P105364D == 0)
+			if (this.F144659E == null || target.ModelRange == 0)
 			{
 				return true;
 			}

@@ -39,7 +39,7 @@ namespace MelneLor
         private ConditionTriggerEnum[] SelfLostHPFirst = PrivaLix.Create<ConditionTriggerEnum[]>(new ConditionTriggerEnum[] { ConditionTriggerEnum.SelfLostHPFirst });
         private ConditionTriggerEnum[] EnemyLostHPFirst = PrivaLix.Create<ConditionTriggerEnum[]>(new ConditionTriggerEnum[] { ConditionTriggerEnum.EnemyLostHPFirst });
         /// <summary>
-        /// Shared scratch list for buff removal. Buffs are collected while P127360E is being
+        /// Shared scratch list for buff removal. Buffs are collected while EffectBuffManage is being
         /// visited and removed only afterwards, in RemovePendingBuffs, which also empties the list
         /// for the next hero.
         /// </summary>
@@ -103,27 +103,27 @@ namespace MelneLor
 
         #region 吟唱打断被动
         /// <summary>
-        /// Only squares in the source hero's P9114 list are checked. Squares whose F6CDD is null,
-        /// or whose hero has P91B2 set, are skipped.
+        /// Only squares in the source hero's OwnerBattlefield list are checked. Squares whose F6CDD is null,
+        /// or whose hero has IsDead set, are skipped.
         /// </summary>
         private void HandleYinchangInterrupt(AI_Hero source)
         {
             AI_Hero hero = source;
-            List<ArmySquare> list = hero.P9114.m_ArmySquareList;
+            List<ArmySquare> list = hero.OwnerBattlefield.m_ArmySquareList;
             int count = list.Count;
             for (int i = 0; i < count; i++)
             {
                 ArmySquare info = list[i];
                 AI_Hero self = info.F6CDD;
 
-                if ((self == null) || (self.P91B2 == true)) continue;
+                if ((self == null) || (self.IsDead == true)) continue;
 
                 Skill[] texingSkill = self.TexingSkill;
                 int length = texingSkill.Length;
 
                 // Passive skills are checked only while CanUseSkill is set, and the manual skill only
                 // while CanUseActiveSkill is set. Each check is made separately.
-                if (self.P9134.CanUseSkill)
+                if (self.ActionsLimit.CanUseSkill)
                 {
                     for (int j = 0; j < length; j++)
                     {
@@ -132,7 +132,7 @@ namespace MelneLor
 
                         if (CheckStart(skillTriggerObj, SelfInchargeBlock, EnemyInchargeBlock, self, hero) == true)
                         {
-                            // The second argument tells M134D814 whether AddSkillTrigger also
+                            // The second argument tells AddCacheSkill whether AddSkillTrigger also
                             // matches this same event. For manual skills this argument is always
                             // false.
                             TriggerSkill(self, skill, CheckStart(skill.AddSkillTrigger, SelfInchargeBlock, EnemyInchargeBlock, self, hero));
@@ -140,7 +140,7 @@ namespace MelneLor
                     }
                 }
 
-                if (self.P9134.CanUseActiveSkill && self.ShoudongSkill != null)
+                if (self.ActionsLimit.CanUseActiveSkill && self.ShoudongSkill != null)
                 {
                     Skill shoudongSkill = self.ShoudongSkill;
                     SkillTriggerInfo skillTriggerObj = shoudongSkill.SkillTrigger;
@@ -153,7 +153,7 @@ namespace MelneLor
 
                 // Matching buffs are only collected at this point. Removing them inside the
                 // callback would change the collection while it is still being visited.
-                self.P127360E.M88B0FA(delegate(BuffEntry buff)
+                self.EffectBuffManage.M88B0FA(delegate(BuffEntry buff)
                 {
                     SkillTriggerInfo skillTriggerObj = buff.F6562.EndSkillTriggerObj;
 
@@ -162,7 +162,7 @@ namespace MelneLor
                         FBuffRemoveList.Add(buff);
                     }
                 });
-                RemovePendingBuffs(self.P127360E);
+                RemovePendingBuffs(self.EffectBuffManage);
             }
             // Box end checks run before M234E459 and before the start checks. A box started by
             // this event is therefore not tested against its end trigger in the same pass.
@@ -206,12 +206,12 @@ namespace MelneLor
                 ArmySquare info = list[i];
                 AI_Hero self = info.F6CDD;
 
-                if ((self == null) || (self.P91B2 == true)) continue;
+                if ((self == null) || (self.IsDead == true)) continue;
 
                 Skill[] texingSkill = self.TexingSkill;
                 int length = texingSkill.Length;
 
-                if (self.P9134.CanUseSkill)
+                if (self.ActionsLimit.CanUseSkill)
                 {
                     for (int j = 0; j < length; j++)
                     {
@@ -232,7 +232,7 @@ namespace MelneLor
                     }
                 }
 
-                if (self.P9134.CanUseActiveSkill && self.ShoudongSkill != null)
+                if (self.ActionsLimit.CanUseActiveSkill && self.ShoudongSkill != null)
                 {
                     Skill shoudongSkill = self.ShoudongSkill;
                     SkillTriggerInfo skillTriggerObj = shoudongSkill.SkillTrigger;
@@ -257,7 +257,7 @@ namespace MelneLor
         private void HandleHeroHitFirst(AI_Hero source)
         {
             AI_Hero hero = source;
-            List<ArmySquare> list = hero.P9114.m_ArmySquareList;
+            List<ArmySquare> list = hero.OwnerBattlefield.m_ArmySquareList;
             int count = list.Count;
 
             for (int i = 0; i < count; i++)
@@ -265,12 +265,12 @@ namespace MelneLor
                 ArmySquare info = list[i];
                 AI_Hero self = info.F6CDD;
 
-                if ((self == null) || (self.P91B2 == true)) continue;
+                if ((self == null) || (self.IsDead == true)) continue;
 
                 Skill[] texingSkill = self.TexingSkill;
                 int length = texingSkill.Length;
 
-                if (self.P9134.CanUseSkill)
+                if (self.ActionsLimit.CanUseSkill)
                 {
                     for (int j = 0; j < length; j++)
                     {
@@ -284,7 +284,7 @@ namespace MelneLor
                     }
                 }
 
-                if (self.P9134.CanUseActiveSkill && self.ShoudongSkill != null)
+                if (self.ActionsLimit.CanUseActiveSkill && self.ShoudongSkill != null)
                 {
                     Skill shoudongSkill = self.ShoudongSkill;
                     SkillTriggerInfo skillTriggerObj = shoudongSkill.SkillTrigger;
@@ -295,7 +295,7 @@ namespace MelneLor
                     }
                 }
 
-                self.P127360E.M88B0FA(delegate(BuffEntry buff)
+                self.EffectBuffManage.M88B0FA(delegate(BuffEntry buff)
                 {
                     SkillTriggerInfo skillTriggerObj = buff.F6562.EndSkillTriggerObj;
 
@@ -304,7 +304,7 @@ namespace MelneLor
                         FBuffRemoveList.Add(buff);
                     }
                 });
-                RemovePendingBuffs(self.P127360E);
+                RemovePendingBuffs(self.EffectBuffManage);
             }
             FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
             {
@@ -331,15 +331,15 @@ namespace MelneLor
         /// <summary>
         /// The threshold is inclusive. For example, with 500 soldiers left and Int_3rdTriggerStart
         /// at 500, the check passes. When a skill is given, it must also not already be reported by
-        /// M437B960 on unit.F7206.F95D4.
+        /// M437B960 on unit.OwnerArmySquare.F95D4.
         /// </summary>
         private static bool SoldiersBelowStart(AI_FightUnit unit, SkillTriggerInfo trigger, int soldiers, Skill skill = null)
         {
-            return trigger != null && (soldiers <= trigger.Int_3rdTriggerStart) && (skill == null || unit.F7206.F95D4.M437B960(skill) == false);
+            return trigger != null && (soldiers <= trigger.Int_3rdTriggerStart) && (skill == null || unit.OwnerArmySquare.F95D4.M437B960(skill) == false);
         }
         private static bool SoldiersBelowStart2(AI_FightUnit unit, SkillTriggerInfo trigger, int soldiers, Skill skill = null)
         {
-            return trigger != null && (soldiers <= trigger.Int_3rdTriggerStart2) && (skill == null || unit.F7206.F95D4.M437B960(skill) == false);
+            return trigger != null && (soldiers <= trigger.Int_3rdTriggerStart2) && (skill == null || unit.OwnerArmySquare.F95D4.M437B960(skill) == false);
         }
         /// <summary>
         /// Takes only the count and the end threshold. The unit and skill arguments are accepted
@@ -367,13 +367,13 @@ namespace MelneLor
             {
                 ArmySquare info = list[i];
                 AI_Hero self = info.F6CDD;
-                if ((self == null) || (self.P91B2 == true)) continue;
+                if ((self == null) || (self.IsDead == true)) continue;
 
 
                 Skill[] texingSkill = self.TexingSkill;
                 int length = texingSkill.Length;
 
-                if (self.P9134.CanUseSkill)
+                if (self.ActionsLimit.CanUseSkill)
                 {
                     for (int j = 0; j < length; j++)
                     {
@@ -388,13 +388,13 @@ namespace MelneLor
                             // The skill is recorded through M43667 before it fires. From then on,
                             // SoldiersBelowStart and SoldiersBelowStart2 reject it whenever
                             // M437B960 reports it.
-                            self.F7206.F95D4.M43667(skill);
+                            self.OwnerArmySquare.F95D4.M43667(skill);
                             TriggerSkill(self, skill, CheckStart(skill.AddSkillTrigger, SelfSoldiersLess, EnemySoldiersLess, self, square.F6CDD));
                         }
                     }
                 }
 
-                if (self.P9134.CanUseActiveSkill && self.ShoudongSkill != null)
+                if (self.ActionsLimit.CanUseActiveSkill && self.ShoudongSkill != null)
                 {
                     Skill shoudongSkill = self.ShoudongSkill;
                     SkillTriggerInfo skillTriggerObj = shoudongSkill.SkillTrigger;
@@ -402,12 +402,12 @@ namespace MelneLor
                     if (((SoldiersBelowStart(self, skillTriggerObj, SoldiersCount, shoudongSkill) && (CheckStart1(skillTriggerObj, SelfSoldiersLess, EnemySoldiersLess, self, square.F6CDD) == true)) ||
                         (SoldiersBelowStart2(self, skillTriggerObj, SoldiersCount, shoudongSkill) && (CheckStart2(skillTriggerObj, SelfSoldiersLess, EnemySoldiersLess, self, square.F6CDD) == true))))
                     {
-                        self.F7206.F95D4.M43667(shoudongSkill);
+                        self.OwnerArmySquare.F95D4.M43667(shoudongSkill);
                         TriggerSkill(self, shoudongSkill, false);
                     }
                 }
 
-                self.P127360E.M88B0FA(delegate(BuffEntry buff)
+                self.EffectBuffManage.M88B0FA(delegate(BuffEntry buff)
                 {
                     SkillTriggerInfo skillTriggerObj = buff.F6562.EndSkillTriggerObj;
 
@@ -416,7 +416,7 @@ namespace MelneLor
                         FBuffRemoveList.Add(buff);
                     }
                 });
-                RemovePendingBuffs(self.P127360E);
+                RemovePendingBuffs(self.EffectBuffManage);
             }
             FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
             {
@@ -477,7 +477,7 @@ namespace MelneLor
         }
         /// <summary>
         /// A win count below 1 ends the chain. Every hero with F6CDD set gets OnLianzhanDestroy,
-        /// whatever its P91B2, and no skill, buff or box checks run.
+        /// whatever its IsDead, and no skill, buff or box checks run.
         /// </summary>
         private void HandleLianzhan(AI_FightUnit source, int id, int winCount)
         {
@@ -486,7 +486,7 @@ namespace MelneLor
             AI_FightUnit unit = source;
             if (num < 1)
             {
-                List<ArmySquare> list1 = unit.P9114.m_ArmySquareList;
+                List<ArmySquare> list1 = unit.OwnerBattlefield.m_ArmySquareList;
                 int num4 = list1.Count;
                 for (int j = 0; j < num4; j++)
                 {
@@ -500,17 +500,17 @@ namespace MelneLor
                 }
                 return;
             }
-            List<ArmySquare> list = unit.P9114.m_ArmySquareList;
+            List<ArmySquare> list = unit.OwnerBattlefield.m_ArmySquareList;
             int count = list.Count;
             for (int i = 0; i < count; i++)
             {
                 ArmySquare info = list[i];
                 AI_Hero self = info.F6CDD;
-                if ((self == null) || (self.P91B2 == true)) continue;
+                if ((self == null) || (self.IsDead == true)) continue;
 
                 Skill[] texingSkill = self.TexingSkill;
                 int length = texingSkill.Length;
-                if (self.P9134.CanUseSkill)
+                if (self.ActionsLimit.CanUseSkill)
                 {
                     for (int j = 0; j < length; j++)
                     {
@@ -526,7 +526,7 @@ namespace MelneLor
                         }
                     }
                 }
-                if (self.P9134.CanUseActiveSkill && self.ShoudongSkill != null)
+                if (self.ActionsLimit.CanUseActiveSkill && self.ShoudongSkill != null)
                 {
                     Skill shoudongSkill = self.ShoudongSkill;
                     SkillTriggerInfo skillTriggerObj = shoudongSkill.SkillTrigger;
@@ -539,7 +539,7 @@ namespace MelneLor
                     }
                 }
 
-                self.P127360E.M88B0FA(delegate(BuffEntry buff)
+                self.EffectBuffManage.M88B0FA(delegate(BuffEntry buff)
                 {
                     SkillTriggerInfo skillTriggerObj = buff.F6562.EndSkillTriggerObj;
 
@@ -551,7 +551,7 @@ namespace MelneLor
                     }
                 });
 
-                RemovePendingBuffs(self.P127360E);
+                RemovePendingBuffs(self.EffectBuffManage);
             }
 
             FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
@@ -586,18 +586,18 @@ namespace MelneLor
         private void HandlePowerFull(AI_Hero source)
         {
             AI_Hero hero = source;
-            List<ArmySquare> list = hero.P9114.m_ArmySquareList;
+            List<ArmySquare> list = hero.OwnerBattlefield.m_ArmySquareList;
             int count = list.Count;
             for (int i = 0; i < count; i++)
             {
                 ArmySquare info = list[i];
                 AI_Hero self = info.F6CDD;
 
-                if ((self == null) || (self.P91B2 == true)) continue;
+                if ((self == null) || (self.IsDead == true)) continue;
 
                 Skill[] texingSkill = self.TexingSkill;
                 int length = texingSkill.Length;
-                if (self.P9134.CanUseSkill)
+                if (self.ActionsLimit.CanUseSkill)
                 {
                     for (int j = 0; j < length; j++)
                     {
@@ -625,7 +625,7 @@ namespace MelneLor
                     }
                 }
 
-                self.P127360E.M88B0FA(delegate(BuffEntry buff)
+                self.EffectBuffManage.M88B0FA(delegate(BuffEntry buff)
                 {
                     SkillTriggerInfo skillTriggerObj = buff.F6562.EndSkillTriggerObj;
 
@@ -634,7 +634,7 @@ namespace MelneLor
                         FBuffRemoveList.Add(buff);
                     }
                 });
-                RemovePendingBuffs(self.P127360E);
+                RemovePendingBuffs(self.EffectBuffManage);
 
             }
             FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
@@ -663,7 +663,7 @@ namespace MelneLor
         private void HandleYun(AI_Hero source)
         {
             AI_Hero hero = source;
-            List<ArmySquare> list = hero.P9114.m_ArmySquareList;
+            List<ArmySquare> list = hero.OwnerBattlefield.m_ArmySquareList;
             int count = list.Count;
 
             for (int i = 0; i < count; i++)
@@ -671,13 +671,13 @@ namespace MelneLor
                 ArmySquare info = list[i];
                 AI_Hero self = info.F6CDD;
 
-                if ((self == null) || (self.P91B2 == true)) continue;
+                if ((self == null) || (self.IsDead == true)) continue;
 
 
                 Skill[] texingSkill = self.TexingSkill;
                 int length = texingSkill.Length;
 
-                if (self.P9134.CanUseSkill)
+                if (self.ActionsLimit.CanUseSkill)
                 {
                     for (int j = 0; j < length; j++)
                     {
@@ -691,7 +691,7 @@ namespace MelneLor
                     }
                 }
 
-                if (self.P9134.CanUseActiveSkill && self.ShoudongSkill != null)
+                if (self.ActionsLimit.CanUseActiveSkill && self.ShoudongSkill != null)
                 {
                     Skill shoudongSkill = self.ShoudongSkill;
                     SkillTriggerInfo skillTriggerObj = shoudongSkill.SkillTrigger;
@@ -702,7 +702,7 @@ namespace MelneLor
                     }
                 }
 
-                self.P127360E.M88B0FA(delegate(BuffEntry buff)
+                self.EffectBuffManage.M88B0FA(delegate(BuffEntry buff)
                 {
                     SkillTriggerInfo skillTriggerObj = buff.F6562.EndSkillTriggerObj;
 
@@ -711,7 +711,7 @@ namespace MelneLor
                         FBuffRemoveList.Add(buff);
                     }
                 });
-                RemovePendingBuffs(self.P127360E);
+                RemovePendingBuffs(self.EffectBuffManage);
             }
             FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
             {
@@ -759,7 +759,7 @@ namespace MelneLor
         {
             int num = remaining;
             AI_Hero hero = source;
-            List<ArmySquare> list = hero.P9114.m_ArmySquareList;
+            List<ArmySquare> list = hero.OwnerBattlefield.m_ArmySquareList;
             int count = list.Count;
 
             for (int i = 0; i < count; i++)
@@ -767,11 +767,11 @@ namespace MelneLor
                 ArmySquare info = list[i];
                 AI_Hero self = info.F6CDD;
 
-                if ((self == null) || (self.P91B2 == true)) continue;
+                if ((self == null) || (self.IsDead == true)) continue;
 
                 Skill[] texingSkill = self.TexingSkill;
                 int length = texingSkill.Length;
-                if (self.P9134.CanUseSkill)
+                if (self.ActionsLimit.CanUseSkill)
                 {
                     for (int j = 0; j < length; j++)
                     {
@@ -784,7 +784,7 @@ namespace MelneLor
                         }
                     }
                 }
-                if (self.P9134.CanUseActiveSkill && self.ShoudongSkill != null)
+                if (self.ActionsLimit.CanUseActiveSkill && self.ShoudongSkill != null)
                 {
 
                     Skill shoudongSkill = self.ShoudongSkill;
@@ -796,7 +796,7 @@ namespace MelneLor
                     }
                 }
 
-                self.P127360E.M88B0FA(delegate(BuffEntry buff)
+                self.EffectBuffManage.M88B0FA(delegate(BuffEntry buff)
                 {
                     SkillTriggerInfo skillTriggerObj = buff.F6562.EndSkillTriggerObj;
                     if (LostHPBelowEnd(skillTriggerObj, num) && (CheckEnd(skillTriggerObj, SelfLostHPFirst, EnemyLostHPFirst, self, hero) == true))
@@ -804,7 +804,7 @@ namespace MelneLor
                         FBuffRemoveList.Add(buff);
                     }
                 });
-                RemovePendingBuffs(self.P127360E);
+                RemovePendingBuffs(self.EffectBuffManage);
             }
 
             FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
@@ -860,22 +860,22 @@ namespace MelneLor
         /// <summary>
         /// In the final stage of a fight that is not LianYing, the event continues only if some
         /// square has no F6CDD, or holds another living hero whose F4495B4 equals the dead hero's
-        /// P9591DC. In every other case it always continues.
+        /// Flag. In every other case it always continues.
         /// </summary>
         private void HandleHeroDie(AI_Hero deadHero, AI_FightUnit killer)
         {
             AI_Hero hero = deadHero;
             bool thisHeroDieTrigger = false;
 
-            if (hero.P9114.IsFinalStage && FOwner.GetFightParameter().fightType != FightType.LianYing)
+            if (hero.OwnerBattlefield.IsFinalStage && FOwner.GetFightParameter().fightType != FightType.LianYing)
             {
-                List<ArmySquare> squareList1 = hero.P9114.m_ArmySquareList;
+                List<ArmySquare> squareList1 = hero.OwnerBattlefield.m_ArmySquareList;
                 for (int i = 0; i < squareList1.Count; i++)
                 {
                     ArmySquare square = squareList1[i];
                     // The square of the dead hero itself is excluded by the inequality with hero.
-                    // Squares whose hero has P91B2 set do not count.
-                    if (square.F6CDD == null || (square.F4495B4 == hero.P9591DC && !square.F6CDD.P91B2 && square.F6CDD != hero))
+                    // Squares whose hero has IsDead set do not count.
+                    if (square.F6CDD == null || (square.F4495B4 == hero.Flag && !square.F6CDD.IsDead && square.F6CDD != hero))
                     {
                         thisHeroDieTrigger = true;
                         break;
@@ -888,7 +888,7 @@ namespace MelneLor
                 thisHeroDieTrigger = true;
             }
 
-            List<ArmySquare> list = hero.P9114.m_ArmySquareList;
+            List<ArmySquare> list = hero.OwnerBattlefield.m_ArmySquareList;
             int count = list.Count;
 
             for (int i = 0; i < count; i++)
@@ -896,12 +896,12 @@ namespace MelneLor
                 ArmySquare info = list[i];
                 AI_Hero self = info.F6CDD;
 
-                if ((self == null) || (self.P91B2 == true)) continue;
+                if ((self == null) || (self.IsDead == true)) continue;
 
                 Skill[] texingSkill = self.TexingSkill;
                 int length = texingSkill.Length;
 
-                if (self.P9134.CanUseSkill)
+                if (self.ActionsLimit.CanUseSkill)
                 {
                     for (int j = 0; j < length; j++)
                     {
@@ -915,7 +915,7 @@ namespace MelneLor
                     }
                 }
 
-                if (self.P9134.CanUseActiveSkill && self.ShoudongSkill != null)
+                if (self.ActionsLimit.CanUseActiveSkill && self.ShoudongSkill != null)
                 {
                     Skill shoudongSkill = self.ShoudongSkill;
                     SkillTriggerInfo skillTriggerObj = shoudongSkill.SkillTrigger;
@@ -925,7 +925,7 @@ namespace MelneLor
                     }
                 }
 
-                self.P127360E.M88B0FA(delegate(BuffEntry buff)
+                self.EffectBuffManage.M88B0FA(delegate(BuffEntry buff)
                 {
                     SkillTriggerInfo skillTriggerObj = buff.F6562.EndSkillTriggerObj;
 
@@ -935,7 +935,7 @@ namespace MelneLor
                     }
                 });
 
-                RemovePendingBuffs(self.P127360E);
+                RemovePendingBuffs(self.EffectBuffManage);
             }
             FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
             {
@@ -958,7 +958,7 @@ namespace MelneLor
             });
         }
         /// <summary>
-        /// Checks the zeroed square's own P9114 list, with the square's F6CDD as target. It returns
+        /// Checks the zeroed square's own OwnerBattlefield list, with the square's F6CDD as target. It returns
         /// at once when F6CDD is null.
         /// </summary>
         private void HandleArmyZero(ArmySquare zeroSquare)
@@ -966,7 +966,7 @@ namespace MelneLor
             ArmySquare square = zeroSquare;
             if (square.F6CDD == null) return;
 
-            List<ArmySquare> list = square.P9114.m_ArmySquareList;
+            List<ArmySquare> list = square.OwnerBattlefield.m_ArmySquareList;
             int count = list.Count;
 
             for (int i = 0; i < count; i++)
@@ -974,12 +974,12 @@ namespace MelneLor
                 ArmySquare info = list[i];
                 AI_Hero self = info.F6CDD;
 
-                if ((self == null) || (self.P91B2 == true)) continue;
+                if ((self == null) || (self.IsDead == true)) continue;
 
                 Skill[] texingSkill = self.TexingSkill;
                 int length = texingSkill.Length;
 
-                if (self.P9134.CanUseSkill)
+                if (self.ActionsLimit.CanUseSkill)
                 {
                     for (int j = 0; j < length; j++)
                     {
@@ -993,7 +993,7 @@ namespace MelneLor
                     }
                 }
 
-                if (self.P9134.CanUseActiveSkill && self.ShoudongSkill != null)
+                if (self.ActionsLimit.CanUseActiveSkill && self.ShoudongSkill != null)
                 {
                     Skill shoudongSkill = self.ShoudongSkill;
                     SkillTriggerInfo skillTriggerObj = shoudongSkill.SkillTrigger;
@@ -1004,7 +1004,7 @@ namespace MelneLor
                     }
                 }
 
-                self.P127360E.M88B0FA(delegate(BuffEntry buff)
+                self.EffectBuffManage.M88B0FA(delegate(BuffEntry buff)
                 {
                     SkillTriggerInfo skillTriggerObj = buff.F6562.EndSkillTriggerObj;
 
@@ -1014,7 +1014,7 @@ namespace MelneLor
                     }
                 });
 
-                RemovePendingBuffs(self.P127360E);
+                RemovePendingBuffs(self.EffectBuffManage);
             }
             FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
             {
@@ -1043,7 +1043,7 @@ namespace MelneLor
         private void HandleHeroKillHero(AI_Hero killer, AI_Hero victim)
         {
             AI_Hero attacker = killer;
-            List<ArmySquare> list = attacker.P9114.m_ArmySquareList;
+            List<ArmySquare> list = attacker.OwnerBattlefield.m_ArmySquareList;
             int count = list.Count;
 
             for (int i = 0; i < count; i++)
@@ -1051,12 +1051,12 @@ namespace MelneLor
                 ArmySquare info = list[i];
                 AI_Hero self = info.F6CDD;
 
-                if ((self == null) || (self.P91B2 == true)) continue;
+                if ((self == null) || (self.IsDead == true)) continue;
 
                 Skill[] texingSkill = self.TexingSkill;
                 int length = texingSkill.Length;
 
-                if (self.P9134.CanUseSkill)
+                if (self.ActionsLimit.CanUseSkill)
                 {
                     for (int j = 0; j < length; j++)
                     {
@@ -1070,7 +1070,7 @@ namespace MelneLor
                     }
                 }
 
-                if (self.P9134.CanUseActiveSkill && self.ShoudongSkill != null)
+                if (self.ActionsLimit.CanUseActiveSkill && self.ShoudongSkill != null)
                 {
                     Skill shoudongSkill = self.ShoudongSkill;
                     SkillTriggerInfo skillTriggerObj = shoudongSkill.SkillTrigger;
@@ -1081,7 +1081,7 @@ namespace MelneLor
                     }
                 }
 
-                self.P127360E.M88B0FA(delegate(BuffEntry buff)
+                self.EffectBuffManage.M88B0FA(delegate(BuffEntry buff)
                 {
                     SkillTriggerInfo skillTriggerObj = buff.F6562.EndSkillTriggerObj;
 
@@ -1090,7 +1090,7 @@ namespace MelneLor
                         FBuffRemoveList.Add(buff);
                     }
                 });
-                RemovePendingBuffs(self.P127360E);
+                RemovePendingBuffs(self.EffectBuffManage);
             }
             FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
             {
@@ -1119,7 +1119,7 @@ namespace MelneLor
         private void HandleHeroKillSoldiers(AI_Hero killer, AI_Soldier victim)
         {
             AI_Hero attacker = killer;
-            List<ArmySquare> list = attacker.P9114.m_ArmySquareList;
+            List<ArmySquare> list = attacker.OwnerBattlefield.m_ArmySquareList;
             int count = list.Count;
 
             for (int i = 0; i < count; i++)
@@ -1127,11 +1127,11 @@ namespace MelneLor
                 ArmySquare info = list[i];
                 AI_Hero self = info.F6CDD;
 
-                if ((self == null) || (self.P91B2 == true)) continue;
+                if ((self == null) || (self.IsDead == true)) continue;
 
                 Skill[] texingSkill = self.TexingSkill;
                 int length = texingSkill.Length;
-                if (self.P9134.CanUseSkill)
+                if (self.ActionsLimit.CanUseSkill)
                 {
                     for (int j = 0; j < length; j++)
                     {
@@ -1145,7 +1145,7 @@ namespace MelneLor
                     }
                 }
 
-                if (self.P9134.CanUseActiveSkill && self.ShoudongSkill != null)
+                if (self.ActionsLimit.CanUseActiveSkill && self.ShoudongSkill != null)
                 {
                     Skill shoudongSkill = self.ShoudongSkill;
                     SkillTriggerInfo skillTriggerObj = shoudongSkill.SkillTrigger;
@@ -1156,7 +1156,7 @@ namespace MelneLor
                     }
                 }
 
-                self.P127360E.M88B0FA(delegate(BuffEntry buff)
+                self.EffectBuffManage.M88B0FA(delegate(BuffEntry buff)
                 {
                     SkillTriggerInfo skillTriggerObj = buff.F6562.EndSkillTriggerObj;
 
@@ -1165,7 +1165,7 @@ namespace MelneLor
                         FBuffRemoveList.Add(buff);
                     }
                 });
-                RemovePendingBuffs(self.P127360E);
+                RemovePendingBuffs(self.EffectBuffManage);
             }
             FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
             {
@@ -1214,8 +1214,8 @@ namespace MelneLor
             AI_Hero hero = source;
             // Uses float division. For example, 300 / 1000 gives 0.3. A zero divisor gives
             // infinity or NaN, and both fail the less-than test.
-            float hpBfb = (float)hero.P128360E / (float)hero.P999256;
-            List<ArmySquare> list = hero.P9114.m_ArmySquareList;
+            float hpBfb = (float)hero.CurrHP / (float)hero.FinalMaxHP;
+            List<ArmySquare> list = hero.OwnerBattlefield.m_ArmySquareList;
             int count = list.Count;
 
             for (int i = 0; i < count; i++)
@@ -1223,12 +1223,12 @@ namespace MelneLor
                 ArmySquare info = list[i];
                 AI_Hero self = info.F6CDD;
 
-                if ((self == null) || (self.P91B2 == true)) continue;
+                if ((self == null) || (self.IsDead == true)) continue;
 
                 Skill[] texingSkill = self.TexingSkill;
                 int length = texingSkill.Length;
 
-                if (self.P9134.CanUseSkill)
+                if (self.ActionsLimit.CanUseSkill)
                 {
                     for (int j = 0; j < length; j++)
                     {
@@ -1245,7 +1245,7 @@ namespace MelneLor
                     }
                 }
 
-                if (self.P9134.CanUseActiveSkill && self.ShoudongSkill != null)
+                if (self.ActionsLimit.CanUseActiveSkill && self.ShoudongSkill != null)
                 {
                     Skill shoudongSkill = self.ShoudongSkill;
                     SkillTriggerInfo skillTriggerObj = shoudongSkill.SkillTrigger;
@@ -1257,7 +1257,7 @@ namespace MelneLor
                     }
                 }
 
-                self.P127360E.M88B0FA(delegate(BuffEntry buff)
+                self.EffectBuffManage.M88B0FA(delegate(BuffEntry buff)
                 {
                     SkillTriggerInfo skillTriggerObj = buff.F6562.EndSkillTriggerObj;
                     // End checks for buffs and boxes also compare against Float_3rdTriggerStart,
@@ -1267,7 +1267,7 @@ namespace MelneLor
                         FBuffRemoveList.Add(buff);
                     }
                 });
-                RemovePendingBuffs(self.P127360E);
+                RemovePendingBuffs(self.EffectBuffManage);
             }
             FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
             {
@@ -1298,7 +1298,7 @@ namespace MelneLor
             ArmySquare attacker = killerSquare;
             if (attacker.F6CDD == null) return;
 
-            List<ArmySquare> list = attacker.P9114.m_ArmySquareList;
+            List<ArmySquare> list = attacker.OwnerBattlefield.m_ArmySquareList;
             int count = list.Count;
 
             for (int i = 0; i < count; i++)
@@ -1306,12 +1306,12 @@ namespace MelneLor
                 ArmySquare info = list[i];
                 AI_Hero self = info.F6CDD;
 
-                if ((self == null) || (self.P91B2 == true)) continue;
+                if ((self == null) || (self.IsDead == true)) continue;
 
                 Skill[] texingSkill = self.TexingSkill;
                 int length = texingSkill.Length;
 
-                if (self.P9134.CanUseSkill)
+                if (self.ActionsLimit.CanUseSkill)
                 {
                     for (int j = 0; j < length; j++)
                     {
@@ -1325,7 +1325,7 @@ namespace MelneLor
                     }
                 }
 
-                if (self.P9134.CanUseActiveSkill && self.ShoudongSkill != null)
+                if (self.ActionsLimit.CanUseActiveSkill && self.ShoudongSkill != null)
                 {
                     Skill shoudongSkill = self.ShoudongSkill;
                     SkillTriggerInfo skillTriggerObj = shoudongSkill.SkillTrigger;
@@ -1336,7 +1336,7 @@ namespace MelneLor
                     }
                 }
 
-                self.P127360E.M88B0FA(delegate(BuffEntry buff)
+                self.EffectBuffManage.M88B0FA(delegate(BuffEntry buff)
                 {
                     SkillTriggerInfo skillTriggerObj = buff.F6562.EndSkillTriggerObj;
                     if (CheckEnd(skillTriggerObj, SelfSquareKill, EnemySquareKill, self, attacker.F6CDD) == true)
@@ -1344,7 +1344,7 @@ namespace MelneLor
                         FBuffRemoveList.Add(buff);
                     }
                 });
-                RemovePendingBuffs(self.P127360E);
+                RemovePendingBuffs(self.EffectBuffManage);
 
             }
             FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
@@ -1372,7 +1372,7 @@ namespace MelneLor
         #region 触发
         /// <summary>
         /// A manual skill only calls ActiveShoudong(true), and only on an AI_Hero owner. Other
-        /// owners are ignored, and addTrigger is not used. A passive skill goes to M134D814 with
+        /// owners are ignored, and addTrigger is not used. A passive skill goes to AddCacheSkill with
         /// addTrigger.
         /// </summary>
         private void TriggerSkill(AI_FightUnit owner, Skill skill, bool addTrigger)
@@ -1388,7 +1388,7 @@ namespace MelneLor
             else
             {
                 #region 接口-触发被动技能 
-                owner.M134D814(skill, addTrigger, true);
+                owner.AddCacheSkill(skill, addTrigger, true);
                 #endregion
             }
         }
@@ -1519,7 +1519,7 @@ namespace MelneLor
         {
             Skill _skill = released;
             AI_Hero hero = source;
-            List<ArmySquare> list = hero.P9114.m_ArmySquareList;
+            List<ArmySquare> list = hero.OwnerBattlefield.m_ArmySquareList;
             int count = list.Count;
 
             for (int i = 0; i < count; i++)
@@ -1527,12 +1527,12 @@ namespace MelneLor
                 ArmySquare info = list[i];
                 AI_Hero self = info.F6CDD;
 
-                if ((self == null) || (self.P91B2 == true)) continue;
+                if ((self == null) || (self.IsDead == true)) continue;
 
                 Skill[] texingSkill = self.TexingSkill;
                 int length = texingSkill.Length;
 
-                if (self.P9134.CanUseSkill)
+                if (self.ActionsLimit.CanUseSkill)
                 {
                     for (int j = 0; j < length; j++)
                     {
@@ -1546,7 +1546,7 @@ namespace MelneLor
                     }
                 }
 
-                if (self.P9134.CanUseActiveSkill && self.ShoudongSkill != null)
+                if (self.ActionsLimit.CanUseActiveSkill && self.ShoudongSkill != null)
                 {
                     Skill shoudongSkill = self.ShoudongSkill;
                     SkillTriggerInfo skillTriggerObj = shoudongSkill.SkillTrigger;
@@ -1561,7 +1561,7 @@ namespace MelneLor
                     }
                 }
 
-                self.P127360E.M88B0FA(delegate(BuffEntry buff)
+                self.EffectBuffManage.M88B0FA(delegate(BuffEntry buff)
                 {
                     SkillTriggerInfo skillTriggerObj = buff.F6562.EndSkillTriggerObj;
                     // Buffs whose end trigger is not a release condition, or whose end id list
@@ -1574,7 +1574,7 @@ namespace MelneLor
                         FBuffRemoveList.Add(buff);
                     }
                 });
-                RemovePendingBuffs(self.P127360E);
+                RemovePendingBuffs(self.EffectBuffManage);
             }
             FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
             {
@@ -1608,16 +1608,16 @@ namespace MelneLor
         private void HandleUniqueRelease(AI_Hero source, Skill releasedSkill)
         {
             AI_Hero hero = source;
-            List<ArmySquare> list = hero.P9114.m_ArmySquareList;
+            List<ArmySquare> list = hero.OwnerBattlefield.m_ArmySquareList;
             int count = list.Count;
             for (int i = 0; i < count; i++)
             {
                 ArmySquare info = list[i];
                 AI_Hero self = info.F6CDD;
-                if ((self == null) || (self.P91B2 == true)) continue;
+                if ((self == null) || (self.IsDead == true)) continue;
                 Skill[] texingSkill = self.TexingSkill;
                 int length = texingSkill.Length;
-                if (self.P9134.CanUseSkill)
+                if (self.ActionsLimit.CanUseSkill)
                 {
                     for (int j = 0; j < length; j++)
                     {
@@ -1629,7 +1629,7 @@ namespace MelneLor
                         }
                     }
                 }
-                if (self.P9134.CanUseActiveSkill && self.ShoudongSkill != null)
+                if (self.ActionsLimit.CanUseActiveSkill && self.ShoudongSkill != null)
                 {
                     Skill shoudongSkill = self.ShoudongSkill;
                     SkillTriggerInfo skillTriggerObj = shoudongSkill.SkillTrigger;
@@ -1638,7 +1638,7 @@ namespace MelneLor
                         TriggerSkill(self, shoudongSkill, false);
                     }
                 }
-                self.P127360E.M88B0FA(delegate(BuffEntry buff)
+                self.EffectBuffManage.M88B0FA(delegate(BuffEntry buff)
                 {
                     SkillTriggerInfo skillTriggerObj = buff.F6562.EndSkillTriggerObj;
                     if (CheckEnd(skillTriggerObj, SelfBisha, EnemyBisha, self, hero) == true)
@@ -1646,7 +1646,7 @@ namespace MelneLor
                         FBuffRemoveList.Add(buff);
                     }
                 });
-                RemovePendingBuffs(self.P127360E);
+                RemovePendingBuffs(self.EffectBuffManage);
             }
             FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
             {
@@ -1674,16 +1674,16 @@ namespace MelneLor
         private void HandleShoudongRelease(AI_Hero source, Skill releasedSkill)
         {
             AI_Hero hero = source;
-            List<ArmySquare> list1 = hero.P9114.m_ArmySquareList;
+            List<ArmySquare> list1 = hero.OwnerBattlefield.m_ArmySquareList;
             int num = list1.Count;
             for (int j = 0; j < num; j++)
             {
                 ArmySquare info = list1[j];
                 AI_Hero self = info.F6CDD;
-                if ((self == null) || (self.P91B2 == true)) continue;
+                if ((self == null) || (self.IsDead == true)) continue;
                 Skill[] texingSkill = self.TexingSkill;
                 int length = texingSkill.Length;
-                if (self.P9134.CanUseSkill)
+                if (self.ActionsLimit.CanUseSkill)
                 {
                     for (int k = 0; k < length; k++)
                     {
@@ -1695,7 +1695,7 @@ namespace MelneLor
                         }
                     }
                 }
-                if (self.P9134.CanUseActiveSkill && self.ShoudongSkill != null)
+                if (self.ActionsLimit.CanUseActiveSkill && self.ShoudongSkill != null)
                 {
                     Skill shoudongSkill = self.ShoudongSkill;
                     SkillTriggerInfo skillTriggerObj = shoudongSkill.SkillTrigger;
@@ -1704,7 +1704,7 @@ namespace MelneLor
                         TriggerSkill(self, shoudongSkill, false);
                     }
                 }
-                self.P127360E.M88B0FA(delegate(BuffEntry buff)
+                self.EffectBuffManage.M88B0FA(delegate(BuffEntry buff)
                 {
                     SkillTriggerInfo skillTriggerObj = buff.F6562.EndSkillTriggerObj;
                     if (CheckEnd(skillTriggerObj, SelfShoudong, EnemyShoudong, self, hero) == true)
@@ -1712,7 +1712,7 @@ namespace MelneLor
                         FBuffRemoveList.Add(buff);
                     }
                 });
-                RemovePendingBuffs(self.P127360E);
+                RemovePendingBuffs(self.EffectBuffManage);
             }
             FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
             {
@@ -1739,16 +1739,16 @@ namespace MelneLor
         private void HandleTexingRelease(AI_Hero source, Skill releasedSkill)
         {
             AI_Hero hero = source;
-            List<ArmySquare> list = hero.P9114.m_ArmySquareList;
+            List<ArmySquare> list = hero.OwnerBattlefield.m_ArmySquareList;
             int count = list.Count;
             for (int i = 0; i < count; i++)
             {
                 ArmySquare info = list[i];
                 AI_Hero self = info.F6CDD;
-                if ((self == null) || (self.P91B2 == true)) continue;
+                if ((self == null) || (self.IsDead == true)) continue;
                 Skill[] texingSkill = self.TexingSkill;
                 int length = texingSkill.Length;
-                if (self.P9134.CanUseSkill)
+                if (self.ActionsLimit.CanUseSkill)
                 {
                     for (int j = 0; j < length; j++)
                     {
@@ -1760,7 +1760,7 @@ namespace MelneLor
                         }
                     }
                 }
-                if (self.P9134.CanUseActiveSkill && self.ShoudongSkill != null)
+                if (self.ActionsLimit.CanUseActiveSkill && self.ShoudongSkill != null)
                 {
 
                     Skill shoudongSkill = self.ShoudongSkill;
@@ -1770,7 +1770,7 @@ namespace MelneLor
                         TriggerSkill(self, shoudongSkill, false);
                     }
                 }
-                self.P127360E.M88B0FA(delegate(BuffEntry buff)
+                self.EffectBuffManage.M88B0FA(delegate(BuffEntry buff)
                 {
                     SkillTriggerInfo skillTriggerObj = buff.F6562.EndSkillTriggerObj;
                     if (CheckEnd(skillTriggerObj, SelfTriggerEffect, EnemyTriggerEffect, self, hero) == true)
@@ -1778,7 +1778,7 @@ namespace MelneLor
                         FBuffRemoveList.Add(buff);
                     }
                 });
-                RemovePendingBuffs(self.P127360E);
+                RemovePendingBuffs(self.EffectBuffManage);
             }
             FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
             {

@@ -22,7 +22,7 @@ namespace MelneLor
 		}
 		public void MD87B(AI_Soldier soldiers, AI_FightUnit detail)
 		{
-			if (soldiers.P9591DC == ArmyFlag.Attacker)
+			if (soldiers.Flag == ArmyFlag.Attacker)
 			{
 				this.attackerDeathCount++;
 				return;

@@ -80,7 +80,7 @@ namespace MelneLor
 				{
 					actorId = army.F9F78.shadowFxWorldActor.FC74C;
 				}
-				this.battlefield.AudioPool.M9927(time + delay, audio, army.P9114, actorId);
+				this.battlefield.AudioPool.M9927(time + delay, audio, army.OwnerBattlefield, actorId);
 			}
 			this.playCount++;
 			this.lastPlayTime = time;

@@ -86,16 +86,16 @@ namespace MelneLor {
         /// </summary>
         public void HotMoveBegin(float startTime, AI_FightUnit targetArmy, float playSpeed) {
             float speed = TEEAF.PA39F * 1.5f;
-            float tx = targetArmy.P9256.F528C;
-            float ty = targetArmy.P9256.F4449993;
+            float tx = targetArmy.OwnerGrid.F528C;
+            float ty = targetArmy.OwnerGrid.F4449993;
             // Distance and speed both come from PA39F * 1.5. Only the distance is scaled by
             // playSpeed, so the travel time scales with playSpeed.
             float dx = playSpeed * speed;
-            if (targetArmy.P9591DC == ArmyFlag.Attacker) {
+            if (targetArmy.Flag == ArmyFlag.Attacker) {
                 dx = -dx;
             }
 
-            FightWorldActor wa = targetArmy.P9114.WorldActor;
+            FightWorldActor wa = targetArmy.OwnerBattlefield.WorldActor;
             if (fxWorldActor != null) {
                 fxWorldActor.AddCutKeys(startTime);
                 // The move time returned here drives both the fade duration and the removal time,
@@ -144,11 +144,11 @@ namespace MelneLor {
         /// target's facing while fading.
         /// </summary>
         public void KnockBack(AI_FightUnit currArmy, AI_FightUnit targetArmy, string beginString, string firstString, string endString) {
-            AI_Battlefield wbt = currArmy.P9114;
+            AI_Battlefield wbt = currArmy.OwnerBattlefield;
             float startTime = wbt.TotalLostTime;
             FightWorldActor wa = wbt.WorldActor;
-            float ax = targetArmy.P9256.F528C;
-            float ay = targetArmy.P9256.F4449993;
+            float ax = targetArmy.OwnerGrid.F528C;
+            float ay = targetArmy.OwnerGrid.F4449993;
             ChangeAvatarEvInfo fxWA;
             // A looping non-hero effect is switched to another mode, and a fresh shadow actor is
             // built from endString. Its second name is firstString + "_t".
@@ -176,7 +176,7 @@ namespace MelneLor {
                 heroFxWorldActor.IsEnabled = false;
             }
 
-            fxWA.AddPlayAct(startTime, beginString, false, 0f, targetArmy.F2447226, targetArmy.F7227, 1f);
+            fxWA.AddPlayAct(startTime, beginString, false, 0f, targetArmy.DirX, targetArmy.DirZ, 1f);
             fxWA.AddAlphaTo(MakingUpFunc.Acceleration, startTime + 1.5f, 1f, 0f, 0.3f);
             wa.M445D(startTime + 1.5f + 0.3f, fxWA.FC74C);
 
@@ -187,7 +187,7 @@ namespace MelneLor {
                 float dt = TEEAF.PA39F * 1.5f;
                 // The shadow slides opposite to the target's x facing. Speed equals |dt|, so the
                 // slide always takes about one time unit.
-                if (targetArmy.F2447226 > 0f) {
+                if (targetArmy.DirX > 0f) {
                     dt = -dt;
                 }
 
@@ -201,12 +201,12 @@ namespace MelneLor {
         /// flyLevel 为0时原地淡出，否则按飞行等级（1~3时在配置区间内随机）飞出
         /// </summary>
         public void FlyAway(AI_FightUnit currArmy, AI_FightUnit targetArmy, byte flyLevel, string beginString, string firstString, string endString) {
-            AI_Battlefield wbt = currArmy.P9114;
+            AI_Battlefield wbt = currArmy.OwnerBattlefield;
             float startTime = wbt.TotalLostTime;
             float ttDelata;
             FightWorldActor wa = wbt.WorldActor;
-            float ax = targetArmy.P9256.F528C;
-            float ay = targetArmy.P9256.F4449993;
+            float ax = targetArmy.OwnerGrid.F528C;
+            float ay = targetArmy.OwnerGrid.F4449993;
             ChangeAvatarEvInfo fxWA;
             if (isLoop && !isHero) {
                 fxWorldActor.AddCutKeys(startTime);
@@ -231,7 +231,7 @@ namespace MelneLor {
             }
 
             if (flyLevel == 0) {
-                fxWA.AddPlayAct(startTime, beginString, false, 0f, targetArmy.F2447226, targetArmy.F7227, 1f);
+                fxWA.AddPlayAct(startTime, beginString, false, 0f, targetArmy.DirX, targetArmy.DirZ, 1f);
                 fxWA.AddAlphaTo(MakingUpFunc.Acceleration, startTime + 1f, 1f, 0f, 0.3f);
                 wa.M445D(startTime + 1f + 0.3f, fxWA.FC74C);
             }
@@ -248,8 +248,8 @@ namespace MelneLor {
                 //飞的距离
                 float defaultFlyArea = SData_FightKeyValue.Single.DafeiYuandu / 9f * flyLevel;
 
-                float realSelfX = currArmy.P9256.F528C;
-                float realSelfY = currArmy.P9256.F4449993;
+                float realSelfX = currArmy.OwnerGrid.F528C;
+                float realSelfY = currArmy.OwnerGrid.F4449993;
 
                 float deltaX = ax - realSelfX;
                 float deltaY = ay - realSelfY;
@@ -300,7 +300,7 @@ namespace MelneLor {
                 // Rotation covers the whole bounce sequence, and motion blur for the target's
                 // battlefield stays off until the last landing.
                 fxWA.AddAvatarStyleChange(startTime, fxWA.FC74C, 5, currTime - startTime);
-                targetArmy.P9114.SetMotionBlurDisableTime(currTime);
+                targetArmy.OwnerBattlefield.SetMotionBlurDisableTime(currTime);
 
                 // RandomInt(0, 2) picks the set index; its upper bound decides whether the third
                 // set can ever be chosen.
@@ -327,7 +327,7 @@ namespace MelneLor {
                 wbt.WorldActor.MB95E(startTime, shadowFxWorldActor.FC74C, ax, 0f, ay);
 
                 float dt = TEEAF.PA39F * 1.5f;
-                if (targetArmy.F2447226 > 0f) {
+                if (targetArmy.DirX > 0f) {
                     dt = -dt;
                 }
 
@@ -342,7 +342,7 @@ namespace MelneLor {
         /// now, and the new actor becomes fxWorldActor at the end.
         /// </summary>
         public void PlayFenshi(AI_FightUnit currArmy, AI_FightUnit targetArmy, string fxName) {
-            AI_Battlefield wbt = targetArmy.P9114;
+            AI_Battlefield wbt = targetArmy.OwnerBattlefield;
             float currTime = wbt.TotalLostTime;
             FightWorldActor wa = wbt.WorldActor;
             if (heroFxWorldActor != null) {
@@ -355,36 +355,36 @@ namespace MelneLor {
                 fxWorldActor.IsEnabled = false;
             }
 
-            float ax = targetArmy.P9256.F528C;
-            float ay = targetArmy.P9256.F4449993;
+            float ax = targetArmy.OwnerGrid.F528C;
+            float ay = targetArmy.OwnerGrid.F4449993;
             float dirX, dirY;
             // Without an attacker, direction comes from the target's own facing, negated.
             if (currArmy != null) {
-                AIExtension.Subtract(currArmy.P9256.F528C, currArmy.P9256.F4449993, ax, ay, out dirX, out dirY);
+                AIExtension.Subtract(currArmy.OwnerGrid.F528C, currArmy.OwnerGrid.F4449993, ax, ay, out dirX, out dirY);
             }
             else {
-                dirX = -targetArmy.F2447226;
-                dirY = -targetArmy.F7227;
+                dirX = -targetArmy.DirX;
+                dirY = -targetArmy.DirZ;
             }
 
             ChangeAvatarEvInfo fenshiFx;
             if (isLoop) {
-                fenshiFx = DrawActorFactory.M2595(targetArmy.P9114, AIDirection.Right, currTime, false, "fenshi", "fenshi_t", playMode, AvatarMaterialType.FD4A, true, false, 0);
+                fenshiFx = DrawActorFactory.M2595(targetArmy.OwnerBattlefield, AIDirection.Right, currTime, false, "fenshi", "fenshi_t", playMode, AvatarMaterialType.FD4A, true, false, 0);
             }
             else {
-                fenshiFx = DrawActorFactory.M2595(targetArmy.P9114, AIDirection.Right, currTime, false, "fenshi", "fenshi_t", playMode, AvatarMaterialType.FF3D7, true, false, 0);
+                fenshiFx = DrawActorFactory.M2595(targetArmy.OwnerBattlefield, AIDirection.Right, currTime, false, "fenshi", "fenshi_t", playMode, AvatarMaterialType.FF3D7, true, false, 0);
             }
 
             if (fenshiFx != null) {
                 fenshiFx.IsEnabled = false;
                 // Random drift of up to 1 % of PA39F in x, pointed along dirX, and up to 30 % of
                 // PA39F in y with a random sign. It eases out over 0.6 s.
-                float offsetX = targetArmy.P9114.RandomInt(0, (int)TEEAF.PA39F) / 100f;
-                float offsetY = targetArmy.P9114.RandomInt(0, (int)(TEEAF.PA39F * 30f)) / 100f;
+                float offsetX = targetArmy.OwnerBattlefield.RandomInt(0, (int)TEEAF.PA39F) / 100f;
+                float offsetY = targetArmy.OwnerBattlefield.RandomInt(0, (int)(TEEAF.PA39F * 30f)) / 100f;
                 if (dirX < 0f) {
                     offsetX = -offsetX;
                 }
-                if (targetArmy.P9114.RandomInt(0, 1) == 0) {
+                if (targetArmy.OwnerBattlefield.RandomInt(0, 1) == 0) {
                     offsetY = -offsetY;
                 }
                 wbt.WorldActor.MB95E(currTime, fenshiFx.FC74C, ax, 0f, ay);
