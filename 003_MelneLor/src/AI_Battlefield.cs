@@ -508,7 +508,7 @@ public partial class AI_Battlefield
                     {
                         right = item;
                     }
-                    else if (item.Hero.OwnerGrid.F4449993 < right.Hero.OwnerGrid.F4449993)
+                    else if (item.Hero.OwnerGrid.Z < right.Hero.OwnerGrid.Z)
                     {
                         right = item;
                     }
@@ -519,8 +519,8 @@ public partial class AI_Battlefield
                 if (item.Hero != null && !item.Hero.IsDead)
                 {
                     FightGrid p1 = item.Hero.OwnerGrid;
-                    float x = p1.F528C;
-                    float z = p1.F4449993;
+                    float x = p1.X;
+                    float z = p1.Z;
                     var tt = (int)item.TimeColor <= (int)TimeStatus.FightEnd ? item.CurrTime : item.Hero.CurrTime;
                     // The target 100000 units to the right sends the unit far off the map. It
                     // moves in a straight line along x at 3 grid widths per second.
@@ -535,8 +535,8 @@ public partial class AI_Battlefield
                     }
                     {
                         FightGrid p1 = item2.OwnerGrid;
-                        float x = p1.F528C;
-                        float z = p1.F4449993;
+                        float x = p1.X;
+                        float z = p1.Z;
                         item2.F9F78.TimeNeededToMove((int)item.TimeColor <= (int)TimeStatus.FightEnd ? item.CurrTime : item2.CurrTime, x, z, x + 100000, z, speed, out _, out _);
                     }
                 }

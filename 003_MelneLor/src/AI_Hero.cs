@@ -481,7 +481,7 @@ public class AI_Hero : AI_FightUnit
         ArmySquareInfo info = OwnerArmySquare.F6CDC;
         // A hero not yet on the grid gets its panel at the origin; the panel follows its moves.
         FightGrid cell = OwnerGrid;
-        OwnerArmySquare.F6CDE = DrawActorFactory.M24B7(info.fid, OwnerBattlefield, time, cell != null ? cell.F528C : 0, cell != null ? cell.F4449993 : 0, Data.ID, info.hxj, info.hjj, info.heroLevel, OwnerArmySquare.F519616.ID, ID,
+        OwnerArmySquare.F6CDE = DrawActorFactory.M24B7(info.fid, OwnerBattlefield, time, cell != null ? cell.X : 0, cell != null ? cell.Z : 0, Data.ID, info.hxj, info.hjj, info.heroLevel, OwnerArmySquare.F519616.ID, ID,
             Flag == ArmyFlag.Attacker, 0, ShoudongIsCD, ShoudongIsPower, false);
     }
 
@@ -579,7 +579,7 @@ public class AI_Hero : AI_FightUnit
                 {
                     if (e.IsDead)
                         continue;
-                    float d = AIExtension.Distance(cur.F528C, cur.F4449993, e.OwnerGrid.F528C, e.OwnerGrid.F4449993);
+                    float d = AIExtension.Distance(cur.X, cur.Z, e.OwnerGrid.X, e.OwnerGrid.Z);
                     if (d < minLen)
                     {
                         minLen = d;
@@ -590,7 +590,7 @@ public class AI_Hero : AI_FightUnit
             if (nei.F6CDD != null && !nei.F6CDD.IsDead)
             {
                 FightGrid to = nei.F6CDD.OwnerGrid;
-                float d = AIExtension.Distance(cur.F528C, cur.F4449993, to.F528C, to.F4449993);
+                float d = AIExtension.Distance(cur.X, cur.Z, to.X, to.Z);
                 if (d < minLen)
                 {
                     minLen = d;

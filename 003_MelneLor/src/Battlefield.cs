@@ -1020,14 +1020,14 @@ public class Battlefield {
                 FightGrid tempArmy = armysq.F6CDD.GetOwnerGrid();
                 if (heroSoundGrid == null) {
                     heroSoundGrid = tempArmy;
-                } else if(tempArmy.F528C > heroSoundGrid.F528C) {
+                } else if(tempArmy.X > heroSoundGrid.X) {
                     heroSoundGrid = tempArmy;
                 }
             }
             GameObject zhanqianSoundObj = null;
             if (heroSoundGrid != null) {
                 YQ2AudioFx fx2 = DP_BattlefieldDraw.Single.VisibleMode.M5394(MonoEX.Singleton<SData_FightKeyValue>.Single.ZhanqianAllAudioFxObj.ID, 0f, 1f, 0f);
-                fx2.gameObject.transform.position = MemoryManage.Create<Vector3>(new Vector3(heroSoundGrid.F528C, 12f, heroSoundGrid.F4449993));
+                fx2.gameObject.transform.position = MemoryManage.Create<Vector3>(new Vector3(heroSoundGrid.X, 12f, heroSoundGrid.Z));
                 fx2.ReStart();
                 zhanqianSoundObj = fx2.gameObject;
             }

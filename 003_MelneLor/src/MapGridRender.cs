@@ -64,8 +64,8 @@ internal class MapGridRender : MonoBehaviour
 				for (int j = 0; j < columnCount; j++)
 				{
 					FightGrid cell = cells[i, j];
-					float cellX = cell.F528C;
-					float cellZ = cell.F4449993;
+					float cellX = cell.X;
+					float cellZ = cell.Z;
 					point1.x = offset1.x + cellX;
 					point1.z = offset1.z + cellZ;
 					point2.x = offset2.x + cellX;

@@ -199,7 +199,7 @@ public class SkillRangeInfo
             AIDirection aidirection = MelneLor.AIExtension.CombineDirection(roleDir, YuandianDirection);
             for (int k = 0; k < YuandianDis; k++)
             {
-                var next = map.GetCellInDirection(final.F445E2E, final.F446F4BB, aidirection);
+                var next = map.GetCellInDirection(final.Column, final.Row, aidirection);
                 if (next != null)
                 {
                     final = next;

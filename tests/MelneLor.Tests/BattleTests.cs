@@ -140,14 +140,14 @@ public class BattleFightTests
     {
         AI_Battlefield battlefield = Deploy(TwoSmallArmies());
         AI_Hero hero = battlefield.m_ArmySquareList.Find(s => s.Flag == ArmyFlag.Attacker).Hero;
-        int column = hero.OwnerGrid.F445E2E;
+        int column = hero.OwnerGrid.Column;
 
         for (int i = 0; i < 10; i++) battlefield.IterationNext();
-        Assert.Equal(column, hero.OwnerGrid.F445E2E);
+        Assert.Equal(column, hero.OwnerGrid.Column);
 
         battlefield.Charge();
         for (int i = 0; i < 10; i++) battlefield.IterationNext();
-        Assert.True(hero.OwnerGrid.F445E2E > column);
+        Assert.True(hero.OwnerGrid.Column > column);
     }
 
     [Fact]

@@ -205,7 +205,7 @@ namespace MelneLor
 		{
 			FightGrid position = from.OwnerGrid;
 			FightGrid targetPosition = to.OwnerGrid;
-			float distance = Distance(position.F528C, position.F4449993, targetPosition.F528C, targetPosition.F4449993);
+			float distance = Distance(position.X, position.Z, targetPosition.X, targetPosition.Z);
 
 			return DistanceToCellCount(distance);
 		}
@@ -214,7 +214,7 @@ namespace MelneLor
 		{
 			FightGrid position = from.OwnerGrid;
 			FightGrid targetPosition = to.OwnerGrid;
-			float distance = Distance(position.F528C, position.F4449993, targetPosition.F528C, targetPosition.F4449993);
+			float distance = Distance(position.X, position.Z, targetPosition.X, targetPosition.Z);
 			float cells = distance / MonoEX.Singleton<SData_MapConstantData>.Single.TerrainCellBianchang / 1.732F;
 
             // The range is widened by a value read from each of the two units. A distance of

@@ -414,38 +414,38 @@ namespace MelneLor
 
 		protected void M125D874(FightGrid destination, UnitShape mover, List<DrawActorBase> mounts)
 		{
-			int row = OwnerGrid.F446F4BB;
-			int column = OwnerGrid.F445E2E;
+			int row = OwnerGrid.Row;
+			int column = OwnerGrid.Column;
 			float speed = FinalSpeed;
 			// When moving along its own row, the unit takes the speed of an allied unit two
 			// columns ahead or behind, so the two keep pace.
-			if (destination.F446F4BB == row)
+			if (destination.Row == row)
 			{
-				if (destination.F445E2E > column)
+				if (destination.Column > column)
 				{
 					FightGrid aheadGrid = OwnerBattlefield.GridMap.M1772(column + 2, row);
-					if (aheadGrid != null && aheadGrid.P8CD8 && aheadGrid.F6956.Flag == Flag)
+					if (aheadGrid != null && aheadGrid.P8CD8 && aheadGrid.Unit.Flag == Flag)
 					{
-						speed = aheadGrid.F6956.FinalSpeed;
+						speed = aheadGrid.Unit.FinalSpeed;
 					}
 				}
 				else
 				{
 					FightGrid behindGrid = OwnerBattlefield.GridMap.M1772(column - 2, row);
-					if (behindGrid != null && behindGrid.P8CD8 && behindGrid.F6956.Flag == Flag)
+					if (behindGrid != null && behindGrid.P8CD8 && behindGrid.Unit.Flag == Flag)
 					{
-						speed = behindGrid.F6956.FinalSpeed;
+						speed = behindGrid.Unit.FinalSpeed;
 					}
 				}
 			}
 			// The step length is the unit speed times the grid step PA39F.
 			float stepLength = speed * TEEAF.PA39F;
-			float duration = mover.TimeNeededToMove(CurrTime, OwnerGrid.F528C, OwnerGrid.F4449993, destination.F528C, destination.F4449993, stepLength, out DirX, out DirZ);
+			float duration = mover.TimeNeededToMove(CurrTime, OwnerGrid.X, OwnerGrid.Z, destination.X, destination.Z, stepLength, out DirX, out DirZ);
 			if (mounts != null)
 			{
 				for (int i = 0; i < mounts.Count; i++)
 				{
-					mounts[i].AddMoveTo(CurrTime, OwnerGrid.F528C, OwnerGrid.F4449993, destination.F528C, destination.F4449993, stepLength, out DirX, out DirZ);
+					mounts[i].AddMoveTo(CurrTime, OwnerGrid.X, OwnerGrid.Z, destination.X, destination.Z, stepLength, out DirX, out DirZ);
 				}
 			}
 			// The order matters. The reservation is cleared on the old grid while OwnerGrid still
@@ -476,21 +476,21 @@ namespace MelneLor
 			// Because the test is >=, a zero duration never reaches the division below.
 			if (F71FF == null || time >= moveStartTime + moveDuration)
 			{
-				x = currentGrid.F528C;
-				z = currentGrid.F4449993;
+				x = currentGrid.X;
+				z = currentGrid.Z;
 			}
 			else if (time <= moveStartTime)
 			{
-				x = F71FF.F528C;
-				z = F71FF.F4449993;
+				x = F71FF.X;
+				z = F71FF.Z;
 			}
 			else
 			{
 				// Linear interpolation. With a start of 10, a duration of 2 and a time of 11,
 				// progress is 0.5, which gives the midpoint between the two grids.
 				float progress = (time - moveStartTime) / moveDuration;
-				x = F71FF.F528C + (currentGrid.F528C - F71FF.F528C) * progress;
-				z = F71FF.F4449993 + (currentGrid.F4449993 - F71FF.F4449993) * progress;
+				x = F71FF.X + (currentGrid.X - F71FF.X) * progress;
+				z = F71FF.Z + (currentGrid.Z - F71FF.Z) * progress;
 			}
 		}
 
@@ -500,36 +500,36 @@ namespace MelneLor
 			// row parity, 1 - row % 2, because odd and even rows are staggered.
 			if (ModelRange > 0)
 			{
-				DamoxingYindaoInfo.Offset[] body = MonoEX.Singleton<SData_DamoxingYindao>.Single.GetBody(ModelRange, 1 - OwnerGrid.F446F4BB % 2);
+				DamoxingYindaoInfo.Offset[] body = MonoEX.Singleton<SData_DamoxingYindao>.Single.GetBody(ModelRange, 1 - OwnerGrid.Row % 2);
 				int count = body.Length;
 				for (int i = 0; i < count; i++)
 				{
 					DamoxingYindaoInfo.Offset offset = body[i];
-					FightGrid grid = OwnerBattlefield.GridMap.M1772(OwnerGrid.F445E2E + offset.offsetX, OwnerGrid.F446F4BB + offset.offsetZ);
+					FightGrid grid = OwnerBattlefield.GridMap.M1772(OwnerGrid.Column + offset.offsetX, OwnerGrid.Row + offset.offsetZ);
 					if (grid != null)
 					{
-						grid.F6956 = occupant;
+						grid.Unit = occupant;
 					}
 				}
 				// The ring of size ModelRange - 1 is also written, both when occupying and when
 				// clearing.
 				{
-					DamoxingYindaoInfo.Offset[] body2 = MonoEX.Singleton<SData_DamoxingYindao>.Single.GetBody(ModelRange - 1, 1 - OwnerGrid.F446F4BB % 2);
+					DamoxingYindaoInfo.Offset[] body2 = MonoEX.Singleton<SData_DamoxingYindao>.Single.GetBody(ModelRange - 1, 1 - OwnerGrid.Row % 2);
 					count = body2.Length;
 					for (int j = 0; j < count; j++)
 					{
 						DamoxingYindaoInfo.Offset offset2 = body2[j];
-						FightGrid grid2 = OwnerBattlefield.GridMap.M1772(OwnerGrid.F445E2E + offset2.offsetX, OwnerGrid.F446F4BB + offset2.offsetZ);
+						FightGrid grid2 = OwnerBattlefield.GridMap.M1772(OwnerGrid.Column + offset2.offsetX, OwnerGrid.Row + offset2.offsetZ);
 						if (grid2 != null)
 						{
-							grid2.F6956 = occupant;
+							grid2.Unit = occupant;
 						}
 					}
 				}
 			}
 			else
 			{
-				OwnerGrid.F6956 = occupant;
+				OwnerGrid.Unit = occupant;
 			}
 		}
 
@@ -541,15 +541,15 @@ namespace MelneLor
 			{
 				for (int size = ModelRange; size >= 0; size--)
 				{
-					DamoxingYindaoInfo.Offset[] body = MonoEX.Singleton<SData_DamoxingYindao>.Single.GetBody(size, 1 - OwnerGrid.F446F4BB % 2);
+					DamoxingYindaoInfo.Offset[] body = MonoEX.Singleton<SData_DamoxingYindao>.Single.GetBody(size, 1 - OwnerGrid.Row % 2);
 					int count = body.Length;
 					for (int i = 0; i < count; i++)
 					{
 						DamoxingYindaoInfo.Offset offset = body[i];
-						FightGrid grid = OwnerBattlefield.GridMap.M1772(OwnerGrid.F445E2E + offset.offsetX, OwnerGrid.F446F4BB + offset.offsetZ);
+						FightGrid grid = OwnerBattlefield.GridMap.M1772(OwnerGrid.Column + offset.offsetX, OwnerGrid.Row + offset.offsetZ);
 						// The placement is refused only when an occupant is given, a footprint
 						// grid is taken and force is false.
-						if (occupant != null && grid != null && grid.F6956 != null && !force)
+						if (occupant != null && grid != null && grid.Unit != null && !force)
 						{
 							return false;
 						}
@@ -557,23 +557,23 @@ namespace MelneLor
 				}
 				for (int size2 = ModelRange; size2 >= 0; size2--)
 				{
-					DamoxingYindaoInfo.Offset[] body2 = MonoEX.Singleton<SData_DamoxingYindao>.Single.GetBody(size2, 1 - OwnerGrid.F446F4BB % 2);
+					DamoxingYindaoInfo.Offset[] body2 = MonoEX.Singleton<SData_DamoxingYindao>.Single.GetBody(size2, 1 - OwnerGrid.Row % 2);
 					int count2 = body2.Length;
 					for (int j = 0; j < count2; j++)
 					{
 						DamoxingYindaoInfo.Offset offset2 = body2[j];
-						FightGrid grid2 = OwnerBattlefield.GridMap.M1772(OwnerGrid.F445E2E + offset2.offsetX, OwnerGrid.F446F4BB + offset2.offsetZ);
+						FightGrid grid2 = OwnerBattlefield.GridMap.M1772(OwnerGrid.Column + offset2.offsetX, OwnerGrid.Row + offset2.offsetZ);
 						if (grid2 != null)
 						{
 							// When placing, any unit standing in the footprint is evicted. Its
 							// grids are cleared and its position is reset to no grid.
-							if (grid2.F6956 != null && occupant != null)
+							if (grid2.Unit != null && occupant != null)
 							{
-								AI_FightUnit evictedUnit = grid2.F6956;
+								AI_FightUnit evictedUnit = grid2.Unit;
 								evictedUnit.SetGridObj(null, true);
 								evictedUnit.SetOwnerGrid(null, 0f, 0f);
 							}
-							grid2.F6956 = occupant;
+							grid2.Unit = occupant;
 						}
 					}
 				}
@@ -582,11 +582,11 @@ namespace MelneLor
 			{
 				// For a single-grid unit, the same rule applies: refuse unless forced, otherwise
 				// evict the current occupant.
-				if (occupant != null && OwnerGrid.F6956 != null)
+				if (occupant != null && OwnerGrid.Unit != null)
 				{
 					if (force)
 					{
-						AI_FightUnit evictedUnit = OwnerGrid.F6956;
+						AI_FightUnit evictedUnit = OwnerGrid.Unit;
 						evictedUnit.SetGridObj(null, true);
 						// The evicted unit's own clear empties this grid, so the unit is kept
 						// aside to reset its position.
@@ -600,7 +600,7 @@ namespace MelneLor
 				// OwnerGrid can be null after this unit has itself been evicted.
 				if (OwnerGrid != null)
 				{
-					OwnerGrid.F6956 = occupant;
+					OwnerGrid.Unit = occupant;
 				}
 			}
 			return true;
@@ -613,8 +613,8 @@ namespace MelneLor
 
 		public virtual void DoReadyEnter(float time, UnitShape mover)
 		{
-			float x = OwnerGrid.F528C;
-			float z = OwnerGrid.F4449993;
+			float x = OwnerGrid.X;
+			float z = OwnerGrid.Z;
 			// With IndentPos set, the x position is shifted by an amount that depends on the army
 			// side.
 			if (IndentPos)
@@ -652,8 +652,8 @@ namespace MelneLor
 		{
 			ArmyFlag enemyFlag = AIExtension.GetOpponentFlag(Flag);
 			TEEAF gridMap = OwnerBattlefield.GridMap;
-			int column = OwnerGrid.F445E2E;
-			int row = OwnerGrid.F446F4BB;
+			int column = OwnerGrid.Column;
+			int row = OwnerGrid.Row;
 			if (F25871FF != null && !F25871FF.IsDead)
 			{
 				Enemy = F25871FF;
@@ -673,9 +673,9 @@ namespace MelneLor
 						continue;
 					}
 					FightGrid neighbor = grid;
-					if (!neighbor.F6956.IsDead && neighbor.F6956.Flag == enemyFlag)
+					if (!neighbor.Unit.IsDead && neighbor.Unit.Flag == enemyFlag)
 					{
-						Enemy = neighbor.F6956;
+						Enemy = neighbor.Unit;
 						State = HeroST.Fighting;
 						ReduceTime(0.1f);
 						return;
@@ -690,17 +690,17 @@ namespace MelneLor
 				for (int offset = range; offset > 0; offset--)
 				{
 					FightGrid rightGrid = gridMap.M1772(column + offset, row);
-					if (rightGrid != null && rightGrid.P8CD8 && rightGrid.F6956.Flag == enemyFlag && !rightGrid.F6956.IsDead)
+					if (rightGrid != null && rightGrid.P8CD8 && rightGrid.Unit.Flag == enemyFlag && !rightGrid.Unit.IsDead)
 					{
-						Enemy = rightGrid.F6956;
+						Enemy = rightGrid.Unit;
 						State = HeroST.Fighting;
 						ReduceTime(0.1f);
 						return;
 					}
 					FightGrid leftGrid = gridMap.M1772(column - offset, row);
-					if (leftGrid != null && leftGrid.P8CD8 && leftGrid.F6956.Flag == enemyFlag && !leftGrid.F6956.IsDead)
+					if (leftGrid != null && leftGrid.P8CD8 && leftGrid.Unit.Flag == enemyFlag && !leftGrid.Unit.IsDead)
 					{
-						Enemy = leftGrid.F6956;
+						Enemy = leftGrid.Unit;
 						State = HeroST.Fighting;
 						ReduceTime(0.1f);
 						return;
@@ -709,7 +709,7 @@ namespace MelneLor
 			}
 			// The right neighbour is tried before the left one. Only when both fail is the unit
 			// queued in the cache.
-			if (!TryFollowNeighbor(OwnerBattlefield.GridMap.M1772(OwnerGrid.F445E2E + 1, OwnerGrid.F446F4BB)) && !TryFollowNeighbor(OwnerBattlefield.GridMap.M1772(OwnerGrid.F445E2E - 1, OwnerGrid.F446F4BB)))
+			if (!TryFollowNeighbor(OwnerBattlefield.GridMap.M1772(OwnerGrid.Column + 1, OwnerGrid.Row)) && !TryFollowNeighbor(OwnerBattlefield.GridMap.M1772(OwnerGrid.Column - 1, OwnerGrid.Row)))
 			{
 				AddToFindEnemy();
 			}
@@ -721,7 +721,7 @@ namespace MelneLor
 			{
 				return false;
 			}
-			AI_FightUnit neighbor = grid.F6956;
+			AI_FightUnit neighbor = grid.Unit;
 			if (neighbor == null || neighbor.Flag != Flag || neighbor.IsDead)
 			{
 				return false;
@@ -889,7 +889,7 @@ namespace MelneLor
 				}
 				// JinshenSkill is used when the IsAdjacent position test passes. Otherwise the first
 				// skill in SkillObjs is used.
-				if (JinshenSkill != null && AIExtension.IsAdjacent(OwnerGrid.F445E2E, OwnerGrid.F446F4BB, Enemy.OwnerGrid.F445E2E, Enemy.OwnerGrid.F446F4BB))
+				if (JinshenSkill != null && AIExtension.IsAdjacent(OwnerGrid.Column, OwnerGrid.Row, Enemy.OwnerGrid.Column, Enemy.OwnerGrid.Row))
 				{
 					skill = JinshenSkill;
 				}
@@ -918,9 +918,9 @@ namespace MelneLor
 			{
 				rightIndex = 3;
 			}
-			front = gridMap.MD331(targetGrid.F445E2E, targetGrid.F446F4BB, frontIndex);
-			left = gridMap.MD331(targetGrid.F445E2E, targetGrid.F446F4BB, leftIndex);
-			right = gridMap.MD331(targetGrid.F445E2E, targetGrid.F446F4BB, rightIndex);
+			front = gridMap.MD331(targetGrid.Column, targetGrid.Row, frontIndex);
+			left = gridMap.MD331(targetGrid.Column, targetGrid.Row, leftIndex);
+			right = gridMap.MD331(targetGrid.Column, targetGrid.Row, rightIndex);
 			// Grids rejected by M476E are returned as null.
 			if (gridMap.M476E(front))
 			{
@@ -973,7 +973,7 @@ namespace MelneLor
 
 		public void CreateShifaFX(AudioFxInfo sound)
 		{
-			AudioFxHelper.CreateAtPosition(CurrTime, sound, OwnerBattlefield, OwnerGrid.F528C, 0f, OwnerGrid.F4449993, DirX, DirZ, true);
+			AudioFxHelper.CreateAtPosition(CurrTime, sound, OwnerBattlefield, OwnerGrid.X, 0f, OwnerGrid.Z, DirX, DirZ, true);
 		}
 
 		protected virtual void SelectSkillTargets(Skill skill, List<EffectTarget> targets, List<BoxTarget> boxes, bool forceAddEffects, List<SkillRangeArea> shapeHits)
@@ -1008,7 +1008,7 @@ namespace MelneLor
 			}
 			if (faceTarget != null && faceTarget != this)
 			{
-				AIExtension.Subtract(OwnerGrid.F528C, OwnerGrid.F4449993, faceTarget.OwnerGrid.F528C, faceTarget.OwnerGrid.F4449993, out DirX, out DirZ);
+				AIExtension.Subtract(OwnerGrid.X, OwnerGrid.Z, faceTarget.OwnerGrid.X, faceTarget.OwnerGrid.Z, out DirX, out DirZ);
 				AIExtension.Normalize(ref DirX, ref DirZ);
 			}
 		}
@@ -1045,7 +1045,7 @@ namespace MelneLor
 				{
 					if (!skill.IsShouDong && Enemy != null)
 					{
-						AIExtension.Subtract(OwnerGrid.F528C, OwnerGrid.F4449993, Enemy.OwnerGrid.F528C, Enemy.OwnerGrid.F4449993, out DirX, out DirZ);
+						AIExtension.Subtract(OwnerGrid.X, OwnerGrid.Z, Enemy.OwnerGrid.X, Enemy.OwnerGrid.Z, out DirX, out DirZ);
 						AIExtension.Normalize(ref DirX, ref DirZ);
 					}
 					((AI_Hero)this).CorrectDir();
@@ -1113,7 +1113,7 @@ namespace MelneLor
 					// ShoudongUserRange skills play their cast sound at the grid the hero
 					// selected, not at the caster.
 					FightGrid sDGrid = caster.GetSDGrid();
-					AudioFxHelper.CreateAtPosition(CurrTime, shifaAudioFxObj, OwnerBattlefield, sDGrid.F528C, 0f, sDGrid.F4449993, DirX, DirZ, true);
+					AudioFxHelper.CreateAtPosition(CurrTime, shifaAudioFxObj, OwnerBattlefield, sDGrid.X, 0f, sDGrid.Z, DirX, DirZ, true);
 				}
 				if (caster != null)
 				{
@@ -1267,8 +1267,8 @@ namespace MelneLor
 				List<AI_FightUnit> GroupBigModels = PrivaLix.Create<List<AI_FightUnit>>(new List<AI_FightUnit>());
 				RangeShape shape = rangeHit.Shape;
 				int length = rangeHit.Length;
-				byte column = rangeHit.Origin.F445E2E;
-				byte row = rangeHit.Origin.F446F4BB;
+				byte column = rangeHit.Origin.Column;
+				byte row = rangeHit.Origin.Row;
 				int width = rangeHit.Width;
 				AIDirection direction = rangeHit.Direction;
 				XingzhuangEnum xingzhuang = skillRange.Xingzhuang;
@@ -1278,8 +1278,8 @@ namespace MelneLor
 				{
 					float dirX = DirX;
 					float dirZ = DirZ;
-					float originX = rangeHit.Origin.F528C;
-					float originZ = rangeHit.Origin.F4449993;
+					float originX = rangeHit.Origin.X;
+					float originZ = rangeHit.Origin.Z;
 					float angle;
 					if ((int)skillRange.Direction != 0)
 					{
@@ -1431,7 +1431,7 @@ namespace MelneLor
 						}
 						for (int extend = 9; extend < length; extend++)
 						{
-							grid2 = gridMap.M7560(grid2.F445E2E, grid2.F446F4BB, direction);
+							grid2 = gridMap.M7560(grid2.Column, grid2.Row, direction);
 							if (grid2 == null)
 							{
 								break;
@@ -1566,16 +1566,16 @@ namespace MelneLor
 			float duration;
 			if (UnitType == UnitType.Soldiers)
 			{
-				duration = mover.fxWorldActor.AddArcMoveTo(CurrTime, OwnerGrid.F528C, OwnerGrid.F4449993, destination.F528C, destination.F4449993, stepLength, out DirX, out DirZ);
+				duration = mover.fxWorldActor.AddArcMoveTo(CurrTime, OwnerGrid.X, OwnerGrid.Z, destination.X, destination.Z, stepLength, out DirX, out DirZ);
 			}
 			else
 			{
-				duration = mover.TimeNeededToMove(CurrTime, OwnerGrid.F528C, OwnerGrid.F4449993, destination.F528C, destination.F4449993, stepLength, out DirX, out DirZ);
+				duration = mover.TimeNeededToMove(CurrTime, OwnerGrid.X, OwnerGrid.Z, destination.X, destination.Z, stepLength, out DirX, out DirZ);
 				if (mounts != null)
 				{
 					for (int i = 0; i < mounts.Count; i++)
 					{
-						mounts[i].AddMoveTo(CurrTime, OwnerGrid.F528C, OwnerGrid.F4449993, destination.F528C, destination.F4449993, stepLength, out DirX, out DirZ);
+						mounts[i].AddMoveTo(CurrTime, OwnerGrid.X, OwnerGrid.Z, destination.X, destination.Z, stepLength, out DirX, out DirZ);
 					}
 				}
 			}

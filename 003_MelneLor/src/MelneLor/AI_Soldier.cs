@@ -150,8 +150,8 @@ namespace MelneLor {
 			// whole turn and stores the actor's end position into DirX and DirZ.
 			if (IndentPos && IsFirstMove && pathUsable){
 				IsFirstMove = false;
-				float x = OwnerGrid.F528C;
-				float y = OwnerGrid.F4449993;
+				float x = OwnerGrid.X;
+				float y = OwnerGrid.Z;
 				float z = AIExtension.GetPositionMidLine(Flag);
 				float t = F9F78.fxWorldActor.AddMoveTo(CurrTime, x + z, y, x, y, FinalSpeed * TEEAF.PA39F, out DirX, out DirZ);
 				ReduceTime(t);
@@ -259,11 +259,11 @@ namespace MelneLor {
 			// When the dying soldier is the squad's F38973C, M4088 picks a new one near this spot.
 			// F39971C is then moved onto it, or removed from the world if none is left.
 			if (OwnerArmySquare.F38973C == this){
-				OwnerArmySquare.M4088(this.OwnerGrid.F528C, this.OwnerGrid.F4449993);
+				OwnerArmySquare.M4088(this.OwnerGrid.X, this.OwnerGrid.Z);
 				if (OwnerArmySquare.F38973C != null){
 					FightGrid c = OwnerArmySquare.F38973C.OwnerGrid;
 					float _;
-					OwnerArmySquare.F39971C.AddMoveTo(A_1, c.F528C, c.F4449993, c.F528C, c.F4449993, 1000, out _, out _);
+					OwnerArmySquare.F39971C.AddMoveTo(A_1, c.X, c.Z, c.X, c.Z, 1000, out _, out _);
 				}
 				else if (OwnerArmySquare.F39971C != null)
 					OwnerBattlefield.WorldActor.M445D(A_1, OwnerArmySquare.F39971C.FC74C);
@@ -424,8 +424,8 @@ namespace MelneLor {
 			AI_FightUnit t = null;
 			
 			AI_Battlefield bf = OwnerBattlefield;
-			float curNodeX = OwnerGrid.F528C;
-			float curNodeY = OwnerGrid.F4449993;
+			float curNodeX = OwnerGrid.X;
+			float curNodeY = OwnerGrid.Z;
 			List<ArmySquare> ls = bf.m_ArmySquareList;
 			for (int n = ls.Count, i = 0; i < n; i++){
 				ArmySquare nei = ls[i];
@@ -455,12 +455,12 @@ namespace MelneLor {
 				FightGrid toNode = e.OwnerGrid;
 				// Example: distance 50 to a soldier on the same row, with A_3=10 and A_4=5, gives
 				// len 35.
-				float d = AIExtension.Distance(A_1, A_2, toNode.F528C, toNode.F4449993);
+				float d = AIExtension.Distance(A_1, A_2, toNode.X, toNode.Z);
 				float len = d;
 				if (e.UnitType == UnitType.Soldiers){
 					len -= A_3;
 				}
-				if (e.OwnerGrid.F446F4BB == OwnerGrid.F446F4BB){
+				if (e.OwnerGrid.Row == OwnerGrid.Row){
 					len -= A_4;
 				}
 				if (len < A_5){
@@ -491,8 +491,8 @@ namespace MelneLor {
 			List<ArmySquare> ls = bf.m_ArmySquareList;
 			int num = ls.Count;
 			FightGrid curNode = OwnerGrid;
-			float curNodeX = curNode.F528C;
-			float curNodeY = curNode.F4449993;
+			float curNodeX = curNode.X;
+			float curNodeY = curNode.Z;
 			
 			// Here the nearest one wins. Soldiers are only looked at when A_0 is set. The squad's
 			// F6CDD is always a candidate and does not get the fixArmyNodeDis discount.
@@ -507,9 +507,9 @@ namespace MelneLor {
 								continue;
 							}
 							FightGrid toNode = e.OwnerGrid;
-							float d = AIExtension.Distance(curNodeX, curNodeY, toNode.F528C, toNode.F4449993);
+							float d = AIExtension.Distance(curNodeX, curNodeY, toNode.X, toNode.Z);
 							float len = d - fixArmyNodeDis;
-							if (e.OwnerGrid.F446F4BB == this.OwnerGrid.F446F4BB){
+							if (e.OwnerGrid.Row == this.OwnerGrid.Row){
 								len -= armyNodeDis;
 							}
 							if (len < minLen){
@@ -520,9 +520,9 @@ namespace MelneLor {
 					}
 					if (nei.F6CDD != null && !nei.F6CDD.IsDead){
 						FightGrid toNode = nei.F6CDD.OwnerGrid;
-						float d = AIExtension.Distance(curNodeX, curNodeY, toNode.F528C, toNode.F4449993);
+						float d = AIExtension.Distance(curNodeX, curNodeY, toNode.X, toNode.Z);
 						float len = d;
-						if (toNode.F446F4BB == this.OwnerGrid.F446F4BB){
+						if (toNode.Row == this.OwnerGrid.Row){
 							len -= armyNodeDis;
 						}
 						if (len < minLen){
@@ -550,9 +550,9 @@ namespace MelneLor {
 							continue;
 						}
 						FightGrid toNode = e.OwnerGrid;
-						float d = AIExtension.Distance(curNodeX, curNodeY, toNode.F528C, toNode.F4449993);
+						float d = AIExtension.Distance(curNodeX, curNodeY, toNode.X, toNode.Z);
 						float len = d - fixArmyNodeDis;
-						if (e.OwnerGrid.F446F4BB == this.OwnerGrid.F446F4BB){
+						if (e.OwnerGrid.Row == this.OwnerGrid.Row){
 							len -= armyNodeDis;
 						}
 						if (!hasR){
@@ -572,9 +572,9 @@ namespace MelneLor {
 				}
 				if (nei.F6CDD != null && !nei.F6CDD.IsDead){
 					FightGrid toNode = nei.F6CDD.OwnerGrid;
-					float d = AIExtension.Distance(curNodeX, curNodeY, toNode.F528C, toNode.F4449993);
+					float d = AIExtension.Distance(curNodeX, curNodeY, toNode.X, toNode.Z);
 					float len = d;
-					if (toNode.F446F4BB == this.OwnerGrid.F446F4BB){
+					if (toNode.Row == this.OwnerGrid.Row){
 						len -= armyNodeDis;
 					}
 					if (!hasR){

@@ -320,16 +320,16 @@ namespace MelneLor
             {
                 // Starts at 0 and uses a strict >, so a square whose indices are all 0 leaves
                 // LeftFrontUnit unchanged.
-                if (_hero != null && _hero.OwnerGrid.F445E2E > _tmcr)
+                if (_hero != null && _hero.OwnerGrid.Column > _tmcr)
                 {
-                    _tmcr = _hero.OwnerGrid.F445E2E;
+                    _tmcr = _hero.OwnerGrid.Column;
                     A_0.m_BehindInfo.LeftFrontUnit = _hero;
                 }
                 foreach (var item in A_1.Units)
                 {
-                    if (item.OwnerGrid.F445E2E > _tmcr)
+                    if (item.OwnerGrid.Column > _tmcr)
                     {
-                        _tmcr = item.OwnerGrid.F445E2E;
+                        _tmcr = item.OwnerGrid.Column;
                         A_0.m_BehindInfo.LeftFrontUnit = item;
                     }
                 }
@@ -339,16 +339,16 @@ namespace MelneLor
                 // Starts at 255 and uses a strict <, so a square whose indices are all 255 leaves
                 // RightFrontUnit unchanged.
                 byte _tMRh = byte.MaxValue;
-                if (_hero != null && _hero.OwnerGrid.F445E2E < _tMRh)
+                if (_hero != null && _hero.OwnerGrid.Column < _tMRh)
                 {
-                    _tMRh = _hero.OwnerGrid.F445E2E;
+                    _tMRh = _hero.OwnerGrid.Column;
                     A_0.m_BehindInfo.RightFrontUnit = _hero;
                 }
                 foreach (var item in A_1.Units)
                 {
-                    if (item.OwnerGrid.F445E2E < _tMRh)
+                    if (item.OwnerGrid.Column < _tMRh)
                     {
-                        _tMRh = item.OwnerGrid.F445E2E;
+                        _tMRh = item.OwnerGrid.Column;
                         A_0.m_BehindInfo.RightFrontUnit = item;
                     }
                 }

@@ -98,7 +98,7 @@ namespace MelneLor
 		{
 			if (this.F38973C == null && this.F6CDD != null && this.F6CDD.OwnerGrid != null)
 			{
-				this.M4088(this.F6CDD.OwnerGrid.F528C, this.F6CDD.OwnerGrid.F4449993);
+				this.M4088(this.F6CDD.OwnerGrid.X, this.F6CDD.OwnerGrid.Z);
 			}
 		}
 

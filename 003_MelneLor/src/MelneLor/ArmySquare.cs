@@ -259,7 +259,7 @@ namespace MelneLor
 			{
 				if (!item.IsDead)
 				{
-					float distance = AIExtension.Distance(item.OwnerGrid.F528C, item.OwnerGrid.F4449993, A_0, A_1);
+					float distance = AIExtension.Distance(item.OwnerGrid.X, item.OwnerGrid.Z, A_0, A_1);
 					if (distance < nearest)
 					{
 						nearest = distance;
@@ -402,17 +402,17 @@ namespace MelneLor
 				{
 					// Every live soldier must be the occupant of its own cell. Any mismatch
 					// throws.
-					if (soldier.OwnerGrid.F6956 == null || (object)soldier.OwnerGrid.F6956 != soldier)
+					if (soldier.OwnerGrid.Unit == null || (object)soldier.OwnerGrid.Unit != soldier)
 					{
-						throw PrivaLix.Create<Exception>(new Exception(string.Format(" sb x {0},z{1}", soldier.OwnerGrid.F445E2E, soldier.OwnerGrid.F446F4BB)));
+						throw PrivaLix.Create<Exception>(new Exception(string.Format(" sb x {0},z{1}", soldier.OwnerGrid.Column, soldier.OwnerGrid.Row)));
 					}
 				}
 			}
 			// A live hero must occupy its own cell. A dead hero's cell may hold another unit, but
 			// only if it is empty.
-			if (this.F6CDD != null && (!this.F6CDD.IsDead || (object)this.F6CDD.OwnerGrid.F6956 != this.F6CDD) && this.F6CDD.GetOwnerGrid().F6956 == null)
+			if (this.F6CDD != null && (!this.F6CDD.IsDead || (object)this.F6CDD.OwnerGrid.Unit != this.F6CDD) && this.F6CDD.GetOwnerGrid().Unit == null)
 			{
-				throw PrivaLix.Create<Exception>(new Exception(string.Format(" hero x {0},z{1}", this.F6CDD.OwnerGrid.F445E2E, this.F6CDD.OwnerGrid.F446F4BB)));
+				throw PrivaLix.Create<Exception>(new Exception(string.Format(" hero x {0},z{1}", this.F6CDD.OwnerGrid.Column, this.F6CDD.OwnerGrid.Row)));
 			}
 		}
 
@@ -699,13 +699,13 @@ namespace MelneLor
 				FightGrid cell = unit.OwnerGrid;
 				// Each front unit checks one cell ahead and the cell two steps ahead in its
 				// movement direction.
-				FightGrid target = A_1.M1772((int)(cell.F445E2E + A_2), (int)cell.F446F4BB);
+				FightGrid target = A_1.M1772((int)(cell.Column + A_2), (int)cell.Row);
 				ArmySquare.AdvanceResult result = ArmySquare.CheckCell(A_3, target, A_4, A_5);
 				if (result != ArmySquare.AdvanceResult.Continue)
 				{
 					return result;
 				}
-				target = A_1.M1772((int)(cell.F445E2E + A_2 + A_2), (int)cell.F446F4BB);
+				target = A_1.M1772((int)(cell.Column + A_2 + A_2), (int)cell.Row);
 				result = ArmySquare.CheckCell(A_3, target, A_4, A_5);
 				if (result != ArmySquare.AdvanceResult.Continue)
 				{
@@ -720,19 +720,19 @@ namespace MelneLor
 				if (A_3.F429682.Contains(A_3.F6CDD) && modelRange > 0)
 				{
 					FightGrid heroCell = A_3.F6CDD.OwnerGrid;
-					foreach (DamoxingYindaoInfo.Offset offset in MonoEX.Singleton<SData_DamoxingYindao>.Single.GetMoveGuideOffset(modelRange, (1 - heroCell.F446F4BB % 2), (A_2 < 0) ? 8 : 5))
+					foreach (DamoxingYindaoInfo.Offset offset in MonoEX.Singleton<SData_DamoxingYindao>.Single.GetMoveGuideOffset(modelRange, (1 - heroCell.Row % 2), (A_2 < 0) ? 8 : 5))
 					{
-						FightGrid target = A_1.M1772((int)(heroCell.F445E2E + offset.offsetX), (int)(heroCell.F446F4BB + offset.offsetZ));
+						FightGrid target = A_1.M1772((int)(heroCell.Column + offset.offsetX), (int)(heroCell.Row + offset.offsetZ));
 						ArmySquare.AdvanceResult result = ArmySquare.CheckCell(A_3, target, A_4, A_5);
 						if (result != ArmySquare.AdvanceResult.Continue)
 						{
 							return result;
 						}
 					}
-					FightGrid nextCell = A_1.M1772((int)(heroCell.F445E2E + A_2), (int)heroCell.F446F4BB);
-					foreach (DamoxingYindaoInfo.Offset offset in MonoEX.Singleton<SData_DamoxingYindao>.Single.GetMoveGuideOffset(modelRange, (1 - nextCell.F446F4BB % 2), (A_2 < 0) ? 8 : 5))
+					FightGrid nextCell = A_1.M1772((int)(heroCell.Column + A_2), (int)heroCell.Row);
+					foreach (DamoxingYindaoInfo.Offset offset in MonoEX.Singleton<SData_DamoxingYindao>.Single.GetMoveGuideOffset(modelRange, (1 - nextCell.Row % 2), (A_2 < 0) ? 8 : 5))
 					{
-						FightGrid target = A_1.M1772((int)(nextCell.F445E2E + offset.offsetX), (int)(nextCell.F446F4BB + offset.offsetZ));
+						FightGrid target = A_1.M1772((int)(nextCell.Column + offset.offsetX), (int)(nextCell.Row + offset.offsetZ));
 						ArmySquare.AdvanceResult result = ArmySquare.CheckCell(A_3, target, A_4, A_5);
 						if (result != ArmySquare.AdvanceResult.Continue)
 						{
@@ -755,15 +755,15 @@ namespace MelneLor
 				return ArmySquare.AdvanceResult.Continue;
 			}
 			// A cell held by the enemy, or by a dead friendly unit, always stops the advance.
-			if (A_1.F6956.Flag != A_0.F4495B4)
+			if (A_1.Unit.Flag != A_0.F4495B4)
 			{
 				return ArmySquare.AdvanceResult.Stop;
 			}
-			if (A_1.F6956.IsDead)
+			if (A_1.Unit.IsDead)
 			{
 				return ArmySquare.AdvanceResult.Stop;
 			}
-			ArmySquare square = A_1.F6956.OwnerArmySquare;
+			ArmySquare square = A_1.Unit.OwnerArmySquare;
 			// Formations already in the group or already queued are skipped, which prevents cycles
 			// in the breadth-first gathering.
 			if (A_2.Contains(square) || A_3.Contains(square))
@@ -901,11 +901,11 @@ namespace MelneLor
 						// grid target itself is unaffected.
 						float heroOffset = square.F6CDD.IndentPos ? sideOffset : 0f;
 						FightGrid cell = square.F6CDD.OwnerGrid;
-						float oldPosX = cell.F528C + heroOffset;
-						float oldPosY = cell.F4449993;
-						FightGrid target = gridMap.M1772((int)(cell.F445E2E + step), (int)cell.F446F4BB);
-						moveTime = square.F6CDD.Shape.TimeNeededToMove(square.CurrTime, oldPosX, oldPosY, target.F528C + heroOffset, oldPosY, moveSpeed, out square.F6CDD.DirX, out square.F6CDD.DirZ);
-						square.F6CDE.AddMoveTo(square.CurrTime, oldPosX, oldPosY, target.F528C + heroOffset, oldPosY, moveSpeed, out square.DirX, out square.DirZ);
+						float oldPosX = cell.X + heroOffset;
+						float oldPosY = cell.Z;
+						FightGrid target = gridMap.M1772((int)(cell.Column + step), (int)cell.Row);
+						moveTime = square.F6CDD.Shape.TimeNeededToMove(square.CurrTime, oldPosX, oldPosY, target.X + heroOffset, oldPosY, moveSpeed, out square.F6CDD.DirX, out square.F6CDD.DirZ);
+						square.F6CDE.AddMoveTo(square.CurrTime, oldPosX, oldPosY, target.X + heroOffset, oldPosY, moveSpeed, out square.DirX, out square.DirZ);
 						square.F6CDD.SetOwnerGrid(target, square.CurrTime, moveTime);
 						square.F6CDD.SetGridObjFast(square.F6CDD);
 					}
@@ -914,15 +914,15 @@ namespace MelneLor
 						if (!soldier.IsDead)
 						{
 							FightGrid cell = soldier.OwnerGrid;
-							FightGrid target = gridMap.M1772((int)(cell.F445E2E + step), (int)cell.F446F4BB);
-							float oldPosX = cell.F528C;
-							float oldPosY = cell.F4449993;
+							FightGrid target = gridMap.M1772((int)(cell.Column + step), (int)cell.Row);
+							float oldPosX = cell.X;
+							float oldPosY = cell.Z;
 							float soldierOffset = soldier.IndentPos ? sideOffset : 0f;
-							moveTime = soldier.F9F78.TimeNeededToMove(square.CurrTime, oldPosX + soldierOffset, oldPosY, target.F528C + soldierOffset, oldPosY, moveSpeed, out soldier.DirX, out soldier.DirZ);
+							moveTime = soldier.F9F78.TimeNeededToMove(square.CurrTime, oldPosX + soldierOffset, oldPosY, target.X + soldierOffset, oldPosY, moveSpeed, out soldier.DirX, out soldier.DirZ);
 							if (square.F38973C == soldier)
 							{
 								float ignored;
-								square.F39971C.AddMoveTo(square.CurrTime, oldPosX + soldierOffset, oldPosY, target.F528C + soldierOffset, oldPosY, moveSpeed, out ignored, out ignored);
+								square.F39971C.AddMoveTo(square.CurrTime, oldPosX + soldierOffset, oldPosY, target.X + soldierOffset, oldPosY, moveSpeed, out ignored, out ignored);
 							}
 							soldier.SetOwnerGrid(target, square.CurrTime, moveTime);
 							soldier.SetGridObjFast(soldier);
@@ -981,8 +981,8 @@ namespace MelneLor
 		private void FindEnemyAhead(AI_FightUnit A_0, ArmyFlag A_1)
 		{
 			FightGrid cell = A_0.OwnerGrid;
-			int x = (int)cell.F445E2E;
-			int z = (int)cell.F446F4BB;
+			int x = (int)cell.Column;
+			int z = (int)cell.Row;
 			TEEAF gridMap = this.OwnerBattlefield.GridMap;
 			int range = A_0.AtkRange;
 			if (this.F4495B4 == ArmyFlag.Attacker)
@@ -990,9 +990,9 @@ namespace MelneLor
 				for (int i = 1; i <= range; i++)
 				{
 					FightGrid target = gridMap.M1772(x + i, z);
-					if (target != null && target.P8CD8 && target.F6956.Flag == A_1 && !target.F6956.IsDead)
+					if (target != null && target.P8CD8 && target.Unit.Flag == A_1 && !target.Unit.IsDead)
 					{
-						this.blockingEnemy = target.F6956;
+						this.blockingEnemy = target.Unit;
 						break;
 					}
 				}
@@ -1001,9 +1001,9 @@ namespace MelneLor
 			for (int i = 1; i <= range; i++)
 			{
 				FightGrid target = gridMap.M1772(x - i, z);
-				if (target != null && target.P8CD8 && target.F6956.Flag == A_1 && !target.F6956.IsDead)
+				if (target != null && target.P8CD8 && target.Unit.Flag == A_1 && !target.Unit.IsDead)
 				{
-					this.blockingEnemy = target.F6956;
+					this.blockingEnemy = target.Unit;
 					break;
 				}
 			}
@@ -1045,12 +1045,12 @@ namespace MelneLor
 				return;
 			}
 			FightGrid cell = A_0.OwnerGrid;
-			if (!A_1.ContainsKey(cell.F446F4BB))
+			if (!A_1.ContainsKey(cell.Row))
 			{
-				A_1.Add(cell.F446F4BB, PrivaLix.Create<Dictionary<int, AI_FightUnit>>(new Dictionary<int, AI_FightUnit>()));
+				A_1.Add(cell.Row, PrivaLix.Create<Dictionary<int, AI_FightUnit>>(new Dictionary<int, AI_FightUnit>()));
 			}
 			// Dictionary.Add throws if two live units share a cell.
-			A_1[cell.F446F4BB].Add(cell.F445E2E, A_0);
+			A_1[cell.Row].Add(cell.Column, A_0);
 		}
 
 		public override int JinshenSkillID => -1;
@@ -1113,7 +1113,7 @@ namespace MelneLor
 				int frontX = 0;
 				foreach (var soldier in this.F419616)
 				{
-					byte x = soldier.OwnerGrid.F445E2E;
+					byte x = soldier.OwnerGrid.Column;
 					if ((int)x > frontX)
 					{
 						frontX = (int)x;
@@ -1122,7 +1122,7 @@ namespace MelneLor
 				}
 				if (this.F6CDD != null)
 				{
-					byte x = this.F6CDD.OwnerGrid.F445E2E;
+					byte x = this.F6CDD.OwnerGrid.Column;
 					if ((int)x > frontX)
 					{
 						frontX = (int)x;
@@ -1138,7 +1138,7 @@ namespace MelneLor
 				int frontX = 99999;
 				foreach (var soldier in this.F419616)
 				{
-					byte x = soldier.OwnerGrid.F445E2E;
+					byte x = soldier.OwnerGrid.Column;
 					if ((int)x < frontX)
 					{
 						frontX = (int)x;
@@ -1147,7 +1147,7 @@ namespace MelneLor
 				}
 				if (this.F6CDD != null)
 				{
-					byte x = this.F6CDD.OwnerGrid.F445E2E;
+					byte x = this.F6CDD.OwnerGrid.Column;
 					if ((int)x < frontX)
 					{
 						frontX = (int)x;
@@ -1168,7 +1168,7 @@ namespace MelneLor
 			{
 				return;
 			}
-			int distance = Math.Abs(this.ownFrontUnit.OwnerGrid.F445E2E - enemyFront.OwnerGrid.F445E2E);
+			int distance = Math.Abs(this.ownFrontUnit.OwnerGrid.Column - enemyFront.OwnerGrid.Column);
 			// Once the fronts are within the disband distance, the deadline becomes the current
 			// fight time plus the delay. Both front references are then cleared, so this early
 			// branch is taken only once.
@@ -1309,7 +1309,7 @@ namespace MelneLor
 			// is shared, the result stays false and the deadline is left unchanged.
 			foreach (var unit in this.F429682)
 			{
-				byte row = unit.OwnerGrid.F446F4BB;
+				byte row = unit.OwnerGrid.Row;
 				List<ArmySquare> armySquareList2 = this.OwnerBattlefield.m_ArmySquareList;
 				int count2 = armySquareList2.Count;
 				for (int j = 0; j < count2; j++)
@@ -1319,9 +1319,9 @@ namespace MelneLor
 					{
 						foreach (var enemy in other.F429682)
 						{
-							if (enemy.OwnerGrid.F446F4BB == row)
+							if (enemy.OwnerGrid.Row == row)
 							{
-								int distance = Math.Abs(unit.OwnerGrid.F445E2E - enemy.OwnerGrid.F445E2E);
+								int distance = Math.Abs(unit.OwnerGrid.Column - enemy.OwnerGrid.Column);
 								if (distance < nearest)
 								{
 									nearest = (float)distance;

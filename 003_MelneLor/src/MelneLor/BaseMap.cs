@@ -76,7 +76,7 @@ namespace MelneLor
         {
             FightGrid nodeA = A_0 as FightGrid;
             FightGrid nodeB = A_1 as FightGrid;
-            return Math.Abs(nodeA.F528C-nodeB.F528C)+Math.Abs(nodeA.F4449993-nodeB.F4449993);
+            return Math.Abs(nodeA.X-nodeB.X)+Math.Abs(nodeA.Z-nodeB.Z);
         }
 
         /// <summary>
@@ -219,7 +219,7 @@ namespace MelneLor
                 for (int columnIndex = 0; columnIndex < ColumnCount; ++columnIndex)
                 {
                     FightGrid cell = Cells[rowIndex, columnIndex];
-                    cell.F6956 = null;
+                    cell.Unit = null;
                 }
             }
         }
@@ -347,10 +347,10 @@ namespace MelneLor
             enemyUnit = null;
             allyUnit = null;
             movedBehind = false;
-            ArmyFlag ownFlag = from.F6956 == null ? ArmyFlag.None : from.F6956.Flag;
-            ArmyFlag enemyFlag = AIExtension.GetOpponentFlag(from.F6956 == null ? ArmyFlag.None : ownFlag);
+            ArmyFlag ownFlag = from.Unit == null ? ArmyFlag.None : from.Unit.Flag;
+            ArmyFlag enemyFlag = AIExtension.GetOpponentFlag(from.Unit == null ? ArmyFlag.None : ownFlag);
 
-            float angle = AIExtension.GetAngle(target.F528C - from.F528C, target.F4449993 - from.F4449993);
+            float angle = AIExtension.GetAngle(target.X - from.X, target.Z - from.Z);
             // Angles of 345 degrees and above are wrapped to negative so that they fall into the
             // guide around zero.
             if (angle >= 6.021385919)
@@ -366,8 +366,8 @@ namespace MelneLor
                 guideGrids = guide.GuideGrids_gt;
             else
                 guideGrids = guide.GuideGrids_ls;
-            int column = from.F445E2E;
-            int row = from.F446F4BB;
+            int column = from.Column;
+            int row = from.Row;
             for (int count = guideGrids.Length,index=0; index < count; ++index)
             {
                 int direction = guideGrids[index];
@@ -420,13 +420,13 @@ namespace MelneLor
         /// </summary>
         public FightGrid FindNextCellStopAtAlly(short bodySize,DirectionGuideSchemeType schemeType, FightGrid from, FightGrid previous, FightGrid target, out bool movedBehind,out AI_FightUnit enemyUnit,out AI_FightUnit allyUnit)//地图寻找下一个前进到的位置
         {
-            ArmyFlag ownFlag = from.F6956 == null ? ArmyFlag.None : from.F6956.Flag;
-            ArmyFlag enemyFlag = AIExtension.GetOpponentFlag(from.F6956 == null ? ArmyFlag.None : ownFlag);
+            ArmyFlag ownFlag = from.Unit == null ? ArmyFlag.None : from.Unit.Flag;
+            ArmyFlag enemyFlag = AIExtension.GetOpponentFlag(from.Unit == null ? ArmyFlag.None : ownFlag);
 
             enemyUnit = null;
             allyUnit = null;
             movedBehind = false;
-            float angle = AIExtension.GetAngle(target.F528C - from.F528C, target.F4449993 - from.F4449993);
+            float angle = AIExtension.GetAngle(target.X - from.X, target.Z - from.Z);
             if (angle >= 6.021385919)
                 angle = -(float)(6.283185307179586 - angle);
             DirectionGuideScheme scheme = MonoEX.Singleton<DirectionGuideSchemeManage>.Single.GetScheme(schemeType);
@@ -438,8 +438,8 @@ namespace MelneLor
                 guideGrids = guide.GuideGrids_gt;
             else
                 guideGrids = guide.GuideGrids_ls;
-            int column = from.F445E2E;
-            int row = from.F446F4BB;
+            int column = from.Column;
+            int row = from.Row;
             for (int count = guideGrids.Length,index=0; index < count; ++index)
             {
                 int direction = guideGrids[index];
@@ -482,7 +482,7 @@ namespace MelneLor
                         for (int unitIndex = 0; unitIndex < units.Count; ++unitIndex)
                         {
                             if (units[unitIndex].UnitType != UnitType.Soldiers) {
-                                if (units[unitIndex] != from.F6956) {
+                                if (units[unitIndex] != from.Unit) {
                                     stop = false;
                                 }
                             }
@@ -512,17 +512,17 @@ namespace MelneLor
         public List<AI_FightUnit> GetUnitsInBody(FightGrid center,short bodySize)
         {
             List<AI_FightUnit> units = PrivaLix.Create<List<AI_FightUnit>>(new List<AI_FightUnit>());
-            int evenRow = 1 - center.F446F4BB % 2;
+            int evenRow = 1 - center.Row % 2;
             for (int size = bodySize; size >= 0; --size)
             {
                 DamoxingYindaoInfo.Offset[] offsets = MonoEX.Singleton<SData_DamoxingYindao>.Single.GetBody(size, evenRow);
                 for (int count = offsets.Length,index=0; index < count; ++index)
                 {
                     DamoxingYindaoInfo.Offset offset= offsets[index];
-                    FightGrid cell = GetCell(center.F445E2E + offset.offsetX, center.F446F4BB + offset.offsetZ);
-                    if (cell == null || cell.F6956 == null)
+                    FightGrid cell = GetCell(center.Column + offset.offsetX, center.Row + offset.offsetZ);
+                    if (cell == null || cell.Unit == null)
                         continue;
-                    units.Add(cell.F6956);
+                    units.Add(cell.Unit);
                 }
             }
             return units;
@@ -534,14 +534,14 @@ namespace MelneLor
         public List<FightGrid> GetCellsInBody(FightGrid center, short bodySize)
         {
             List<FightGrid> cells = PrivaLix.Create<List<FightGrid>>(new List<FightGrid>());
-            int evenRow = 1 - center.F446F4BB % 2;
+            int evenRow = 1 - center.Row % 2;
             for (int size = bodySize; size >= 0; --size)
             {
                 DamoxingYindaoInfo.Offset[] offsets = MonoEX.Singleton<SData_DamoxingYindao>.Single.GetBody(size, evenRow);
                 for (int count = offsets.Length, index = 0; index < count; ++index)
                 {
                     DamoxingYindaoInfo.Offset offset = offsets[index];
-                    FightGrid cell = GetCell(center.F445E2E + offset.offsetX, center.F446F4BB + offset.offsetZ);
+                    FightGrid cell = GetCell(center.Column + offset.offsetX, center.Row + offset.offsetZ);
                     if (cell == null)
                         continue;
                     cells.Add(cell);
@@ -556,27 +556,27 @@ namespace MelneLor
         /// </summary>
         FightGrid CheckCell(FightGrid from,FightGrid cell,FightGrid previous, ref bool blocked,int direction,ArmyFlag ownFlag,ArmyFlag enemyFlag,ref AI_FightUnit enemyUnit,ref AI_FightUnit allyUnit)
         {
-            int column = from.F445E2E;
-            int row = from.F446F4BB;
+            int column = from.Column;
+            int row = from.Row;
             if (cell == null || (object)cell == (object)previous)
                 return null;
             if (cell.P8CD8)
             {
                 blocked = true;
-                if (!cell.F6956.IsDead)
+                if (!cell.Unit.IsDead)
                 {
-                    if (cell.F6956.Flag == ownFlag && cell.F6956.UnitType == UnitType.Soldiers)
+                    if (cell.Unit.Flag == ownFlag && cell.Unit.UnitType == UnitType.Soldiers)
                     {
                         if (allyUnit == null || (direction < 9 && direction > 2))
                         {
-                            allyUnit = cell.F6956;
+                            allyUnit = cell.Unit;
                         }
                     }
-                    if (cell.F6956.Flag == enemyFlag)
+                    if (cell.Unit.Flag == enemyFlag)
                     {
                         if (enemyUnit == null || (direction < 9 && direction > 2))
                         {
-                            enemyUnit = cell.F6956;
+                            enemyUnit = cell.Unit;
                         }
                     }
                 }
@@ -603,20 +603,20 @@ namespace MelneLor
                             if (wayCell.P8CD8)
                             {
                                 blocked = true;
-                                if (!wayCell.F6956.IsDead)
+                                if (!wayCell.Unit.IsDead)
                                 {
-                                    if (wayCell.F6956.Flag == ownFlag && wayCell.F6956.UnitType == UnitType.Soldiers)
+                                    if (wayCell.Unit.Flag == ownFlag && wayCell.Unit.UnitType == UnitType.Soldiers)
                                     {
                                         if (allyUnit == null || (direction < 9 && direction > 2))
                                         {
-                                            allyUnit = wayCell.F6956;
+                                            allyUnit = wayCell.Unit;
                                         }
                                     }
-                                    if (wayCell.F6956.Flag == enemyFlag)
+                                    if (wayCell.Unit.Flag == enemyFlag)
                                     {
                                         if (enemyUnit == null || (direction < 9 && direction > 2))
                                         {
-                                            enemyUnit = wayCell.F6956;
+                                            enemyUnit = wayCell.Unit;
                                             // Stops scanning pathways once an enemy is recorded,
                                             // so no further way cell is tried.
                                             break;

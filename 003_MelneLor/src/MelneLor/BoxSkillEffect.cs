@@ -44,7 +44,7 @@ namespace MelneLor
 			// Grid boxes take the target's grid cell; other boxes bind to the target actor itself.
 			if (this.boxInfo.BoxDanwei == BoxDanweiEnum.Grid)
 			{
-				box = PrivaLix.Create<InspireBox>(new InspireBox(this.boxInfo, caster, target.OwnerGrid.F445E2E, target.OwnerGrid.F446F4BB, this.battlefield));
+				box = PrivaLix.Create<InspireBox>(new InspireBox(this.boxInfo, caster, target.OwnerGrid.Column, target.OwnerGrid.Row, this.battlefield));
 			}
 			else
 			{

@@ -3,19 +3,19 @@ namespace MelneLor
 {
 	public class FightGrid
 	{
-		public readonly float F528C;
-		public readonly float F4449993;
-		public readonly byte F445E2E;readonly public byte F446F4BB;
-		public AI_FightUnit F6956;
+		public readonly float X;
+		public readonly float Z;
+		public readonly byte Column;readonly public byte Row;
+		public AI_FightUnit Unit;
 		public FightGrid(byte A_0,byte A_1,float A_2,float A_3)
 		{
-			F445E2E=A_0;F446F4BB=A_1;
-		F528C=A_2;F4449993=A_3;
+			Column=A_0;Row=A_1;
+		X=A_2;Z=A_3;
 		}
 		public float M480E(FightGrid A_0)
 		{
-			float	D402		=F528C-A_0.F528C;
-			float	C864		=F4449993-A_0.F4449993;
+			float	D402		=X-A_0.X;
+			float	C864		=Z-A_0.Z;
 			return	(float)Math.Sqrt(D402*D402+C864*C864);
 		}
 		static public bool M409D373(FightGrid A_0)
@@ -26,14 +26,14 @@ namespace MelneLor
 		{
 			get
 			{
-				return F446F4BB;
+				return Row;
 			}
 		}
 		public bool P8CD8
 		{
 			get
 			{
-				return F6956!=null;
+				return Unit!=null;
 			}
 		}
 		/// <summary>
@@ -48,28 +48,28 @@ namespace MelneLor
 			{
 				float	ownX	;
 				float	ownY	;
-				F6956.GetWorldPos(A_0,out ownX,out ownY)
-				;float ownDist=AIExtension.Distance(F528C,F4449993,ownX,ownY);
-				if(F6956.ModelRange>0 )
+				Unit.GetWorldPos(A_0,out ownX,out ownY)
+				;float ownDist=AIExtension.Distance(X,Z,ownX,ownY);
+				if(Unit.ModelRange>0 )
 				{
 					// A positive ModelRange lowers the distance by that many PA39F units, favouring
 					// those units.
-					ownDist-=TEEAF.PA39F*F6956.ModelRange;
+					ownDist-=TEEAF.PA39F*Unit.ModelRange;
 				}
 				if(ownDist<result)
 				{
-					dest=F6956;result=ownDist;
+					dest=Unit;result=ownDist;
 				}
 			}
 			for(int index=3;index<9;index++)
 			{
 				FightGrid neighbor
-					=A_1.MD331( F445E2E,F446F4BB,index);
+					=A_1.MD331( Column,Row,index);
 				if( neighbor == null ||!neighbor.P8CD8 )
 				{
 					continue;
 				}
-				AI_FightUnit	occupant	=neighbor.F6956;
+				AI_FightUnit	occupant	=neighbor.Unit;
 				if(occupant.IsDead)
 				{
 					continue;
@@ -77,7 +77,7 @@ namespace MelneLor
 				float	posX	;
 				float	posY	;
 				occupant.GetWorldPos(A_0,out posX,out posY)
-				;float dist=AIExtension.Distance(F528C,F4449993,posX,posY);
+				;float dist=AIExtension.Distance(X,Z,posX,posY);
 				if(occupant.ModelRange >0)
 				{
 					dist-=TEEAF.PA39F*occupant.ModelRange;

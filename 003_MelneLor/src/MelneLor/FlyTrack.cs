@@ -91,10 +91,10 @@ namespace MelneLor
 		{
 			base.OnJoin(battlefield, time);
 			this.joinTime = this.CurrTime;
-			this.targetX = this.F13964F9.OwnerGrid.F528C;
-			this.targetY = this.F13964F9.OwnerGrid.F4449993;
-			this.positionX = this.F64F9.OwnerGrid.F528C;
-			this.positionY = this.F64F9.OwnerGrid.F4449993;
+			this.targetX = this.F13964F9.OwnerGrid.X;
+			this.targetY = this.F13964F9.OwnerGrid.Z;
+			this.positionX = this.F64F9.OwnerGrid.X;
+			this.positionY = this.F64F9.OwnerGrid.Z;
 			SkillArriveInfo arriveInfo = this.F659E.ArriveInfo;
 			this.flyAudioFx = arriveInfo.FeixingwuAudioFxObj;
 			if (this.flyAudioFx == null || this.flyAudioFx.Texiaos.Length == 0 || this.flyAudioFx.Texiaos[0] == null)
@@ -110,8 +110,8 @@ namespace MelneLor
 			// A fly speed of zero means one unit per second; otherwise the configured speed is
 			// scaled by the same unit.
 			this.flySpeed = (arriveInfo.FlySpeed == 0f ? TEEAF.PA39F : arriveInfo.FlySpeed * TEEAF.PA39F);
-			float xx = this.F13964F9.OwnerGrid.F528C;
-			float yy = this.F13964F9.OwnerGrid.F4449993;
+			float xx = this.F13964F9.OwnerGrid.X;
+			float yy = this.F13964F9.OwnerGrid.Z;
 			float dirX = xx - this.positionX;
 			float dirY = yy - this.positionY;
 			AIExtension.Normalize(ref dirX, ref dirY);

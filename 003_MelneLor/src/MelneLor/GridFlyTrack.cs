@@ -131,15 +131,15 @@ namespace MelneLor
 			SkillArriveInfo arriveInfo = this.F659E.ArriveInfo;
 			AudioFxInfo feixingwuAudioFxObj = arriveInfo.FeixingwuAudioFxObj;
 			TexiaoInfo texiaoInfo = (feixingwuAudioFxObj != null && feixingwuAudioFxObj.Texiaos.Length > 0) ? feixingwuAudioFxObj.Texiaos[0] : null;
-			this.startX = this.F64F9.OwnerGrid.F528C;
-			this.startY = this.F64F9.OwnerGrid.F4449993;
+			this.startX = this.F64F9.OwnerGrid.X;
+			this.startY = this.F64F9.OwnerGrid.Z;
 			if (this.F16565D8 == null)
 			{
 				this.F16565D8 = this.F13964F9.OwnerGrid;
 			}
 			// The landing point is shifted on X by the effect's start-to-end offset difference.
-			this.endX = this.F16565D8.F528C - ((texiaoInfo == null) ? 0f : (texiaoInfo.OffSetX - texiaoInfo.OffSetXEnd));
-			this.endY = this.F16565D8.F4449993;
+			this.endX = this.F16565D8.X - ((texiaoInfo == null) ? 0f : (texiaoInfo.OffSetX - texiaoInfo.OffSetXEnd));
+			this.endY = this.F16565D8.Z;
 			// Random scatter of up to half a unit each way. For example, with a unit of 1 the
 			// range is 0..50, so the offset is from -0.5 to 0.
 			float scatter = TEEAF.PA39F / 2f;

@@ -347,7 +347,7 @@ namespace MelneLor
                     // Grid box: whatever unit currently stands on the cell is read afresh each
                     // time, so the target follows the cell rather than a fixed unit.
                     FightGrid grid = OwnerBattlefield.GridMap.M1772(F303719D, F304719D);
-                    AI_FightUnit aoe = grid.F6956;
+                    AI_FightUnit aoe = grid.Unit;
                     // A unit of the owner's own army is never treated as a target, so null is
                     // returned for friends.
                     return aoe == null || aoe.Flag == F302719D.Flag ? null : aoe;

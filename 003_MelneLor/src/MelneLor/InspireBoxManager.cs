@@ -170,7 +170,7 @@ namespace MelneLor
                     return null;
             }
             FightGrid cell = box.OwnerGrid;
-            return AudioFxHelper.CreateAtPosition(time,audioFx,battlefield,cell.F528C,0,cell.F4449993,scale,rotation,true);
+            return AudioFxHelper.CreateAtPosition(time,audioFx,battlefield,cell.X,0,cell.Z,scale,rotation,true);
         }
 
         /// <summary>

@@ -224,8 +224,8 @@ namespace MelneLor {
                     }
                     // Push direction is measured from where the owner stood at join time, not from
                     // where it is now.
-                    float deltaX = army.OwnerGrid.F528C - ownerStartPosX;
-                    float deltaY = army.OwnerGrid.F4449993 - ownerStartPosY;
+                    float deltaX = army.OwnerGrid.X - ownerStartPosX;
+                    float deltaY = army.OwnerGrid.Z - ownerStartPosY;
                     F659E.DoSkillEffect(CurrTime, F64F9, army, F6599.F1466599, F6599.F1476599, F143659E, deltaX, deltaY, F6599.F1466599.ArmyDeadType, F142659E);
 
                     if (army.IsDead) {
@@ -244,8 +244,8 @@ namespace MelneLor {
                     SkillRangeInfo skillRange = F659E.RangeInfo;
                     if (RangeTriggerMatch.M3181358(F64F9, army, false, skillRange.SubRange, skillRange.IsSelf,
                         skillRange._2rdSubRangeIntArray, skillRange._2rdSubRangeFloat, skillRange.HeroOrArmy, true)) {
-                        float deltaX = grid.F528C - ownerStartPosX;
-                        float deltaY = grid.F4449993 - ownerStartPosY;
+                        float deltaX = grid.X - ownerStartPosX;
+                        float deltaY = grid.Z - ownerStartPosY;
                         F659E.DoSkillEffect(CurrTime, F64F9, army, F6599.F1466599, F6599.F1476599, F143659E, deltaX, deltaY, F6599.F1466599.ArmyDeadType, F142659E);
 
                         if (army.IsDead) {
@@ -267,8 +267,8 @@ namespace MelneLor {
             if (F13964F9 != null) {
                 listeningArmies.Add(F13964F9);
             }
-            ownerStartPosX = F64F9.OwnerGrid.F528C;
-            ownerStartPosY = F64F9.OwnerGrid.F4449993;
+            ownerStartPosX = F64F9.OwnerGrid.X;
+            ownerStartPosY = F64F9.OwnerGrid.Z;
         }
 
         public void AddListeningArmy(AI_FightUnit army) {

@@ -674,7 +674,7 @@ namespace MelneLor
 		}
 
 		/// <summary>
-		/// Returns the closest matching unit by AIExtension.Distance over the F528C and F4449993
+		/// Returns the closest matching unit by AIExtension.Distance over the X and Z
 		/// coordinates of OwnerGrid. It has no includeSelf parameter and always skips the caster's own
 		/// square. On equal distances, the earlier square wins.
 		/// </summary>
@@ -692,7 +692,7 @@ namespace MelneLor
 				if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.IsDead && square != selfSquare && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
 				{
 					FightGrid targetPos = square.F6CDD.OwnerGrid;
-					float distance = AIExtension.Distance(casterPos.F528C, casterPos.F4449993, targetPos.F528C, targetPos.F4449993);
+					float distance = AIExtension.Distance(casterPos.X, casterPos.Z, targetPos.X, targetPos.Z);
 					if (distance < minDistance)
 					{
 						minDistance = distance;

@@ -361,7 +361,7 @@ namespace MelneLor
 				}
 				direction = AIExtension.CombineDirection(direction, range.Direction);
 			}
-			byte gridIndex = origin.F446F4BB;
+			byte gridIndex = origin.Row;
 			// Odd grid indices use the alternate shape table, as the rows are staggered.
 			bool isSpecial = gridIndex % 2 != 0;
 			RangeShape shape = MonoEX.Singleton<SData_RangeXingzhuang>.Single.Get(range.FanweiType, xingzhuang, isSpecial, direction);

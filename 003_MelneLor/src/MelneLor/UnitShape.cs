@@ -86,8 +86,8 @@ namespace MelneLor {
         /// </summary>
         public void HotMoveBegin(float startTime, AI_FightUnit targetArmy, float playSpeed) {
             float speed = TEEAF.PA39F * 1.5f;
-            float tx = targetArmy.OwnerGrid.F528C;
-            float ty = targetArmy.OwnerGrid.F4449993;
+            float tx = targetArmy.OwnerGrid.X;
+            float ty = targetArmy.OwnerGrid.Z;
             // Distance and speed both come from PA39F * 1.5. Only the distance is scaled by
             // playSpeed, so the travel time scales with playSpeed.
             float dx = playSpeed * speed;
@@ -147,8 +147,8 @@ namespace MelneLor {
             AI_Battlefield wbt = currArmy.OwnerBattlefield;
             float startTime = wbt.TotalLostTime;
             FightWorldActor wa = wbt.WorldActor;
-            float ax = targetArmy.OwnerGrid.F528C;
-            float ay = targetArmy.OwnerGrid.F4449993;
+            float ax = targetArmy.OwnerGrid.X;
+            float ay = targetArmy.OwnerGrid.Z;
             ChangeAvatarEvInfo fxWA;
             // A looping non-hero effect is switched to another mode, and a fresh shadow actor is
             // built from endString. Its second name is firstString + "_t".
@@ -205,8 +205,8 @@ namespace MelneLor {
             float startTime = wbt.TotalLostTime;
             float ttDelata;
             FightWorldActor wa = wbt.WorldActor;
-            float ax = targetArmy.OwnerGrid.F528C;
-            float ay = targetArmy.OwnerGrid.F4449993;
+            float ax = targetArmy.OwnerGrid.X;
+            float ay = targetArmy.OwnerGrid.Z;
             ChangeAvatarEvInfo fxWA;
             if (isLoop && !isHero) {
                 fxWorldActor.AddCutKeys(startTime);
@@ -248,8 +248,8 @@ namespace MelneLor {
                 //飞的距离
                 float defaultFlyArea = SData_FightKeyValue.Single.DafeiYuandu / 9f * flyLevel;
 
-                float realSelfX = currArmy.OwnerGrid.F528C;
-                float realSelfY = currArmy.OwnerGrid.F4449993;
+                float realSelfX = currArmy.OwnerGrid.X;
+                float realSelfY = currArmy.OwnerGrid.Z;
 
                 float deltaX = ax - realSelfX;
                 float deltaY = ay - realSelfY;
@@ -355,12 +355,12 @@ namespace MelneLor {
                 fxWorldActor.IsEnabled = false;
             }
 
-            float ax = targetArmy.OwnerGrid.F528C;
-            float ay = targetArmy.OwnerGrid.F4449993;
+            float ax = targetArmy.OwnerGrid.X;
+            float ay = targetArmy.OwnerGrid.Z;
             float dirX, dirY;
             // Without an attacker, direction comes from the target's own facing, negated.
             if (currArmy != null) {
-                AIExtension.Subtract(currArmy.OwnerGrid.F528C, currArmy.OwnerGrid.F4449993, ax, ay, out dirX, out dirY);
+                AIExtension.Subtract(currArmy.OwnerGrid.X, currArmy.OwnerGrid.Z, ax, ay, out dirX, out dirY);
             }
             else {
                 dirX = -targetArmy.DirX;
