@@ -4,7 +4,7 @@ using MelneLor;
 
 /// <summary>
 /// AI单位。
-/// 武将: the hero that leads an army square (ArmySquare.F6CDD). It fights with its own skills and
+/// 武将: the hero that leads an army square (ArmySquare.Hero). It fights with its own skills and
 /// attributes, carries the manual skill (Shoudong) and its cooldown, the energy gauge, and the
 /// statistics that go into the fight result.
 /// </summary>
@@ -227,7 +227,7 @@ public class AI_Hero : AI_FightUnit
     public AI_Battlefield Node { get { return OwnerBattlefield; } }
 
     public override AI_Battlefield OwnerBattlefield { get { return ownerBattlefield != null ? ownerBattlefield : OwnerArmySquare.OwnerBattlefield; } }
-    public override ArmyFlag Flag { get { return OwnerArmySquare.F4495B4; } }
+    public override ArmyFlag Flag { get { return OwnerArmySquare.flag; } }
     public override int DataID { get { return Data.ID; } }
     public override UnitType UnitType { get { return UnitType.Hero; } }
     public override ActionRestriction ActionsLimit { get { return OwnerArmySquare.ActionsLimit; } }
@@ -571,7 +571,7 @@ public class AI_Hero : AI_FightUnit
         for (int i = 0, n = ls.Count; i < n; i++)
         {
             ArmySquare nei = ls[i];
-            if (nei.F4495B4 == Flag)
+            if (nei.flag == Flag)
                 continue;
             if (withSoldiers)
             {
@@ -587,14 +587,14 @@ public class AI_Hero : AI_FightUnit
                     }
                 }
             }
-            if (nei.F6CDD != null && !nei.F6CDD.IsDead)
+            if (nei.Hero != null && !nei.Hero.IsDead)
             {
-                FightGrid to = nei.F6CDD.OwnerGrid;
+                FightGrid to = nei.Hero.OwnerGrid;
                 float d = AIExtension.Distance(cur.X, cur.Z, to.X, to.Z);
                 if (d < minLen)
                 {
                     minLen = d;
-                    result = nei.F6CDD;
+                    result = nei.Hero;
                 }
             }
         }

@@ -1016,8 +1016,8 @@ public class Battlefield {
                 ArmySquare armysq = ArmySquareList[i];
                 // The drum sound is placed at the attacking leader hero with the largest X
                 // position; squares without leader forces are skipped.
-                if (armysq.Flag != ArmyFlag.Attacker || armysq.F6CDD == null) { continue; }
-                FightGrid tempArmy = armysq.F6CDD.GetOwnerGrid();
+                if (armysq.Flag != ArmyFlag.Attacker || armysq.Hero == null) { continue; }
+                FightGrid tempArmy = armysq.Hero.GetOwnerGrid();
                 if (heroSoundGrid == null) {
                     heroSoundGrid = tempArmy;
                 } else if(tempArmy.X > heroSoundGrid.X) {

@@ -797,8 +797,8 @@ namespace MelneLor
 				return;
 			}
 			AI_Soldier killerArmy = killer as AI_Soldier;
-			if (killerArmy != null && killerArmy.OwnerArmySquare.F6CDD != null && killerArmy.OwnerArmySquare.F6CDD.PowerAttr != null) {
-				killerArmy.OwnerArmySquare.F6CDD.PowerAttr.AddPower (MonoEX.Singleton<SData_FightKeyValue>.Single.ArmyToHeroNengliang, true);
+			if (killerArmy != null && killerArmy.OwnerArmySquare.Hero != null && killerArmy.OwnerArmySquare.Hero.PowerAttr != null) {
+				killerArmy.OwnerArmySquare.Hero.PowerAttr.AddPower (MonoEX.Singleton<SData_FightKeyValue>.Single.ArmyToHeroNengliang, true);
 			} else {
 				AI_Hero killerHero = killer as AI_Hero;
 				if (killerHero != null && killerHero.PowerAttr != null) {
@@ -811,7 +811,7 @@ namespace MelneLor
 		{
 			AI_Soldier killerArmy = killer as AI_Soldier;
 			if (killerArmy != null) {
-				AI_Hero leader = killerArmy.OwnerArmySquare.F6CDD;
+				AI_Hero leader = killerArmy.OwnerArmySquare.Hero;
 				if (leader == null || leader.PowerAttr == null) {
 					return;
 				}
@@ -875,8 +875,8 @@ namespace MelneLor
 					// only to the unit that made the kill.
 					for (int i = 0; i < count; i++) {
 						ArmySquare army = armyList[i];
-						if (army.F4495B4 == unit.Flag && army.F6CDD != null && army.F6CDD.PowerAttr != null) {
-							army.F6CDD.PowerAttr.AddPower (addPower, true);
+						if (army.flag == unit.Flag && army.Hero != null && army.Hero.PowerAttr != null) {
+							army.Hero.PowerAttr.AddPower (addPower, true);
 						}
 					}
 				}

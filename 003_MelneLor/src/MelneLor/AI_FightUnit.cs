@@ -386,7 +386,7 @@ namespace MelneLor
 					CurrHP = 0;
 					if (UnitType == UnitType.Hero)
 					{
-						OwnerArmySquare.F6CDE.AddHPChange(time, 0, 0f, AI_Hero.As(killer) != null, true, (killer == null) ? 0 : killer.OwnerArmySquare.F6CDD.DataID);
+						OwnerArmySquare.F6CDE.AddHPChange(time, 0, 0f, AI_Hero.As(killer) != null, true, (killer == null) ? 0 : killer.OwnerArmySquare.Hero.DataID);
 					}
 					HandleDeath(killer, time);
 				}

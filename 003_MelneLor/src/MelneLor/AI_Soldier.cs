@@ -22,7 +22,7 @@ namespace MelneLor {
 		/// </summary>
 		private static short[] s_DefaultWeights = PrivaLix.Create<short[]>(new short[] {1, 1, 1, 1, 1});
 		public override AI_Battlefield OwnerBattlefield{ get{ return base.OwnerArmySquare.OwnerBattlefield;}}
-		public override ArmyFlag Flag {get{return base.OwnerArmySquare.F4495B4;} }
+		public override ArmyFlag Flag {get{return base.OwnerArmySquare.flag;} }
 		public override int DataID {get{return P209654E.ID;}}
 		public override Skill[] SkillObjs { get{ return P209654E.SkillObjs;}}
 		public override short ModelRange {get{return P209654E.ModelRange;}}
@@ -221,7 +221,7 @@ namespace MelneLor {
 		public void M30813BC(float A_0){
 			// Byte 0 marks an Attacker squad and 1 any other flag. The bool is true only when
 			// ZiyuanBaomingZuoqi is non-empty.
-			F9F78 = PrivaLix.Create<UnitShape>(new UnitShape(OwnerArmySquare.OwnerBattlefield, A_0, P209654E.ZiyuanBaoming, P209654E.ZiyuanBaomingZuoqi, T7236.FF438, (byte)(OwnerArmySquare.F4495B4 == ArmyFlag.Attacker ? 0 : 1), !string.IsNullOrEmpty(P209654E.ZiyuanBaomingZuoqi), false, P209654E.ID));
+			F9F78 = PrivaLix.Create<UnitShape>(new UnitShape(OwnerArmySquare.OwnerBattlefield, A_0, P209654E.ZiyuanBaoming, P209654E.ZiyuanBaomingZuoqi, T7236.FF438, (byte)(OwnerArmySquare.flag == ArmyFlag.Attacker ? 0 : 1), !string.IsNullOrEmpty(P209654E.ZiyuanBaomingZuoqi), false, P209654E.ID));
 		}
 
 		protected override void PlayExplodedDieEffect(AI_FightUnit A_0)
@@ -305,10 +305,10 @@ namespace MelneLor {
 			List<ArmySquare> ls = bf.m_ArmySquareList;
 			for (int n = ls.Count, i = 0; i < n; i++){
 				ArmySquare square = ls[i];
-				if (square.F4495B4 != flag)
+				if (square.flag != flag)
 					continue;
-				if (square.F6CDD.Enemy == this){
-					square.F6CDD.Enemy = null;
+				if (square.Hero.Enemy == this){
+					square.Hero.Enemy = null;
 				}
 				foreach (AI_Soldier unit in square.F419616){
 					if (unit.Enemy == this){
@@ -429,7 +429,7 @@ namespace MelneLor {
 			List<ArmySquare> ls = bf.m_ArmySquareList;
 			for (int n = ls.Count, i = 0; i < n; i++){
 				ArmySquare nei = ls[i];
-				if (nei.F4495B4 == this.OwnerArmySquare.F4495B4)
+				if (nei.flag == this.OwnerArmySquare.flag)
 					continue;
 				FindNearestIn(nei.F439662 , curNodeX , curNodeY , fixtonghang , tonghang , ref minLen , ref t);
 			}
@@ -437,7 +437,7 @@ namespace MelneLor {
 			if (t == null){
 				for (int n = ls.Count, i = 0; i < n; i++){
 					ArmySquare nei = ls[i];
-					if (nei.F4495B4 == this.OwnerArmySquare.F4495B4)
+					if (nei.flag == this.OwnerArmySquare.flag)
 						continue;
 					FindNearestIn(nei.F429682 , curNodeX , curNodeY , fixtonghang , tonghang , ref minLen , ref t);
 				}
@@ -495,11 +495,11 @@ namespace MelneLor {
 			float curNodeY = curNode.Z;
 			
 			// Here the nearest one wins. Soldiers are only looked at when A_0 is set. The squad's
-			// F6CDD is always a candidate and does not get the fixArmyNodeDis discount.
+			// Hero is always a candidate and does not get the fixArmyNodeDis discount.
 			if (IsMelee){
 				for (int i = 0; i < num; i++){
 					ArmySquare nei = ls[i];
-					if (nei.F4495B4 == this.OwnerArmySquare.F4495B4)
+					if (nei.flag == this.OwnerArmySquare.flag)
 						continue;
 					if (A_0){  // 下一方块优先看士兵，有再进入看将领攻击感化范围内的目标
 						foreach (AI_Soldier e in nei.F419616){
@@ -518,8 +518,8 @@ namespace MelneLor {
 							}
 						}
 					}
-					if (nei.F6CDD != null && !nei.F6CDD.IsDead){
-						FightGrid toNode = nei.F6CDD.OwnerGrid;
+					if (nei.Hero != null && !nei.Hero.IsDead){
+						FightGrid toNode = nei.Hero.OwnerGrid;
 						float d = AIExtension.Distance(curNodeX, curNodeY, toNode.X, toNode.Z);
 						float len = d;
 						if (toNode.Row == this.OwnerGrid.Row){
@@ -527,7 +527,7 @@ namespace MelneLor {
 						}
 						if (len < minLen){
 							minLen = len;
-							resultEnemy = nei.F6CDD;
+							resultEnemy = nei.Hero;
 						}
 					}
 				}
@@ -542,7 +542,7 @@ namespace MelneLor {
 			bool hasR = false;
 			for (int i = 0; i < num; i++){
 				ArmySquare nei = ls[i];
-				if (nei.F4495B4 == this.OwnerArmySquare.F4495B4)
+				if (nei.flag == this.OwnerArmySquare.flag)
 					continue;
 				if (A_0){  // 下一方块优先看士兵，有再进入看将领攻击感化范围内的目标
 					foreach (AI_Soldier e in nei.F419616){
@@ -570,25 +570,25 @@ namespace MelneLor {
 						} 
 					}
 				}
-				if (nei.F6CDD != null && !nei.F6CDD.IsDead){
-					FightGrid toNode = nei.F6CDD.OwnerGrid;
+				if (nei.Hero != null && !nei.Hero.IsDead){
+					FightGrid toNode = nei.Hero.OwnerGrid;
 					float d = AIExtension.Distance(curNodeX, curNodeY, toNode.X, toNode.Z);
 					float len = d;
 					if (toNode.Row == this.OwnerGrid.Row){
 						len -= armyNodeDis;
 					}
 					if (!hasR){
-						if (AIExtension.IsWithinCellRange(this, nei.F6CDD, atkrng)){
+						if (AIExtension.IsWithinCellRange(this, nei.Hero, atkrng)){
 							hasR = true;
 						}
 						if (len < minLen){
 							minLen = len;
-							resultEnemy = nei.F6CDD;
+							resultEnemy = nei.Hero;
 						}
 					}
-					else if (len > minLen && AIExtension.IsWithinCellRange(this, nei.F6CDD, atkrng)){
+					else if (len > minLen && AIExtension.IsWithinCellRange(this, nei.Hero, atkrng)){
 						minLen = len;
-						resultEnemy = nei.F6CDD;
+						resultEnemy = nei.Hero;
 					} 
 				}
 			}

@@ -7,25 +7,21 @@ namespace MelneLor
 	/// </summary>
 	public partial class ArmySquare
 	{
-		public AI_Hero Hero { get { return this.F6CDD; } set { this.F6CDD = value; } }
-
 		/// <summary>
 		/// The hero set here belongs to this square from then on.
 		/// </summary>
 		public AI_Hero Commander
 		{
-			get { return this.F6CDD; }
+			get { return this.Hero; }
 			set
 			{
-				this.F6CDD = value;
+				this.Hero = value;
 				if (value != null)
 				{
 					value.OwnerArmySquare = this;
 				}
 			}
 		}
-
-		public ArmyFlag flag { get { return this.F4495B4; } set { this.F4495B4 = value; } }
 
 		public List<AI_Soldier> m_Soldiers => this.F419616;
 
@@ -96,9 +92,9 @@ namespace MelneLor
 		/// </summary>
 		public void PreAssignFlagHeroActor()
 		{
-			if (this.F38973C == null && this.F6CDD != null && this.F6CDD.OwnerGrid != null)
+			if (this.F38973C == null && this.Hero != null && this.Hero.OwnerGrid != null)
 			{
-				this.M4088(this.F6CDD.OwnerGrid.X, this.F6CDD.OwnerGrid.Z);
+				this.M4088(this.Hero.OwnerGrid.X, this.Hero.OwnerGrid.Z);
 			}
 		}
 
@@ -122,9 +118,9 @@ namespace MelneLor
 		/// </summary>
 		public void ClearUnitGrid()
 		{
-			if (this.F6CDD != null && this.F6CDD.OwnerGrid != null)
+			if (this.Hero != null && this.Hero.OwnerGrid != null)
 			{
-				this.F6CDD.SetGridObj(null, true);
+				this.Hero.SetGridObj(null, true);
 			}
 			foreach (AI_Soldier soldier in this.F419616)
 			{

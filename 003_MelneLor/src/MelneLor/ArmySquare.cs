@@ -45,7 +45,7 @@ namespace MelneLor
 
 		public ArmySquareInfo F6CDC;
 
-		public AI_Hero F6CDD;
+		public AI_Hero Hero;
 
 		public DrawOverheadPanel F6CDE;
 
@@ -83,7 +83,7 @@ namespace MelneLor
 
 		public SquareFlogEvInfo F39971C;
 
-		public ArmyFlag F4495B4;
+		public ArmyFlag flag;
 
 		public SquareJoinState F459594;
 
@@ -141,7 +141,7 @@ namespace MelneLor
 			get
 			{
 				FightParameter fightParameter = this.OwnerBattlefield.GetFightParameter();
-				if (this.F4495B4 != ArmyFlag.Attacker)
+				if (this.flag != ArmyFlag.Attacker)
 				{
 					return fightParameter.RightMajestyLevel;
 				}
@@ -228,7 +228,7 @@ namespace MelneLor
 		public void MB523()
 		{
 			// Without a hero, a default stat of 100 feeds the per-level formulas.
-			var heroStat = this.F6CDD == null ? 100 : (int)this.F6CDD.Tongshuai.ToFloat();
+			var heroStat = this.Hero == null ? 100 : (int)this.Hero.Tongshuai.ToFloat();
 			this.F6CE1.SetV((int)(this.F519616.CalculationWufang(this.F6CDC.soldiersLevel, heroStat) * F6F9E));
 			this.F6CE8.SetV((int)(this.F519616.CalculationHP(this.F6CDC.soldiersLevel, heroStat) * F6F9E));
 			this.F6CE9.SetV((int)(this.F519616.CalculationWugong(this.F6CDC.soldiersLevel, heroStat) * F6F9E));
@@ -275,7 +275,7 @@ namespace MelneLor
 		{
 			get
 			{
-				if ((this.F6CDD == null || this.F6CDD.IsDead) && this.F419616.Count < 1)
+				if ((this.Hero == null || this.Hero.IsDead) && this.F419616.Count < 1)
 				{
 					return true;
 				}
@@ -388,9 +388,9 @@ namespace MelneLor
 		public void MCBED(float A_0)
 		{
 			this.EffectBuffManage.MB056(A_0);
-			if (this.F6CDD != null && !this.F6CDD.IsDead)
+			if (this.Hero != null && !this.Hero.IsDead)
 			{
-				this.F6CDD.AddTime(A_0);
+				this.Hero.AddTime(A_0);
 			}
 		}
 
@@ -410,9 +410,9 @@ namespace MelneLor
 			}
 			// A live hero must occupy its own cell. A dead hero's cell may hold another unit, but
 			// only if it is empty.
-			if (this.F6CDD != null && (!this.F6CDD.IsDead || (object)this.F6CDD.OwnerGrid.Unit != this.F6CDD) && this.F6CDD.GetOwnerGrid().Unit == null)
+			if (this.Hero != null && (!this.Hero.IsDead || (object)this.Hero.OwnerGrid.Unit != this.Hero) && this.Hero.GetOwnerGrid().Unit == null)
 			{
-				throw PrivaLix.Create<Exception>(new Exception(string.Format(" hero x {0},z{1}", this.F6CDD.OwnerGrid.Column, this.F6CDD.OwnerGrid.Row)));
+				throw PrivaLix.Create<Exception>(new Exception(string.Format(" hero x {0},z{1}", this.Hero.OwnerGrid.Column, this.Hero.OwnerGrid.Row)));
 			}
 		}
 
@@ -470,9 +470,9 @@ namespace MelneLor
 			}
 			if (this.F459594 == SquareJoinState.F49E15 || this.F459594 == SquareJoinState.F59E15)
 			{
-				if (this.F6CDD != null && !this.F6CDD.IsDead)
+				if (this.Hero != null && !this.Hero.IsDead)
 				{
-					this.F6CDD.DoAI();
+					this.Hero.DoAI();
 				}
 			}
 			if (this.F459594 == SquareJoinState.F49E15 || this.F459594 == SquareJoinState.F69E15)
@@ -552,13 +552,13 @@ namespace MelneLor
 				this.readyTime = 0f;
 			}
 			this.F459594 = A_0;
-			if (heroJoins && this.F6CDD != null)
+			if (heroJoins && this.Hero != null)
 			{
-				this.F6CDD.ResetTime(this.CurrTime);
-				this.F6CDD.State = HeroST.Moveing;
+				this.Hero.ResetTime(this.CurrTime);
+				this.Hero.State = HeroST.Moveing;
 				if (this.F4695F4)
 				{
-					this.F6CDD.Wait(0.1f);
+					this.Hero.Wait(0.1f);
 				}
 			}
 		}
@@ -595,13 +595,13 @@ namespace MelneLor
 				if (this.chargeSound == null)
 				{
 					int pFEA = this.PFEA7;
-					if (pFEA > 0 && this.F6CDD != null)
+					if (pFEA > 0 && this.Hero != null)
 					{
 						AudioFxInfo audio = MonoEX.Singleton<SData_AudioFx>.Single.Get(pFEA);
 						// The side sign, 1 for the attacker and -1 otherwise, is passed as a
 						// direction.
-						this.chargeSound = AudioFxHelper.CreateAtPosition(A_1, audio, this.ownerBattlefield, 0f, 0f, 0f, (this.F4495B4 == ArmyFlag.Attacker) ? 1 : -1, 0f, false);
-						this.chargeSound.AddSetParent(A_1 + 0.001f, this.F6CDD.ID);
+						this.chargeSound = AudioFxHelper.CreateAtPosition(A_1, audio, this.ownerBattlefield, 0f, 0f, 0f, (this.flag == ArmyFlag.Attacker) ? 1 : -1, 0f, false);
+						this.chargeSound.AddSetParent(A_1 + 0.001f, this.Hero.ID);
 					}
 				}
 				else
@@ -620,7 +620,7 @@ namespace MelneLor
 			get
 			{
 				int result = -1;
-				ZhenfaInfo zhenfaInfo = (this.F4495B4 == ArmyFlag.Attacker) ? this.ownerBattlefield.LeftZhenfa : this.ownerBattlefield.RightZhenfa;
+				ZhenfaInfo zhenfaInfo = (this.flag == ArmyFlag.Attacker) ? this.ownerBattlefield.LeftZhenfa : this.ownerBattlefield.RightZhenfa;
 				// fid is 1-based in this table, so a fid of 0 would index out of range.
 				ZhenfaInfo.chargeFx chargeFx = zhenfaInfo.ZhenweiChargeFx[this.F6CDC.fid - 1];
 				switch (this.F519616.Type)
@@ -645,12 +645,12 @@ namespace MelneLor
 			{
 				return;
 			}
-			if (this.F6CDD != null && !this.F6CDD.IsDead)
+			if (this.Hero != null && !this.Hero.IsDead)
 			{
-				this.F6CDD.DoAI();
+				this.Hero.DoAI();
 			}
 			bool blocked = false;
-			ArmyFlag enemyFlag = AIExtension.GetOpponentFlag(this.F4495B4);
+			ArmyFlag enemyFlag = AIExtension.GetOpponentFlag(this.flag);
 			// The scan stops at the first live front unit that has an enemy within its range.
 			// Because blockingEnemy is never reset in this method, a hit from an earlier call can
 			// still mark the formation as blocked.
@@ -662,10 +662,10 @@ namespace MelneLor
 					break;
 				}
 			}
-			if (this.F6CDD != null)
+			if (this.Hero != null)
 			{
-				this.FindEnemyAhead(this.F6CDD, enemyFlag);
-				if (!blocked && !this.F6CDD.IsDead && this.blockingEnemy != null)
+				this.FindEnemyAhead(this.Hero, enemyFlag);
+				if (!blocked && !this.Hero.IsDead && this.blockingEnemy != null)
 				{
 					blocked = true;
 				}
@@ -675,7 +675,7 @@ namespace MelneLor
 				this.M29A9();
 				return;
 			}
-			ZhenfaInfo.ZhenfaTypeEnum zhenfaTypeEnum = (this.F4495B4 == ArmyFlag.Attacker) ? this.ownerBattlefield.LeftZhenType : this.ownerBattlefield.RightZhenType;
+			ZhenfaInfo.ZhenfaTypeEnum zhenfaTypeEnum = (this.flag == ArmyFlag.Attacker) ? this.ownerBattlefield.LeftZhenType : this.ownerBattlefield.RightZhenType;
 			// The Zhandou formation and ZhangAi units never advance and switch straight to the
 			// fighting state.
 			if (zhenfaTypeEnum == ZhenfaInfo.ZhenfaTypeEnum.Zhandou || this.F519616.Type == SoldierType.ZhangAi)
@@ -690,7 +690,7 @@ namespace MelneLor
 			A_3.UpdateDisbandTime();
 			// The attacker in the Fang formation holds position. Every formation stops once the
 			// fight time reaches its expected contact deadline.
-			if ((A_3.F4495B4 == ArmyFlag.Attacker && A_0.LeftZhenType == ZhenfaInfo.ZhenfaTypeEnum.Fang) || A_3.OwnerBattlefield.FightLostTime >= A_3.F559594)
+			if ((A_3.flag == ArmyFlag.Attacker && A_0.LeftZhenType == ZhenfaInfo.ZhenfaTypeEnum.Fang) || A_3.OwnerBattlefield.FightLostTime >= A_3.F559594)
 			{
 				return ArmySquare.AdvanceResult.Stop;
 			}
@@ -712,14 +712,14 @@ namespace MelneLor
 					return result;
 				}
 			}
-			if (A_3.F6CDD != null)
+			if (A_3.Hero != null)
 			{
-				short modelRange = A_3.F6CDD.ModelRange;
+				short modelRange = A_3.Hero.ModelRange;
 				// A hero with a positive model range covers several cells. The guide offsets are
 				// tested around its current cell and around the cell it would move into.
-				if (A_3.F429682.Contains(A_3.F6CDD) && modelRange > 0)
+				if (A_3.F429682.Contains(A_3.Hero) && modelRange > 0)
 				{
-					FightGrid heroCell = A_3.F6CDD.OwnerGrid;
+					FightGrid heroCell = A_3.Hero.OwnerGrid;
 					foreach (DamoxingYindaoInfo.Offset offset in MonoEX.Singleton<SData_DamoxingYindao>.Single.GetMoveGuideOffset(modelRange, (1 - heroCell.Row % 2), (A_2 < 0) ? 8 : 5))
 					{
 						FightGrid target = A_1.M1772((int)(heroCell.Column + offset.offsetX), (int)(heroCell.Row + offset.offsetZ));
@@ -755,7 +755,7 @@ namespace MelneLor
 				return ArmySquare.AdvanceResult.Continue;
 			}
 			// A cell held by the enemy, or by a dead friendly unit, always stops the advance.
-			if (A_1.Unit.Flag != A_0.F4495B4)
+			if (A_1.Unit.Flag != A_0.flag)
 			{
 				return ArmySquare.AdvanceResult.Stop;
 			}
@@ -793,7 +793,7 @@ namespace MelneLor
 			Continue
 		}
 
-		public float PFEB0 => Math.Min(this.F6CDD == null ? 999999f : this.F6CDD.FinalSpeed, this.FinalSpeed);
+		public float PFEB0 => Math.Min(this.Hero == null ? 999999f : this.Hero.FinalSpeed, this.FinalSpeed);
 
 		public static void MB516(AI_Battlefield A_0, ArmySquare A_1)
 		{
@@ -864,7 +864,7 @@ namespace MelneLor
 					for (int i = 0; i < count; i++)
 					{
 						var square = armySquareList[i];
-						if (square.F4495B4 == A_1.Flag)
+						if (square.flag == A_1.Flag)
 						{
 							float speed = square.PFEB0 * TEEAF.PA39F;
 							if (speed < moveSpeed)
@@ -879,9 +879,9 @@ namespace MelneLor
 				// left.
 				foreach (var square in moving)
 				{
-					if (square.F6CDD != null && !square.F6CDD.IsDead)
+					if (square.Hero != null && !square.Hero.IsDead)
 					{
-						square.F6CDD.SetGridObjFast(null);
+						square.Hero.SetGridObjFast(null);
 					}
 					foreach (var soldier in square.F419616)
 					{
@@ -895,19 +895,19 @@ namespace MelneLor
 				float sideOffset = AIExtension.GetPositionMidLine(A_1.Flag);
 				foreach (var square in moving)
 				{
-					if (square.F6CDD != null && !square.F6CDD.IsDead)
+					if (square.Hero != null && !square.Hero.IsDead)
 					{
 						// Units flagged with IndentPos are drawn shifted by the side offset. The
 						// grid target itself is unaffected.
-						float heroOffset = square.F6CDD.IndentPos ? sideOffset : 0f;
-						FightGrid cell = square.F6CDD.OwnerGrid;
+						float heroOffset = square.Hero.IndentPos ? sideOffset : 0f;
+						FightGrid cell = square.Hero.OwnerGrid;
 						float oldPosX = cell.X + heroOffset;
 						float oldPosY = cell.Z;
 						FightGrid target = gridMap.M1772((int)(cell.Column + step), (int)cell.Row);
-						moveTime = square.F6CDD.Shape.TimeNeededToMove(square.CurrTime, oldPosX, oldPosY, target.X + heroOffset, oldPosY, moveSpeed, out square.F6CDD.DirX, out square.F6CDD.DirZ);
+						moveTime = square.Hero.Shape.TimeNeededToMove(square.CurrTime, oldPosX, oldPosY, target.X + heroOffset, oldPosY, moveSpeed, out square.Hero.DirX, out square.Hero.DirZ);
 						square.F6CDE.AddMoveTo(square.CurrTime, oldPosX, oldPosY, target.X + heroOffset, oldPosY, moveSpeed, out square.DirX, out square.DirZ);
-						square.F6CDD.SetOwnerGrid(target, square.CurrTime, moveTime);
-						square.F6CDD.SetGridObjFast(square.F6CDD);
+						square.Hero.SetOwnerGrid(target, square.CurrTime, moveTime);
+						square.Hero.SetGridObjFast(square.Hero);
 					}
 					foreach (var soldier in square.F419616)
 					{
@@ -950,9 +950,9 @@ namespace MelneLor
 						soldier.F9F78.fxWorldActor.AddWait(square.CurrTime);
 					}
 				}
-				if (square.F6CDD != null)
+				if (square.Hero != null)
 				{
-					square.F6CDD.Shape.StopGoForward(square.CurrTime);
+					square.Hero.Shape.StopGoForward(square.CurrTime);
 				}
 				square.ReduceAllTime();
 			}
@@ -967,12 +967,12 @@ namespace MelneLor
 				soldier.Enemy = null;
 				soldier.SetGridObj(null, true);
 			}
-			if (this.F6CDD != null)
+			if (this.Hero != null)
 			{
-				this.F6CDD.Enemy = null;
-				this.F6CDD.SetGridObj(null, true);
-				this.F6CDD.EffectBuffManage.M87B056(A_0);
-				this.F6CDD.RemoveStageEquips();
+				this.Hero.Enemy = null;
+				this.Hero.SetGridObj(null, true);
+				this.Hero.EffectBuffManage.M87B056(A_0);
+				this.Hero.RemoveStageEquips();
 			}
 			this.M9E59();
 			this.EffectBuffManage.M87B056(A_0);
@@ -985,7 +985,7 @@ namespace MelneLor
 			int z = (int)cell.Row;
 			TEEAF gridMap = this.OwnerBattlefield.GridMap;
 			int range = A_0.AtkRange;
-			if (this.F4495B4 == ArmyFlag.Attacker)
+			if (this.flag == ArmyFlag.Attacker)
 			{
 				for (int i = 1; i <= range; i++)
 				{
@@ -1020,11 +1020,11 @@ namespace MelneLor
 			{
 				this.AddToRows(soldier, rows);
 			}
-			if (this.F6CDD != null)
+			if (this.Hero != null)
 			{
-				this.AddToRows(this.F6CDD, rows);
+				this.AddToRows(this.Hero, rows);
 			}
-			int forward = (this.F4495B4 == ArmyFlag.Attacker) ? 1 : -1;
+			int forward = (this.flag == ArmyFlag.Attacker) ? 1 : -1;
 			foreach (KeyValuePair<int, Dictionary<int, AI_FightUnit>> row in rows)
 			{
 				Dictionary<int, AI_FightUnit> value = row.Value;
@@ -1067,7 +1067,7 @@ namespace MelneLor
 		{
 		}
 
-		public override ArmyFlag Flag => this.F4495B4;
+		public override ArmyFlag Flag => this.flag;
 
 		public override UnitType UnitType => UnitType.Square;
 
@@ -1107,7 +1107,7 @@ namespace MelneLor
 			{
 				return;
 			}
-			if (this.F4495B4 == ArmyFlag.Attacker)
+			if (this.flag == ArmyFlag.Attacker)
 			{
 				this.enemyFrontUnit = this.OwnerBattlefield.m_BehindInfo.RightFrontUnit;
 				int frontX = 0;
@@ -1120,13 +1120,13 @@ namespace MelneLor
 						this.ownFrontUnit = soldier;
 					}
 				}
-				if (this.F6CDD != null)
+				if (this.Hero != null)
 				{
-					byte x = this.F6CDD.OwnerGrid.Column;
+					byte x = this.Hero.OwnerGrid.Column;
 					if ((int)x > frontX)
 					{
 						frontX = (int)x;
-						this.ownFrontUnit = this.F6CDD;
+						this.ownFrontUnit = this.Hero;
 					}
 				}
 			}
@@ -1145,13 +1145,13 @@ namespace MelneLor
 						this.ownFrontUnit = soldier;
 					}
 				}
-				if (this.F6CDD != null)
+				if (this.Hero != null)
 				{
-					byte x = this.F6CDD.OwnerGrid.Column;
+					byte x = this.Hero.OwnerGrid.Column;
 					if ((int)x < frontX)
 					{
 						frontX = (int)x;
-						this.ownFrontUnit = this.F6CDD;
+						this.ownFrontUnit = this.Hero;
 					}
 				}
 			}
@@ -1212,9 +1212,9 @@ namespace MelneLor
 						this.MB50F(SquareJoinState.F49E15);
 					}
 					this.F4695F4 = true;
-					if (this.F6CDD != null && !this.F6CDD.IsDead)
+					if (this.Hero != null && !this.Hero.IsDead)
 					{
-						this.F6CDD.Shape.StopGoForward(this.F6CDD.CurrTime);
+						this.Hero.Shape.StopGoForward(this.Hero.CurrTime);
 					}
 					break;
 				case CommandEvent.CommandType.RestrictSoldier:
@@ -1270,9 +1270,9 @@ namespace MelneLor
 							soldier.F9F78.StopGoForward((this.F459594 == SquareJoinState.F39E15) ? this.CurrTime : soldier.CurrTime);
 						}
 					}
-					if (this.F6CDD != null && !this.F6CDD.IsDead)
+					if (this.Hero != null && !this.Hero.IsDead)
 					{
-						this.F6CDD.Shape.StopGoForward((this.F459594 == SquareJoinState.F39E15) ? this.CurrTime : this.F6CDD.CurrTime);
+						this.Hero.Shape.StopGoForward((this.F459594 == SquareJoinState.F39E15) ? this.CurrTime : this.Hero.CurrTime);
 					}
 					break;
 				}
@@ -1293,7 +1293,7 @@ namespace MelneLor
 			{
 				ArmySquare square = armySquareList[i];
 				float speed = square.PFEB0;
-				if (square.F4495B4 == ArmyFlag.Attacker)
+				if (square.flag == ArmyFlag.Attacker)
 				{
 					if (speed < attackerSpeed)
 					{
@@ -1315,7 +1315,7 @@ namespace MelneLor
 				for (int j = 0; j < count2; j++)
 				{
 					ArmySquare other = armySquareList2[j];
-					if (other.F4495B4 != unit.Flag)
+					if (other.flag != unit.Flag)
 					{
 						foreach (var enemy in other.F429682)
 						{

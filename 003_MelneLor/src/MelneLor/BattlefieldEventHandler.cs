@@ -24,11 +24,11 @@ namespace MelneLor
                     for (int i = battlefield.m_ArmySquareList.Count, iter = 0; iter < i; ++iter)
                     {
                         var unit = battlefield.m_ArmySquareList[iter];
-                        // The IsDead flag is read only once F6CDD is known to be present,
-                        // so a unit without F6CDD is skipped.
-                        if (unit.F4495B4 == ArmyFlag.Attacker && unit.F6CDD != null && unit.F6CDD.IsDead == false)
+                        // The IsDead flag is read only once Hero is known to be present,
+                        // so a unit without Hero is skipped.
+                        if (unit.flag == ArmyFlag.Attacker && unit.Hero != null && unit.Hero.IsDead == false)
                         {
-                            if (unit.F6CDD != null && unit.F6CDD.ID == instid)
+                            if (unit.Hero != null && unit.Hero.ID == instid)
                             {
                                 if (operation.IsShieldUnit)  // 盾兵
                                 {
@@ -37,12 +37,12 @@ namespace MelneLor
                                     // reaches this switch.
                                     if (battlefield.FightST < FightST.Fight)
                                     {
-                                        MonoEX.SingletonAuto<ManualSkillPreview>.Single.ME494(unit.F6CDD);
+                                        MonoEX.SingletonAuto<ManualSkillPreview>.Single.ME494(unit.Hero);
                                     }
                                 }
                                 else          // 弓兵
                                 {
-                                    MonoEX.SingletonAuto<ManualSkillPreview>.Single.M216E494(unit.F6CDD);
+                                    MonoEX.SingletonAuto<ManualSkillPreview>.Single.M216E494(unit.Hero);
                                 }
                                 break;
                             }
@@ -71,11 +71,11 @@ namespace MelneLor
                             var unit = battlefield.m_ArmySquareList[iter];
                             // Matches units on the side carried by the event, not only attackers,
                             // so either side can release a skill this way.
-                            if (unit.F4495B4 == p.Side && unit.F6CDD != null && unit.F6CDD.IsDead == false)
+                            if (unit.flag == p.Side && unit.Hero != null && unit.Hero.IsDead == false)
                             {
-                                if (unit.F6CDD != null && unit.F6CDD.ID == skill)
+                                if (unit.Hero != null && unit.Hero.ID == skill)
                                 {
-                                    unit.F6CDD.UserReleaseShoudong(p);
+                                    unit.Hero.UserReleaseShoudong(p);
                                     break;
                                 }
                             }
@@ -160,7 +160,7 @@ namespace MelneLor
             for (int i = battlefield.m_ArmySquareList.Count, iter = 0; iter < i; ++iter)
             {
                 var unit = battlefield.m_ArmySquareList[iter];
-                if (unit.F4495B4 != ArmyFlag.Attacker)
+                if (unit.flag != ArmyFlag.Attacker)
                 {
                     continue;
                 }

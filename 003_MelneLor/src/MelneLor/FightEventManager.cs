@@ -304,7 +304,7 @@ namespace MelneLor
                         for (int j = 0; j < count3; j++)
                         {
                             ArmySquare p16f = squares[j];
-                            if (p16f.F4495B4 != fg)
+                            if (p16f.flag != fg)
                             {
                                 continue;
                             }
@@ -406,7 +406,7 @@ namespace MelneLor
                 ArmySquare square = npcEvent.FE2E[j];
                 // Hero squares also kill their leader's shape, while soldier squares kill only
                 // their members.
-                square.F6CDD.Shape.DestroyAll(this.m_Battlefield, time);
+                square.Hero.Shape.DestroyAll(this.m_Battlefield, time);
                 foreach (AI_Soldier sd in square.F419616)
                 {
                     sd.F9F78.DestroyAll(this.m_Battlefield, time);

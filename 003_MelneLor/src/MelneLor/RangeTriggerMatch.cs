@@ -30,9 +30,9 @@ namespace MelneLor
 				for (int i = 0; i < count; i++)
 				{
 					ArmySquare square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
+					if (square.flag == targetFlag && square.Hero != null && !square.Hero.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.Hero))
 					{
-						candidates.Add((AI_FightUnit)square.F6CDD);
+						candidates.Add((AI_FightUnit)square.Hero);
 					}
 				}
 				// With no candidates this returns null. The caller then treats Random like a
@@ -76,12 +76,12 @@ namespace MelneLor
 				for (int i = 0; i < count; i++)
 				{
 					ArmySquare square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
+					if (square.flag == targetFlag && square.Hero != null && !square.Hero.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.Hero))
 					{
-						if (square.F6CDD.CurrHP > bestValue)
+						if (square.Hero.CurrHP > bestValue)
 						{
-							bestValue = square.F6CDD.CurrHP;
-							best = square.F6CDD;
+							bestValue = square.Hero.CurrHP;
+							best = square.Hero;
 						}
 					}
 				}
@@ -97,12 +97,12 @@ namespace MelneLor
 				for (int i = 0; i < count; i++)
 				{
 					ArmySquare square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
+					if (square.flag == targetFlag && square.Hero != null && !square.Hero.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.Hero))
 					{
-						if (square.F6CDD.CurrHP < bestValue)
+						if (square.Hero.CurrHP < bestValue)
 						{
-							bestValue = square.F6CDD.CurrHP;
-							best = square.F6CDD;
+							bestValue = square.Hero.CurrHP;
+							best = square.Hero;
 						}
 					}
 				}
@@ -119,13 +119,13 @@ namespace MelneLor
 				for (int i = 0; i < count; i++)
 				{
 					ArmySquare square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
+					if (square.flag == targetFlag && square.Hero != null && !square.Hero.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.Hero))
 					{
-						float value = (float)square.F6CDD.CurrHP / (float)square.F6CDD.FinalMaxHP;
+						float value = (float)square.Hero.CurrHP / (float)square.Hero.FinalMaxHP;
 						if (value > bestValue)
 						{
 							bestValue = value;
-							best = square.F6CDD;
+							best = square.Hero;
 						}
 					}
 				}
@@ -141,13 +141,13 @@ namespace MelneLor
 				for (int i = 0; i < count; i++)
 				{
 					ArmySquare square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
+					if (square.flag == targetFlag && square.Hero != null && !square.Hero.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.Hero))
 					{
-						float value = (float)square.F6CDD.CurrHP / (float)square.F6CDD.FinalMaxHP;
+						float value = (float)square.Hero.CurrHP / (float)square.Hero.FinalMaxHP;
 						if (value < bestValue)
 						{
 							bestValue = value;
-							best = square.F6CDD;
+							best = square.Hero;
 						}
 					}
 				}
@@ -161,12 +161,12 @@ namespace MelneLor
 				for (int i = 0; i < count; i++)
 				{
 					ArmySquare square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
+					if (square.flag == targetFlag && square.Hero != null && !square.Hero.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.Hero))
 					{
-						if (square.F6CDD.FinalMaxHP > bestValue)
+						if (square.Hero.FinalMaxHP > bestValue)
 						{
-							bestValue = square.F6CDD.FinalMaxHP;
-							best = square.F6CDD;
+							bestValue = square.Hero.FinalMaxHP;
+							best = square.Hero;
 						}
 					}
 				}
@@ -180,12 +180,12 @@ namespace MelneLor
 				for (int i = 0; i < count; i++)
 				{
 					ArmySquare square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
+					if (square.flag == targetFlag && square.Hero != null && !square.Hero.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.Hero))
 					{
-						if (square.F6CDD.FinalMaxHP < bestValue)
+						if (square.Hero.FinalMaxHP < bestValue)
 						{
-							bestValue = square.F6CDD.FinalMaxHP;
-							best = square.F6CDD;
+							bestValue = square.Hero.FinalMaxHP;
+							best = square.Hero;
 						}
 					}
 				}
@@ -199,12 +199,12 @@ namespace MelneLor
 				for (int i = 0; i < count; i++)
 				{
 					ArmySquare square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
+					if (square.flag == targetFlag && square.Hero != null && !square.Hero.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.Hero))
 					{
-						if (square.F6CDD.PowerAttr.Power > bestValue)
+						if (square.Hero.PowerAttr.Power > bestValue)
 						{
-							bestValue = square.F6CDD.PowerAttr.Power;
-							best = square.F6CDD;
+							bestValue = square.Hero.PowerAttr.Power;
+							best = square.Hero;
 						}
 					}
 				}
@@ -218,12 +218,12 @@ namespace MelneLor
 				for (int i = 0; i < count; i++)
 				{
 					ArmySquare square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
+					if (square.flag == targetFlag && square.Hero != null && !square.Hero.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.Hero))
 					{
-						if (square.F6CDD.PowerAttr.Power < bestValue)
+						if (square.Hero.PowerAttr.Power < bestValue)
 						{
-							bestValue = square.F6CDD.PowerAttr.Power;
-							best = square.F6CDD;
+							bestValue = square.Hero.PowerAttr.Power;
+							best = square.Hero;
 						}
 					}
 				}
@@ -237,16 +237,16 @@ namespace MelneLor
 				for (int i = 0; i < count; i++)
 				{
 					ArmySquare square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
+					if (square.flag == targetFlag && square.Hero != null && !square.Hero.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.Hero))
 					{
 						// Stat values are converted with ToFloat before comparing. The 1E+08 seeds
 						// in the Least* cases mean a converted value of 100000000 or more can
 						// never be chosen.
-						float value = square.F6CDD.Fagong.ToFloat();
+						float value = square.Hero.Fagong.ToFloat();
 						if (value > bestValue)
 						{
 							bestValue = value;
-							best = square.F6CDD;
+							best = square.Hero;
 						}
 					}
 				}
@@ -260,13 +260,13 @@ namespace MelneLor
 				for (int i = 0; i < count; i++)
 				{
 					ArmySquare square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
+					if (square.flag == targetFlag && square.Hero != null && !square.Hero.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.Hero))
 					{
-						float value = square.F6CDD.Fagong.ToFloat();
+						float value = square.Hero.Fagong.ToFloat();
 						if (value < bestValue)
 						{
 							bestValue = value;
-							best = square.F6CDD;
+							best = square.Hero;
 						}
 					}
 				}
@@ -280,13 +280,13 @@ namespace MelneLor
 				for (int i = 0; i < count; i++)
 				{
 					ArmySquare square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
+					if (square.flag == targetFlag && square.Hero != null && !square.Hero.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.Hero))
 					{
-						float value = square.F6CDD.Fafang.ToFloat();
+						float value = square.Hero.Fafang.ToFloat();
 						if (value > bestValue)
 						{
 							bestValue = value;
-							best = square.F6CDD;
+							best = square.Hero;
 						}
 					}
 				}
@@ -300,13 +300,13 @@ namespace MelneLor
 				for (int i = 0; i < count; i++)
 				{
 					ArmySquare square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
+					if (square.flag == targetFlag && square.Hero != null && !square.Hero.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.Hero))
 					{
-						float value = square.F6CDD.Fafang.ToFloat();
+						float value = square.Hero.Fafang.ToFloat();
 						if (value < bestValue)
 						{
 							bestValue = value;
-							best = square.F6CDD;
+							best = square.Hero;
 						}
 					}
 				}
@@ -320,13 +320,13 @@ namespace MelneLor
 				for (int i = 0; i < count; i++)
 				{
 					ArmySquare square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
+					if (square.flag == targetFlag && square.Hero != null && !square.Hero.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.Hero))
 					{
-						float value = square.F6CDD.Tipo.ToFloat();
+						float value = square.Hero.Tipo.ToFloat();
 						if (value > bestValue)
 						{
 							bestValue = value;
-							best = square.F6CDD;
+							best = square.Hero;
 						}
 					}
 				}
@@ -340,13 +340,13 @@ namespace MelneLor
 				for (int i = 0; i < count; i++)
 				{
 					ArmySquare square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
+					if (square.flag == targetFlag && square.Hero != null && !square.Hero.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.Hero))
 					{
-						float value = square.F6CDD.Tipo.ToFloat();
+						float value = square.Hero.Tipo.ToFloat();
 						if (value < bestValue)
 						{
 							bestValue = value;
-							best = square.F6CDD;
+							best = square.Hero;
 						}
 					}
 				}
@@ -360,13 +360,13 @@ namespace MelneLor
 				for (int i = 0; i < count; i++)
 				{
 					ArmySquare square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
+					if (square.flag == targetFlag && square.Hero != null && !square.Hero.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.Hero))
 					{
-						float value = square.F6CDD.Wuli.ToFloat();
+						float value = square.Hero.Wuli.ToFloat();
 						if (value > bestValue)
 						{
 							bestValue = value;
-							best = square.F6CDD;
+							best = square.Hero;
 						}
 					}
 				}
@@ -380,13 +380,13 @@ namespace MelneLor
 				for (int i = 0; i < count; i++)
 				{
 					ArmySquare square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
+					if (square.flag == targetFlag && square.Hero != null && !square.Hero.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.Hero))
 					{
-						float value = square.F6CDD.Wuli.ToFloat();
+						float value = square.Hero.Wuli.ToFloat();
 						if (value < bestValue)
 						{
 							bestValue = value;
-							best = square.F6CDD;
+							best = square.Hero;
 						}
 					}
 				}
@@ -400,13 +400,13 @@ namespace MelneLor
 				for (int i = 0; i < count; i++)
 				{
 					ArmySquare square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
+					if (square.flag == targetFlag && square.Hero != null && !square.Hero.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.Hero))
 					{
-						float value = square.F6CDD.Zhili.ToFloat();
+						float value = square.Hero.Zhili.ToFloat();
 						if (value > bestValue)
 						{
 							bestValue = value;
-							best = square.F6CDD;
+							best = square.Hero;
 						}
 					}
 				}
@@ -420,13 +420,13 @@ namespace MelneLor
 				for (int i = 0; i < count; i++)
 				{
 					ArmySquare square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
+					if (square.flag == targetFlag && square.Hero != null && !square.Hero.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.Hero))
 					{
-						float value = square.F6CDD.Zhili.ToFloat();
+						float value = square.Hero.Zhili.ToFloat();
 						if (value < bestValue)
 						{
 							bestValue = value;
-							best = square.F6CDD;
+							best = square.Hero;
 						}
 					}
 				}
@@ -440,13 +440,13 @@ namespace MelneLor
 				for (int i = 0; i < count; i++)
 				{
 					ArmySquare square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
+					if (square.flag == targetFlag && square.Hero != null && !square.Hero.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.Hero))
 					{
-						float value = square.F6CDD.Tongshuai.ToFloat();
+						float value = square.Hero.Tongshuai.ToFloat();
 						if (value > bestValue)
 						{
 							bestValue = value;
-							best = square.F6CDD;
+							best = square.Hero;
 						}
 					}
 				}
@@ -460,13 +460,13 @@ namespace MelneLor
 				for (int i = 0; i < count; i++)
 				{
 					ArmySquare square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
+					if (square.flag == targetFlag && square.Hero != null && !square.Hero.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.Hero))
 					{
-						float value = square.F6CDD.Tongshuai.ToFloat();
+						float value = square.Hero.Tongshuai.ToFloat();
 						if (value < bestValue)
 						{
 							bestValue = value;
-							best = square.F6CDD;
+							best = square.Hero;
 						}
 					}
 				}
@@ -480,14 +480,14 @@ namespace MelneLor
 				for (int i = 0; i < count; i++)
 				{
 					ArmySquare square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
+					if (square.flag == targetFlag && square.Hero != null && !square.Hero.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.Hero))
 					{
 						// ToFloat is called twice, once to compare and once to store. Both calls
 						// read the same member, so the stored value matches the one compared.
-						if (square.F6CDD.Wugong.ToFloat() > bestValue)
+						if (square.Hero.Wugong.ToFloat() > bestValue)
 						{
-							bestValue = square.F6CDD.Wugong.ToFloat();
-							best = square.F6CDD;
+							bestValue = square.Hero.Wugong.ToFloat();
+							best = square.Hero;
 						}
 					}
 				}
@@ -501,12 +501,12 @@ namespace MelneLor
 				for (int i = 0; i < count; i++)
 				{
 					ArmySquare square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
+					if (square.flag == targetFlag && square.Hero != null && !square.Hero.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.Hero))
 					{
-						if (square.F6CDD.Wugong.ToFloat() < bestValue)
+						if (square.Hero.Wugong.ToFloat() < bestValue)
 						{
-							bestValue = square.F6CDD.Wugong.ToFloat();
-							best = square.F6CDD;
+							bestValue = square.Hero.Wugong.ToFloat();
+							best = square.Hero;
 						}
 					}
 				}
@@ -520,12 +520,12 @@ namespace MelneLor
 				for (int i = 0; i < count; i++)
 				{
 					ArmySquare square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
+					if (square.flag == targetFlag && square.Hero != null && !square.Hero.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.Hero))
 					{
-						if (square.F6CDD.Wufang.ToFloat() > bestValue)
+						if (square.Hero.Wufang.ToFloat() > bestValue)
 						{
-							bestValue = square.F6CDD.Wufang.ToFloat();
-							best = square.F6CDD;
+							bestValue = square.Hero.Wufang.ToFloat();
+							best = square.Hero;
 						}
 					}
 				}
@@ -539,12 +539,12 @@ namespace MelneLor
 				for (int i = 0; i < count; i++)
 				{
 					ArmySquare square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
+					if (square.flag == targetFlag && square.Hero != null && !square.Hero.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.Hero))
 					{
-						if (square.F6CDD.Wufang.ToFloat() < bestValue)
+						if (square.Hero.Wufang.ToFloat() < bestValue)
 						{
-							bestValue = square.F6CDD.Wufang.ToFloat();
-							best = square.F6CDD;
+							bestValue = square.Hero.Wufang.ToFloat();
+							best = square.Hero;
 						}
 					}
 				}
@@ -558,12 +558,12 @@ namespace MelneLor
 				for (int i = 0; i < count; i++)
 				{
 					ArmySquare square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
+					if (square.flag == targetFlag && square.Hero != null && !square.Hero.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.Hero))
 					{
-						if (square.F6CDD.Nu.ToFloat() > bestValue)
+						if (square.Hero.Nu.ToFloat() > bestValue)
 						{
-							bestValue = square.F6CDD.Nu.ToFloat();
-							best = square.F6CDD;
+							bestValue = square.Hero.Nu.ToFloat();
+							best = square.Hero;
 						}
 					}
 				}
@@ -577,12 +577,12 @@ namespace MelneLor
 				for (int i = 0; i < count; i++)
 				{
 					ArmySquare square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
+					if (square.flag == targetFlag && square.Hero != null && !square.Hero.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.Hero))
 					{
-						if (square.F6CDD.Nu.ToFloat() < bestValue)
+						if (square.Hero.Nu.ToFloat() < bestValue)
 						{
-							bestValue = square.F6CDD.Nu.ToFloat();
-							best = square.F6CDD;
+							bestValue = square.Hero.Nu.ToFloat();
+							best = square.Hero;
 						}
 					}
 				}
@@ -596,12 +596,12 @@ namespace MelneLor
 				for (int i = 0; i < count; i++)
 				{
 					ArmySquare square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
+					if (square.flag == targetFlag && square.Hero != null && !square.Hero.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.Hero))
 					{
-						if (square.F6CDD.Speed.ToFloat() > bestValue)
+						if (square.Hero.Speed.ToFloat() > bestValue)
 						{
-							bestValue = square.F6CDD.Speed.ToFloat();
-							best = square.F6CDD;
+							bestValue = square.Hero.Speed.ToFloat();
+							best = square.Hero;
 						}
 					}
 				}
@@ -615,12 +615,12 @@ namespace MelneLor
 				for (int i = 0; i < count; i++)
 				{
 					ArmySquare square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
+					if (square.flag == targetFlag && square.Hero != null && !square.Hero.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.Hero))
 					{
-						if (square.F6CDD.Speed.ToFloat() < bestValue)
+						if (square.Hero.Speed.ToFloat() < bestValue)
 						{
-							bestValue = square.F6CDD.Speed.ToFloat();
-							best = square.F6CDD;
+							bestValue = square.Hero.Speed.ToFloat();
+							best = square.Hero;
 						}
 					}
 				}
@@ -635,12 +635,12 @@ namespace MelneLor
 				for (int i = 0; i < count; i++)
 				{
 					ArmySquare square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
+					if (square.flag == targetFlag && square.Hero != null && !square.Hero.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.Hero))
 					{
 						if (square.F49971C > bestValue)
 						{
 							bestValue = square.F49971C;
-							best = square.F6CDD;
+							best = square.Hero;
 						}
 					}
 				}
@@ -656,12 +656,12 @@ namespace MelneLor
 				for (int i = 0; i < count; i++)
 				{
 					ArmySquare square = squares[i];
-					if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
+					if (square.flag == targetFlag && square.Hero != null && !square.Hero.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.Hero))
 					{
 						if (square.F49971C < bestValue)
 						{
 							bestValue = square.F49971C;
-							best = square.F6CDD;
+							best = square.Hero;
 						}
 					}
 				}
@@ -689,14 +689,14 @@ namespace MelneLor
 			for (int i = 0; i < count; i++)
 			{
 				ArmySquare square = squares[i];
-				if (square.F4495B4 == targetFlag && square.F6CDD != null && !square.F6CDD.IsDead && square != selfSquare && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.F6CDD))
+				if (square.flag == targetFlag && square.Hero != null && !square.Hero.IsDead && square != selfSquare && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.Hero))
 				{
-					FightGrid targetPos = square.F6CDD.OwnerGrid;
+					FightGrid targetPos = square.Hero.OwnerGrid;
 					float distance = AIExtension.Distance(casterPos.X, casterPos.Z, targetPos.X, targetPos.Z);
 					if (distance < minDistance)
 					{
 						minDistance = distance;
-						nearest = square.F6CDD;
+						nearest = square.Hero;
 					}
 				}
 			}
@@ -714,9 +714,9 @@ namespace MelneLor
 			bool result;
 			if (isHero)
 			{
-				// F6CDD is dereferenced without a null check. Every caller shown has already
-				// checked F6CDD on the same square, which keeps this from throwing.
-				result = !unit.OwnerArmySquare.F6CDD.IsDead;
+				// Hero is dereferenced without a null check. Every caller shown has already
+				// checked Hero on the same square, which keeps this from throwing.
+				result = !unit.OwnerArmySquare.Hero.IsDead;
 			}
 			else
 			{
@@ -729,7 +729,7 @@ namespace MelneLor
 				{
 					// The null check matters here because this branch can pass with soldiers only
 					// and no hero present.
-					result = ((unit.OwnerArmySquare.F6CDD != null && !unit.OwnerArmySquare.F6CDD.IsDead) || unit.OwnerArmySquare.F49971C > 0);
+					result = ((unit.OwnerArmySquare.Hero != null && !unit.OwnerArmySquare.Hero.IsDead) || unit.OwnerArmySquare.F49971C > 0);
 				}
 			}
 			return result;
@@ -780,7 +780,7 @@ namespace MelneLor
 			}
 			// Every trigger past this point reads hero data. A candidate whose square has no hero
 			// fails all of them instead of throwing.
-			AI_Hero hero = candidate.OwnerArmySquare.F6CDD;
+			AI_Hero hero = candidate.OwnerArmySquare.Hero;
 			if (hero == null)
 			{
 				return false;
@@ -949,7 +949,7 @@ namespace MelneLor
 						ArmySquare square = squares[i];
 						// The skip reads IsDead on the square, while the other checks in this file
 						// read IsDead on the square's hero.
-						bool skip = square.F6CDD == null || square.IsDead;
+						bool skip = square.Hero == null || square.IsDead;
 						if (skip)
 						{
 							continue;
@@ -959,9 +959,9 @@ namespace MelneLor
 						// re-rolled unit can match here. When squares holds fewer squares than the
 						// full list, as in M5E97, a pick from the full list can also miss squares
 						// entirely, leaving nothing to add.
-						if (RangeTriggerMatch.M3181358(caster, square.F6CDD, sameSide, trigger, includeSelf, nameIds, hpRatio, heroOrArmy, true))
+						if (RangeTriggerMatch.M3181358(caster, square.Hero, sameSide, trigger, includeSelf, nameIds, hpRatio, heroOrArmy, true))
 						{
-							results.Add((AI_FightUnit)square.F6CDD);
+							results.Add((AI_FightUnit)square.Hero);
 						}
 					}
 				}

@@ -453,9 +453,9 @@ namespace MelneLor
 			{
 				if (effect.SkillRange.HeroOrArmy == HeroOrArmyEnum.Hero || effect.SkillRange.HeroOrArmy == HeroOrArmyEnum.HeroAndSoldiers)
 				{
-					if (!target.OwnerArmySquare.F6CDD.IsDead)
+					if (!target.OwnerArmySquare.Hero.IsDead)
 					{
-						target.OwnerArmySquare.F6CDD.EffectBuffManage.M73246F(totalLostTime, caster, skill, effect, level);
+						target.OwnerArmySquare.Hero.EffectBuffManage.M73246F(totalLostTime, caster, skill, effect, level);
 					}
 				}
 				if (effect.SkillRange.HeroOrArmy == HeroOrArmyEnum.Soldiers || effect.SkillRange.HeroOrArmy == HeroOrArmyEnum.HeroAndSoldiers)
@@ -537,7 +537,7 @@ namespace MelneLor
 				}
 				return true;
 			case SkillEffectBOOLST.Shuaxin:
-				target.OwnerArmySquare.F6CDD.ActiveShoudong(true);
+				target.OwnerArmySquare.Hero.ActiveShoudong(true);
 				return true;
 			case SkillEffectBOOLST.Meihuo:
 			{

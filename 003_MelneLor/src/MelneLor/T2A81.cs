@@ -103,7 +103,7 @@ namespace MelneLor
 
         #region 吟唱打断被动
         /// <summary>
-        /// Only squares in the source hero's OwnerBattlefield list are checked. Squares whose F6CDD is null,
+        /// Only squares in the source hero's OwnerBattlefield list are checked. Squares whose Hero is null,
         /// or whose hero has IsDead set, are skipped.
         /// </summary>
         private void HandleYinchangInterrupt(AI_Hero source)
@@ -114,7 +114,7 @@ namespace MelneLor
             for (int i = 0; i < count; i++)
             {
                 ArmySquare info = list[i];
-                AI_Hero self = info.F6CDD;
+                AI_Hero self = info.Hero;
 
                 if ((self == null) || (self.IsDead == true)) continue;
 
@@ -204,7 +204,7 @@ namespace MelneLor
             for (int i = 0; i < count; i++)
             {
                 ArmySquare info = list[i];
-                AI_Hero self = info.F6CDD;
+                AI_Hero self = info.Hero;
 
                 if ((self == null) || (self.IsDead == true)) continue;
 
@@ -263,7 +263,7 @@ namespace MelneLor
             for (int i = 0; i < count; i++)
             {
                 ArmySquare info = list[i];
-                AI_Hero self = info.F6CDD;
+                AI_Hero self = info.Hero;
 
                 if ((self == null) || (self.IsDead == true)) continue;
 
@@ -356,8 +356,8 @@ namespace MelneLor
         private void HandleArmySoldiersFirstLower(ArmySquare lowerSquare)
         {
             ArmySquare square = lowerSquare;
-            // A square with no F6CDD ends the event here, before anything is checked.
-            if (square.F6CDD == null) return;
+            // A square with no Hero ends the event here, before anything is checked.
+            if (square.Hero == null) return;
 
             int SoldiersCount = square.F49971C;
             List<ArmySquare> list = FOwner.m_ArmySquareList;
@@ -366,7 +366,7 @@ namespace MelneLor
             for (int i = 0; i < count; i++)
             {
                 ArmySquare info = list[i];
-                AI_Hero self = info.F6CDD;
+                AI_Hero self = info.Hero;
                 if ((self == null) || (self.IsDead == true)) continue;
 
 
@@ -382,14 +382,14 @@ namespace MelneLor
 
                         // Either start slot can fire the skill. Each slot pairs its own threshold
                         // with its own condition check, for example Start2 with CheckStart2.
-                        if (((SoldiersBelowStart(self, skillTriggerObj, SoldiersCount, skill) && (CheckStart1(skillTriggerObj, SelfSoldiersLess, EnemySoldiersLess, self, square.F6CDD) == true)) ||
-                            (SoldiersBelowStart2(self, skillTriggerObj, SoldiersCount, skill) && (CheckStart2(skillTriggerObj, SelfSoldiersLess, EnemySoldiersLess, self, square.F6CDD) == true))))
+                        if (((SoldiersBelowStart(self, skillTriggerObj, SoldiersCount, skill) && (CheckStart1(skillTriggerObj, SelfSoldiersLess, EnemySoldiersLess, self, square.Hero) == true)) ||
+                            (SoldiersBelowStart2(self, skillTriggerObj, SoldiersCount, skill) && (CheckStart2(skillTriggerObj, SelfSoldiersLess, EnemySoldiersLess, self, square.Hero) == true))))
                         {
                             // The skill is recorded through M43667 before it fires. From then on,
                             // SoldiersBelowStart and SoldiersBelowStart2 reject it whenever
                             // M437B960 reports it.
                             self.OwnerArmySquare.F95D4.M43667(skill);
-                            TriggerSkill(self, skill, CheckStart(skill.AddSkillTrigger, SelfSoldiersLess, EnemySoldiersLess, self, square.F6CDD));
+                            TriggerSkill(self, skill, CheckStart(skill.AddSkillTrigger, SelfSoldiersLess, EnemySoldiersLess, self, square.Hero));
                         }
                     }
                 }
@@ -399,8 +399,8 @@ namespace MelneLor
                     Skill shoudongSkill = self.ShoudongSkill;
                     SkillTriggerInfo skillTriggerObj = shoudongSkill.SkillTrigger;
 
-                    if (((SoldiersBelowStart(self, skillTriggerObj, SoldiersCount, shoudongSkill) && (CheckStart1(skillTriggerObj, SelfSoldiersLess, EnemySoldiersLess, self, square.F6CDD) == true)) ||
-                        (SoldiersBelowStart2(self, skillTriggerObj, SoldiersCount, shoudongSkill) && (CheckStart2(skillTriggerObj, SelfSoldiersLess, EnemySoldiersLess, self, square.F6CDD) == true))))
+                    if (((SoldiersBelowStart(self, skillTriggerObj, SoldiersCount, shoudongSkill) && (CheckStart1(skillTriggerObj, SelfSoldiersLess, EnemySoldiersLess, self, square.Hero) == true)) ||
+                        (SoldiersBelowStart2(self, skillTriggerObj, SoldiersCount, shoudongSkill) && (CheckStart2(skillTriggerObj, SelfSoldiersLess, EnemySoldiersLess, self, square.Hero) == true))))
                     {
                         self.OwnerArmySquare.F95D4.M43667(shoudongSkill);
                         TriggerSkill(self, shoudongSkill, false);
@@ -411,7 +411,7 @@ namespace MelneLor
                 {
                     SkillTriggerInfo skillTriggerObj = buff.F6562.EndSkillTriggerObj;
 
-                    if ((SoldiersBelowEnd(self, skillTriggerObj, SoldiersCount) && (CheckEnd(skillTriggerObj, SelfSoldiersLess, EnemySoldiersLess, self, square.F6CDD) == true)))
+                    if ((SoldiersBelowEnd(self, skillTriggerObj, SoldiersCount) && (CheckEnd(skillTriggerObj, SelfSoldiersLess, EnemySoldiersLess, self, square.Hero) == true)))
                     {
                         FBuffRemoveList.Add(buff);
                     }
@@ -423,7 +423,7 @@ namespace MelneLor
                 SkillTriggerInfo skillTriggerObj = box.F719D.EndSkillTrigger;
 
                 // Boxes use no skill record, so only the threshold and the condition check decide.
-                if ((SoldiersBelowEnd(box, skillTriggerObj, SoldiersCount) && (CheckEnd(skillTriggerObj, SelfSoldiersLess, EnemySoldiersLess, box, square.F6CDD) == true)))
+                if ((SoldiersBelowEnd(box, skillTriggerObj, SoldiersCount) && (CheckEnd(skillTriggerObj, SelfSoldiersLess, EnemySoldiersLess, box, square.Hero) == true)))
                 {
                     FOwner.SkillBoxManage.M236E459(box);
                 }
@@ -433,8 +433,8 @@ namespace MelneLor
             {
                 SkillTriggerInfo skillTriggerObj = box.F719D.StartSkillTrigger;
 
-                if (((SoldiersBelowStart(box, skillTriggerObj, SoldiersCount) && (CheckStart1(skillTriggerObj, SelfSoldiersLess, EnemySoldiersLess, box, square.F6CDD) == true)) ||
-                    (SoldiersBelowStart2(box, skillTriggerObj, SoldiersCount) && (CheckStart2(skillTriggerObj, SelfSoldiersLess, EnemySoldiersLess, box, square.F6CDD) == true))))
+                if (((SoldiersBelowStart(box, skillTriggerObj, SoldiersCount) && (CheckStart1(skillTriggerObj, SelfSoldiersLess, EnemySoldiersLess, box, square.Hero) == true)) ||
+                    (SoldiersBelowStart2(box, skillTriggerObj, SoldiersCount) && (CheckStart2(skillTriggerObj, SelfSoldiersLess, EnemySoldiersLess, box, square.Hero) == true))))
                 {
                     FOwner.SkillBoxManage.ME459(FOwner.TotalLostTime, box);
                 }
@@ -476,7 +476,7 @@ namespace MelneLor
 
         }
         /// <summary>
-        /// A win count below 1 ends the chain. Every hero with F6CDD set gets OnLianzhanDestroy,
+        /// A win count below 1 ends the chain. Every hero with Hero set gets OnLianzhanDestroy,
         /// whatever its IsDead, and no skill, buff or box checks run.
         /// </summary>
         private void HandleLianzhan(AI_FightUnit source, int id, int winCount)
@@ -491,7 +491,7 @@ namespace MelneLor
                 for (int j = 0; j < num4; j++)
                 {
                     ArmySquare info = list1[j];
-                    AI_Hero self = info.F6CDD;
+                    AI_Hero self = info.Hero;
 
                     if (self != null)
                     {
@@ -505,7 +505,7 @@ namespace MelneLor
             for (int i = 0; i < count; i++)
             {
                 ArmySquare info = list[i];
-                AI_Hero self = info.F6CDD;
+                AI_Hero self = info.Hero;
                 if ((self == null) || (self.IsDead == true)) continue;
 
                 Skill[] texingSkill = self.TexingSkill;
@@ -591,7 +591,7 @@ namespace MelneLor
             for (int i = 0; i < count; i++)
             {
                 ArmySquare info = list[i];
-                AI_Hero self = info.F6CDD;
+                AI_Hero self = info.Hero;
 
                 if ((self == null) || (self.IsDead == true)) continue;
 
@@ -669,7 +669,7 @@ namespace MelneLor
             for (int i = 0; i < count; i++)
             {
                 ArmySquare info = list[i];
-                AI_Hero self = info.F6CDD;
+                AI_Hero self = info.Hero;
 
                 if ((self == null) || (self.IsDead == true)) continue;
 
@@ -765,7 +765,7 @@ namespace MelneLor
             for (int i = 0; i < count; i++)
             {
                 ArmySquare info = list[i];
-                AI_Hero self = info.F6CDD;
+                AI_Hero self = info.Hero;
 
                 if ((self == null) || (self.IsDead == true)) continue;
 
@@ -859,7 +859,7 @@ namespace MelneLor
 
         /// <summary>
         /// In the final stage of a fight that is not LianYing, the event continues only if some
-        /// square has no F6CDD, or holds another living hero whose F4495B4 equals the dead hero's
+        /// square has no Hero, or holds another living hero whose flag equals the dead hero's
         /// Flag. In every other case it always continues.
         /// </summary>
         private void HandleHeroDie(AI_Hero deadHero, AI_FightUnit killer)
@@ -875,7 +875,7 @@ namespace MelneLor
                     ArmySquare square = squareList1[i];
                     // The square of the dead hero itself is excluded by the inequality with hero.
                     // Squares whose hero has IsDead set do not count.
-                    if (square.F6CDD == null || (square.F4495B4 == hero.Flag && !square.F6CDD.IsDead && square.F6CDD != hero))
+                    if (square.Hero == null || (square.flag == hero.Flag && !square.Hero.IsDead && square.Hero != hero))
                     {
                         thisHeroDieTrigger = true;
                         break;
@@ -894,7 +894,7 @@ namespace MelneLor
             for (int i = 0; i < count; i++)
             {
                 ArmySquare info = list[i];
-                AI_Hero self = info.F6CDD;
+                AI_Hero self = info.Hero;
 
                 if ((self == null) || (self.IsDead == true)) continue;
 
@@ -958,13 +958,13 @@ namespace MelneLor
             });
         }
         /// <summary>
-        /// Checks the zeroed square's own OwnerBattlefield list, with the square's F6CDD as target. It returns
-        /// at once when F6CDD is null.
+        /// Checks the zeroed square's own OwnerBattlefield list, with the square's Hero as target. It returns
+        /// at once when Hero is null.
         /// </summary>
         private void HandleArmyZero(ArmySquare zeroSquare)
         {
             ArmySquare square = zeroSquare;
-            if (square.F6CDD == null) return;
+            if (square.Hero == null) return;
 
             List<ArmySquare> list = square.OwnerBattlefield.m_ArmySquareList;
             int count = list.Count;
@@ -972,7 +972,7 @@ namespace MelneLor
             for (int i = 0; i < count; i++)
             {
                 ArmySquare info = list[i];
-                AI_Hero self = info.F6CDD;
+                AI_Hero self = info.Hero;
 
                 if ((self == null) || (self.IsDead == true)) continue;
 
@@ -986,9 +986,9 @@ namespace MelneLor
                         Skill skill = texingSkill[j];
                         SkillTriggerInfo skillTriggerObj = skill.SkillTrigger;
 
-                        if (CheckStart(skillTriggerObj, SelfArmyZero, EnemyArmyZero, self, square.F6CDD) == true)
+                        if (CheckStart(skillTriggerObj, SelfArmyZero, EnemyArmyZero, self, square.Hero) == true)
                         {
-                            TriggerSkill(self, skill, CheckStart(skill.AddSkillTrigger, SelfArmyZero, EnemyArmyZero, self, square.F6CDD));
+                            TriggerSkill(self, skill, CheckStart(skill.AddSkillTrigger, SelfArmyZero, EnemyArmyZero, self, square.Hero));
                         }
                     }
                 }
@@ -998,7 +998,7 @@ namespace MelneLor
                     Skill shoudongSkill = self.ShoudongSkill;
                     SkillTriggerInfo skillTriggerObj = shoudongSkill.SkillTrigger;
 
-                    if (CheckStart(skillTriggerObj, SelfArmyZero, EnemyArmyZero, self, square.F6CDD) == true)
+                    if (CheckStart(skillTriggerObj, SelfArmyZero, EnemyArmyZero, self, square.Hero) == true)
                     {
                         TriggerSkill(self, shoudongSkill, false);
                     }
@@ -1008,7 +1008,7 @@ namespace MelneLor
                 {
                     SkillTriggerInfo skillTriggerObj = buff.F6562.EndSkillTriggerObj;
 
-                    if (CheckEnd(skillTriggerObj, SelfArmyZero, EnemyArmyZero, self, square.F6CDD) == true)
+                    if (CheckEnd(skillTriggerObj, SelfArmyZero, EnemyArmyZero, self, square.Hero) == true)
                     {
                         FBuffRemoveList.Add(buff);
                     }
@@ -1020,7 +1020,7 @@ namespace MelneLor
             {
                 SkillTriggerInfo skillTriggerObj = box.F719D.EndSkillTrigger;
 
-                if (CheckEnd(skillTriggerObj, SelfArmyZero, EnemyArmyZero, box, square.F6CDD) == true)
+                if (CheckEnd(skillTriggerObj, SelfArmyZero, EnemyArmyZero, box, square.Hero) == true)
                 {
                     FOwner.SkillBoxManage.M236E459(box);
                 }
@@ -1031,7 +1031,7 @@ namespace MelneLor
             {
                 SkillTriggerInfo skillTriggerObj = box.F719D.StartSkillTrigger;
 
-                if (CheckStart(skillTriggerObj, SelfArmyZero, EnemyArmyZero, box, square.F6CDD) == true)
+                if (CheckStart(skillTriggerObj, SelfArmyZero, EnemyArmyZero, box, square.Hero) == true)
                 {
                     FOwner.SkillBoxManage.ME459(FOwner.TotalLostTime, box);
                 }
@@ -1049,7 +1049,7 @@ namespace MelneLor
             for (int i = 0; i < count; i++)
             {
                 ArmySquare info = list[i];
-                AI_Hero self = info.F6CDD;
+                AI_Hero self = info.Hero;
 
                 if ((self == null) || (self.IsDead == true)) continue;
 
@@ -1125,7 +1125,7 @@ namespace MelneLor
             for (int i = 0; i < count; i++)
             {
                 ArmySquare info = list[i];
-                AI_Hero self = info.F6CDD;
+                AI_Hero self = info.Hero;
 
                 if ((self == null) || (self.IsDead == true)) continue;
 
@@ -1221,7 +1221,7 @@ namespace MelneLor
             for (int i = 0; i < count; i++)
             {
                 ArmySquare info = list[i];
-                AI_Hero self = info.F6CDD;
+                AI_Hero self = info.Hero;
 
                 if ((self == null) || (self.IsDead == true)) continue;
 
@@ -1291,12 +1291,12 @@ namespace MelneLor
             });
         }
         /// <summary>
-        /// Exits when the killing square has no F6CDD. Its hero is the target for every check.
+        /// Exits when the killing square has no Hero. Its hero is the target for every check.
         /// </summary>
         private void HandleSquareKill(ArmySquare killerSquare, AI_FightUnit victim)
         {
             ArmySquare attacker = killerSquare;
-            if (attacker.F6CDD == null) return;
+            if (attacker.Hero == null) return;
 
             List<ArmySquare> list = attacker.OwnerBattlefield.m_ArmySquareList;
             int count = list.Count;
@@ -1304,7 +1304,7 @@ namespace MelneLor
             for (int i = 0; i < count; i++)
             {
                 ArmySquare info = list[i];
-                AI_Hero self = info.F6CDD;
+                AI_Hero self = info.Hero;
 
                 if ((self == null) || (self.IsDead == true)) continue;
 
@@ -1318,9 +1318,9 @@ namespace MelneLor
                         Skill skill = texingSkill[j];
                         SkillTriggerInfo skillTriggerObj = skill.SkillTrigger;
 
-                        if (CheckStart(skillTriggerObj, SelfSquareKill, EnemySquareKill, self, attacker.F6CDD) == true)
+                        if (CheckStart(skillTriggerObj, SelfSquareKill, EnemySquareKill, self, attacker.Hero) == true)
                         {
-                            TriggerSkill(self, skill, CheckStart(skill.AddSkillTrigger, SelfSquareKill, EnemySquareKill, self, attacker.F6CDD));
+                            TriggerSkill(self, skill, CheckStart(skill.AddSkillTrigger, SelfSquareKill, EnemySquareKill, self, attacker.Hero));
                         }
                     }
                 }
@@ -1330,7 +1330,7 @@ namespace MelneLor
                     Skill shoudongSkill = self.ShoudongSkill;
                     SkillTriggerInfo skillTriggerObj = shoudongSkill.SkillTrigger;
 
-                    if (CheckStart(skillTriggerObj, SelfSquareKill, EnemySquareKill, self, attacker.F6CDD) == true)
+                    if (CheckStart(skillTriggerObj, SelfSquareKill, EnemySquareKill, self, attacker.Hero) == true)
                     {
                         TriggerSkill(self, shoudongSkill, false);
                     }
@@ -1339,7 +1339,7 @@ namespace MelneLor
                 self.EffectBuffManage.M88B0FA(delegate(BuffEntry buff)
                 {
                     SkillTriggerInfo skillTriggerObj = buff.F6562.EndSkillTriggerObj;
-                    if (CheckEnd(skillTriggerObj, SelfSquareKill, EnemySquareKill, self, attacker.F6CDD) == true)
+                    if (CheckEnd(skillTriggerObj, SelfSquareKill, EnemySquareKill, self, attacker.Hero) == true)
                     {
                         FBuffRemoveList.Add(buff);
                     }
@@ -1350,7 +1350,7 @@ namespace MelneLor
             FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
             {
                 SkillTriggerInfo skillTriggerObj = box.F719D.EndSkillTrigger;
-                if (CheckEnd(skillTriggerObj, SelfSquareKill, EnemySquareKill, box, attacker.F6CDD) == true)
+                if (CheckEnd(skillTriggerObj, SelfSquareKill, EnemySquareKill, box, attacker.Hero) == true)
                 {
                     FOwner.SkillBoxManage.M236E459(box);
                 }
@@ -1359,7 +1359,7 @@ namespace MelneLor
             FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
             {
                 SkillTriggerInfo skillTriggerObj = box.F719D.StartSkillTrigger;
-                if (CheckStart(skillTriggerObj, SelfSquareKill, EnemySquareKill, box, attacker.F6CDD) == true)
+                if (CheckStart(skillTriggerObj, SelfSquareKill, EnemySquareKill, box, attacker.Hero) == true)
                 {
                     FOwner.SkillBoxManage.ME459(FOwner.TotalLostTime, box);
                 }
@@ -1525,7 +1525,7 @@ namespace MelneLor
             for (int i = 0; i < count; i++)
             {
                 ArmySquare info = list[i];
-                AI_Hero self = info.F6CDD;
+                AI_Hero self = info.Hero;
 
                 if ((self == null) || (self.IsDead == true)) continue;
 
@@ -1613,7 +1613,7 @@ namespace MelneLor
             for (int i = 0; i < count; i++)
             {
                 ArmySquare info = list[i];
-                AI_Hero self = info.F6CDD;
+                AI_Hero self = info.Hero;
                 if ((self == null) || (self.IsDead == true)) continue;
                 Skill[] texingSkill = self.TexingSkill;
                 int length = texingSkill.Length;
@@ -1679,7 +1679,7 @@ namespace MelneLor
             for (int j = 0; j < num; j++)
             {
                 ArmySquare info = list1[j];
-                AI_Hero self = info.F6CDD;
+                AI_Hero self = info.Hero;
                 if ((self == null) || (self.IsDead == true)) continue;
                 Skill[] texingSkill = self.TexingSkill;
                 int length = texingSkill.Length;
@@ -1744,7 +1744,7 @@ namespace MelneLor
             for (int i = 0; i < count; i++)
             {
                 ArmySquare info = list[i];
-                AI_Hero self = info.F6CDD;
+                AI_Hero self = info.Hero;
                 if ((self == null) || (self.IsDead == true)) continue;
                 Skill[] texingSkill = self.TexingSkill;
                 int length = texingSkill.Length;
