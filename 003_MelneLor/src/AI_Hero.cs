@@ -266,7 +266,7 @@ public class AI_Hero : AI_FightUnit
     /// <summary>
     /// The id of the hero's drawn actor, as a soldier's is its own (effects are parented to it).
     /// </summary>
-    public override int ID { get { return Shape.fxWorldActor.FC74C; } }
+    public override int ID { get { return Shape.fxWorldActor.ActorID; } }
     public override int JinshenSkillID { get { return m_JinshenSkill != null ? m_JinshenSkill.id : -1; } }
     public override EffectBuffManager EffectBuffManage { get { return m_Buffs; } }
 

@@ -50,7 +50,7 @@ namespace MelneLor {
 		public override FightAttr Wufang { get { return base.OwnerArmySquare.F6CE1; } }
 		public override RateAttr AddFYL { get { return base.OwnerArmySquare.F9594; } }
 		public override RateAttr AddBSGL { get { return base.OwnerArmySquare.F95F4; }}
-		public override int ID {get{return F9F78.fxWorldActor.FC74C;}}
+		public override int ID {get{return F9F78.fxWorldActor.ActorID;}}
 
 		public override EffectBuffManager EffectBuffManage { get { return base.OwnerArmySquare.EffectBuffManage; } }
 		public ArmyInfo P209654E { get { return m_ArmyInfo; } }
@@ -89,7 +89,7 @@ namespace MelneLor {
 		}
 
 		public override void MountActor(float A_0,DrawActorBase A_1){
-			A_1.AddSetParent(A_0, F9F78.fxWorldActor.FC74C);
+			A_1.AddSetParent(A_0, F9F78.fxWorldActor.ActorID);
 		}
 
 		void Init() {
@@ -266,7 +266,7 @@ namespace MelneLor {
 					OwnerArmySquare.F39971C.AddMoveTo(A_1, c.X, c.Z, c.X, c.Z, 1000, out _, out _);
 				}
 				else if (OwnerArmySquare.F39971C != null)
-					OwnerBattlefield.WorldActor.M445D(A_1, OwnerArmySquare.F39971C.FC74C);
+					OwnerBattlefield.WorldActor.M445D(A_1, OwnerArmySquare.F39971C.ActorID);
 			}
 			// Runs after the count update, so M29A9 sees the lowered count.
 			if (OwnerArmySquare.F4795D4 && OwnerArmySquare.F459594 == SquareJoinState.F39E15)

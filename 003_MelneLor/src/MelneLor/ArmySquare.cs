@@ -292,7 +292,7 @@ namespace MelneLor
 
 		public override void MountActor(float A_0, DrawActorBase A_1)
 		{
-			this.ownerBattlefield.WorldActor.M445D(A_0, A_1.FC74C);
+			this.ownerBattlefield.WorldActor.M445D(A_0, A_1.ActorID);
 		}
 
 		protected override void OnDie(AI_FightUnit A_0, float A_1)
@@ -567,7 +567,7 @@ namespace MelneLor
 		{
 			if (this.chargeSound != null)
 			{
-				this.OwnerBattlefield.WorldActor.M445D(this.OwnerBattlefield.TotalLostTime, this.chargeSound.FC74C);
+				this.OwnerBattlefield.WorldActor.M445D(this.OwnerBattlefield.TotalLostTime, this.chargeSound.ActorID);
 				this.chargeSound = null;
 			}
 		}
@@ -606,12 +606,12 @@ namespace MelneLor
 				}
 				else
 				{
-					this.OwnerBattlefield.WorldActor.MB95E(A_1, this.chargeSound.FC74C, 0f, 0f, 0f);
+					this.OwnerBattlefield.WorldActor.MB95E(A_1, this.chargeSound.ActorID, 0f, 0f, 0f);
 				}
 			}
 			else if (this.chargeSound != null)
 			{
-				this.OwnerBattlefield.WorldActor.M7500(A_1, this.chargeSound.FC74C);
+				this.OwnerBattlefield.WorldActor.M7500(A_1, this.chargeSound.ActorID);
 			}
 		}
 

@@ -162,7 +162,7 @@ namespace MelneLor
                     {
                         // Changes the avatar style until the buff is removed. RemoveBuff resets
                         // the style to 0.
-                        hero.AddKey_AvatarStyleChange(time, buff.F1296562.FC74C, avatarStyle1, 9999f);
+                        hero.AddKey_AvatarStyleChange(time, buff.F1296562.ActorID, avatarStyle1, 9999f);
                     }
                 }
             }
@@ -334,14 +334,14 @@ namespace MelneLor
             SkillLogic.ApplyInstantEffect(buff.F1256563, this.owner, buff.F1266563, buff.F6562, buff.F1286562, false, DieEffect.Putong, 0);
             if (buff.F1296562 != null)
             {
-                this.owner.OwnerBattlefield.WorldActor.M445D(time, buff.F1296562.FC74C);
+                this.owner.OwnerBattlefield.WorldActor.M445D(time, buff.F1296562.ActorID);
                 short avatarStyle1 = buff.F6562.ShengcunAudioFxObj.AvatarStyle1;
                 if (avatarStyle1 > 0)
                 {
                     AI_Hero hero = AI_Hero.As(this.owner);
                     if (hero != null)
                     {
-                        hero.AddKey_AvatarStyleChange(time, buff.F1296562.FC74C, 0, 9999f);
+                        hero.AddKey_AvatarStyleChange(time, buff.F1296562.ActorID, 0, 9999f);
                     }
                 }
             }

@@ -32,7 +32,6 @@ namespace MelneLor
         /// Birth time: DPTimeLine hands the actor to the drawing once its clock reaches it.
         /// </summary>
         public float FDE76;
-        public int FC74C { get { return ActorID; } }
         protected ResourceCategory actorType;
         public DrawActorBase(int actorID)
         {

@@ -92,7 +92,7 @@ namespace MelneLor
 					int num = 0;
 					while (l > num)
 					{
-						if (this.actors[num].FC74C == cid)
+						if (this.actors[num].ActorID == cid)
 						{
 							this.actors.RemoveAt(num);
 							break;

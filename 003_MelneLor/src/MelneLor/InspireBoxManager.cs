@@ -128,7 +128,7 @@ namespace MelneLor
                     {
                         AI_Hero hero = AI_Hero.As(owner);
                         if (hero != null)
-                            hero.AddKey_AvatarStyleChange(time,box.F3117183.FC74C,avatarStyle,9999);
+                            hero.AddKey_AvatarStyleChange(time,box.F3117183.ActorID,avatarStyle,9999);
                     }
                 }
             }
@@ -212,13 +212,13 @@ namespace MelneLor
                 PlayAudioFx(time,item,item.F719D.SiwangAudioFxObj);
                 if (item.F3117183 != null)
                 {
-                    battlefield.WorldActor.M445D(time,item.F3117183.FC74C);
+                    battlefield.WorldActor.M445D(time,item.F3117183.ActorID);
                     short avatarStyle = item.F719D.ShengcunAudioFxObj.AvatarStyle1;
                     if (avatarStyle > 0)
                     {
                         AI_Hero hero = AI_Hero.As(item.F301719D);
                         if (hero != null)
-                            hero.AddKey_AvatarStyleChange(time,item.F3117183.FC74C,0,9999);
+                            hero.AddKey_AvatarStyleChange(time,item.F3117183.ActorID,0,9999);
                     }
                 }
 

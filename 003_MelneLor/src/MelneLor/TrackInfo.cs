@@ -70,15 +70,15 @@ namespace MelneLor
 				int actorId;
 				if (army.F9F78.heroFxWorldActor != null)
 				{
-					actorId = army.F9F78.heroFxWorldActor.FC74C;
+					actorId = army.F9F78.heroFxWorldActor.ActorID;
 				}
 				else if (army.F9F78.fxWorldActor != null)
 				{
-					actorId = army.F9F78.fxWorldActor.FC74C;
+					actorId = army.F9F78.fxWorldActor.ActorID;
 				}
 				else
 				{
-					actorId = army.F9F78.shadowFxWorldActor.FC74C;
+					actorId = army.F9F78.shadowFxWorldActor.ActorID;
 				}
 				this.battlefield.AudioPool.M9927(time + delay, audio, army.OwnerBattlefield, actorId);
 			}

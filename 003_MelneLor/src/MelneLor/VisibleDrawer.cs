@@ -60,7 +60,7 @@ namespace MelneLor
             bool isHero = data.Resources.IsHero;
             actor.F19C3 = SceneObjectFactory.MB0D1(data.Resources.cmType, data.Resources.colorMat, data.Resources.FlogColorIndex, data.Resources.MeshPackName, data.Resources.TexturePackName, isHero);
             actor.F19C3.transform.localPosition = MemoryManage.Create<Vector3>(new Vector3(-999999f, MonoEX.SingletonAuto<DP_Battlefield>.Single.Horizon, 0f));
-            actor.F60CA = MemoryManage.Create<ModelPart>(new ModelPart(actor.F19C3, data.Resources, actor.F306E.FC74C));
+            actor.F60CA = MemoryManage.Create<ModelPart>(new ModelPart(actor.F19C3, data.Resources, actor.F306E.ActorID));
             actor.F4757 = data.Resources.NeedPostMoveEvent;
             // Models are queued so that Update0 can initialise their renderers in batches.
             if (isHero)
@@ -462,7 +462,7 @@ namespace MelneLor
                                 actor.F19C3.transform.localRotation = Quaternion.Euler(0f, -90f, 0f);
                                 actor.F19C3.transform.localPosition = Vector3.zero;
                                 actor.F60CA.OnTransformChanged();
-                                int childId = actor.F306E.FC74C;
+                                int childId = actor.F306E.ActorID;
                                 // Each child keeps at most one parent link. The old link is
                                 // removed first, and the loop breaks right after Remove so the
                                 // enumerator is never advanced over a changed list.
@@ -658,7 +658,7 @@ namespace MelneLor
                                 {
                                     // When tracking succeeds, break skips the M3C78 call below.
                                     // The key is still marked as called after the switch.
-                                    MonoEX.SingletonAuto<DP_Battlefield>.Single.CameraFocusActorID(actor.F306E.P183C, actor.F306E.FC74C, true, cameraKey.force);
+                                    MonoEX.SingletonAuto<DP_Battlefield>.Single.CameraFocusActorID(actor.F306E.P183C, actor.F306E.ActorID, true, cameraKey.force);
                                     break;
                                 }
                                 MonoEX.Singleton<FightCameraVisible>.Single.Clear();
@@ -757,7 +757,7 @@ namespace MelneLor
                         // is set, not only when a movement key ends.
                         if (actor.F4757)
                         {
-                            FightEventHub.RaiseActorMove(actor.F306E.FC74C);
+                            FightEventHub.RaiseActorMove(actor.F306E.ActorID);
                         }
                     }
                     if (rotZChanged)
@@ -885,7 +885,7 @@ namespace MelneLor
                     break;
                 }
             }
-            activeActors.Add(actor.F306E.FC74C, actor);
+            activeActors.Add(actor.F306E.ActorID, actor);
             activeActorList.Add(actor);
         }
         /// <summary>
@@ -938,7 +938,7 @@ namespace MelneLor
             {
                 for (int count = activeActorList.Count, index = 0; index < count; index++)
                 {
-                    if (activeActorList[index].F306E.FC74C == actorId)
+                    if (activeActorList[index].F306E.ActorID == actorId)
                     {
                         actor = activeActorList[index];
                         break;
@@ -1011,11 +1011,11 @@ namespace MelneLor
             pendingDestroyIds.Clear();
             foreach (KeyValuePair<int, DrawnActor> activePair in activeActors)
             {
-                pendingDestroyIds.Add(activePair.Value.F306E.FC74C);
+                pendingDestroyIds.Add(activePair.Value.F306E.ActorID);
             }
             foreach (KeyValuePair<int, DrawnActor> disabledPair in disabledActors)
             {
-                pendingDestroyIds.Add(disabledPair.Value.F306E.FC74C);
+                pendingDestroyIds.Add(disabledPair.Value.F306E.ActorID);
             }
             for (int count = pendingDestroyIds.Count, index = 0; index < count; index++)
             {
