@@ -17,11 +17,11 @@ namespace MelneLor
 			dirx = mEffectResources.dirx;
 		}
 
-		public void Update(float A_0)
+		public void Update(float deltaTime)
 		{
 		}
 
-		public void OnYChanged(float A_0)
+		public void OnYChanged(float y)
 		{
 		}
 
@@ -29,15 +29,15 @@ namespace MelneLor
 		{
 		}
 
-		public void OnKeyChanged(DP_Key A_0)
+		public void OnKeyChanged(DP_Key key)
 		{
 		}
 
-		public void SetAlpha(float A_0)
+		public void SetAlpha(float alpha)
 		{
 		}
 
-		public void SetBrightness(float A_0)
+		public void SetBrightness(float brightness)
 		{
 		}
 
@@ -53,7 +53,7 @@ namespace MelneLor
 			}
 		}
 
-		public void OnUISet3DPos(Vector3 A_0)
+		public void OnUISet3DPos(Vector3 pos)
 		{
 
 		}

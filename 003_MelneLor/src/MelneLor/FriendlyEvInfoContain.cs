@@ -15,9 +15,9 @@ namespace MelneLor
         /// Keeps the list sorted by cttime with one insertion-sort pass from the back. An equal
         /// cttime is not swapped, so events with the same time stay in arrival order.
         /// </summary>
-        public void AddEvent(FriendlyEvInfo A_0)
+        public void AddEvent(FriendlyEvInfo evInfo)
         {
-            FriendlyEvInfoLst.PushBack(A_0);
+            FriendlyEvInfoLst.PushBack(evInfo);
             var _iter = FriendlyEvInfoLst.Back;
             while (_iter.before != null)
             {
@@ -34,13 +34,13 @@ namespace MelneLor
         }
 
         /// <summary>
-        /// Walks back from the tail over events at or after A_0 and removes only those marked
+        /// Walks back from the tail over events at or after ctTime and removes only those marked
         /// isVoid; non-void ones stay. This relies on the list being sorted by cttime.
         /// </summary>
-        public void CutCTTime(float A_0)
+        public void CutCTTime(float ctTime)
         {
             var _iter = FriendlyEvInfoLst.Back;
-            while (_iter != null && _iter.v.cttime >= A_0)
+            while (_iter != null && _iter.v.cttime >= ctTime)
             {
                 // Step back before removing so the iterator never points at a removed node.
                 var _isv = _iter;

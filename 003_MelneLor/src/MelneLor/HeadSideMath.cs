@@ -30,9 +30,9 @@ namespace MelneLor
         {
         }
 
-        public static void SetHeadSide(float A_0, float A_1, UnityEngine.Transform A_2)
+        public static void SetHeadSide(float x, float z, UnityEngine.Transform transform)
         {
-            float _rotateHeadangle = DataMath.GetHeadAngle(A_0, A_1);
+            float _rotateHeadangle = DataMath.GetHeadAngle(x, z);
             // Radians to degrees, bucketed by 10 with rounding; for example, 1.0 rad ≈ 57.3°
             // rounds to bucket 6.
             var _headIndex = (int)Math.Round(_rotateHeadangle * 57.29578f / 10f);
@@ -42,12 +42,12 @@ namespace MelneLor
             {
                 _headIndex = 0;
             }
-            A_2.localRotation = quaternions[_headIndex];
+            transform.localRotation = quaternions[_headIndex];
         }
 
-        public static UnityEngine.Vector3 GetHeadSide(float A_0, float A_1)
+        public static UnityEngine.Vector3 GetHeadSide(float x, float z)
         {
-            float _rotateHeadangle = DataMath.GetHeadAngle(A_0, A_1);
+            float _rotateHeadangle = DataMath.GetHeadAngle(x, z);
             var _headIndex = (int)Math.Round(_rotateHeadangle * 57.29578f / 10f);
             if (_headIndex > 35)
             {
