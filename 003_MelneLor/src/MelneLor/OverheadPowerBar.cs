@@ -19,23 +19,23 @@ namespace MelneLor{
 		private int m_Index;
 		private GameObject m_PowerObj;
 
-		public OverheadPowerBar(GameObject A_0, bool A_1, int A_2){
-			m_Root = A_0;
-			m_PowerObj = A_0.transform.Find("power").gameObject;
+		public OverheadPowerBar(GameObject root, bool notifyPanel, int index){
+			m_Root = root;
+			m_PowerObj = root.transform.Find("power").gameObject;
 			m_PowerBar = m_PowerObj.GetComponent<UIProgressBar>();
 			m_PowerBar.alpha = 0.0F;
 			m_PowerObj.SetActive(false);
-			m_NotifyPanel = A_1;
-			m_Index = A_2;
+			m_NotifyPanel = notifyPanel;
+			m_Index = index;
 		}
 		
 		/// <summary>
-		/// A_0 is the frame time. When the countdown runs out, the bar fades over 0.3s and is
+		/// deltaTime is the frame time. When the countdown runs out, the bar fades over 0.3s and is
 		/// deactivated when the fade tween is killed.
 		/// </summary>
-		public void M6081(float A_0){
+		public void M6081(float deltaTime){
 			if (m_HideCountdown > 0.0F){
-				m_HideCountdown -= A_0;
+				m_HideCountdown -= deltaTime;
 				if (m_HideCountdown <= 0.0F){
 					if (m_AlphaTween != null){
 						m_AlphaTween.Kill(false);
@@ -51,10 +51,10 @@ namespace MelneLor{
 			}
 		}
 		
-		public void MEBE6(DP_Key A_0){
-			DPKeyType a = A_0.KeyType;
+		public void MEBE6(DP_Key key){
+			DPKeyType a = key.KeyType;
 			if (a == DPKeyType.Yinchang){
-				DPKey_Yinchang dPKey_Yinchang = (DPKey_Yinchang)A_0;
+				DPKey_Yinchang dPKey_Yinchang = (DPKey_Yinchang)key;
 				// A positive len restarts the bar from 0 up to 1 over len seconds, with the hide
 				// countdown set to that same length. A length of zero or less cancels the charge,
 				// and the bar hides after 0.1s.
@@ -108,8 +108,8 @@ namespace MelneLor{
 		/// Setting the alpha directly also toggles the object: it is inactive only when alpha is 0
 		/// or less.
 		/// </summary>
-		public void M774B(float A_0){
-			m_PowerBar.alpha = A_0;
+		public void M774B(float alpha){
+			m_PowerBar.alpha = alpha;
 			m_PowerObj.SetActive(m_PowerBar.alpha > 0.0F);
 		}
 		
