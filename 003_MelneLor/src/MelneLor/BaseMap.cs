@@ -62,20 +62,20 @@ namespace MelneLor
                 return (MonoEX.Singleton<SData_MapConstantData>.Single.TerrainCellBianchang * Sqrt3);
             }
         }
-        public float AdjacentDistance(I_PathNode A_0,I_PathNode A_1)
+        public float AdjacentDistance(I_PathNode a,I_PathNode b)
         {
-            FightGrid nodeA = A_0 as FightGrid;
-            FightGrid nodeB = A_1 as FightGrid;
+            FightGrid nodeA = a as FightGrid;
+            FightGrid nodeB = b as FightGrid;
             return nodeA.M480E(nodeB);
         }
         /// <summary>
         /// Manhattan distance on the world x and z positions of the two nodes, used as the
         /// heuristic estimate.
         /// </summary>
-        public float DstimateDistance(I_PathNode A_0,I_PathNode A_1)
+        public float DstimateDistance(I_PathNode a,I_PathNode b)
         {
-            FightGrid nodeA = A_0 as FightGrid;
-            FightGrid nodeB = A_1 as FightGrid;
+            FightGrid nodeA = a as FightGrid;
+            FightGrid nodeB = b as FightGrid;
             return Math.Abs(nodeA.X-nodeB.X)+Math.Abs(nodeA.Z-nodeB.Z);
         }
 

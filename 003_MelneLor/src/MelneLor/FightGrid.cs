@@ -7,20 +7,20 @@ namespace MelneLor
 		public readonly float Z;
 		public readonly byte Column;readonly public byte Row;
 		public AI_FightUnit Unit;
-		public FightGrid(byte A_0,byte A_1,float A_2,float A_3)
+		public FightGrid(byte column,byte row,float x,float z)
 		{
-			Column=A_0;Row=A_1;
-		X=A_2;Z=A_3;
+			Column=column;Row=row;
+		X=x;Z=z;
 		}
-		public float M480E(FightGrid A_0)
+		public float M480E(FightGrid other)
 		{
-			float	D402		=X-A_0.X;
-			float	C864		=Z-A_0.Z;
+			float	D402		=X-other.X;
+			float	C864		=Z-other.Z;
 			return	(float)Math.Sqrt(D402*D402+C864*C864);
 		}
-		static public bool M409D373(FightGrid A_0)
+		static public bool M409D373(FightGrid grid)
 		{
-			return A_0!=null && !A_0.P8CD8;
+			return grid!=null && !grid.P8CD8;
 		}
 		public float P183D
 		{
@@ -40,7 +40,7 @@ namespace MelneLor
 		/// Returns the unit nearest this cell among its own occupant and neighbours 3 to 8, or null
 		/// if the best is more than half of PA39F away.
 		/// </summary>
-		public AI_FightUnit M8C0D(float A_0,TEEAF A_1)
+		public AI_FightUnit M8C0D(float time,TEEAF gridMap)
 		{
 			float	result		=9999;
 			AI_FightUnit	dest		=null;
@@ -48,7 +48,7 @@ namespace MelneLor
 			{
 				float	ownX	;
 				float	ownY	;
-				Unit.GetWorldPos(A_0,out ownX,out ownY)
+				Unit.GetWorldPos(time,out ownX,out ownY)
 				;float ownDist=AIExtension.Distance(X,Z,ownX,ownY);
 				if(Unit.ModelRange>0 )
 				{
@@ -64,7 +64,7 @@ namespace MelneLor
 			for(int index=3;index<9;index++)
 			{
 				FightGrid neighbor
-					=A_1.MD331( Column,Row,index);
+					=gridMap.MD331( Column,Row,index);
 				if( neighbor == null ||!neighbor.P8CD8 )
 				{
 					continue;
@@ -76,7 +76,7 @@ namespace MelneLor
 				}
 				float	posX	;
 				float	posY	;
-				occupant.GetWorldPos(A_0,out posX,out posY)
+				occupant.GetWorldPos(time,out posX,out posY)
 				;float dist=AIExtension.Distance(X,Z,posX,posY);
 				if(occupant.ModelRange >0)
 				{
