@@ -61,14 +61,14 @@ namespace MelneLor {
 		private ArmyInfo m_ArmyInfo;
 
 		/// <summary>
-		/// A_1 and A_2 are stored before Init, which reads the squad's fields to fill CurrHP and
+		/// dirX and dirZ are stored before Init, which reads the squad's fields to fill CurrHP and
 		/// the army info.
 		/// </summary>
-		public AI_Soldier(ArmySquare A_0, float A_1, float A_2, bool A_3) {
-			OwnerArmySquare = A_0;
-			DirX = A_1;
-			DirZ = A_2;
-			IndentPos = A_3;
+		public AI_Soldier(ArmySquare square, float dirX, float dirZ, bool indentPos) {
+			OwnerArmySquare = square;
+			DirX = dirX;
+			DirZ = dirZ;
+			IndentPos = indentPos;
 			Init();
 		}
 
@@ -81,15 +81,15 @@ namespace MelneLor {
 		/// While the unit is alive, the actor is told the current time before the time budget is
 		/// spent.
 		/// </summary>
-		public override void Wait(float A_0){
+		public override void Wait(float seconds){
 			if (!IsDead){
 				F9F78.fxWorldActor.AddWait(CurrTime);
 			}
-			ReduceTime(A_0);
+			ReduceTime(seconds);
 		}
 
-		public override void MountActor(float A_0,DrawActorBase A_1){
-			A_1.AddSetParent(A_0, F9F78.fxWorldActor.ActorID);
+		public override void MountActor(float time,DrawActorBase actor){
+			actor.AddSetParent(time, F9F78.fxWorldActor.ActorID);
 		}
 
 		void Init() {
@@ -97,14 +97,14 @@ namespace MelneLor {
 			m_ArmyInfo = OwnerArmySquare.F519616;
 		}
 
-		public override void PlayHitAction(string A_0, float A_1, float A_2)
+		public override void PlayHitAction(string action, float dirX, float dirZ)
 		{
-			F9F78.fxWorldActor.AddPlayAct(CurrTime, A_0, false, 0.1f, A_1, A_2, 1f);
+			F9F78.fxWorldActor.AddPlayAct(CurrTime, action, false, 0.1f, dirX, dirZ, 1f);
 		}
 		public override Skill JinshenSkill { get { return m_ArmyInfo.JinshenSkillObj;}}
 		
-		public override void SwapJinYuan(bool A_0){
-			F9F78.fxWorldActor.AddJinYuanSwap(CurrTime, A_0);
+		public override void SwapJinYuan(bool restore){
+			F9F78.fxWorldActor.AddJinYuanSwap(CurrTime, restore);
 		}
 
 		public override short[] SkillLevels {get{return s_DefaultWeights;}}
@@ -198,56 +198,56 @@ namespace MelneLor {
 			Wait(WaitTime);
 		}
 
-		protected override void PlayCommonDieEffect(AI_FightUnit A_0)
+		protected override void PlayCommonDieEffect(AI_FightUnit killer)
 		{
-			F9F78.KnockBack(A_0, this, "die", P209654E.ZiyuanBaoming, P209654E.ZiyuanBaomingZuoqi);
+			F9F78.KnockBack(killer, this, "die", P209654E.ZiyuanBaoming, P209654E.ZiyuanBaomingZuoqi);
 		}
 
 		/// <summary>
 		/// ZhangAi soldiers never fly or explode on death and always fall back to the common die
 		/// effect.
 		/// </summary>
-		protected override void PlayFlyDieEffect(AI_FightUnit A_0, byte A_1) {
+		protected override void PlayFlyDieEffect(AI_FightUnit killer, byte flyPower) {
 			if ((SoldierType)P209654E.Type == SoldierType.ZhangAi)
 			{
-				PlayCommonDieEffect(A_0);
+				PlayCommonDieEffect(killer);
 			}
 			else
 			{
-				F9F78.FlyAway(A_0, this, A_1, "die", P209654E.ZiyuanBaoming, P209654E.ZiyuanBaomingZuoqi);
+				F9F78.FlyAway(killer, this, flyPower, "die", P209654E.ZiyuanBaoming, P209654E.ZiyuanBaomingZuoqi);
 			}
 		}
 
-		public void M30813BC(float A_0){
+		public void M30813BC(float startTime){
 			// Byte 0 marks an Attacker squad and 1 any other flag. The bool is true only when
 			// ZiyuanBaomingZuoqi is non-empty.
-			F9F78 = PrivaLix.Create<UnitShape>(new UnitShape(OwnerArmySquare.OwnerBattlefield, A_0, P209654E.ZiyuanBaoming, P209654E.ZiyuanBaomingZuoqi, T7236.FF438, (byte)(OwnerArmySquare.flag == ArmyFlag.Attacker ? 0 : 1), !string.IsNullOrEmpty(P209654E.ZiyuanBaomingZuoqi), false, P209654E.ID));
+			F9F78 = PrivaLix.Create<UnitShape>(new UnitShape(OwnerArmySquare.OwnerBattlefield, startTime, P209654E.ZiyuanBaoming, P209654E.ZiyuanBaomingZuoqi, T7236.FF438, (byte)(OwnerArmySquare.flag == ArmyFlag.Attacker ? 0 : 1), !string.IsNullOrEmpty(P209654E.ZiyuanBaomingZuoqi), false, P209654E.ID));
 		}
 
-		protected override void PlayExplodedDieEffect(AI_FightUnit A_0)
+		protected override void PlayExplodedDieEffect(AI_FightUnit killer)
 		{
 			if ((SoldierType)P209654E.Type == SoldierType.ZhangAi)
 			{
-				PlayCommonDieEffect(A_0);
+				PlayCommonDieEffect(killer);
 			}
 			else
 			{
-				F9F78.PlayFenshi(A_0, this, "die");
+				F9F78.PlayFenshi(killer, this, "die");
 			}
 		}
 
-		protected override void PlayEscapeEffect(float A_0, float A_1)
+		protected override void PlayEscapeEffect(float time, float speed)
 		{
-			F9F78.HotMoveBegin(A_0, this, A_1);
+			F9F78.HotMoveBegin(time, this, speed);
 		}
 
 		/// <summary>
 		/// Each death lowers the squad count once. Two separate events can fire: one when the count
 		/// reaches exactly 0, and one whenever F95D4 accepts the new count.
 		/// </summary>
-		protected override void OnDie(AI_FightUnit A_0, float A_1) {
-			if (A_0 != null && A_0.UnitType == UnitType.Hero){
-				((AI_Hero)A_0).AddKillSoldiersCount(1);
+		protected override void OnDie(AI_FightUnit killer, float time) {
+			if (killer != null && killer.UnitType == UnitType.Hero){
+				((AI_Hero)killer).AddKillSoldiersCount(1);
 			}
 			OwnerArmySquare.F49971C--;
 			if (OwnerArmySquare.F49971C == 0){
@@ -263,10 +263,10 @@ namespace MelneLor {
 				if (OwnerArmySquare.F38973C != null){
 					FightGrid c = OwnerArmySquare.F38973C.OwnerGrid;
 					float _;
-					OwnerArmySquare.F39971C.AddMoveTo(A_1, c.X, c.Z, c.X, c.Z, 1000, out _, out _);
+					OwnerArmySquare.F39971C.AddMoveTo(time, c.X, c.Z, c.X, c.Z, 1000, out _, out _);
 				}
 				else if (OwnerArmySquare.F39971C != null)
-					OwnerBattlefield.WorldActor.M445D(A_1, OwnerArmySquare.F39971C.ActorID);
+					OwnerBattlefield.WorldActor.M445D(time, OwnerArmySquare.F39971C.ActorID);
 			}
 			// Runs after the count update, so M29A9 sees the lowered count.
 			if (OwnerArmySquare.F4795D4 && OwnerArmySquare.F459594 == SquareJoinState.F39E15)
@@ -279,7 +279,7 @@ namespace MelneLor {
 		/// <summary>
 		/// 转移到另一个方块里。仅马副将专用
 		/// </summary>
-		public void M30913BC(float A_0, AI_FightUnit A_1){
+		public void M30913BC(float time, AI_FightUnit caster){
 			// Dead units are not moved. Counts and sets are changed on both squads before OwnerArmySquare is
 			// reassigned, because the removal needs the old squad.
 			if (IsDead)
@@ -288,15 +288,15 @@ namespace MelneLor {
 			OwnerArmySquare.F419616.Remove(this);
 			OwnerArmySquare.F429682.Remove(this);
 			OwnerArmySquare.F439662.Remove(this);
-			A_1.OwnerArmySquare.F49971C++;
-			A_1.OwnerArmySquare.F419616.Add(this);
+			caster.OwnerArmySquare.F49971C++;
+			caster.OwnerArmySquare.F419616.Add(this);
 			
 			// The actor is told the new side before any later step reads Flag, which after the
 			// reassignment returns the new squad's flag.
-			F9F78.fxWorldActor.AddSetFlag(A_0, A_1.Flag);
+			F9F78.fxWorldActor.AddSetFlag(time, caster.Flag);
 			
 			Enemy = null;
-			OwnerArmySquare = A_1.OwnerArmySquare;
+			OwnerArmySquare = caster.OwnerArmySquare;
 			
 			// After the move, every unit on the new side that was targeting this soldier drops it,
 			// so no one attacks a teammate.
@@ -318,10 +318,10 @@ namespace MelneLor {
 			}
 			
 			// The squad switch is credited as one streak hit to the receiving side.
-			OwnerBattlefield.GetLianzhan(A_1.Flag).AddLianzhan(A_1, A_0, 1);
+			OwnerBattlefield.GetLianzhan(caster.Flag).AddLianzhan(caster, time, 1);
 		}
 
-		public override void HitMe(AI_FightUnit A_0)
+		public override void HitMe(AI_FightUnit attacker)
 		{
 			// ZhangAi units ignore hits.
 			if ((SoldierType)P209654E.Type == SoldierType.ZhangAi)
@@ -332,18 +332,18 @@ namespace MelneLor {
 			// A IsMelee attacker takes over the target only when the unit is not already fighting.
 			// Otherwise the attacker is kept in F25871FF, unless a live soldier is already stored
 			// there.
-			if (A_0.IsMelee && State != HeroST.Fighting){
-				Enemy = A_0;
+			if (attacker.IsMelee && State != HeroST.Fighting){
+				Enemy = attacker;
 				State = HeroST.Fighting;
 			}
 			else {
 				if (F25871FF == null || F25871FF.IsDead || F25871FF.UnitType != UnitType.Soldiers)
-					F25871FF = A_0;
+					F25871FF = attacker;
 			}
 		}
 
-		public override void OnJoin(AI_Battlefield A_0, float A_1){
-			base.OnJoin(A_0, A_1);
+		public override void OnJoin(AI_Battlefield battlefield, float joinTime){
+			base.OnJoin(battlefield, joinTime);
 			if ((SoldierType)P209654E.Type == SoldierType.ZhangAi)
 			{
 				State = HeroST.Wait;
@@ -359,20 +359,20 @@ namespace MelneLor {
 		/// Hits on a dead unit are ignored, so the kill events below fire only once, on the hit
 		/// that causes the death.
 		/// </summary>
-		public override void Lost_HP(int A_0, AI_FightUnit A_1, DieEffect A_2, bool A_3, PiaoXueType A_4, byte A_5){
+		public override void Lost_HP(int damage, AI_FightUnit attacker, DieEffect dieEffect, bool option, PiaoXueType piaoXue, byte flyPower){
 			if (IsDead)
 				return;
-			base.Lost_HP(A_0, A_1, A_2, A_3, A_4, A_5);
+			base.Lost_HP(damage, attacker, dieEffect, option, piaoXue, flyPower);
 			if (IsDead){
-				AI_Hero hero = A_1 as AI_Hero;
+				AI_Hero hero = attacker as AI_Hero;
 				if (hero != null){
 					OwnerBattlefield.Event.M118D7D6(hero, this);
 				}
-				OwnerBattlefield.Event.M106D836(this, A_1);
+				OwnerBattlefield.Event.M106D836(this, attacker);
 
-				// A_3 adds one streak hit to the killer's side at the battlefield's current time.
-				if (A_3){
-					OwnerBattlefield.GetLianzhan(A_1.Flag).AddLianzhan(A_1, OwnerBattlefield.TotalLostTime, 1);
+				// option adds one streak hit to the killer's side at the battlefield's current time.
+				if (option){
+					OwnerBattlefield.GetLianzhan(attacker.Flag).AddLianzhan(attacker, OwnerBattlefield.TotalLostTime, 1);
 				}
 			}
 		}
@@ -448,24 +448,24 @@ namespace MelneLor {
 			}
 		}
 		
-		private void FindNearestIn(HashSet<AI_FightUnit> A_0 , float A_1, float A_2, float A_3, float A_4, ref float A_5, ref AI_FightUnit A_6){
-			foreach (AI_FightUnit e in A_0){
+		private void FindNearestIn(HashSet<AI_FightUnit> units , float x, float z, float fixTonghang, float tonghang, ref float minLen, ref AI_FightUnit nearest){
+			foreach (AI_FightUnit e in units){
 				if (e.IsDead)
 					continue;
 				FightGrid toNode = e.OwnerGrid;
-				// Example: distance 50 to a soldier on the same row, with A_3=10 and A_4=5, gives
+				// Example: distance 50 to a soldier on the same row, with fixTonghang=10 and tonghang=5, gives
 				// len 35.
-				float d = AIExtension.Distance(A_1, A_2, toNode.X, toNode.Z);
+				float d = AIExtension.Distance(x, z, toNode.X, toNode.Z);
 				float len = d;
 				if (e.UnitType == UnitType.Soldiers){
-					len -= A_3;
+					len -= fixTonghang;
 				}
 				if (e.OwnerGrid.Row == OwnerGrid.Row){
-					len -= A_4;
+					len -= tonghang;
 				}
-				if (len < A_5){
-					A_5 = len;
-					A_6 = e;
+				if (len < minLen){
+					minLen = len;
+					nearest = e;
 				}
 			}
 		}
@@ -473,7 +473,7 @@ namespace MelneLor {
 		/// <summary>
 		/// 找与自己最近的敌方士兵
 		/// </summary>
-		public override AI_FightUnit FindEnemy(bool A_0){
+		public override AI_FightUnit FindEnemy(bool withSoldiers){
 			// When IsEnemyValid holds, or for ZhangAi units, the locked target is returned as it is, even
 			// when it is null.
 			if (IsEnemyValid || (SoldierType)P209654E.Type == SoldierType.ZhangAi){
@@ -494,14 +494,14 @@ namespace MelneLor {
 			float curNodeX = curNode.X;
 			float curNodeY = curNode.Z;
 			
-			// Here the nearest one wins. Soldiers are only looked at when A_0 is set. The squad's
+			// Here the nearest one wins. Soldiers are only looked at when withSoldiers is set. The squad's
 			// Hero is always a candidate and does not get the fixArmyNodeDis discount.
 			if (IsMelee){
 				for (int i = 0; i < num; i++){
 					ArmySquare nei = ls[i];
 					if (nei.flag == this.OwnerArmySquare.flag)
 						continue;
-					if (A_0){  // 下一方块优先看士兵，有再进入看将领攻击感化范围内的目标
+					if (withSoldiers){  // 下一方块优先看士兵，有再进入看将领攻击感化范围内的目标
 						foreach (AI_Soldier e in nei.F419616){
 							if (e.IsDead){
 								continue;
@@ -544,7 +544,7 @@ namespace MelneLor {
 				ArmySquare nei = ls[i];
 				if (nei.flag == this.OwnerArmySquare.flag)
 					continue;
-				if (A_0){  // 下一方块优先看士兵，有再进入看将领攻击感化范围内的目标
+				if (withSoldiers){  // 下一方块优先看士兵，有再进入看将领攻击感化范围内的目标
 					foreach (AI_Soldier e in nei.F419616){
 						if (e.IsDead){
 							continue;
