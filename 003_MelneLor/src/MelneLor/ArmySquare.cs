@@ -113,9 +113,9 @@ namespace MelneLor
 
 		private List<CommandEvent> pendingCommands = PrivaLix.Create<List<CommandEvent>>();
 
-		public ArmySquare(AI_Battlefield A_0)
+		public ArmySquare(AI_Battlefield battlefield)
 		{
-			this.ownerBattlefield = A_0;
+			this.ownerBattlefield = battlefield;
 			this.actionHelper = PrivaLix.Create<ActionRestriction>(new ActionRestriction(this));
 			this.OwnerArmySquare = this;
 		}
@@ -177,9 +177,9 @@ namespace MelneLor
 			}
 		}
 
-		public void M29BE(int A_0, AI_FightUnit A_1)
+		public void M29BE(int soldierDamage, AI_FightUnit attacker)
 		{
-			if (A_0 == 0)
+			if (soldierDamage == 0)
 			{
 				return;
 			}
@@ -197,10 +197,10 @@ namespace MelneLor
 				}
 				// Damage is spread across fighting soldiers in list order, each taking at most its
 				// current value from CurrHP.
-				int damage = Math.Min(item.CurrHP, A_0);
-				A_0 -= damage;
-				item.Lost_HP(damage, A_1, DieEffect.Putong, false, PiaoXueType.None, 0);
-				if (A_0 <= 0)
+				int damage = Math.Min(item.CurrHP, soldierDamage);
+				soldierDamage -= damage;
+				item.Lost_HP(damage, attacker, DieEffect.Putong, false, PiaoXueType.None, 0);
+				if (soldierDamage <= 0)
 				{
 					break;
 				}
@@ -210,12 +210,12 @@ namespace MelneLor
 			// only the waiting ones, with the flag set to true.
 			if (waitingCount > 0)
 			{
-				int share = A_0 / waitingCount;
+				int share = soldierDamage / waitingCount;
 				if (share > 0)
 				{
 					foreach (AI_Soldier item2 in this.F419616)
 					{
-						item2.Lost_HP(share, A_1, DieEffect.Putong, true, PiaoXueType.None, 0);
+						item2.Lost_HP(share, attacker, DieEffect.Putong, true, PiaoXueType.None, 0);
 					}
 				}
 			}
@@ -251,7 +251,7 @@ namespace MelneLor
 			this.F3795D4 = (int)((value + this.F95F4.AddV) * (1f + this.F95F4.AddBFB) * 100f);
 		}
 
-		public void M4088(float A_0, float A_1)
+		public void M4088(float x, float z)
 		{
 			this.F38973C = null;
 			float nearest = 1E+08f;
@@ -259,7 +259,7 @@ namespace MelneLor
 			{
 				if (!item.IsDead)
 				{
-					float distance = AIExtension.Distance(item.OwnerGrid.X, item.OwnerGrid.Z, A_0, A_1);
+					float distance = AIExtension.Distance(item.OwnerGrid.X, item.OwnerGrid.Z, x, z);
 					if (distance < nearest)
 					{
 						nearest = distance;
@@ -290,36 +290,36 @@ namespace MelneLor
 
 		public override EffectBuffManager EffectBuffManage => this.F529682;
 
-		public override void MountActor(float A_0, DrawActorBase A_1)
+		public override void MountActor(float time, DrawActorBase actor)
 		{
-			this.ownerBattlefield.WorldActor.M445D(A_0, A_1.ActorID);
+			this.ownerBattlefield.WorldActor.M445D(time, actor.ActorID);
 		}
 
-		protected override void OnDie(AI_FightUnit A_0, float A_1)
-		{
-		}
-
-		public override void Lost_HP(int A_0, AI_FightUnit A_1, DieEffect A_2, bool A_3, PiaoXueType A_4, byte A_5)
+		protected override void OnDie(AI_FightUnit killer, float time)
 		{
 		}
 
-		public override void Add_HP(AI_FightUnit A_0, int A_1, bool A_2, bool A_3 = true)
+		public override void Lost_HP(int damage, AI_FightUnit attacker, DieEffect dieEffect, bool option, PiaoXueType piaoXue, byte flyPower)
 		{
 		}
 
-		protected override void PlayExplodedDieEffect(AI_FightUnit A_0)
+		public override void Add_HP(AI_FightUnit healer, int amount, bool option, bool countStats = true)
 		{
 		}
 
-		protected override void PlayFlyDieEffect(AI_FightUnit A_0, byte A_1)
+		protected override void PlayExplodedDieEffect(AI_FightUnit killer)
 		{
 		}
 
-		protected override void PlayEscapeEffect(float A_0, float A_1)
+		protected override void PlayFlyDieEffect(AI_FightUnit killer, byte flyPower)
 		{
 		}
 
-		public override AI_FightUnit FindEnemy(bool A_0)
+		protected override void PlayEscapeEffect(float time, float speed)
+		{
+		}
+
+		public override AI_FightUnit FindEnemy(bool option)
 		{
 			return null;
 		}
@@ -334,7 +334,7 @@ namespace MelneLor
 
 		public override float FinalNu => this.F9616;
 
-		public override void PlayHitAction(string A_0, float A_1, float A_2)
+		public override void PlayHitAction(string action, float dirX, float dirZ)
 		{
 			throw PrivaLix.Create<Exception>();
 		}
@@ -379,18 +379,18 @@ namespace MelneLor
 
 		public override Skill JinshenSkill => null;
 
-		public override void SwapJinYuan(bool A_0)
+		public override void SwapJinYuan(bool restore)
 		{
 		}
 
 		public override ActionRestriction ActionsLimit => this.actionHelper;
 
-		public void MCBED(float A_0)
+		public void MCBED(float time)
 		{
-			this.EffectBuffManage.MB056(A_0);
+			this.EffectBuffManage.MB056(time);
 			if (this.Hero != null && !this.Hero.IsDead)
 			{
-				this.Hero.AddTime(A_0);
+				this.Hero.AddTime(time);
 			}
 		}
 
@@ -447,15 +447,15 @@ namespace MelneLor
 			}
 		}
 
-		public static bool M6E1C(bool A_0, ZhenfaInfo.ZhenfaTypeEnum A_1)
+		public static bool M6E1C(bool isFastCalculation, ZhenfaInfo.ZhenfaTypeEnum zhenType)
 		{
 			// Zhihui stops the formation only when fast calculation is off. Chongfeng and Zhandou
 			// never stop, and every other type starts stopped.
-			if (A_1 == ZhenfaInfo.ZhenfaTypeEnum.Zhihui)
+			if (zhenType == ZhenfaInfo.ZhenfaTypeEnum.Zhihui)
 			{
-				return !A_0;
+				return !isFastCalculation;
 			}
-			return A_1 != ZhenfaInfo.ZhenfaTypeEnum.Chongfeng && A_1 != ZhenfaInfo.ZhenfaTypeEnum.Zhandou;
+			return zhenType != ZhenfaInfo.ZhenfaTypeEnum.Chongfeng && zhenType != ZhenfaInfo.ZhenfaTypeEnum.Zhandou;
 		}
 
 		public void MF981()
@@ -500,9 +500,9 @@ namespace MelneLor
 		/// Requesting the hero-only state or the soldiers-only state while the other one is already
 		/// active merges into the combined state F49E15.
 		/// </summary>
-		public void MB50F(SquareJoinState A_0)
+		public void MB50F(SquareJoinState state)
 		{
-			switch (A_0)
+			switch (state)
 			{
 			case SquareJoinState.F59E15:
 				if (this.F459594 != SquareJoinState.F39E15 && this.F459594 != SquareJoinState.F69E15)
@@ -511,7 +511,7 @@ namespace MelneLor
 				}
 				if (this.F459594 == SquareJoinState.F69E15)
 				{
-					A_0 = SquareJoinState.F49E15;
+					state = SquareJoinState.F49E15;
 				}
 				break;
 			case SquareJoinState.F69E15:
@@ -521,7 +521,7 @@ namespace MelneLor
 				}
 				if (this.F459594 == SquareJoinState.F59E15)
 				{
-					A_0 = SquareJoinState.F49E15;
+					state = SquareJoinState.F49E15;
 				}
 				break;
 			case SquareJoinState.F49E15:
@@ -533,8 +533,8 @@ namespace MelneLor
 			}
 			this.MB510();
 			// Units already active in the current state are not re-joined or reset.
-			bool soldiersJoin = (A_0 == SquareJoinState.F69E15 || A_0 == SquareJoinState.F49E15) && this.F459594 != SquareJoinState.F69E15;
-			bool heroJoins = (A_0 == SquareJoinState.F59E15 || A_0 == SquareJoinState.F49E15) && this.F459594 != SquareJoinState.F59E15;
+			bool soldiersJoin = (state == SquareJoinState.F69E15 || state == SquareJoinState.F49E15) && this.F459594 != SquareJoinState.F69E15;
+			bool heroJoins = (state == SquareJoinState.F59E15 || state == SquareJoinState.F49E15) && this.F459594 != SquareJoinState.F59E15;
 			if (soldiersJoin)
 			{
 				foreach (var soldier in this.F419616)
@@ -545,13 +545,13 @@ namespace MelneLor
 					}
 				}
 			}
-			if (A_0 == SquareJoinState.F49E15)
+			if (state == SquareJoinState.F49E15)
 			{
 				// Entering the combined state clears the ready delay, so PCE67 reports this
 				// formation as ready at once.
 				this.readyTime = 0f;
 			}
-			this.F459594 = A_0;
+			this.F459594 = state;
 			if (heroJoins && this.Hero != null)
 			{
 				this.Hero.ResetTime(this.CurrTime);
@@ -572,25 +572,25 @@ namespace MelneLor
 			}
 		}
 
-		public void MB511(float A_0)
+		public void MB511(float time)
 		{
 			// Stop orders suppress the charge sound only when both the hero and the soldiers are
 			// stopped.
 			this.F459594 = SquareJoinState.F39E15;
 			if (!this.F4695F4 || !this.F4795D4)
 			{
-				this.MB50A(true, A_0);
+				this.MB50A(true, time);
 			}
 			this.ApplyPendingCommands();
 		}
 
-		public void MB50A(bool A_0, float A_1)
+		public void MB50A(bool play, float time)
 		{
 			if (this.F459594 != SquareJoinState.F39E15)
 			{
 				return;
 			}
-			if (A_0)
+			if (play)
 			{
 				if (this.chargeSound == null)
 				{
@@ -600,18 +600,18 @@ namespace MelneLor
 						AudioFxInfo audio = MonoEX.Singleton<SData_AudioFx>.Single.Get(pFEA);
 						// The side sign, 1 for the attacker and -1 otherwise, is passed as a
 						// direction.
-						this.chargeSound = AudioFxHelper.CreateAtPosition(A_1, audio, this.ownerBattlefield, 0f, 0f, 0f, (this.flag == ArmyFlag.Attacker) ? 1 : -1, 0f, false);
-						this.chargeSound.AddSetParent(A_1 + 0.001f, this.Hero.ID);
+						this.chargeSound = AudioFxHelper.CreateAtPosition(time, audio, this.ownerBattlefield, 0f, 0f, 0f, (this.flag == ArmyFlag.Attacker) ? 1 : -1, 0f, false);
+						this.chargeSound.AddSetParent(time + 0.001f, this.Hero.ID);
 					}
 				}
 				else
 				{
-					this.OwnerBattlefield.WorldActor.MB95E(A_1, this.chargeSound.ActorID, 0f, 0f, 0f);
+					this.OwnerBattlefield.WorldActor.MB95E(time, this.chargeSound.ActorID, 0f, 0f, 0f);
 				}
 			}
 			else if (this.chargeSound != null)
 			{
-				this.OwnerBattlefield.WorldActor.M7500(A_1, this.chargeSound.ActorID);
+				this.OwnerBattlefield.WorldActor.M7500(time, this.chargeSound.ActorID);
 			}
 		}
 
@@ -685,55 +685,55 @@ namespace MelneLor
 			}
 		}
 
-		private static ArmySquare.AdvanceResult CheckAdvance(AI_Battlefield A_0, TEEAF A_1, short A_2, ArmySquare A_3, HashSet<ArmySquare> A_4, HashSet<ArmySquare> A_5)
+		private static ArmySquare.AdvanceResult CheckAdvance(AI_Battlefield battlefield, TEEAF gridMap, short step, ArmySquare square, HashSet<ArmySquare> moving, HashSet<ArmySquare> pending)
 		{
-			A_3.UpdateDisbandTime();
+			square.UpdateDisbandTime();
 			// The attacker in the Fang formation holds position. Every formation stops once the
 			// fight time reaches its expected contact deadline.
-			if ((A_3.flag == ArmyFlag.Attacker && A_0.LeftZhenType == ZhenfaInfo.ZhenfaTypeEnum.Fang) || A_3.OwnerBattlefield.FightLostTime >= A_3.F559594)
+			if ((square.flag == ArmyFlag.Attacker && battlefield.LeftZhenType == ZhenfaInfo.ZhenfaTypeEnum.Fang) || square.OwnerBattlefield.FightLostTime >= square.F559594)
 			{
 				return ArmySquare.AdvanceResult.Stop;
 			}
-			foreach (var unit in A_3.F429682)
+			foreach (var unit in square.F429682)
 			{
 				FightGrid cell = unit.OwnerGrid;
 				// Each front unit checks one cell ahead and the cell two steps ahead in its
 				// movement direction.
-				FightGrid target = A_1.M1772((int)(cell.Column + A_2), (int)cell.Row);
-				ArmySquare.AdvanceResult result = ArmySquare.CheckCell(A_3, target, A_4, A_5);
+				FightGrid target = gridMap.M1772((int)(cell.Column + step), (int)cell.Row);
+				ArmySquare.AdvanceResult result = ArmySquare.CheckCell(square, target, moving, pending);
 				if (result != ArmySquare.AdvanceResult.Continue)
 				{
 					return result;
 				}
-				target = A_1.M1772((int)(cell.Column + A_2 + A_2), (int)cell.Row);
-				result = ArmySquare.CheckCell(A_3, target, A_4, A_5);
+				target = gridMap.M1772((int)(cell.Column + step + step), (int)cell.Row);
+				result = ArmySquare.CheckCell(square, target, moving, pending);
 				if (result != ArmySquare.AdvanceResult.Continue)
 				{
 					return result;
 				}
 			}
-			if (A_3.Hero != null)
+			if (square.Hero != null)
 			{
-				short modelRange = A_3.Hero.ModelRange;
+				short modelRange = square.Hero.ModelRange;
 				// A hero with a positive model range covers several cells. The guide offsets are
 				// tested around its current cell and around the cell it would move into.
-				if (A_3.F429682.Contains(A_3.Hero) && modelRange > 0)
+				if (square.F429682.Contains(square.Hero) && modelRange > 0)
 				{
-					FightGrid heroCell = A_3.Hero.OwnerGrid;
-					foreach (DamoxingYindaoInfo.Offset offset in MonoEX.Singleton<SData_DamoxingYindao>.Single.GetMoveGuideOffset(modelRange, (1 - heroCell.Row % 2), (A_2 < 0) ? 8 : 5))
+					FightGrid heroCell = square.Hero.OwnerGrid;
+					foreach (DamoxingYindaoInfo.Offset offset in MonoEX.Singleton<SData_DamoxingYindao>.Single.GetMoveGuideOffset(modelRange, (1 - heroCell.Row % 2), (step < 0) ? 8 : 5))
 					{
-						FightGrid target = A_1.M1772((int)(heroCell.Column + offset.offsetX), (int)(heroCell.Row + offset.offsetZ));
-						ArmySquare.AdvanceResult result = ArmySquare.CheckCell(A_3, target, A_4, A_5);
+						FightGrid target = gridMap.M1772((int)(heroCell.Column + offset.offsetX), (int)(heroCell.Row + offset.offsetZ));
+						ArmySquare.AdvanceResult result = ArmySquare.CheckCell(square, target, moving, pending);
 						if (result != ArmySquare.AdvanceResult.Continue)
 						{
 							return result;
 						}
 					}
-					FightGrid nextCell = A_1.M1772((int)(heroCell.Column + A_2), (int)heroCell.Row);
-					foreach (DamoxingYindaoInfo.Offset offset in MonoEX.Singleton<SData_DamoxingYindao>.Single.GetMoveGuideOffset(modelRange, (1 - nextCell.Row % 2), (A_2 < 0) ? 8 : 5))
+					FightGrid nextCell = gridMap.M1772((int)(heroCell.Column + step), (int)heroCell.Row);
+					foreach (DamoxingYindaoInfo.Offset offset in MonoEX.Singleton<SData_DamoxingYindao>.Single.GetMoveGuideOffset(modelRange, (1 - nextCell.Row % 2), (step < 0) ? 8 : 5))
 					{
-						FightGrid target = A_1.M1772((int)(nextCell.Column + offset.offsetX), (int)(nextCell.Row + offset.offsetZ));
-						ArmySquare.AdvanceResult result = ArmySquare.CheckCell(A_3, target, A_4, A_5);
+						FightGrid target = gridMap.M1772((int)(nextCell.Column + offset.offsetX), (int)(nextCell.Row + offset.offsetZ));
+						ArmySquare.AdvanceResult result = ArmySquare.CheckCell(square, target, moving, pending);
 						if (result != ArmySquare.AdvanceResult.Continue)
 						{
 							return result;
@@ -744,29 +744,29 @@ namespace MelneLor
 			return ArmySquare.AdvanceResult.Clear;
 		}
 
-		private static ArmySquare.AdvanceResult CheckCell(ArmySquare A_0, FightGrid A_1, HashSet<ArmySquare> A_2, HashSet<ArmySquare> A_3)
+		private static ArmySquare.AdvanceResult CheckCell(ArmySquare advancing, FightGrid target, HashSet<ArmySquare> moving, HashSet<ArmySquare> pending)
 		{
-			if (A_1 == null)
+			if (target == null)
 			{
 				return ArmySquare.AdvanceResult.Stop;
 			}
-			if (!A_1.P8CD8)
+			if (!target.P8CD8)
 			{
 				return ArmySquare.AdvanceResult.Continue;
 			}
 			// A cell held by the enemy, or by a dead friendly unit, always stops the advance.
-			if (A_1.Unit.Flag != A_0.flag)
+			if (target.Unit.Flag != advancing.flag)
 			{
 				return ArmySquare.AdvanceResult.Stop;
 			}
-			if (A_1.Unit.IsDead)
+			if (target.Unit.IsDead)
 			{
 				return ArmySquare.AdvanceResult.Stop;
 			}
-			ArmySquare square = A_1.Unit.OwnerArmySquare;
+			ArmySquare square = target.Unit.OwnerArmySquare;
 			// Formations already in the group or already queued are skipped, which prevents cycles
 			// in the breadth-first gathering.
-			if (A_2.Contains(square) || A_3.Contains(square))
+			if (moving.Contains(square) || pending.Contains(square))
 			{
 				return ArmySquare.AdvanceResult.Continue;
 			}
@@ -781,7 +781,7 @@ namespace MelneLor
 				return ArmySquare.AdvanceResult.Wait;
 			}
 			// The blocking friend joins the pending set and advances together with this formation.
-			A_3.Add(square);
+			pending.Add(square);
 			return AdvanceResult.Continue;
 		}
 
@@ -795,21 +795,21 @@ namespace MelneLor
 
 		public float PFEB0 => Math.Min(this.Hero == null ? 999999f : this.Hero.FinalSpeed, this.FinalSpeed);
 
-		public static void MB516(AI_Battlefield A_0, ArmySquare A_1)
+		public static void MB516(AI_Battlefield battlefield, ArmySquare armySquare)
 		{
 			// With both stop flags set, the formation does not move and its remaining time is
 			// spent.
-			if (A_1.F4695F4 && A_1.F4795D4)
+			if (armySquare.F4695F4 && armySquare.F4795D4)
 			{
-				A_1.ReduceAllTime();
+				armySquare.ReduceAllTime();
 				return;
 			}
-			short step = (short)((A_1.Flag == ArmyFlag.Attacker) ? 1 : -1);
-			TEEAF gridMap = A_0.GridMap;
+			short step = (short)((armySquare.Flag == ArmyFlag.Attacker) ? 1 : -1);
+			TEEAF gridMap = battlefield.GridMap;
 			bool canMove = true;
 			HashSet<ArmySquare> moving = PrivaLix.Create<HashSet<ArmySquare>>(new HashSet<ArmySquare>());
 			HashSet<ArmySquare> pending = PrivaLix.Create<HashSet<ArmySquare>>(new HashSet<ArmySquare>());
-			pending.Add(A_1);
+			pending.Add(armySquare);
 			// Breadth-first gathering of friendly formations that must move together. A ready
 			// formation directly ahead is pulled into the group, and its own front is checked on
 			// the next pass.
@@ -826,10 +826,10 @@ namespace MelneLor
 					// Any Stop stops the whole chain. Wait, or a Continue left over from the hero
 					// checks, marks the group as unable to move this turn, so every member spends
 					// its time in place.
-					ArmySquare.AdvanceResult result = ArmySquare.CheckAdvance(A_0, gridMap, step, square, moving, pending);
+					ArmySquare.AdvanceResult result = ArmySquare.CheckAdvance(battlefield, gridMap, step, square, moving, pending);
 					if (result == ArmySquare.AdvanceResult.Stop)
 					{
-						A_1.M29A9();
+						armySquare.M29A9();
 						return;
 					}
 					if (result != ArmySquare.AdvanceResult.Clear)
@@ -846,7 +846,7 @@ namespace MelneLor
 				// In the Chongfeng formation, only the moving group shares its slowest speed.
 				// Otherwise the slowest formation on the whole side sets the pace, which keeps the
 				// line together.
-				if ((A_1.Flag == ArmyFlag.Attacker && A_0.LeftZhenType == ZhenfaInfo.ZhenfaTypeEnum.Chongfeng) || (A_1.Flag == ArmyFlag.Defender && A_0.RightZhenType == ZhenfaInfo.ZhenfaTypeEnum.Chongfeng))
+				if ((armySquare.Flag == ArmyFlag.Attacker && battlefield.LeftZhenType == ZhenfaInfo.ZhenfaTypeEnum.Chongfeng) || (armySquare.Flag == ArmyFlag.Defender && battlefield.RightZhenType == ZhenfaInfo.ZhenfaTypeEnum.Chongfeng))
 				{
 					foreach (var square in moving)
 					{
@@ -859,12 +859,12 @@ namespace MelneLor
 				}
 				else
 				{
-					List<ArmySquare> armySquareList = A_0.m_ArmySquareList;
+					List<ArmySquare> armySquareList = battlefield.m_ArmySquareList;
 					int count = armySquareList.Count;
 					for (int i = 0; i < count; i++)
 					{
 						var square = armySquareList[i];
-						if (square.flag == A_1.Flag)
+						if (square.flag == armySquare.Flag)
 						{
 							float speed = square.PFEB0 * TEEAF.PA39F;
 							if (speed < moveSpeed)
@@ -892,7 +892,7 @@ namespace MelneLor
 					}
 				}
 				float moveTime = 0f;
-				float sideOffset = AIExtension.GetPositionMidLine(A_1.Flag);
+				float sideOffset = AIExtension.GetPositionMidLine(armySquare.Flag);
 				foreach (var square in moving)
 				{
 					if (square.Hero != null && !square.Hero.IsDead)
@@ -958,7 +958,7 @@ namespace MelneLor
 			}
 		}
 
-		public void MB517(float A_0)
+		public void MB517(float time)
 		{
 			this.blockingEnemy = null;
 			this.F459594 = SquareJoinState.F9E15;
@@ -971,26 +971,26 @@ namespace MelneLor
 			{
 				this.Hero.Enemy = null;
 				this.Hero.SetGridObj(null, true);
-				this.Hero.EffectBuffManage.M87B056(A_0);
+				this.Hero.EffectBuffManage.M87B056(time);
 				this.Hero.RemoveStageEquips();
 			}
 			this.M9E59();
-			this.EffectBuffManage.M87B056(A_0);
+			this.EffectBuffManage.M87B056(time);
 		}
 
-		private void FindEnemyAhead(AI_FightUnit A_0, ArmyFlag A_1)
+		private void FindEnemyAhead(AI_FightUnit unit, ArmyFlag enemyFlag)
 		{
-			FightGrid cell = A_0.OwnerGrid;
+			FightGrid cell = unit.OwnerGrid;
 			int x = (int)cell.Column;
 			int z = (int)cell.Row;
 			TEEAF gridMap = this.OwnerBattlefield.GridMap;
-			int range = A_0.AtkRange;
+			int range = unit.AtkRange;
 			if (this.flag == ArmyFlag.Attacker)
 			{
 				for (int i = 1; i <= range; i++)
 				{
 					FightGrid target = gridMap.M1772(x + i, z);
-					if (target != null && target.P8CD8 && target.Unit.Flag == A_1 && !target.Unit.IsDead)
+					if (target != null && target.P8CD8 && target.Unit.Flag == enemyFlag && !target.Unit.IsDead)
 					{
 						this.blockingEnemy = target.Unit;
 						break;
@@ -1001,7 +1001,7 @@ namespace MelneLor
 			for (int i = 1; i <= range; i++)
 			{
 				FightGrid target = gridMap.M1772(x - i, z);
-				if (target != null && target.P8CD8 && target.Unit.Flag == A_1 && !target.Unit.IsDead)
+				if (target != null && target.P8CD8 && target.Unit.Flag == enemyFlag && !target.Unit.IsDead)
 				{
 					this.blockingEnemy = target.Unit;
 					break;
@@ -1038,32 +1038,32 @@ namespace MelneLor
 			}
 		}
 
-		private void AddToRows(AI_FightUnit A_0, Dictionary<int, Dictionary<int, AI_FightUnit>> A_1)
+		private void AddToRows(AI_FightUnit unit, Dictionary<int, Dictionary<int, AI_FightUnit>> rows)
 		{
-			if (A_0.IsDead)
+			if (unit.IsDead)
 			{
 				return;
 			}
-			FightGrid cell = A_0.OwnerGrid;
-			if (!A_1.ContainsKey(cell.Row))
+			FightGrid cell = unit.OwnerGrid;
+			if (!rows.ContainsKey(cell.Row))
 			{
-				A_1.Add(cell.Row, PrivaLix.Create<Dictionary<int, AI_FightUnit>>(new Dictionary<int, AI_FightUnit>()));
+				rows.Add(cell.Row, PrivaLix.Create<Dictionary<int, AI_FightUnit>>(new Dictionary<int, AI_FightUnit>()));
 			}
 			// Dictionary.Add throws if two live units share a cell.
-			A_1[cell.Row].Add(cell.Column, A_0);
+			rows[cell.Row].Add(cell.Column, unit);
 		}
 
 		public override int JinshenSkillID => -1;
 
-		public override void HitMe(AI_FightUnit A_0)
+		public override void HitMe(AI_FightUnit attacker)
 		{
 		}
 
-		protected override void PlayCommonDieEffect(AI_FightUnit A_0)
+		protected override void PlayCommonDieEffect(AI_FightUnit killer)
 		{
 		}
 
-		public override void Wait(float A_0)
+		public override void Wait(float seconds)
 		{
 		}
 
@@ -1075,7 +1075,7 @@ namespace MelneLor
 
 		public override int ID => this.F6CDC.fid;
 
-		public void M4076(float A_0)
+		public void M4076(float time)
 		{
 			if (this.F459594 != SquareJoinState.F39E15)
 			{
@@ -1083,7 +1083,7 @@ namespace MelneLor
 			}
 			// When the target time is still ahead, soldiers idle until it arrives. The readiness
 			// threshold is set either way.
-			if (this.CurrTime < A_0)
+			if (this.CurrTime < time)
 			{
 				foreach (var soldier in this.F419616)
 				{
@@ -1092,9 +1092,9 @@ namespace MelneLor
 						soldier.F9F78.fxWorldActor.AddWait(this.CurrTime);
 					}
 				}
-				this.ReduceTime((float)(A_0 - this.CurrTime));
+				this.ReduceTime((float)(time - this.CurrTime));
 			}
-			this.readyTime = A_0;
+			this.readyTime = time;
 		}
 
 		public bool PCE67 => this.readyTime < this.ownerBattlefield.TotalLostTime;
@@ -1185,9 +1185,9 @@ namespace MelneLor
 			this.F559594 = this.OwnerBattlefield.FightLostTime + (float)distance / (enemyFront.OwnerArmySquare.PFEB0 + this.PFEB0) + MonoEX.Singleton<SData_FightKeyValue>.Single.JiesanYanchi;
 		}
 
-		public void M4071(CommandEvent A_0)
+		public void M4071(CommandEvent commandEvent)
 		{
-			this.pendingCommands.Add(A_0);
+			this.pendingCommands.Add(commandEvent);
 			this.ApplyPendingCommands();
 		}
 
