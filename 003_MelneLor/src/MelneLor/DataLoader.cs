@@ -7,32 +7,32 @@ namespace MelneLor
     public static class DataLoader
     {
         /// <summary>
-        /// Gathers every bundle and sound name the listed squares need into A_1. The set removes
+        /// Gathers every bundle and sound name the listed squares need into packs. The set removes
         /// duplicates.
         /// </summary>
-        public static void AssetBundleDependJasonCollecter(List<ArmySquare> A_0, HashSet<string> A_1)
+        public static void AssetBundleDependJasonCollecter(List<ArmySquare> squares, HashSet<string> packs)
         {
-            for (int i = A_0.Count, j = 0; j < i; j++)
+            for (int i = squares.Count, j = 0; j < i; j++)
             {
-                ArmySquare _data = A_0[j];
+                ArmySquare _data = squares[j];
                 int _audioID = _data.PFEA7;
                 if (_audioID > 0)
                 {
-                    AudioDependFileCollecter(MonoEX.Singleton<SData_AudioFx>.Single.Get(_audioID), A_1);
+                    AudioDependFileCollecter(MonoEX.Singleton<SData_AudioFx>.Single.Get(_audioID), packs);
                 }
 
                 if (_data.Hero != null)
                 {
                     IHeroInfo _cmdData = _data.Hero.Data;
-                    A_1.Add(_cmdData.ZiyuanBaoming);
+                    packs.Add(_cmdData.ZiyuanBaoming);
                     // Each resource bundle is paired with a "_t" companion bundle.
-                    A_1.Add(_cmdData.ZiyuanBaoming + "_t");
+                    packs.Add(_cmdData.ZiyuanBaoming + "_t");
                     if (!string.IsNullOrEmpty(_cmdData.ZiyuanBaomingZuoqi))
                     {
-                        A_1.Add(_cmdData.ZiyuanBaomingZuoqi);
+                        packs.Add(_cmdData.ZiyuanBaomingZuoqi);
                     }
 
-                    AudioDependFileCollecter(MonoEX.Singleton<SData_AudioFx>.Single.Get(_cmdData.YinchangAudioFx), A_1);
+                    AudioDependFileCollecter(MonoEX.Singleton<SData_AudioFx>.Single.Get(_cmdData.YinchangAudioFx), packs);
 
                     for (int _skIDLen = _cmdData.Skills.Length, _skI = 0; _skI < _skIDLen; _skI++)
                     {
@@ -52,35 +52,35 @@ namespace MelneLor
                         {
                             continue;
                         }
-                        SkillDependFileCollecter(_skill, A_1);
+                        SkillDependFileCollecter(_skill, packs);
                     }
 
-                    AudioDependFileCollecter(MonoEX.Singleton<SData_AudioFx>.Single.Get(_cmdData.HeroDeadAudioFx), A_1);
+                    AudioDependFileCollecter(MonoEX.Singleton<SData_AudioFx>.Single.Get(_cmdData.HeroDeadAudioFx), packs);
 
 
-                    AudioDependFileCollecter(MonoEX.Singleton<SData_AudioFx>.Single.Get(_cmdData.RunTuoweiTX), A_1);
+                    AudioDependFileCollecter(MonoEX.Singleton<SData_AudioFx>.Single.Get(_cmdData.RunTuoweiTX), packs);
                 }
 
 
                 ArmyInfo _ydata = _data.Args;
-                A_1.Add(_ydata.ZiyuanBaoming);
-                A_1.Add(_ydata.ZiyuanBaoming + "_t");
+                packs.Add(_ydata.ZiyuanBaoming);
+                packs.Add(_ydata.ZiyuanBaoming + "_t");
                 if (!string.IsNullOrEmpty(_ydata.ZiyuanBaomingZuoqi))
                 {
-                    A_1.Add(_ydata.ZiyuanBaomingZuoqi);
+                    packs.Add(_ydata.ZiyuanBaomingZuoqi);
                 }
 
                 for (int _skIDLen = _ydata.SkillObjs.Length, _skI = 0; _skI < _skIDLen; _skI++)
                 {
-                    SkillDependFileCollecter(_ydata.SkillObjs[_skI], A_1);
+                    SkillDependFileCollecter(_ydata.SkillObjs[_skI], packs);
                 }
 
-                SkillDependFileCollecter(_ydata.JinshenSkillObj, A_1);
+                SkillDependFileCollecter(_ydata.JinshenSkillObj, packs);
 
 
                 for (int _skEventCount = _ydata.DeadAudios.Length, _skI = 0; _skI < _skEventCount; _skI++)
                 {
-                    AudioDependFileCollecter(_ydata.DeadAudios[_skI], A_1);
+                    AudioDependFileCollecter(_ydata.DeadAudios[_skI], packs);
                 }
 
 
@@ -91,31 +91,31 @@ namespace MelneLor
         /// <summary>
         /// A null skill adds nothing; the same null check is used by each collector below.
         /// </summary>
-        public static void SkillDependFileCollecter(Skill A_0, HashSet<string> A_1)
+        public static void SkillDependFileCollecter(Skill skill, HashSet<string> packs)
         {
-            if (A_0 == null)
+            if (skill == null)
             {
                 return;
             }
 
-            AudioDependFileCollecter(A_0.ShifaAudioFxObj, A_1);
-            AudioDependFileCollecter(A_0.ChufaAudioFxObj, A_1);
+            AudioDependFileCollecter(skill.ShifaAudioFxObj, packs);
+            AudioDependFileCollecter(skill.ChufaAudioFxObj, packs);
 
-            for (int _skEventCount = A_0.AddTakeEffects.Length, _skI = 0; _skI < _skEventCount; _skI++)
+            for (int _skEventCount = skill.AddTakeEffects.Length, _skI = 0; _skI < _skEventCount; _skI++)
             {
-                SkillEffectDependFileCollecter(A_0.AddTakeEffects[_skI], A_1);
+                SkillEffectDependFileCollecter(skill.AddTakeEffects[_skI], packs);
             }
 
 
-            for (int _skEventCount = A_0.TakeEffects.Length, _skI = 0; _skI < _skEventCount; _skI++)
+            for (int _skEventCount = skill.TakeEffects.Length, _skI = 0; _skI < _skEventCount; _skI++)
             {
-                SkillEffectDependFileCollecter(A_0.TakeEffects[_skI], A_1);
+                SkillEffectDependFileCollecter(skill.TakeEffects[_skI], packs);
             }
 
 
-            for (int _skEventCount = A_0.TakeBoxObjs.Length, _skI = 0; _skI < _skEventCount; _skI++)
+            for (int _skEventCount = skill.TakeBoxObjs.Length, _skI = 0; _skI < _skEventCount; _skI++)
             {
-                SkillBoxEffectDependFileCollecter(A_0.TakeBoxObjs[_skI], A_1);
+                SkillBoxEffectDependFileCollecter(skill.TakeBoxObjs[_skI], packs);
             }
 
 
@@ -123,102 +123,102 @@ namespace MelneLor
 
         }
 
-        public static void SkillEffectDependFileCollecter(SkillEffect A_0, HashSet<string> A_1)
+        public static void SkillEffectDependFileCollecter(SkillEffect effect, HashSet<string> packs)
         {
-            if (A_0 == null)
+            if (effect == null)
             {
                 return;
             }
 
 
-            AudioDependFileCollecter(A_0.ShengcunAudioFxObj, A_1);
+            AudioDependFileCollecter(effect.ShengcunAudioFxObj, packs);
 
 
-            if (A_0.SkillArriveObj != null)
+            if (effect.SkillArriveObj != null)
             {
-                AudioDependFileCollecter(A_0.SkillArriveObj.FeixingwuAudioFxObj, A_1);
+                AudioDependFileCollecter(effect.SkillArriveObj.FeixingwuAudioFxObj, packs);
             }
 
-            if (A_0.EffectYinchangAudioFxObj != null)
+            if (effect.EffectYinchangAudioFxObj != null)
             {
-                AudioDependFileCollecter(A_0.EffectYinchangAudioFxObj, A_1);
+                AudioDependFileCollecter(effect.EffectYinchangAudioFxObj, packs);
             }
 
-            AudioDependFileCollecter(A_0.BeijiAudioFxObj, A_1);
+            AudioDependFileCollecter(effect.BeijiAudioFxObj, packs);
         }
 
-        public static void SkillBoxEffectDependFileCollecter(SkillBoxInfo A_0, HashSet<string> A_1)
+        public static void SkillBoxEffectDependFileCollecter(SkillBoxInfo box, HashSet<string> packs)
         {
-            if (A_0 == null)
+            if (box == null)
             {
                 return;
             }
 
-            AudioDependFileCollecter(A_0.ShengcunAudioFxObj, A_1);
-            AudioDependFileCollecter(A_0.DiaoyongAudioFxObj, A_1);
-            AudioDependFileCollecter(A_0.SiwangAudioFxObj, A_1);
-            if (A_0.SkillArriveObj != null)
+            AudioDependFileCollecter(box.ShengcunAudioFxObj, packs);
+            AudioDependFileCollecter(box.DiaoyongAudioFxObj, packs);
+            AudioDependFileCollecter(box.SiwangAudioFxObj, packs);
+            if (box.SkillArriveObj != null)
             {
-                AudioDependFileCollecter(A_0.SkillArriveObj.FeixingwuAudioFxObj, A_1);
+                AudioDependFileCollecter(box.SkillArriveObj.FeixingwuAudioFxObj, packs);
             }
         }
 
 
-        public static void AudioDependFileCollecter(AudioInfo[] A_0, HashSet<string> A_1)
+        public static void AudioDependFileCollecter(AudioInfo[] audios, HashSet<string> packs)
         {
-            for (int _skEventCount = A_0.Length, _skI = 0; _skI < _skEventCount; _skI++)
+            for (int _skEventCount = audios.Length, _skI = 0; _skI < _skEventCount; _skI++)
             {
-                AudioDependFileCollecter(A_0[_skI], A_1);
+                AudioDependFileCollecter(audios[_skI], packs);
             }
         }
 
-        public static void AudioDependFileCollecter(AudioInfo A_0, HashSet<string> A_1)
+        public static void AudioDependFileCollecter(AudioInfo audio, HashSet<string> packs)
         {
             // Entries with m2Dor3D == 2 are left out of the bundle set.
-            if (A_0 == null || A_0.m2Dor3D == 2)
+            if (audio == null || audio.m2Dor3D == 2)
             {
                 return;
 
             }
-            A_1.Add(A_0.Sound);
+            packs.Add(audio.Sound);
 
         }
 
-        public static void AudioDependFileCollecter(AudioFxInfo[] A_0, HashSet<string> A_1)
+        public static void AudioDependFileCollecter(AudioFxInfo[] audioFxs, HashSet<string> packs)
         {
-            for (int _skEventCount = A_0.Length, _skI = 0; _skI < _skEventCount; _skI++)
+            for (int _skEventCount = audioFxs.Length, _skI = 0; _skI < _skEventCount; _skI++)
             {
-                AudioDependFileCollecter(A_0[_skI], A_1);
+                AudioDependFileCollecter(audioFxs[_skI], packs);
             }
         }
-        public static void AudioDependFileCollecter(AudioFxInfo A_0, HashSet<string> A_1)
+        public static void AudioDependFileCollecter(AudioFxInfo audioFx, HashSet<string> packs)
         {
-            if (A_0 == null)
+            if (audioFx == null)
             {
                 return;
             }
-            for (int i = 0; i < A_0.Audios.Length; i++)
+            for (int i = 0; i < audioFx.Audios.Length; i++)
             {
-                if (A_0.Audios[i].m2Dor3D == 2)
+                if (audioFx.Audios[i].m2Dor3D == 2)
                 {
                     continue;
                 }
-                A_1.Add(A_0.Audios[i].Sound);
+                packs.Add(audioFx.Audios[i].Sound);
             }
-            for (int i = 0; i < A_0.Texiaos.Length; i++)
+            for (int i = 0; i < audioFx.Texiaos.Length; i++)
             {
-                TexiaoInfo texiaoInfomation = A_0.Texiaos[i];
+                TexiaoInfo texiaoInfomation = audioFx.Texiaos[i];
                 // Arrow-type effects all share the single "gongjian" bundle; particle effects add
                 // each named bundle.
                 if (texiaoInfomation.ZiyuanType == ZiyuanTypeEnum.Jianyu)
                 {
-                    A_1.Add("gongjian");
+                    packs.Add("gongjian");
                 }
                 else if (texiaoInfomation.ZiyuanType == ZiyuanTypeEnum.Lizi)
                 {
                     for (int _skI = texiaoInfomation.TexiaoName.Length, _si = 0; _si < _skI; _si++)
                     {
-                        A_1.Add(texiaoInfomation.TexiaoName[_si]);
+                        packs.Add(texiaoInfomation.TexiaoName[_si]);
                     }
                 }
             }
@@ -227,35 +227,35 @@ namespace MelneLor
         /// <summary>
         /// 返回[应改变的] 与 [应当移除的]
         /// </summary>
-        public static void DependFileCompare(HashSet<string> A_0, HashSet<string> A_1, out List<string> A_2, out List<string> A_3)
+        public static void DependFileCompare(HashSet<string> oldPackList, HashSet<string> newPackList, out List<string> needUnload, out List<string> needLoad)
         {
-            A_2 = PrivaLix.Create<List<string>>(new List<string>());
-            A_3 = PrivaLix.Create<List<string>>(new List<string>());
+            needUnload = PrivaLix.Create<List<string>>(new List<string>());
+            needLoad = PrivaLix.Create<List<string>>(new List<string>());
 
-            foreach (var item in A_0)
+            foreach (var item in oldPackList)
             {
-                if (!A_1.Contains(item))
+                if (!newPackList.Contains(item))
                 {
-                    A_2.Add(item);
+                    needUnload.Add(item);
                 }
             }
 
-            foreach (var item in A_1)
+            foreach (var item in newPackList)
             {
-                if (!A_0.Contains(item))
+                if (!oldPackList.Contains(item))
                 {
-                    A_3.Add(item);
+                    needLoad.Add(item);
                 }
             }
 
         }
 
-        public static List<string> CollectPackList(this AI_Battlefield A_0)
+        public static List<string> CollectPackList(this AI_Battlefield battlefield)
         {
             HashSet<string> _dfc = new HashSet<string>();
-            AssetBundleDependJasonCollecter(A_0.m_LeftPreList, _dfc);
-            AssetBundleDependJasonCollecter(A_0.m_RightPreList, _dfc);
-            A_0.NpcEventManage.CollectDependFiles(_dfc);
+            AssetBundleDependJasonCollecter(battlefield.m_LeftPreList, _dfc);
+            AssetBundleDependJasonCollecter(battlefield.m_RightPreList, _dfc);
+            battlefield.NpcEventManage.CollectDependFiles(_dfc);
             // Fixed bundles every battle needs, regardless of the squares involved.
             _dfc.Add("guangzhu_zl_001");
             _dfc.Add("guangquan_zl_001");
@@ -283,7 +283,7 @@ namespace MelneLor
             // Empty names from blank config fields are dropped before the set is stored and
             // returned.
             _dfc.Remove(string.Empty);
-            A_0.m_PackList = _dfc;
+            battlefield.m_PackList = _dfc;
 
             return new List<string>(_dfc);
         }
