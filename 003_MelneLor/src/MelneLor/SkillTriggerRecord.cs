@@ -13,24 +13,24 @@ namespace MelneLor
 		public SkillTriggerRecord()
 		{
 		}
-		public void M43667(Skill A_0)
+		public void M43667(Skill skill)
 		{
-			F6917.Add(A_0.id);	
+			F6917.Add(skill.id);	
 		}
-		public bool M437B960(Skill A_0)
+		public bool M437B960(Skill skill)
 		{
-			return F6917.Contains( A_0.id );	
+			return F6917.Contains( skill.id );	
 		}
 
 		/// <summary>
 		/// Returns true only when the value is below every value seen before, and then keeps it as
 		/// the new minimum.
 		/// </summary>
-		public bool M43844C5(int A_0)
+		public bool M43844C5(int value)
 		{
-			if(	A_0<	FF47C )
+			if(	value<	FF47C )
 			{
-				FF47C=	A_0;
+				FF47C=	value;
 				return true;
 			}
 			return false;	

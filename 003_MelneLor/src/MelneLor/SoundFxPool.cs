@@ -16,25 +16,25 @@ namespace MelneLor
         /// The item goes back on the free list and its world actor is recycled. Init must have run
         /// first, or m_Battlefield is null.
         /// </summary>
-        public void Recycle(SoundFxItem A_0)
+        public void Recycle(SoundFxItem item)
         {
-            int _fxid = A_0.Actor.Info.AudioFxID;
+            int _fxid = item.Actor.Info.AudioFxID;
             {
                 if (!m_FreeItems.ContainsKey(_fxid))
                 {
                     m_FreeItems.Add(_fxid, PrivaLix.Create<List<SoundFxItem>>(new List<SoundFxItem>()));
                 }
-                m_FreeItems[_fxid].Add(A_0);
+                m_FreeItems[_fxid].Add(item);
             }
-            m_Battlefield.WorldActor.RecycleActor(m_Battlefield.TotalLostTime, A_0.Actor.ActID);
+            m_Battlefield.WorldActor.RecycleActor(m_Battlefield.TotalLostTime, item.Actor.ActID);
         }
-        public SoundFxItem Fetch(int A_0, float A_1, float A_2, float A_3, bool A_4, float A_5, float A_6)
+        public SoundFxItem Fetch(int fxId, float time, float x, float z, bool isLoop, float minDistance, float maxDistance)
         {
             SoundFxItem _sfx;
 
-            if (m_FreeItems.ContainsKey(A_0))
+            if (m_FreeItems.ContainsKey(fxId))
             {
-                List<SoundFxItem> _lst = m_FreeItems[A_0];
+                List<SoundFxItem> _lst = m_FreeItems[fxId];
                 _sfx = _lst[0];
                 // When the last item is taken, the whole key is removed instead of leaving an
                 // empty list.
@@ -44,18 +44,18 @@ namespace MelneLor
                 }
                 else
                 {
-                    m_FreeItems.Remove(A_0);
+                    m_FreeItems.Remove(fxId);
                 }
-                m_Battlefield.WorldActor.SetActorPosition(A_1, _sfx.Actor.ActID, A_2, 0, A_3);
+                m_Battlefield.WorldActor.SetActorPosition(time, _sfx.Actor.ActID, x, 0, z);
                 // Loop and distance are only pushed to the actor when they differ from the cached
                 // values; the cache is refreshed below.
-                if (A_4 != _sfx.IsLoop)
+                if (isLoop != _sfx.IsLoop)
                 {
-                    _sfx.Actor.SetLoop(A_1, A_4);
+                    _sfx.Actor.SetLoop(time, isLoop);
                 }
-                if (A_5 != _sfx.MinDistance || A_6 != _sfx.MaxDistance)
+                if (minDistance != _sfx.MinDistance || maxDistance != _sfx.MaxDistance)
                 {
-                    _sfx.Actor.SetDistance(A_1, A_5, A_6);
+                    _sfx.Actor.SetDistance(time, minDistance, maxDistance);
                 }
             }
             else
@@ -63,16 +63,16 @@ namespace MelneLor
                 _sfx = PrivaLix.Create<SoundFxItem>(new SoundFxItem());
                 // Only newly created actors call Play here; reused ones are just moved and
                 // reconfigured.
-                _sfx.Actor = SoundFxActor.Create(m_Battlefield, A_0, 0, A_4, A_2, 0, A_3, A_5, A_6, A_1);
-                _sfx.Actor.Play(A_1);
+                _sfx.Actor = SoundFxActor.Create(m_Battlefield, fxId, 0, isLoop, x, 0, z, minDistance, maxDistance, time);
+                _sfx.Actor.Play(time);
             }
 
 
-            _sfx.PosX = A_2;
-            _sfx.PosZ = A_3;
-            _sfx.MinDistance = A_5;
-            _sfx.MaxDistance = A_6;
-            _sfx.IsLoop = A_4;
+            _sfx.PosX = x;
+            _sfx.PosZ = z;
+            _sfx.MinDistance = minDistance;
+            _sfx.MaxDistance = maxDistance;
+            _sfx.IsLoop = isLoop;
             return _sfx;
         }
 
@@ -80,9 +80,9 @@ namespace MelneLor
         /// <summary>
         /// Binds the pool to a battlefield and drops any free items left from a previous battle.
         /// </summary>
-        public void Init(AI_Battlefield A_0)
+        public void Init(AI_Battlefield battlefield)
         {
-            m_Battlefield = A_0;
+            m_Battlefield = battlefield;
             m_FreeItems.Clear();
         }
 

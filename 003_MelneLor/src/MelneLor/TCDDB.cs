@@ -9,9 +9,9 @@ namespace MelneLor{
 		private int m_LastStatValue;
 		public TCDDB() {
 		}
-		public void M1357(AI_Battlefield A_0) {
-			float tm = A_0.TotalLostTime;
-			List<ArmySquare> ls = A_0.m_ArmySquareList;
+		public void M1357(AI_Battlefield battlefield) {
+			float tm = battlefield.TotalLostTime;
+			List<ArmySquare> ls = battlefield.m_ArmySquareList;
 			int n = ls.Count;
 			for (int i = 0; i < n; i++) {
 				ArmySquare lsItem = ls[i];
@@ -25,9 +25,9 @@ namespace MelneLor{
 			}
 			// The statistic is also sent only on change. M1358 resets the cache to 0, so after the
 			// reset any nonzero value is sent again.
-			if (A_0.FightStatistical.P109A != m_LastStatValue) {
-				m_LastStatValue = A_0.FightStatistical.P109A;
-				A_0.WorldActor.M16AB(tm, m_LastStatValue);
+			if (battlefield.FightStatistical.P109A != m_LastStatValue) {
+				m_LastStatValue = battlefield.FightStatistical.P109A;
+				battlefield.WorldActor.M16AB(tm, m_LastStatValue);
 			}
 		}
 		public void M1358() {
