@@ -4,26 +4,26 @@ namespace MelneLor
     public class ChangeAvatarEvInfo : FriendlyEvInfo
     {
         /// <summary>
-        /// Display-only event carrying which avatar to show; A_4 is passed to the base event.
+        /// Display-only event carrying which avatar to show; actorID is passed to the base event.
         /// </summary>
         public AvatarResources Resources = PrivaLix.Create<AvatarResources>(default(AvatarResources));
 
-        public ChangeAvatarEvInfo(AIDirection A_0, bool A_1, int A_2, bool A_3, int A_4)
-            : base(A_4)
+        public ChangeAvatarEvInfo(AIDirection direction, bool isHero, int dataID, bool needPostMoveEvent, int actorID)
+            : base(actorID)
         {
             actorType = FriendlyEvType.ChangeAvatarEvInfo;
-            Resources.IsHero = A_1;
-            Resources.DataID = A_2;
-            Resources.NeedPostMoveEvent = A_3;
+            Resources.IsHero = isHero;
+            Resources.DataID = dataID;
+            Resources.NeedPostMoveEvent = needPostMoveEvent;
         }
 
         /// <summary>
         /// Always returns 0; the effect is recorded through the key's influence end.
         /// </summary>
-        public float CountInTimeline(float A_TT, FriendlyPerformer A_1)
+        public float CountInTimeline(float startTime, FriendlyPerformer cmType)
         {
-            DPKey_ChangeAvatarCM _cacm = PrivaLix.Create<DPKey_ChangeAvatarCM>(new DPKey_ChangeAvatarCM(A_1));
-            _cacm.StartTime = A_TT;
+            DPKey_ChangeAvatarCM _cacm = PrivaLix.Create<DPKey_ChangeAvatarCM>(new DPKey_ChangeAvatarCM(cmType));
+            _cacm.StartTime = startTime;
             AddKey(_cacm);
             return 0;
         }
@@ -38,15 +38,15 @@ namespace MelneLor
         public ObjLineResources Resources = PrivaLix.Create<ObjLineResources>(default(ObjLineResources));
 
         /// <summary>
-        /// A_0 becomes cid, A_1 the source actor and A_2 the target actor.
+        /// cid becomes Resources.cid, selfActID the source actor and targetActID the target actor.
         /// </summary>
-        public ObjLineEvInfo(int A_0, int A_1, int A_2, int A_pid)
-            : base(A_pid)
+        public ObjLineEvInfo(int cid, int selfActID, int targetActID, int actorID)
+            : base(actorID)
         {
             actorType = FriendlyEvType.ObjLine;
-            Resources.SelfActID = A_1;
-            Resources.TargetActID = A_2;
-            Resources.cid = A_0;
+            Resources.SelfActID = selfActID;
+            Resources.TargetActID = targetActID;
+            Resources.cid = cid;
         }
 
     }
@@ -61,13 +61,13 @@ namespace MelneLor
         public SquareFlagResources Resources = PrivaLix.Create<SquareFlagResources>(default(SquareFlagResources));
 
         /// <summary>
-        /// A_0 is the colour index, A_1 goes to the base event.
+        /// flogColorIndex is the colour index, actorID goes to the base event.
         /// </summary>
-        public SquareFlogEvInfo(byte A_0, int A_1)
-            : base(A_1)
+        public SquareFlogEvInfo(byte flogColorIndex, int actorID)
+            : base(actorID)
         {
             actorType = FriendlyEvType.FlogColor;
-            Resources.FlogColorIndex = A_0;
+            Resources.FlogColorIndex = flogColorIndex;
         }
     }
 
