@@ -126,22 +126,22 @@ namespace MelneLor {
         /// Skips dead or ineligible units, and all units once the fight has ended. With checkCamp,
         /// units of the owner's side are skipped too. This path always passes false.
         /// </summary>
-        private void ApplySkillToTarget(AI_FightUnit A_0, bool checkCamp) {
-            if (A_0.IsDead || !MAFEF(A_0)) {
+        private void ApplySkillToTarget(AI_FightUnit army, bool checkCamp) {
+            if (army.IsDead || !MAFEF(army)) {
                 return;
             }
-            if (F64F9.OwnerBattlefield.FightST >= FightST.FightEnd || (checkCamp && A_0.Flag == F64F9.Flag))
+            if (F64F9.OwnerBattlefield.FightST >= FightST.FightEnd || (checkCamp && army.Flag == F64F9.Flag))
                 return;
 
             SkillRangeInfo skillRange = F659E.RangeInfo;
 
-            if (RangeTriggerMatch.M3181358(F64F9, A_0, false, skillRange.SubRange, skillRange.IsSelf, skillRange._2rdSubRangeIntArray, skillRange._2rdSubRangeFloat, skillRange.HeroOrArmy, true)) {
+            if (RangeTriggerMatch.M3181358(F64F9, army, false, skillRange.SubRange, skillRange.IsSelf, skillRange._2rdSubRangeIntArray, skillRange._2rdSubRangeFloat, skillRange.HeroOrArmy, true)) {
                 // The normalized flight direction is passed as the effect's push direction.
-                F659E.DoSkillEffect(CurrTime, F64F9, A_0, F6599.F1466599, F6599.F1476599, checkCamp || F143659E, xDistance, yDistance, F6599.F1466599.ArmyDeadType, F142659E);
+                F659E.DoSkillEffect(CurrTime, F64F9, army, F6599.F1466599, F6599.F1476599, checkCamp || F143659E, xDistance, yDistance, F6599.F1466599.ArmyDeadType, F142659E);
 
                 // A unit that this effect killed is reported with the battlefield's current time.
-                if (A_0.IsDead) {
-                    F6599.MAF91(A_0 as AI_Soldier, ownerBattlefield.TotalLostTime);
+                if (army.IsDead) {
+                    F6599.MAF91(army as AI_Soldier, ownerBattlefield.TotalLostTime);
                 }
             }
         }
@@ -161,8 +161,8 @@ namespace MelneLor {
             }
         }
 
-        public override void OnJoin(AI_Battlefield A_0, float A_1) {
-            base.OnJoin(A_0, A_1);
+        public override void OnJoin(AI_Battlefield battlefield, float time) {
+            base.OnJoin(battlefield, time);
             feichuTime = CurrTime;
             SkillArriveInfo skillArriveInfo = F659E.ArriveInfo;
             AudioFxInfo audioFx = skillArriveInfo.FeixingwuAudioFxObj;
@@ -185,7 +185,7 @@ namespace MelneLor {
 
             if (audioFx != null) {
                 float intendedStartTime = feichuTime + feichuRFSTime;
-                feixingwuAFX = A_0.AudioFXCache.M9A2D(audioFx.ID, intendedStartTime, startX, startY, skillArriveInfo.Gensui, xDistance, yDistance);
+                feixingwuAFX = battlefield.AudioFXCache.M9A2D(audioFx.ID, intendedStartTime, startX, startY, skillArriveInfo.Gensui, xDistance, yDistance);
                 F141659E = feixingwuAFX.F8159;
                 F141659E.AddToX(MakingUpFunc.Linear, intendedStartTime, startX, endX, flyDuration);
                 F141659E.AddToZ(MakingUpFunc.Linear, intendedStartTime, startY, endY, flyDuration);
@@ -256,8 +256,8 @@ namespace MelneLor {
             }
         }
 
-        public override void OnJoin(AI_Battlefield A_0, float A_1) {
-            base.OnJoin(A_0, A_1);
+        public override void OnJoin(AI_Battlefield battlefield, float time) {
+            base.OnJoin(battlefield, time);
             startTime = CurrTime;
             // Read at join, so ExistTime must be set before joining to override the configured
             // arrival time.
