@@ -364,7 +364,7 @@ public class AI_Hero : AI_FightUnit
     /// </summary>
     public void AddTime(float time)
     {
-        m_Buffs.MB056(time);
+        m_Buffs.UpdateTimers(time);
         if (ShoudongSkill == null || ShoudongIsActived)
             return;
         ShoudongIsCD = OwnerBattlefield.TotalLostTime < ShoudongCDFullTime;
@@ -433,7 +433,7 @@ public class AI_Hero : AI_FightUnit
     /// </summary>
     public void RemoveTX(float time)
     {
-        EffectBuffManage.M87B056(time);
+        EffectBuffManage.RemoveAllBuffs(time);
     }
 
     /// <summary>
@@ -610,7 +610,7 @@ public class AI_Hero : AI_FightUnit
     public override void DoAI()
     {
         if (ownerBattlefield.FightST < FightST.FightEnd)
-            m_Buffs.MB0FA();
+            m_Buffs.RemoveExpiredBuffs();
         while (HasNotUsedTime && !IsDead)
         {
             if (M149D8B8())

@@ -11,18 +11,6 @@ public class FightWorldActor : DrawBattlefield
     {
     }
 
-    public float M445D(float time, int actorID) { return AddDestroyInstance(time, actorID); }
-
-    public float M7500(float time, int actorID) { return AddDisableInstance(time, actorID); }
-
-    public float MB95E(float time, int actorID, float x, float y, float z) { return AddEnableInstance(time, actorID, x, y, z); }
-
-    public float M5DD0(float time, FightNpcEvent npcEvent) { return AddNpcEventStart(time, npcEvent); }
-
-    public float ME935(float time, short killSB, float addTime) { return AddAddFightTime(time, killSB, addTime); }
-
-    public float M16AB(float time, int num) { return AddKillSBCountChange(time, num); }
-
     /// <summary>
     /// Shows the time left; red once it is short.
     /// </summary>

@@ -34,6 +34,4 @@ public class NpcEventManage : FightEventManager
     public void RecordGoTime(float time) { SkipAll(time); }
 
     public void CollectDependFiles(HashSet<string> files) { CollectResources(files); }
-
-    public void M39946A7(int eventId) { ReleaseEvent(eventId); }
 }

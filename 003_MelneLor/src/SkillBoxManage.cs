@@ -27,14 +27,4 @@ public class SkillBoxManage : InspireBoxManager
     /// New wave: every box but the passive lasting ones ends at this time.
     /// </summary>
     public void Reset(float time) { EndAll(time); }
-
-    public void M229E47A(float time, InspireBox box) { AddBox(time, box); }
-
-    public void ME459(float time, InspireBox box) { TriggerBox(time, box); }
-
-    public void M234E459(float time) { RemovePending(time); }
-
-    public void M235E459(Action<InspireBox> action) { ForEachNonCdBox(action); }
-
-    public void M236E459(InspireBox box) { RemoveBox(box); }
 }

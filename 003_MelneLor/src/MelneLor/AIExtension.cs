@@ -575,7 +575,7 @@ namespace MelneLor
 		{
 			get
 			{
-				return !m_Owner.EffectBuffManage.M86B0B6(new SkillEffectBOOLST[] { SkillEffectBOOLST.Dingshen, SkillEffectBOOLST.Yun }
+				return !m_Owner.EffectBuffManage.HasAnyState(new SkillEffectBOOLST[] { SkillEffectBOOLST.Dingshen, SkillEffectBOOLST.Yun }
 				);
 			}
 		}
@@ -584,7 +584,7 @@ namespace MelneLor
 		{
 			get
 			{
-				return !m_Owner.EffectBuffManage.M86B0B6(new SkillEffectBOOLST[] { SkillEffectBOOLST.Fengji, SkillEffectBOOLST.Jiaoxie, SkillEffectBOOLST.Yun, }
+				return !m_Owner.EffectBuffManage.HasAnyState(new SkillEffectBOOLST[] { SkillEffectBOOLST.Fengji, SkillEffectBOOLST.Jiaoxie, SkillEffectBOOLST.Yun, }
 			);
 			}
 		}
@@ -598,7 +598,7 @@ namespace MelneLor
 			// The shared list is cleared and reused on every call instead of being allocated each
 			// time. This method is therefore not reentrant.
 			m_Effects.Clear();
-            m_Owner.EffectBuffManage.MB01C(effectType, m_Effects);
+            m_Owner.EffectBuffManage.CollectBuffsWithState(effectType, m_Effects);
 			if (m_Effects.Count < 1)
 			{
 				return true;
@@ -620,7 +620,7 @@ namespace MelneLor
         {
             get
             {
-                return !m_Owner.EffectBuffManage.M86B0B6(new SkillEffectBOOLST[] { SkillEffectBOOLST.Fengji, SkillEffectBOOLST.Jiaoxie, SkillEffectBOOLST.Yun }
+                return !m_Owner.EffectBuffManage.HasAnyState(new SkillEffectBOOLST[] { SkillEffectBOOLST.Fengji, SkillEffectBOOLST.Jiaoxie, SkillEffectBOOLST.Yun }
             );
             }
         }
@@ -629,7 +629,7 @@ namespace MelneLor
         {
             get
             {
-                return !m_Owner.EffectBuffManage.M86B0B6(new SkillEffectBOOLST[] { SkillEffectBOOLST.Fengji, SkillEffectBOOLST.Jiaoxie, SkillEffectBOOLST.Yun }
+                return !m_Owner.EffectBuffManage.HasAnyState(new SkillEffectBOOLST[] { SkillEffectBOOLST.Fengji, SkillEffectBOOLST.Jiaoxie, SkillEffectBOOLST.Yun }
             );
             }
         }
@@ -639,7 +639,7 @@ namespace MelneLor
         {
             get
             {
-                return !m_Owner.EffectBuffManage.M86B0B6(new SkillEffectBOOLST[] { SkillEffectBOOLST.Jiaoxie, SkillEffectBOOLST.Yun }
+                return !m_Owner.EffectBuffManage.HasAnyState(new SkillEffectBOOLST[] { SkillEffectBOOLST.Jiaoxie, SkillEffectBOOLST.Yun }
             );
             }
         }
@@ -649,7 +649,7 @@ namespace MelneLor
         {
             get
             {
-                return !m_Owner.EffectBuffManage.MB034(SkillEffectBOOLST.Zhongdu);
+                return !m_Owner.EffectBuffManage.HasState(SkillEffectBOOLST.Zhongdu);
             }
         }
 

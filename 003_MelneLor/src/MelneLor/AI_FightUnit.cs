@@ -824,7 +824,7 @@ namespace MelneLor
 					// whose skill this unit owns.
 					short weighted = SuperSkillCountWeight;
 					extraSkillWeights.Clear();
-					EffectBuffManage.M742517(delegate(BuffEntry buff)
+					EffectBuffManage.ForEachBuff(delegate(BuffEntry buff)
 					{
 						if (buff.F6562.Zhuangtai == SkillEffectBOOLST.AddBisha)
 						{

@@ -266,7 +266,7 @@ namespace MelneLor {
 					OwnerArmySquare.F39971C.AddMoveTo(time, c.X, c.Z, c.X, c.Z, 1000, out _, out _);
 				}
 				else if (OwnerArmySquare.F39971C != null)
-					OwnerBattlefield.WorldActor.M445D(time, OwnerArmySquare.F39971C.ActorID);
+					OwnerBattlefield.WorldActor.AddDestroyInstance(time, OwnerArmySquare.F39971C.ActorID);
 			}
 			// Runs after the count update, so M29A9 sees the lowered count.
 			if (OwnerArmySquare.F4795D4 && OwnerArmySquare.F459594 == SquareJoinState.F39E15)

@@ -292,7 +292,7 @@ namespace MelneLor
 
 		public override void MountActor(float time, DrawActorBase actor)
 		{
-			this.ownerBattlefield.WorldActor.M445D(time, actor.ActorID);
+			this.ownerBattlefield.WorldActor.AddDestroyInstance(time, actor.ActorID);
 		}
 
 		protected override void OnDie(AI_FightUnit killer, float time)
@@ -387,7 +387,7 @@ namespace MelneLor
 
 		public void MCBED(float time)
 		{
-			this.EffectBuffManage.MB056(time);
+			this.EffectBuffManage.UpdateTimers(time);
 			if (this.Hero != null && !this.Hero.IsDead)
 			{
 				this.Hero.AddTime(time);
@@ -418,7 +418,7 @@ namespace MelneLor
 
 		public override void DoAI()
 		{
-			this.EffectBuffManage.MB0FA();
+			this.EffectBuffManage.RemoveExpiredBuffs();
 			// States F9E15 and F29E15 simply spend time. F39E15 tries to advance. F19E15 breaks
 			// out of the loop so that it can be switched to the fighting state below.
 			while (this.HasNotUsedTime)
@@ -567,7 +567,7 @@ namespace MelneLor
 		{
 			if (this.chargeSound != null)
 			{
-				this.OwnerBattlefield.WorldActor.M445D(this.OwnerBattlefield.TotalLostTime, this.chargeSound.ActorID);
+				this.OwnerBattlefield.WorldActor.AddDestroyInstance(this.OwnerBattlefield.TotalLostTime, this.chargeSound.ActorID);
 				this.chargeSound = null;
 			}
 		}
@@ -606,12 +606,12 @@ namespace MelneLor
 				}
 				else
 				{
-					this.OwnerBattlefield.WorldActor.MB95E(time, this.chargeSound.ActorID, 0f, 0f, 0f);
+					this.OwnerBattlefield.WorldActor.AddEnableInstance(time, this.chargeSound.ActorID, 0f, 0f, 0f);
 				}
 			}
 			else if (this.chargeSound != null)
 			{
-				this.OwnerBattlefield.WorldActor.M7500(time, this.chargeSound.ActorID);
+				this.OwnerBattlefield.WorldActor.AddDisableInstance(time, this.chargeSound.ActorID);
 			}
 		}
 
@@ -971,11 +971,11 @@ namespace MelneLor
 			{
 				this.Hero.Enemy = null;
 				this.Hero.SetGridObj(null, true);
-				this.Hero.EffectBuffManage.M87B056(time);
+				this.Hero.EffectBuffManage.RemoveAllBuffs(time);
 				this.Hero.RemoveStageEquips();
 			}
 			this.M9E59();
-			this.EffectBuffManage.M87B056(time);
+			this.EffectBuffManage.RemoveAllBuffs(time);
 		}
 
 		private void FindEnemyAhead(AI_FightUnit unit, ArmyFlag enemyFlag)

@@ -29,7 +29,7 @@ namespace MelneLor
             {
                 CLog.LogWarning("AudioFX生命时间过长，强制设置为30秒 ID:" + info.ID);
                 num = 30f;
-                owner.OwnerBattlefield.WorldActor.M445D(time + num, current.ActorID);
+                owner.OwnerBattlefield.WorldActor.AddDestroyInstance(time + num, current.ActorID);
             }
             return current;
         }
@@ -49,7 +49,7 @@ namespace MelneLor
             {
                 CLog.LogWarning("AudioFX生命时间过长，强制设置为30秒 ID:" + info.ID);
                 num = 30f;
-                owner.OwnerBattlefield.WorldActor.M445D(time + num, current.ActorID);
+                owner.OwnerBattlefield.WorldActor.AddDestroyInstance(time + num, current.ActorID);
             }
             return current;
         }
@@ -73,7 +73,7 @@ namespace MelneLor
                     CLog.LogWarning("AudioFX生命时间过长，强制设置为30秒 ID:" + info.ID);
                     num = 30f;
                 }
-                battlefield.WorldActor.M445D(time + num, current.ActorID);
+                battlefield.WorldActor.AddDestroyInstance(time + num, current.ActorID);
             }
             return current;
         }

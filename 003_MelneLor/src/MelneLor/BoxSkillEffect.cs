@@ -57,7 +57,7 @@ namespace MelneLor
 			box.F30771A2 = isPassHit;
 			box.F30871A2 = dieEffect;
 			// The box is handed to the battlefield's skill box manager at the given time.
-			caster.OwnerBattlefield.SkillBoxManage.M229E47A(time, box);
+			caster.OwnerBattlefield.SkillBoxManage.AddBox(time, box);
 		}
 	}
 }

@@ -334,7 +334,7 @@ namespace MelneLor
             SkillLogic.ApplyInstantEffect(buff.F1256563, this.owner, buff.F1266563, buff.F6562, buff.F1286562, false, DieEffect.Putong, 0);
             if (buff.F1296562 != null)
             {
-                this.owner.OwnerBattlefield.WorldActor.M445D(time, buff.F1296562.ActorID);
+                this.owner.OwnerBattlefield.WorldActor.AddDestroyInstance(time, buff.F1296562.ActorID);
                 short avatarStyle1 = buff.F6562.ShengcunAudioFxObj.AvatarStyle1;
                 if (avatarStyle1 > 0)
                 {

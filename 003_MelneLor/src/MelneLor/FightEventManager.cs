@@ -425,7 +425,7 @@ namespace MelneLor
         private void TriggerEvent(NpcEventEntry npcEvent, float time)
         {
             // 登场绝技
-            this.m_Battlefield.WorldActor.M5DD0(time, npcEvent.F438DDD4);
+            this.m_Battlefield.WorldActor.AddNpcEventStart(time, npcEvent.F438DDD4);
             this.m_TriggeredEvents.Add(npcEvent);
         }
     }

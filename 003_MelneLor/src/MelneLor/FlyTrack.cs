@@ -225,7 +225,7 @@ namespace MelneLor
 				{
 					if (this.F141659E != null)
 					{
-						this.ownerBattlefield.WorldActor.M445D(this.CurrTime, this.F141659E.ActorID);
+						this.ownerBattlefield.WorldActor.AddDestroyInstance(this.CurrTime, this.F141659E.ActorID);
 					}
 					// With no arrival delay the effect is applied in the same frame as arrival.
 					if (this.arriveDelay > 0f)

@@ -28,12 +28,12 @@ namespace MelneLor
             // -1 and 10000 are passed as open or long bounds. The start and duration outputs are
             // not used.
             _otherActor.AddMoveTo(time + 0.01f, -1f, 0f, 0f, 0f, 10000f, out startTime, out duration);
-            this.hero.Node.WorldActor.M7500(time + 0.01f, _otherActor.ActorID); 
+            this.hero.Node.WorldActor.AddDisableInstance(time + 0.01f, _otherActor.ActorID); 
             this.secondActor = DrawActorFactory.M24CF(this.hero.Node, time, Obj3DType.FF4FD, 1f);
             this.secondActor.AddSetParent(time + 0.01f, hero.ID);
             float startTime2, duration2;
             this.secondActor.AddMoveTo(time + 0.01f, -1f, 0f, 0f, 0f, 10000f, out startTime2, out duration2);
-            this.hero.Node.WorldActor.M7500(time + 0.01f, this.secondActor.ActorID);
+            this.hero.Node.WorldActor.AddDisableInstance(time + 0.01f, this.secondActor.ActorID);
             Obj3DType actorType;
             if (hero.Flag == ArmyFlag.Attacker)
             {
@@ -69,16 +69,16 @@ namespace MelneLor
             this.endActor = DrawActorFactory.M24CF(this.hero.Node, time, actorType, 1f);
             this.endActor.AddSetParent(time + 0.01f, hero.ID);
 
-            this.hero.Node.WorldActor.M7500(time + 0.01f, this.endActor.ActorID);
+            this.hero.Node.WorldActor.AddDisableInstance(time + 0.01f, this.endActor.ActorID);
         }
 
         public void MB960(float time)
         {
             // This shows the start effects and hides the end effect at the same time.
             _otherActor.AddCutKeys(time);
-            this.hero.Node.WorldActor.M7500(time, _otherActor.ActorID);
-            this.hero.Node.WorldActor.M7500(time, this.secondActor.ActorID);
-            this.hero.Node.WorldActor.MB95E(time, this.endActor.ActorID, 0f, 0f, 0f);
+            this.hero.Node.WorldActor.AddDisableInstance(time, _otherActor.ActorID);
+            this.hero.Node.WorldActor.AddDisableInstance(time, this.secondActor.ActorID);
+            this.hero.Node.WorldActor.AddEnableInstance(time, this.endActor.ActorID, 0f, 0f, 0f);
         }
 
         /// <summary>
@@ -87,9 +87,9 @@ namespace MelneLor
         /// </summary>
         public void M44C5(float time, float time1)
         {
-            this.hero.Node.WorldActor.MB95E(time, _otherActor.ActorID, 0f, 0f, 0f);
-            this.hero.Node.WorldActor.MB95E(time, this.secondActor.ActorID, 0f, 0f, 0f);
-            this.hero.Node.WorldActor.M7500(time, this.endActor.ActorID);
+            this.hero.Node.WorldActor.AddEnableInstance(time, _otherActor.ActorID, 0f, 0f, 0f);
+            this.hero.Node.WorldActor.AddEnableInstance(time, this.secondActor.ActorID, 0f, 0f, 0f);
+            this.hero.Node.WorldActor.AddDisableInstance(time, this.endActor.ActorID);
             _otherActor.AddPlayTween(time + 0.01f, 1, -1f);
             _otherActor.AddPlayTween(time + 0.01f, 2, time1);
         }
@@ -99,19 +99,19 @@ namespace MelneLor
         /// </summary>
         public void M5E38(float time)
         {
-            this.hero.Node.WorldActor.M7500(time + 0.02f, this.secondActor.ActorID);
-            this.hero.Node.WorldActor.MB95E(time + 0.02f, this.endActor.ActorID, 0f, 0f, 0f);
+            this.hero.Node.WorldActor.AddDisableInstance(time + 0.02f, this.secondActor.ActorID);
+            this.hero.Node.WorldActor.AddEnableInstance(time + 0.02f, this.endActor.ActorID, 0f, 0f, 0f);
             _otherActor.AddPlayTween(time + 0.02f, 3, -1f);
         }
 
         /// <summary>
-        /// Called last, this sends all three actors through M445D at the same instant.
+        /// Called last, this sends all three actors through AddDestroyInstance at the same instant.
         /// </summary>
         public void ME99D(float time)
         {
-            this.hero.Node.WorldActor.M445D(time + 0.02f, _otherActor.ActorID);
-            this.hero.Node.WorldActor.M445D(time + 0.02f, this.secondActor.ActorID);
-            this.hero.Node.WorldActor.M445D(time + 0.02f, this.endActor.ActorID);
+            this.hero.Node.WorldActor.AddDestroyInstance(time + 0.02f, _otherActor.ActorID);
+            this.hero.Node.WorldActor.AddDestroyInstance(time + 0.02f, this.secondActor.ActorID);
+            this.hero.Node.WorldActor.AddDestroyInstance(time + 0.02f, this.endActor.ActorID);
         }
     }
 }

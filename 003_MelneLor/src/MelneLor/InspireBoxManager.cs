@@ -212,7 +212,7 @@ namespace MelneLor
                 PlayAudioFx(time,item,item.F719D.SiwangAudioFxObj);
                 if (item.F3117183 != null)
                 {
-                    battlefield.WorldActor.M445D(time,item.F3117183.ActorID);
+                    battlefield.WorldActor.AddDestroyInstance(time,item.F3117183.ActorID);
                     short avatarStyle = item.F719D.ShengcunAudioFxObj.AvatarStyle1;
                     if (avatarStyle > 0)
                     {

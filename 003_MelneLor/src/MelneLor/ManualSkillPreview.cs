@@ -315,14 +315,14 @@ namespace MelneLor
                 // the same frame.
                 float time = (this.currentHero.OwnerBattlefield.TotalLostTime - 1f) + 0.02f;
                 FightWorldActor worldActor = this.currentHero.OwnerBattlefield.WorldActor;
-                worldActor.M445D(time, this.targetSelection.SelfMarker.ActorID);
+                worldActor.AddDestroyInstance(time, this.targetSelection.SelfMarker.ActorID);
                 List<TargetMark> targets = this.targetSelection.Targets;
                 int count = targets.Count;
                 for (int i = 0; i < count; i++)
                 {
                     TargetMark mark = targets[i];
-                    worldActor.M445D(time, mark.Link.ActorID);
-                    worldActor.M445D(time, mark.Marker.ActorID);
+                    worldActor.AddDestroyInstance(time, mark.Link.ActorID);
+                    worldActor.AddDestroyInstance(time, mark.Marker.ActorID);
                     mark.Hero.Shape.SetState(time, false);
                     mark.Hero.OwnerArmySquare.F6CDE.AddSkillLock(time, false);
                 }
@@ -391,7 +391,7 @@ namespace MelneLor
                     // already be null.
                     AI_Battlefield battlefield = indicator.Owner.OwnerBattlefield;
                     float time = battlefield.TotalLostTime - 1f;
-                    battlefield.WorldActor.M445D(time, indicator.Actor.ActorID);
+                    battlefield.WorldActor.AddDestroyInstance(time, indicator.Actor.ActorID);
                 }
                 this.staleIndicators.Clear();
             }
@@ -418,8 +418,8 @@ namespace MelneLor
                     if (!stillTargeted)
                     {
                         TargetMark mark = this.targetSelection.Targets[index];
-                        worldActor.M445D(time, mark.Link.ActorID);
-                        worldActor.M445D(time, mark.Marker.ActorID);
+                        worldActor.AddDestroyInstance(time, mark.Link.ActorID);
+                        worldActor.AddDestroyInstance(time, mark.Marker.ActorID);
                         mark.Hero.Shape.SetState(time, false);
                         mark.Hero.OwnerArmySquare.F6CDE.AddSkillLock(time, false);
                         this.targetSelection.Targets.RemoveAt(index);

@@ -867,21 +867,21 @@ namespace MelneLor
 				return ratio > hpRatio;
 			}
 			case RangeTriggerEnum.NegativeState:
-				// MAFD4 is called with no argument. The other status cases below each test one
-				// SkillEffectBOOLST flag through MB034.
-				return hero.EffectBuffManage.MAFD4();
+				// HasControlState is called with no argument. The other status cases below each test one
+				// SkillEffectBOOLST flag through HasState.
+				return hero.EffectBuffManage.HasControlState();
 			case RangeTriggerEnum.FengJi:
-				return hero.EffectBuffManage.MB034(SkillEffectBOOLST.Fengji);
+				return hero.EffectBuffManage.HasState(SkillEffectBOOLST.Fengji);
 			case RangeTriggerEnum.DingShen:
-				return hero.EffectBuffManage.MB034(SkillEffectBOOLST.Dingshen);
+				return hero.EffectBuffManage.HasState(SkillEffectBOOLST.Dingshen);
 			case RangeTriggerEnum.Yun:
-				return hero.EffectBuffManage.MB034(SkillEffectBOOLST.Yun);
+				return hero.EffectBuffManage.HasState(SkillEffectBOOLST.Yun);
 			case RangeTriggerEnum.Zhongdu:
-				return hero.EffectBuffManage.MB034(SkillEffectBOOLST.Zhongdu);
+				return hero.EffectBuffManage.HasState(SkillEffectBOOLST.Zhongdu);
 			case RangeTriggerEnum.Bianxing:
-				return hero.EffectBuffManage.MB034(SkillEffectBOOLST.Bianxing);
+				return hero.EffectBuffManage.HasState(SkillEffectBOOLST.Bianxing);
 			case RangeTriggerEnum.LostEquip:
-				return hero.EffectBuffManage.MB034(SkillEffectBOOLST.Jiaoxie);
+				return hero.EffectBuffManage.HasState(SkillEffectBOOLST.Jiaoxie);
 			case RangeTriggerEnum.Qixi:
 				// Qixi never matches any candidate.
 				return false;

@@ -455,12 +455,12 @@ namespace MelneLor
 				{
 					if (!target.OwnerArmySquare.Hero.IsDead)
 					{
-						target.OwnerArmySquare.Hero.EffectBuffManage.M73246F(totalLostTime, caster, skill, effect, level);
+						target.OwnerArmySquare.Hero.EffectBuffManage.AddBuff(totalLostTime, caster, skill, effect, level);
 					}
 				}
 				if (effect.SkillRange.HeroOrArmy == HeroOrArmyEnum.Soldiers || effect.SkillRange.HeroOrArmy == HeroOrArmyEnum.HeroAndSoldiers)
 				{
-					target.OwnerArmySquare.EffectBuffManage.M73246F(totalLostTime, caster, skill, effect, level);
+					target.OwnerArmySquare.EffectBuffManage.AddBuff(totalLostTime, caster, skill, effect, level);
 				}
 			}
 		}
@@ -527,7 +527,7 @@ namespace MelneLor
 			case SkillEffectBOOLST.Taopao:
 				// Escape removes all current HP of troops without immunity; heroes are unaffected
 				// but the state is still consumed.
-				if (target.UnitType == UnitType.Soldiers && !target.EffectBuffManage.M86B0B6(new SkillEffectBOOLST[]
+				if (target.UnitType == UnitType.Soldiers && !target.EffectBuffManage.HasAnyState(new SkillEffectBOOLST[]
 				{
 					SkillEffectBOOLST.Mianyi_Taopao,
 					SkillEffectBOOLST.Mianyi_All
@@ -541,7 +541,7 @@ namespace MelneLor
 				return true;
 			case SkillEffectBOOLST.Meihuo:
 			{
-                if (target.UnitType == UnitType.Soldiers && !target.EffectBuffManage.M86B0B6(new SkillEffectBOOLST[]
+                if (target.UnitType == UnitType.Soldiers && !target.EffectBuffManage.HasAnyState(new SkillEffectBOOLST[]
 				{
 					SkillEffectBOOLST.Mianyi_Meihuo,
 					SkillEffectBOOLST.Mianyi_All

@@ -6,7 +6,7 @@ namespace MelneLor
     /// <summary>
     /// Routes battlefield events to hero skills, buffs and skill boxes. Each handler runs the same
     /// passes in the same order: the passive skills of each hero, then its manual skill, then the
-    /// end checks on its buffs, then the end checks on boxes, then M234E459, then the start checks
+    /// end checks on its buffs, then the end checks on boxes, then RemovePending, then the start checks
     /// on boxes.
     /// </summary>
     public class T2A81
@@ -153,7 +153,7 @@ namespace MelneLor
 
                 // Matching buffs are only collected at this point. Removing them inside the
                 // callback would change the collection while it is still being visited.
-                self.EffectBuffManage.M88B0FA(delegate(BuffEntry buff)
+                self.EffectBuffManage.ForEachConditionalBuff(delegate(BuffEntry buff)
                 {
                     SkillTriggerInfo skillTriggerObj = buff.F6562.EndSkillTriggerObj;
 
@@ -164,27 +164,27 @@ namespace MelneLor
                 });
                 RemovePendingBuffs(self.EffectBuffManage);
             }
-            // Box end checks run before M234E459 and before the start checks. A box started by
+            // Box end checks run before RemovePending and before the start checks. A box started by
             // this event is therefore not tested against its end trigger in the same pass.
-            FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
+            FOwner.SkillBoxManage.ForEachNonCdBox(delegate(InspireBox box)
             {
                 SkillTriggerInfo skillTriggerObj = box.F719D.EndSkillTrigger;
 
                 if (CheckEnd(skillTriggerObj, SelfInchargeBlock, EnemyInchargeBlock, box, hero) == true)
                 {
-                    FOwner.SkillBoxManage.M236E459(box);
+                    FOwner.SkillBoxManage.RemoveBox(box);
                 }
             });
             // Called between the end pass and the start pass with the current TotalLostTime. Every
             // handler keeps this order.
-            FOwner.SkillBoxManage.M234E459(FOwner.TotalLostTime);
-            FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
+            FOwner.SkillBoxManage.RemovePending(FOwner.TotalLostTime);
+            FOwner.SkillBoxManage.ForEachNonCdBox(delegate(InspireBox box)
             {
                 SkillTriggerInfo skillTriggerObj = box.F719D.StartSkillTrigger;
 
                 if (CheckStart(skillTriggerObj, SelfInchargeBlock, EnemyInchargeBlock, box, hero) == true)
                 {
-                    FOwner.SkillBoxManage.ME459(FOwner.TotalLostTime, box);
+                    FOwner.SkillBoxManage.TriggerBox(FOwner.TotalLostTime, box);
                 }
             });
         }
@@ -295,7 +295,7 @@ namespace MelneLor
                     }
                 }
 
-                self.EffectBuffManage.M88B0FA(delegate(BuffEntry buff)
+                self.EffectBuffManage.ForEachConditionalBuff(delegate(BuffEntry buff)
                 {
                     SkillTriggerInfo skillTriggerObj = buff.F6562.EndSkillTriggerObj;
 
@@ -306,23 +306,23 @@ namespace MelneLor
                 });
                 RemovePendingBuffs(self.EffectBuffManage);
             }
-            FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
+            FOwner.SkillBoxManage.ForEachNonCdBox(delegate(InspireBox box)
             {
                 SkillTriggerInfo skillTriggerObj = box.F719D.EndSkillTrigger;
 
                 if (CheckEnd(skillTriggerObj, SelfHitFirst, EnemyHitFirst, box, hero) == true)
                 {
-                    FOwner.SkillBoxManage.M236E459(box);
+                    FOwner.SkillBoxManage.RemoveBox(box);
                 }
             });
-            FOwner.SkillBoxManage.M234E459(FOwner.TotalLostTime);
-            FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
+            FOwner.SkillBoxManage.RemovePending(FOwner.TotalLostTime);
+            FOwner.SkillBoxManage.ForEachNonCdBox(delegate(InspireBox box)
             {
                 SkillTriggerInfo skillTriggerObj = box.F719D.StartSkillTrigger;
 
                 if (CheckStart(skillTriggerObj, SelfHitFirst, EnemyHitFirst, box, hero) == true)
                 {
-                    FOwner.SkillBoxManage.ME459(FOwner.TotalLostTime, box);
+                    FOwner.SkillBoxManage.TriggerBox(FOwner.TotalLostTime, box);
                 }
             });
         }
@@ -407,7 +407,7 @@ namespace MelneLor
                     }
                 }
 
-                self.EffectBuffManage.M88B0FA(delegate(BuffEntry buff)
+                self.EffectBuffManage.ForEachConditionalBuff(delegate(BuffEntry buff)
                 {
                     SkillTriggerInfo skillTriggerObj = buff.F6562.EndSkillTriggerObj;
 
@@ -418,25 +418,25 @@ namespace MelneLor
                 });
                 RemovePendingBuffs(self.EffectBuffManage);
             }
-            FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
+            FOwner.SkillBoxManage.ForEachNonCdBox(delegate(InspireBox box)
             {
                 SkillTriggerInfo skillTriggerObj = box.F719D.EndSkillTrigger;
 
                 // Boxes use no skill record, so only the threshold and the condition check decide.
                 if ((SoldiersBelowEnd(box, skillTriggerObj, SoldiersCount) && (CheckEnd(skillTriggerObj, SelfSoldiersLess, EnemySoldiersLess, box, square.Hero) == true)))
                 {
-                    FOwner.SkillBoxManage.M236E459(box);
+                    FOwner.SkillBoxManage.RemoveBox(box);
                 }
             });
-            FOwner.SkillBoxManage.M234E459(FOwner.TotalLostTime);
-            FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
+            FOwner.SkillBoxManage.RemovePending(FOwner.TotalLostTime);
+            FOwner.SkillBoxManage.ForEachNonCdBox(delegate(InspireBox box)
             {
                 SkillTriggerInfo skillTriggerObj = box.F719D.StartSkillTrigger;
 
                 if (((SoldiersBelowStart(box, skillTriggerObj, SoldiersCount) && (CheckStart1(skillTriggerObj, SelfSoldiersLess, EnemySoldiersLess, box, square.Hero) == true)) ||
                     (SoldiersBelowStart2(box, skillTriggerObj, SoldiersCount) && (CheckStart2(skillTriggerObj, SelfSoldiersLess, EnemySoldiersLess, box, square.Hero) == true))))
                 {
-                    FOwner.SkillBoxManage.ME459(FOwner.TotalLostTime, box);
+                    FOwner.SkillBoxManage.TriggerBox(FOwner.TotalLostTime, box);
                 }
             });
         }
@@ -539,7 +539,7 @@ namespace MelneLor
                     }
                 }
 
-                self.EffectBuffManage.M88B0FA(delegate(BuffEntry buff)
+                self.EffectBuffManage.ForEachConditionalBuff(delegate(BuffEntry buff)
                 {
                     SkillTriggerInfo skillTriggerObj = buff.F6562.EndSkillTriggerObj;
 
@@ -554,24 +554,24 @@ namespace MelneLor
                 RemovePendingBuffs(self.EffectBuffManage);
             }
 
-            FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
+            FOwner.SkillBoxManage.ForEachNonCdBox(delegate(InspireBox box)
             {
                 SkillTriggerInfo skillTriggerObj = box.F719D.EndSkillTrigger;
 
                 if ((LianzhanReachEnd(null, skillTriggerObj, lianzhanID, num) && (CheckEnd(skillTriggerObj, SelfLianZhan, EnemyLianZhan, box, unit) == true)))
                 {
-                    FOwner.SkillBoxManage.M236E459(box);
+                    FOwner.SkillBoxManage.RemoveBox(box);
                 }
             });
-            FOwner.SkillBoxManage.M234E459(FOwner.TotalLostTime);
-            FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
+            FOwner.SkillBoxManage.RemovePending(FOwner.TotalLostTime);
+            FOwner.SkillBoxManage.ForEachNonCdBox(delegate(InspireBox box)
             {
                 SkillTriggerInfo skillTriggerObj = box.F719D.StartSkillTrigger;
 
                 if ((LianzhanReachStart(null, skillTriggerObj, lianzhanID, num) && (CheckStart1(skillTriggerObj, SelfLianZhan, EnemyLianZhan, box, unit) == true)) ||
                     (LianzhanReachStart2(null, skillTriggerObj, lianzhanID, num) && (CheckStart2(skillTriggerObj, SelfLianZhan, EnemyLianZhan, box, unit) == true)))
                 {
-                    FOwner.SkillBoxManage.ME459(FOwner.TotalLostTime, box);
+                    FOwner.SkillBoxManage.TriggerBox(FOwner.TotalLostTime, box);
                 }
             });
         }
@@ -625,7 +625,7 @@ namespace MelneLor
                     }
                 }
 
-                self.EffectBuffManage.M88B0FA(delegate(BuffEntry buff)
+                self.EffectBuffManage.ForEachConditionalBuff(delegate(BuffEntry buff)
                 {
                     SkillTriggerInfo skillTriggerObj = buff.F6562.EndSkillTriggerObj;
 
@@ -637,23 +637,23 @@ namespace MelneLor
                 RemovePendingBuffs(self.EffectBuffManage);
 
             }
-            FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
+            FOwner.SkillBoxManage.ForEachNonCdBox(delegate(InspireBox box)
             {
                 SkillTriggerInfo skillTriggerObj = box.F719D.EndSkillTrigger;
 
                 if (CheckEnd(skillTriggerObj, PowerFull, null, box, hero) == true)
                 {
-                    FOwner.SkillBoxManage.M236E459(box);
+                    FOwner.SkillBoxManage.RemoveBox(box);
                 }
             });
-            FOwner.SkillBoxManage.M234E459(FOwner.TotalLostTime);
-            FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
+            FOwner.SkillBoxManage.RemovePending(FOwner.TotalLostTime);
+            FOwner.SkillBoxManage.ForEachNonCdBox(delegate(InspireBox box)
             {
                 SkillTriggerInfo skillTriggerObj = box.F719D.StartSkillTrigger;
 
                 if (CheckStart(skillTriggerObj, PowerFull, null, box, hero) == true)
                 {
-                    FOwner.SkillBoxManage.ME459(FOwner.TotalLostTime, box);
+                    FOwner.SkillBoxManage.TriggerBox(FOwner.TotalLostTime, box);
                 }
             });
         }
@@ -702,7 +702,7 @@ namespace MelneLor
                     }
                 }
 
-                self.EffectBuffManage.M88B0FA(delegate(BuffEntry buff)
+                self.EffectBuffManage.ForEachConditionalBuff(delegate(BuffEntry buff)
                 {
                     SkillTriggerInfo skillTriggerObj = buff.F6562.EndSkillTriggerObj;
 
@@ -713,23 +713,23 @@ namespace MelneLor
                 });
                 RemovePendingBuffs(self.EffectBuffManage);
             }
-            FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
+            FOwner.SkillBoxManage.ForEachNonCdBox(delegate(InspireBox box)
             {
                 SkillTriggerInfo skillTriggerObj = box.F719D.EndSkillTrigger;
 
                 if (CheckEnd(skillTriggerObj, SelfYun, EnemyYun, box, hero) == true)
                 {
-                    FOwner.SkillBoxManage.M236E459(box);
+                    FOwner.SkillBoxManage.RemoveBox(box);
                 }
             });
-            FOwner.SkillBoxManage.M234E459(FOwner.TotalLostTime);
-            FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
+            FOwner.SkillBoxManage.RemovePending(FOwner.TotalLostTime);
+            FOwner.SkillBoxManage.ForEachNonCdBox(delegate(InspireBox box)
             {
                 SkillTriggerInfo skillTriggerObj = box.F719D.StartSkillTrigger;
 
                 if (CheckStart(skillTriggerObj, SelfYun, EnemyYun, box, hero) == true)
                 {
-                    FOwner.SkillBoxManage.ME459(FOwner.TotalLostTime, box);
+                    FOwner.SkillBoxManage.TriggerBox(FOwner.TotalLostTime, box);
                 }
             });
         }
@@ -796,7 +796,7 @@ namespace MelneLor
                     }
                 }
 
-                self.EffectBuffManage.M88B0FA(delegate(BuffEntry buff)
+                self.EffectBuffManage.ForEachConditionalBuff(delegate(BuffEntry buff)
                 {
                     SkillTriggerInfo skillTriggerObj = buff.F6562.EndSkillTriggerObj;
                     if (LostHPBelowEnd(skillTriggerObj, num) && (CheckEnd(skillTriggerObj, SelfLostHPFirst, EnemyLostHPFirst, self, hero) == true))
@@ -807,7 +807,7 @@ namespace MelneLor
                 RemovePendingBuffs(self.EffectBuffManage);
             }
 
-            FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
+            FOwner.SkillBoxManage.ForEachNonCdBox(delegate(InspireBox box)
             {
                 SkillTriggerInfo skillTriggerObj = box.F719D.EndSkillTrigger;
                 // Boxes whose end trigger is not a lost-HP condition, or whose end threshold is
@@ -816,11 +816,11 @@ namespace MelneLor
                     (skillTriggerObj.TriggerEnd != ConditionTriggerEnum.EnemyLostHPFirst)) || (LostHPBelowEnd(skillTriggerObj, num) == false)) return;
                 if ((LostHPBelowEnd(skillTriggerObj, num) == true) && (CheckEnd(skillTriggerObj, SelfLostHPFirst, EnemyLostHPFirst, box, hero) == true))
                 {
-                    FOwner.SkillBoxManage.M236E459(box);
+                    FOwner.SkillBoxManage.RemoveBox(box);
                 }
             });
-            FOwner.SkillBoxManage.M234E459(FOwner.TotalLostTime);
-            FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
+            FOwner.SkillBoxManage.RemovePending(FOwner.TotalLostTime);
+            FOwner.SkillBoxManage.ForEachNonCdBox(delegate(InspireBox box)
             {
                 SkillTriggerInfo skillTriggerObj = box.F719D.StartSkillTrigger;
                 // The early return tests only the first start threshold. A box that would pass
@@ -830,7 +830,7 @@ namespace MelneLor
                 if ((LostHPBelowStart(skillTriggerObj, num) == true) && (CheckStart1(skillTriggerObj, SelfLostHPFirst, EnemyLostHPFirst, box, hero) == true) ||
                     (LostHPBelowStart2(skillTriggerObj, num) == true) && (CheckStart2(skillTriggerObj, SelfLostHPFirst, EnemyLostHPFirst, box, hero) == true))
                 {
-                    FOwner.SkillBoxManage.ME459(FOwner.TotalLostTime, box);
+                    FOwner.SkillBoxManage.TriggerBox(FOwner.TotalLostTime, box);
                 }
             });
 
@@ -851,7 +851,7 @@ namespace MelneLor
             {
                 foreach (BuffEntry buff in FBuffRemoveList)
                 {
-                    buffs.MAFF4(buff, FOwner.TotalLostTime);
+                    buffs.RemoveBuff(buff, FOwner.TotalLostTime);
                 }
             }
             FBuffRemoveList.Clear();
@@ -925,7 +925,7 @@ namespace MelneLor
                     }
                 }
 
-                self.EffectBuffManage.M88B0FA(delegate(BuffEntry buff)
+                self.EffectBuffManage.ForEachConditionalBuff(delegate(BuffEntry buff)
                 {
                     SkillTriggerInfo skillTriggerObj = buff.F6562.EndSkillTriggerObj;
 
@@ -937,23 +937,23 @@ namespace MelneLor
 
                 RemovePendingBuffs(self.EffectBuffManage);
             }
-            FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
+            FOwner.SkillBoxManage.ForEachNonCdBox(delegate(InspireBox box)
             {
                 SkillTriggerInfo skillTriggerObj = box.F719D.EndSkillTrigger;
 
                 if (CheckEnd(skillTriggerObj, SelfHeroDie, EnemyHeroDie, box, hero) == true)
                 {
-                    FOwner.SkillBoxManage.M236E459(box);
+                    FOwner.SkillBoxManage.RemoveBox(box);
                 }
             });
-            FOwner.SkillBoxManage.M234E459(FOwner.TotalLostTime);
-            FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
+            FOwner.SkillBoxManage.RemovePending(FOwner.TotalLostTime);
+            FOwner.SkillBoxManage.ForEachNonCdBox(delegate(InspireBox box)
             {
                 SkillTriggerInfo skillTriggerObj = box.F719D.StartSkillTrigger;
 
                 if (CheckStart(skillTriggerObj, SelfHeroDie, EnemyHeroDie, box, hero) == true)
                 {
-                    FOwner.SkillBoxManage.ME459(FOwner.TotalLostTime, box);
+                    FOwner.SkillBoxManage.TriggerBox(FOwner.TotalLostTime, box);
                 }
             });
         }
@@ -1004,7 +1004,7 @@ namespace MelneLor
                     }
                 }
 
-                self.EffectBuffManage.M88B0FA(delegate(BuffEntry buff)
+                self.EffectBuffManage.ForEachConditionalBuff(delegate(BuffEntry buff)
                 {
                     SkillTriggerInfo skillTriggerObj = buff.F6562.EndSkillTriggerObj;
 
@@ -1016,24 +1016,24 @@ namespace MelneLor
 
                 RemovePendingBuffs(self.EffectBuffManage);
             }
-            FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
+            FOwner.SkillBoxManage.ForEachNonCdBox(delegate(InspireBox box)
             {
                 SkillTriggerInfo skillTriggerObj = box.F719D.EndSkillTrigger;
 
                 if (CheckEnd(skillTriggerObj, SelfArmyZero, EnemyArmyZero, box, square.Hero) == true)
                 {
-                    FOwner.SkillBoxManage.M236E459(box);
+                    FOwner.SkillBoxManage.RemoveBox(box);
                 }
             });
-            FOwner.SkillBoxManage.M234E459(FOwner.TotalLostTime);
+            FOwner.SkillBoxManage.RemovePending(FOwner.TotalLostTime);
 
-            FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
+            FOwner.SkillBoxManage.ForEachNonCdBox(delegate(InspireBox box)
             {
                 SkillTriggerInfo skillTriggerObj = box.F719D.StartSkillTrigger;
 
                 if (CheckStart(skillTriggerObj, SelfArmyZero, EnemyArmyZero, box, square.Hero) == true)
                 {
-                    FOwner.SkillBoxManage.ME459(FOwner.TotalLostTime, box);
+                    FOwner.SkillBoxManage.TriggerBox(FOwner.TotalLostTime, box);
                 }
             });
         }
@@ -1081,7 +1081,7 @@ namespace MelneLor
                     }
                 }
 
-                self.EffectBuffManage.M88B0FA(delegate(BuffEntry buff)
+                self.EffectBuffManage.ForEachConditionalBuff(delegate(BuffEntry buff)
                 {
                     SkillTriggerInfo skillTriggerObj = buff.F6562.EndSkillTriggerObj;
 
@@ -1092,22 +1092,22 @@ namespace MelneLor
                 });
                 RemovePendingBuffs(self.EffectBuffManage);
             }
-            FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
+            FOwner.SkillBoxManage.ForEachNonCdBox(delegate(InspireBox box)
             {
                 SkillTriggerInfo skillTriggerObj = box.F719D.EndSkillTrigger;
 
                 if (CheckEnd(skillTriggerObj, SelfKill, EnemyKill, box, attacker) == true)
                 {
-                    FOwner.SkillBoxManage.M236E459(box);
+                    FOwner.SkillBoxManage.RemoveBox(box);
                 }
             });
-            FOwner.SkillBoxManage.M234E459(FOwner.TotalLostTime);
-            FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
+            FOwner.SkillBoxManage.RemovePending(FOwner.TotalLostTime);
+            FOwner.SkillBoxManage.ForEachNonCdBox(delegate(InspireBox box)
             {
                 SkillTriggerInfo skillTriggerObj = box.F719D.StartSkillTrigger;
                 if (CheckStart(skillTriggerObj, SelfKill, EnemyKill, box, attacker) == true)
                 {
-                    FOwner.SkillBoxManage.ME459(FOwner.TotalLostTime, box);
+                    FOwner.SkillBoxManage.TriggerBox(FOwner.TotalLostTime, box);
                 }
             });
         }
@@ -1156,7 +1156,7 @@ namespace MelneLor
                     }
                 }
 
-                self.EffectBuffManage.M88B0FA(delegate(BuffEntry buff)
+                self.EffectBuffManage.ForEachConditionalBuff(delegate(BuffEntry buff)
                 {
                     SkillTriggerInfo skillTriggerObj = buff.F6562.EndSkillTriggerObj;
 
@@ -1167,23 +1167,23 @@ namespace MelneLor
                 });
                 RemovePendingBuffs(self.EffectBuffManage);
             }
-            FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
+            FOwner.SkillBoxManage.ForEachNonCdBox(delegate(InspireBox box)
             {
                 SkillTriggerInfo skillTriggerObj = box.F719D.EndSkillTrigger;
 
                 if (CheckEnd(skillTriggerObj, SelfKillArmy, EnemyKillArmy, box, attacker) == true)
                 {
-                    FOwner.SkillBoxManage.M236E459(box);
+                    FOwner.SkillBoxManage.RemoveBox(box);
                 }
             });
-            FOwner.SkillBoxManage.M234E459(FOwner.TotalLostTime);
-            FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
+            FOwner.SkillBoxManage.RemovePending(FOwner.TotalLostTime);
+            FOwner.SkillBoxManage.ForEachNonCdBox(delegate(InspireBox box)
             {
                 SkillTriggerInfo skillTriggerObj = box.F719D.StartSkillTrigger;
 
                 if (CheckStart(skillTriggerObj, SelfKillArmy, EnemyKillArmy, box, attacker) == true)
                 {
-                    FOwner.SkillBoxManage.ME459(FOwner.TotalLostTime, box);
+                    FOwner.SkillBoxManage.TriggerBox(FOwner.TotalLostTime, box);
                 }
             });
         }
@@ -1257,7 +1257,7 @@ namespace MelneLor
                     }
                 }
 
-                self.EffectBuffManage.M88B0FA(delegate(BuffEntry buff)
+                self.EffectBuffManage.ForEachConditionalBuff(delegate(BuffEntry buff)
                 {
                     SkillTriggerInfo skillTriggerObj = buff.F6562.EndSkillTriggerObj;
                     // End checks for buffs and boxes also compare against Float_3rdTriggerStart,
@@ -1269,24 +1269,24 @@ namespace MelneLor
                 });
                 RemovePendingBuffs(self.EffectBuffManage);
             }
-            FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
+            FOwner.SkillBoxManage.ForEachNonCdBox(delegate(InspireBox box)
             {
                 SkillTriggerInfo skillTriggerObj = box.F719D.EndSkillTrigger;
 
 
                 if (HPBelowStart(skillTriggerObj, hpBfb) && CheckEnd(skillTriggerObj, SelfHPLess, EnemyHPLess, box, hero) == true)
                 {
-                    FOwner.SkillBoxManage.M236E459(box);
+                    FOwner.SkillBoxManage.RemoveBox(box);
                 }
             });
-            FOwner.SkillBoxManage.M234E459(FOwner.TotalLostTime);
-            FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
+            FOwner.SkillBoxManage.RemovePending(FOwner.TotalLostTime);
+            FOwner.SkillBoxManage.ForEachNonCdBox(delegate(InspireBox box)
             {
                 SkillTriggerInfo skillTriggerObj = box.F719D.StartSkillTrigger;
 
                 if (HPBelowStart(skillTriggerObj, hpBfb) && CheckStart(skillTriggerObj, SelfHPLess, EnemyHPLess, box, hero) == true)
                 {
-                    FOwner.SkillBoxManage.ME459(FOwner.TotalLostTime, box);
+                    FOwner.SkillBoxManage.TriggerBox(FOwner.TotalLostTime, box);
                 }
             });
         }
@@ -1336,7 +1336,7 @@ namespace MelneLor
                     }
                 }
 
-                self.EffectBuffManage.M88B0FA(delegate(BuffEntry buff)
+                self.EffectBuffManage.ForEachConditionalBuff(delegate(BuffEntry buff)
                 {
                     SkillTriggerInfo skillTriggerObj = buff.F6562.EndSkillTriggerObj;
                     if (CheckEnd(skillTriggerObj, SelfSquareKill, EnemySquareKill, self, attacker.Hero) == true)
@@ -1347,21 +1347,21 @@ namespace MelneLor
                 RemovePendingBuffs(self.EffectBuffManage);
 
             }
-            FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
+            FOwner.SkillBoxManage.ForEachNonCdBox(delegate(InspireBox box)
             {
                 SkillTriggerInfo skillTriggerObj = box.F719D.EndSkillTrigger;
                 if (CheckEnd(skillTriggerObj, SelfSquareKill, EnemySquareKill, box, attacker.Hero) == true)
                 {
-                    FOwner.SkillBoxManage.M236E459(box);
+                    FOwner.SkillBoxManage.RemoveBox(box);
                 }
             });
-            FOwner.SkillBoxManage.M234E459(FOwner.TotalLostTime);
-            FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
+            FOwner.SkillBoxManage.RemovePending(FOwner.TotalLostTime);
+            FOwner.SkillBoxManage.ForEachNonCdBox(delegate(InspireBox box)
             {
                 SkillTriggerInfo skillTriggerObj = box.F719D.StartSkillTrigger;
                 if (CheckStart(skillTriggerObj, SelfSquareKill, EnemySquareKill, box, attacker.Hero) == true)
                 {
-                    FOwner.SkillBoxManage.ME459(FOwner.TotalLostTime, box);
+                    FOwner.SkillBoxManage.TriggerBox(FOwner.TotalLostTime, box);
                 }
             });
         }
@@ -1561,7 +1561,7 @@ namespace MelneLor
                     }
                 }
 
-                self.EffectBuffManage.M88B0FA(delegate(BuffEntry buff)
+                self.EffectBuffManage.ForEachConditionalBuff(delegate(BuffEntry buff)
                 {
                     SkillTriggerInfo skillTriggerObj = buff.F6562.EndSkillTriggerObj;
                     // Buffs whose end trigger is not a release condition, or whose end id list
@@ -1576,19 +1576,19 @@ namespace MelneLor
                 });
                 RemovePendingBuffs(self.EffectBuffManage);
             }
-            FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
+            FOwner.SkillBoxManage.ForEachNonCdBox(delegate(InspireBox box)
             {
                 SkillTriggerInfo skillTriggerObj = box.F719D.EndSkillTrigger;
                 if (skillTriggerObj == null || (skillTriggerObj.TriggerEnd != ConditionTriggerEnum.SelfReleaseSkill && skillTriggerObj.TriggerEnd != ConditionTriggerEnum.EnemyReleaseSkill || !Array.Exists(skillTriggerObj.IntArray_3rdTriggerEnd, (int element) => element == _skill.id))) return;
 
                 if (ContainsReleasedSkill(skillTriggerObj, _skill) && (CheckEnd(skillTriggerObj, SelfReleaseSkill, EnemyReleaseSkill, box, hero) == true))
                 {
-                    FOwner.SkillBoxManage.M236E459(box);
+                    FOwner.SkillBoxManage.RemoveBox(box);
                 }
             });
 
-            FOwner.SkillBoxManage.M234E459(FOwner.TotalLostTime);
-            FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
+            FOwner.SkillBoxManage.RemovePending(FOwner.TotalLostTime);
+            FOwner.SkillBoxManage.ForEachNonCdBox(delegate(InspireBox box)
             {
                 SkillTriggerInfo skillTriggerObj = box.F719D.StartSkillTrigger;
 
@@ -1596,7 +1596,7 @@ namespace MelneLor
                 // StartSkillTrigger gives false inside it.
                 if (ContainsReleasedSkill(skillTriggerObj, _skill) && (CheckStart(skillTriggerObj, SelfReleaseSkill, EnemyReleaseSkill, box, hero) == true))
                 {
-                    FOwner.SkillBoxManage.ME459(FOwner.TotalLostTime, box);
+                    FOwner.SkillBoxManage.TriggerBox(FOwner.TotalLostTime, box);
                 }
             });
         }
@@ -1638,7 +1638,7 @@ namespace MelneLor
                         TriggerSkill(self, shoudongSkill, false);
                     }
                 }
-                self.EffectBuffManage.M88B0FA(delegate(BuffEntry buff)
+                self.EffectBuffManage.ForEachConditionalBuff(delegate(BuffEntry buff)
                 {
                     SkillTriggerInfo skillTriggerObj = buff.F6562.EndSkillTriggerObj;
                     if (CheckEnd(skillTriggerObj, SelfBisha, EnemyBisha, self, hero) == true)
@@ -1648,21 +1648,21 @@ namespace MelneLor
                 });
                 RemovePendingBuffs(self.EffectBuffManage);
             }
-            FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
+            FOwner.SkillBoxManage.ForEachNonCdBox(delegate(InspireBox box)
             {
                 SkillTriggerInfo skillTriggerObj = box.F719D.EndSkillTrigger;
                 if (CheckEnd(skillTriggerObj, SelfBisha, EnemyBisha, box, hero) == true)
                 {
-                    FOwner.SkillBoxManage.M236E459(box);
+                    FOwner.SkillBoxManage.RemoveBox(box);
                 }
             });
-            FOwner.SkillBoxManage.M234E459(FOwner.TotalLostTime);
-            FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
+            FOwner.SkillBoxManage.RemovePending(FOwner.TotalLostTime);
+            FOwner.SkillBoxManage.ForEachNonCdBox(delegate(InspireBox box)
             {
                 SkillTriggerInfo skillTriggerObj = box.F719D.StartSkillTrigger;
                 if (CheckStart(skillTriggerObj, SelfBisha, EnemyBisha, box, hero) == true)
                 {
-                    FOwner.SkillBoxManage.ME459(FOwner.TotalLostTime, box);
+                    FOwner.SkillBoxManage.TriggerBox(FOwner.TotalLostTime, box);
                 }
             });
         }
@@ -1704,7 +1704,7 @@ namespace MelneLor
                         TriggerSkill(self, shoudongSkill, false);
                     }
                 }
-                self.EffectBuffManage.M88B0FA(delegate(BuffEntry buff)
+                self.EffectBuffManage.ForEachConditionalBuff(delegate(BuffEntry buff)
                 {
                     SkillTriggerInfo skillTriggerObj = buff.F6562.EndSkillTriggerObj;
                     if (CheckEnd(skillTriggerObj, SelfShoudong, EnemyShoudong, self, hero) == true)
@@ -1714,21 +1714,21 @@ namespace MelneLor
                 });
                 RemovePendingBuffs(self.EffectBuffManage);
             }
-            FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
+            FOwner.SkillBoxManage.ForEachNonCdBox(delegate(InspireBox box)
             {
                 SkillTriggerInfo skillTriggerObj = box.F719D.EndSkillTrigger;
                 if (CheckEnd(skillTriggerObj, SelfShoudong, EnemyShoudong, box, hero) == true)
                 {
-                    FOwner.SkillBoxManage.M236E459(box);
+                    FOwner.SkillBoxManage.RemoveBox(box);
                 }
             });
-            FOwner.SkillBoxManage.M234E459(FOwner.TotalLostTime);
-            FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
+            FOwner.SkillBoxManage.RemovePending(FOwner.TotalLostTime);
+            FOwner.SkillBoxManage.ForEachNonCdBox(delegate(InspireBox box)
             {
                 SkillTriggerInfo skillTriggerObj = box.F719D.StartSkillTrigger;
                 if (CheckStart(skillTriggerObj, SelfShoudong, EnemyShoudong, box, hero) == true)
                 {
-                    FOwner.SkillBoxManage.ME459(FOwner.TotalLostTime, box);
+                    FOwner.SkillBoxManage.TriggerBox(FOwner.TotalLostTime, box);
                 }
             });
         }
@@ -1770,7 +1770,7 @@ namespace MelneLor
                         TriggerSkill(self, shoudongSkill, false);
                     }
                 }
-                self.EffectBuffManage.M88B0FA(delegate(BuffEntry buff)
+                self.EffectBuffManage.ForEachConditionalBuff(delegate(BuffEntry buff)
                 {
                     SkillTriggerInfo skillTriggerObj = buff.F6562.EndSkillTriggerObj;
                     if (CheckEnd(skillTriggerObj, SelfTriggerEffect, EnemyTriggerEffect, self, hero) == true)
@@ -1780,21 +1780,21 @@ namespace MelneLor
                 });
                 RemovePendingBuffs(self.EffectBuffManage);
             }
-            FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
+            FOwner.SkillBoxManage.ForEachNonCdBox(delegate(InspireBox box)
             {
                 SkillTriggerInfo skillTriggerObj = box.F719D.EndSkillTrigger;
                 if (CheckEnd(skillTriggerObj, SelfTriggerEffect, EnemyTriggerEffect, box, hero) == true)
                 {
-                    FOwner.SkillBoxManage.M236E459(box);
+                    FOwner.SkillBoxManage.RemoveBox(box);
                 }
             });
-            FOwner.SkillBoxManage.M234E459(FOwner.TotalLostTime);
-            FOwner.SkillBoxManage.M235E459(delegate(InspireBox box)
+            FOwner.SkillBoxManage.RemovePending(FOwner.TotalLostTime);
+            FOwner.SkillBoxManage.ForEachNonCdBox(delegate(InspireBox box)
             {
                 SkillTriggerInfo skillTriggerObj = box.F719D.StartSkillTrigger;
                 if (CheckStart(skillTriggerObj, SelfTriggerEffect, EnemyTriggerEffect, box, hero) == true)
                 {
-                    FOwner.SkillBoxManage.ME459(FOwner.TotalLostTime, box);
+                    FOwner.SkillBoxManage.TriggerBox(FOwner.TotalLostTime, box);
                 }
             });
         }

@@ -35,7 +35,7 @@ namespace MelneLor
 			{
 				float bonusTime = this.battlefield.GetFightParameter().BonusTime;
 				this.battlefield.AddFightTime(bonusTime);
-				this.battlefield.WorldActor.ME935(this.battlefield.TotalLostTime, bonusKillSB, bonusTime);
+				this.battlefield.WorldActor.AddAddFightTime(this.battlefield.TotalLostTime, bonusKillSB, bonusTime);
 			}
 		}
 		public int P109A

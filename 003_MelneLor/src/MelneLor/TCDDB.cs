@@ -27,7 +27,7 @@ namespace MelneLor{
 			// reset any nonzero value is sent again.
 			if (battlefield.FightStatistical.P109A != m_LastStatValue) {
 				m_LastStatValue = battlefield.FightStatistical.P109A;
-				battlefield.WorldActor.M16AB(tm, m_LastStatValue);
+				battlefield.WorldActor.AddKillSBCountChange(tm, m_LastStatValue);
 			}
 		}
 		public void M1358() {

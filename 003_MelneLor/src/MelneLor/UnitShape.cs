@@ -52,23 +52,23 @@ namespace MelneLor {
                 if (IsShadowLoop) {
                     heroFxWorldActor = DrawActorFactory.M2595(battlefield, AIDirection.Right, startTime, hasShadow, normalFxName, tFxName, playMode, AvatarMaterialType.FDD6E, true, hasShadow, arrayIndexOfSDATA);
                     shadowFxWorldActor = DrawActorFactory.M2595(battlefield, AIDirection.Right, startTime, false, shadowFxName, tFxName, playMode, AvatarMaterialType.F51A8, true, hasShadow, arrayIndexOfSDATA);
-                    battlefield.WorldActor.M7500(startTime, heroFxWorldActor.ActorID);
-                    battlefield.WorldActor.M7500(startTime, shadowFxWorldActor.ActorID);
+                    battlefield.WorldActor.AddDisableInstance(startTime, heroFxWorldActor.ActorID);
+                    battlefield.WorldActor.AddDisableInstance(startTime, shadowFxWorldActor.ActorID);
                 }
                 else {
                     fxWorldActor = DrawActorFactory.M2595(battlefield, AIDirection.Right, startTime, hasShadow, normalFxName, tFxName, playMode, AvatarMaterialType.F7F9D, false, hasShadow, arrayIndexOfSDATA);
-                    battlefield.WorldActor.M7500(startTime, fxWorldActor.ActorID);
+                    battlefield.WorldActor.AddDisableInstance(startTime, fxWorldActor.ActorID);
                 }
             }
             else {
                 isHero = false;
                 if (IsShadowLoop) {
                     fxWorldActor = DrawActorFactory.M2595(battlefield, AIDirection.Right, startTime, hasShadow, normalFxName, tFxName, playMode, AvatarMaterialType.F3B3F, false, hasShadow, arrayIndexOfSDATA);
-                    battlefield.WorldActor.M7500(startTime, fxWorldActor.ActorID);
+                    battlefield.WorldActor.AddDisableInstance(startTime, fxWorldActor.ActorID);
                 }
                 else {
                     fxWorldActor = DrawActorFactory.M2595(battlefield, AIDirection.Right, startTime, hasShadow, normalFxName, tFxName, playMode, AvatarMaterialType.FB02, false, hasShadow, arrayIndexOfSDATA);
-                    battlefield.WorldActor.M7500(startTime, fxWorldActor.ActorID);
+                    battlefield.WorldActor.AddDisableInstance(startTime, fxWorldActor.ActorID);
                 }
             }
         }
@@ -103,17 +103,17 @@ namespace MelneLor {
                 float dti = fxWorldActor.AddMoveTo(startTime, tx, ty, tx + dx, ty, speed, out _, out _);
                 float realArriveTime = startTime + dti;
                 fxWorldActor.AddAlphaTo(MakingUpFunc.Linear, startTime, 1f, 0f, dti);
-                wa.M445D(realArriveTime, fxWorldActor.ActorID);
+                wa.AddDestroyInstance(realArriveTime, fxWorldActor.ActorID);
                 fxWorldActor.IsEnabled = false;
 
                 // Once fxWorldActor exists, any remaining hero or shadow actor is only scheduled
                 // for removal and dropped, never moved.
                 if (heroFxWorldActor != null) {
-                    wa.M445D(realArriveTime, heroFxWorldActor.ActorID);
+                    wa.AddDestroyInstance(realArriveTime, heroFxWorldActor.ActorID);
                     heroFxWorldActor = null;
                 }
                 if (shadowFxWorldActor != null) {
-                    wa.M445D(realArriveTime, shadowFxWorldActor.ActorID);
+                    wa.AddDestroyInstance(realArriveTime, shadowFxWorldActor.ActorID);
                     shadowFxWorldActor = null;
                 }
             }
@@ -124,7 +124,7 @@ namespace MelneLor {
                 float dti = heroFxWorldActor.AddMoveTo(startTime, tx, ty, tx + dx, ty, speed, out _, out _);
                 float realArriveTime = startTime + dti;
                 heroFxWorldActor.AddAlphaTo(MakingUpFunc.Linear, startTime, 1f, 0f, dti);
-                wa.M445D(realArriveTime, heroFxWorldActor.ActorID);
+                wa.AddDestroyInstance(realArriveTime, heroFxWorldActor.ActorID);
                 heroFxWorldActor.IsEnabled = false;
 
                 shadowFxWorldActor.AddCutKeys(startTime);
@@ -133,7 +133,7 @@ namespace MelneLor {
                 // distance.
                 shadowFxWorldActor.AddMoveTo(startTime, tx, ty, tx + dx, ty, TEEAF.PA39F * 1.5f, out _, out _);
                 shadowFxWorldActor.AddAlphaTo(MakingUpFunc.Linear, startTime, 1f, 0f, dti);
-                wa.M445D(realArriveTime, shadowFxWorldActor.ActorID);
+                wa.AddDestroyInstance(realArriveTime, shadowFxWorldActor.ActorID);
                 shadowFxWorldActor.IsEnabled = false;
             }
         }
@@ -178,11 +178,11 @@ namespace MelneLor {
 
             fxWA.AddPlayAct(startTime, beginString, false, 0f, targetArmy.DirX, targetArmy.DirZ, 1f);
             fxWA.AddAlphaTo(MakingUpFunc.Acceleration, startTime + 1.5f, 1f, 0f, 0.3f);
-            wa.M445D(startTime + 1.5f + 0.3f, fxWA.ActorID);
+            wa.AddDestroyInstance(startTime + 1.5f + 0.3f, fxWA.ActorID);
 
             if (shadowFxWorldActor != null) {
                 shadowFxWorldActor.IsEnabled = false;
-                wbt.WorldActor.MB95E(startTime, shadowFxWorldActor.ActorID, ax, 0f, ay);
+                wbt.WorldActor.AddEnableInstance(startTime, shadowFxWorldActor.ActorID, ax, 0f, ay);
 
                 float dt = TEEAF.PA39F * 1.5f;
                 // The shadow slides opposite to the target's x facing. Speed equals |dt|, so the
@@ -193,7 +193,7 @@ namespace MelneLor {
 
                 float ttDelata = shadowFxWorldActor.AddMoveTo(startTime, ax, ay, ax + dt, ay, System.Math.Abs(dt), out _, out _);
                 shadowFxWorldActor.AddAlphaTo(MakingUpFunc.Linear, startTime, 1f, 0f, ttDelata);
-                wa.M445D(startTime + ttDelata, shadowFxWorldActor.ActorID);
+                wa.AddDestroyInstance(startTime + ttDelata, shadowFxWorldActor.ActorID);
             }
         }
 
@@ -233,7 +233,7 @@ namespace MelneLor {
             if (flyLevel == 0) {
                 fxWA.AddPlayAct(startTime, beginString, false, 0f, targetArmy.DirX, targetArmy.DirZ, 1f);
                 fxWA.AddAlphaTo(MakingUpFunc.Acceleration, startTime + 1f, 1f, 0f, 0.3f);
-                wa.M445D(startTime + 1f + 0.3f, fxWA.ActorID);
+                wa.AddDestroyInstance(startTime + 1f + 0.3f, fxWA.ActorID);
             }
             else {
                 // Levels 1 to 3 are replaced by a random level from the configured range for that
@@ -314,7 +314,7 @@ namespace MelneLor {
 
                 // Fade-out starts 1 s after the final landing and removal follows 0.3 s later.
                 fxWA.AddAlphaTo(MakingUpFunc.Acceleration, currTime + 1f, 1f, 0f, 0.3f);
-                wa.M445D(currTime + 1f + 0.3f, fxWA.ActorID);
+                wa.AddDestroyInstance(currTime + 1f + 0.3f, fxWA.ActorID);
             }
 
             if (isLoop && shadowFxWorldActor == null) {
@@ -324,7 +324,7 @@ namespace MelneLor {
 
             if (shadowFxWorldActor != null) {
                 shadowFxWorldActor.IsEnabled = false;
-                wbt.WorldActor.MB95E(startTime, shadowFxWorldActor.ActorID, ax, 0f, ay);
+                wbt.WorldActor.AddEnableInstance(startTime, shadowFxWorldActor.ActorID, ax, 0f, ay);
 
                 float dt = TEEAF.PA39F * 1.5f;
                 if (targetArmy.DirX > 0f) {
@@ -333,7 +333,7 @@ namespace MelneLor {
 
                 ttDelata = shadowFxWorldActor.AddMoveTo(startTime, ax, ay, ax + dt, ay, System.Math.Abs(dt), out _, out _);
                 shadowFxWorldActor.AddAlphaTo(MakingUpFunc.Linear, startTime, 1f, 0f, ttDelata);
-                wa.M445D(startTime + ttDelata, shadowFxWorldActor.ActorID);
+                wa.AddDestroyInstance(startTime + ttDelata, shadowFxWorldActor.ActorID);
             }
         }
 
@@ -346,12 +346,12 @@ namespace MelneLor {
             float currTime = wbt.TotalLostTime;
             FightWorldActor wa = wbt.WorldActor;
             if (heroFxWorldActor != null) {
-                wa.M445D(currTime, heroFxWorldActor.ActorID);
+                wa.AddDestroyInstance(currTime, heroFxWorldActor.ActorID);
                 heroFxWorldActor.IsEnabled = false;
                 heroFxWorldActor = null;
             }
             if (fxWorldActor != null) {
-                wa.M445D(currTime, fxWorldActor.ActorID);
+                wa.AddDestroyInstance(currTime, fxWorldActor.ActorID);
                 fxWorldActor.IsEnabled = false;
             }
 
@@ -387,7 +387,7 @@ namespace MelneLor {
                 if (targetArmy.OwnerBattlefield.RandomInt(0, 1) == 0) {
                     offsetY = -offsetY;
                 }
-                wbt.WorldActor.MB95E(currTime, fenshiFx.ActorID, ax, 0f, ay);
+                wbt.WorldActor.AddEnableInstance(currTime, fenshiFx.ActorID, ax, 0f, ay);
                 fenshiFx.AddToX(MakingUpFunc.SlowDown, currTime, ax, ax + offsetX, 0.6f);
                 fenshiFx.AddToZ(MakingUpFunc.SlowDown, currTime, ay, ay + offsetY, 0.6f);
                 fenshiFx.AddPlayAct(currTime, fxName, false, 0f, -dirX, -dirY, 1f);
@@ -395,7 +395,7 @@ namespace MelneLor {
                 // matches the fade end.
                 fenshiFx.AddAlphaTo(MakingUpFunc.Linear, currTime + 2f, 1f, 0f, 0.5f);
                 fenshiFx.IsEnabled = false;
-                wa.M445D(currTime + 2.5f, fenshiFx.ActorID);
+                wa.AddDestroyInstance(currTime + 2.5f, fenshiFx.ActorID);
             }
 
             if (shadowFxWorldActor != null) {
@@ -405,10 +405,10 @@ namespace MelneLor {
                 float distance = TEEAF.PA39F * 1.5f;
                 float endX = ax + distance * dirX;
                 float endY = ay + distance * dirY;
-                wbt.WorldActor.MB95E(currTime, shadowFxWorldActor.ActorID, ax, 0f, ay);
+                wbt.WorldActor.AddEnableInstance(currTime, shadowFxWorldActor.ActorID, ax, 0f, ay);
                 float moveTime = shadowFxWorldActor.AddMoveTo(currTime, ax, ay, endX, endY, TEEAF.PA39F * 1.5f, out _, out _);
                 shadowFxWorldActor.AddAlphaTo(MakingUpFunc.Linear, currTime, 1f, 0f, moveTime);
-                wa.M445D(currTime + moveTime, shadowFxWorldActor.ActorID);
+                wa.AddDestroyInstance(currTime + moveTime, shadowFxWorldActor.ActorID);
             }
 
             fxWorldActor = fenshiFx;
@@ -543,15 +543,15 @@ namespace MelneLor {
         public void DestroyAll(AI_Battlefield battlefield, float time) {
             FightWorldActor wa = battlefield.WorldActor;
             if (fxWorldActor != null) {
-                wa.M445D(time, fxWorldActor.ActorID);
+                wa.AddDestroyInstance(time, fxWorldActor.ActorID);
                 fxWorldActor = null;
             }
             if (heroFxWorldActor != null) {
-                wa.M445D(time, heroFxWorldActor.ActorID);
+                wa.AddDestroyInstance(time, heroFxWorldActor.ActorID);
                 heroFxWorldActor = null;
             }
             if (shadowFxWorldActor != null) {
-                wa.M445D(time, shadowFxWorldActor.ActorID);
+                wa.AddDestroyInstance(time, shadowFxWorldActor.ActorID);
                 shadowFxWorldActor = null;
             }
         }
@@ -559,14 +559,14 @@ namespace MelneLor {
         public void SetPosition(AI_Battlefield battlefield, float time, float x, float y, float z) {
             FightWorldActor wa = battlefield.WorldActor;
             if (fxWorldActor != null) {
-                wa.MB95E(time, fxWorldActor.ActorID, x, y, z);
+                wa.AddEnableInstance(time, fxWorldActor.ActorID, x, y, z);
             }
             else {
                 if (heroFxWorldActor != null) {
-                    wa.MB95E(time, heroFxWorldActor.ActorID, x, y, z);
+                    wa.AddEnableInstance(time, heroFxWorldActor.ActorID, x, y, z);
                 }
                 if (shadowFxWorldActor != null) {
-                    wa.MB95E(time, shadowFxWorldActor.ActorID, x, y, z);
+                    wa.AddEnableInstance(time, shadowFxWorldActor.ActorID, x, y, z);
                 }
             }
         }
