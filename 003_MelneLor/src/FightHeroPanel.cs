@@ -51,7 +51,7 @@ public abstract class FightHeroPanel
         return -1;
     }
 
-    protected HeroSlot Add(byte fid, int cid, int dataID, int heroActorID, byte xj, byte jj, int lvl, bool shoudongIsCD, bool shoudongFlag)
+    public HeroSlot Add(byte fid, int cid, int dataID, int heroActorID, byte xj, byte jj, int lvl, bool shoudongIsCD, bool shoudongFlag)
     {
         HeroSlot slot = new HeroSlot { Fid = fid, Cid = cid, DataID = dataID, HeroActorID = heroActorID, Xj = xj, Jj = jj, Lvl = lvl, ShoudongIsCD = shoudongIsCD, ShoudongFlag = shoudongFlag };
         m_Slots[cid] = slot;
@@ -64,7 +64,7 @@ public abstract class FightHeroPanel
         if (slot != null) set(slot);
     }
 
-    protected void SetBuff(int cid, int bid, int effectID)
+    public void SetBuff(int cid, int bid, int effectID)
     {
         // A positive effect id shows the buff; zero or less takes it off.
         Set(cid, s => { if (effectID > 0) s.Buffs[bid] = effectID; else s.Buffs.Remove(bid); });

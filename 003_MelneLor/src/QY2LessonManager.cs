@@ -2208,7 +2208,7 @@ public class QY2LessonManager : MonoBehaviour {
 	private void OnDragEnds(int heroid, bool isDrag) {
 		if (wnd_fight.Single != null && wnd_fight.Single.LeftHeroPanel != null) {
 			// The drag is mapped to a fight-panel slot. -1 means the hero is not on the panel.
-			int hero_id = wnd_fight.Single.LeftHeroPanel.MEA7A(heroid);
+			int hero_id = wnd_fight.Single.LeftHeroPanel.ColumnIndexOf(heroid);
 			if (hero_id == -1) {
 				return;
 			}

@@ -39,7 +39,7 @@ namespace MelneLor
                 wnd_fight.Single.EagleEyeMap.RemoveObj(this.eagleEyeObj.id);
                 this.eagleEyeObj = null;
             }
-            wnd_fight.Single.LeftHeroPanel.MD55D(this);
+            wnd_fight.Single.LeftHeroPanel.RemoveSelected(this);
         }
 
         private void UpdateRotation()
@@ -70,7 +70,7 @@ namespace MelneLor
             if (key.KeyType == DPKeyType.SetOwnerHero)
             {
                 DPKey_SetOwnerHero ownerHeroKey = key as DPKey_SetOwnerHero;
-                wnd_fight.Single.LeftHeroPanel.M49F8(ownerHeroKey.OwnerCid, this);
+                wnd_fight.Single.LeftHeroPanel.SetSelectHero(ownerHeroKey.OwnerCid, this);
             }
             else if (key.KeyType == DPKeyType.SetOwner)
             {

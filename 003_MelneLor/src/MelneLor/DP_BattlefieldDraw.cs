@@ -174,11 +174,11 @@ namespace MelneLor
 					ReleaseSkillEvent		heroCmd		=cmd as ReleaseSkillEvent;
 					if(heroCmd.Side==ArmyFlag.Attacker )
 					{
-						wnd_fight.Single.LeftHeroPanel.M60C3(heroCmd.SkillInstanceId);
+						wnd_fight.Single.LeftHeroPanel.HideShoudongIcon(heroCmd.SkillInstanceId);
 					}
 					else
 					{
-						wnd_fight.Single.RightHeroPanel.MD49A(heroCmd.SkillInstanceId);
+						wnd_fight.Single.RightHeroPanel.HideShoudongIcon(heroCmd.SkillInstanceId);
 					}
 				}
 				// Pending entries stay in the list and are revisited every frame.

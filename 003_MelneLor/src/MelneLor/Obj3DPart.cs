@@ -34,7 +34,7 @@ namespace MelneLor
 				return;
 			}
 			DPKey_SetOwnerHero dPKey_SetOwnerHero = (DPKey_SetOwnerHero)key;
-			wnd_fight.Single.LeftHeroPanel.M49F8(dPKey_SetOwnerHero.OwnerCid, this);
+			wnd_fight.Single.LeftHeroPanel.SetSelectHero(dPKey_SetOwnerHero.OwnerCid, this);
 		}
 		public void SetAlpha(float alpha)
 		{
@@ -66,7 +66,7 @@ namespace MelneLor
 		/// </summary>
 		public void Destroy()
 		{
-			wnd_fight.Single.LeftHeroPanel.MD55D(this);
+			wnd_fight.Single.LeftHeroPanel.RemoveSelected(this);
 		}
 		public void OnUISet3DPos(Vector3 position)
 		{

@@ -225,7 +225,7 @@ namespace MelneLor
             Transform hpEffTrans;
             if (_resources.IsAttack)
             {
-                wnd_fight.Single.LeftHeroPanel.M75DF(_resources.Fid, _resources.Cid, _resources.DataID, _resources.HeroActorID, _resources.xj, _resources.jj, _resources.heroLvl, _resources.ShoudongIsCD, _resources.SDDirChoice);
+                wnd_fight.Single.LeftHeroPanel.Add(_resources.Fid, _resources.Cid, _resources.DataID, _resources.HeroActorID, _resources.xj, _resources.jj, _resources.heroLvl, _resources.ShoudongIsCD, _resources.SDDirChoice);
                 heroTweeners = panelHpObj.GetComponents<UITweener>();
                 hpEffTrans = panelHpObj.transform.Find("mg");
 
@@ -234,7 +234,7 @@ namespace MelneLor
             }
             else
             {
-                wnd_fight.Single.RightHeroPanel.MD4F7(
+                wnd_fight.Single.RightHeroPanel.Add(
                     _resources.Fid, _resources.Cid, _resources.DataID, _resources.HeroActorID, _resources.xj, _resources.jj, _resources.heroLvl, _resources.ShoudongIsCD, _resources.ShoudongIsNengliang);
                 panelHpProgressBar = hurtedHpBar;
                 heroTweeners = harmHpObj.GetComponents<UITweener>();
@@ -364,11 +364,11 @@ namespace MelneLor
 
                     if (_resources.IsAttack)
                     {
-                        wnd_fight.Single.LeftHeroPanel.MD57D(_resources.Cid);
+                        wnd_fight.Single.LeftHeroPanel.ShowShoudongIcon(_resources.Cid);
                     }
                     else
                     {
-                        wnd_fight.Single.RightHeroPanel.M4935(_resources.Cid);
+                        wnd_fight.Single.RightHeroPanel.ShowShoudongIcon(_resources.Cid);
                     }
                     // The count is per hero and only goes up. It is passed as the ordinal of this
                     // manual skill to the battle report.
@@ -379,20 +379,20 @@ namespace MelneLor
                 case DPKeyType.HideShoudongIcon:
                     if (_resources.IsAttack)
                     {
-                        wnd_fight.Single.LeftHeroPanel.M60C3(_resources.Cid);
+                        wnd_fight.Single.LeftHeroPanel.HideShoudongIcon(_resources.Cid);
                     }
                     else
                     {
-                        wnd_fight.Single.RightHeroPanel.MD49A(_resources.Cid);
+                        wnd_fight.Single.RightHeroPanel.HideShoudongIcon(_resources.Cid);
                     }
                     break;
                 case DPKeyType.StageStart:
                     if (_resources.IsAttack)
                     {
                         //开始回合UI表现
-                        if (!wnd_fight.Single.LeftHeroPanel.PBEB9)
+                        if (!wnd_fight.Single.LeftHeroPanel.HasFocus)
                         {
-                            wnd_fight.Single.LeftHeroPanel.M3181(_resources.Cid, _resources.focusID);
+                            wnd_fight.Single.LeftHeroPanel.SetFocus(_resources.Cid, _resources.focusID);
                         }
                     }
                     // The hero may show again in a new stage, so a death flag left from earlier
@@ -403,11 +403,11 @@ namespace MelneLor
                     DPKey_CD keydata = key as DPKey_CD;
                     if (_resources.IsAttack)
                     {
-                        wnd_fight.Single.LeftHeroPanel.M778D(_resources.Cid, keydata.StartBfb, keydata.len);
+                        wnd_fight.Single.LeftHeroPanel.SetCD(_resources.Cid, keydata.StartBfb, keydata.len);
                     }
                     else
                     {
-                        wnd_fight.Single.RightHeroPanel.M1955(_resources.Cid, keydata.StartBfb, keydata.len);
+                        wnd_fight.Single.RightHeroPanel.SetCD(_resources.Cid, keydata.StartBfb, keydata.len);
                     }
                     break;
                 case DPKeyType.SoldiersCountChange:
@@ -417,11 +417,11 @@ namespace MelneLor
                     DPKey_SoldiersCountChange keydata_soldier = key as DPKey_SoldiersCountChange;
                     if (_resources.IsAttack)
                     {
-                        wnd_fight.Single.LeftHeroPanel.MBE93(_resources.Cid, keydata_soldier.num);
+                        wnd_fight.Single.LeftHeroPanel.SetSoldiers(_resources.Cid, keydata_soldier.num);
                     }
                     else
                     {
-                        wnd_fight.Single.RightHeroPanel.M7726(_resources.Cid, keydata_soldier.num);
+                        wnd_fight.Single.RightHeroPanel.SetSoldiers(_resources.Cid, keydata_soldier.num);
                     }
 
                     break;
@@ -505,11 +505,11 @@ namespace MelneLor
                     //数值同步  传整个绿条剩余的百分比
                     if (_resources.IsAttack)
                     {
-                        wnd_fight.Single.LeftHeroPanel.M8E57(_resources.Cid, keydata_hpchg.hpBfb);
+                        wnd_fight.Single.LeftHeroPanel.SetHpBfb(_resources.Cid, keydata_hpchg.hpBfb);
                     }
                     else
                     {
-                        wnd_fight.Single.RightHeroPanel.MBE2D(_resources.Cid, keydata_hpchg.hpBfb);
+                        wnd_fight.Single.RightHeroPanel.SetHpBfb(_resources.Cid, keydata_hpchg.hpBfb);
                     }
 
                     if (keydata_hpchg.hpBfb < 0.000001f) // float.Eps不满足条件 故自己构造
@@ -600,11 +600,11 @@ namespace MelneLor
                     }
                     if (_resources.IsAttack)
                     {
-                        wnd_fight.Single.LeftHeroPanel.M19BC(_resources.Cid, keydata_pwrchg.PowerBfb);
+                        wnd_fight.Single.LeftHeroPanel.SetPowerBfb(_resources.Cid, keydata_pwrchg.PowerBfb);
                     }
                     else
                     {
-                        wnd_fight.Single.RightHeroPanel.MEBC1(_resources.Cid, keydata_pwrchg.PowerBfb);
+                        wnd_fight.Single.RightHeroPanel.SetPowerBfb(_resources.Cid, keydata_pwrchg.PowerBfb);
                     }
                     break;
                 case DPKeyType.PopupText:
@@ -651,11 +651,11 @@ namespace MelneLor
                     DPKey_BuffIcon buffkey = key as DPKey_BuffIcon;
                     if (_resources.IsAttack)
                     {
-                        wnd_fight.Single.LeftHeroPanel.M2F2(_resources.Cid, buffkey.bid, buffkey.EffectID);
+                        wnd_fight.Single.LeftHeroPanel.SetBuff(_resources.Cid, buffkey.bid, buffkey.EffectID);
                     }
                     else
                     {
-                        wnd_fight.Single.RightHeroPanel.M32C8(_resources.Cid, buffkey.bid, buffkey.EffectID);
+                        wnd_fight.Single.RightHeroPanel.SetBuff(_resources.Cid, buffkey.bid, buffkey.EffectID);
                     }
 
                     ArmyFlag armyFlag = _resources.IsAttack ? ArmyFlag.Attacker : ArmyFlag.Defender;
@@ -689,12 +689,12 @@ namespace MelneLor
                     //连斩数
                     if (_resources.IsAttack)
                     {
-                        wnd_fight.Single.LeftHeroPanel.M144(_resources.Cid);
-                        wnd_fight.Single.LeftHeroPanel.M3181(_resources.Cid, _resources.focusID);
+                        wnd_fight.Single.LeftHeroPanel.AddLink(_resources.Cid);
+                        wnd_fight.Single.LeftHeroPanel.SetFocus(_resources.Cid, _resources.focusID);
                     }
                     else
                     {
-                        wnd_fight.Single.RightHeroPanel.M605C(_resources.Cid);
+                        wnd_fight.Single.RightHeroPanel.AddLink(_resources.Cid);
                     }
                     break;
             }
@@ -786,7 +786,7 @@ namespace MelneLor
                 //初始化界面
                 if (_resources.IsAttack)
                 {
-                    wnd_fight.Single.LeftHeroPanel.MD51C(_resources.Cid, false);
+                    wnd_fight.Single.LeftHeroPanel.EndCast(_resources.Cid, false);
                 }
             }
         }

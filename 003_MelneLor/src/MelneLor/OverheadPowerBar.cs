@@ -45,7 +45,7 @@ namespace MelneLor{
 						m_PowerObj.SetActive(false);
 					});
 					if (m_NotifyPanel){
-						wnd_fight.Single.LeftHeroPanel.M332E(m_Index, 0.0F, false);
+						wnd_fight.Single.LeftHeroPanel.SetCast(m_Index, 0.0F, false);
 					}
 				}
 			}
@@ -69,7 +69,7 @@ namespace MelneLor{
 					m_ValueTween = DG.Tweening.DOTween.To(()=>{return m_PowerBar.value;}, (float v)=>{m_PowerBar.value = v;}, 1F, dPKey_Yinchang.len).SetEase(DG.Tweening.Ease.Linear).SetAutoKill(true).OnKill(delegate{
 						m_ValueTween = null;
 						if (m_NotifyPanel){
-							wnd_fight.Single.LeftHeroPanel.MD51C(m_Index, false);
+							wnd_fight.Single.LeftHeroPanel.EndCast(m_Index, false);
 						}
 					});
 					if (m_AlphaTween != null){
@@ -81,7 +81,7 @@ namespace MelneLor{
 					});
 					m_HideCountdown = dPKey_Yinchang.len;
 					if (m_NotifyPanel){
-						wnd_fight.Single.LeftHeroPanel.M332E(m_Index, dPKey_Yinchang.len, false);
+						wnd_fight.Single.LeftHeroPanel.SetCast(m_Index, dPKey_Yinchang.len, false);
 					}
 				}
 				else{
@@ -95,10 +95,10 @@ namespace MelneLor{
 					}
 					m_HideCountdown = 0.1F;
 					if (m_NotifyPanel){
-						wnd_fight.Single.LeftHeroPanel.M332E(m_Index, 0.0F, true);
+						wnd_fight.Single.LeftHeroPanel.SetCast(m_Index, 0.0F, true);
 					}
 					if (m_NotifyPanel){
-						wnd_fight.Single.LeftHeroPanel.MD51C(m_Index, false);
+						wnd_fight.Single.LeftHeroPanel.EndCast(m_Index, false);
 					}
 				}
 			}

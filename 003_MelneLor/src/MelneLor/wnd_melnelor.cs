@@ -111,7 +111,7 @@ namespace MelneLor
 					if (m_resources.IsAttack)
 					{
 						// Passing 0 clears the hero panel's cast display when the bar hides.
-						wnd_fight.Single.LeftHeroPanel.M332E(m_resources.Cid, 0, false);
+						wnd_fight.Single.LeftHeroPanel.SetCast(m_resources.Cid, 0, false);
 					}
 				}
 			}
@@ -152,7 +152,7 @@ namespace MelneLor
 
 						if (m_resources.IsAttack)
 						{
-							wnd_fight.Single.LeftHeroPanel.M332E(m_resources.Cid, dpk.len, false);
+							wnd_fight.Single.LeftHeroPanel.SetCast(m_resources.Cid, dpk.len, false);
 						}
 					}
 					else
@@ -173,7 +173,7 @@ namespace MelneLor
 
 						if (m_resources.IsAttack)
 						{
-							wnd_fight.Single.LeftHeroPanel.M332E(m_resources.Cid, 0, true);
+							wnd_fight.Single.LeftHeroPanel.SetCast(m_resources.Cid, 0, true);
 						}
 					}
 
