@@ -47,19 +47,19 @@ public class FightEvent
 
     public void YinchangInterrupt(AI_Hero hero) { if (OnYinchangInterrupt != null) OnYinchangInterrupt(hero); }
 
-    public void M106D836(AI_Soldier soldier, AI_FightUnit killer) { if (OnSoldiersDie != null) OnSoldiersDie(soldier, killer); }
+    public void SoldiersDie(AI_Soldier soldier, AI_FightUnit killer) { if (OnSoldiersDie != null) OnSoldiersDie(soldier, killer); }
 
-    public void M107D836(AI_Hero hero) { if (OnPowerFull != null) OnPowerFull(hero); }
+    public void PowerFull(AI_Hero hero) { if (OnPowerFull != null) OnPowerFull(hero); }
 
-    public void M113D7D6(AI_Hero caster, Skill skill) { if (OnSkillRelease != null) OnSkillRelease(caster, skill); }
+    public void SkillRelease(AI_Hero caster, Skill skill) { if (OnSkillRelease != null) OnSkillRelease(caster, skill); }
 
-    public void M114D7D6(ArmySquare square) { if (OnArmyZero != null) OnArmyZero(square); }
+    public void ArmyZero(ArmySquare square) { if (OnArmyZero != null) OnArmyZero(square); }
 
-    public void M115D7D6(ArmySquare square) { if (OnArmySoldiersFirstLower != null) OnArmySoldiersFirstLower(square); }
+    public void ArmySoldiersFirstLower(ArmySquare square) { if (OnArmySoldiersFirstLower != null) OnArmySoldiersFirstLower(square); }
 
-    public void M118D7D6(AI_Hero killer, AI_Soldier victim) { if (OnHeroKillSoldiers != null) OnHeroKillSoldiers(killer, victim); }
+    public void HeroKillSoldiers(AI_Hero killer, AI_Soldier victim) { if (OnHeroKillSoldiers != null) OnHeroKillSoldiers(killer, victim); }
 
-    public void MD836(ArmySquare killerSquare, AI_FightUnit victim) { if (OnSquareKill != null) OnSquareKill(killerSquare, victim); }
+    public void SquareKill(ArmySquare killerSquare, AI_FightUnit victim) { if (OnSquareKill != null) OnSquareKill(killerSquare, victim); }
 
-    public void MD7D5(AI_Hero hero) { if (OnYun != null) OnYun(hero); }
+    public void Yun(AI_Hero hero) { if (OnYun != null) OnYun(hero); }
 }

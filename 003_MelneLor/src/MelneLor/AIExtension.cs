@@ -721,7 +721,7 @@ namespace MelneLor
 			if (m_Power >= MonoEX.Singleton<SData_FightKeyValue>.Single.NengliangMax)
 			{
 				m_Power =MonoEX.Singleton<SData_FightKeyValue>.Single.NengliangMax;
-				m_Hero.OwnerBattlefield.Event.M107D836(m_Hero);
+				m_Hero.OwnerBattlefield.Event.PowerFull(m_Hero);
 			}
 			RefreshView(showValue ? value : 0);
 		}

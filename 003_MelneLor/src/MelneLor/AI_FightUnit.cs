@@ -1161,7 +1161,7 @@ namespace MelneLor
 			}
 			if (caster != null)
 			{
-				OwnerBattlefield.Event.M113D7D6(caster, skill);
+				OwnerBattlefield.Event.SkillRelease(caster, skill);
 			}
 			// Only active skills spend AtkTime.
 			if (!isPassive)
@@ -1720,7 +1720,7 @@ namespace MelneLor
 			OnDie(killer, time);
 			if (killer != null)
 			{
-				OwnerBattlefield.Event.MD836(killer.OwnerArmySquare, this);
+				OwnerBattlefield.Event.SquareKill(killer.OwnerArmySquare, this);
 			}
 		}
 

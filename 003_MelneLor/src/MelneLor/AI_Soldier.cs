@@ -251,10 +251,10 @@ namespace MelneLor {
 			}
 			OwnerArmySquare.F49971C--;
 			if (OwnerArmySquare.F49971C == 0){
-				OwnerBattlefield.Event.M114D7D6(OwnerArmySquare);
+				OwnerBattlefield.Event.ArmyZero(OwnerArmySquare);
 			}
 			if (OwnerArmySquare.F95D4.M43844C5(OwnerArmySquare.F49971C)){
-				OwnerBattlefield.Event.M115D7D6(OwnerArmySquare);
+				OwnerBattlefield.Event.ArmySoldiersFirstLower(OwnerArmySquare);
 			}
 			// When the dying soldier is the squad's F38973C, M4088 picks a new one near this spot.
 			// F39971C is then moved onto it, or removed from the world if none is left.
@@ -366,9 +366,9 @@ namespace MelneLor {
 			if (IsDead){
 				AI_Hero hero = attacker as AI_Hero;
 				if (hero != null){
-					OwnerBattlefield.Event.M118D7D6(hero, this);
+					OwnerBattlefield.Event.HeroKillSoldiers(hero, this);
 				}
-				OwnerBattlefield.Event.M106D836(this, attacker);
+				OwnerBattlefield.Event.SoldiersDie(this, attacker);
 
 				// option adds one streak hit to the killer's side at the battlefield's current time.
 				if (option){

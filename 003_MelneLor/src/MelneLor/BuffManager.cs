@@ -217,7 +217,7 @@ namespace MelneLor
             }
             if (effect.Zhuangtai == SkillEffectBOOLST.Yun && this.owner.UnitType == UnitType.Hero)
             {
-                this.owner.OwnerBattlefield.Event.MD7D5(this.owner as AI_Hero);
+                this.owner.OwnerBattlefield.Event.Yun(this.owner as AI_Hero);
             }
         }
 
