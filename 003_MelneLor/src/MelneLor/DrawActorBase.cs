@@ -587,7 +587,7 @@ namespace MelneLor
             this.KeyList.Insert(back.next, key);
         }
 
-        public ResourceCategory P183C
+        public ResourceCategory ActorType
         {
             get
             {

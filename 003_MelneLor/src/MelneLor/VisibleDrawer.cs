@@ -658,7 +658,7 @@ namespace MelneLor
                                 {
                                     // When tracking succeeds, break skips the M3C78 call below.
                                     // The key is still marked as called after the switch.
-                                    MonoEX.SingletonAuto<DP_Battlefield>.Single.CameraFocusActorID(actor.F306E.P183C, actor.F306E.ActorID, true, cameraKey.force);
+                                    MonoEX.SingletonAuto<DP_Battlefield>.Single.CameraFocusActorID(actor.F306E.ActorType, actor.F306E.ActorID, true, cameraKey.force);
                                     break;
                                 }
                                 MonoEX.Singleton<FightCameraVisible>.Single.Clear();
@@ -818,7 +818,7 @@ namespace MelneLor
             float time = DP_BattlefieldDraw.Single.TotalLostTime;
             DrawnActor actor = MemoryManage.Create<DrawnActor>(new DrawnActor());
             actor.F306E = actorData;
-            switch (actor.F306E.P183C)
+            switch (actor.F306E.ActorType)
             {
                 case ResourceCategory.FC643:
                 {
