@@ -881,7 +881,7 @@ namespace MelneLor
 			}
 			if (skill == null)
 			{
-				// When CanUseNormalSkill is false, the unit only spends WaitTime time and queues nothing.
+				// When CanUseNormalSkill is false, the unit only waits for WaitTime and queues nothing.
 				if (!ActionsLimit.CanUseNormalSkill)
 				{
 					ReduceTime(WaitTime);
@@ -1145,7 +1145,7 @@ namespace MelneLor
 					}
 				}
 			}
-			// All hits of this cast share one TrackInfo context.
+			// All hits of this cast share one TrackInfo.
 			TrackInfo deadAudioFilter = PrivaLix.Create<TrackInfo>(new TrackInfo(ownerBattlefield, CurrTime, skill, skillLevel));
 			CreateEffectTrack(deadAudioFilter, targets);
 			LaunchBoxHits(deadAudioFilter, boxes);
@@ -1272,7 +1272,7 @@ namespace MelneLor
 				int width = rangeHit.Width;
 				AIDirection direction = rangeHit.Direction;
 				XingzhuangEnum xingzhuang = skillRange.Xingzhuang;
-				// A Shoudong360 rectangle is swept as parallel lines of ShapeTrack tracks. One hitUnits
+				// A Shoudong360 rectangle is swept as parallel lines of ShapeTracks. One hitUnits
 				// set is shared across all of those lines.
 				if (is360 && xingzhuang == XingzhuangEnum.Rect)
 				{

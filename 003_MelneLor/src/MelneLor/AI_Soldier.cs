@@ -329,7 +329,7 @@ namespace MelneLor {
 				return;
 			}
 
-			// A IsMelee attacker takes over the target only when the unit is not already fighting.
+			// A melee attacker (IsMelee) takes over the target only when the unit is not already fighting.
 			// Otherwise the attacker is kept in F25871FF, unless a live soldier is already stored
 			// there.
 			if (attacker.IsMelee && State != HeroST.Fighting){

@@ -25,7 +25,7 @@ namespace MelneLor
                     {
                         var unit = battlefield.m_ArmySquareList[iter];
                         // The IsDead flag is read only once Hero is known to be present,
-                        // so a unit without Hero is skipped.
+                        // so a square without a hero is skipped.
                         if (unit.flag == ArmyFlag.Attacker && unit.Hero != null && unit.Hero.IsDead == false)
                         {
                             if (unit.Hero != null && unit.Hero.ID == instid)

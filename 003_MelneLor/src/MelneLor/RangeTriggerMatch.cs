@@ -742,7 +742,7 @@ namespace MelneLor
 		private static bool MatchesTrigger(AI_FightUnit caster, AI_FightUnit candidate, bool sameSide, RangeTriggerEnum trigger, bool includeSelf, int[] nameIds, float hpRatio, HeroOrArmyEnum heroOrArmy, bool checkAll)
 		{
 			ArmyFlag targetFlag = sameSide ? caster.Flag : AIExtension.GetOpponentFlag(caster.Flag);
-			// Self is decided by comparing squares, so any unit sharing the caster's OwnerArmySquare square
+			// Self is decided by comparing squares, so any unit sharing the caster's square (OwnerArmySquare)
 			// counts as the caster.
 			bool excluded = candidate.Flag != targetFlag || (!includeSelf && caster.OwnerArmySquare == candidate.OwnerArmySquare);
 			if (excluded)
@@ -990,7 +990,7 @@ namespace MelneLor
 				List<ArmySquare> tmpSquares = PrivaLix.Create<List<ArmySquare>>(new List<ArmySquare>());
 				tmpSquares.Clear();
 				// The second pass works on squares, so each first-pass unit is reduced to its
-				// OwnerArmySquare square. Units that share a square add that square more than once.
+				// square (OwnerArmySquare). Units that share a square add that square more than once.
 				firstResults.ForEach(delegate(AI_FightUnit u)
 				{
 					tmpSquares.Add(u.OwnerArmySquare);

@@ -476,8 +476,8 @@ namespace MelneLor
 
         }
         /// <summary>
-        /// A win count below 1 ends the chain. Every hero with Hero set gets OnLianzhanDestroy,
-        /// whatever its IsDead, and no skill, buff or box checks run.
+        /// A win count below 1 ends the chain. Every square's hero, if it has one, gets OnLianzhanDestroy,
+        /// dead or alive, and no skill, buff or box checks run.
         /// </summary>
         private void HandleLianzhan(AI_FightUnit source, int id, int winCount)
         {
