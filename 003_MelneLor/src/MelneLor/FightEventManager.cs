@@ -48,7 +48,7 @@ namespace MelneLor
                 FightFormation zhenInfo = zhen.formations[soldier.fid];
                 soldier.isNpc = true;
                 // 创建
-                formation.FE2E.Add(T7279.M8C2B(m_Battlefield, soldier, zhenInfo, npcEvent.HeroModulus, npcEvent.HeroModulus, 1.0F));
+                formation.FE2E.Add(m_Battlefield.AddHero(soldier, zhenInfo, npcEvent.HeroModulus, npcEvent.HeroModulus, 1.0F));
             }
             // 士兵事件
             for (int i = 0; i < npcEvent.soldiers.Length; i++)
@@ -64,13 +64,13 @@ namespace MelneLor
                 // uses slot 3.
                 IndependentFightFormation zhenInfo = zhen.independentFormations[(byte)(i + 1)];
                 // 创建
-                ArmySquare p16f = T7279.MC6(m_Battlefield, zhenInfo, npcEvent.Flag, armyId, 1000, npcEvent.ShowFace, npcEvent.HeroModulus, npcEvent.HeroModulus);
+                ArmySquare p16f = m_Battlefield.AddArmyCrossLine(zhenInfo, npcEvent.Flag, armyId, 1000, npcEvent.ShowFace, npcEvent.HeroModulus, npcEvent.HeroModulus);
                 p16f.F6CDC.isNpc = true;
                 formation.FF4BB.Add(p16f);
             }
             // 唯一标示
-            T7279.M4524(m_Battlefield, time, formation.FE2E);
-            T7279.M4524(m_Battlefield, time, formation.FF4BB);
+            m_Battlefield.PreinitDPActors(time, formation.FE2E);
+            m_Battlefield.PreinitDPActors(time, formation.FF4BB);
             m_PendingEvents.Add(formation);
         }
 
@@ -171,15 +171,15 @@ namespace MelneLor
                 ArmySquare square = npcEvent.FE2E[j];
                 // Every square gets both calls before any square runs M406F, so all of the event's
                 // troops are placed before any of them starts.
-                T7279.M7561(this.m_Battlefield, square, ElapsedTime);
-                T7279.M1790(this.m_Battlefield, square, ElapsedTime);
+                this.m_Battlefield.TrigPreSquare(square, ElapsedTime);
+                this.m_Battlefield.SquareRealJoin(square, ElapsedTime);
                 this.ApplyCommandShadow(npcEvent.F438DDD4, square);
             }
             for (int i = 0; i < npcEvent.FF4BB.Count; i++)
             {
                 ArmySquare square = npcEvent.FF4BB[i];
-                T7279.M7561(this.m_Battlefield, square, ElapsedTime);
-                T7279.M1790(this.m_Battlefield, square, ElapsedTime);
+                this.m_Battlefield.TrigPreSquare(square, ElapsedTime);
+                this.m_Battlefield.SquareRealJoin(square, ElapsedTime);
                 this.ApplyCommandShadow(npcEvent.F438DDD4, square);
             }
             for (int j = 0; j < npcEvent.FE2E.Count; j++)
@@ -253,12 +253,12 @@ namespace MelneLor
                 for (int j = 0; j < p4c.FE2E.Count; j++)
                 {
                     ArmySquare square = p4c.FE2E[j];
-                    T7279.M7561(this.m_Battlefield, square, time);
+                    this.m_Battlefield.TrigPreSquare(square, time);
                 }
                 for (int j = 0; j < p4c.FF4BB.Count; j++)
                 {
                     ArmySquare square = p4c.FF4BB[j];
-                    T7279.M7561(this.m_Battlefield, square, time);
+                    this.m_Battlefield.TrigPreSquare(square, time);
                 }
                 for (int j = 0; j < p4c.FE2E.Count; j++)
                 {
