@@ -184,7 +184,7 @@ internal class OutsideHeroIcon
             offset.y += dirToIcon.y * IconOffset;
             attr.UIOutsideIco.transform.localPosition = offset;
 
-            attr.UIOutsideArrow.transform.localRotation = Quaternion.Euler(MemoryManage.Create(new Vector3(0f, 0f, T8ABB.Atan2(-dirToIcon.x, -dirToIcon.y) * Mathf.Rad2Deg)));
+            attr.UIOutsideArrow.transform.localRotation = Quaternion.Euler(MemoryManage.Create(new Vector3(0f, 0f, AIExtension.Atan2(-dirToIcon.x, -dirToIcon.y) * Mathf.Rad2Deg)));
         }
     }
 

@@ -159,6 +159,8 @@ namespace MelneLor
 			return (float)System.Math.Sqrt(dx * dx + dz * dz + dy * dy);
 		}
 
+		public static float Atan2(float y, float x) { return (float)System.Math.Atan2(y, x); }
+
 		public static float GetAngle(float x, float y)
 		{
 			float length = (float)System.Math.Sqrt(x * x + y * y);
