@@ -7,11 +7,11 @@ namespace MelneLor
 	/// <summary>
 	/// Pool of audio players reused in order of expiry.
 	/// </summary>
-	public class T2292
+	public class AudioPool
 	{
-		private List<T2292.AudioEntry> entries = PrivaLix.Create<List<T2292.AudioEntry>>(new List<T2292.AudioEntry>());
+		private List<AudioPool.AudioEntry> entries = PrivaLix.Create<List<AudioPool.AudioEntry>>(new List<AudioPool.AudioEntry>());
 
-		public T2292()
+		public AudioPool()
 		{
 		}
 
@@ -24,7 +24,7 @@ namespace MelneLor
 			// with its new expiry, so the list stays ordered by expiry time.
 			if (this.entries.Count > 0 && this.entries[0].expireTime <= time)
 			{
-				T2292.AudioEntry item = this.entries[0];
+				AudioPool.AudioEntry item = this.entries[0];
 				DrawActorBase player = item.player;
 				this.entries.RemoveAt(0);
 				item.expireTime = time + liveTime;
@@ -43,7 +43,7 @@ namespace MelneLor
 				{
 					newPlayer.AddSetParent(time, actorId);
 				}
-				this.entries.Add(PrivaLix.Create<T2292.AudioEntry>(new T2292.AudioEntry
+				this.entries.Add(PrivaLix.Create<AudioPool.AudioEntry>(new AudioPool.AudioEntry
 				{
 					player = newPlayer,
 					expireTime = time + liveTime
@@ -54,7 +54,7 @@ namespace MelneLor
 		/// <summary>
 		/// Clears the entries without stopping their players.
 		/// </summary>
-		public void M98C9()
+		public void Reset()
 		{
 			this.entries.Clear();
 		}
