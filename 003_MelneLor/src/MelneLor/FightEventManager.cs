@@ -324,8 +324,8 @@ namespace MelneLor
                 if (p4c.F438DDD4.Trigger == FightNpcEvent.TriggerType.SoldiersDieNum)
                 {
                     int dieSoldierNum = fg == ArmyFlag.Attacker ?
-                        m_Battlefield.FightStatistical.P103A :
-                        m_Battlefield.FightStatistical.P109A;
+                        m_Battlefield.FightStatistical.RightKillSBNum :
+                        m_Battlefield.FightStatistical.LeftKillSBNum;
 
                     // Fires only after deaths exceed F9993; equal counts do not trigger it.
                     if (dieSoldierNum > p4c.F9993)

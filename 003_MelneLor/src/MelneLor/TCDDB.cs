@@ -25,8 +25,8 @@ namespace MelneLor{
 			}
 			// The statistic is also sent only on change. M1358 resets the cache to 0, so after the
 			// reset any nonzero value is sent again.
-			if (battlefield.FightStatistical.P109A != m_LastStatValue) {
-				m_LastStatValue = battlefield.FightStatistical.P109A;
+			if (battlefield.FightStatistical.LeftKillSBNum != m_LastStatValue) {
+				m_LastStatValue = battlefield.FightStatistical.LeftKillSBNum;
 				battlefield.WorldActor.AddKillSBCountChange(tm, m_LastStatValue);
 			}
 		}

@@ -1,7 +1,10 @@
 using UnityEngine;
 namespace MelneLor
 {
-	public class T569605
+	/// <summary>
+	/// Fight counters (AI_Battlefield.FightStatistical).
+	/// </summary>
+	public class FightStatistical
 	{
 		public int F2336503;
 
@@ -15,7 +18,7 @@ namespace MelneLor
 		/// <summary>
 		/// Subscribes to soldier deaths for the battlefield's lifetime; nothing here unsubscribes.
 		/// </summary>
-		public T569605(AI_Battlefield field)
+		public FightStatistical(AI_Battlefield field)
 		{
 			this.battlefield = field;
 			this.battlefield.Event.OnSoldiersDie += this.MD87B;
@@ -38,21 +41,38 @@ namespace MelneLor
 				this.battlefield.WorldActor.AddAddFightTime(this.battlefield.TotalLostTime, bonusKillSB, bonusTime);
 			}
 		}
-		public int P109A
+		/// <summary>
+		/// Soldiers the left side (attacker) has killed: the defender's dead.
+		/// </summary>
+		public int LeftKillSBNum
 		{
 			get
 			{
 				return this.defenderDeathCount;
 			}
 		}
-		public int P103A
+		/// <summary>
+		/// Soldiers the right side (defender) has killed: the attacker's dead.
+		/// </summary>
+		public int RightKillSBNum
 		{
 			get
 			{
 				return this.attackerDeathCount;
 			}
 		}
-		public void M121D87B()
+		/// <summary>
+		/// NPC events deployed so far.
+		/// </summary>
+		public int CurrNpcEvent { get { return F2346503; } }
+
+		public int MaxNpcEvent
+		{
+			get { return F2336503; }
+			set { F2336503 = value; }
+		}
+
+		public void ResetForNewWave()
 		{
 			// Clears only counters; the death event subscription stays in place.
 			this.defenderDeathCount = (this.attackerDeathCount = 0);
