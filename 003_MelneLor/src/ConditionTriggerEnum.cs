@@ -1,5 +1,5 @@
 /// <summary>
-/// Condition that triggers a skill; T2A81 checks one per value.
+/// Condition that triggers a skill; TexingTrigger checks one per value.
 /// </summary>
 public enum ConditionTriggerEnum
 {

@@ -2,7 +2,7 @@ using System;
 using MelneLor;
 
 /// <summary>
-/// Events of one fight: the units raise them, and the event router (T2A81), the NPC events, the skill
+/// Events of one fight: the units raise them, and the event router (TexingTrigger), the NPC events, the skill
 /// boxes, the power gauges and the statistics listen. A new FightEvent is made for each fight (AI_Battlefield.Reset).
 /// </summary>
 public class FightEvent

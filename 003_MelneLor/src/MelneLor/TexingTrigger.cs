@@ -9,7 +9,7 @@ namespace MelneLor
     /// end checks on its buffs, then the end checks on boxes, then RemovePending, then the start checks
     /// on boxes.
     /// </summary>
-    public class T2A81
+    public class TexingTrigger
     {
         /// <summary>
         /// Set once by the constructor. It supplies the event source, the full square list,
@@ -81,7 +81,7 @@ namespace MelneLor
         /// Subscribes every handler to the battlefield's events. Handlers then run whenever
         /// FOwner.Event raises them, for the whole lifetime of the battlefield.
         /// </summary>
-        public T2A81(AI_Battlefield battlefield)
+        public TexingTrigger(AI_Battlefield battlefield)
         {
             FOwner = battlefield;
             FOwner.Event.OnHeroDie += HandleHeroDie;
