@@ -668,7 +668,7 @@ public class AI_Hero : AI_FightUnit
         }
         bool needMoveNow;
         AI_FightUnit enemy, ally;
-        FightGrid next = OwnerBattlefield.GridMap.MC5(ModelRange, EquipSkillHelper.GetDirectionGuideScheme(Data), OwnerGrid, F71FF, target.OwnerGrid, out needMoveNow, out enemy, out ally);
+        FightGrid next = OwnerBattlefield.GridMap.FindNextCell(ModelRange, EquipSkillHelper.GetDirectionGuideScheme(Data), OwnerGrid, F71FF, target.OwnerGrid, out needMoveNow, out enemy, out ally);
         if (next != null)
         {
             M125D874(next, Shape, OwnerArmySquare.F409636);

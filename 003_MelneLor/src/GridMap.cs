@@ -3,7 +3,7 @@ using MelneLor;
 /// <summary>
 /// The battlefield's grid under the name AI_Battlefield and ArmyFunc use.
 /// </summary>
-public class GridMap : TEEAF
+public class GridMap : BaseMap
 {
     /// <summary>
     /// Width of one cell along x, in world units.

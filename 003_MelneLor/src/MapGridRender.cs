@@ -23,13 +23,13 @@ internal class MapGridRender : MonoBehaviour
 		// Draws nothing until a battlefield with a grid map and a cell array exists.
 		if (base.enabled && AI_Single.Battlefield != null && AI_Single.Battlefield.GridMap != null)
 		{
-			if (AI_Single.Battlefield.GridMap.F7FBE == null)
+			if (AI_Single.Battlefield.GridMap.Cells == null)
 			{
 				return;
 			}
-			int columnCount = AI_Single.Battlefield.GridMap.FC6C5;
-			int rowCount = AI_Single.Battlefield.GridMap.F3B60;
-			FightGrid[,] cells = AI_Single.Battlefield.GridMap.F7FBE;
+			int columnCount = AI_Single.Battlefield.GridMap.ColumnCount;
+			int rowCount = AI_Single.Battlefield.GridMap.RowCount;
+			FightGrid[,] cells = AI_Single.Battlefield.GridMap.Cells;
 			float cellSize = MonoEX.Singleton<SData_MapConstantData>.Single.TerrainCellBianchang;
 			// 0.866 is about sqrt(3)/2, the half-width of a pointy-top hexagon with side cellSize.
 			// The 0.05 inset keeps neighbouring outlines from overlapping. With cellSize 1, the
@@ -58,7 +58,7 @@ internal class MapGridRender : MonoBehaviour
 			// 12 vertices per cell: six edges, ending with a closing edge from point6 back to
 			// point1.
 			GL.Begin(GL.LINES);
-			// The cell array is indexed [row, column]. Its bounds must be at least F3B60 by FC6C5.
+			// The cell array is indexed [row, column]. Its bounds must be at least RowCount by ColumnCount.
 			for (int i = 0; i < rowCount; i++)
 			{
 				for (int j = 0; j < columnCount; j++)

@@ -101,7 +101,7 @@ namespace MelneLor
 		/// <param name="nextColumn">为true时向前推进一列.</param>
 		public static byte GetOpponentColumn(int x, int y, ArmyFlag flag, bool nextColumn)
 		{
-			short mapColumns = TEEAF.F9931.MapActualColumn;
+			short mapColumns = BaseMap.MapInfo.MapActualColumn;
 			// The defender's column is counted from the far edge of the map. Rows are staggered,
 			// so even rows add 1 and odd rows add 2 to line the two sides' columns up.
 			int column = flag == ArmyFlag.Attacker ? x : (mapColumns - x + ((y % 2 == 0) ? 1 : 2));
@@ -119,7 +119,7 @@ namespace MelneLor
 		/// </summary>
 		public static float GetPositionMidLine(ArmyFlag flag)
 		{
-			return (flag == ArmyFlag.Attacker) ? -TEEAF.PA39F / 2f : TEEAF.PA39F / 2f;
+			return (flag == ArmyFlag.Attacker) ? -BaseMap.ColumnSpacing / 2f : BaseMap.ColumnSpacing / 2f;
 		}
 
 

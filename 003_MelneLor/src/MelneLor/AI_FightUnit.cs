@@ -423,7 +423,7 @@ namespace MelneLor
 			{
 				if (destination.Column > column)
 				{
-					FightGrid aheadGrid = OwnerBattlefield.GridMap.M1772(column + 2, row);
+					FightGrid aheadGrid = OwnerBattlefield.GridMap.GetCell(column + 2, row);
 					if (aheadGrid != null && aheadGrid.P8CD8 && aheadGrid.Unit.Flag == Flag)
 					{
 						speed = aheadGrid.Unit.FinalSpeed;
@@ -431,15 +431,15 @@ namespace MelneLor
 				}
 				else
 				{
-					FightGrid behindGrid = OwnerBattlefield.GridMap.M1772(column - 2, row);
+					FightGrid behindGrid = OwnerBattlefield.GridMap.GetCell(column - 2, row);
 					if (behindGrid != null && behindGrid.P8CD8 && behindGrid.Unit.Flag == Flag)
 					{
 						speed = behindGrid.Unit.FinalSpeed;
 					}
 				}
 			}
-			// The step length is the unit speed times the grid step PA39F.
-			float stepLength = speed * TEEAF.PA39F;
+			// The step length is the unit speed times the grid step ColumnSpacing.
+			float stepLength = speed * BaseMap.ColumnSpacing;
 			float duration = mover.TimeNeededToMove(CurrTime, OwnerGrid.X, OwnerGrid.Z, destination.X, destination.Z, stepLength, out DirX, out DirZ);
 			if (mounts != null)
 			{
@@ -505,7 +505,7 @@ namespace MelneLor
 				for (int i = 0; i < count; i++)
 				{
 					DamoxingYindaoInfo.Offset offset = body[i];
-					FightGrid grid = OwnerBattlefield.GridMap.M1772(OwnerGrid.Column + offset.offsetX, OwnerGrid.Row + offset.offsetZ);
+					FightGrid grid = OwnerBattlefield.GridMap.GetCell(OwnerGrid.Column + offset.offsetX, OwnerGrid.Row + offset.offsetZ);
 					if (grid != null)
 					{
 						grid.Unit = occupant;
@@ -519,7 +519,7 @@ namespace MelneLor
 					for (int j = 0; j < count; j++)
 					{
 						DamoxingYindaoInfo.Offset offset2 = body2[j];
-						FightGrid grid2 = OwnerBattlefield.GridMap.M1772(OwnerGrid.Column + offset2.offsetX, OwnerGrid.Row + offset2.offsetZ);
+						FightGrid grid2 = OwnerBattlefield.GridMap.GetCell(OwnerGrid.Column + offset2.offsetX, OwnerGrid.Row + offset2.offsetZ);
 						if (grid2 != null)
 						{
 							grid2.Unit = occupant;
@@ -546,7 +546,7 @@ namespace MelneLor
 					for (int i = 0; i < count; i++)
 					{
 						DamoxingYindaoInfo.Offset offset = body[i];
-						FightGrid grid = OwnerBattlefield.GridMap.M1772(OwnerGrid.Column + offset.offsetX, OwnerGrid.Row + offset.offsetZ);
+						FightGrid grid = OwnerBattlefield.GridMap.GetCell(OwnerGrid.Column + offset.offsetX, OwnerGrid.Row + offset.offsetZ);
 						// The placement is refused only when an occupant is given, a footprint
 						// grid is taken and force is false.
 						if (occupant != null && grid != null && grid.Unit != null && !force)
@@ -562,7 +562,7 @@ namespace MelneLor
 					for (int j = 0; j < count2; j++)
 					{
 						DamoxingYindaoInfo.Offset offset2 = body2[j];
-						FightGrid grid2 = OwnerBattlefield.GridMap.M1772(OwnerGrid.Column + offset2.offsetX, OwnerGrid.Row + offset2.offsetZ);
+						FightGrid grid2 = OwnerBattlefield.GridMap.GetCell(OwnerGrid.Column + offset2.offsetX, OwnerGrid.Row + offset2.offsetZ);
 						if (grid2 != null)
 						{
 							// When placing, any unit standing in the footprint is evicted. Its
@@ -651,7 +651,7 @@ namespace MelneLor
 		protected void M131D814()
 		{
 			ArmyFlag enemyFlag = AIExtension.GetOpponentFlag(Flag);
-			TEEAF gridMap = OwnerBattlefield.GridMap;
+			GridMap gridMap = OwnerBattlefield.GridMap;
 			int column = OwnerGrid.Column;
 			int row = OwnerGrid.Row;
 			if (F25871FF != null && !F25871FF.IsDead)
@@ -667,7 +667,7 @@ namespace MelneLor
 				// Close range units scan the six neighbour directions, indices 3 to 8.
 				for (int i = 3; i < 9; i++)
 				{
-					FightGrid grid = gridMap.MD331(column, row, i);
+					FightGrid grid = gridMap.GetNeighbor(column, row, i);
 					if (grid == null || !grid.P8CD8)
 					{
 						continue;
@@ -689,7 +689,7 @@ namespace MelneLor
 				// and check the right side before the left at each distance.
 				for (int offset = range; offset > 0; offset--)
 				{
-					FightGrid rightGrid = gridMap.M1772(column + offset, row);
+					FightGrid rightGrid = gridMap.GetCell(column + offset, row);
 					if (rightGrid != null && rightGrid.P8CD8 && rightGrid.Unit.Flag == enemyFlag && !rightGrid.Unit.IsDead)
 					{
 						Enemy = rightGrid.Unit;
@@ -697,7 +697,7 @@ namespace MelneLor
 						ReduceTime(0.1f);
 						return;
 					}
-					FightGrid leftGrid = gridMap.M1772(column - offset, row);
+					FightGrid leftGrid = gridMap.GetCell(column - offset, row);
 					if (leftGrid != null && leftGrid.P8CD8 && leftGrid.Unit.Flag == enemyFlag && !leftGrid.Unit.IsDead)
 					{
 						Enemy = leftGrid.Unit;
@@ -709,7 +709,7 @@ namespace MelneLor
 			}
 			// The right neighbour is tried before the left one. Only when both fail is the unit
 			// queued in the cache.
-			if (!TryFollowNeighbor(OwnerBattlefield.GridMap.M1772(OwnerGrid.Column + 1, OwnerGrid.Row)) && !TryFollowNeighbor(OwnerBattlefield.GridMap.M1772(OwnerGrid.Column - 1, OwnerGrid.Row)))
+			if (!TryFollowNeighbor(OwnerBattlefield.GridMap.GetCell(OwnerGrid.Column + 1, OwnerGrid.Row)) && !TryFollowNeighbor(OwnerBattlefield.GridMap.GetCell(OwnerGrid.Column - 1, OwnerGrid.Row)))
 			{
 				AddToFindEnemy();
 			}
@@ -903,11 +903,11 @@ namespace MelneLor
 
 		public void GetCehouGrids(out FightGrid front, out FightGrid left, out FightGrid right)
 		{
-			TEEAF gridMap = OwnerBattlefield.GridMap;
+			GridMap gridMap = OwnerBattlefield.GridMap;
 			FightGrid targetGrid = Enemy.OwnerGrid;
 			// The front index comes from the reverse of the facing vector. Its neighbours wrap
 			// within the six direction indices 3 to 8, so 2 becomes 8 and 9 becomes 3.
-			int frontIndex = gridMap.M178F(0f - DirX, 0f - DirZ);
+			int frontIndex = gridMap.DirectionFromVector(0f - DirX, 0f - DirZ);
 			int leftIndex = frontIndex - 1;
 			int rightIndex = frontIndex + 1;
 			if (leftIndex < 3)
@@ -918,19 +918,19 @@ namespace MelneLor
 			{
 				rightIndex = 3;
 			}
-			front = gridMap.MD331(targetGrid.Column, targetGrid.Row, frontIndex);
-			left = gridMap.MD331(targetGrid.Column, targetGrid.Row, leftIndex);
-			right = gridMap.MD331(targetGrid.Column, targetGrid.Row, rightIndex);
-			// Grids rejected by M476E are returned as null.
-			if (gridMap.M476E(front))
+			front = gridMap.GetNeighbor(targetGrid.Column, targetGrid.Row, frontIndex);
+			left = gridMap.GetNeighbor(targetGrid.Column, targetGrid.Row, leftIndex);
+			right = gridMap.GetNeighbor(targetGrid.Column, targetGrid.Row, rightIndex);
+			// Off-map or blocked grids are returned as null.
+			if (front == null || gridMap.IsBlocked(front))
 			{
 				front = null;
 			}
-			if (gridMap.M476E(left))
+			if (left == null || gridMap.IsBlocked(left))
 			{
 				left = null;
 			}
-			if (gridMap.M476E(right))
+			if (right == null || gridMap.IsBlocked(right))
 			{
 				right = null;
 			}
@@ -1257,7 +1257,7 @@ namespace MelneLor
 		public void CreateShapeTrack(TrackInfo hitContext, List<SkillRangeArea> rangeHits)
 		{
 			TrackInfo deadAudioFilter = hitContext;
-			TEEAF gridMap = ownerBattlefield.GridMap;
+			GridMap gridMap = ownerBattlefield.GridMap;
 			for (int i = 0; i < rangeHits.Count; i++)
 			{
 				SkillRangeArea rangeHit = rangeHits[i];
@@ -1309,14 +1309,14 @@ namespace MelneLor
 						}
 						AIExtension.AngleToVector(offsetRadian, out offsetDirX, out offsetDirZ);
 						AIExtension.Normalize(ref offsetDirX, ref offsetDirZ);
-						// Sideways origin offsets step by twice PD3DC. Forward and back offsets
-						// step by PA39F.
-						float step = ((skillRange.YuandianDirection == SkillRangeDirection.Left || skillRange.YuandianDirection == SkillRangeDirection.Right) ? (TEEAF.PD3DC * 2f) : TEEAF.PA39F);
+						// Sideways origin offsets step by twice RowSpacing. Forward and back offsets
+						// step by ColumnSpacing.
+						float step = ((skillRange.YuandianDirection == SkillRangeDirection.Left || skillRange.YuandianDirection == SkillRangeDirection.Right) ? (BaseMap.RowSpacing * 2f) : BaseMap.ColumnSpacing);
 						originX += offsetDirX * step * skillRange.YuandianDis;
 						originZ += offsetDirZ * step * skillRange.YuandianDis;
 					}
 					HashSet<AI_FightUnit> hitUnits = PrivaLix.Create<HashSet<AI_FightUnit>>(new HashSet<AI_FightUnit>());
-					float reach = (float)length * TEEAF.PA39F;
+					float reach = (float)length * BaseMap.ColumnSpacing;
 					float endX = originX + dirX * reach;
 					float endZ = originZ + dirZ * reach;
 					LaunchShapeTrack(GroupBigModels, hitUnits, deadAudioFilter, rangeHit.Effect, originX, originZ, endX, endZ);
@@ -1332,15 +1332,15 @@ namespace MelneLor
 					int sideCount = (width - 1) / 2;
 					for (int j = 0; j < sideCount; j++)
 					{
-						float sideDistance = TEEAF.PD3DC * (float)(j + 1);
+						float sideDistance = BaseMap.RowSpacing * (float)(j + 1);
 						float startX = originX + sideX * sideDistance;
 						float startZ = originZ + sideZ * sideDistance;
 						// Every other side line starts half a grid forward, matching the staggered
 						// rows.
 						if (j % 2 == 0)
 						{
-							startX += dirX * TEEAF.PA39F / 2f;
-							startZ += dirZ * TEEAF.PA39F / 2f;
+							startX += dirX * BaseMap.ColumnSpacing / 2f;
+							startZ += dirZ * BaseMap.ColumnSpacing / 2f;
 						}
 						endX = startX + dirX * reach;
 						endZ = startZ + dirZ * reach;
@@ -1349,8 +1349,8 @@ namespace MelneLor
 						startZ = originZ - sideZ * sideDistance;
 						if (j % 2 == 0)
 						{
-							startX += dirX * TEEAF.PA39F / 2f;
-							startZ += dirZ * TEEAF.PA39F / 2f;
+							startX += dirX * BaseMap.ColumnSpacing / 2f;
+							startZ += dirZ * BaseMap.ColumnSpacing / 2f;
 						}
 						endX = startX + dirX * reach;
 						endZ = startZ + dirZ * reach;
@@ -1401,7 +1401,7 @@ namespace MelneLor
 						for (int m = 0; m < count; m++)
 						{
 							RangeGrid rangeGrid = rangeGrids.Grids[m];
-							FightGrid grid = gridMap.M1772(column + rangeGrid.OffsetX, row + rangeGrid.OffsetZ);
+							FightGrid grid = gridMap.GetCell(column + rangeGrid.OffsetX, row + rangeGrid.OffsetZ);
 							hitGrid(grid, rangeGrid.AngleOrder, rangeGrid.flyRadian);
 						}
 					}
@@ -1423,7 +1423,7 @@ namespace MelneLor
 					for (int idx = 0; idx < count2; idx++)
 					{
 						RangeGrid edgeGrid = edgeGrids.Grids[idx];
-						FightGrid grid2 = gridMap.M1772(column + edgeGrid.OffsetX, row + edgeGrid.OffsetZ);
+						FightGrid grid2 = gridMap.GetCell(column + edgeGrid.OffsetX, row + edgeGrid.OffsetZ);
 						hitGrid(grid2, edgeGrid.AngleOrder, edgeGrid.flyRadian);
 						if (grid2 == null)
 						{
@@ -1431,7 +1431,7 @@ namespace MelneLor
 						}
 						for (int extend = 9; extend < length; extend++)
 						{
-							grid2 = gridMap.M7560(grid2.Column, grid2.Row, direction);
+							grid2 = gridMap.GetCellInDirection(grid2.Column, grid2.Row, direction);
 							if (grid2 == null)
 							{
 								break;
@@ -1562,7 +1562,7 @@ namespace MelneLor
 				F2417226.Clear();
 			}
 			float speed = FinalSpeed;
-			float stepLength = speed * TEEAF.PA39F;
+			float stepLength = speed * BaseMap.ColumnSpacing;
 			float duration;
 			if (UnitType == UnitType.Soldiers)
 			{

@@ -153,7 +153,7 @@ namespace MelneLor {
 				float x = OwnerGrid.X;
 				float y = OwnerGrid.Z;
 				float z = AIExtension.GetPositionMidLine(Flag);
-				float t = F9F78.fxWorldActor.AddMoveTo(CurrTime, x + z, y, x, y, FinalSpeed * TEEAF.PA39F, out DirX, out DirZ);
+				float t = F9F78.fxWorldActor.AddMoveTo(CurrTime, x + z, y, x, y, FinalSpeed * BaseMap.ColumnSpacing, out DirX, out DirZ);
 				ReduceTime(t);
 				return;
 			}
@@ -178,7 +178,7 @@ namespace MelneLor {
 				AI_FightUnit targetHero, curNextHero;
 				// The grid gives either the next node to move to, or a unit that blocks the way
 				// (targetHero). When it gives a node, the move goes ahead.
-				FightGrid moveTargetNode = bf.GridMap.MC5(ModelRange, P209654E.DirectionGuideType, OwnerGrid, F71FF, targetNode, out needMoveNow, out targetHero, out curNextHero);
+				FightGrid moveTargetNode = bf.GridMap.FindNextCell(ModelRange, P209654E.DirectionGuideType, OwnerGrid, F71FF, targetNode, out needMoveNow, out targetHero, out curNextHero);
 				if (moveTargetNode != null){
 					// F409636 is passed only when this soldier is the squad's F38973C.
 					M125D874(moveTargetNode, F9F78, OwnerArmySquare.F38973C == this? OwnerArmySquare.F409636:null);

@@ -685,7 +685,7 @@ namespace MelneLor
 			}
 		}
 
-		private static ArmySquare.AdvanceResult CheckAdvance(AI_Battlefield battlefield, TEEAF gridMap, short step, ArmySquare square, HashSet<ArmySquare> moving, HashSet<ArmySquare> pending)
+		private static ArmySquare.AdvanceResult CheckAdvance(AI_Battlefield battlefield, GridMap gridMap, short step, ArmySquare square, HashSet<ArmySquare> moving, HashSet<ArmySquare> pending)
 		{
 			square.UpdateDisbandTime();
 			// The attacker in the Fang formation holds position. Every formation stops once the
@@ -699,13 +699,13 @@ namespace MelneLor
 				FightGrid cell = unit.OwnerGrid;
 				// Each front unit checks one cell ahead and the cell two steps ahead in its
 				// movement direction.
-				FightGrid target = gridMap.M1772((int)(cell.Column + step), (int)cell.Row);
+				FightGrid target = gridMap.GetCell((int)(cell.Column + step), (int)cell.Row);
 				ArmySquare.AdvanceResult result = ArmySquare.CheckCell(square, target, moving, pending);
 				if (result != ArmySquare.AdvanceResult.Continue)
 				{
 					return result;
 				}
-				target = gridMap.M1772((int)(cell.Column + step + step), (int)cell.Row);
+				target = gridMap.GetCell((int)(cell.Column + step + step), (int)cell.Row);
 				result = ArmySquare.CheckCell(square, target, moving, pending);
 				if (result != ArmySquare.AdvanceResult.Continue)
 				{
@@ -722,17 +722,17 @@ namespace MelneLor
 					FightGrid heroCell = square.Hero.OwnerGrid;
 					foreach (DamoxingYindaoInfo.Offset offset in MonoEX.Singleton<SData_DamoxingYindao>.Single.GetMoveGuideOffset(modelRange, (1 - heroCell.Row % 2), (step < 0) ? 8 : 5))
 					{
-						FightGrid target = gridMap.M1772((int)(heroCell.Column + offset.offsetX), (int)(heroCell.Row + offset.offsetZ));
+						FightGrid target = gridMap.GetCell((int)(heroCell.Column + offset.offsetX), (int)(heroCell.Row + offset.offsetZ));
 						ArmySquare.AdvanceResult result = ArmySquare.CheckCell(square, target, moving, pending);
 						if (result != ArmySquare.AdvanceResult.Continue)
 						{
 							return result;
 						}
 					}
-					FightGrid nextCell = gridMap.M1772((int)(heroCell.Column + step), (int)heroCell.Row);
+					FightGrid nextCell = gridMap.GetCell((int)(heroCell.Column + step), (int)heroCell.Row);
 					foreach (DamoxingYindaoInfo.Offset offset in MonoEX.Singleton<SData_DamoxingYindao>.Single.GetMoveGuideOffset(modelRange, (1 - nextCell.Row % 2), (step < 0) ? 8 : 5))
 					{
-						FightGrid target = gridMap.M1772((int)(nextCell.Column + offset.offsetX), (int)(nextCell.Row + offset.offsetZ));
+						FightGrid target = gridMap.GetCell((int)(nextCell.Column + offset.offsetX), (int)(nextCell.Row + offset.offsetZ));
 						ArmySquare.AdvanceResult result = ArmySquare.CheckCell(square, target, moving, pending);
 						if (result != ArmySquare.AdvanceResult.Continue)
 						{
@@ -805,7 +805,7 @@ namespace MelneLor
 				return;
 			}
 			short step = (short)((armySquare.Flag == ArmyFlag.Attacker) ? 1 : -1);
-			TEEAF gridMap = battlefield.GridMap;
+			GridMap gridMap = battlefield.GridMap;
 			bool canMove = true;
 			HashSet<ArmySquare> moving = PrivaLix.Create<HashSet<ArmySquare>>(new HashSet<ArmySquare>());
 			HashSet<ArmySquare> pending = PrivaLix.Create<HashSet<ArmySquare>>(new HashSet<ArmySquare>());
@@ -850,7 +850,7 @@ namespace MelneLor
 				{
 					foreach (var square in moving)
 					{
-						float speed = square.PFEB0 * TEEAF.PA39F;
+						float speed = square.PFEB0 * BaseMap.ColumnSpacing;
 						if (speed < moveSpeed)
 						{
 							moveSpeed = speed;
@@ -866,7 +866,7 @@ namespace MelneLor
 						var square = armySquareList[i];
 						if (square.flag == armySquare.Flag)
 						{
-							float speed = square.PFEB0 * TEEAF.PA39F;
+							float speed = square.PFEB0 * BaseMap.ColumnSpacing;
 							if (speed < moveSpeed)
 							{
 								moveSpeed = speed;
@@ -903,7 +903,7 @@ namespace MelneLor
 						FightGrid cell = square.Hero.OwnerGrid;
 						float oldPosX = cell.X + heroOffset;
 						float oldPosY = cell.Z;
-						FightGrid target = gridMap.M1772((int)(cell.Column + step), (int)cell.Row);
+						FightGrid target = gridMap.GetCell((int)(cell.Column + step), (int)cell.Row);
 						moveTime = square.Hero.Shape.TimeNeededToMove(square.CurrTime, oldPosX, oldPosY, target.X + heroOffset, oldPosY, moveSpeed, out square.Hero.DirX, out square.Hero.DirZ);
 						square.F6CDE.AddMoveTo(square.CurrTime, oldPosX, oldPosY, target.X + heroOffset, oldPosY, moveSpeed, out square.DirX, out square.DirZ);
 						square.Hero.SetOwnerGrid(target, square.CurrTime, moveTime);
@@ -914,7 +914,7 @@ namespace MelneLor
 						if (!soldier.IsDead)
 						{
 							FightGrid cell = soldier.OwnerGrid;
-							FightGrid target = gridMap.M1772((int)(cell.Column + step), (int)cell.Row);
+							FightGrid target = gridMap.GetCell((int)(cell.Column + step), (int)cell.Row);
 							float oldPosX = cell.X;
 							float oldPosY = cell.Z;
 							float soldierOffset = soldier.IndentPos ? sideOffset : 0f;
@@ -983,13 +983,13 @@ namespace MelneLor
 			FightGrid cell = unit.OwnerGrid;
 			int x = (int)cell.Column;
 			int z = (int)cell.Row;
-			TEEAF gridMap = this.OwnerBattlefield.GridMap;
+			GridMap gridMap = this.OwnerBattlefield.GridMap;
 			int range = unit.AtkRange;
 			if (this.flag == ArmyFlag.Attacker)
 			{
 				for (int i = 1; i <= range; i++)
 				{
-					FightGrid target = gridMap.M1772(x + i, z);
+					FightGrid target = gridMap.GetCell(x + i, z);
 					if (target != null && target.P8CD8 && target.Unit.Flag == enemyFlag && !target.Unit.IsDead)
 					{
 						this.blockingEnemy = target.Unit;
@@ -1000,7 +1000,7 @@ namespace MelneLor
 			}
 			for (int i = 1; i <= range; i++)
 			{
-				FightGrid target = gridMap.M1772(x - i, z);
+				FightGrid target = gridMap.GetCell(x - i, z);
 				if (target != null && target.P8CD8 && target.Unit.Flag == enemyFlag && !target.Unit.IsDead)
 				{
 					this.blockingEnemy = target.Unit;

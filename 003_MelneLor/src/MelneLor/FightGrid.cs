@@ -38,9 +38,9 @@ namespace MelneLor
 		}
 		/// <summary>
 		/// Returns the unit nearest this cell among its own occupant and neighbours 3 to 8, or null
-		/// if the best is more than half of PA39F away.
+		/// if the best is more than half of ColumnSpacing away.
 		/// </summary>
-		public AI_FightUnit M8C0D(float time,TEEAF gridMap)
+		public AI_FightUnit M8C0D(float time,GridMap gridMap)
 		{
 			float	result		=9999;
 			AI_FightUnit	dest		=null;
@@ -52,9 +52,9 @@ namespace MelneLor
 				;float ownDist=AIExtension.Distance(X,Z,ownX,ownY);
 				if(Unit.ModelRange>0 )
 				{
-					// A positive ModelRange lowers the distance by that many PA39F units, favouring
+					// A positive ModelRange lowers the distance by that many ColumnSpacing units, favouring
 					// those units.
-					ownDist-=TEEAF.PA39F*Unit.ModelRange;
+					ownDist-=BaseMap.ColumnSpacing*Unit.ModelRange;
 				}
 				if(ownDist<result)
 				{
@@ -64,7 +64,7 @@ namespace MelneLor
 			for(int index=3;index<9;index++)
 			{
 				FightGrid neighbor
-					=gridMap.MD331( Column,Row,index);
+					=gridMap.GetNeighbor( Column,Row,index);
 				if( neighbor == null ||!neighbor.P8CD8 )
 				{
 					continue;
@@ -80,7 +80,7 @@ namespace MelneLor
 				;float dist=AIExtension.Distance(X,Z,posX,posY);
 				if(occupant.ModelRange >0)
 				{
-					dist-=TEEAF.PA39F*occupant.ModelRange;
+					dist-=BaseMap.ColumnSpacing*occupant.ModelRange;
 				}
 				if(dist<result)
 				{
@@ -88,7 +88,7 @@ namespace MelneLor
 				}
 			}
 			// An empty cell with no usable neighbour returns null, since result stays at 9999.
-			return dest==null || result>TEEAF.PA39F/2f ?null:dest;
+			return dest==null || result>BaseMap.ColumnSpacing/2f ?null:dest;
 		}
 	}
 }

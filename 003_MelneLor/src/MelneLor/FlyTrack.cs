@@ -109,7 +109,7 @@ namespace MelneLor
 			this.arriveDelay = arriveInfo.ArriveTime;
 			// A fly speed of zero means one unit per second; otherwise the configured speed is
 			// scaled by the same unit.
-			this.flySpeed = (arriveInfo.FlySpeed == 0f ? TEEAF.PA39F : arriveInfo.FlySpeed * TEEAF.PA39F);
+			this.flySpeed = (arriveInfo.FlySpeed == 0f ? BaseMap.ColumnSpacing : arriveInfo.FlySpeed * BaseMap.ColumnSpacing);
 			float xx = this.F13964F9.OwnerGrid.X;
 			float yy = this.F13964F9.OwnerGrid.Z;
 			float dirX = xx - this.positionX;

@@ -142,7 +142,7 @@ namespace MelneLor
 			this.endY = this.F16565D8.Z;
 			// Random scatter of up to half a unit each way. For example, with a unit of 1 the
 			// range is 0..50, so the offset is from -0.5 to 0.
-			float scatter = TEEAF.PA39F / 2f;
+			float scatter = BaseMap.ColumnSpacing / 2f;
 			int scatterRange = (int)(scatter * 100f);
 			this.endX += battlefield.RandomInt(0, scatterRange) / 100f - scatter;
 			this.endY += battlefield.RandomInt(0, scatterRange) / 100f - scatter;
@@ -150,7 +150,7 @@ namespace MelneLor
 			float distance = AIExtension.Distance(this.startX, this.startY, this.endX, this.endY);
 			AIExtension.Subtract(this.startX, this.startY, this.endX, this.endY, out this.directionX, out this.directionY);
 			AIExtension.Normalize(ref this.directionX, ref this.directionY);
-			float speed = (arriveInfo.FlySpeed != 0f) ? (arriveInfo.FlySpeed * TEEAF.PA39F) : TEEAF.PA39F;
+			float speed = (arriveInfo.FlySpeed != 0f) ? (arriveInfo.FlySpeed * BaseMap.ColumnSpacing) : BaseMap.ColumnSpacing;
 			float flyTime = distance / speed;
 			this.launchDelay = arriveInfo.FeichuYanchi;
 			this.flyDuration = flyTime;
@@ -164,9 +164,9 @@ namespace MelneLor
 				{
 					// The arc adds 3 / FlySpeed seconds (3 at default speed) to the flight, plus 1 more
 					// second of lifetime below.
-					float extraTime = 3f * TEEAF.PA39F / speed;
+					float extraTime = 3f * BaseMap.ColumnSpacing / speed;
 					this.totalDuration += extraTime;
-					float unit = TEEAF.PA39F;
+					float unit = BaseMap.ColumnSpacing;
 					// The arc height grows with distance and is capped at full height from 12
 					// units on.
 					float arcScale = distance / (12f * unit);

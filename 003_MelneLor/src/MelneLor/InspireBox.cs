@@ -329,7 +329,7 @@ namespace MelneLor
                 // coordinates each time the property is read.
                 return F719D.BoxDanwei == BoxDanweiEnum.Hero ?
                         F301719D.OwnerGrid :
-                        OwnerBattlefield.GridMap.M1772(F303719D, F304719D);
+                        OwnerBattlefield.GridMap.GetCell(F303719D, F304719D);
             }
         }
 
@@ -346,7 +346,7 @@ namespace MelneLor
                 {
                     // Grid box: whatever unit currently stands on the cell is read afresh each
                     // time, so the target follows the cell rather than a fixed unit.
-                    FightGrid grid = OwnerBattlefield.GridMap.M1772(F303719D, F304719D);
+                    FightGrid grid = OwnerBattlefield.GridMap.GetCell(F303719D, F304719D);
                     AI_FightUnit aoe = grid.Unit;
                     // A unit of the owner's own army is never treated as a target, so null is
                     // returned for friends.

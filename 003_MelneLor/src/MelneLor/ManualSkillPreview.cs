@@ -218,7 +218,7 @@ namespace MelneLor
         private void ShowShape(AI_Hero hero, SkillRangeInfo range)
         {
             FightGrid shape = hero.GetOwnerGrid();
-            TEEAF gridMap = hero.OwnerBattlefield.GridMap;
+            GridMap gridMap = hero.OwnerBattlefield.GridMap;
             XingzhuangEnum xingzhuang = range.Xingzhuang;
             short sizeSecondary = (xingzhuang != XingzhuangEnum.Rect) ? ((short) 0) : range.XingzhuangCanshu2;
             short sizePrimary = range.XingzhuangCanshu1;
@@ -232,7 +232,7 @@ namespace MelneLor
             {
                 float dirZ = 0f;
                 float dirX = 0f;
-                float cellWidth = TEEAF.PA39F;
+                float cellWidth = BaseMap.ColumnSpacing;
                 switch (range.YuandianDirection)
                 {
                     case SkillRangeDirection.Front:
@@ -245,13 +245,13 @@ namespace MelneLor
 
                     case SkillRangeDirection.Left:
                         AIExtension.DirectionToVector(AIDirection.Up, out dirZ, out dirX);
-                        // Sideways steps use twice PD3DC as the cell spacing instead of PA39F.
-                        cellWidth = TEEAF.PD3DC * 2f;
+                        // Sideways steps use twice RowSpacing as the cell spacing instead of ColumnSpacing.
+                        cellWidth = BaseMap.RowSpacing * 2f;
                         break;
 
                     case SkillRangeDirection.Right:
                         AIExtension.DirectionToVector(AIDirection.Down, out dirZ, out dirX);
-                        cellWidth = TEEAF.PD3DC * 2f;
+                        cellWidth = BaseMap.RowSpacing * 2f;
                         break;
 
                     case SkillRangeDirection.FrontLeft:

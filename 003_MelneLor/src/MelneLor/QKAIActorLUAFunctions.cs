@@ -14,12 +14,12 @@ namespace MelneLor {
         private HashSet<AI_FightUnit> armies = null;
         private float previousX = -1;
         private float previousY = -1;
-        private TEEAF gridMap = null;
+        private GridMap gridMap = null;
 
         /// <summary>
         /// excludedArmy is pre-added so it never triggers the callback.
         /// </summary>
-        public SkillAreaSampler(float currentSituationX, float currentSituationY, TEEAF map, AI_FightUnit excludedArmy, HashSet<AI_FightUnit> previousHashset) {
+        public SkillAreaSampler(float currentSituationX, float currentSituationY, GridMap map, AI_FightUnit excludedArmy, HashSet<AI_FightUnit> previousHashset) {
             this.armies = previousHashset == null ? PrivaLix.Create<HashSet<AI_FightUnit>>(new HashSet<AI_FightUnit>()) : previousHashset;
             if (excludedArmy != null)
                 this.armies.Add(excludedArmy);
@@ -52,9 +52,9 @@ namespace MelneLor {
             for (int x = 0; x < i; x++) {
                 previousX += dx;
                 previousY += dy;
-                gridMap.M5E79(previousX, previousY, out int fx, out int fy);
+                gridMap.WorldToGrid(previousX, previousY, out int fx, out int fy);
 
-                FightGrid bm = gridMap.M1772(fx, fy);
+                FightGrid bm = gridMap.GetCell(fx, fy);
                 if (bm != null) {
                     AI_FightUnit army = bm.M8C0D(current, gridMap);
                     if (army != null && !armies.Contains(army)) {
@@ -172,9 +172,9 @@ namespace MelneLor {
             AIExtension.Subtract(startX, startY, endX, endY, out xDistance, out yDistance);
             AIExtension.Normalize(ref xDistance, ref yDistance);
 
-            // A FlySpeed of 0 falls back to one grid unit (PA39F) per time unit. Otherwise
+            // A FlySpeed of 0 falls back to one grid unit (ColumnSpacing) per time unit. Otherwise
             // FlySpeed is in grid units per time unit.
-            float reallyFlySpeed = skillArriveInfo.FlySpeed == 0 ? TEEAF.PA39F : skillArriveInfo.FlySpeed * TEEAF.PA39F;
+            float reallyFlySpeed = skillArriveInfo.FlySpeed == 0 ? BaseMap.ColumnSpacing : skillArriveInfo.FlySpeed * BaseMap.ColumnSpacing;
 
             // Zero distance gives zero duration; a flight time of zero would make the t division
             // in Update divide by zero.

@@ -341,7 +341,7 @@ namespace MelneLor
 		private static SkillRangeArea CreateRangeArea(FightGrid origin, short rangeOffset, AI_FightUnit caster, bool freeDirection, SkillRangeInfo range)
 		{
 			XingzhuangEnum xingzhuang = range.Xingzhuang;
-			TEEAF gridMap = caster.OwnerBattlefield.GridMap;
+			GridMap gridMap = caster.OwnerBattlefield.GridMap;
 			AIDirection direction = AIDirection.None;
 			float angle = AIExtension.GetAngle(caster.DirX, caster.DirZ);
 			// Free-direction skills take the raw facing; others snap it, shift the origin by the

@@ -80,15 +80,15 @@ namespace MelneLor {
         private static string[][] flyEffectTypes = { new string[] { "flya_1", "flyb_1", "flyc_1", "flyd_1" }, new string[] { "flya_2", "flyb_2", "flyc_2", "flyd_2" }, new string[] { "flya_3", "flyb_3", "flyc_3", "flyd_3" } };
 
         /// <summary>
-        /// Moves the effect in a straight line 1.5 grid units (PA39F) sideways from the target's
+        /// Moves the effect in a straight line 1.5 grid units (ColumnSpacing) sideways from the target's
         /// position while fading out, then removes it on arrival. Attackers move in the negative x
         /// direction.
         /// </summary>
         public void HotMoveBegin(float startTime, AI_FightUnit targetArmy, float playSpeed) {
-            float speed = TEEAF.PA39F * 1.5f;
+            float speed = BaseMap.ColumnSpacing * 1.5f;
             float tx = targetArmy.OwnerGrid.X;
             float ty = targetArmy.OwnerGrid.Z;
-            // Distance and speed both come from PA39F * 1.5. Only the distance is scaled by
+            // Distance and speed both come from ColumnSpacing * 1.5. Only the distance is scaled by
             // playSpeed, so the travel time scales with playSpeed.
             float dx = playSpeed * speed;
             if (targetArmy.Flag == ArmyFlag.Attacker) {
@@ -131,7 +131,7 @@ namespace MelneLor {
                 // The shadow fade and removal reuse the hero's travel time dti. Its own result is
                 // discarded, so the two stay in sync only while both moves cover the same
                 // distance.
-                shadowFxWorldActor.AddMoveTo(startTime, tx, ty, tx + dx, ty, TEEAF.PA39F * 1.5f, out _, out _);
+                shadowFxWorldActor.AddMoveTo(startTime, tx, ty, tx + dx, ty, BaseMap.ColumnSpacing * 1.5f, out _, out _);
                 shadowFxWorldActor.AddAlphaTo(MakingUpFunc.Linear, startTime, 1f, 0f, dti);
                 wa.AddDestroyInstance(realArriveTime, shadowFxWorldActor.ActorID);
                 shadowFxWorldActor.IsEnabled = false;
@@ -184,7 +184,7 @@ namespace MelneLor {
                 shadowFxWorldActor.IsEnabled = false;
                 wbt.WorldActor.AddEnableInstance(startTime, shadowFxWorldActor.ActorID, ax, 0f, ay);
 
-                float dt = TEEAF.PA39F * 1.5f;
+                float dt = BaseMap.ColumnSpacing * 1.5f;
                 // The shadow slides opposite to the target's x facing. Speed equals |dt|, so the
                 // slide always takes about one time unit.
                 if (targetArmy.DirX > 0f) {
@@ -326,7 +326,7 @@ namespace MelneLor {
                 shadowFxWorldActor.IsEnabled = false;
                 wbt.WorldActor.AddEnableInstance(startTime, shadowFxWorldActor.ActorID, ax, 0f, ay);
 
-                float dt = TEEAF.PA39F * 1.5f;
+                float dt = BaseMap.ColumnSpacing * 1.5f;
                 if (targetArmy.DirX > 0f) {
                     dt = -dt;
                 }
@@ -377,10 +377,10 @@ namespace MelneLor {
 
             if (fenshiFx != null) {
                 fenshiFx.IsEnabled = false;
-                // Random drift of up to 1 % of PA39F in x, pointed along dirX, and up to 30 % of
-                // PA39F in y with a random sign. It eases out over 0.6 s.
-                float offsetX = targetArmy.OwnerBattlefield.RandomInt(0, (int)TEEAF.PA39F) / 100f;
-                float offsetY = targetArmy.OwnerBattlefield.RandomInt(0, (int)(TEEAF.PA39F * 30f)) / 100f;
+                // Random drift of up to 1 % of ColumnSpacing in x, pointed along dirX, and up to 30 % of
+                // ColumnSpacing in y with a random sign. It eases out over 0.6 s.
+                float offsetX = targetArmy.OwnerBattlefield.RandomInt(0, (int)BaseMap.ColumnSpacing) / 100f;
+                float offsetY = targetArmy.OwnerBattlefield.RandomInt(0, (int)(BaseMap.ColumnSpacing * 30f)) / 100f;
                 if (dirX < 0f) {
                     offsetX = -offsetX;
                 }
@@ -402,11 +402,11 @@ namespace MelneLor {
                 shadowFxWorldActor.IsEnabled = false;
                 // Normalized so the shadow moves exactly 1.5 grid units along the push direction.
                 AIExtension.Normalize(ref dirX, ref dirY);
-                float distance = TEEAF.PA39F * 1.5f;
+                float distance = BaseMap.ColumnSpacing * 1.5f;
                 float endX = ax + distance * dirX;
                 float endY = ay + distance * dirY;
                 wbt.WorldActor.AddEnableInstance(currTime, shadowFxWorldActor.ActorID, ax, 0f, ay);
-                float moveTime = shadowFxWorldActor.AddMoveTo(currTime, ax, ay, endX, endY, TEEAF.PA39F * 1.5f, out _, out _);
+                float moveTime = shadowFxWorldActor.AddMoveTo(currTime, ax, ay, endX, endY, BaseMap.ColumnSpacing * 1.5f, out _, out _);
                 shadowFxWorldActor.AddAlphaTo(MakingUpFunc.Linear, currTime, 1f, 0f, moveTime);
                 wa.AddDestroyInstance(currTime + moveTime, shadowFxWorldActor.ActorID);
             }
