@@ -73,7 +73,7 @@ public class Battlefield {
 
     static public void DoNpcEvent(int eventID) {
         NpcEventCommand cmd = new NpcEventCommand();
-        cmd.F655C = eventID;
+        cmd.EventID = eventID;
 
         MelneLor.DP_BattlefieldDraw.Single.PushAICmd(cmd,false);
 

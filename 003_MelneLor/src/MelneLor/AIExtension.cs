@@ -610,7 +610,7 @@ namespace MelneLor
 				RangeTriggerEnum trigger = (RangeTriggerEnum)effect.F6562._2ndZhuangtai;
 				// The target is refused as soon as any limiting effect's trigger matches it. With
 				// no such effects, every target is allowed.
-				if (RangeTriggerMatch.M3181358(m_Owner, target, false, trigger, false, null, 0F, HeroOrArmyEnum.HeroAndSoldiers, true))
+				if (RangeTriggerMatch.IsTarget(m_Owner, target, false, trigger, false, null, 0F, HeroOrArmyEnum.HeroAndSoldiers, true))
 				{
 					return false;
 				}

@@ -967,7 +967,7 @@ namespace MelneLor
 			case ObjectTriggerEnum.Soldiers:
 				return IsEnemyValid && Enemy.UnitType == UnitType.Soldiers;
 			default:
-				return IsEnemyValid && RangeTriggerMatch.M3181358(this, Enemy, false, trigger.BishaRangeTrigger, false, trigger.IntArray_SubBishaTrigger, trigger.Float_SubBishaTrigger, HeroOrArmyEnum.HeroAndSoldiers, true);
+				return IsEnemyValid && RangeTriggerMatch.IsTarget(this, Enemy, false, trigger.BishaRangeTrigger, false, trigger.IntArray_SubBishaTrigger, trigger.Float_SubBishaTrigger, HeroOrArmyEnum.HeroAndSoldiers, true);
 			}
 		}
 

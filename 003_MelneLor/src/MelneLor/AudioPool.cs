@@ -15,7 +15,7 @@ namespace MelneLor
 		{
 		}
 
-		public void M9927(float time, AudioInfo audio, AI_Battlefield battlefield, int actorId = -1)
+		public void Play(float time, AudioInfo audio, AI_Battlefield battlefield, int actorId = -1)
 		{
 			// The lifetime is capped at 60 seconds, so a pooled player is freed for reuse within a
 			// minute.

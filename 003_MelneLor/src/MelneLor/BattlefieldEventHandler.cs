@@ -101,7 +101,7 @@ namespace MelneLor
 
                 case BattleEventType.F101651B:
                     NpcEventCommand p4 = battleEvent as NpcEventCommand;
-                    battlefield.NpcEventManage.ReleaseEvent(p4.F655C);
+                    battlefield.NpcEventManage.ReleaseEvent(p4.EventID);
                     break;
 
 

@@ -48,7 +48,7 @@ namespace MelneLor
                 FightFormation zhenInfo = zhen.formations[soldier.fid];
                 soldier.isNpc = true;
                 // 创建
-                formation.FE2E.Add(m_Battlefield.AddHero(soldier, zhenInfo, npcEvent.HeroModulus, npcEvent.HeroModulus, 1.0F));
+                formation.HeroSquares.Add(m_Battlefield.AddHero(soldier, zhenInfo, npcEvent.HeroModulus, npcEvent.HeroModulus, 1.0F));
             }
             // 士兵事件
             for (int i = 0; i < npcEvent.soldiers.Length; i++)
@@ -66,11 +66,11 @@ namespace MelneLor
                 // 创建
                 ArmySquare p16f = m_Battlefield.AddArmyCrossLine(zhenInfo, npcEvent.Flag, armyId, 1000, npcEvent.ShowFace, npcEvent.HeroModulus, npcEvent.HeroModulus);
                 p16f.F6CDC.isNpc = true;
-                formation.FF4BB.Add(p16f);
+                formation.SoldierSquares.Add(p16f);
             }
             // 唯一标示
-            m_Battlefield.PreinitDPActors(time, formation.FE2E);
-            m_Battlefield.PreinitDPActors(time, formation.FF4BB);
+            m_Battlefield.PreinitDPActors(time, formation.HeroSquares);
+            m_Battlefield.PreinitDPActors(time, formation.SoldierSquares);
             m_PendingEvents.Add(formation);
         }
 
@@ -82,10 +82,10 @@ namespace MelneLor
             for (int i = 0; i < count; i++)
             {
                 NpcEventEntry p4c = m_PendingEvents[i];
-                DataLoader.AssetBundleDependJasonCollecter(p4c.FE2E, resources);
-                DataLoader.AssetBundleDependJasonCollecter(p4c.FF4BB, resources);
+                DataLoader.AssetBundleDependJasonCollecter(p4c.HeroSquares, resources);
+                DataLoader.AssetBundleDependJasonCollecter(p4c.SoldierSquares, resources);
 
-                AudioInfo data = MonoEX.Singleton<SData_Audio>.Single.Get(p4c.F438DDD4.EventAudio);
+                AudioInfo data = MonoEX.Singleton<SData_Audio>.Single.Get(p4c.NpcEvent.EventAudio);
                 // Audio whose m2Dor3D value is 2 is left out of the resource set.
                 if (data != null && data.m2Dor3D != 2) resources.Add(data.Sound);
             }
@@ -125,13 +125,13 @@ namespace MelneLor
             for (int i = count - 1; i >= 0; i--)
             {
                 NpcEventEntry p4c = m_PendingEvents[i];
-                if (p4c.F438DDD4.Trigger != FightNpcEvent.TriggerType.Time)
+                if (p4c.NpcEvent.Trigger != FightNpcEvent.TriggerType.Time)
                 {
                     continue;
                 }
-                // An event fires once FightLostTime reaches F526F; equal values already trigger
+                // An event fires once FightLostTime reaches TriggerTime; equal values already trigger
                 // it.
-                if (m_Battlefield.FightLostTime < p4c.F526F)
+                if (m_Battlefield.FightLostTime < p4c.TriggerTime)
                 {
                     continue;
                 }
@@ -151,7 +151,7 @@ namespace MelneLor
             for (int i = count - 1; i >= 0; i--)
             {
                 NpcEventEntry p4c = this.m_TriggeredEvents[i];
-                if (p4c.F438DDD4.EventID != eventId)
+                if (p4c.NpcEvent.EventID != eventId)
                 {
                     continue;
                 }
@@ -166,40 +166,40 @@ namespace MelneLor
         {
             float ElapsedTime = this.m_Battlefield.TotalLostTime;
 
-            for (int j = 0; j < npcEvent.FE2E.Count; j++)
+            for (int j = 0; j < npcEvent.HeroSquares.Count; j++)
             {
-                ArmySquare square = npcEvent.FE2E[j];
+                ArmySquare square = npcEvent.HeroSquares[j];
                 // Every square gets both calls before any square runs M406F, so all of the event's
                 // troops are placed before any of them starts.
                 this.m_Battlefield.TrigPreSquare(square, ElapsedTime);
                 this.m_Battlefield.SquareRealJoin(square, ElapsedTime);
-                this.ApplyCommandShadow(npcEvent.F438DDD4, square);
+                this.ApplyCommandShadow(npcEvent.NpcEvent, square);
             }
-            for (int i = 0; i < npcEvent.FF4BB.Count; i++)
+            for (int i = 0; i < npcEvent.SoldierSquares.Count; i++)
             {
-                ArmySquare square = npcEvent.FF4BB[i];
+                ArmySquare square = npcEvent.SoldierSquares[i];
                 this.m_Battlefield.TrigPreSquare(square, ElapsedTime);
                 this.m_Battlefield.SquareRealJoin(square, ElapsedTime);
-                this.ApplyCommandShadow(npcEvent.F438DDD4, square);
+                this.ApplyCommandShadow(npcEvent.NpcEvent, square);
             }
-            for (int j = 0; j < npcEvent.FE2E.Count; j++)
+            for (int j = 0; j < npcEvent.HeroSquares.Count; j++)
             {
-                npcEvent.FE2E[j].M406F();
+                npcEvent.HeroSquares[j].M406F();
             }
-            for (int i = 0; i < npcEvent.FF4BB.Count; i++)
+            for (int i = 0; i < npcEvent.SoldierSquares.Count; i++)
             {
-                npcEvent.FF4BB[i].M406F();
+                npcEvent.SoldierSquares[i].M406F();
             }
 
-            int EventAudio = npcEvent.F438DDD4.EventAudio;
+            int EventAudio = npcEvent.NpcEvent.EventAudio;
             if (EventAudio > 0)
             {
                 AudioInfo p2b = MonoEX.Singleton<SData_Audio>.Single.Get(EventAudio);
-                if (p2b != null) m_Battlefield.AudioPool.M9927(ElapsedTime, p2b, m_Battlefield, -1);
+                if (p2b != null) m_Battlefield.AudioPool.Play(ElapsedTime, p2b, m_Battlefield, -1);
             }
 
             // The statistic counts deployed events, not triggered ones.
-            m_Battlefield.FightStatistical.F2346503++;
+            m_Battlefield.FightStatistical.CurrNpcEvent++;
         }
 
         private void ApplyCommandShadow(FightNpcEvent npcEvent, ArmySquare square)
@@ -241,32 +241,32 @@ namespace MelneLor
             for (int i = count - 1; i >= 0; i--)
             {
                 NpcEventEntry p4c = m_PendingEvents[i];
-                if (p4c.F438DDD4.Trigger != FightNpcEvent.TriggerType.Time)
+                if (p4c.NpcEvent.Trigger != FightNpcEvent.TriggerType.Time)
                 {
                     continue;
                 }
-                if (p4c.F526F > 0)
+                if (p4c.TriggerTime > 0)
                 {
                     continue;
                 }
 
-                for (int j = 0; j < p4c.FE2E.Count; j++)
+                for (int j = 0; j < p4c.HeroSquares.Count; j++)
                 {
-                    ArmySquare square = p4c.FE2E[j];
+                    ArmySquare square = p4c.HeroSquares[j];
                     this.m_Battlefield.TrigPreSquare(square, time);
                 }
-                for (int j = 0; j < p4c.FF4BB.Count; j++)
+                for (int j = 0; j < p4c.SoldierSquares.Count; j++)
                 {
-                    ArmySquare square = p4c.FF4BB[j];
+                    ArmySquare square = p4c.SoldierSquares[j];
                     this.m_Battlefield.TrigPreSquare(square, time);
                 }
-                for (int j = 0; j < p4c.FE2E.Count; j++)
+                for (int j = 0; j < p4c.HeroSquares.Count; j++)
                 {
-                    p4c.FE2E[j].M406F();
+                    p4c.HeroSquares[j].M406F();
                 }
-                for (int j = 0; j < p4c.FF4BB.Count; j++)
+                for (int j = 0; j < p4c.SoldierSquares.Count; j++)
                 {
-                    p4c.FF4BB[j].M406F();
+                    p4c.SoldierSquares[j].M406F();
                 }
                 m_PendingEvents.RemoveAt(i);
             }
@@ -290,11 +290,11 @@ namespace MelneLor
             for (int i = count - 1; i >= 0; i--)
             {
                 NpcEventEntry p4c = m_PendingEvents[i];
-                if (p4c.F438DDD4.Flag != fg)
+                if (p4c.NpcEvent.Flag != fg)
                 {
                     continue;
                 }
-                if (p4c.F438DDD4.Trigger == FightNpcEvent.TriggerType.SoldiersNum)
+                if (p4c.NpcEvent.Trigger == FightNpcEvent.TriggerType.SoldiersNum)
                 {
                     if (num < 0)
                     {
@@ -311,8 +311,8 @@ namespace MelneLor
                             num += p16f.F49971C;
                         }
                     }
-                    // Fires when the remaining count drops strictly below F9993.
-                    if (num < p4c.F9993)
+                    // Fires when the remaining count drops strictly below TriggerValue.
+                    if (num < p4c.TriggerValue)
                     {
                         TriggerEvent(p4c, m_Battlefield.TotalLostTime);
                         m_PendingEvents.RemoveAt(i);
@@ -321,14 +321,14 @@ namespace MelneLor
 
                 // The index i may already have been removed above, but p4c is a local copy and the
                 // trigger types differ, so this branch cannot remove it a second time.
-                if (p4c.F438DDD4.Trigger == FightNpcEvent.TriggerType.SoldiersDieNum)
+                if (p4c.NpcEvent.Trigger == FightNpcEvent.TriggerType.SoldiersDieNum)
                 {
                     int dieSoldierNum = fg == ArmyFlag.Attacker ?
                         m_Battlefield.FightStatistical.RightKillSBNum :
                         m_Battlefield.FightStatistical.LeftKillSBNum;
 
-                    // Fires only after deaths exceed F9993; equal counts do not trigger it.
-                    if (dieSoldierNum > p4c.F9993)
+                    // Fires only after deaths exceed TriggerValue; equal counts do not trigger it.
+                    if (dieSoldierNum > p4c.TriggerValue)
                     {
                         TriggerEvent(p4c, m_Battlefield.TotalLostTime);
                         m_PendingEvents.RemoveAt(i);
@@ -347,23 +347,23 @@ namespace MelneLor
             for (int i = count - 1; i >= 0; i--)
             {
                 NpcEventEntry p4c = m_PendingEvents[i];
-                if (p4c.F438DDD4.Flag != fg)
+                if (p4c.NpcEvent.Flag != fg)
                 {
                     continue;
                 }
                 // When the hero that an SDRelease event is waiting on dies, that event's troops
                 // are killed instead, because the manual skill can no longer be released.
-                if (p4c.F438DDD4.Trigger != FightNpcEvent.TriggerType.HeroDie)
+                if (p4c.NpcEvent.Trigger != FightNpcEvent.TriggerType.HeroDie)
                 {
-                    if (p4c.F438DDD4.Trigger == FightNpcEvent.TriggerType.SDRelease &&
-                        p4c.F9993 == hero.Fid)
+                    if (p4c.NpcEvent.Trigger == FightNpcEvent.TriggerType.SDRelease &&
+                        p4c.TriggerValue == hero.Fid)
                     {
                         // 杀死部队,移除
                         this.KillEventTroops(p4c, m_Battlefield.TotalLostTime);
                         m_PendingEvents.RemoveAt(i);
                     }
                 }
-                else if (p4c.F9993 == hero.Fid)
+                else if (p4c.TriggerValue == hero.Fid)
                 {
                     TriggerEvent(p4c, m_Battlefield.TotalLostTime);
                     m_PendingEvents.RemoveAt(i);
@@ -384,11 +384,11 @@ namespace MelneLor
             for (int i = count - 1; i >= 0; i--)
             {
                 NpcEventEntry p4c = m_PendingEvents[i];
-                if (p4c.F438DDD4.Flag != fg || p4c.F438DDD4.Trigger != FightNpcEvent.TriggerType.SDRelease)
+                if (p4c.NpcEvent.Flag != fg || p4c.NpcEvent.Trigger != FightNpcEvent.TriggerType.SDRelease)
                 {
                     continue;
                 }
-                if (p4c.F9993 == hero.Fid)
+                if (p4c.TriggerValue == hero.Fid)
                 {
                     TriggerEvent(p4c, m_Battlefield.TotalLostTime);
                     m_PendingEvents.RemoveAt(i);
@@ -401,9 +401,9 @@ namespace MelneLor
         /// </summary>
         private void KillEventTroops(NpcEventEntry npcEvent, float time)
         {
-            for (int j = 0; j < npcEvent.FE2E.Count; j++)
+            for (int j = 0; j < npcEvent.HeroSquares.Count; j++)
             {
-                ArmySquare square = npcEvent.FE2E[j];
+                ArmySquare square = npcEvent.HeroSquares[j];
                 // Hero squares also kill their leader's shape, while soldier squares kill only
                 // their members.
                 square.Hero.Shape.DestroyAll(this.m_Battlefield, time);
@@ -412,9 +412,9 @@ namespace MelneLor
                     sd.F9F78.DestroyAll(this.m_Battlefield, time);
                 }
             }
-            for (int i = 0; i < npcEvent.FF4BB.Count; i++)
+            for (int i = 0; i < npcEvent.SoldierSquares.Count; i++)
             {
-                ArmySquare square = npcEvent.FF4BB[i];
+                ArmySquare square = npcEvent.SoldierSquares[i];
                 foreach (AI_Soldier sd in square.F419616)
                 {
                     sd.F9F78.DestroyAll(this.m_Battlefield, time);
@@ -425,7 +425,7 @@ namespace MelneLor
         private void TriggerEvent(NpcEventEntry npcEvent, float time)
         {
             // 登场绝技
-            this.m_Battlefield.WorldActor.AddNpcEventStart(time, npcEvent.F438DDD4);
+            this.m_Battlefield.WorldActor.AddNpcEventStart(time, npcEvent.NpcEvent);
             this.m_TriggeredEvents.Add(npcEvent);
         }
     }

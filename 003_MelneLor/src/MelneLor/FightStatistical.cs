@@ -6,9 +6,12 @@ namespace MelneLor
 	/// </summary>
 	public class FightStatistical
 	{
-		public int F2336503;
+		public int MaxNpcEvent;
 
-		public int F2346503;
+		/// <summary>
+		/// NPC events deployed so far.
+		/// </summary>
+		public int CurrNpcEvent;
 
 		private int defenderDeathCount;
 
@@ -21,9 +24,9 @@ namespace MelneLor
 		public FightStatistical(AI_Battlefield field)
 		{
 			this.battlefield = field;
-			this.battlefield.Event.OnSoldiersDie += this.MD87B;
+			this.battlefield.Event.OnSoldiersDie += this.OnSoldiersDie;
 		}
-		public void MD87B(AI_Soldier soldiers, AI_FightUnit detail)
+		public void OnSoldiersDie(AI_Soldier soldiers, AI_FightUnit detail)
 		{
 			if (soldiers.Flag == ArmyFlag.Attacker)
 			{
@@ -61,22 +64,11 @@ namespace MelneLor
 				return this.attackerDeathCount;
 			}
 		}
-		/// <summary>
-		/// NPC events deployed so far.
-		/// </summary>
-		public int CurrNpcEvent { get { return F2346503; } }
-
-		public int MaxNpcEvent
-		{
-			get { return F2336503; }
-			set { F2336503 = value; }
-		}
-
 		public void ResetForNewWave()
 		{
 			// Clears only counters; the death event subscription stays in place.
 			this.defenderDeathCount = (this.attackerDeathCount = 0);
-			this.F2336503 = (this.F2346503 = 0);
+			this.MaxNpcEvent = (this.CurrNpcEvent = 0);
 		}
 	}
 }

@@ -75,7 +75,7 @@ namespace MelneLor
 			SkillRangeInfo rangeInfo = this.F659E.RangeInfo;
 			// Pass-through hits must also pass the sub-range filter; the direct arrival hit skips
 			// this check.
-			if (isPassHit && !RangeTriggerMatch.M3181358(this.F64F9, target, false, rangeInfo.SubRange, rangeInfo.IsSelf, rangeInfo._2rdSubRangeIntArray, rangeInfo._2rdSubRangeFloat, rangeInfo.HeroOrArmy, true))
+			if (isPassHit && !RangeTriggerMatch.IsTarget(this.F64F9, target, false, rangeInfo.SubRange, rangeInfo.IsSelf, rangeInfo._2rdSubRangeIntArray, rangeInfo._2rdSubRangeFloat, rangeInfo.HeroOrArmy, true))
 			{
 				return;
 			}

@@ -114,7 +114,7 @@ namespace MelneLor
 				return;
 			}
 			SkillRangeInfo rangeInfo = this.F659E.RangeInfo;
-			if (RangeTriggerMatch.M3181358(this.F64F9, target, false, rangeInfo.SubRange, rangeInfo.IsSelf, rangeInfo._2rdSubRangeIntArray, rangeInfo._2rdSubRangeFloat, rangeInfo.HeroOrArmy, true))
+			if (RangeTriggerMatch.IsTarget(this.F64F9, target, false, rangeInfo.SubRange, rangeInfo.IsSelf, rangeInfo._2rdSubRangeIntArray, rangeInfo._2rdSubRangeFloat, rangeInfo.HeroOrArmy, true))
 			{
 				this.F659E.DoSkillEffect(this.CurrTime, this.F64F9, target, this.F6599.F1466599, this.F6599.F1476599, (isPassHit ? true : this.F143659E), this.directionX, this.directionY, this.F6599.F1466599.ArmyDeadType, this.F142659E);
 				if (target.IsDead)

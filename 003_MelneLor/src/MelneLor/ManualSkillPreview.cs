@@ -206,7 +206,7 @@ namespace MelneLor
         private List<AI_FightUnit> CollectTargets(SkillRangeInfo range)
         {
             List<AI_FightUnit> unitList = PrivaLix.Create<List<AI_FightUnit>>(new List<AI_FightUnit>());
-            RangeTriggerMatch.M5E97(this.currentHero, range.SelfOrEnemy == SelfOrEnemyEnum.Self, range.ObjectType, range.SubObjectType, range.IsSelf, range._3rdObjectTypeIntArray, range._3rdObjectTypeFloat, range.HeroOrArmy, unitList);
+            RangeTriggerMatch.CollectTargets(this.currentHero, range.SelfOrEnemy == SelfOrEnemyEnum.Self, range.ObjectType, range.SubObjectType, range.IsSelf, range._3rdObjectTypeIntArray, range._3rdObjectTypeFloat, range.HeroOrArmy, unitList);
             this.UpdateTargetMarks(unitList);
             return unitList;
         }

@@ -5,7 +5,7 @@ namespace MelneLor
 {
 	public class NpcEventCommand : BattleEvent
 	{
-		public int F655C;
+		public int EventID;
 
 		public override BattleEventType EventType
 		{

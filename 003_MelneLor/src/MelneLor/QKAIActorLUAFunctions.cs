@@ -135,7 +135,7 @@ namespace MelneLor {
 
             SkillRangeInfo skillRange = F659E.RangeInfo;
 
-            if (RangeTriggerMatch.M3181358(F64F9, army, false, skillRange.SubRange, skillRange.IsSelf, skillRange._2rdSubRangeIntArray, skillRange._2rdSubRangeFloat, skillRange.HeroOrArmy, true)) {
+            if (RangeTriggerMatch.IsTarget(F64F9, army, false, skillRange.SubRange, skillRange.IsSelf, skillRange._2rdSubRangeIntArray, skillRange._2rdSubRangeFloat, skillRange.HeroOrArmy, true)) {
                 // The normalized flight direction is passed as the effect's push direction.
                 F659E.DoSkillEffect(CurrTime, F64F9, army, F6599.F1466599, F6599.F1476599, checkCamp || F143659E, xDistance, yDistance, F6599.F1466599.ArmyDeadType, F142659E);
 
@@ -242,7 +242,7 @@ namespace MelneLor {
                         continue;
                     }
                     SkillRangeInfo skillRange = F659E.RangeInfo;
-                    if (RangeTriggerMatch.M3181358(F64F9, army, false, skillRange.SubRange, skillRange.IsSelf,
+                    if (RangeTriggerMatch.IsTarget(F64F9, army, false, skillRange.SubRange, skillRange.IsSelf,
                         skillRange._2rdSubRangeIntArray, skillRange._2rdSubRangeFloat, skillRange.HeroOrArmy, true)) {
                         float deltaX = grid.X - ownerStartPosX;
                         float deltaY = grid.Z - ownerStartPosY;

@@ -895,7 +895,7 @@ namespace MelneLor
 		/// unit matches. Otherwise the filter rules in MatchesTrigger decide. Each call runs
 		/// SelectTarget again on the battle's full square list.
 		/// </summary>
-		public static bool M3181358(AI_FightUnit caster, AI_FightUnit candidate, bool sameSide, RangeTriggerEnum trigger, bool includeSelf, int[] nameIds, float hpRatio, HeroOrArmyEnum heroOrArmy, bool checkAll)
+		public static bool IsTarget(AI_FightUnit caster, AI_FightUnit candidate, bool sameSide, RangeTriggerEnum trigger, bool includeSelf, int[] nameIds, float hpRatio, HeroOrArmyEnum heroOrArmy, bool checkAll)
 		{
 			AI_FightUnit target = RangeTriggerMatch.SelectTarget(caster.OwnerBattlefield.m_ArmySquareList, caster, sameSide, trigger, includeSelf, nameIds, hpRatio, heroOrArmy);
 			bool result;
@@ -915,16 +915,16 @@ namespace MelneLor
 		/// <summary>
 		/// Collects targets from the battle's full square list, m_ArmySquareList on OwnerBattlefield.
 		/// </summary>
-		public static void M3191358(AI_FightUnit caster, bool sameSide, RangeTriggerEnum trigger, bool includeSelf, int[] nameIds, float hpRatio, HeroOrArmyEnum heroOrArmy, List<AI_FightUnit> results)
+		public static void CollectTargetsFromAll(AI_FightUnit caster, bool sameSide, RangeTriggerEnum trigger, bool includeSelf, int[] nameIds, float hpRatio, HeroOrArmyEnum heroOrArmy, List<AI_FightUnit> results)
 		{
-			RangeTriggerMatch.M1375(caster.OwnerBattlefield.m_ArmySquareList, caster, sameSide, trigger, includeSelf, nameIds, hpRatio, heroOrArmy, results);
+			RangeTriggerMatch.CollectTargetsFrom(caster.OwnerBattlefield.m_ArmySquareList, caster, sameSide, trigger, includeSelf, nameIds, hpRatio, heroOrArmy, results);
 		}
 
 		/// <summary>
 		/// Appends targets to results without clearing it first, so callers must pass a list in the
 		/// state they want. Each square contributes at most one unit, its hero.
 		/// </summary>
-		public static void M1375(List<ArmySquare> squares, AI_FightUnit caster, bool sameSide, RangeTriggerEnum trigger, bool includeSelf, int[] nameIds, float hpRatio, HeroOrArmyEnum heroOrArmy, List<AI_FightUnit> results)
+		public static void CollectTargetsFrom(List<ArmySquare> squares, AI_FightUnit caster, bool sameSide, RangeTriggerEnum trigger, bool includeSelf, int[] nameIds, float hpRatio, HeroOrArmyEnum heroOrArmy, List<AI_FightUnit> results)
 		{
 			AI_FightUnit target = RangeTriggerMatch.SelectTarget(squares, caster, sameSide, trigger, includeSelf, nameIds, hpRatio, heroOrArmy);
 			if (target != null)
@@ -954,12 +954,12 @@ namespace MelneLor
 						{
 							continue;
 						}
-						// M3181358 runs SelectTarget on the battle's full list, not on squares.
+						// IsTarget runs SelectTarget on the battle's full list, not on squares.
 						// For a Random trigger with candidates in the full list, only that one
 						// re-rolled unit can match here. When squares holds fewer squares than the
-						// full list, as in M5E97, a pick from the full list can also miss squares
+						// full list, as in CollectTargets, a pick from the full list can also miss squares
 						// entirely, leaving nothing to add.
-						if (RangeTriggerMatch.M3181358(caster, square.Hero, sameSide, trigger, includeSelf, nameIds, hpRatio, heroOrArmy, true))
+						if (RangeTriggerMatch.IsTarget(caster, square.Hero, sameSide, trigger, includeSelf, nameIds, hpRatio, heroOrArmy, true))
 						{
 							results.Add((AI_FightUnit)square.Hero);
 						}
@@ -972,13 +972,13 @@ namespace MelneLor
 		/// Applies one trigger, or two in sequence. With a second trigger, it is applied only to
 		/// the squares of the units the first trigger found.
 		/// </summary>
-		public static void M5E97(AI_FightUnit caster, bool sameSide, RangeTriggerEnum firstTrigger, RangeTriggerEnum secondTrigger, bool includeSelf, int[] nameIds, float hpRatio, HeroOrArmyEnum heroOrArmy, List<AI_FightUnit> results)
+		public static void CollectTargets(AI_FightUnit caster, bool sameSide, RangeTriggerEnum firstTrigger, RangeTriggerEnum secondTrigger, bool includeSelf, int[] nameIds, float hpRatio, HeroOrArmyEnum heroOrArmy, List<AI_FightUnit> results)
 		{
 			// A None second trigger means one pass straight into results.
 			bool singlePass = secondTrigger == RangeTriggerEnum.None;
 			if (singlePass)
 			{
-				RangeTriggerMatch.M3191358(caster, sameSide, firstTrigger, includeSelf, nameIds, hpRatio, heroOrArmy, results);
+				RangeTriggerMatch.CollectTargetsFromAll(caster, sameSide, firstTrigger, includeSelf, nameIds, hpRatio, heroOrArmy, results);
 			}
 			else
 			{
@@ -986,7 +986,7 @@ namespace MelneLor
 				// this pass.
 				List<AI_FightUnit> firstResults = PrivaLix.Create<List<AI_FightUnit>>(new List<AI_FightUnit>());
 				firstResults.Clear();
-				RangeTriggerMatch.M3191358(caster, sameSide, firstTrigger, includeSelf, nameIds, hpRatio, heroOrArmy, firstResults);
+				RangeTriggerMatch.CollectTargetsFromAll(caster, sameSide, firstTrigger, includeSelf, nameIds, hpRatio, heroOrArmy, firstResults);
 				List<ArmySquare> tmpSquares = PrivaLix.Create<List<ArmySquare>>(new List<ArmySquare>());
 				tmpSquares.Clear();
 				// The second pass works on squares, so each first-pass unit is reduced to its
@@ -995,10 +995,10 @@ namespace MelneLor
 				{
 					tmpSquares.Add(u.OwnerArmySquare);
 				});
-				// This reaches M3181358, which ranks against the battle's full square list and not
+				// This reaches IsTarget, which ranks against the battle's full square list and not
 				// just tmpSquares. A single-target second trigger therefore adds a unit only if
 				// the unit picked from the full list is also in the narrowed set.
-				RangeTriggerMatch.M1375(tmpSquares, caster, sameSide, secondTrigger, includeSelf, nameIds, hpRatio, heroOrArmy, results);
+				RangeTriggerMatch.CollectTargetsFrom(tmpSquares, caster, sameSide, secondTrigger, includeSelf, nameIds, hpRatio, heroOrArmy, results);
 			}
 		}
 

@@ -321,7 +321,7 @@ namespace MelneLor
 			{
 				List<AI_FightUnit> units = PrivaLix.Create<List<AI_FightUnit>>(new List<AI_FightUnit>());
 				units.Clear();
-				RangeTriggerMatch.M5E97(caster, range.SelfOrEnemy == SelfOrEnemyEnum.Self, range.ObjectType, range.SubObjectType, range.IsSelf, range._3rdObjectTypeIntArray, range._3rdObjectTypeFloat, range.HeroOrArmy, units);
+				RangeTriggerMatch.CollectTargets(caster, range.SelfOrEnemy == SelfOrEnemyEnum.Self, range.ObjectType, range.SubObjectType, range.IsSelf, range._3rdObjectTypeIntArray, range._3rdObjectTypeFloat, range.HeroOrArmy, units);
 				if (units.Count > 0)
 				{
 					foreach (AI_FightUnit current in units)

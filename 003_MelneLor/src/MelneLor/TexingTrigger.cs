@@ -1446,7 +1446,7 @@ namespace MelneLor
 
             // Slot 1 reads the 4rd start arrays. The last argument is false only for hero-die
             // conditions.
-            return RangeTriggerMatch.M3181358(self, target, isSelf, trigger._2ndTriggerStart, trigger.IsSelfStart, trigger.IntArray_4rdTriggerStart,
+            return RangeTriggerMatch.IsTarget(self, target, isSelf, trigger._2ndTriggerStart, trigger.IsSelfStart, trigger.IntArray_4rdTriggerStart,
                 trigger.Float_4rdTriggerStart, HeroOrArmyEnum.HeroAndSoldiers, !IsHeroDieCondition(trigger.TriggerStart));
         }
         private static bool CheckStart2(SkillTriggerInfo triggerInfo, ConditionTriggerEnum[] selfConditions, ConditionTriggerEnum[] enemyConditions, AI_FightUnit self, AI_FightUnit target)
@@ -1458,7 +1458,7 @@ namespace MelneLor
             bool isSelf = Array.Exists(selfConditions, e => e == trigger.TriggerStart2);
 
             // Slot 2 reads IntArray_3rdTriggerStart2 and Float_3rdTriggerStart2, not 4rd fields.
-            return RangeTriggerMatch.M3181358(self, target, isSelf, trigger._2ndTriggerStart2, trigger.IsSelfStart2, trigger.IntArray_3rdTriggerStart2,
+            return RangeTriggerMatch.IsTarget(self, target, isSelf, trigger._2ndTriggerStart2, trigger.IsSelfStart2, trigger.IntArray_3rdTriggerStart2,
                 trigger.Float_3rdTriggerStart2, HeroOrArmyEnum.HeroAndSoldiers, !IsHeroDieCondition(trigger.TriggerStart2));
         }
         private static bool CheckEnd(SkillTriggerInfo triggerInfo, ConditionTriggerEnum[] selfConditions, ConditionTriggerEnum[] enemyConditions, AI_FightUnit self, AI_FightUnit target)
@@ -1469,7 +1469,7 @@ namespace MelneLor
 
             bool isSelf = Array.Exists(selfConditions, e => e == trigger.TriggerEnd);
 
-            return RangeTriggerMatch.M3181358(self, target, isSelf, trigger._2ndTriggerEnd, trigger.IsSelfEnd, trigger.IntArray_4rdTriggerEnd,
+            return RangeTriggerMatch.IsTarget(self, target, isSelf, trigger._2ndTriggerEnd, trigger.IsSelfEnd, trigger.IntArray_4rdTriggerEnd,
                 trigger.Float_4rdTriggerEnd, HeroOrArmyEnum.HeroAndSoldiers, !IsHeroDieCondition(trigger.TriggerEnd));
         }
 

@@ -80,7 +80,7 @@ namespace MelneLor
 				{
 					actorId = army.F9F78.shadowFxWorldActor.ActorID;
 				}
-				this.battlefield.AudioPool.M9927(time + delay, audio, army.OwnerBattlefield, actorId);
+				this.battlefield.AudioPool.Play(time + delay, audio, army.OwnerBattlefield, actorId);
 			}
 			this.playCount++;
 			this.lastPlayTime = time;
