@@ -209,8 +209,8 @@ public class AI_Hero : AI_FightUnit
         ownerBattlefield = square.OwnerBattlefield;
         DirX = dirX;
         DirZ = dirZ;
-        int level = square.F6CDC.heroLevel;
-        short xj = square.F6CDC.hxj;
+        int level = square.Soldier_OrigData.heroLevel;
+        short xj = square.Soldier_OrigData.hxj;
         m_Speed.SetV(Data.Speed);
         m_MaxHP.SetV(hp < 0 ? Data.CalculationHP(level, xj) : Math.Max((int)hp, 1));
         m_Wugong.SetV(Data.CalculationWugong(level, xj));
@@ -221,7 +221,7 @@ public class AI_Hero : AI_FightUnit
         m_Buffs = PrivaLix.Create<EffectBuffManager>(new EffectBuffManager(this));
         CurrHP = FinalMaxHP;
         PowerAttr = PrivaLix.Create<HeroPowerAttr>(new HeroPowerAttr(this, NengliangHuifu));
-        ShoudongCDTime = square.F6CDC.cd;
+        ShoudongCDTime = square.Soldier_OrigData.cd;
     }
 
     public AI_Battlefield Node { get { return OwnerBattlefield; } }
@@ -245,9 +245,9 @@ public class AI_Hero : AI_FightUnit
     /// <summary>
     /// Level of each skill, by its place among the hero's skills (the square info's sklv).
     /// </summary>
-    public override short[] SkillLevels { get { return OwnerArmySquare.F6CDC.sklv; } }
+    public override short[] SkillLevels { get { return OwnerArmySquare.Soldier_OrigData.sklv; } }
     public override short SuperSkillCountWeight { get { return 1; } }
-    public override int Level { get { return OwnerArmySquare.F6CDC.heroLevel; } }
+    public override int Level { get { return OwnerArmySquare.Soldier_OrigData.heroLevel; } }
     public override FightAttr Speed { get { return m_Speed; } }
     public override FightAttr MaxHP { get { return m_MaxHP; } }
     public override FightAttr Wugong { get { return m_Wugong; } }
@@ -478,10 +478,10 @@ public class AI_Hero : AI_FightUnit
     public void CreateDPActors(float time)
     {
         Shape = PrivaLix.Create<UnitShape>(new UnitShape(OwnerBattlefield, time, Data.ZiyuanBaoming, Data.ZiyuanBaomingZuoqi, T7236.FF438, (byte)(Flag == ArmyFlag.Attacker ? 0 : 1), false, true, staticID));
-        ArmySquareInfo info = OwnerArmySquare.F6CDC;
+        ArmySquareInfo info = OwnerArmySquare.Soldier_OrigData;
         // A hero not yet on the grid gets its panel at the origin; the panel follows its moves.
         FightGrid cell = OwnerGrid;
-        OwnerArmySquare.F6CDE = DrawActorFactory.M24B7(info.fid, OwnerBattlefield, time, cell != null ? cell.X : 0, cell != null ? cell.Z : 0, Data.ID, info.hxj, info.hjj, info.heroLevel, OwnerArmySquare.F519616.ID, ID,
+        OwnerArmySquare.F6CDE = DrawActorFactory.M24B7(info.fid, OwnerBattlefield, time, cell != null ? cell.X : 0, cell != null ? cell.Z : 0, Data.ID, info.hxj, info.hjj, info.heroLevel, OwnerArmySquare.Args.ID, ID,
             Flag == ArmyFlag.Attacker, 0, ShoudongIsCD, ShoudongIsPower, false);
     }
 
@@ -575,7 +575,7 @@ public class AI_Hero : AI_FightUnit
                 continue;
             if (withSoldiers)
             {
-                foreach (AI_Soldier e in nei.F419616)
+                foreach (AI_Soldier e in nei.m_Soldiers)
                 {
                     if (e.IsDead)
                         continue;

@@ -631,7 +631,7 @@ namespace MelneLor
 			AI_Soldier leader = this as AI_Soldier;
 			// Only the leader of OwnerArmySquare spawns an escort. The escort becomes the only entry in
 			// F409636.
-			if (leader != null && OwnerArmySquare.F38973C == leader)
+			if (leader != null && OwnerArmySquare.mFlagHeroActor == leader)
 			{
 				float startTime = time;
 				SquareFlogEvInfo escort = DrawActorFactory.M2535(OwnerBattlefield, startTime, (byte)((Flag == ArmyFlag.Attacker) ? 0 : 1));

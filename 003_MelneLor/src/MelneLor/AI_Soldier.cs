@@ -94,7 +94,7 @@ namespace MelneLor {
 
 		void Init() {
 			CurrHP = (int)base.OwnerArmySquare.F3695F4;
-			m_ArmyInfo = OwnerArmySquare.F519616;
+			m_ArmyInfo = OwnerArmySquare.Args;
 		}
 
 		public override void PlayHitAction(string action, float dirX, float dirZ)
@@ -180,8 +180,8 @@ namespace MelneLor {
 				// (targetHero). When it gives a node, the move goes ahead.
 				FightGrid moveTargetNode = bf.GridMap.FindNextCell(ModelRange, P209654E.DirectionGuideType, OwnerGrid, F71FF, targetNode, out needMoveNow, out targetHero, out curNextHero);
 				if (moveTargetNode != null){
-					// F409636 is passed only when this soldier is the squad's F38973C.
-					M125D874(moveTargetNode, F9F78, OwnerArmySquare.F38973C == this? OwnerArmySquare.F409636:null);
+					// F409636 is passed only when this soldier is the squad's mFlagHeroActor.
+					M125D874(moveTargetNode, F9F78, OwnerArmySquare.mFlagHeroActor == this? OwnerArmySquare.F409636:null);
 					return;
 				}
 				// A blocking unit becomes the new target, and a short 0.1 wait lets the Fighting
@@ -249,19 +249,19 @@ namespace MelneLor {
 			if (killer != null && killer.UnitType == UnitType.Hero){
 				((AI_Hero)killer).AddKillSoldiersCount(1);
 			}
-			OwnerArmySquare.F49971C--;
-			if (OwnerArmySquare.F49971C == 0){
+			OwnerArmySquare.InitUnitCount--;
+			if (OwnerArmySquare.InitUnitCount == 0){
 				OwnerBattlefield.Event.ArmyZero(OwnerArmySquare);
 			}
-			if (OwnerArmySquare.F95D4.M43844C5(OwnerArmySquare.F49971C)){
+			if (OwnerArmySquare.F95D4.M43844C5(OwnerArmySquare.InitUnitCount)){
 				OwnerBattlefield.Event.ArmySoldiersFirstLower(OwnerArmySquare);
 			}
-			// When the dying soldier is the squad's F38973C, M4088 picks a new one near this spot.
+			// When the dying soldier is the squad's mFlagHeroActor, M4088 picks a new one near this spot.
 			// F39971C is then moved onto it, or removed from the world if none is left.
-			if (OwnerArmySquare.F38973C == this){
+			if (OwnerArmySquare.mFlagHeroActor == this){
 				OwnerArmySquare.M4088(this.OwnerGrid.X, this.OwnerGrid.Z);
-				if (OwnerArmySquare.F38973C != null){
-					FightGrid c = OwnerArmySquare.F38973C.OwnerGrid;
+				if (OwnerArmySquare.mFlagHeroActor != null){
+					FightGrid c = OwnerArmySquare.mFlagHeroActor.OwnerGrid;
 					float _;
 					OwnerArmySquare.F39971C.AddMoveTo(time, c.X, c.Z, c.X, c.Z, 1000, out _, out _);
 				}
@@ -275,7 +275,7 @@ namespace MelneLor {
 			}
 		}
 		
-		public override int Level {get{return OwnerArmySquare.F6CDC.soldiersLevel;}}
+		public override int Level {get{return OwnerArmySquare.Soldier_OrigData.soldiersLevel;}}
 		/// <summary>
 		/// 转移到另一个方块里。仅马副将专用
 		/// </summary>
@@ -284,12 +284,12 @@ namespace MelneLor {
 			// reassigned, because the removal needs the old squad.
 			if (IsDead)
 				return;
-			OwnerArmySquare.F49971C--;
-			OwnerArmySquare.F419616.Remove(this);
-			OwnerArmySquare.F429682.Remove(this);
-			OwnerArmySquare.F439662.Remove(this);
-			caster.OwnerArmySquare.F49971C++;
-			caster.OwnerArmySquare.F419616.Add(this);
+			OwnerArmySquare.InitUnitCount--;
+			OwnerArmySquare.m_Soldiers.Remove(this);
+			OwnerArmySquare.m_TargetList.Remove(this);
+			OwnerArmySquare.m_DefendList.Remove(this);
+			caster.OwnerArmySquare.InitUnitCount++;
+			caster.OwnerArmySquare.m_Soldiers.Add(this);
 			
 			// The actor is told the new side before any later step reads Flag, which after the
 			// reassignment returns the new squad's flag.
@@ -310,7 +310,7 @@ namespace MelneLor {
 				if (square.Hero.Enemy == this){
 					square.Hero.Enemy = null;
 				}
-				foreach (AI_Soldier unit in square.F419616){
+				foreach (AI_Soldier unit in square.m_Soldiers){
 					if (unit.Enemy == this){
 						unit.Enemy = null;
 					}
@@ -431,7 +431,7 @@ namespace MelneLor {
 				ArmySquare nei = ls[i];
 				if (nei.flag == this.OwnerArmySquare.flag)
 					continue;
-				FindNearestIn(nei.F439662 , curNodeX , curNodeY , fixtonghang , tonghang , ref minLen , ref t);
+				FindNearestIn(nei.m_DefendList , curNodeX , curNodeY , fixtonghang , tonghang , ref minLen , ref t);
 			}
 			
 			if (t == null){
@@ -439,7 +439,7 @@ namespace MelneLor {
 					ArmySquare nei = ls[i];
 					if (nei.flag == this.OwnerArmySquare.flag)
 						continue;
-					FindNearestIn(nei.F429682 , curNodeX , curNodeY , fixtonghang , tonghang , ref minLen , ref t);
+					FindNearestIn(nei.m_TargetList , curNodeX , curNodeY , fixtonghang , tonghang , ref minLen , ref t);
 				}
 			}
 			
@@ -502,7 +502,7 @@ namespace MelneLor {
 					if (nei.flag == this.OwnerArmySquare.flag)
 						continue;
 					if (withSoldiers){  // 下一方块优先看士兵，有再进入看将领攻击感化范围内的目标
-						foreach (AI_Soldier e in nei.F419616){
+						foreach (AI_Soldier e in nei.m_Soldiers){
 							if (e.IsDead){
 								continue;
 							}
@@ -545,7 +545,7 @@ namespace MelneLor {
 				if (nei.flag == this.OwnerArmySquare.flag)
 					continue;
 				if (withSoldiers){  // 下一方块优先看士兵，有再进入看将领攻击感化范围内的目标
-					foreach (AI_Soldier e in nei.F419616){
+					foreach (AI_Soldier e in nei.m_Soldiers){
 						if (e.IsDead){
 							continue;
 						}

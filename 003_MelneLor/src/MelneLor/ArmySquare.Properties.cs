@@ -23,45 +23,21 @@ namespace MelneLor
 			}
 		}
 
-		public List<AI_Soldier> m_Soldiers => this.F419616;
-
-		public List<AI_Soldier> Units => this.F419616;
+		public List<AI_Soldier> Units => this.m_Soldiers;
 
 		/// <summary>
 		/// The front units, which look for enemies ahead.
 		/// </summary>
-		public HashSet<AI_FightUnit> m_TargetList => this.F429682;
+		public HashSet<AI_FightUnit> attackSelectUnit => this.m_TargetList;
 
-		public HashSet<AI_FightUnit> attackSelectUnit => this.F429682;
+		public HashSet<AI_FightUnit> idleSelectUnit => this.m_DefendList;
 
-		public HashSet<AI_FightUnit> m_DefendList => this.F439662;
-
-		public HashSet<AI_FightUnit> idleSelectUnit => this.F439662;
-
-		public AI_Soldier mFlagHeroActor { get { return this.F38973C; } set { this.F38973C = value; } }
-
-		public ArmySquareInfo InfoInSF { get { return this.F6CDC; } set { this.F6CDC = value; } }
-
-		public ArmySquareInfo Soldier_OrigData => this.F6CDC;
-
-		public ArmyInfo Args { get { return this.F519616; } set { this.F519616 = value; } }
-
-		public float mrhpMod { get { return this.F2897; } set { this.F2897 = value; } }
-
-		/// <summary>
-		/// Multiplies the soldiers' attributes (MB523).
-		/// </summary>
-		public float mvelerMod { get { return this.F6F9E; } set { this.F6F9E = value; } }
-
-		/// <summary>
-		/// Live soldiers; each death lowers it.
-		/// </summary>
-		public int InitUnitCount { get { return this.F49971C; } set { this.F49971C = value; } }
+		public ArmySquareInfo InfoInSF { get { return this.Soldier_OrigData; } set { this.Soldier_OrigData = value; } }
 
 		/// <summary>
 		/// The formation slot the square stands on.
 		/// </summary>
-		public int PositionID => this.F6CDC.fid;
+		public int PositionID => this.Soldier_OrigData.fid;
 
 		/// <summary>
 		/// Whose clock a unit of the square ends on: at or below FightEnd, the square's own.
@@ -92,7 +68,7 @@ namespace MelneLor
 		/// </summary>
 		public void PreAssignFlagHeroActor()
 		{
-			if (this.F38973C == null && this.Hero != null && this.Hero.OwnerGrid != null)
+			if (this.mFlagHeroActor == null && this.Hero != null && this.Hero.OwnerGrid != null)
 			{
 				this.M4088(this.Hero.OwnerGrid.X, this.Hero.OwnerGrid.Z);
 			}
@@ -122,7 +98,7 @@ namespace MelneLor
 			{
 				this.Hero.SetGridObj(null, true);
 			}
-			foreach (AI_Soldier soldier in this.F419616)
+			foreach (AI_Soldier soldier in this.m_Soldiers)
 			{
 				if (soldier.OwnerGrid != null)
 				{

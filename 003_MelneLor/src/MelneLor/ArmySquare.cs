@@ -5,9 +5,12 @@ namespace MelneLor
 
 	public partial class ArmySquare : AI_FightUnit
 	{
-		public float F2897;
+		public float mrhpMod;
 
-		public float F6F9E;
+		/// <summary>
+		/// Multiplies the soldiers' attributes (MB523).
+		/// </summary>
+		public float mvelerMod;
 
 		public float FE439 = 0.2f;
 
@@ -35,15 +38,15 @@ namespace MelneLor
 
 		public List<DrawActorBase> F409636 = PrivaLix.Create<List<DrawActorBase>>(new List<DrawActorBase>());
 
-		public List<AI_Soldier> F419616 = PrivaLix.Create<List<AI_Soldier>>();
+		public List<AI_Soldier> m_Soldiers = PrivaLix.Create<List<AI_Soldier>>();
 
-		public HashSet<AI_FightUnit> F429682 = PrivaLix.Create<HashSet<AI_FightUnit>>();
+		public HashSet<AI_FightUnit> m_TargetList = PrivaLix.Create<HashSet<AI_FightUnit>>();
 
-		public HashSet<AI_FightUnit> F439662 = PrivaLix.Create<HashSet<AI_FightUnit>>();
+		public HashSet<AI_FightUnit> m_DefendList = PrivaLix.Create<HashSet<AI_FightUnit>>();
 
 		public int F48973C = -1;
 
-		public ArmySquareInfo F6CDC;
+		public ArmySquareInfo Soldier_OrigData;
 
 		public AI_Hero Hero;
 
@@ -79,7 +82,7 @@ namespace MelneLor
 
 		public float F559594 = 999999f;
 
-		public AI_Soldier F38973C;
+		public AI_Soldier mFlagHeroActor;
 
 		public SquareFlogEvInfo F39971C;
 
@@ -91,11 +94,14 @@ namespace MelneLor
 
 		public bool F4795D4;
 
-		public int F49971C;
+		/// <summary>
+		/// Live soldiers; each death lowers it.
+		/// </summary>
+		public int InitUnitCount;
 
 		public ArmySquare F509636;
 
-		public ArmyInfo F519616;
+		public ArmyInfo Args;
 
 		public EffectBuffManager F529682;
 
@@ -120,9 +126,9 @@ namespace MelneLor
 			this.OwnerArmySquare = this;
 		}
 
-		public override short ModelRange => this.F519616.ModelRange;
+		public override short ModelRange => this.Args.ModelRange;
 
-		public override int DataID => this.F519616.ID;
+		public override int DataID => this.Args.ID;
 
 		public void ME51C()
 		{
@@ -130,7 +136,7 @@ namespace MelneLor
 			this.staminaConst = MonoEX.Singleton<SData_FightKeyValue>.Single.CTili;
 			this.spiritFactor = MonoEX.Singleton<SData_FightKeyValueMath>.Single.Get(this.P7358).NJingshenBeishu;
 			this.spiritConst = MonoEX.Singleton<SData_FightKeyValue>.Single.Cjingshen;
-			this.F6CDF.SetV(this.F519616.Speed);
+			this.F6CDF.SetV(this.Args.Speed);
 			this.F529682 = PrivaLix.Create<EffectBuffManager>(new EffectBuffManager(this));
 			this.FE439 = ((this.Flag == ArmyFlag.Attacker) ? MonoEX.Singleton<SData_FightKeyValue>.Single.ArmyWaitTime : MonoEX.Singleton<SData_FightKeyValue>.Single.OtherArmyWaitTime);
 			this.M9E59();
@@ -184,7 +190,7 @@ namespace MelneLor
 				return;
 			}
 			int waitingCount = 0;
-			foreach (AI_Soldier item in this.F419616)
+			foreach (AI_Soldier item in this.m_Soldiers)
 			{
 				if (item.IsDead)
 				{
@@ -213,7 +219,7 @@ namespace MelneLor
 				int share = soldierDamage / waitingCount;
 				if (share > 0)
 				{
-					foreach (AI_Soldier item2 in this.F419616)
+					foreach (AI_Soldier item2 in this.m_Soldiers)
 					{
 						item2.Lost_HP(share, attacker, DieEffect.Putong, true, PiaoXueType.None, 0);
 					}
@@ -229,12 +235,12 @@ namespace MelneLor
 		{
 			// Without a hero, a default stat of 100 feeds the per-level formulas.
 			var heroStat = this.Hero == null ? 100 : (int)this.Hero.Tongshuai.ToFloat();
-			this.F6CE1.SetV((int)(this.F519616.CalculationWufang(this.F6CDC.soldiersLevel, heroStat) * F6F9E));
-			this.F6CE8.SetV((int)(this.F519616.CalculationHP(this.F6CDC.soldiersLevel, heroStat) * F6F9E));
-			this.F6CE9.SetV((int)(this.F519616.CalculationWugong(this.F6CDC.soldiersLevel, heroStat) * F6F9E));
-			this.F6CE2.SetV((int)(this.F519616.CalculationFafang(this.F6CDC.soldiersLevel, heroStat) * F6F9E));
-			this.F6CE3.SetV((int)(this.F519616.CalculationFagong(this.F6CDC.soldiersLevel, heroStat) * F6F9E));
-			this.F6CE0.SetV(this.F519616.CalculationNu(this.F6CDC.soldiersLevel, heroStat));
+			this.F6CE1.SetV((int)(this.Args.CalculationWufang(this.Soldier_OrigData.soldiersLevel, heroStat) * mvelerMod));
+			this.F6CE8.SetV((int)(this.Args.CalculationHP(this.Soldier_OrigData.soldiersLevel, heroStat) * mvelerMod));
+			this.F6CE9.SetV((int)(this.Args.CalculationWugong(this.Soldier_OrigData.soldiersLevel, heroStat) * mvelerMod));
+			this.F6CE2.SetV((int)(this.Args.CalculationFafang(this.Soldier_OrigData.soldiersLevel, heroStat) * mvelerMod));
+			this.F6CE3.SetV((int)(this.Args.CalculationFagong(this.Soldier_OrigData.soldiersLevel, heroStat) * mvelerMod));
+			this.F6CE0.SetV(this.Args.CalculationNu(this.Soldier_OrigData.soldiersLevel, heroStat));
 			this.F973C = this.F6CE9.ToFloat();
 			this.F971C = this.F6CE3.ToFloat();
 			this.F9616 = this.F6CE0.ToFloat();
@@ -253,9 +259,9 @@ namespace MelneLor
 
 		public void M4088(float x, float z)
 		{
-			this.F38973C = null;
+			this.mFlagHeroActor = null;
 			float nearest = 1E+08f;
-			foreach (AI_Soldier item in this.F419616)
+			foreach (AI_Soldier item in this.m_Soldiers)
 			{
 				if (!item.IsDead)
 				{
@@ -263,7 +269,7 @@ namespace MelneLor
 					if (distance < nearest)
 					{
 						nearest = distance;
-						this.F38973C = item;
+						this.mFlagHeroActor = item;
 					}
 				}
 			}
@@ -275,7 +281,7 @@ namespace MelneLor
 		{
 			get
 			{
-				if ((this.Hero == null || this.Hero.IsDead) && this.F419616.Count < 1)
+				if ((this.Hero == null || this.Hero.IsDead) && this.m_Soldiers.Count < 1)
 				{
 					return true;
 				}
@@ -396,7 +402,7 @@ namespace MelneLor
 
 		public void M5752()
 		{
-			foreach (var soldier in this.F419616)
+			foreach (var soldier in this.m_Soldiers)
 			{
 				if (!soldier.IsDead)
 				{
@@ -477,7 +483,7 @@ namespace MelneLor
 			}
 			if (this.F459594 == SquareJoinState.F49E15 || this.F459594 == SquareJoinState.F69E15)
 			{
-				foreach (var soldier in this.F419616)
+				foreach (var soldier in this.m_Soldiers)
 				{
 					if (!soldier.IsDead)
 					{
@@ -537,7 +543,7 @@ namespace MelneLor
 			bool heroJoins = (state == SquareJoinState.F59E15 || state == SquareJoinState.F49E15) && this.F459594 != SquareJoinState.F59E15;
 			if (soldiersJoin)
 			{
-				foreach (var soldier in this.F419616)
+				foreach (var soldier in this.m_Soldiers)
 				{
 					if (!soldier.IsDead)
 					{
@@ -622,8 +628,8 @@ namespace MelneLor
 				int result = -1;
 				ZhenfaInfo zhenfaInfo = (this.flag == ArmyFlag.Attacker) ? this.ownerBattlefield.LeftZhenfa : this.ownerBattlefield.RightZhenfa;
 				// fid is 1-based in this table, so a fid of 0 would index out of range.
-				ZhenfaInfo.chargeFx chargeFx = zhenfaInfo.ZhenweiChargeFx[this.F6CDC.fid - 1];
-				switch (this.F519616.Type)
+				ZhenfaInfo.chargeFx chargeFx = zhenfaInfo.ZhenweiChargeFx[this.Soldier_OrigData.fid - 1];
+				switch (this.Args.Type)
 				{
 				case SoldierType.Dao:
 					result = chargeFx.Dao;
@@ -654,7 +660,7 @@ namespace MelneLor
 			// The scan stops at the first live front unit that has an enemy within its range.
 			// Because blockingEnemy is never reset in this method, a hit from an earlier call can
 			// still mark the formation as blocked.
-			foreach (var unit in this.F429682) {
+			foreach (var unit in this.m_TargetList) {
 				this.FindEnemyAhead(unit, enemyFlag);
 				if (!unit.IsDead && this.blockingEnemy != null)
 				{
@@ -678,7 +684,7 @@ namespace MelneLor
 			ZhenfaInfo.ZhenfaTypeEnum zhenfaTypeEnum = (this.flag == ArmyFlag.Attacker) ? this.ownerBattlefield.LeftZhenType : this.ownerBattlefield.RightZhenType;
 			// The Zhandou formation and ZhangAi units never advance and switch straight to the
 			// fighting state.
-			if (zhenfaTypeEnum == ZhenfaInfo.ZhenfaTypeEnum.Zhandou || this.F519616.Type == SoldierType.ZhangAi)
+			if (zhenfaTypeEnum == ZhenfaInfo.ZhenfaTypeEnum.Zhandou || this.Args.Type == SoldierType.ZhangAi)
 			{
 				this.M29A9();
 				return;
@@ -694,7 +700,7 @@ namespace MelneLor
 			{
 				return ArmySquare.AdvanceResult.Stop;
 			}
-			foreach (var unit in square.F429682)
+			foreach (var unit in square.m_TargetList)
 			{
 				FightGrid cell = unit.OwnerGrid;
 				// Each front unit checks one cell ahead and the cell two steps ahead in its
@@ -717,7 +723,7 @@ namespace MelneLor
 				short modelRange = square.Hero.ModelRange;
 				// A hero with a positive model range covers several cells. The guide offsets are
 				// tested around its current cell and around the cell it would move into.
-				if (square.F429682.Contains(square.Hero) && modelRange > 0)
+				if (square.m_TargetList.Contains(square.Hero) && modelRange > 0)
 				{
 					FightGrid heroCell = square.Hero.OwnerGrid;
 					foreach (DamoxingYindaoInfo.Offset offset in MonoEX.Singleton<SData_DamoxingYindao>.Single.GetMoveGuideOffset(modelRange, (1 - heroCell.Row % 2), (step < 0) ? 8 : 5))
@@ -883,7 +889,7 @@ namespace MelneLor
 					{
 						square.Hero.SetGridObjFast(null);
 					}
-					foreach (var soldier in square.F419616)
+					foreach (var soldier in square.m_Soldiers)
 					{
 						if (!soldier.IsDead)
 						{
@@ -909,7 +915,7 @@ namespace MelneLor
 						square.Hero.SetOwnerGrid(target, square.CurrTime, moveTime);
 						square.Hero.SetGridObjFast(square.Hero);
 					}
-					foreach (var soldier in square.F419616)
+					foreach (var soldier in square.m_Soldiers)
 					{
 						if (!soldier.IsDead)
 						{
@@ -919,7 +925,7 @@ namespace MelneLor
 							float oldPosY = cell.Z;
 							float soldierOffset = soldier.IndentPos ? sideOffset : 0f;
 							moveTime = soldier.F9F78.TimeNeededToMove(square.CurrTime, oldPosX + soldierOffset, oldPosY, target.X + soldierOffset, oldPosY, moveSpeed, out soldier.DirX, out soldier.DirZ);
-							if (square.F38973C == soldier)
+							if (square.mFlagHeroActor == soldier)
 							{
 								float ignored;
 								square.F39971C.AddMoveTo(square.CurrTime, oldPosX + soldierOffset, oldPosY, target.X + soldierOffset, oldPosY, moveSpeed, out ignored, out ignored);
@@ -943,7 +949,7 @@ namespace MelneLor
 			}
 			foreach (var square in moving)
 			{
-				foreach (var soldier in square.F419616)
+				foreach (var soldier in square.m_Soldiers)
 				{
 					if (!soldier.IsDead)
 					{
@@ -962,7 +968,7 @@ namespace MelneLor
 		{
 			this.blockingEnemy = null;
 			this.F459594 = SquareJoinState.F9E15;
-			foreach (var soldier in this.F419616)
+			foreach (var soldier in this.m_Soldiers)
 			{
 				soldier.Enemy = null;
 				soldier.SetGridObj(null, true);
@@ -1014,9 +1020,9 @@ namespace MelneLor
 			// Front units are those with no live unit of the same formation in the next cell
 			// forward within the same row. Rows are keyed by z, and entries within a row are keyed
 			// by x.
-			this.F429682.Clear();
+			this.m_TargetList.Clear();
 			Dictionary<int, Dictionary<int, AI_FightUnit>> rows = PrivaLix.Create<Dictionary<int, Dictionary<int, AI_FightUnit>>>(new Dictionary<int, Dictionary<int, AI_FightUnit>>());
-			foreach (var soldier in this.F419616)
+			foreach (var soldier in this.m_Soldiers)
 			{
 				this.AddToRows(soldier, rows);
 			}
@@ -1032,7 +1038,7 @@ namespace MelneLor
 				{
 					if (!value.ContainsKey(entry.Key + forward))
 					{
-						this.F429682.Add(entry.Value);
+						this.m_TargetList.Add(entry.Value);
 					}
 				}
 			}
@@ -1073,7 +1079,7 @@ namespace MelneLor
 
 		public override int AtkRange => throw PrivaLix.Create<Exception>(new Exception());
 
-		public override int ID => this.F6CDC.fid;
+		public override int ID => this.Soldier_OrigData.fid;
 
 		public void M4076(float time)
 		{
@@ -1085,7 +1091,7 @@ namespace MelneLor
 			// threshold is set either way.
 			if (this.CurrTime < time)
 			{
-				foreach (var soldier in this.F419616)
+				foreach (var soldier in this.m_Soldiers)
 				{
 					if (!soldier.IsDead)
 					{
@@ -1111,7 +1117,7 @@ namespace MelneLor
 			{
 				this.enemyFrontUnit = this.OwnerBattlefield.m_BehindInfo.RightFrontUnit;
 				int frontX = 0;
-				foreach (var soldier in this.F419616)
+				foreach (var soldier in this.m_Soldiers)
 				{
 					byte x = soldier.OwnerGrid.Column;
 					if ((int)x > frontX)
@@ -1136,7 +1142,7 @@ namespace MelneLor
 				// The defender advances toward lower x, so its front is the smallest x. The
 				// starting value is larger than any byte coordinate.
 				int frontX = 99999;
-				foreach (var soldier in this.F419616)
+				foreach (var soldier in this.m_Soldiers)
 				{
 					byte x = soldier.OwnerGrid.Column;
 					if ((int)x < frontX)
@@ -1224,10 +1230,10 @@ namespace MelneLor
 						this.MB50F(SquareJoinState.F49E15);
 					}
 					this.F4795D4 = true;
-					int count = this.F419616.Count;
+					int count = this.m_Soldiers.Count;
 					for (int j = 0; j < count; j++)
 					{
-						var soldier = this.F419616[j];
+						var soldier = this.m_Soldiers[j];
 						if (!soldier.IsDead)
 						{
 							soldier.F9F78.StopGoForward(soldier.CurrTime);
@@ -1259,10 +1265,10 @@ namespace MelneLor
 					this.MB50A(false, this.OwnerBattlefield.TotalLostTime);
 					this.F4795D4 = true;
 					this.F4695F4 = true;
-					int count = this.F419616.Count;
+					int count = this.m_Soldiers.Count;
 					for (int j = 0; j < count; j++)
 					{
-						var soldier = this.F419616[j];
+						var soldier = this.m_Soldiers[j];
 						if (!soldier.IsDead)
 						{
 							// While ready, the formation's own time keeps units in step. Otherwise
@@ -1307,7 +1313,7 @@ namespace MelneLor
 			}
 			// Only same-row pairs of front units from opposing formations are measured. If no row
 			// is shared, the result stays false and the deadline is left unchanged.
-			foreach (var unit in this.F429682)
+			foreach (var unit in this.m_TargetList)
 			{
 				byte row = unit.OwnerGrid.Row;
 				List<ArmySquare> armySquareList2 = this.OwnerBattlefield.m_ArmySquareList;
@@ -1317,7 +1323,7 @@ namespace MelneLor
 					ArmySquare other = armySquareList2[j];
 					if (other.flag != unit.Flag)
 					{
-						foreach (var enemy in other.F429682)
+						foreach (var enemy in other.m_TargetList)
 						{
 							if (enemy.OwnerGrid.Row == row)
 							{

@@ -164,7 +164,7 @@ namespace MelneLor
                 {
                     continue;
                 }
-                if (unit.F6CDC.UserCtrl == false)
+                if (unit.Soldier_OrigData.UserCtrl == false)
                 {
                     continue;
                 }

@@ -46,7 +46,7 @@ namespace MelneLor
                         // Skills the commander has at level below 1 are skipped, so their assets
                         // are never loaded.
                         // The square's info keeps the levels in the order of the hero's Skills.
-                        short _skilllv = _data.F6CDC.sklv[_skI];
+                        short _skilllv = _data.Soldier_OrigData.sklv[_skI];
 
                         if (_skilllv < 1)
                         {

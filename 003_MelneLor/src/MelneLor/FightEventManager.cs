@@ -65,7 +65,7 @@ namespace MelneLor
                 IndependentFightFormation zhenInfo = zhen.independentFormations[(byte)(i + 1)];
                 // 创建
                 ArmySquare p16f = m_Battlefield.AddArmyCrossLine(zhenInfo, npcEvent.Flag, armyId, 1000, npcEvent.ShowFace, npcEvent.HeroModulus, npcEvent.HeroModulus);
-                p16f.F6CDC.isNpc = true;
+                p16f.Soldier_OrigData.isNpc = true;
                 formation.SoldierSquares.Add(p16f);
             }
             // 唯一标示
@@ -308,7 +308,7 @@ namespace MelneLor
                             {
                                 continue;
                             }
-                            num += p16f.F49971C;
+                            num += p16f.InitUnitCount;
                         }
                     }
                     // Fires when the remaining count drops strictly below TriggerValue.
@@ -407,7 +407,7 @@ namespace MelneLor
                 // Hero squares also kill their leader's shape, while soldier squares kill only
                 // their members.
                 square.Hero.Shape.DestroyAll(this.m_Battlefield, time);
-                foreach (AI_Soldier sd in square.F419616)
+                foreach (AI_Soldier sd in square.m_Soldiers)
                 {
                     sd.F9F78.DestroyAll(this.m_Battlefield, time);
                 }
@@ -415,7 +415,7 @@ namespace MelneLor
             for (int i = 0; i < npcEvent.SoldierSquares.Count; i++)
             {
                 ArmySquare square = npcEvent.SoldierSquares[i];
-                foreach (AI_Soldier sd in square.F419616)
+                foreach (AI_Soldier sd in square.m_Soldiers)
                 {
                     sd.F9F78.DestroyAll(this.m_Battlefield, time);
                 }

@@ -628,7 +628,7 @@ namespace MelneLor
 			}
 			case RangeTriggerEnum.MostSoldiers:
 			{
-				// The soldier count here is the square's F49971C, not a stat on the hero.
+				// The soldier count here is the square's InitUnitCount, not a stat on the hero.
 				int bestValue = 0;
 				AI_FightUnit best = null;
 				int count = squares.Count;
@@ -637,9 +637,9 @@ namespace MelneLor
 					ArmySquare square = squares[i];
 					if (square.flag == targetFlag && square.Hero != null && !square.Hero.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.Hero))
 					{
-						if (square.F49971C > bestValue)
+						if (square.InitUnitCount > bestValue)
 						{
-							bestValue = square.F49971C;
+							bestValue = square.InitUnitCount;
 							best = square.Hero;
 						}
 					}
@@ -658,9 +658,9 @@ namespace MelneLor
 					ArmySquare square = squares[i];
 					if (square.flag == targetFlag && square.Hero != null && !square.Hero.IsDead && (includeSelf || square != selfSquare) && RangeTriggerMatch.HasLivingUnits(heroOrArmy, square.Hero))
 					{
-						if (square.F49971C < bestValue)
+						if (square.InitUnitCount < bestValue)
 						{
-							bestValue = square.F49971C;
+							bestValue = square.InitUnitCount;
 							best = square.Hero;
 						}
 					}
@@ -723,13 +723,13 @@ namespace MelneLor
 				bool isSoldiers = heroOrArmy == HeroOrArmyEnum.Soldiers;
 				if (isSoldiers)
 				{
-					result = (unit.OwnerArmySquare.F49971C > 0);
+					result = (unit.OwnerArmySquare.InitUnitCount > 0);
 				}
 				else
 				{
 					// The null check matters here because this branch can pass with soldiers only
 					// and no hero present.
-					result = ((unit.OwnerArmySquare.Hero != null && !unit.OwnerArmySquare.Hero.IsDead) || unit.OwnerArmySquare.F49971C > 0);
+					result = ((unit.OwnerArmySquare.Hero != null && !unit.OwnerArmySquare.Hero.IsDead) || unit.OwnerArmySquare.InitUnitCount > 0);
 				}
 			}
 			return result;
@@ -818,23 +818,23 @@ namespace MelneLor
 			case RangeTriggerEnum.Qunxiong:
 				return hero.Data.HeroZhenying == HeroZhenyingEnum.Qunxiong;
 			case RangeTriggerEnum.DaiDao:
-				return hero.OwnerArmySquare.F519616.Type == SoldierType.Dao;
+				return hero.OwnerArmySquare.Args.Type == SoldierType.Dao;
 			case RangeTriggerEnum.DaiQiang:
-				return hero.OwnerArmySquare.F519616.Type == SoldierType.Qiang;
+				return hero.OwnerArmySquare.Args.Type == SoldierType.Qiang;
 			case RangeTriggerEnum.DaiQi:
-				return hero.OwnerArmySquare.F519616.Type == SoldierType.Qi;
+				return hero.OwnerArmySquare.Args.Type == SoldierType.Qi;
 			case RangeTriggerEnum.DaiGong:
-				return hero.OwnerArmySquare.F519616.Type == SoldierType.Gong;
+				return hero.OwnerArmySquare.Args.Type == SoldierType.Gong;
 			case RangeTriggerEnum.SoldiersNUMComplete:
 				// True only when the current soldier count equals soldiersCount from the square's
-				// F6CDC, so a square that has lost even one soldier fails.
-				return hero.OwnerArmySquare.F49971C == hero.OwnerArmySquare.F6CDC.soldiersCount;
+				// Soldier_OrigData, so a square that has lost even one soldier fails.
+				return hero.OwnerArmySquare.InitUnitCount == hero.OwnerArmySquare.Soldier_OrigData.soldiersCount;
 			case RangeTriggerEnum.SoldiersNUMZero:
-				return hero.OwnerArmySquare.F49971C == 0;
+				return hero.OwnerArmySquare.InitUnitCount == 0;
 			case RangeTriggerEnum.Mou:
 				return hero.Data.Type == HeroType.Moushi;
 			case RangeTriggerEnum.FashuBing:
-				return hero.OwnerArmySquare.F519616.Type == SoldierType.Fa;
+				return hero.OwnerArmySquare.Args.Type == SoldierType.Fa;
 			case RangeTriggerEnum.MengOrMou:
 				return hero.Data.Type == HeroType.Moushi || hero.Data.Type == HeroType.Meng;
 			case RangeTriggerEnum.YongOrMou:

@@ -64,11 +64,11 @@ namespace MelneLor
 		/// </summary>
 		public static void CalcPhysicalDamageToHero(AI_FightUnit attacker, SkillEffect effect, int level, AI_Hero target, out int heroDamage, out int soldierDamage)
 		{
-			int soldierCount = target.OwnerArmySquare.F49971C;
+			int soldierCount = target.OwnerArmySquare.InitUnitCount;
 			float defProportion = 0f;
 			if (soldierCount > 0)
 			{
-				defProportion = target.OwnerArmySquare.F519616.DefProportion;
+				defProportion = target.OwnerArmySquare.Args.DefProportion;
 			}
 			float skillHit = effect.GetSkillHit(level);
 			float hitPercent = effect.GetHitPercent(level);
@@ -93,11 +93,11 @@ namespace MelneLor
 
 		public static void CalcMagicDamageToHero(AI_FightUnit attacker, SkillEffect effect, int level, AI_Hero target, out int heroDamage, out int soldierDamage)
 		{
-			int soldierCount = target.OwnerArmySquare.F49971C;
+			int soldierCount = target.OwnerArmySquare.InitUnitCount;
 			float defProportion = 0f;
 			if (soldierCount > 0)
 			{
-				defProportion = target.OwnerArmySquare.F519616.DefProportion;
+				defProportion = target.OwnerArmySquare.Args.DefProportion;
 			}
 			float skillHit = effect.GetSkillHit(level);
 			float hitPercent = effect.GetHitPercent(level);
@@ -135,17 +135,17 @@ namespace MelneLor
 
 		public static void CalcArmyPhysicalDamageToHero(ArmySquare attacker, SkillEffect effect, int level, AI_Hero target, out int heroDamage, out int soldierDamage)
 		{
-			int soldierCount = target.OwnerArmySquare.F49971C;
+			int soldierCount = target.OwnerArmySquare.InitUnitCount;
 			float defProportion = 0f;
 			if (soldierCount > 0)
 			{
-				defProportion = target.OwnerArmySquare.F519616.DefProportion;
+				defProportion = target.OwnerArmySquare.Args.DefProportion;
 			}
 			float skillHit = effect.GetSkillHit(level);
 			float hitPercent = effect.GetHitPercent(level);
 			float attack = attacker.F973C;
 			// Troop attacks on heroes are further scaled by the attacker's anti-hero multiplier.
-			float damage = (skillHit + hitPercent * attack) * (1f - target.FangyuLv) * (1f - defProportion) * attacker.F519616.AtkHeroXueruo;
+			float damage = (skillHit + hitPercent * attack) * (1f - target.FangyuLv) * (1f - defProportion) * attacker.Args.AtkHeroXueruo;
 			heroDamage = (int)Math.Ceiling(damage);
 			if (soldierCount > 0)
 			{
@@ -159,16 +159,16 @@ namespace MelneLor
 
 		public static void CalcArmyMagicDamageToHero(ArmySquare attacker, SkillEffect effect, int level, AI_Hero target, out int heroDamage, out int soldierDamage)
 		{
-			int soldierCount = target.OwnerArmySquare.F49971C;
+			int soldierCount = target.OwnerArmySquare.InitUnitCount;
 			float defProportion = 0f;
 			if (soldierCount > 0)
 			{
-				defProportion = target.OwnerArmySquare.F519616.DefProportion;
+				defProportion = target.OwnerArmySquare.Args.DefProportion;
 			}
 			float skillHit = effect.GetSkillHit(level);
 			float hitPercent = effect.GetHitPercent(level);
 			float attack = GetArmyMagicAttack(attacker);
-			float damage = (skillHit + hitPercent * attack) * (1f - target.FashuFangyulv) * (1f - defProportion) * attacker.F519616.AtkHeroXueruo;
+			float damage = (skillHit + hitPercent * attack) * (1f - target.FashuFangyulv) * (1f - defProportion) * attacker.Args.AtkHeroXueruo;
 			heroDamage = (int)Math.Ceiling(damage);
 			if (soldierCount > 0)
 			{
@@ -187,7 +187,7 @@ namespace MelneLor
 			float attack = attacker.F973C;
 			// A restraint entry against the target's type scales damage by its modulus; without
 			// one the factor is 1.
-			float modulus = (attacker.F519616.GetRestraintAttr(target.F519616.Type) == null) ? 1f : attacker.F519616.GetRestraintAttr(target.F519616.Type).Modulus;
+			float modulus = (attacker.Args.GetRestraintAttr(target.Args.Type) == null) ? 1f : attacker.Args.GetRestraintAttr(target.Args.Type).Modulus;
 			return (int)Math.Ceiling((skillHit + hitPercent * attack) * (1f - target.P5C8E) * modulus);
 		}
 
@@ -196,7 +196,7 @@ namespace MelneLor
 			float skillHit = effect.GetSkillHit(level);
 			float hitPercent = effect.GetHitPercent(level);
 			float attack = GetArmyMagicAttack(attacker);
-			float modulus = (attacker.F519616.GetRestraintAttr(target.F519616.Type) == null) ? 1f : attacker.F519616.GetRestraintAttr(target.F519616.Type).Modulus;
+			float modulus = (attacker.Args.GetRestraintAttr(target.Args.Type) == null) ? 1f : attacker.Args.GetRestraintAttr(target.Args.Type).Modulus;
 			return (int)Math.Ceiling((skillHit + hitPercent * attack) * (1f - target.PD129) * modulus);
 		}
 
@@ -206,13 +206,13 @@ namespace MelneLor
 		/// </summary>
 		public static int CalcCollisionLoss(ArmySquare attacker, ArmySquare defender)
 		{
-			ArmyRestraintOnce restraintAttr = defender.F519616.GetRestraintAttr(attacker.F519616.Type);
+			ArmyRestraintOnce restraintAttr = defender.Args.GetRestraintAttr(attacker.Args.Type);
 			if (restraintAttr != null)
 			{
 				return 0;
 			}
 			// Integer truncation here, not ceiling, so small collisions can cost nothing.
-			int loss = (int)((float)attacker.F49971C * attacker.F973C * (1f - defender.P5C8E) * (float)MonoEX.Singleton<SData_FightKeyValue>.Single.DuizhuangXishu / (float)defender.F3695F4);
+			int loss = (int)((float)attacker.InitUnitCount * attacker.F973C * (1f - defender.P5C8E) * (float)MonoEX.Singleton<SData_FightKeyValue>.Single.DuizhuangXishu / (float)defender.F3695F4);
 			return Math.Min(loss, (int)MonoEX.Singleton<SData_FightKeyValue>.Single.DuizhuangMaxNo);
 		}
 
@@ -408,13 +408,13 @@ namespace MelneLor
 			}
 			// Troop spread applies only to heroes with living soldiers, when the effect is not
 			// hero-only and not direct-only.
-			if (target.UnitType != 0 || heroOrArmy == HeroOrArmyEnum.Hero || directOnly || target.OwnerArmySquare.F49971C <= 0)
+			if (target.UnitType != 0 || heroOrArmy == HeroOrArmyEnum.Hero || directOnly || target.OwnerArmySquare.InitUnitCount <= 0)
 			{
 				return;
 			}
 			// Only the first living soldier gets the state, as the state is stored on the shared
 			// army object.
-			List<AI_Soldier>.Enumerator enumerator = target.OwnerArmySquare.F419616.GetEnumerator();
+			List<AI_Soldier>.Enumerator enumerator = target.OwnerArmySquare.m_Soldiers.GetEnumerator();
 			while (enumerator.MoveNext())
 			{
 				AI_Soldier current = enumerator.Current;

@@ -15,7 +15,7 @@ namespace MelneLor{
 			int n = ls.Count;
 			for (int i = 0; i < n; i++) {
 				ArmySquare lsItem = ls[i];
-				int num = lsItem.F49971C;
+				int num = lsItem.InitUnitCount;
 				if (lsItem.F48973C != num) {
 					lsItem.F48973C = num;
 					if (lsItem.F6CDE != null) {

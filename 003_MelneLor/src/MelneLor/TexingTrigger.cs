@@ -351,7 +351,7 @@ namespace MelneLor
         }
         /// <summary>
         /// Walks FOwner's full square list, so every side's heroes see the drop. The square that
-        /// fell is the target, and its soldier count F49971C is compared against each threshold.
+        /// fell is the target, and its soldier count InitUnitCount is compared against each threshold.
         /// </summary>
         private void HandleArmySoldiersFirstLower(ArmySquare lowerSquare)
         {
@@ -359,7 +359,7 @@ namespace MelneLor
             // A square with no Hero ends the event here, before anything is checked.
             if (square.Hero == null) return;
 
-            int SoldiersCount = square.F49971C;
+            int SoldiersCount = square.InitUnitCount;
             List<ArmySquare> list = FOwner.m_ArmySquareList;
             int count = list.Count;
 
