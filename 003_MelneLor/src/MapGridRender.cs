@@ -5,7 +5,7 @@ using UnityEngine;
 
 /// <summary>
 /// Debug overlay that draws a hex outline for every battlefield grid cell after the camera renders.
-/// Cells where P8CD8 is set are red and the others green.
+/// Cells where IsOccupied is set are red and the others green.
 /// </summary>
 internal class MapGridRender : MonoBehaviour
 {
@@ -79,7 +79,7 @@ internal class MapGridRender : MonoBehaviour
 					point6.x = offset6.x + cellX;
 					point6.z = offset6.z + cellZ;
 					Color color;
-					if (cell.P8CD8)
+					if (cell.IsOccupied)
 					{
 						color = Color.red;
 					}

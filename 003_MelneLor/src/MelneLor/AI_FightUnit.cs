@@ -424,7 +424,7 @@ namespace MelneLor
 				if (destination.Column > column)
 				{
 					FightGrid aheadGrid = OwnerBattlefield.GridMap.GetCell(column + 2, row);
-					if (aheadGrid != null && aheadGrid.P8CD8 && aheadGrid.Unit.Flag == Flag)
+					if (aheadGrid != null && aheadGrid.IsOccupied && aheadGrid.Unit.Flag == Flag)
 					{
 						speed = aheadGrid.Unit.FinalSpeed;
 					}
@@ -432,7 +432,7 @@ namespace MelneLor
 				else
 				{
 					FightGrid behindGrid = OwnerBattlefield.GridMap.GetCell(column - 2, row);
-					if (behindGrid != null && behindGrid.P8CD8 && behindGrid.Unit.Flag == Flag)
+					if (behindGrid != null && behindGrid.IsOccupied && behindGrid.Unit.Flag == Flag)
 					{
 						speed = behindGrid.Unit.FinalSpeed;
 					}
@@ -668,7 +668,7 @@ namespace MelneLor
 				for (int i = 3; i < 9; i++)
 				{
 					FightGrid grid = gridMap.GetNeighbor(column, row, i);
-					if (grid == null || !grid.P8CD8)
+					if (grid == null || !grid.IsOccupied)
 					{
 						continue;
 					}
@@ -690,7 +690,7 @@ namespace MelneLor
 				for (int offset = range; offset > 0; offset--)
 				{
 					FightGrid rightGrid = gridMap.GetCell(column + offset, row);
-					if (rightGrid != null && rightGrid.P8CD8 && rightGrid.Unit.Flag == enemyFlag && !rightGrid.Unit.IsDead)
+					if (rightGrid != null && rightGrid.IsOccupied && rightGrid.Unit.Flag == enemyFlag && !rightGrid.Unit.IsDead)
 					{
 						Enemy = rightGrid.Unit;
 						State = HeroST.Fighting;
@@ -698,7 +698,7 @@ namespace MelneLor
 						return;
 					}
 					FightGrid leftGrid = gridMap.GetCell(column - offset, row);
-					if (leftGrid != null && leftGrid.P8CD8 && leftGrid.Unit.Flag == enemyFlag && !leftGrid.Unit.IsDead)
+					if (leftGrid != null && leftGrid.IsOccupied && leftGrid.Unit.Flag == enemyFlag && !leftGrid.Unit.IsDead)
 					{
 						Enemy = leftGrid.Unit;
 						State = HeroST.Fighting;

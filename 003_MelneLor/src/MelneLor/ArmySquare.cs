@@ -756,7 +756,7 @@ namespace MelneLor
 			{
 				return ArmySquare.AdvanceResult.Stop;
 			}
-			if (!target.P8CD8)
+			if (!target.IsOccupied)
 			{
 				return ArmySquare.AdvanceResult.Continue;
 			}
@@ -996,7 +996,7 @@ namespace MelneLor
 				for (int i = 1; i <= range; i++)
 				{
 					FightGrid target = gridMap.GetCell(x + i, z);
-					if (target != null && target.P8CD8 && target.Unit.Flag == enemyFlag && !target.Unit.IsDead)
+					if (target != null && target.IsOccupied && target.Unit.Flag == enemyFlag && !target.Unit.IsDead)
 					{
 						this.blockingEnemy = target.Unit;
 						break;
@@ -1007,7 +1007,7 @@ namespace MelneLor
 			for (int i = 1; i <= range; i++)
 			{
 				FightGrid target = gridMap.GetCell(x - i, z);
-				if (target != null && target.P8CD8 && target.Unit.Flag == enemyFlag && !target.Unit.IsDead)
+				if (target != null && target.IsOccupied && target.Unit.Flag == enemyFlag && !target.Unit.IsDead)
 				{
 					this.blockingEnemy = target.Unit;
 					break;

@@ -66,7 +66,7 @@ namespace MelneLor
         {
             FightGrid nodeA = a as FightGrid;
             FightGrid nodeB = b as FightGrid;
-            return nodeA.M480E(nodeB);
+            return nodeA.DistanceTo(nodeB);
         }
         /// <summary>
         /// Manhattan distance on the world x and z positions of the two nodes, used as the
@@ -89,13 +89,13 @@ namespace MelneLor
         }
         /// <summary>
         /// Searches outward in rings of growing radius around the cell and returns the first cell
-        /// whose P8CD8 is false. The loop has no other exit, so it only ends once such a cell
+        /// whose IsOccupied is false. The loop has no other exit, so it only ends once such a cell
         /// exists within reach. Cells outside the map come back null from GetCell and are skipped.
         /// </summary>
         public FightGrid FindNearestFreeCell(int column, int row)
         {
             FightGrid cell = this.GetCell(column, row);
-            if (cell != null && cell.P8CD8 == false)
+            if (cell != null && cell.IsOccupied == false)
                 return (cell);
             // The start of each ring row depends on whether the centre row is odd or even, because
             // alternate rows are shifted half a cell.
@@ -104,10 +104,10 @@ namespace MelneLor
             while (true)
             {
                 FightGrid candidate = this.GetCell(column - radius, row);
-                if (candidate != null && candidate.P8CD8 == false)
+                if (candidate != null && candidate.IsOccupied == false)
                     return (candidate);
                 candidate = this.GetCell(column + radius, row);
-                if (candidate != null && candidate.P8CD8 == false)
+                if (candidate != null && candidate.IsOccupied == false)
                     return (candidate);
                 // Rows strictly between the centre row and the ring's top and bottom contribute
                 // only their two end cells. Spread widens those ends so they sit on the ring of
@@ -122,16 +122,16 @@ namespace MelneLor
                     int upRow = row - step;
                     int downRow = row + step;
                     candidate = this.GetCell(left, upRow);
-                    if (candidate != null && candidate.P8CD8 == false)
+                    if (candidate != null && candidate.IsOccupied == false)
                         return (candidate);
                     candidate = this.GetCell(right, upRow);
-                    if (candidate != null && candidate.P8CD8 == false)
+                    if (candidate != null && candidate.IsOccupied == false)
                         return (candidate);
                     candidate = this.GetCell(left, downRow);
-                    if (candidate != null && candidate.P8CD8 == false)
+                    if (candidate != null && candidate.IsOccupied == false)
                         return (candidate);
                     candidate = this.GetCell(right, downRow);
-                    if (candidate != null && candidate.P8CD8 == false)
+                    if (candidate != null && candidate.IsOccupied == false)
                         return (candidate);
                 }
                 // The top and bottom rows of the ring are scanned in full, radius + 1 cells each.
@@ -142,10 +142,10 @@ namespace MelneLor
                 for (int x = edgeLeft; x <= edgeRight; ++x)
                 {
                     candidate = this.GetCell(x, topRow);
-                    if (candidate != null && candidate.P8CD8 == false)
+                    if (candidate != null && candidate.IsOccupied == false)
                         return (candidate);
                     candidate = this.GetCell(x, bottomRow);
-                    if (candidate != null && candidate.P8CD8 == false)
+                    if (candidate != null && candidate.IsOccupied == false)
                         return (candidate);
                 }
                 radius++;
@@ -550,7 +550,7 @@ namespace MelneLor
             return cells;
         }
         /// <summary>
-        /// Returns null if the cell is off the map, is the previous cell, or has P8CD8 set. The
+        /// Returns null if the cell is off the map, is the previous cell, or has IsOccupied set. The
         /// blocked flag is the caller's movedBehind. An ally or enemy is recorded on the first hit;
         /// later hits replace it only for directions 3 to 8.
         /// </summary>
@@ -560,7 +560,7 @@ namespace MelneLor
             int row = from.Row;
             if (cell == null || (object)cell == (object)previous)
                 return null;
-            if (cell.P8CD8)
+            if (cell.IsOccupied)
             {
                 blocked = true;
                 if (!cell.Unit.IsDead)
@@ -593,14 +593,14 @@ namespace MelneLor
                     FightGrid wayCell = GetNeighbor(column, row, pathways.ways[index]);
                     if (wayCell != null)
                     {
-                        if (!wayCell.P8CD8 && (object)wayCell != (object)previous)
+                        if (!wayCell.IsOccupied && (object)wayCell != (object)previous)
                         {
                             hasWay = true;
                             break;
                         }
                         else
                         {
-                            if (wayCell.P8CD8)
+                            if (wayCell.IsOccupied)
                             {
                                 blocked = true;
                                 if (!wayCell.Unit.IsDead)

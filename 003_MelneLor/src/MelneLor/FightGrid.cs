@@ -12,15 +12,15 @@ namespace MelneLor
 			Column=column;Row=row;
 		X=x;Z=z;
 		}
-		public float M480E(FightGrid other)
+		public float DistanceTo(FightGrid other)
 		{
 			float	D402		=X-other.X;
 			float	C864		=Z-other.Z;
 			return	(float)Math.Sqrt(D402*D402+C864*C864);
 		}
-		static public bool M409D373(FightGrid grid)
+		static public bool IsFree(FightGrid grid)
 		{
-			return grid!=null && !grid.P8CD8;
+			return grid!=null && !grid.IsOccupied;
 		}
 		public float P183D
 		{
@@ -29,7 +29,7 @@ namespace MelneLor
 				return Row;
 			}
 		}
-		public bool P8CD8
+		public bool IsOccupied
 		{
 			get
 			{
@@ -40,11 +40,11 @@ namespace MelneLor
 		/// Returns the unit nearest this cell among its own occupant and neighbours 3 to 8, or null
 		/// if the best is more than half of ColumnSpacing away.
 		/// </summary>
-		public AI_FightUnit M8C0D(float time,GridMap gridMap)
+		public AI_FightUnit NearestUnit(float time,GridMap gridMap)
 		{
 			float	result		=9999;
 			AI_FightUnit	dest		=null;
-			if( P8CD8 )
+			if( IsOccupied )
 			{
 				float	ownX	;
 				float	ownY	;
@@ -65,7 +65,7 @@ namespace MelneLor
 			{
 				FightGrid neighbor
 					=gridMap.GetNeighbor( Column,Row,index);
-				if( neighbor == null ||!neighbor.P8CD8 )
+				if( neighbor == null ||!neighbor.IsOccupied )
 				{
 					continue;
 				}

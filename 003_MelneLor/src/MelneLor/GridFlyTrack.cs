@@ -83,7 +83,7 @@ namespace MelneLor
 				this.arrived = true;
 				// The landing target is looked up at the grid point on arrival, not taken from the
 				// original target.
-				this.F13964F9 = this.F16565D8.M8C0D(this.CurrTime, this.F64F9.OwnerBattlefield.GridMap);
+				this.F13964F9 = this.F16565D8.NearestUnit(this.CurrTime, this.F64F9.OwnerBattlefield.GridMap);
 				// A target already hit in passing does not take the landing effect a second time.
 				if (this.F13964F9 != null && (this.hitDetector == null || !this.hitDetector.Contains(this.F13964F9)))
 				{

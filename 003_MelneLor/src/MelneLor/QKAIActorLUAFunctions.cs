@@ -56,7 +56,7 @@ namespace MelneLor {
 
                 FightGrid bm = gridMap.GetCell(fx, fy);
                 if (bm != null) {
-                    AI_FightUnit army = bm.M8C0D(current, gridMap);
+                    AI_FightUnit army = bm.NearestUnit(current, gridMap);
                     if (army != null && !armies.Contains(army)) {
                         armies.Add(army);
                         callback(army);
@@ -237,7 +237,7 @@ namespace MelneLor {
                 foreach (FightGrid grid in listeningGrids) {
                     // A grid cell hits whichever unit occupies it at the moment, after the same
                     // range check used by the projectile skill.
-                    AI_FightUnit army = grid.M8C0D(CurrTime, F64F9.OwnerBattlefield.GridMap);
+                    AI_FightUnit army = grid.NearestUnit(CurrTime, F64F9.OwnerBattlefield.GridMap);
                     if (army == null || !MAFEF(army)) {
                         continue;
                     }
