@@ -481,7 +481,7 @@ public class AI_Hero : AI_FightUnit
         ArmySquareInfo info = OwnerArmySquare.Soldier_OrigData;
         // A hero not yet on the grid gets its panel at the origin; the panel follows its moves.
         FightGrid cell = OwnerGrid;
-        OwnerArmySquare.F6CDE = DrawActorFactory.M24B7(info.fid, OwnerBattlefield, time, cell != null ? cell.X : 0, cell != null ? cell.Z : 0, Data.ID, info.hxj, info.hjj, info.heroLevel, OwnerArmySquare.Args.ID, ID,
+        OwnerArmySquare.F6CDE = DrawActorFactory.CreateOverheadPanel(info.fid, OwnerBattlefield, time, cell != null ? cell.X : 0, cell != null ? cell.Z : 0, Data.ID, info.hxj, info.hjj, info.heroLevel, OwnerArmySquare.Args.ID, ID,
             Flag == ArmyFlag.Attacker, 0, ShoudongIsCD, ShoudongIsPower, false);
     }
 

@@ -13,7 +13,7 @@ public class AudioFXCache
     public FlyingFx M9A2D(int fxId, float time, float x, float z, bool follow, float dirX, float dirZ)
     {
         m_Battlefield = AI_Single.Battlefield;
-        DrawEffect actor = DrawActorFactory.M246F(m_Battlefield, fxId, 0f, follow, x, 0f, z, dirX, dirZ, time);
+        DrawEffect actor = DrawActorFactory.CreateEffect(m_Battlefield, fxId, 0f, follow, x, 0f, z, dirX, dirZ, time);
         FlyingFx fx = PrivaLix.Create<FlyingFx>(new FlyingFx(actor));
         m_Fx.Add(fx);
         return fx;

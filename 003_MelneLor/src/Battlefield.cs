@@ -424,7 +424,7 @@ public class Battlefield {
             // Waits for four frames where the visible mode reports unpaused before the eagle-eye
             // snapshot is taken, so the snapshot is not taken mid-pause.
             do {
-                if (!DP_BattlefieldDraw.Single.VisibleMode.P2742309) { idlecs++; }
+                if (!DP_BattlefieldDraw.Single.VisibleMode.SoldierModelsPending) { idlecs++; }
                 yield return null;
             } while (idlecs <= 3);
 
@@ -650,7 +650,7 @@ public class Battlefield {
             // Same wait as in a normal start: four frames with the visible mode reported unpaused,
             // with progress rising 0.05 per frame and never reported as 1 here.
             do {
-                if (!DP_BattlefieldDraw.Single.VisibleMode.P2742309) { idlecs++; }
+                if (!DP_BattlefieldDraw.Single.VisibleMode.SoldierModelsPending) { idlecs++; }
                 loadjd += 0.05f;
                 if (loadjd < 1) {
                     ps.SetMissionPogress(loadjd);
@@ -844,7 +844,7 @@ public class Battlefield {
             // end the wait early. Progress climbs 0.05 per frame and stops updating just below 1,
             // because the talk start sets the final 1.0 mission.
             do {
-                if (!DP_BattlefieldDraw.Single.VisibleMode.P2742309) { idlecs++; }
+                if (!DP_BattlefieldDraw.Single.VisibleMode.SoldierModelsPending) { idlecs++; }
                 loadjd += 0.05f;
                 if (loadjd < 1) {
                     ps.SetMissionPogress(loadjd);
@@ -988,7 +988,7 @@ public class Battlefield {
 
         //战前下令攻击技能
         if (MonoEX.Singleton<SData_FightKeyValue>.Single.ZhanqianRoleAudioFxObj != null) {
-            YQ2AudioFx fx = DP_BattlefieldDraw.Single.VisibleMode.M5394(MonoEX.Singleton<SData_FightKeyValue>.Single.ZhanqianRoleAudioFxObj.ID, 0f, 1f, 0f);
+            YQ2AudioFx fx = DP_BattlefieldDraw.Single.VisibleMode.CreateAudioFx(MonoEX.Singleton<SData_FightKeyValue>.Single.ZhanqianRoleAudioFxObj.ID, 0f, 1f, 0f);
             fx.ReStart();
             float t = MonoEX.Singleton<SData_FightKeyValue>.Single.ZhanqianRoleAudioFxObj.LiveTime;
             // Configured lifetimes above 100 seconds are treated as invalid and replaced by 3
@@ -1026,7 +1026,7 @@ public class Battlefield {
             }
             GameObject zhanqianSoundObj = null;
             if (heroSoundGrid != null) {
-                YQ2AudioFx fx2 = DP_BattlefieldDraw.Single.VisibleMode.M5394(MonoEX.Singleton<SData_FightKeyValue>.Single.ZhanqianAllAudioFxObj.ID, 0f, 1f, 0f);
+                YQ2AudioFx fx2 = DP_BattlefieldDraw.Single.VisibleMode.CreateAudioFx(MonoEX.Singleton<SData_FightKeyValue>.Single.ZhanqianAllAudioFxObj.ID, 0f, 1f, 0f);
                 fx2.gameObject.transform.position = MemoryManage.Create<Vector3>(new Vector3(heroSoundGrid.X, 12f, heroSoundGrid.Z));
                 fx2.ReStart();
                 zhanqianSoundObj = fx2.gameObject;

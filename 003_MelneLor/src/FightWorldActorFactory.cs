@@ -5,6 +5,6 @@ public static class FightWorldActorFactory
 {
     public static FightWorldActor Create(AI_Battlefield battlefield, float time)
     {
-        return MelneLor.DrawActorFactory.M2551(battlefield, time);
+        return MelneLor.DrawActorFactory.CreateWorldActor(battlefield, time);
     }
 }

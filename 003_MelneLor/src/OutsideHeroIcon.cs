@@ -41,7 +41,7 @@ internal class OutsideHeroIcon
 
     public static void UpdateWorld()
     {
-        var cam = DP_BattlefieldDraw.Single.VisibleMode.P5346;
+        var cam = DP_BattlefieldDraw.Single.VisibleMode.SceneryCamera;
         if (cam == null)
         {
             return;
@@ -97,7 +97,7 @@ internal class OutsideHeroIcon
     {
         Transform trans;
         float radius;
-        DP_BattlefieldDraw.Single.VisibleMode.M6A5E(attr.ActorID, out trans, out radius);
+        DP_BattlefieldDraw.Single.VisibleMode.GetActorTransform(attr.ActorID, out trans, out radius);
         if (trans == null)
         {
             return;
@@ -164,10 +164,10 @@ internal class OutsideHeroIcon
         {
             // The edge point is turned into screen pixels, then re-projected through battleCam at
             // depth 2.8.
-            var screenCoord = DP_BattlefieldDraw.Single.VisibleMode.P5346.WorldToScreenPoint(worldCoord);
+            var screenCoord = DP_BattlefieldDraw.Single.VisibleMode.SceneryCamera.WorldToScreenPoint(worldCoord);
             screenCoord.z = 2.8f;
 
-            var battleCam = DP_BattlefieldDraw.Single.VisibleMode.PC7E1;
+            var battleCam = DP_BattlefieldDraw.Single.VisibleMode.UICamera;
             var battleWorldCoord = battleCam.ScreenToWorldPoint(screenCoord);
             var battleScreenCenterRay = battleCam.ViewportPointToRay(MemoryManage.Create(new Vector3(0.5f, 0.5f, 0)));
             var battleScreenCenterVec = battleScreenCenterRay.GetPoint(2.8f);

@@ -634,7 +634,7 @@ namespace MelneLor
 			if (leader != null && OwnerArmySquare.mFlagHeroActor == leader)
 			{
 				float startTime = time;
-				SquareFlogEvInfo escort = DrawActorFactory.M2535(OwnerBattlefield, startTime, (byte)((Flag == ArmyFlag.Attacker) ? 0 : 1));
+				SquareFlogEvInfo escort = DrawActorFactory.CreateFlag(OwnerBattlefield, startTime, (byte)((Flag == ArmyFlag.Attacker) ? 0 : 1));
 				escort.AddActiveInstance(startTime);
 				escort.AddMoveTo(startTime, fromX, fromZ, x, z, 1000f, out float _, out float _);
 				OwnerArmySquare.F39971C = escort;

@@ -48,7 +48,7 @@ namespace MelneLor
             {
                 Transform position;
                 float scale;
-                DP_BattlefieldDraw.Single.VisibleMode.M6A5E(this.ownerId, out position, out scale);
+                DP_BattlefieldDraw.Single.VisibleMode.GetActorTransform(this.ownerId, out position, out scale);
                 if (position != null)
                 {
                     Vector3 euler = position.localRotation.eulerAngles;
@@ -104,7 +104,7 @@ namespace MelneLor
             Transform position;
             float scale;
             // With no drawn transform for the owner, position is left unchanged.
-            DP_BattlefieldDraw.Single.VisibleMode.M6A5E(this.ownerId, out position, out scale);
+            DP_BattlefieldDraw.Single.VisibleMode.GetActorTransform(this.ownerId, out position, out scale);
             if (position != null)
             {
                 this.rangeObject.transform.localPosition = position.localPosition;
@@ -115,7 +115,7 @@ namespace MelneLor
         public float P3E3C =>
             1f;
 
-        public float PCA00
+        public float HeroEffectBright
         {
             set
             {
@@ -129,7 +129,7 @@ namespace MelneLor
             }
         }
 
-        public float P5506
+        public float Angle
         {
             set
             {
@@ -138,7 +138,7 @@ namespace MelneLor
             }
         }
 
-        public bool PB2D7
+        public bool UseAngle
         {
             set
             {

@@ -18,7 +18,7 @@ namespace MelneLor
             if (info == null)
                 return null;
 
-            DrawActorBase current = DrawActorFactory.M246F(owner.OwnerBattlefield, info.ID, 0f, false, owner.OwnerGrid.X, 0f, owner.OwnerGrid.Z, scale, angle, time);
+            DrawActorBase current = DrawActorFactory.CreateEffect(owner.OwnerBattlefield, info.ID, 0f, false, owner.OwnerGrid.X, 0f, owner.OwnerGrid.Z, scale, angle, time);
             current.AddActiveInstance(time);
             owner.MountActor(time, current);
             current.IsEnabled = false;
@@ -42,7 +42,7 @@ namespace MelneLor
         {
             if (info == null)
                 return null;
-            DrawActorBase current = DrawActorFactory.M246F(owner.OwnerBattlefield, info.ID, 0f, false, owner.OwnerGrid.X, 0f, owner.OwnerGrid.Z, scale, angle, time);
+            DrawActorBase current = DrawActorFactory.CreateEffect(owner.OwnerBattlefield, info.ID, 0f, false, owner.OwnerGrid.X, 0f, owner.OwnerGrid.Z, scale, angle, time);
             current.AddActiveInstance(time);
             float num = info.LiveTime;
             if (limitLifetime && num > 60f)
@@ -63,7 +63,7 @@ namespace MelneLor
         {
             if (info == null)
                 return null;
-            DrawActorBase current = DrawActorFactory.M246F(battlefield, info.ID, 0f, false, x, y, z, scale, angle, time);
+            DrawActorBase current = DrawActorFactory.CreateEffect(battlefield, info.ID, 0f, false, x, y, z, scale, angle, time);
             current.AddActiveInstance(time);
             float num = info.LiveTime;
             if (autoDestroy)

@@ -37,7 +37,7 @@ namespace MelneLor
 			}
 			else
 			{
-				DrawActorBase newPlayer = DrawActorFactory.M2517(battlefield, audio.ID, time);
+				DrawActorBase newPlayer = DrawActorFactory.CreateAudio(battlefield, audio.ID, time);
 				newPlayer.AddActiveInstance(time);
 				if (actorId >= 0)
 				{

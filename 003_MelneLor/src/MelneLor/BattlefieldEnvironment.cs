@@ -79,7 +79,7 @@ namespace MelneLor
             {
                 // The local flag and the visible mode's blur switch are assigned together so they
                 // never disagree.
-                MotionBlurOn = DP_BattlefieldDraw.Single.VisibleMode.PB117.EnableMotionBlur = false;
+                MotionBlurOn = DP_BattlefieldDraw.Single.VisibleMode.MotionBlurEffect.EnableMotionBlur = false;
             }
         }
 
@@ -92,7 +92,7 @@ namespace MelneLor
                         DPKey_UpdateMotionBlur smothKey = key as DPKey_UpdateMotionBlur;
                         if (!MotionBlurOn)
                         {
-                            MotionBlurOn = DP_BattlefieldDraw.Single.VisibleMode.PB117.EnableMotionBlur = true;
+                            MotionBlurOn = DP_BattlefieldDraw.Single.VisibleMode.MotionBlurEffect.EnableMotionBlur = true;
                         }
                         // Overlapping blur keys extend the window instead of shortening it; e.g.
                         // keys 2s+1s and 2.5s+0.2s leave the end at 3s.
@@ -182,7 +182,7 @@ namespace MelneLor
         {
             // Maps brightness 0..1 onto 0.5..1, so 0 gives half brightness rather than black; 0.5
             // gives 0.75.
-            DP_BattlefieldDraw.Single.VisibleMode.PB117.Brightness = UnityEngine.Mathf.Lerp(0.5f, 1f, brightness);
+            DP_BattlefieldDraw.Single.VisibleMode.MotionBlurEffect.Brightness = UnityEngine.Mathf.Lerp(0.5f, 1f, brightness);
         }
     }
 }

@@ -150,7 +150,7 @@ namespace MelneLor
             SkillLogic.ApplyInstantEffect(attacker, this.owner, buff.F1266563, buff.F6562, buff.F1286562, true, DieEffect.Putong, 0);
             if (buff.F6562.ShengcunAudioFxObj != null)
             {
-                buff.F1296562 = DrawActorFactory.M246F(this.owner.OwnerBattlefield, buff.F6562.ShengcunAudioFxObj.ID, 0f, false, 0f, 0f, 0f, 1f, 0f, time);
+                buff.F1296562 = DrawActorFactory.CreateEffect(this.owner.OwnerBattlefield, buff.F6562.ShengcunAudioFxObj.ID, 0f, false, 0f, 0f, 0f, 1f, 0f, time);
                 buff.F1296562.AddActiveInstance(time);
                 this.owner.MountActor(time, buff.F1296562);
                 short avatarStyle1 = buff.F6562.ShengcunAudioFxObj.AvatarStyle1;

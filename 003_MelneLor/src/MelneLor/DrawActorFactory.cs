@@ -9,7 +9,7 @@ namespace MelneLor
 	/// </summary>
 	internal class DrawActorFactory
 	{
-		public static ChangeAvatarEvInfo M2595(AI_Battlefield battlefield, AIDirection direction, float time, bool option, string meshPackName, string texturePackName, byte flogColorIndex, AvatarMaterialType cmType, bool colorMat, bool extraFlag, int extraValue)
+		public static ChangeAvatarEvInfo CreateModel(AI_Battlefield battlefield, AIDirection direction, float time, bool option, string meshPackName, string texturePackName, byte flogColorIndex, AvatarMaterialType cmType, bool colorMat, bool extraFlag, int extraValue)
 		{
 			// Every event takes a fresh ID from the battlefield, so each call adds a distinct
 			// timeline entry.
@@ -25,7 +25,7 @@ namespace MelneLor
 			return t;
 		}
 
-		public static SquareFlogEvInfo M2535(AI_Battlefield battlefield, float time, byte value)
+		public static SquareFlogEvInfo CreateFlag(AI_Battlefield battlefield, float time, byte value)
 		{
 			SquareFlogEvInfo t = PrivaLix.Create<SquareFlogEvInfo>(new SquareFlogEvInfo(value, battlefield.NewDPID));
 			t.FDE76 = time;
@@ -33,7 +33,7 @@ namespace MelneLor
 			return t;
 		}
 
-		public static DrawAttackRange M248F(int id, AI_Battlefield battlefield, float time, XingzhuangEnum shape, byte byteValue1, byte byteValue2, byte byteValue3, float floatValue1, float floatValue2, float floatValue3)
+		public static DrawAttackRange CreateAttackRange(int id, AI_Battlefield battlefield, float time, XingzhuangEnum shape, byte byteValue1, byte byteValue2, byte byteValue3, float floatValue1, float floatValue2, float floatValue3)
 		{
 			DrawAttackRange t = PrivaLix.Create<DrawAttackRange>(new DrawAttackRange(id, shape, byteValue1, byteValue2, floatValue1, floatValue2, floatValue3, byteValue3, battlefield.NewDPID));
 			t.FDE76 = time;
@@ -41,7 +41,7 @@ namespace MelneLor
 			return t;
 		}
 
-		public static ObjLineEvInfo M242F(int id, AI_Battlefield battlefield, float time, int value1, int value2)
+		public static ObjLineEvInfo CreateLine(int id, AI_Battlefield battlefield, float time, int value1, int value2)
 		{
 			ObjLineEvInfo t = PrivaLix.Create<ObjLineEvInfo>(new ObjLineEvInfo(id, value1, value2, battlefield.NewDPID));
 			t.FDE76 = time;
@@ -49,7 +49,7 @@ namespace MelneLor
 			return t;
 		}
 
-		public static DrawObj3D M24CF(AI_Battlefield battlefield, float time, Obj3DType source, float scale = 1f)
+		public static DrawObj3D CreateObj3D(AI_Battlefield battlefield, float time, Obj3DType source, float scale = 1f)
 		{
 			DrawObj3D t = PrivaLix.Create<DrawObj3D>(new DrawObj3D(source, scale, battlefield.NewDPID));
 			t.FDE76 = time;
@@ -57,7 +57,7 @@ namespace MelneLor
 			return t;
 		}
 
-		public static DrawEffect M246F(AI_Battlefield battlefield, int fxId, float delay, bool follow, float x, float height, float y, float dirX, float dirY, float time)
+		public static DrawEffect CreateEffect(AI_Battlefield battlefield, int fxId, float delay, bool follow, float x, float height, float y, float dirX, float dirY, float time)
 		{
 			DrawEffect t = PrivaLix.Create<DrawEffect>(new DrawEffect(fxId, delay, follow, dirX, dirY, x, height, y, battlefield.NewDPID));
 			t.FDE76 = time;
@@ -65,7 +65,7 @@ namespace MelneLor
 			return t;
 		}
 
-		public static AudioResItem M2517(AI_Battlefield battlefield, int audioId, float time)
+		public static AudioResItem CreateAudio(AI_Battlefield battlefield, int audioId, float time)
 		{
 			AudioResItem t = PrivaLix.Create<AudioResItem>(new AudioResItem(audioId, battlefield.NewDPID));
 			t.FDE76 = time;
@@ -73,7 +73,7 @@ namespace MelneLor
 			return t;
 		}
 
-		public static DrawOverheadPanel M24B7(byte kind, AI_Battlefield battlefield, float time, float x, float y, int id, short shortValue1, short shortValue2, int intValue1, int intValue2, int intValue3, bool flag1, byte byteValue, bool flag2, bool flag3, bool flag4)
+		public static DrawOverheadPanel CreateOverheadPanel(byte kind, AI_Battlefield battlefield, float time, float x, float y, int id, short shortValue1, short shortValue2, int intValue1, int intValue2, int intValue3, bool flag1, byte byteValue, bool flag2, bool flag3, bool flag4)
 		{
 			DrawOverheadPanel t = PrivaLix.Create<DrawOverheadPanel>(new DrawOverheadPanel(kind, x, y, id, shortValue1, shortValue2, intValue1, intValue2, intValue3, flag1, battlefield.NewDPID, byteValue, flag2, flag3, flag4));
 			t.FDE76 = time;
@@ -81,7 +81,7 @@ namespace MelneLor
 			return t;
 		}
 
-		public static FightWorldActor M2551(AI_Battlefield battlefield, float time)
+		public static FightWorldActor CreateWorldActor(AI_Battlefield battlefield, float time)
 		{
 			FightWorldActor t = PrivaLix.Create<FightWorldActor>(new FightWorldActor(battlefield.NewDPID));
 			t.FDE76 = time;
@@ -89,7 +89,7 @@ namespace MelneLor
 			return t;
 		}
 
-		public static DrawBelowPanel M24F1(AI_Battlefield battlefield, float time, int value1, int value2, int value3, bool flag)
+		public static DrawBelowPanel CreateBelowPanel(AI_Battlefield battlefield, float time, int value1, int value2, int value3, bool flag)
 		{
 			DrawBelowPanel t = PrivaLix.Create<DrawBelowPanel>(new DrawBelowPanel(value1, value2, value3, flag, battlefield.NewDPID));
 			t.FDE76 = time;

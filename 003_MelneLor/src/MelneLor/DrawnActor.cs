@@ -6,20 +6,20 @@ namespace MelneLor
 	/// </summary>
 	internal class DrawnActor
 	{
-		public DrawActorBase F306E;
+		public DrawActorBase Data;
 
-		public bool FA509;
+		public bool HasParent;
 
-		public GameObject F19C3;
+		public GameObject Visual;
 
-		public bool FD2BC;
+		public bool IsUIPanel;
 
-		public bool F4757;
+		public bool NeedPostMoveEvent;
 
-		public Vector3 FE986 = Vector3.zero;
+		public Vector3 Position = Vector3.zero;
 
-		public Vector3 F5E21 = Vector3.zero;
+		public Vector3 Offset = Vector3.zero;
 
-		public IDisplayPart F60CA;
+		public IDisplayPart Part;
 	}
 }

@@ -35,7 +35,7 @@ namespace MelneLor
 			Transform actorTransform;
 			float actorAngles;
 
-			DP_BattlefieldDraw.Single.VisibleMode.M6A5E(actorIID, out actorTransform, out actorAngles);
+			DP_BattlefieldDraw.Single.VisibleMode.GetActorTransform(actorIID, out actorTransform, out actorAngles);
 
 			if (actorTransform == null)
 			{
@@ -326,7 +326,7 @@ namespace MelneLor
 
 			Transform actorTransform;
 			float actorAngles;
-			DP_BattlefieldDraw.Single.VisibleMode.M6A5E(mLastOperationIID, out actorTransform, out actorAngles);
+			DP_BattlefieldDraw.Single.VisibleMode.GetActorTransform(mLastOperationIID, out actorTransform, out actorAngles);
 
 			if (actorTransform == null || YQ2CameraCtrl.Single.IsObjMode == false)
 			{
@@ -347,7 +347,7 @@ namespace MelneLor
 
 			Transform actorTransform;
 			float actorAngles;
-			DP_BattlefieldDraw.Single.VisibleMode.M6A5E(mTargetIID, out actorTransform, out actorAngles);
+			DP_BattlefieldDraw.Single.VisibleMode.GetActorTransform(mTargetIID, out actorTransform, out actorAngles);
 
 			if (actorTransform == null)
 			{

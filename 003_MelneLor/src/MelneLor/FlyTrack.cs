@@ -126,7 +126,7 @@ namespace MelneLor
 			// configured minimum display time.
 			if (this.flyAudioFx != null && AIExtension.Distance(this.positionX, this.positionY, xx, yy) / this.flySpeed > arriveInfo.FlyXianshiMinTime)
 			{
-				this.F141659E = DrawActorFactory.M246F(this.F64F9.OwnerBattlefield, this.flyAudioFx.ID, 0f, arriveInfo.Gensui, this.positionX, 0f, this.positionY, dirX, dirY, this.CurrTime);
+				this.F141659E = DrawActorFactory.CreateEffect(this.F64F9.OwnerBattlefield, this.flyAudioFx.ID, 0f, arriveInfo.Gensui, this.positionX, 0f, this.positionY, dirX, dirY, this.CurrTime);
 				this.F141659E.AddActiveInstance(this.CurrTime);
 			}
 			this.initialDirectionX = dirX;

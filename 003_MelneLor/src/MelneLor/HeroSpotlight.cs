@@ -22,14 +22,14 @@ namespace MelneLor
         {
             this.hero = hero;
 
-            _otherActor = DrawActorFactory.M24CF(this.hero.Node, time, Obj3DType.FE70, 1f); //加载第一个效果
+            _otherActor = DrawActorFactory.CreateObj3D(this.hero.Node, time, Obj3DType.FE70, 1f); //加载第一个效果
             _otherActor.AddSetParent(time + 0.01f, hero.ID);
             float startTime, duration;
             // -1 and 10000 are passed as open or long bounds. The start and duration outputs are
             // not used.
             _otherActor.AddMoveTo(time + 0.01f, -1f, 0f, 0f, 0f, 10000f, out startTime, out duration);
             this.hero.Node.WorldActor.AddDisableInstance(time + 0.01f, _otherActor.ActorID); 
-            this.secondActor = DrawActorFactory.M24CF(this.hero.Node, time, Obj3DType.FF4FD, 1f);
+            this.secondActor = DrawActorFactory.CreateObj3D(this.hero.Node, time, Obj3DType.FF4FD, 1f);
             this.secondActor.AddSetParent(time + 0.01f, hero.ID);
             float startTime2, duration2;
             this.secondActor.AddMoveTo(time + 0.01f, -1f, 0f, 0f, 0f, 10000f, out startTime2, out duration2);
@@ -66,7 +66,7 @@ namespace MelneLor
                         break;
                 }
             }
-            this.endActor = DrawActorFactory.M24CF(this.hero.Node, time, actorType, 1f);
+            this.endActor = DrawActorFactory.CreateObj3D(this.hero.Node, time, actorType, 1f);
             this.endActor.AddSetParent(time + 0.01f, hero.ID);
 
             this.hero.Node.WorldActor.AddDisableInstance(time + 0.01f, this.endActor.ActorID);

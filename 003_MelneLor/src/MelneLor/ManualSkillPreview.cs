@@ -374,7 +374,7 @@ namespace MelneLor
             });
             this.activeIndicators.Add(item);
             // Sizes are cast to byte, so values above 255 wrap.
-            item.Actor = DrawActorFactory.M248F(this.currentHero.ID, hero.OwnerBattlefield, timePos, range.Xingzhuang, (byte) sizePrimary, (byte) sizeSecondary, 0, offsetZ, offsetX, angle);
+            item.Actor = DrawActorFactory.CreateAttackRange(this.currentHero.ID, hero.OwnerBattlefield, timePos, range.Xingzhuang, (byte) sizePrimary, (byte) sizeSecondary, 0, offsetZ, offsetX, angle);
             item.Actor.AddSetOwner(timePos, hero.ID);
             item.Actor.AddSetOwnerHero(timePos, this.currentHero.ID);
         }
@@ -454,7 +454,7 @@ namespace MelneLor
                 // The first call creates the self marker over the current hero. Every qualifying
                 // unit is then new.
                 this.targetSelection = PrivaLix.Create<TargetSelection>(new TargetSelection());
-                this.targetSelection.SelfMarker = DrawActorFactory.M24CF(this.currentHero.OwnerBattlefield, time, Obj3DType.F52CE, 1f);
+                this.targetSelection.SelfMarker = DrawActorFactory.CreateObj3D(this.currentHero.OwnerBattlefield, time, Obj3DType.F52CE, 1f);
                 this.targetSelection.SelfMarker.AddSetParent(time + 0.01f, this.currentHero.ID);
                 this.targetSelection.SelfMarker.AddSetOwnerHero(time, this.currentHero.ID);
                 for (int k = 0; k < units.Count; k++)
@@ -471,11 +471,11 @@ namespace MelneLor
                 AI_Hero hero = newTargets[n];
                 TargetMark item = PrivaLix.Create<TargetMark>(new TargetMark());
                 item.Hero = hero;
-                item.Marker = DrawActorFactory.M24CF(this.currentHero.OwnerBattlefield, time, Obj3DType.F99D5, 1f);
+                item.Marker = DrawActorFactory.CreateObj3D(this.currentHero.OwnerBattlefield, time, Obj3DType.F99D5, 1f);
                 // Attachment is scheduled 0.01 after creation so the spawn is processed first.
                 item.Marker.AddSetParent(time + 0.01f, hero.ID);
                 item.Marker.AddSetOwnerHero(time, this.currentHero.ID);
-                item.Link = DrawActorFactory.M242F(this.currentHero.ID, this.currentHero.OwnerBattlefield, time, this.currentHero.ID, hero.ID);
+                item.Link = DrawActorFactory.CreateLine(this.currentHero.ID, this.currentHero.OwnerBattlefield, time, this.currentHero.ID, hero.ID);
                 item.Link.AddSetOwnerHero(time, this.currentHero.ID);
                 item.Hero.Shape.SetState(time, true);
                 item.Hero.OwnerArmySquare.F6CDE.AddSkillLock(time, true);

@@ -78,7 +78,7 @@ namespace MelneLor
 				return 1f;
 			}
 		}
-		public float P287F794
+		public float HeroEffectBright
 		{
 			set
 			{

@@ -23,8 +23,8 @@ namespace MelneLor
         {
             Transform from, to;
             float h;
-            DP_BattlefieldDraw.Single.VisibleMode.M6A5E(m_Data.Resources.SelfActID, out from, out h);
-            DP_BattlefieldDraw.Single.VisibleMode.M6A5E(m_Data.Resources.TargetActID, out to, out h);
+            DP_BattlefieldDraw.Single.VisibleMode.GetActorTransform(m_Data.Resources.SelfActID, out from, out h);
+            DP_BattlefieldDraw.Single.VisibleMode.GetActorTransform(m_Data.Resources.TargetActID, out to, out h);
             // The line shows only while both ends are drawn.
             bool shown = from != null && to != null;
             m_Line.enabled = shown;

@@ -93,7 +93,7 @@ namespace MelneLor
             float width;
             // The same actor transform is looked up twice. Track one places the flat panel, and
             // track two places the chant effect with IsTrue3D set.
-            DP_BattlefieldDraw.Single.VisibleMode.M6A5E(resources.HeroActorID, out trans, out width);
+            DP_BattlefieldDraw.Single.VisibleMode.GetActorTransform(resources.HeroActorID, out trans, out width);
 
             positionTrack.Obj3D = trans.gameObject;
             // The offset comes from hero data in tenths. For example, OverheadPanelOffset 25 gives
@@ -114,7 +114,7 @@ namespace MelneLor
 
             float width2;
             Transform trans2;
-            DP_BattlefieldDraw.Single.VisibleMode.M6A5E(resources.HeroActorID, out trans2, out width2);
+            DP_BattlefieldDraw.Single.VisibleMode.GetActorTransform(resources.HeroActorID, out trans2, out width2);
 
             positionTrack2.Obj3D = trans2.gameObject;
             positionTrack2.YOffset3D = 20f + heroOffset;
@@ -199,8 +199,8 @@ namespace MelneLor
             // Each panel reserves its own 50-wide depth slot from a shared counter. The next
             // panel's base is then 50 higher, so two heroes at the same distance never share
             // depths.
-            position_depth = DP_BattlefieldDraw.Single.VisibleMode.F5E58;
-            DP_BattlefieldDraw.Single.VisibleMode.F5E58 += 50;
+            position_depth = DP_BattlefieldDraw.Single.VisibleMode.NextOverheadDepth;
+            DP_BattlefieldDraw.Single.VisibleMode.NextOverheadDepth += 50;
 
             //HP Progress Bar
             Transform tr = panelObj.transform.Find("hp");
@@ -322,7 +322,7 @@ namespace MelneLor
 
         public void Update(float realTime)
         {
-            tborderRapirs.M6081(realTime);
+            tborderRapirs.Update(realTime);
         }
 
         public void OnYChanged(float value)
@@ -356,7 +356,7 @@ namespace MelneLor
 
         public void OnKeyChanged(DP_Key key)
         {
-            tborderRapirs.MEBE6(key);
+            tborderRapirs.OnKeyChanged(key);
 
             switch (key.KeyType)
             {
@@ -804,7 +804,7 @@ namespace MelneLor
             panelHpProgressBar.alpha = value;
             harmProgressBar.alpha = value;
            
-            tborderRapirs.M774B(value);
+            tborderRapirs.SetAlpha(value);
         }
 
         public float P3E3C
@@ -837,7 +837,7 @@ namespace MelneLor
             AddATKHPCtrl.ClearObj();
             AddPowerCtrl.ClearObj();
 
-            tborderRapirs.M2B0();
+            tborderRapirs.Destroy();
 
             // DestroyImmediate removes the chant object at once, which is needed because it was
             // created outside the panel hierarchy and is not freed with it.

@@ -33,7 +33,7 @@ namespace MelneLor{
 		/// deltaTime is the frame time. When the countdown runs out, the bar fades over 0.3s and is
 		/// deactivated when the fade tween is killed.
 		/// </summary>
-		public void M6081(float deltaTime){
+		public void Update(float deltaTime){
 			if (m_HideCountdown > 0.0F){
 				m_HideCountdown -= deltaTime;
 				if (m_HideCountdown <= 0.0F){
@@ -51,7 +51,7 @@ namespace MelneLor{
 			}
 		}
 		
-		public void MEBE6(DP_Key key){
+		public void OnKeyChanged(DP_Key key){
 			DPKeyType a = key.KeyType;
 			if (a == DPKeyType.Yinchang){
 				DPKey_Yinchang dPKey_Yinchang = (DPKey_Yinchang)key;
@@ -108,7 +108,7 @@ namespace MelneLor{
 		/// Setting the alpha directly also toggles the object: it is inactive only when alpha is 0
 		/// or less.
 		/// </summary>
-		public void M774B(float alpha){
+		public void SetAlpha(float alpha){
 			m_PowerBar.alpha = alpha;
 			m_PowerObj.SetActive(m_PowerBar.alpha > 0.0F);
 		}
@@ -116,7 +116,7 @@ namespace MelneLor{
 		/// <summary>
 		/// Kills both tweens without completing them, so the bar stays at its current values.
 		/// </summary>
-		public void M2B0(){
+		public void Destroy(){
 			if (m_AlphaTween != null){
 				m_AlphaTween.Kill(false);
 				m_AlphaTween = null;

@@ -27,19 +27,19 @@ namespace MelneLor
             }
         }
 
-        public static GameObject M8094(Obj3DType objType)
+        public static GameObject CreateObj3D(Obj3DType objType)
         {
             return Make("Obj3D_" + objType);
         }
 
-        public static GameObject M3C36(byte flogColorIndex)
+        public static GameObject CreateFlag(byte flogColorIndex)
         {
             GameObject o = Make("Flag_" + flogColorIndex);
             o.AddComponent<MeshRenderer>();
             return o;
         }
 
-        public static GameObject MBF9(XingzhuangEnum tp, byte changOrRadius, byte kuan, float offsetx, float offsetz, byte styleID)
+        public static GameObject CreateAttackRange(XingzhuangEnum tp, byte changOrRadius, byte kuan, float offsetx, float offsetz, byte styleID)
         {
             GameObject o = Make("Range_" + tp + "_" + styleID);
             // The marker's size is the shape's length (or radius) by its width, offset from its owner.
@@ -51,7 +51,7 @@ namespace MelneLor
             return o;
         }
 
-        public static GameObject MB0D1(AvatarMaterialType cmType, bool colorMat, byte flogColorIndex, string meshPackName, string texturePackName, bool isHero)
+        public static GameObject CreateModel(AvatarMaterialType cmType, bool colorMat, byte flogColorIndex, string meshPackName, string texturePackName, bool isHero)
         {
             GameObject o = Make((isHero ? "Hero_" : "Soldier_") + meshPackName);
             MARender render = o.AddComponent<MARender>();

@@ -13,7 +13,7 @@ namespace MelneLor
             // Renderers are collected once, so children added later are not affected by SetAlpha.
             renders = go.GetComponentsInChildren<Renderer>();
             CM_BillboardOnlyRotY sbY = go.AutoInstance<CM_BillboardOnlyRotY>();
-            sbY.EyeCamera = DP_BattlefieldDraw.Single.VisibleMode.P5346;
+            sbY.EyeCamera = DP_BattlefieldDraw.Single.VisibleMode.SceneryCamera;
 
             if (squareFlagResources.FlogColorIndex == 1)
             {

@@ -50,24 +50,24 @@ namespace MelneLor {
             if (baot == BaoType.Hero) {
                 isHero = true;
                 if (IsShadowLoop) {
-                    heroFxWorldActor = DrawActorFactory.M2595(battlefield, AIDirection.Right, startTime, hasShadow, normalFxName, tFxName, playMode, AvatarMaterialType.FDD6E, true, hasShadow, arrayIndexOfSDATA);
-                    shadowFxWorldActor = DrawActorFactory.M2595(battlefield, AIDirection.Right, startTime, false, shadowFxName, tFxName, playMode, AvatarMaterialType.F51A8, true, hasShadow, arrayIndexOfSDATA);
+                    heroFxWorldActor = DrawActorFactory.CreateModel(battlefield, AIDirection.Right, startTime, hasShadow, normalFxName, tFxName, playMode, AvatarMaterialType.FDD6E, true, hasShadow, arrayIndexOfSDATA);
+                    shadowFxWorldActor = DrawActorFactory.CreateModel(battlefield, AIDirection.Right, startTime, false, shadowFxName, tFxName, playMode, AvatarMaterialType.F51A8, true, hasShadow, arrayIndexOfSDATA);
                     battlefield.WorldActor.AddDisableInstance(startTime, heroFxWorldActor.ActorID);
                     battlefield.WorldActor.AddDisableInstance(startTime, shadowFxWorldActor.ActorID);
                 }
                 else {
-                    fxWorldActor = DrawActorFactory.M2595(battlefield, AIDirection.Right, startTime, hasShadow, normalFxName, tFxName, playMode, AvatarMaterialType.F7F9D, false, hasShadow, arrayIndexOfSDATA);
+                    fxWorldActor = DrawActorFactory.CreateModel(battlefield, AIDirection.Right, startTime, hasShadow, normalFxName, tFxName, playMode, AvatarMaterialType.F7F9D, false, hasShadow, arrayIndexOfSDATA);
                     battlefield.WorldActor.AddDisableInstance(startTime, fxWorldActor.ActorID);
                 }
             }
             else {
                 isHero = false;
                 if (IsShadowLoop) {
-                    fxWorldActor = DrawActorFactory.M2595(battlefield, AIDirection.Right, startTime, hasShadow, normalFxName, tFxName, playMode, AvatarMaterialType.F3B3F, false, hasShadow, arrayIndexOfSDATA);
+                    fxWorldActor = DrawActorFactory.CreateModel(battlefield, AIDirection.Right, startTime, hasShadow, normalFxName, tFxName, playMode, AvatarMaterialType.F3B3F, false, hasShadow, arrayIndexOfSDATA);
                     battlefield.WorldActor.AddDisableInstance(startTime, fxWorldActor.ActorID);
                 }
                 else {
-                    fxWorldActor = DrawActorFactory.M2595(battlefield, AIDirection.Right, startTime, hasShadow, normalFxName, tFxName, playMode, AvatarMaterialType.FB02, false, hasShadow, arrayIndexOfSDATA);
+                    fxWorldActor = DrawActorFactory.CreateModel(battlefield, AIDirection.Right, startTime, hasShadow, normalFxName, tFxName, playMode, AvatarMaterialType.FB02, false, hasShadow, arrayIndexOfSDATA);
                     battlefield.WorldActor.AddDisableInstance(startTime, fxWorldActor.ActorID);
                 }
             }
@@ -157,7 +157,7 @@ namespace MelneLor {
                 fxWorldActor.CountInTimeline(startTime, AvatarMaterialType.FC6A4);
                 fxWorldActor.IsEnabled = false;
                 fxWA = fxWorldActor;
-                shadowFxWorldActor = DrawActorFactory.M2595(wbt, AIDirection.Right, startTime, false, endString, firstString + "_t", playMode, AvatarMaterialType.F98AF, true, false, 0);
+                shadowFxWorldActor = DrawActorFactory.CreateModel(wbt, AIDirection.Right, startTime, false, endString, firstString + "_t", playMode, AvatarMaterialType.F98AF, true, false, 0);
                 shadowFxWorldActor.AddActiveInstance(startTime);
             }
             else if (fxWorldActor != null) {
@@ -213,7 +213,7 @@ namespace MelneLor {
                 fxWorldActor.CountInTimeline(startTime, AvatarMaterialType.FC6A4);
                 fxWorldActor.IsEnabled = false;
                 fxWA = fxWorldActor;
-                shadowFxWorldActor = DrawActorFactory.M2595(wbt, AIDirection.Right, startTime, false, endString, firstString + "_t", playMode, AvatarMaterialType.F98AF, true, false, 0);
+                shadowFxWorldActor = DrawActorFactory.CreateModel(wbt, AIDirection.Right, startTime, false, endString, firstString + "_t", playMode, AvatarMaterialType.F98AF, true, false, 0);
                 shadowFxWorldActor.AddActiveInstance(startTime);
             }
             else if (fxWorldActor != null) {
@@ -318,7 +318,7 @@ namespace MelneLor {
             }
 
             if (isLoop && shadowFxWorldActor == null) {
-                shadowFxWorldActor = DrawActorFactory.M2595(wbt, AIDirection.Right, startTime, false, endString, firstString + "_t", playMode, AvatarMaterialType.F98AF, true, false, 0);
+                shadowFxWorldActor = DrawActorFactory.CreateModel(wbt, AIDirection.Right, startTime, false, endString, firstString + "_t", playMode, AvatarMaterialType.F98AF, true, false, 0);
                 shadowFxWorldActor.AddActiveInstance(startTime);
             }
 
@@ -369,10 +369,10 @@ namespace MelneLor {
 
             ChangeAvatarEvInfo fenshiFx;
             if (isLoop) {
-                fenshiFx = DrawActorFactory.M2595(targetArmy.OwnerBattlefield, AIDirection.Right, currTime, false, "fenshi", "fenshi_t", playMode, AvatarMaterialType.FD4A, true, false, 0);
+                fenshiFx = DrawActorFactory.CreateModel(targetArmy.OwnerBattlefield, AIDirection.Right, currTime, false, "fenshi", "fenshi_t", playMode, AvatarMaterialType.FD4A, true, false, 0);
             }
             else {
-                fenshiFx = DrawActorFactory.M2595(targetArmy.OwnerBattlefield, AIDirection.Right, currTime, false, "fenshi", "fenshi_t", playMode, AvatarMaterialType.FF3D7, true, false, 0);
+                fenshiFx = DrawActorFactory.CreateModel(targetArmy.OwnerBattlefield, AIDirection.Right, currTime, false, "fenshi", "fenshi_t", playMode, AvatarMaterialType.FF3D7, true, false, 0);
             }
 
             if (fenshiFx != null) {

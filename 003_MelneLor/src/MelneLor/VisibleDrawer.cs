@@ -5,7 +5,7 @@ namespace MelneLor
 {
     internal class VisibleDrawer : IActorDrawer
     {
-        public int F5E58;
+        public int NextOverheadDepth;
         public int FD2F3;
         private bool modelsPrepared;
         private Camera sceneryCamera;
@@ -27,90 +27,90 @@ namespace MelneLor
         }
         private void CreateSceneObject(DrawnActor actor, DrawObj3D data)
         {
-            actor.F19C3 = SceneObjectFactory.M8094(data.Resources.ObjType);
+            actor.Visual = SceneObjectFactory.CreateObj3D(data.Resources.ObjType);
             // The object starts far out on x at horizon height, so it is not seen at the origin
             // until a position key moves it.
-            actor.F19C3.transform.localPosition = MemoryManage.Create<Vector3>(new Vector3(-999999f, MonoEX.SingletonAuto<DP_Battlefield>.Single.Horizon, 0f));
+            actor.Visual.transform.localPosition = MemoryManage.Create<Vector3>(new Vector3(-999999f, MonoEX.SingletonAuto<DP_Battlefield>.Single.Horizon, 0f));
             float scale = data.Scale;
-            actor.F19C3.transform.localScale = MemoryManage.Create<Vector3>(new Vector3(scale, scale, scale));
-            actor.F60CA = MemoryManage.Create<Obj3DPart>(new Obj3DPart(actor.F19C3));
+            actor.Visual.transform.localScale = MemoryManage.Create<Vector3>(new Vector3(scale, scale, scale));
+            actor.Part = MemoryManage.Create<Obj3DPart>(new Obj3DPart(actor.Visual));
         }
         private void CreateFlag(DrawnActor actor, SquareFlogEvInfo data)
         {
-            actor.F19C3 = SceneObjectFactory.M3C36(data.Resources.FlogColorIndex);
-            actor.F19C3.transform.localPosition = MemoryManage.Create<Vector3>(new Vector3(-999999f, MonoEX.SingletonAuto<DP_Battlefield>.Single.Horizon, 0f));
-            actor.F60CA = MemoryManage.Create<SquareFlagActionCtrl>(new SquareFlagActionCtrl(actor.F19C3, data.Resources));
+            actor.Visual = SceneObjectFactory.CreateFlag(data.Resources.FlogColorIndex);
+            actor.Visual.transform.localPosition = MemoryManage.Create<Vector3>(new Vector3(-999999f, MonoEX.SingletonAuto<DP_Battlefield>.Single.Horizon, 0f));
+            actor.Part = MemoryManage.Create<SquareFlagActionCtrl>(new SquareFlagActionCtrl(actor.Visual, data.Resources));
         }
-        public static void M5966B07(DrawnActor actor, DrawAttackRange data)
+        public static void CreateAttackRange(DrawnActor actor, DrawAttackRange data)
         {
-            actor.F19C3 = SceneObjectFactory.MBF9(data.Resources.tp, data.Resources.changOrRadius, data.Resources.kuan, data.Resources.offsetx, data.Resources.offsetz, data.Resources.StyleID);
-            // The range marker sits one unit above the horizon. FE986 holds that full height and
+            actor.Visual = SceneObjectFactory.CreateAttackRange(data.Resources.tp, data.Resources.changOrRadius, data.Resources.kuan, data.Resources.offsetx, data.Resources.offsetz, data.Resources.StyleID);
+            // The range marker sits one unit above the horizon. Position holds that full height and
             // is applied unchanged.
-            actor.FE986 = MemoryManage.Create<Vector3>(new Vector3(0f, MonoEX.SingletonAuto<DP_Battlefield>.Single.Horizon + 1f, 0f));
-            actor.F19C3.transform.localPosition = actor.FE986;
-            actor.F60CA = MemoryManage.Create<AttackRangePart>(new AttackRangePart(actor.F19C3, data.Resources));
+            actor.Position = MemoryManage.Create<Vector3>(new Vector3(0f, MonoEX.SingletonAuto<DP_Battlefield>.Single.Horizon + 1f, 0f));
+            actor.Visual.transform.localPosition = actor.Position;
+            actor.Part = MemoryManage.Create<AttackRangePart>(new AttackRangePart(actor.Visual, data.Resources));
         }
         private void CreateLine(DrawnActor actor, ObjLineEvInfo data)
         {
-            actor.F19C3 = MemoryManage.Create<GameObject>(new GameObject("ObjLine"));
-            actor.F60CA = MemoryManage.Create<ObjLinePart>(new ObjLinePart(actor.F19C3, data));
+            actor.Visual = MemoryManage.Create<GameObject>(new GameObject("ObjLine"));
+            actor.Part = MemoryManage.Create<ObjLinePart>(new ObjLinePart(actor.Visual, data));
         }
         private void CreateModel(DrawnActor actor, ChangeAvatarEvInfo data)
         {
             bool isHero = data.Resources.IsHero;
-            actor.F19C3 = SceneObjectFactory.MB0D1(data.Resources.cmType, data.Resources.colorMat, data.Resources.FlogColorIndex, data.Resources.MeshPackName, data.Resources.TexturePackName, isHero);
-            actor.F19C3.transform.localPosition = MemoryManage.Create<Vector3>(new Vector3(-999999f, MonoEX.SingletonAuto<DP_Battlefield>.Single.Horizon, 0f));
-            actor.F60CA = MemoryManage.Create<ModelPart>(new ModelPart(actor.F19C3, data.Resources, actor.F306E.ActorID));
-            actor.F4757 = data.Resources.NeedPostMoveEvent;
+            actor.Visual = SceneObjectFactory.CreateModel(data.Resources.cmType, data.Resources.colorMat, data.Resources.FlogColorIndex, data.Resources.MeshPackName, data.Resources.TexturePackName, isHero);
+            actor.Visual.transform.localPosition = MemoryManage.Create<Vector3>(new Vector3(-999999f, MonoEX.SingletonAuto<DP_Battlefield>.Single.Horizon, 0f));
+            actor.Part = MemoryManage.Create<ModelPart>(new ModelPart(actor.Visual, data.Resources, actor.Data.ActorID));
+            actor.NeedPostMoveEvent = data.Resources.NeedPostMoveEvent;
             // Models are queued so that Update0 can initialise their renderers in batches.
             if (isHero)
             {
-                pendingHeroModels.Add(actor.F19C3);
+                pendingHeroModels.Add(actor.Visual);
             }
             else
             {
-                pendingSoldierModels.Add(actor.F19C3);
+                pendingSoldierModels.Add(actor.Visual);
             }
             // The handler is told about the initial placement once here, before any key runs.
-            actor.F60CA.OnTransformChanged();
+            actor.Part.OnTransformChanged();
         }
         private void CreateOverhead(DrawnActor actor, DrawOverheadPanel data)
         {
             OverheadPanelResources resources = data.Resources;
-            actor.F19C3 = wnd_scene.Single.CreateOverhead(SData_Hero.Get(resources.DataID).OverheadStyle);
-            actor.FE986 = MemoryManage.Create<Vector3>(new Vector3(resources.x, MonoEX.SingletonAuto<DP_Battlefield>.Single.Horizon, resources.z));
-            actor.F60CA = MemoryManage.Create<OverheadPanelPart>(new OverheadPanelPart(sceneryCamera, uiCamera, posTrackManage, data.Resources, actor.F19C3));
-            // FD2BC routes this actor's position through OnUISet3DPos instead of its transform.
-            actor.FD2BC = true;
+            actor.Visual = wnd_scene.Single.CreateOverhead(SData_Hero.Get(resources.DataID).OverheadStyle);
+            actor.Position = MemoryManage.Create<Vector3>(new Vector3(resources.x, MonoEX.SingletonAuto<DP_Battlefield>.Single.Horizon, resources.z));
+            actor.Part = MemoryManage.Create<OverheadPanelPart>(new OverheadPanelPart(sceneryCamera, uiCamera, posTrackManage, data.Resources, actor.Visual));
+            // IsUIPanel routes this actor's position through OnUISet3DPos instead of its transform.
+            actor.IsUIPanel = true;
         }
         private void CreateBelow(DrawnActor actor, DrawBelowPanel data)
         {
-            BelowPanelResources resources = data.FDDD4;
-            actor.F19C3 = wnd_fight.Single.CreateBelow();
-            actor.FE986 = Vector3.zero;
-            actor.F60CA = MemoryManage.Create<HeroPowerBar>(new HeroPowerBar(sceneryCamera, uiCamera, posTrackManage, data.FDDD4, actor.F19C3));
-            actor.FD2BC = true;
+            BelowPanelResources resources = data.Resources;
+            actor.Visual = wnd_fight.Single.CreateBelow();
+            actor.Position = Vector3.zero;
+            actor.Part = MemoryManage.Create<HeroPowerBar>(new HeroPowerBar(sceneryCamera, uiCamera, posTrackManage, data.Resources, actor.Visual));
+            actor.IsUIPanel = true;
         }
         private void CreateLight(DrawnActor actor, FightWorldActor data)
         {
-            actor.F19C3 = MemoryManage.Create<GameObject>(new GameObject());
-            actor.F60CA = MemoryManage.Create<BattlefieldEnvironment>(new BattlefieldEnvironment());
+            actor.Visual = MemoryManage.Create<GameObject>(new GameObject());
+            actor.Part = MemoryManage.Create<BattlefieldEnvironment>(new BattlefieldEnvironment());
         }
         private void CreateEffect(DrawnActor actor, DrawEffect data)
         {
             EffectResources resources = data.Resources;
-            YQ2AudioFx effect = M5394(resources.AudioFxID, resources.LiveTime, resources.dirx, resources.dirz);
-            actor.F19C3 = effect.gameObject;
-            actor.F19C3.transform.localPosition = MemoryManage.Create<Vector3>(new Vector3(resources.x, resources.y + MonoEX.SingletonAuto<DP_Battlefield>.Single.Horizon, resources.z));
+            YQ2AudioFx effect = CreateAudioFx(resources.AudioFxID, resources.LiveTime, resources.dirx, resources.dirz);
+            actor.Visual = effect.gameObject;
+            actor.Visual.transform.localPosition = MemoryManage.Create<Vector3>(new Vector3(resources.x, resources.y + MonoEX.SingletonAuto<DP_Battlefield>.Single.Horizon, resources.z));
             float angle = AIExtension.GetAngle(resources.dirx, resources.dirz);
             // 57.295776 is degrees per radian. The sign flip converts the angle into Unity's
             // clockwise yaw about Y.
             float yaw = angle == 0f ? 0f : -(57.295776f * angle);
-            actor.F19C3.transform.rotation = Quaternion.Euler(0f, yaw, 0f);
-            actor.F60CA = MemoryManage.Create<AudioFxInMirror>(new AudioFxInMirror(effect, resources));
-            actor.F4757 = data.Resources.NeedPostMoveEvent;
+            actor.Visual.transform.rotation = Quaternion.Euler(0f, yaw, 0f);
+            actor.Part = MemoryManage.Create<AudioFxInMirror>(new AudioFxInMirror(effect, resources));
+            actor.NeedPostMoveEvent = data.Resources.NeedPostMoveEvent;
             // Effects and audio start inactive and are shown by an ActiveInstance key.
-            actor.F19C3.SetActive(false);
+            actor.Visual.SetActive(false);
         }
         private void CreateAudio(DrawnActor actor, AudioResItem data)
         {
@@ -119,11 +119,11 @@ namespace MelneLor
             audioObject.name = "Audio";
             YQ2LightAudio audio = audioObject.AddComponent<YQ2LightAudio>();
             audio.AudioID = resources.AudioID;
-            actor.F19C3 = audioObject;
-            actor.F60CA = MemoryManage.Create<AnimAudioTrigger>(new AnimAudioTrigger(audio));
-            actor.F19C3.SetActive(false);
+            actor.Visual = audioObject;
+            actor.Part = MemoryManage.Create<AnimAudioTrigger>(new AnimAudioTrigger(audio));
+            actor.Visual.SetActive(false);
         }
-        public YQ2AudioFx M5394(int audioFxId, float liveTime, float dirX, float dirZ)
+        public YQ2AudioFx CreateAudioFx(int audioFxId, float liveTime, float dirX, float dirZ)
         {
             GameObject effectObject = MemoryManage.Create<GameObject>(new GameObject());
             effectObject.name = "Effect";
@@ -154,14 +154,14 @@ namespace MelneLor
                 float alpha = 0f;
                 float brightness = 0f;
                 float rotZ = 0f;
-                List<DP_Key> keys = actor.F306E.ActiveKeys;
+                List<DP_Key> keys = actor.Data.ActiveKeys;
                 for (int keyIndex = 0; keyIndex < keys.Count; keyIndex++)
                 {
                     DP_Key key = keys[keyIndex];
                     // Actors with no handler or no object still stay in the list, but all of their
                     // keys are skipped. Those keys are never marked as called, so they run in full
                     // once the object exists.
-                    if (actor.F60CA == null || actor.F19C3 == null)
+                    if (actor.Part == null || actor.Visual == null)
                     {
                         continue;
                     }
@@ -170,7 +170,7 @@ namespace MelneLor
                     // that same flag.
                     if (!key.isCalld)
                     {
-                        actor.F60CA.OnKeyChanged(key);
+                        actor.Part.OnKeyChanged(key);
                     }
                     switch (key.KeyType)
                     {
@@ -182,8 +182,8 @@ namespace MelneLor
                             // progress to 0..1, so after the key ends the actor holds at the
                             // target, and before it starts the actor holds at the source.
                             float moveProgress = moveKey.len == 0f ? 1f : moveElapsed / moveKey.len;
-                            actor.FE986.x = Mathf.Lerp(moveKey.m_fromx, moveKey.m_tox, moveProgress);
-                            actor.FE986.z = Mathf.Lerp(moveKey.m_fromz, moveKey.m_toz, moveProgress);
+                            actor.Position.x = Mathf.Lerp(moveKey.m_fromx, moveKey.m_tox, moveProgress);
+                            actor.Position.z = Mathf.Lerp(moveKey.m_fromz, moveKey.m_toz, moveProgress);
                             posChanged = true;
                             break;
                         }
@@ -222,8 +222,8 @@ namespace MelneLor
                             // is -0.08*25 + 2 = 0, and at progress 0.5 it is 2.
                             float arcMidOffset = (arcProgress - 0.5f) * arcKey.temp_distance;
                             float sideOffset = arcKey.temp_a * arcMidOffset * arcMidOffset + arcHeight;
-                            actor.FE986.x = lineX + sideOffset * arcKey.temp_cxDirX;
-                            actor.FE986.z = lineZ + sideOffset * arcKey.temp_cxDirZ;
+                            actor.Position.x = lineX + sideOffset * arcKey.temp_cxDirX;
+                            actor.Position.z = lineZ + sideOffset * arcKey.temp_cxDirZ;
                             posChanged = true;
                             break;
                         }
@@ -260,12 +260,12 @@ namespace MelneLor
                             }
                             float parabolaMidOffset = (parabolaProgress - 0.5f) * parabolaKey.temp_distance;
                             float parabolaHeight = parabolaKey.temp_a * parabolaMidOffset * parabolaMidOffset + topY;
-                            actor.FE986.x = Mathf.Lerp(parabolaKey.m_startX, parabolaKey.m_endX, parabolaProgress);
-                            actor.FE986.z = Mathf.Lerp(parabolaKey.m_startZ, parabolaKey.m_endZ, parabolaProgress);
+                            actor.Position.x = Mathf.Lerp(parabolaKey.m_startX, parabolaKey.m_endX, parabolaProgress);
+                            actor.Position.z = Mathf.Lerp(parabolaKey.m_startZ, parabolaKey.m_endZ, parabolaProgress);
                             // The height is the parabola (0 at both ends, m_topY at the middle)
                             // plus a linear climb from 0 to m_toY. With m_topY = 3 and m_toY = 1,
                             // the midpoint height is 3 + 0.5 = 3.5.
-                            actor.FE986.y = parabolaHeight + Mathf.Lerp(0f, parabolaKey.m_toY, parabolaProgress);
+                            actor.Position.y = parabolaHeight + Mathf.Lerp(0f, parabolaKey.m_toY, parabolaProgress);
                             posChanged = true;
                             yChanged = true;
                             break;
@@ -279,17 +279,17 @@ namespace MelneLor
                             {
                                 case MakingUpFunc.Linear:
                                 {
-                                    actor.FE986.x = DP_TweenFuncs.Tween_Linear_Float(toXKey.m_fromx, toXKey.m_tox, toXProgress);
+                                    actor.Position.x = DP_TweenFuncs.Tween_Linear_Float(toXKey.m_fromx, toXKey.m_tox, toXProgress);
                                     break;
                                 }
                                 case MakingUpFunc.Acceleration:
                                 {
-                                    actor.FE986.x = DP_TweenFuncs.Tween_Accelerated_Float(toXKey.m_fromx, toXKey.m_tox, toXProgress);
+                                    actor.Position.x = DP_TweenFuncs.Tween_Accelerated_Float(toXKey.m_fromx, toXKey.m_tox, toXProgress);
                                     break;
                                 }
                                 default:
                                 {
-                                    actor.FE986.x = DP_TweenFuncs.Tween_Deceleration_Float(toXKey.m_fromx, toXKey.m_tox, toXProgress);
+                                    actor.Position.x = DP_TweenFuncs.Tween_Deceleration_Float(toXKey.m_fromx, toXKey.m_tox, toXProgress);
                                     break;
                                 }
                             }
@@ -305,17 +305,17 @@ namespace MelneLor
                             {
                                 case MakingUpFunc.Linear:
                                 {
-                                    actor.FE986.y = DP_TweenFuncs.Tween_Linear_Float(toYKey.m_fromy, toYKey.m_toy, toYProgress);
+                                    actor.Position.y = DP_TweenFuncs.Tween_Linear_Float(toYKey.m_fromy, toYKey.m_toy, toYProgress);
                                     break;
                                 }
                                 case MakingUpFunc.Acceleration:
                                 {
-                                    actor.FE986.y = DP_TweenFuncs.Tween_Accelerated_Float(toYKey.m_fromy, toYKey.m_toy, toYProgress);
+                                    actor.Position.y = DP_TweenFuncs.Tween_Accelerated_Float(toYKey.m_fromy, toYKey.m_toy, toYProgress);
                                     break;
                                 }
                                 default:
                                 {
-                                    actor.FE986.y = DP_TweenFuncs.Tween_Deceleration_Float(toYKey.m_fromy, toYKey.m_toy, toYProgress);
+                                    actor.Position.y = DP_TweenFuncs.Tween_Deceleration_Float(toYKey.m_fromy, toYKey.m_toy, toYProgress);
                                     break;
                                 }
                             }
@@ -332,17 +332,17 @@ namespace MelneLor
                             {
                                 case MakingUpFunc.Linear:
                                 {
-                                    actor.FE986.z = DP_TweenFuncs.Tween_Linear_Float(toZKey.m_fromz, toZKey.m_toz, toZProgress);
+                                    actor.Position.z = DP_TweenFuncs.Tween_Linear_Float(toZKey.m_fromz, toZKey.m_toz, toZProgress);
                                     break;
                                 }
                                 case MakingUpFunc.Acceleration:
                                 {
-                                    actor.FE986.z = DP_TweenFuncs.Tween_Accelerated_Float(toZKey.m_fromz, toZKey.m_toz, toZProgress);
+                                    actor.Position.z = DP_TweenFuncs.Tween_Accelerated_Float(toZKey.m_fromz, toZKey.m_toz, toZProgress);
                                     break;
                                 }
                                 default:
                                 {
-                                    actor.FE986.z = DP_TweenFuncs.Tween_Deceleration_Float(toZKey.m_fromz, toZKey.m_toz, toZProgress);
+                                    actor.Position.z = DP_TweenFuncs.Tween_Deceleration_Float(toZKey.m_fromz, toZKey.m_toz, toZProgress);
                                     break;
                                 }
                             }
@@ -358,17 +358,17 @@ namespace MelneLor
                             {
                                 case MakingUpFunc.Linear:
                                 {
-                                    actor.F5E21.x = DP_TweenFuncs.Tween_Linear_Float(offsetXKey.m_fromx, offsetXKey.m_tox, offsetXProgress);
+                                    actor.Offset.x = DP_TweenFuncs.Tween_Linear_Float(offsetXKey.m_fromx, offsetXKey.m_tox, offsetXProgress);
                                     break;
                                 }
                                 case MakingUpFunc.Acceleration:
                                 {
-                                    actor.F5E21.x = DP_TweenFuncs.Tween_Accelerated_Float(offsetXKey.m_fromx, offsetXKey.m_tox, offsetXProgress);
+                                    actor.Offset.x = DP_TweenFuncs.Tween_Accelerated_Float(offsetXKey.m_fromx, offsetXKey.m_tox, offsetXProgress);
                                     break;
                                 }
                                 default:
                                 {
-                                    actor.F5E21.x = DP_TweenFuncs.Tween_Deceleration_Float(offsetXKey.m_fromx, offsetXKey.m_tox, offsetXProgress);
+                                    actor.Offset.x = DP_TweenFuncs.Tween_Deceleration_Float(offsetXKey.m_fromx, offsetXKey.m_tox, offsetXProgress);
                                     break;
                                 }
                             }
@@ -384,17 +384,17 @@ namespace MelneLor
                             {
                                 case MakingUpFunc.Linear:
                                 {
-                                    actor.F5E21.y = DP_TweenFuncs.Tween_Linear_Float(offsetYKey.m_fromy, offsetYKey.m_toy, offsetYProgress);
+                                    actor.Offset.y = DP_TweenFuncs.Tween_Linear_Float(offsetYKey.m_fromy, offsetYKey.m_toy, offsetYProgress);
                                     break;
                                 }
                                 case MakingUpFunc.Acceleration:
                                 {
-                                    actor.F5E21.y = DP_TweenFuncs.Tween_Accelerated_Float(offsetYKey.m_fromy, offsetYKey.m_toy, offsetYProgress);
+                                    actor.Offset.y = DP_TweenFuncs.Tween_Accelerated_Float(offsetYKey.m_fromy, offsetYKey.m_toy, offsetYProgress);
                                     break;
                                 }
                                 default:
                                 {
-                                    actor.F5E21.y = DP_TweenFuncs.Tween_Deceleration_Float(offsetYKey.m_fromy, offsetYKey.m_toy, offsetYProgress);
+                                    actor.Offset.y = DP_TweenFuncs.Tween_Deceleration_Float(offsetYKey.m_fromy, offsetYKey.m_toy, offsetYProgress);
                                     break;
                                 }
                             }
@@ -410,17 +410,17 @@ namespace MelneLor
                             {
                                 case MakingUpFunc.Linear:
                                 {
-                                    actor.F5E21.z = DP_TweenFuncs.Tween_Linear_Float(offsetZKey.m_fromz, offsetZKey.m_toz, offsetZProgress);
+                                    actor.Offset.z = DP_TweenFuncs.Tween_Linear_Float(offsetZKey.m_fromz, offsetZKey.m_toz, offsetZProgress);
                                     break;
                                 }
                                 case MakingUpFunc.Acceleration:
                                 {
-                                    actor.F5E21.z = DP_TweenFuncs.Tween_Accelerated_Float(offsetZKey.m_fromz, offsetZKey.m_toz, offsetZProgress);
+                                    actor.Offset.z = DP_TweenFuncs.Tween_Accelerated_Float(offsetZKey.m_fromz, offsetZKey.m_toz, offsetZProgress);
                                     break;
                                 }
                                 default:
                                 {
-                                    actor.F5E21.z = DP_TweenFuncs.Tween_Deceleration_Float(offsetZKey.m_fromz, offsetZKey.m_toz, offsetZProgress);
+                                    actor.Offset.z = DP_TweenFuncs.Tween_Deceleration_Float(offsetZKey.m_fromz, offsetZKey.m_toz, offsetZProgress);
                                     break;
                                 }
                             }
@@ -436,33 +436,33 @@ namespace MelneLor
                                 bool attached = false;
                                 if (activeActors.ContainsKey(parentId))
                                 {
-                                    GameObject parentObject = activeActors[parentId].F19C3;
+                                    GameObject parentObject = activeActors[parentId].Visual;
                                     if (parentObject != null)
                                     {
                                         attached = true;
-                                        actor.F19C3.transform.parent = parentObject.transform;
-                                        actor.FA509 = true;
+                                        actor.Visual.transform.parent = parentObject.transform;
+                                        actor.HasParent = true;
                                     }
                                     else
                                     {
-                                        actor.F19C3.transform.parent = null;
-                                        actor.FA509 = false;
+                                        actor.Visual.transform.parent = null;
+                                        actor.HasParent = false;
                                     }
                                     yChanged = true;
                                 }
                                 else
                                 {
-                                    actor.F19C3.transform.parent = null;
-                                    actor.FA509 = false;
+                                    actor.Visual.transform.parent = null;
+                                    actor.HasParent = false;
                                     yChanged = true;
                                 }
                                 // A re-parented object is reset to the parent's origin with a
                                 // fixed -90 degree yaw. This happens whether or not a parent was
                                 // found.
-                                actor.F19C3.transform.localRotation = Quaternion.Euler(0f, -90f, 0f);
-                                actor.F19C3.transform.localPosition = Vector3.zero;
-                                actor.F60CA.OnTransformChanged();
-                                int childId = actor.F306E.ActorID;
+                                actor.Visual.transform.localRotation = Quaternion.Euler(0f, -90f, 0f);
+                                actor.Visual.transform.localPosition = Vector3.zero;
+                                actor.Part.OnTransformChanged();
+                                int childId = actor.Data.ActorID;
                                 // Each child keeps at most one parent link. The old link is
                                 // removed first, and the loop breaks right after Remove so the
                                 // enumerator is never advanced over a changed list.
@@ -520,9 +520,9 @@ namespace MelneLor
                                 if (dirKey.DirX != 0f || dirKey.DirZ != 0f)
                                 {
                                     float dirYaw = -(57.295776f * AIExtension.GetAngle(dirKey.DirX, dirKey.DirZ));
-                                    Vector3 euler = actor.F19C3.transform.localEulerAngles;
-                                    actor.F19C3.transform.localRotation = Quaternion.Euler(euler.x, dirYaw, euler.z);
-                                    actor.F60CA.OnTransformChanged();
+                                    Vector3 euler = actor.Visual.transform.localEulerAngles;
+                                    actor.Visual.transform.localRotation = Quaternion.Euler(euler.x, dirYaw, euler.z);
+                                    actor.Part.OnTransformChanged();
                                 }
                             }
                             break;
@@ -532,7 +532,7 @@ namespace MelneLor
                             if (!key.isCalld)
                             {
                                 DPKey_SetNeedPostMoveEvent postMoveKey = key as DPKey_SetNeedPostMoveEvent;
-                                actor.F4757 = postMoveKey.NeedPostMoveEvent;
+                                actor.NeedPostMoveEvent = postMoveKey.NeedPostMoveEvent;
                             }
                             break;
                         }
@@ -592,7 +592,7 @@ namespace MelneLor
                         {
                             if (!key.isCalld)
                             {
-                                actor.F19C3.SetActive(true);
+                                actor.Visual.SetActive(true);
                             }
                             break;
                         }
@@ -609,9 +609,9 @@ namespace MelneLor
                                 {
                                     DrawnActor disabledActor = activeActors[disableId];
                                     disabledActors.Add(disableId, disabledActor);
-                                    if (disabledActor.F19C3 != null)
+                                    if (disabledActor.Visual != null)
                                     {
-                                        disabledActor.F19C3.SetActive(false);
+                                        disabledActor.Visual.SetActive(false);
                                     }
                                     activeActors.Remove(disableId);
                                     activeActorList.Remove(disabledActor);
@@ -658,7 +658,7 @@ namespace MelneLor
                                 {
                                     // When tracking succeeds, break skips the M3C78 call below.
                                     // The key is still marked as called after the switch.
-                                    MonoEX.SingletonAuto<DP_Battlefield>.Single.CameraFocusActorID(actor.F306E.ActorType, actor.F306E.ActorID, true, cameraKey.force);
+                                    MonoEX.SingletonAuto<DP_Battlefield>.Single.CameraFocusActorID(actor.Data.ActorType, actor.Data.ActorID, true, cameraKey.force);
                                     break;
                                 }
                                 MonoEX.Singleton<FightCameraVisible>.Single.Clear();
@@ -673,7 +673,7 @@ namespace MelneLor
                                 // Cutting applies only when the actor's F3BE7 is set. Only keys
                                 // that started before this key are cut at its start time, and the
                                 // CutKeys key itself is not.
-                                if (actor.F306E.IsEnabled)
+                                if (actor.Data.IsEnabled)
                                 {
                                     foreach (DP_Key otherKey in keys)
                                     {
@@ -691,7 +691,7 @@ namespace MelneLor
                             DPKey_PlayTween tweenKey = key as DPKey_PlayTween;
                             if (!tweenKey.isCalld)
                             {
-                                UITweener[] tweeners = actor.F19C3.GetComponentsInChildren<UITweener>();
+                                UITweener[] tweeners = actor.Visual.GetComponentsInChildren<UITweener>();
                                 foreach (UITweener tweener in tweeners)
                                 {
                                     if (tweener.tweenGroup != tweenKey.group)
@@ -726,57 +726,57 @@ namespace MelneLor
                         key.isCalld = true;
                     }
                 }
-                if (actor.F19C3 != null)
+                if (actor.Visual != null)
                 {
-                    // UI panels (FD2BC) are repositioned every frame even without a move key,
+                    // UI panels (IsUIPanel) are repositioned every frame even without a move key,
                     // because their screen position follows the cameras.
-                    if (posChanged || actor.FD2BC)
+                    if (posChanged || actor.IsUIPanel)
                     {
-                        tempPosition.x = actor.FE986.x + actor.F5E21.x;
+                        tempPosition.x = actor.Position.x + actor.Offset.x;
                         // The horizon height is added only to unparented actors. A parented
                         // actor's position is local to its parent, which already includes the
                         // horizon.
-                        tempPosition.y = actor.FE986.y + actor.F5E21.y + (actor.FA509 ? 0f : MonoEX.SingletonAuto<DP_Battlefield>.Single.Horizon);
-                        tempPosition.z = actor.FE986.z + actor.F5E21.z;
+                        tempPosition.y = actor.Position.y + actor.Offset.y + (actor.HasParent ? 0f : MonoEX.SingletonAuto<DP_Battlefield>.Single.Horizon);
+                        tempPosition.z = actor.Position.z + actor.Offset.z;
                         // UI panels get a 3D point for their handler to project. Other actors get
                         // their transform set directly.
-                        if (actor.FD2BC)
+                        if (actor.IsUIPanel)
                         {
-                            actor.F60CA.OnUISet3DPos(tempPosition);
+                            actor.Part.OnUISet3DPos(tempPosition);
                         }
                         else
                         {
-                            actor.F19C3.transform.localPosition = tempPosition;
-                            actor.F60CA.OnTransformChanged();
+                            actor.Visual.transform.localPosition = tempPosition;
+                            actor.Part.OnTransformChanged();
                         }
                         if (yChanged)
                         {
-                            actor.F60CA.OnYChanged(actor.FE986.y);
+                            actor.Part.OnYChanged(actor.Position.y);
                         }
-                        // A move event is posted each frame the position is rewritten while F4757
+                        // A move event is posted each frame the position is rewritten while NeedPostMoveEvent
                         // is set, not only when a movement key ends.
-                        if (actor.F4757)
+                        if (actor.NeedPostMoveEvent)
                         {
-                            FightEventHub.RaiseActorMove(actor.F306E.ActorID);
+                            FightEventHub.RaiseActorMove(actor.Data.ActorID);
                         }
                     }
                     if (rotZChanged)
                     {
                         // Only Z is replaced, so a yaw set earlier by SetDir or SetParent is kept.
-                        Vector3 rotEuler = actor.F19C3.transform.localRotation.eulerAngles;
-                        actor.F19C3.transform.localRotation = Quaternion.Euler(rotEuler.x, rotEuler.y, rotZ);
-                        actor.F60CA.OnTransformChanged();
+                        Vector3 rotEuler = actor.Visual.transform.localRotation.eulerAngles;
+                        actor.Visual.transform.localRotation = Quaternion.Euler(rotEuler.x, rotEuler.y, rotZ);
+                        actor.Part.OnTransformChanged();
                     }
                     if (alphaChanged)
                     {
-                        actor.F60CA.SetAlpha(alpha);
+                        actor.Part.SetAlpha(alpha);
                     }
                     if (brightnessChanged)
                     {
-                        actor.F60CA.SetBrightness(brightness);
+                        actor.Part.SetBrightness(brightness);
                     }
-                    actor.F60CA.Update(deltaTime);
-                    actor.F306E.CollectKeys(totalTime, forceUpdate);
+                    actor.Part.Update(deltaTime);
+                    actor.Data.CollectKeys(totalTime, forceUpdate);
                 }
             }
             if (pendingEnables.Count > 0)
@@ -788,10 +788,10 @@ namespace MelneLor
                     if (disabledActors.ContainsKey(enabledId))
                     {
                         DrawnActor enabledActor = disabledActors[enabledId];
-                        if (enabledActor.F19C3 != null)
+                        if (enabledActor.Visual != null)
                         {
-                            enabledActor.F19C3.transform.localPosition = MemoryManage.Create<Vector3>(new Vector3(enable.x, enable.y + (enabledActor.FA509 ? 0f : MonoEX.SingletonAuto<DP_Battlefield>.Single.Horizon), enable.z));
-                            enabledActor.F19C3.SetActive(true);
+                            enabledActor.Visual.transform.localPosition = MemoryManage.Create<Vector3>(new Vector3(enable.x, enable.y + (enabledActor.HasParent ? 0f : MonoEX.SingletonAuto<DP_Battlefield>.Single.Horizon), enable.z));
+                            enabledActor.Visual.SetActive(true);
                         }
                         activeActors.Add(enabledId, enabledActor);
                         activeActorList.Add(enabledActor);
@@ -817,66 +817,66 @@ namespace MelneLor
         {
             float time = DP_BattlefieldDraw.Single.TotalLostTime;
             DrawnActor actor = MemoryManage.Create<DrawnActor>(new DrawnActor());
-            actor.F306E = actorData;
-            switch (actor.F306E.ActorType)
+            actor.Data = actorData;
+            switch (actor.Data.ActorType)
             {
                 case ResourceCategory.FC643:
                 {
-                    ChangeAvatarEvInfo modelData = actor.F306E as ChangeAvatarEvInfo;
+                    ChangeAvatarEvInfo modelData = actor.Data as ChangeAvatarEvInfo;
                     CreateModel(actor, modelData);
                     break;
                 }
                 case ResourceCategory.F3ADE:
                 {
-                    DrawEffect effectData = actor.F306E as DrawEffect;
+                    DrawEffect effectData = actor.Data as DrawEffect;
                     CreateEffect(actor, effectData);
                     break;
                 }
                 case ResourceCategory.FC0A:
                 {
-                    AudioResItem audioData = actor.F306E as AudioResItem;
+                    AudioResItem audioData = actor.Data as AudioResItem;
                     CreateAudio(actor, audioData);
                     break;
                 }
                 case ResourceCategory.FDD0D:
                 {
-                    DrawOverheadPanel overheadData = actor.F306E as DrawOverheadPanel;
+                    DrawOverheadPanel overheadData = actor.Data as DrawOverheadPanel;
                     CreateOverhead(actor, overheadData);
                     break;
                 }
                 case ResourceCategory.F39951A8:
                 {
-                    DrawBelowPanel belowData = actor.F306E as DrawBelowPanel;
+                    DrawBelowPanel belowData = actor.Data as DrawBelowPanel;
                     CreateBelow(actor, belowData);
                     break;
                 }
                 case ResourceCategory.F7F3C:
                 {
-                    FightWorldActor lightData = actor.F306E as FightWorldActor;
+                    FightWorldActor lightData = actor.Data as FightWorldActor;
                     CreateLight(actor, lightData);
                     break;
                 }
                 case ResourceCategory.F9A18:
                 {
-                    DrawObj3D objectData = actor.F306E as DrawObj3D;
+                    DrawObj3D objectData = actor.Data as DrawObj3D;
                     CreateSceneObject(actor, objectData);
                     break;
                 }
                 case ResourceCategory.FEB3:
                 {
-                    SquareFlogEvInfo flagData = actor.F306E as SquareFlogEvInfo;
+                    SquareFlogEvInfo flagData = actor.Data as SquareFlogEvInfo;
                     CreateFlag(actor, flagData);
                     break;
                 }
                 case ResourceCategory.FF540:
                 {
-                    DrawAttackRange rangeData = actor.F306E as DrawAttackRange;
-                    M5966B07(actor, rangeData);
+                    DrawAttackRange rangeData = actor.Data as DrawAttackRange;
+                    CreateAttackRange(actor, rangeData);
                     break;
                 }
                 case ResourceCategory.F69DB:
                 {
-                    ObjLineEvInfo lineData = actor.F306E as ObjLineEvInfo;
+                    ObjLineEvInfo lineData = actor.Data as ObjLineEvInfo;
                     CreateLine(actor, lineData);
                     break;
                 }
@@ -885,26 +885,26 @@ namespace MelneLor
                     break;
                 }
             }
-            activeActors.Add(actor.F306E.ActorID, actor);
+            activeActors.Add(actor.Data.ActorID, actor);
             activeActorList.Add(actor);
         }
         /// <summary>
         /// Returns null for unknown ids and also for disabled ones, because only activeActors is
         /// searched.
         /// </summary>
-        public IDisplayPart MDEF9(int actorId)
+        public IDisplayPart GetDisplayPart(int actorId)
         {
             if (!activeActors.ContainsKey(actorId))
             {
                 return null;
             }
-            return activeActors[actorId].F60CA;
+            return activeActors[actorId].Part;
         }
         /// <summary>
         /// Searches active actors, then disabled ones. If nothing is found, or the actor has no
         /// object, it outputs null and 0.
         /// </summary>
-        public void M6A5E(int actorId, out Transform transform, out float value)
+        public void GetActorTransform(int actorId, out Transform transform, out float value)
         {
             DrawnActor actor = null;
             if (activeActors.ContainsKey(actorId))
@@ -915,14 +915,14 @@ namespace MelneLor
             {
                 actor = disabledActors[actorId];
             }
-            if (actor == null || actor.F19C3 == null)
+            if (actor == null || actor.Visual == null)
             {
                 transform = null;
                 value = 0f;
                 return;
             }
-            transform = actor.F19C3.transform;
-            value = actor.F60CA.P3E3C;
+            transform = actor.Visual.transform;
+            value = actor.Part.P3E3C;
         }
         private void DestroyActor(int actorId)
         {
@@ -938,7 +938,7 @@ namespace MelneLor
             {
                 for (int count = activeActorList.Count, index = 0; index < count; index++)
                 {
-                    if (activeActorList[index].F306E.ActorID == actorId)
+                    if (activeActorList[index].Data.ActorID == actorId)
                     {
                         actor = activeActorList[index];
                         break;
@@ -965,11 +965,11 @@ namespace MelneLor
                         if (activeActors.ContainsKey(link.Value))
                         {
                             DrawnActor child = activeActors[link.Value];
-                            if (child.F19C3 != null)
+                            if (child.Visual != null)
                             {
                                 // Children are unparented so they are not destroyed along with
-                                // this actor's object. Their FA509 flag is left as it is.
-                                child.F19C3.transform.parent = null;
+                                // this actor's object. Their HasParent flag is left as it is.
+                                child.Visual.transform.parent = null;
                             }
                         }
                         parentLinks.Remove(link);
@@ -979,18 +979,18 @@ namespace MelneLor
                 }
             }
             while (removed);
-            if (actor.F60CA != null)
+            if (actor.Part != null)
             {
-                actor.F60CA.Destroy();
+                actor.Part.Destroy();
             }
-            if (actor.F19C3 != null)
+            if (actor.Visual != null)
             {
                 // The visual object is destroyed at once rather than at frame end, so later
-                // lookups of this actor in the same frame find F19C3 already null.
-                UnityEngine.Object.DestroyImmediate(actor.F19C3);
-                actor.F19C3 = null;
+                // lookups of this actor in the same frame find Visual already null.
+                UnityEngine.Object.DestroyImmediate(actor.Visual);
+                actor.Visual = null;
             }
-            actor.F60CA = null;
+            actor.Part = null;
             if (activeActors.ContainsKey(actorId))
             {
                 activeActors.Remove(actorId);
@@ -1011,11 +1011,11 @@ namespace MelneLor
             pendingDestroyIds.Clear();
             foreach (KeyValuePair<int, DrawnActor> activePair in activeActors)
             {
-                pendingDestroyIds.Add(activePair.Value.F306E.ActorID);
+                pendingDestroyIds.Add(activePair.Value.Data.ActorID);
             }
             foreach (KeyValuePair<int, DrawnActor> disabledPair in disabledActors)
             {
-                pendingDestroyIds.Add(disabledPair.Value.F306E.ActorID);
+                pendingDestroyIds.Add(disabledPair.Value.Data.ActorID);
             }
             for (int count = pendingDestroyIds.Count, index = 0; index < count; index++)
             {
@@ -1029,14 +1029,14 @@ namespace MelneLor
             pendingHeroModels.Clear();
             modelsPrepared = false;
             parentLinks.Clear();
-            F5E58 = 0;
+            NextOverheadDepth = 0;
             FD2F3 = 0;
             // Brightness and motion blur are restored only if Update0 has already found the
             // effect.
-            if (PB117 != null)
+            if (MotionBlurEffect != null)
             {
-                PB117.Brightness = 1;
-                PB117.EnableMotionBlur = false;
+                MotionBlurEffect.Brightness = 1;
+                MotionBlurEffect.EnableMotionBlur = false;
             }
         }
         public void Update0(float deltaTime)
@@ -1126,7 +1126,7 @@ namespace MelneLor
             {
                 BattlefieldCenter3D = GameObject.Find("BattlefieldCenter3D");
             }
-            if (PB117 == null)
+            if (MotionBlurEffect == null)
             {
                 GameObject cameraRoot = GameObject.Find("PTZCamera");
                 motionBlurEffect = cameraRoot.GetComponentInChildren<MotionBlurEffect>();
@@ -1140,7 +1140,7 @@ namespace MelneLor
         /// The drawn battlefield's centre; overhead panels nearer to it draw on top.
         /// </summary>
         public GameObject BattlefieldCenter3D;
-        public bool P2742309
+        public bool SoldierModelsPending
         {
             get
             {
@@ -1148,28 +1148,28 @@ namespace MelneLor
                 return pendingSoldierModels.Count > 0;
             }
         }
-        public bool PAE6E
+        public bool ModelsPrepared
         {
             get
             {
                 return modelsPrepared;
             }
         }
-        public Camera PC7E1
+        public Camera UICamera
         {
             get
             {
                 return uiCamera;
             }
         }
-        public Camera P5346
+        public Camera SceneryCamera
         {
             get
             {
                 return sceneryCamera;
             }
         }
-        public MotionBlurEffect PB117
+        public MotionBlurEffect MotionBlurEffect
         {
             get
             {

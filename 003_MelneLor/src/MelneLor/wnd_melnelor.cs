@@ -69,7 +69,7 @@ namespace MelneLor
 			float sncale;
 			UnityEngine.Transform bone;
 			// The bone comes back through an out parameter; if it is null, the next line throws.
-			DP_BattlefieldDraw.Single.VisibleMode.M6A5E(bpr.HeroActorID, out bone, out sncale);
+			DP_BattlefieldDraw.Single.VisibleMode.GetActorTransform(bpr.HeroActorID, out bone, out sncale);
 
 			m_posTrack.Obj3D = bone.gameObject;
 			m_posTrack.Camera3D = c3d;
