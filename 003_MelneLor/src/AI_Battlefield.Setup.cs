@@ -171,7 +171,7 @@ public partial class AI_Battlefield
                 m_ArmySquareList.Remove(item);
                 foreach (var item2 in item.m_Soldiers)
                 {
-                    item2.F9F78.DestroyAll(this, lostTime);
+                    item2.Shape.DestroyAll(this, lostTime);
                     item2.RemoveSelf();
                 }
                 continue;

@@ -469,7 +469,7 @@ public partial class AI_Battlefield
                 var sbitem = list[i2];
                 if (!sbitem.IsDead)
                 {
-                    sbitem.F9F78.StopGoForward((int)item.TimeColor <= (int)TimeStatus.FightEnd ? item.CurrTime : sbitem.CurrTime);
+                    sbitem.Shape.StopGoForward((int)item.TimeColor <= (int)TimeStatus.FightEnd ? item.CurrTime : sbitem.CurrTime);
                 }
             }
         }
@@ -537,7 +537,7 @@ public partial class AI_Battlefield
                         FightGrid p1 = item2.OwnerGrid;
                         float x = p1.X;
                         float z = p1.Z;
-                        item2.F9F78.TimeNeededToMove((int)item.TimeColor <= (int)TimeStatus.FightEnd ? item.CurrTime : item2.CurrTime, x, z, x + 100000, z, speed, out _, out _);
+                        item2.Shape.TimeNeededToMove((int)item.TimeColor <= (int)TimeStatus.FightEnd ? item.CurrTime : item2.CurrTime, x, z, x + 100000, z, speed, out _, out _);
                     }
                 }
                 continue;
@@ -608,7 +608,7 @@ public partial class AI_Battlefield
                         if (!sbitem.IsDead)
                         {
                             soldierNum++;
-                            sbitem.F9F78.AddFxFlayData(
+                            sbitem.Shape.AddFxFlayData(
                                 (int)item.TimeColor <= (int)TimeStatus.FightEnd ? item.CurrTime : sbitem.CurrTime,
                                 "wait", true, 0f, 0f, -1, 1
                             );
@@ -698,7 +698,7 @@ public partial class AI_Battlefield
                     var sbitem = list2[i2];
                     if (!sbitem.IsDead)
                     {
-                        sbitem.F9F78.AddFxFlayData(
+                        sbitem.Shape.AddFxFlayData(
                                 (int)item.TimeColor <= (int)TimeStatus.FightEnd ? item.CurrTime : sbitem.CurrTime,
                                 "wait", true, 0f, 0f, -1, 1
                             );

@@ -613,7 +613,7 @@ public class AI_Hero : AI_FightUnit
             m_Buffs.RemoveExpiredBuffs();
         while (HasNotUsedTime && !IsDead)
         {
-            if (M149D8B8())
+            if (CastCachedSkill())
             {
             }
             else if ((int)ownerBattlefield.FightST >= 10)
@@ -634,7 +634,7 @@ public class AI_Hero : AI_FightUnit
                         State = HeroST.Moveing;
                         break;
                     case HeroST.Fighting:
-                        M136D814(Shape);
+                        AttackEnemy(Shape);
                         break;
                 }
             }
@@ -644,7 +644,7 @@ public class AI_Hero : AI_FightUnit
     void SeekAndMove()
     {
         AI_FightUnit target = Enemy;
-        if (!ME515(Shape, null))
+        if (!EnsureEnemy(Shape, null))
         {
             if (m_CachedEnemy == null || m_CachedEnemy.IsDead)
                 m_CachedEnemy = FindEnemy(true);
@@ -668,10 +668,10 @@ public class AI_Hero : AI_FightUnit
         }
         bool needMoveNow;
         AI_FightUnit enemy, ally;
-        FightGrid next = OwnerBattlefield.GridMap.FindNextCell(ModelRange, EquipSkillHelper.GetDirectionGuideScheme(Data), OwnerGrid, F71FF, target.OwnerGrid, out needMoveNow, out enemy, out ally);
+        FightGrid next = OwnerBattlefield.GridMap.FindNextCell(ModelRange, EquipSkillHelper.GetDirectionGuideScheme(Data), OwnerGrid, previousGrid, target.OwnerGrid, out needMoveNow, out enemy, out ally);
         if (next != null)
         {
-            M125D874(next, Shape, OwnerArmySquare.F409636);
+            MoveKeepingPace(next, Shape, OwnerArmySquare.F409636);
             return;
         }
         if (enemy != null)

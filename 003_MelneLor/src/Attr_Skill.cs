@@ -30,18 +30,18 @@ public class Attr_Skill : I_AAttr
     
     public int V
     {
-        get { return _v.ME518(0); }
-        set { _v.ME517(value); }
+        get { return _v.GetInt(0); }
+        set { _v.SetInt(value); }
     }
     public float bfb
     {
-        get { return _bfb.ME4F6(0f); }
-        set { _bfb.M161E4F6(value); }
+        get { return _bfb.GetFloat(0f); }
+        set { _bfb.SetFloat(value); }
     }
     public float vv
     {
-        get { return _vv.ME4F6(0f); }
-        set { _vv.M161E4F6(value); }
+        get { return _vv.GetFloat(0f); }
+        set { _vv.SetFloat(value); }
     }
     /// <summary>
     /// 乘算

@@ -8,7 +8,7 @@ namespace MelneLor
 	{
 		public bool IsInFindEnemyQueue;
 
-		protected bool F7226;
+		protected bool waitingForNeighbor;
 
 		public HeroST _state;
 
@@ -34,17 +34,17 @@ namespace MelneLor
 
 		/// <summary>
 		/// The HP store starts at 100 and is overwritten through CurrHP. Reads and writes go only
-		/// through ME518 and ME517.
+		/// through GetInt and SetInt.
 		/// </summary>
 		private ByteValue hpStore = new ByteValue(100);
 
 		public bool IsJinshenModel = false;
 
-		protected FightGrid F71FF;
+		protected FightGrid previousGrid;
 
 		public bool IndentPos = false;
 
-		protected AI_FightUnit F25871FF;
+		protected AI_FightUnit storedAttacker;
 
 		public bool IsFirstMove = true;
 
@@ -257,7 +257,7 @@ namespace MelneLor
 			get;
 		}
 
-		protected List<CachedSkill> F2417226 = PrivaLix.Create<List<CachedSkill>>(new List<CachedSkill>());
+		protected List<CachedSkill> cachedSkills = PrivaLix.Create<List<CachedSkill>>(new List<CachedSkill>());
 
 		private List<KeyValuePair<int, short>> extraSkillWeights = PrivaLix.Create<List<KeyValuePair<int, short>>>(new List<KeyValuePair<int, short>>());
 
@@ -412,7 +412,7 @@ namespace MelneLor
 			return true;
 		}
 
-		protected void M125D874(FightGrid destination, UnitShape mover, List<DrawActorBase> mounts)
+		protected void MoveKeepingPace(FightGrid destination, UnitShape mover, List<DrawActorBase> mounts)
 		{
 			int row = OwnerGrid.Row;
 			int column = OwnerGrid.Column;
@@ -459,11 +459,11 @@ namespace MelneLor
 
 		public void SetOwnerGrid(FightGrid grid, float startTime, float duration)
 		{
-			// The previous grid is kept in F71FF as the start point for interpolation in GetWorldPos.
-			// A null OwnerGrid keeps the older F71FF.
+			// The previous grid is kept in previousGrid as the start point for interpolation in GetWorldPos.
+			// A null OwnerGrid keeps the older previousGrid.
 			if (OwnerGrid != null)
 			{
-				F71FF = OwnerGrid;
+				previousGrid = OwnerGrid;
 			}
 			currentGrid = grid;
 			moveStartTime = startTime;
@@ -474,23 +474,23 @@ namespace MelneLor
 		{
 			// Past the end of the move, or with no previous grid, the current grid is returned.
 			// Because the test is >=, a zero duration never reaches the division below.
-			if (F71FF == null || time >= moveStartTime + moveDuration)
+			if (previousGrid == null || time >= moveStartTime + moveDuration)
 			{
 				x = currentGrid.X;
 				z = currentGrid.Z;
 			}
 			else if (time <= moveStartTime)
 			{
-				x = F71FF.X;
-				z = F71FF.Z;
+				x = previousGrid.X;
+				z = previousGrid.Z;
 			}
 			else
 			{
 				// Linear interpolation. With a start of 10, a duration of 2 and a time of 11,
 				// progress is 0.5, which gives the midpoint between the two grids.
 				float progress = (time - moveStartTime) / moveDuration;
-				x = F71FF.X + (currentGrid.X - F71FF.X) * progress;
-				z = F71FF.Z + (currentGrid.Z - F71FF.Z) * progress;
+				x = previousGrid.X + (currentGrid.X - previousGrid.X) * progress;
+				z = previousGrid.Z + (currentGrid.Z - previousGrid.Z) * progress;
 			}
 		}
 
@@ -644,20 +644,20 @@ namespace MelneLor
 		}
 
 		/// <summary>
-		/// Target search, in priority order: first a stored live F25871FF, then an adjacent enemy
+		/// Target search, in priority order: first a stored live storedAttacker, then an adjacent enemy
 		/// for close range units or a same-row enemy for ranged units, then following an allied
 		/// neighbour, and last the shared find-enemy cache.
 		/// </summary>
-		protected void M131D814()
+		protected void SearchEnemy()
 		{
 			ArmyFlag enemyFlag = AIExtension.GetOpponentFlag(Flag);
 			GridMap gridMap = OwnerBattlefield.GridMap;
 			int column = OwnerGrid.Column;
 			int row = OwnerGrid.Row;
-			if (F25871FF != null && !F25871FF.IsDead)
+			if (storedAttacker != null && !storedAttacker.IsDead)
 			{
-				Enemy = F25871FF;
-				F25871FF = null;
+				Enemy = storedAttacker;
+				storedAttacker = null;
 				State = HeroST.Fighting;
 				ReduceTime(0.1f);
 				return;
@@ -734,12 +734,12 @@ namespace MelneLor
 				return true;
 			}
 			// The unit registers with the neighbour only when the neighbour is not already one of
-			// this unit's followers. F7226 then marks the unit as waiting, so ME515 will not search
+			// this unit's followers. waitingForNeighbor then marks the unit as waiting, so EnsureEnemy will not search
 			// again.
 			if (!IsInContextFindEnemy(neighbor))
 			{
 				neighbor.SetContextFindEnemyUnit(this);
-				F7226 = true;
+				waitingForNeighbor = true;
 				return true;
 			}
 			return false;
@@ -761,25 +761,25 @@ namespace MelneLor
 				secondFollower.Enemy = Enemy;
 				secondFollower = null;
 			}
-			F7226 = false;
+			waitingForNeighbor = false;
 		}
 
 		public void AddCacheSkill(Skill skill, bool forceAddEffects, bool playTriggerSound)
 		{
 			CachedSkill item = PrivaLix.Create<CachedSkill>(new CachedSkill
 			{
-				F25971FF = skill,
-				F71DC = playTriggerSound,
-				F26171DC = forceAddEffects
+				Skill = skill,
+				PlayTriggerSound = playTriggerSound,
+				ForceAddEffects = forceAddEffects
 			});
 			// Manual skills jump to the front of the queue. All other skills wait at the back.
 			if (skill.IsShouDong)
 			{
-				F2417226.Insert(0, item);
+				cachedSkills.Insert(0, item);
 			}
 			else
 			{
-				F2417226.Add(item);
+				cachedSkills.Add(item);
 			}
 		}
 
@@ -795,7 +795,7 @@ namespace MelneLor
 			}
 		}
 
-		protected void M136D814(UnitShape mover)
+		protected void AttackEnemy(UnitShape mover)
 		{
 			if (!CheckEnemy(mover))
 			{
@@ -873,7 +873,7 @@ namespace MelneLor
 					SkillTriggerInfo skillTrigger = skill.SkillTrigger;
 					// A picked skill whose trigger fails is dropped, again falling back to a
 					// normal skill.
-					if (skillTrigger != null && !M138D814(skillTrigger))
+					if (skillTrigger != null && !CheckSkillTrigger(skillTrigger))
 					{
 						skill = null;
 					}
@@ -936,7 +936,7 @@ namespace MelneLor
 			}
 		}
 
-		protected bool M138D814(SkillTriggerInfo trigger)
+		protected bool CheckSkillTrigger(SkillTriggerInfo trigger)
 		{
 			// Only BishaJi triggers can pass. A null trigger or any other type fails.
 			if (trigger == null || trigger.TriggerType != TriggerTypeEnum.BishaJi)
@@ -980,7 +980,7 @@ namespace MelneLor
 		{
 			SkillLogic.CollectSkillTargets(skill, this, targets, boxes, shapeHits);
 			// Additional take-effects are added only when forced or when AddSkillTrigger passes.
-			if (!forceAddEffects && (skill.AddSkillTrigger == null || !M138D814(skill.AddSkillTrigger)))
+			if (!forceAddEffects && (skill.AddSkillTrigger == null || !CheckSkillTrigger(skill.AddSkillTrigger)))
 			{
 				return;
 			}
@@ -990,7 +990,7 @@ namespace MelneLor
 			}
 		}
 
-		protected void MD8B8(List<EffectTarget> targets, List<BoxTarget> boxes, List<SkillRangeArea> shapeHits)
+		protected void FaceSkillTarget(List<EffectTarget> targets, List<BoxTarget> boxes, List<SkillRangeArea> shapeHits)
 		{
 			AI_FightUnit faceTarget = Enemy;
 			// The facing target is taken from the first target hit, or else the first box hit, but
@@ -1013,7 +1013,7 @@ namespace MelneLor
 			}
 		}
 
-		protected void M141D8B8(Skill skill, bool forceAddEffects, bool playTriggerSound)
+		protected void CastSkill(Skill skill, bool forceAddEffects, bool playTriggerSound)
 		{
 			// SkillID2Index returns -1 when the skill is not found. A level below 1 makes the unit wait
 			// instead of casting.
@@ -1072,7 +1072,7 @@ namespace MelneLor
 			{
 				if (shapeHits.Count < 1)
 				{
-					MD8B8(targets, boxes, shapeHits);
+					FaceSkillTarget(targets, boxes, shapeHits);
 				}
 				// Casting JinshenSkill swaps JinYuan once. Any other skill swaps it back.
 				if (skill == JinshenSkill)
@@ -1559,7 +1559,7 @@ namespace MelneLor
 			// Soldiers drop any queued skills and move through F2367 without mounts.
 			if (UnitType == UnitType.Soldiers)
 			{
-				F2417226.Clear();
+				cachedSkills.Clear();
 			}
 			float speed = FinalSpeed;
 			float stepLength = speed * BaseMap.ColumnSpacing;
@@ -1583,21 +1583,21 @@ namespace MelneLor
 			return duration;
 		}
 
-		protected bool M149D8B8()
+		protected bool CastCachedSkill()
 		{
-			if (F2417226.Count < 1)
+			if (cachedSkills.Count < 1)
 			{
 				return false;
 			}
 			// The head is removed only after it has been cast, so ExistCacheSkill stays true while the cast
 			// runs.
-			CachedSkill next = F2417226[0];
-			M141D8B8(next.F25971FF, next.F26171DC, next.F71DC);
-			F2417226.RemoveAt(0);
+			CachedSkill next = cachedSkills[0];
+			CastSkill(next.Skill, next.ForceAddEffects, next.PlayTriggerSound);
+			cachedSkills.RemoveAt(0);
 			return true;
 		}
 
-		public bool ExistCacheSkill => F2417226.Count > 0;
+		public bool ExistCacheSkill => cachedSkills.Count > 0;
 
 		/// <summary>
 		/// A range of 3 or less counts as close range.
@@ -1731,20 +1731,20 @@ namespace MelneLor
 			{
 				return;
 			}
-			follower.M131D814();
+			follower.SearchEnemy();
 			follower = null;
 		}
 
-		protected bool ME515(UnitShape mover, DrawOverheadPanel state)
+		protected bool EnsureEnemy(UnitShape mover, DrawOverheadPanel state)
 		{
 			if (IsEnemyValid)
 			{
 				return true;
 			}
-			// Waiting on a neighbour through F7226, or IsInFindEnemyQueue being set, blocks a new search.
-			if (!F7226 && !IsInFindEnemyQueue)
+			// Waiting on a neighbour through waitingForNeighbor, or IsInFindEnemyQueue being set, blocks a new search.
+			if (!waitingForNeighbor && !IsInFindEnemyQueue)
 			{
-				M131D814();
+				SearchEnemy();
 				if (IsEnemyValid)
 				{
 					return true;
@@ -1757,11 +1757,11 @@ namespace MelneLor
 		{
 			get
 			{
-				return hpStore.ME518(0);
+				return hpStore.GetInt(0);
 			}
 			set
 			{
-				hpStore.ME517(value);
+				hpStore.SetInt(value);
 			}
 		}
 
@@ -1784,17 +1784,17 @@ namespace MelneLor
 				bytes = BitConverter.GetBytes(value);
 			}
 
-			public int ME518(int defaultValue)
+			public int GetInt(int defaultValue)
 			{
 				return BitConverter.ToInt32(bytes, 0);
 			}
 
-			public void ME517(int value)
+			public void SetInt(int value)
 			{
 				bytes = BitConverter.GetBytes(value);
 			}
 
-			public float ME4F6(float defaultValue)
+			public float GetFloat(float defaultValue)
 			{
 				float result = 0f;
 				try
@@ -1808,7 +1808,7 @@ namespace MelneLor
 				return result;
 			}
 
-			public void M161E4F6(float value)
+			public void SetFloat(float value)
 			{
 				try
 				{
@@ -1821,12 +1821,12 @@ namespace MelneLor
 				}
 			}
 
-			public uint M162E4F6(uint defaultValue)
+			public uint GetUInt(uint defaultValue)
 			{
 				return BitConverter.ToUInt32(bytes, 0);
 			}
 
-			public void M163E4F6(uint value)
+			public void SetUInt(uint value)
 			{
 				bytes = BitConverter.GetBytes(value);
 			}
@@ -1834,11 +1834,11 @@ namespace MelneLor
 
 		protected class CachedSkill
 		{
-			public Skill F25971FF;
+			public Skill Skill;
 
-			public bool F71DC;
+			public bool PlayTriggerSound;
 
-			public bool F26171DC;
+			public bool ForceAddEffects;
 		}
 	}
 }

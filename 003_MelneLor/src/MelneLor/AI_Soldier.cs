@@ -11,9 +11,9 @@ namespace MelneLor {
 	public class AI_Soldier : AI_FightUnit{
 		/// <summary>
 		/// Visual actor for this soldier; hit, move, swap and die effects all go through it, and
-		/// M30813BC replaces it.
+		/// CreateDPActors replaces it.
 		/// </summary>
-		public UnitShape F9F78; // actor
+		public UnitShape Shape; // actor
 
 		private AI_FightUnit m_CachedEnemy;
 		/// <summary>
@@ -23,9 +23,9 @@ namespace MelneLor {
 		private static short[] s_DefaultWeights = PrivaLix.Create<short[]>(new short[] {1, 1, 1, 1, 1});
 		public override AI_Battlefield OwnerBattlefield{ get{ return base.OwnerArmySquare.OwnerBattlefield;}}
 		public override ArmyFlag Flag {get{return base.OwnerArmySquare.flag;} }
-		public override int DataID {get{return P209654E.ID;}}
-		public override Skill[] SkillObjs { get{ return P209654E.SkillObjs;}}
-		public override short ModelRange {get{return P209654E.ModelRange;}}
+		public override int DataID {get{return ArmyInfo.ID;}}
+		public override Skill[] SkillObjs { get{ return ArmyInfo.SkillObjs;}}
+		public override short ModelRange {get{return ArmyInfo.ModelRange;}}
 		public override UnitType UnitType {get{return UnitType.Soldiers;}}
 
 		public override int FinalBishaGL { get { return base.OwnerArmySquare.F3795D4; } }
@@ -33,7 +33,7 @@ namespace MelneLor {
 		public override float FinalNu { get { return (float)base.OwnerArmySquare.F9616; } }
 		public override float FinalSpeed {get{return (float)base.OwnerArmySquare.F359594;}}
 		public override ActionRestriction ActionsLimit {get{return base.OwnerArmySquare.ActionsLimit;}}
-		public override short SuperSkillCountWeight { get { return P209654E.SuperSkillCountWeight; } }
+		public override short SuperSkillCountWeight { get { return ArmyInfo.SuperSkillCountWeight; } }
 		public override FightAttr Speed { get { return base.OwnerArmySquare.F6CDF; } }
 		public override FightAttr MaxHP { get { return base.OwnerArmySquare.F6CE8; } }
 		public override I_AAttr NengliangHuifu { get { return base.OwnerArmySquare.NengliangHuifu; } }
@@ -50,12 +50,12 @@ namespace MelneLor {
 		public override FightAttr Wufang { get { return base.OwnerArmySquare.F6CE1; } }
 		public override RateAttr AddFYL { get { return base.OwnerArmySquare.F9594; } }
 		public override RateAttr AddBSGL { get { return base.OwnerArmySquare.F95F4; }}
-		public override int ID {get{return F9F78.fxWorldActor.ActorID;}}
+		public override int ID {get{return Shape.fxWorldActor.ActorID;}}
 
 		public override EffectBuffManager EffectBuffManage { get { return base.OwnerArmySquare.EffectBuffManage; } }
-		public ArmyInfo P209654E { get { return m_ArmyInfo; } }
+		public ArmyInfo ArmyInfo { get { return m_ArmyInfo; } }
 
-		public override string[] SkillAtks { get { return P209654E.SkillAtks; } }
+		public override string[] SkillAtks { get { return ArmyInfo.SkillAtks; } }
 
 
 		private ArmyInfo m_ArmyInfo;
@@ -83,13 +83,13 @@ namespace MelneLor {
 		/// </summary>
 		public override void Wait(float seconds){
 			if (!IsDead){
-				F9F78.fxWorldActor.AddWait(CurrTime);
+				Shape.fxWorldActor.AddWait(CurrTime);
 			}
 			ReduceTime(seconds);
 		}
 
 		public override void MountActor(float time,DrawActorBase actor){
-			actor.AddSetParent(time, F9F78.fxWorldActor.ActorID);
+			actor.AddSetParent(time, Shape.fxWorldActor.ActorID);
 		}
 
 		void Init() {
@@ -99,12 +99,12 @@ namespace MelneLor {
 
 		public override void PlayHitAction(string action, float dirX, float dirZ)
 		{
-			F9F78.fxWorldActor.AddPlayAct(CurrTime, action, false, 0.1f, dirX, dirZ, 1f);
+			Shape.fxWorldActor.AddPlayAct(CurrTime, action, false, 0.1f, dirX, dirZ, 1f);
 		}
 		public override Skill JinshenSkill { get { return m_ArmyInfo.JinshenSkillObj;}}
 		
 		public override void SwapJinYuan(bool restore){
-			F9F78.fxWorldActor.AddJinYuanSwap(CurrTime, restore);
+			Shape.fxWorldActor.AddJinYuanSwap(CurrTime, restore);
 		}
 
 		public override short[] SkillLevels {get{return s_DefaultWeights;}}
@@ -113,12 +113,12 @@ namespace MelneLor {
 		/// 主动出击寻找敌人
 		/// </summary>
 		protected void SeekAndMove(){
-			// Target choice follows three paths. If IsMelee holds and ME515 fails, the cached enemy
-			// is reused until it dies. If IsMelee is off and ME515 fails, a fresh FindEnemy(true) is
+			// Target choice follows three paths. If IsMelee holds and EnsureEnemy fails, the cached enemy
+			// is reused until it dies. If IsMelee is off and EnsureEnemy fails, a fresh FindEnemy(true) is
 			// stored into Enemy. In every other case Enemy stays and the cache is cleared.
 			AI_FightUnit target = Enemy;
 			if (IsMelee){
-				if (!ME515(F9F78 , null)){
+				if (!EnsureEnemy(Shape , null)){
 					if (m_CachedEnemy == null || m_CachedEnemy.IsDead){
 						m_CachedEnemy = FindEnemy(false);
 					}
@@ -129,7 +129,7 @@ namespace MelneLor {
 					m_CachedEnemy = null;
 				}
 			}
-			else if (!ME515(F9F78 , null)){
+			else if (!EnsureEnemy(Shape , null)){
 				target = Enemy = FindEnemy(true);
 			}
 			else{
@@ -153,12 +153,12 @@ namespace MelneLor {
 				float x = OwnerGrid.X;
 				float y = OwnerGrid.Z;
 				float z = AIExtension.GetPositionMidLine(Flag);
-				float t = F9F78.fxWorldActor.AddMoveTo(CurrTime, x + z, y, x, y, FinalSpeed * BaseMap.ColumnSpacing, out DirX, out DirZ);
+				float t = Shape.fxWorldActor.AddMoveTo(CurrTime, x + z, y, x, y, FinalSpeed * BaseMap.ColumnSpacing, out DirX, out DirZ);
 				ReduceTime(t);
 				return;
 			}
 			// A target already in attack range switches the unit to Fighting without moving it.
-			if (AIExtension.IsWithinCellRange(this , target , P209654E.AtkRange)){
+			if (AIExtension.IsWithinCellRange(this , target , ArmyInfo.AtkRange)){
 				State = HeroST.Fighting;
 				Wait(WaitTime);
 				return;
@@ -178,10 +178,10 @@ namespace MelneLor {
 				AI_FightUnit targetHero, curNextHero;
 				// The grid gives either the next node to move to, or a unit that blocks the way
 				// (targetHero). When it gives a node, the move goes ahead.
-				FightGrid moveTargetNode = bf.GridMap.FindNextCell(ModelRange, P209654E.DirectionGuideType, OwnerGrid, F71FF, targetNode, out needMoveNow, out targetHero, out curNextHero);
+				FightGrid moveTargetNode = bf.GridMap.FindNextCell(ModelRange, ArmyInfo.DirectionGuideType, OwnerGrid, previousGrid, targetNode, out needMoveNow, out targetHero, out curNextHero);
 				if (moveTargetNode != null){
 					// F409636 is passed only when this soldier is the squad's mFlagHeroActor.
-					M125D874(moveTargetNode, F9F78, OwnerArmySquare.mFlagHeroActor == this? OwnerArmySquare.F409636:null);
+					MoveKeepingPace(moveTargetNode, Shape, OwnerArmySquare.mFlagHeroActor == this? OwnerArmySquare.F409636:null);
 					return;
 				}
 				// A blocking unit becomes the new target, and a short 0.1 wait lets the Fighting
@@ -200,7 +200,7 @@ namespace MelneLor {
 
 		protected override void PlayCommonDieEffect(AI_FightUnit killer)
 		{
-			F9F78.KnockBack(killer, this, "die", P209654E.ZiyuanBaoming, P209654E.ZiyuanBaomingZuoqi);
+			Shape.KnockBack(killer, this, "die", ArmyInfo.ZiyuanBaoming, ArmyInfo.ZiyuanBaomingZuoqi);
 		}
 
 		/// <summary>
@@ -208,37 +208,37 @@ namespace MelneLor {
 		/// effect.
 		/// </summary>
 		protected override void PlayFlyDieEffect(AI_FightUnit killer, byte flyPower) {
-			if ((SoldierType)P209654E.Type == SoldierType.ZhangAi)
+			if ((SoldierType)ArmyInfo.Type == SoldierType.ZhangAi)
 			{
 				PlayCommonDieEffect(killer);
 			}
 			else
 			{
-				F9F78.FlyAway(killer, this, flyPower, "die", P209654E.ZiyuanBaoming, P209654E.ZiyuanBaomingZuoqi);
+				Shape.FlyAway(killer, this, flyPower, "die", ArmyInfo.ZiyuanBaoming, ArmyInfo.ZiyuanBaomingZuoqi);
 			}
 		}
 
-		public void M30813BC(float startTime){
+		public void CreateDPActors(float startTime){
 			// Byte 0 marks an Attacker squad and 1 any other flag. The bool is true only when
 			// ZiyuanBaomingZuoqi is non-empty.
-			F9F78 = PrivaLix.Create<UnitShape>(new UnitShape(OwnerArmySquare.OwnerBattlefield, startTime, P209654E.ZiyuanBaoming, P209654E.ZiyuanBaomingZuoqi, T7236.FF438, (byte)(OwnerArmySquare.flag == ArmyFlag.Attacker ? 0 : 1), !string.IsNullOrEmpty(P209654E.ZiyuanBaomingZuoqi), false, P209654E.ID));
+			Shape = PrivaLix.Create<UnitShape>(new UnitShape(OwnerArmySquare.OwnerBattlefield, startTime, ArmyInfo.ZiyuanBaoming, ArmyInfo.ZiyuanBaomingZuoqi, T7236.FF438, (byte)(OwnerArmySquare.flag == ArmyFlag.Attacker ? 0 : 1), !string.IsNullOrEmpty(ArmyInfo.ZiyuanBaomingZuoqi), false, ArmyInfo.ID));
 		}
 
 		protected override void PlayExplodedDieEffect(AI_FightUnit killer)
 		{
-			if ((SoldierType)P209654E.Type == SoldierType.ZhangAi)
+			if ((SoldierType)ArmyInfo.Type == SoldierType.ZhangAi)
 			{
 				PlayCommonDieEffect(killer);
 			}
 			else
 			{
-				F9F78.PlayFenshi(killer, this, "die");
+				Shape.PlayFenshi(killer, this, "die");
 			}
 		}
 
 		protected override void PlayEscapeEffect(float time, float speed)
 		{
-			F9F78.HotMoveBegin(time, this, speed);
+			Shape.HotMoveBegin(time, this, speed);
 		}
 
 		/// <summary>
@@ -253,7 +253,7 @@ namespace MelneLor {
 			if (OwnerArmySquare.InitUnitCount == 0){
 				OwnerBattlefield.Event.ArmyZero(OwnerArmySquare);
 			}
-			if (OwnerArmySquare.F95D4.M43844C5(OwnerArmySquare.InitUnitCount)){
+			if (OwnerArmySquare.F95D4.IsNewMinimum(OwnerArmySquare.InitUnitCount)){
 				OwnerBattlefield.Event.ArmySoldiersFirstLower(OwnerArmySquare);
 			}
 			// When the dying soldier is the squad's mFlagHeroActor, M4088 picks a new one near this spot.
@@ -279,7 +279,7 @@ namespace MelneLor {
 		/// <summary>
 		/// 转移到另一个方块里。仅马副将专用
 		/// </summary>
-		public void M30913BC(float time, AI_FightUnit caster){
+		public void TransferToSquare(float time, AI_FightUnit caster){
 			// Dead units are not moved. Counts and sets are changed on both squads before OwnerArmySquare is
 			// reassigned, because the removal needs the old squad.
 			if (IsDead)
@@ -293,7 +293,7 @@ namespace MelneLor {
 			
 			// The actor is told the new side before any later step reads Flag, which after the
 			// reassignment returns the new squad's flag.
-			F9F78.fxWorldActor.AddSetFlag(time, caster.Flag);
+			Shape.fxWorldActor.AddSetFlag(time, caster.Flag);
 			
 			Enemy = null;
 			OwnerArmySquare = caster.OwnerArmySquare;
@@ -324,27 +324,27 @@ namespace MelneLor {
 		public override void HitMe(AI_FightUnit attacker)
 		{
 			// ZhangAi units ignore hits.
-			if ((SoldierType)P209654E.Type == SoldierType.ZhangAi)
+			if ((SoldierType)ArmyInfo.Type == SoldierType.ZhangAi)
 			{
 				return;
 			}
 
 			// A melee attacker (IsMelee) takes over the target only when the unit is not already fighting.
-			// Otherwise the attacker is kept in F25871FF, unless a live soldier is already stored
+			// Otherwise the attacker is kept in storedAttacker, unless a live soldier is already stored
 			// there.
 			if (attacker.IsMelee && State != HeroST.Fighting){
 				Enemy = attacker;
 				State = HeroST.Fighting;
 			}
 			else {
-				if (F25871FF == null || F25871FF.IsDead || F25871FF.UnitType != UnitType.Soldiers)
-					F25871FF = attacker;
+				if (storedAttacker == null || storedAttacker.IsDead || storedAttacker.UnitType != UnitType.Soldiers)
+					storedAttacker = attacker;
 			}
 		}
 
 		public override void OnJoin(AI_Battlefield battlefield, float joinTime){
 			base.OnJoin(battlefield, joinTime);
-			if ((SoldierType)P209654E.Type == SoldierType.ZhangAi)
+			if ((SoldierType)ArmyInfo.Type == SoldierType.ZhangAi)
 			{
 				State = HeroST.Wait;
 				// ZhangAi soldiers wait in practice forever, so they never move.
@@ -353,8 +353,8 @@ namespace MelneLor {
 				State = HeroST.Moveing;
 			}
 		}
-		public override int AtkRange {get{return P209654E.AtkRange;}}
-		public override Skill[] BishaSkills {get{return P209654E.BishaSkills;}}
+		public override int AtkRange {get{return ArmyInfo.AtkRange;}}
+		public override Skill[] BishaSkills {get{return ArmyInfo.BishaSkills;}}
 		/// <summary>
 		/// Hits on a dead unit are ignored, so the kill events below fire only once, on the hit
 		/// that causes the death.
@@ -377,13 +377,13 @@ namespace MelneLor {
 			}
 		}
 
-		public override int JinshenSkillID { get { return P209654E.JinshenSkill; } }
+		public override int JinshenSkillID { get { return ArmyInfo.JinshenSkill; } }
 
 		public override void DoAI(){
-			// The loop spends this unit's time budget. If M149D8B8 handles the step, the state
+			// The loop spends this unit's time budget. If CastCachedSkill handles the step, the state
 			// switch is skipped, and a FightST of 10 or more stops the loop.
 			while (HasNotUsedTime && !IsDead){
-				if (M149D8B8()){
+				if (CastCachedSkill()){
 				}
 				else if ((int)base.ownerBattlefield.FightST >= 10){
 					break;
@@ -402,21 +402,21 @@ namespace MelneLor {
 							State = HeroST.Moveing;
 							break;
 						case HeroST.Fighting:
-							M136D814(F9F78);
+							AttackEnemy(Shape);
 							break;
 					}
 				}
 			}
 		}
 		
-		public void M135B(){
-			if ((SoldierType)P209654E.Type == SoldierType.ZhangAi){
+		public void FindNearestEnemy(){
+			if ((SoldierType)ArmyInfo.Type == SoldierType.ZhangAi){
 				return;
 			}
 			// Soldiers are searched before fighters; fighters are tried only when no soldier was
 			// found. The range values are subtracted, so units that are nearer, or on the same
 			// row, rank as closer.
-			float tonghang = MonoEX.Singleton<SData_FightKeyValue>.Single.GetArmyTonghangByType(P209654E.Type);
+			float tonghang = MonoEX.Singleton<SData_FightKeyValue>.Single.GetArmyTonghangByType(ArmyInfo.Type);
 			float fixtonghang = MonoEX.Singleton<SData_FightKeyValue>.Single.ArmyToArmyDis;
 			// The sentinel is larger than any expected distance, so the first live candidate
 			// always replaces it.
@@ -476,7 +476,7 @@ namespace MelneLor {
 		public override AI_FightUnit FindEnemy(bool withSoldiers){
 			// When IsEnemyValid holds, or for ZhangAi units, the locked target is returned as it is, even
 			// when it is null.
-			if (IsEnemyValid || (SoldierType)P209654E.Type == SoldierType.ZhangAi){
+			if (IsEnemyValid || (SoldierType)ArmyInfo.Type == SoldierType.ZhangAi){
 				// 玩家手动开打时 进入战斗状态后 始终锁定一个明确敌人，
 				// 如果所有敌人都死光了 那么无法继续战斗
 				return Enemy;
@@ -538,7 +538,7 @@ namespace MelneLor {
 			// Until some candidate is within attack range, the nearest one wins. After that, only
 			// in-range candidates with a larger len replace it, so the farthest unit in range is
 			// chosen.
-			int atkrng = P209654E.AtkRange;
+			int atkrng = ArmyInfo.AtkRange;
 			bool hasR = false;
 			for (int i = 0; i < num; i++){
 				ArmySquare nei = ls[i];

@@ -248,7 +248,7 @@ namespace MelneLor
             for (int i = square.Units.Count, j = 0; j < i; j++)
             {
                 var _unit = square.Units[j];
-                _unit.DoReadyEnter(time, _unit.F9F78);
+                _unit.DoReadyEnter(time, _unit.Shape);
 
             }
 
@@ -367,7 +367,7 @@ namespace MelneLor
                 foreach (var unit in _formation.Units)
                 {
                     //不同于commander 这里签入全部Unit
-                    unit.M30813BC(time);
+                    unit.CreateDPActors(time);
                 }
             }
 
@@ -399,7 +399,7 @@ namespace MelneLor
                 if (_unit.OwnerGrid == null)
                 {
                     // Soldiers destroy ReadyShape, while the commander destroys Shape.
-                    _unit.F9F78.DestroyAll(battlefield, time);
+                    _unit.Shape.DestroyAll(battlefield, time);
                     square.attackSelectUnit.Remove(_unit);
                     square.idleSelectUnit.Remove(_unit);
                     _unitslst.RemoveAt(i);

@@ -924,7 +924,7 @@ namespace MelneLor
 							float oldPosX = cell.X;
 							float oldPosY = cell.Z;
 							float soldierOffset = soldier.IndentPos ? sideOffset : 0f;
-							moveTime = soldier.F9F78.TimeNeededToMove(square.CurrTime, oldPosX + soldierOffset, oldPosY, target.X + soldierOffset, oldPosY, moveSpeed, out soldier.DirX, out soldier.DirZ);
+							moveTime = soldier.Shape.TimeNeededToMove(square.CurrTime, oldPosX + soldierOffset, oldPosY, target.X + soldierOffset, oldPosY, moveSpeed, out soldier.DirX, out soldier.DirZ);
 							if (square.mFlagHeroActor == soldier)
 							{
 								float ignored;
@@ -953,7 +953,7 @@ namespace MelneLor
 				{
 					if (!soldier.IsDead)
 					{
-						soldier.F9F78.fxWorldActor.AddWait(square.CurrTime);
+						soldier.Shape.fxWorldActor.AddWait(square.CurrTime);
 					}
 				}
 				if (square.Hero != null)
@@ -1095,7 +1095,7 @@ namespace MelneLor
 				{
 					if (!soldier.IsDead)
 					{
-						soldier.F9F78.fxWorldActor.AddWait(this.CurrTime);
+						soldier.Shape.fxWorldActor.AddWait(this.CurrTime);
 					}
 				}
 				this.ReduceTime((float)(time - this.CurrTime));
@@ -1236,7 +1236,7 @@ namespace MelneLor
 						var soldier = this.m_Soldiers[j];
 						if (!soldier.IsDead)
 						{
-							soldier.F9F78.StopGoForward(soldier.CurrTime);
+							soldier.Shape.StopGoForward(soldier.CurrTime);
 						}
 					}
 					break;
@@ -1273,7 +1273,7 @@ namespace MelneLor
 						{
 							// While ready, the formation's own time keeps units in step. Otherwise
 							// each unit uses its own time.
-							soldier.F9F78.StopGoForward((this.F459594 == SquareJoinState.F39E15) ? this.CurrTime : soldier.CurrTime);
+							soldier.Shape.StopGoForward((this.F459594 == SquareJoinState.F39E15) ? this.CurrTime : soldier.CurrTime);
 						}
 					}
 					if (this.Hero != null && !this.Hero.IsDead)

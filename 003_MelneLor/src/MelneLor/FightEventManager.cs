@@ -409,7 +409,7 @@ namespace MelneLor
                 square.Hero.Shape.DestroyAll(this.m_Battlefield, time);
                 foreach (AI_Soldier sd in square.m_Soldiers)
                 {
-                    sd.F9F78.DestroyAll(this.m_Battlefield, time);
+                    sd.Shape.DestroyAll(this.m_Battlefield, time);
                 }
             }
             for (int i = 0; i < npcEvent.SoldierSquares.Count; i++)
@@ -417,7 +417,7 @@ namespace MelneLor
                 ArmySquare square = npcEvent.SoldierSquares[i];
                 foreach (AI_Soldier sd in square.m_Soldiers)
                 {
-                    sd.F9F78.DestroyAll(this.m_Battlefield, time);
+                    sd.Shape.DestroyAll(this.m_Battlefield, time);
                 }
             }
         }

@@ -18,7 +18,7 @@ namespace MelneLor
         /// This must run before the other methods, which all use the stored hero and the three
         /// actors. The 0.01 offset schedules setup just after creation at time.
         /// </summary>
-        public void M67(AI_Hero hero, float time)
+        public void Init(AI_Hero hero, float time)
         {
             this.hero = hero;
 
@@ -107,7 +107,7 @@ namespace MelneLor
         /// <summary>
         /// Called last, this sends all three actors through AddDestroyInstance at the same instant.
         /// </summary>
-        public void ME99D(float time)
+        public void Destroy(float time)
         {
             this.hero.Node.WorldActor.AddDestroyInstance(time + 0.02f, _otherActor.ActorID);
             this.hero.Node.WorldActor.AddDestroyInstance(time + 0.02f, this.secondActor.ActorID);

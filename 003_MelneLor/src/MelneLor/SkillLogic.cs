@@ -547,7 +547,7 @@ namespace MelneLor
 					SkillEffectBOOLST.Mianyi_All
 				}))
 				{
-					(target as AI_Soldier).M30913BC(caster.OwnerBattlefield.TotalLostTime, caster);
+					(target as AI_Soldier).TransferToSquare(caster.OwnerBattlefield.TotalLostTime, caster);
 				}
 				return true;
 			}

@@ -7,30 +7,30 @@ namespace MelneLor
 	{
 		#region 
 
-		int FF47C=99999999;
-		HashSet <int> F6917			=PrivaLix.Create<HashSet  <int>>(new HashSet<int>());
+		int minValue=99999999;
+		HashSet <int> recordedSkillIds			=PrivaLix.Create<HashSet  <int>>(new HashSet<int>());
 
 		public SkillTriggerRecord()
 		{
 		}
-		public void M43667(Skill skill)
+		public void Record(Skill skill)
 		{
-			F6917.Add(skill.id);	
+			recordedSkillIds.Add(skill.id);	
 		}
-		public bool M437B960(Skill skill)
+		public bool IsRecorded(Skill skill)
 		{
-			return F6917.Contains( skill.id );	
+			return recordedSkillIds.Contains( skill.id );	
 		}
 
 		/// <summary>
 		/// Returns true only when the value is below every value seen before, and then keeps it as
 		/// the new minimum.
 		/// </summary>
-		public bool M43844C5(int value)
+		public bool IsNewMinimum(int value)
 		{
-			if(	value<	FF47C )
+			if(	value<	minValue )
 			{
-				FF47C=	value;
+				minValue=	value;
 				return true;
 			}
 			return false;	

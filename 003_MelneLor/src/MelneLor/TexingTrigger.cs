@@ -331,15 +331,15 @@ namespace MelneLor
         /// <summary>
         /// The threshold is inclusive. For example, with 500 soldiers left and Int_3rdTriggerStart
         /// at 500, the check passes. When a skill is given, it must also not already be reported by
-        /// M437B960 on unit.OwnerArmySquare.F95D4.
+        /// IsRecorded on unit.OwnerArmySquare.F95D4.
         /// </summary>
         private static bool SoldiersBelowStart(AI_FightUnit unit, SkillTriggerInfo trigger, int soldiers, Skill skill = null)
         {
-            return trigger != null && (soldiers <= trigger.Int_3rdTriggerStart) && (skill == null || unit.OwnerArmySquare.F95D4.M437B960(skill) == false);
+            return trigger != null && (soldiers <= trigger.Int_3rdTriggerStart) && (skill == null || unit.OwnerArmySquare.F95D4.IsRecorded(skill) == false);
         }
         private static bool SoldiersBelowStart2(AI_FightUnit unit, SkillTriggerInfo trigger, int soldiers, Skill skill = null)
         {
-            return trigger != null && (soldiers <= trigger.Int_3rdTriggerStart2) && (skill == null || unit.OwnerArmySquare.F95D4.M437B960(skill) == false);
+            return trigger != null && (soldiers <= trigger.Int_3rdTriggerStart2) && (skill == null || unit.OwnerArmySquare.F95D4.IsRecorded(skill) == false);
         }
         /// <summary>
         /// Takes only the count and the end threshold. The unit and skill arguments are accepted
@@ -385,10 +385,10 @@ namespace MelneLor
                         if (((SoldiersBelowStart(self, skillTriggerObj, SoldiersCount, skill) && (CheckStart1(skillTriggerObj, SelfSoldiersLess, EnemySoldiersLess, self, square.Hero) == true)) ||
                             (SoldiersBelowStart2(self, skillTriggerObj, SoldiersCount, skill) && (CheckStart2(skillTriggerObj, SelfSoldiersLess, EnemySoldiersLess, self, square.Hero) == true))))
                         {
-                            // The skill is recorded through M43667 before it fires. From then on,
+                            // The skill is recorded through Record before it fires. From then on,
                             // SoldiersBelowStart and SoldiersBelowStart2 reject it whenever
-                            // M437B960 reports it.
-                            self.OwnerArmySquare.F95D4.M43667(skill);
+                            // IsRecorded reports it.
+                            self.OwnerArmySquare.F95D4.Record(skill);
                             TriggerSkill(self, skill, CheckStart(skill.AddSkillTrigger, SelfSoldiersLess, EnemySoldiersLess, self, square.Hero));
                         }
                     }
@@ -402,7 +402,7 @@ namespace MelneLor
                     if (((SoldiersBelowStart(self, skillTriggerObj, SoldiersCount, shoudongSkill) && (CheckStart1(skillTriggerObj, SelfSoldiersLess, EnemySoldiersLess, self, square.Hero) == true)) ||
                         (SoldiersBelowStart2(self, skillTriggerObj, SoldiersCount, shoudongSkill) && (CheckStart2(skillTriggerObj, SelfSoldiersLess, EnemySoldiersLess, self, square.Hero) == true))))
                     {
-                        self.OwnerArmySquare.F95D4.M43667(shoudongSkill);
+                        self.OwnerArmySquare.F95D4.Record(shoudongSkill);
                         TriggerSkill(self, shoudongSkill, false);
                     }
                 }
@@ -1199,13 +1199,13 @@ namespace MelneLor
         #region 战斗行动完毕后
         /// <summary>
         /// Uses a strict comparison, so a rate equal to the threshold does not fire. When a skill
-        /// is given, hero must be non-null, and skills already reported by triggerMinHP.M437B960
+        /// is given, hero must be non-null, and skills already reported by triggerMinHP.IsRecorded
         /// are rejected.
         /// </summary>
         private static bool HPBelowStart(SkillTriggerInfo trigger, float hpRate, AI_Hero hero = null, Skill skill = null)
         {
             if (trigger == null) return false;
-            if (skill != null && hero.triggerMinHP.M437B960(skill)) return false;
+            if (skill != null && hero.triggerMinHP.IsRecorded(skill)) return false;
 
             return hpRate < trigger.Float_3rdTriggerStart;
         }
@@ -1239,7 +1239,7 @@ namespace MelneLor
                         {
                             // Recorded before firing, so HPBelowStart rejects this skill on later
                             // calls.
-                            self.triggerMinHP.M43667(skill);
+                            self.triggerMinHP.Record(skill);
                             TriggerSkill(self, skill, CheckStart(skill.AddSkillTrigger, SelfHPLess, EnemyHPLess, self, hero));
                         }
                     }
@@ -1252,7 +1252,7 @@ namespace MelneLor
 
                     if (HPBelowStart(skillTriggerObj, hpBfb, self, shoudongSkill) && (CheckStart(skillTriggerObj, SelfHPLess, EnemyHPLess, self, hero) == true))
                     {
-                        self.triggerMinHP.M43667(shoudongSkill);
+                        self.triggerMinHP.Record(shoudongSkill);
                         TriggerSkill(self, shoudongSkill, false);
                     }
                 }

@@ -49,7 +49,7 @@ namespace MelneLor
 			{
 				return;
 			}
-			AudioInfo[] deadAudios = army.P209654E.DeadAudios;
+			AudioInfo[] deadAudios = army.ArmyInfo.DeadAudios;
 			// The play count and last play time still advance when the army has no death sounds.
 			if (deadAudios.Length > 0)
 			{
@@ -68,17 +68,17 @@ namespace MelneLor
 				float delay = AIExtension.Lerp(0f, armyDeadAudioObj.YanchiTime, delayRandom);
 				// The sound attaches to the first actor present, checked in a fixed order.
 				int actorId;
-				if (army.F9F78.heroFxWorldActor != null)
+				if (army.Shape.heroFxWorldActor != null)
 				{
-					actorId = army.F9F78.heroFxWorldActor.ActorID;
+					actorId = army.Shape.heroFxWorldActor.ActorID;
 				}
-				else if (army.F9F78.fxWorldActor != null)
+				else if (army.Shape.fxWorldActor != null)
 				{
-					actorId = army.F9F78.fxWorldActor.ActorID;
+					actorId = army.Shape.fxWorldActor.ActorID;
 				}
 				else
 				{
-					actorId = army.F9F78.shadowFxWorldActor.ActorID;
+					actorId = army.Shape.shadowFxWorldActor.ActorID;
 				}
 				this.battlefield.AudioPool.Play(time + delay, audio, army.OwnerBattlefield, actorId);
 			}
