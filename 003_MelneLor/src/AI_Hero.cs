@@ -194,7 +194,7 @@ public class AI_Hero : AI_FightUnit
     public static AI_Hero As(AI_FightUnit unit)
     {
         InspireBox box = unit as InspireBox;
-        return (box != null ? box.F302719D : unit) as AI_Hero;
+        return (box != null ? box.Owner : unit) as AI_Hero;
     }
 
     /// <summary>

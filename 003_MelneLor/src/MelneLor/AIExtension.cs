@@ -607,7 +607,7 @@ namespace MelneLor
 			}
 			foreach (BuffEntry effect in m_Effects)
 			{
-				RangeTriggerEnum trigger = (RangeTriggerEnum)effect.F6562._2ndZhuangtai;
+				RangeTriggerEnum trigger = (RangeTriggerEnum)effect.Effect._2ndZhuangtai;
 				// The target is refused as soon as any limiting effect's trigger matches it. With
 				// no such effects, every target is allowed.
 				if (RangeTriggerMatch.IsTarget(m_Owner, target, false, trigger, false, null, 0F, HeroOrArmyEnum.HeroAndSoldiers, true))

@@ -826,10 +826,10 @@ namespace MelneLor
 					extraSkillWeights.Clear();
 					EffectBuffManage.ForEachBuff(delegate(BuffEntry buff)
 					{
-						if (buff.F6562.Zhuangtai == SkillEffectBOOLST.AddBisha)
+						if (buff.Effect.Zhuangtai == SkillEffectBOOLST.AddBisha)
 						{
-							int skillId = buff.F6562._2ndZhuangtai;
-							short weight = (short)buff.F6562._3rdZhuangtai;
+							int skillId = buff.Effect._2ndZhuangtai;
+							short weight = (short)buff.Effect._3rdZhuangtai;
 							if (SkillID2Index(SkillObjs, JinshenSkillID, skillId) >= 0)
 							{
 								extraSkillWeights.Add(PrivaLix.Create(new KeyValuePair<int, short>(skillId, weight)));

@@ -52,10 +52,10 @@ namespace MelneLor
 			}
 			box.OwnerArmySquare = caster.OwnerArmySquare;
 			box.SetOwnerGrid(target.OwnerGrid, 0f, 0f);
-			box.F71A2 = skill;
-			box.F30671A2 = level;
-			box.F30771A2 = isPassHit;
-			box.F30871A2 = dieEffect;
+			box.Skill = skill;
+			box.SkillLevel = level;
+			box.IsPassHit = isPassHit;
+			box.DieEffect = dieEffect;
 			// The box is handed to the battlefield's skill box manager at the given time.
 			caster.OwnerBattlefield.SkillBoxManage.AddBox(time, box);
 		}

@@ -8,19 +8,19 @@ namespace MelneLor
 	/// </summary>
 	public class BuffEntry
 	{
-		public float F6563;
+		public float TimeLeft;
 
-		public AI_FightUnit F1256563;
+		public AI_FightUnit Caster;
 
-		public Skill F1266563;
+		public Skill Skill;
 
-		public SkillEffect F6562;
+		public SkillEffect Effect;
 
-		public short F1286562;
+		public short Level;
 
-		public DrawActorBase F1296562;
+		public DrawActorBase FxActor;
 
-		public int F6503;
+		public int IconID;
 
 		public BuffEntry()
 		{

@@ -103,7 +103,7 @@ namespace MelneLor
                 // skill.
                 this.ForEachBuff(delegate (BuffEntry currbuff)
                 {
-                    if (currbuff.F6562.DiejiaType == diejiaType)
+                    if (currbuff.Effect.DiejiaType == diejiaType)
                     {
                         this.pendingRemovals.Add(currbuff);
                     }
@@ -114,7 +114,7 @@ namespace MelneLor
             int count = 0;
             this.ForEachBuff(delegate (BuffEntry currbuff)
             {
-                if ((object)currbuff.F1256563 == (object)attacker && currbuff.F6562.DiejiaType == effect.DiejiaType && skill.id == currbuff.F1266563.id)
+                if ((object)currbuff.Caster == (object)attacker && currbuff.Effect.DiejiaType == effect.DiejiaType && skill.id == currbuff.Skill.id)
                 {
                     count++;
                 }
@@ -125,20 +125,20 @@ namespace MelneLor
                 return;
 
             BuffEntry buff = PrivaLix.Create<BuffEntry>(new BuffEntry());
-            buff.F1266563 = skill;
-            buff.F6562 = effect;
-            buff.F1286562 = level;
-            buff.F1256563 = attacker;
-            SkillTriggerInfo endSkillTriggerObj = buff.F6562.EndSkillTriggerObj;
+            buff.Skill = skill;
+            buff.Effect = effect;
+            buff.Level = level;
+            buff.Caster = attacker;
+            SkillTriggerInfo endSkillTriggerObj = buff.Effect.EndSkillTriggerObj;
             if (endSkillTriggerObj == null)
             {
                 // A missing end trigger means the buff effectively never expires (999999 seconds).
-                buff.F6563 = 999999f;
+                buff.TimeLeft = 999999f;
                 this.timedBuffs.Add(buff);
             }
             else if (endSkillTriggerObj.TriggerEnd == ConditionTriggerEnum.CD)
             {
-                buff.F6563 = endSkillTriggerObj.Float3rdTriggerEnd_Lv(level);
+                buff.TimeLeft = endSkillTriggerObj.Float3rdTriggerEnd_Lv(level);
                 this.timedBuffs.Add(buff);
             }
             else
@@ -147,13 +147,13 @@ namespace MelneLor
                 // removed explicitly.
                 this.conditionalBuffs.Add(buff);
             }
-            SkillLogic.ApplyInstantEffect(attacker, this.owner, buff.F1266563, buff.F6562, buff.F1286562, true, DieEffect.Putong, 0);
-            if (buff.F6562.ShengcunAudioFxObj != null)
+            SkillLogic.ApplyInstantEffect(attacker, this.owner, buff.Skill, buff.Effect, buff.Level, true, DieEffect.Putong, 0);
+            if (buff.Effect.ShengcunAudioFxObj != null)
             {
-                buff.F1296562 = DrawActorFactory.CreateEffect(this.owner.OwnerBattlefield, buff.F6562.ShengcunAudioFxObj.ID, 0f, false, 0f, 0f, 0f, 1f, 0f, time);
-                buff.F1296562.AddActiveInstance(time);
-                this.owner.MountActor(time, buff.F1296562);
-                short avatarStyle1 = buff.F6562.ShengcunAudioFxObj.AvatarStyle1;
+                buff.FxActor = DrawActorFactory.CreateEffect(this.owner.OwnerBattlefield, buff.Effect.ShengcunAudioFxObj.ID, 0f, false, 0f, 0f, 0f, 1f, 0f, time);
+                buff.FxActor.AddActiveInstance(time);
+                this.owner.MountActor(time, buff.FxActor);
+                short avatarStyle1 = buff.Effect.ShengcunAudioFxObj.AvatarStyle1;
               
                 if (avatarStyle1 > 0)
                 {
@@ -162,16 +162,16 @@ namespace MelneLor
                     {
                         // Changes the avatar style until the buff is removed. RemoveBuff resets
                         // the style to 0.
-                        hero.AddKey_AvatarStyleChange(time, buff.F1296562.ActorID, avatarStyle1, 9999f);
+                        hero.AddKey_AvatarStyleChange(time, buff.FxActor.ActorID, avatarStyle1, 9999f);
                     }
                 }
             }
-            if (!string.IsNullOrEmpty(buff.F6562.Icon))
+            if (!string.IsNullOrEmpty(buff.Effect.Icon))
             {
                 // Icon ids are allocated only for effects that have an icon; HideBuffIcon treats
                 // negative ids as having no icon.
-                buff.F6503 = this.owner.OwnerBattlefield.NewDPID;
-                this.owner.OwnerArmySquare.F6CDE.AddBuffIcon(time, buff.F6503, buff.F1266563.id, buff.F6562.EffectID, buff.F1256563 != null ? buff.F1256563.Flag : ArmyFlag.None);
+                buff.IconID = this.owner.OwnerBattlefield.NewDPID;
+                this.owner.OwnerArmySquare.F6CDE.AddBuffIcon(time, buff.IconID, buff.Skill.id, buff.Effect.EffectID, buff.Caster != null ? buff.Caster.Flag : ArmyFlag.None);
             }
             // Gaining an immunity removes any existing buffs of the states it covers. Mianyi_All
             // covers all six control states.
@@ -193,7 +193,7 @@ namespace MelneLor
             {
                 this.ForEachBuff(delegate (BuffEntry currbuff)
                 {
-                    if (currbuff.F6562.SkillRange.SelfOrEnemy == SelfOrEnemyEnum.Enemy && !this.owner.ActionsLimit.CanTarget(currbuff.F1256563))
+                    if (currbuff.Effect.SkillRange.SelfOrEnemy == SelfOrEnemyEnum.Enemy && !this.owner.ActionsLimit.CanTarget(currbuff.Caster))
                     {
                         this.pendingRemovals.Add(currbuff);
                     }
@@ -253,7 +253,7 @@ namespace MelneLor
             {
                 for (int i = 0; i < stcount; i++)
                 {
-                    if (curr.F6562.Zhuangtai == sts[i])
+                    if (curr.Effect.Zhuangtai == sts[i])
                     {
                         this.pendingRemovals.Add(curr);
                         break;
@@ -268,7 +268,7 @@ namespace MelneLor
             SkillEffectBOOLST sts = state;
             this.ForEachBuff(delegate (BuffEntry curr)
             {
-                if (curr.F6562.Zhuangtai == sts)
+                if (curr.Effect.Zhuangtai == sts)
                 {
                     this.pendingRemovals.Add(curr);
                 }
@@ -284,7 +284,7 @@ namespace MelneLor
             int num = this.timedBuffs.Count;
             for (int i = 0; i < num; i++)
             {
-                this.timedBuffs[i].F6563 -= deltaTime;
+                this.timedBuffs[i].TimeLeft -= deltaTime;
             }
         }
 
@@ -298,7 +298,7 @@ namespace MelneLor
             for (int i = 0; i < num; i++)
             {
                 BuffEntry buff = this.timedBuffs[i];
-                if (buff.F6563 <= 0f)
+                if (buff.TimeLeft <= 0f)
                 {
                     this.pendingRemovals.Add(buff);
                 }
@@ -331,17 +331,17 @@ namespace MelneLor
         {
             this.conditionalBuffs.Remove(buff);
             this.timedBuffs.Remove(buff);
-            SkillLogic.ApplyInstantEffect(buff.F1256563, this.owner, buff.F1266563, buff.F6562, buff.F1286562, false, DieEffect.Putong, 0);
-            if (buff.F1296562 != null)
+            SkillLogic.ApplyInstantEffect(buff.Caster, this.owner, buff.Skill, buff.Effect, buff.Level, false, DieEffect.Putong, 0);
+            if (buff.FxActor != null)
             {
-                this.owner.OwnerBattlefield.WorldActor.AddDestroyInstance(time, buff.F1296562.ActorID);
-                short avatarStyle1 = buff.F6562.ShengcunAudioFxObj.AvatarStyle1;
+                this.owner.OwnerBattlefield.WorldActor.AddDestroyInstance(time, buff.FxActor.ActorID);
+                short avatarStyle1 = buff.Effect.ShengcunAudioFxObj.AvatarStyle1;
                 if (avatarStyle1 > 0)
                 {
                     AI_Hero hero = AI_Hero.As(this.owner);
                     if (hero != null)
                     {
-                        hero.AddKey_AvatarStyleChange(time, buff.F1296562.ActorID, 0, 9999f);
+                        hero.AddKey_AvatarStyleChange(time, buff.FxActor.ActorID, 0, 9999f);
                     }
                 }
             }
@@ -351,10 +351,10 @@ namespace MelneLor
         public void HideBuffIcon(BuffEntry buff)
         {
             // Clearing the id to -1 means a second call does nothing.
-            if (buff.F6503 >= 0)
+            if (buff.IconID >= 0)
             {
-                this.owner.OwnerArmySquare.F6CDE.AddBuffIcon(this.owner.OwnerBattlefield.TotalLostTime, buff.F6503, -1, -1, ArmyFlag.None);
-                buff.F6503 = -1;
+                this.owner.OwnerArmySquare.F6CDE.AddBuffIcon(this.owner.OwnerBattlefield.TotalLostTime, buff.IconID, -1, -1, ArmyFlag.None);
+                buff.IconID = -1;
             }
         }
 
@@ -365,7 +365,7 @@ namespace MelneLor
                 int num = this.timedBuffs.Count;
                 for (int i = 0; i < num; i++)
                 {
-                    if (this.timedBuffs[i].F6562.Zhuangtai == state)
+                    if (this.timedBuffs[i].Effect.Zhuangtai == state)
                     {
                         return true;
                     }
@@ -376,7 +376,7 @@ namespace MelneLor
                 int num = this.conditionalBuffs.Count;
                 for (int i = 0; i < num; i++)
                 {
-                    if (this.conditionalBuffs[i].F6562.Zhuangtai == state)
+                    if (this.conditionalBuffs[i].Effect.Zhuangtai == state)
                     {
                         return true;
                     }
@@ -392,7 +392,7 @@ namespace MelneLor
                 int num = this.timedBuffs.Count;
                 for (int i = 0; i < num; i++)
                 {
-                    if (this.IsControlState(this.timedBuffs[i].F6562.Zhuangtai))
+                    if (this.IsControlState(this.timedBuffs[i].Effect.Zhuangtai))
                     {
                         return true;
                     }
@@ -403,7 +403,7 @@ namespace MelneLor
                 int num = this.conditionalBuffs.Count;
                 for (int i = 0; i < num; i++)
                 {
-                    if (this.IsControlState(this.conditionalBuffs[i].F6562.Zhuangtai))
+                    if (this.IsControlState(this.conditionalBuffs[i].Effect.Zhuangtai))
                     {
                         return true;
                     }
@@ -441,7 +441,7 @@ namespace MelneLor
                 int num = this.timedBuffs.Count;
                 for (int i = 0; i < num; i++)
                 {
-                    if (this.timedBuffs[i].F6562.Zhuangtai == state)
+                    if (this.timedBuffs[i].Effect.Zhuangtai == state)
                     {
                         result.Add(this.timedBuffs[i]);
                     }
@@ -452,7 +452,7 @@ namespace MelneLor
                 int num = this.conditionalBuffs.Count;
                 for (int i = 0; i < num; i++)
                 {
-                    if (this.conditionalBuffs[i].F6562.Zhuangtai == state)
+                    if (this.conditionalBuffs[i].Effect.Zhuangtai == state)
                     {
                         result.Add(this.conditionalBuffs[i]);
                     }
@@ -471,7 +471,7 @@ namespace MelneLor
                 int num2 = this.timedBuffs.Count;
                 for (int i = 0; i < num2; i++)
                 {
-                    SkillEffectBOOLST zhuangtai = this.timedBuffs[i].F6562.Zhuangtai;
+                    SkillEffectBOOLST zhuangtai = this.timedBuffs[i].Effect.Zhuangtai;
                     for (int j = 0; j < num; j++)
                     {
                         if (zhuangtai == states[j])
@@ -486,7 +486,7 @@ namespace MelneLor
                 int num2 = this.conditionalBuffs.Count;
                 for (int i = 0; i < num2; i++)
                 {
-                    SkillEffectBOOLST zhuangtai2 = this.conditionalBuffs[i].F6562.Zhuangtai;
+                    SkillEffectBOOLST zhuangtai2 = this.conditionalBuffs[i].Effect.Zhuangtai;
                     for (int j = 0; j < num; j++)
                     {
                         if (zhuangtai2 == states[j])

@@ -9,23 +9,23 @@ namespace MelneLor
         /// Mounting mode (hero or grid) is taken from this info and decides how position and target
         /// are resolved.
         /// </summary>
-        public readonly SkillBoxInfo F719D;
-        public readonly AI_FightUnit F301719D;
-        public readonly AI_FightUnit F302719D;
+        public readonly SkillBoxInfo BoxInfo;
+        public readonly AI_FightUnit Target;
+        public readonly AI_FightUnit Owner;
 
-        public byte F303719D;
-        public byte F304719D;
+        public byte GridX;
+        public byte GridY;
 
-        public Skill F71A2;
-        public short F30671A2;
+        public Skill Skill;
+        public short SkillLevel;
 
-        public bool F30771A2;
+        public bool IsPassHit;
 
-        public DieEffect F30871A2;
-        public float F30971A2;
-        public float F7183;
+        public DieEffect DieEffect;
+        public float StartCdTime;
+        public float EndCdTime;
 
-        public DrawActorBase F3117183;
+        public DrawActorBase FxActor;
 
         /// <summary>
         /// Hero-mounted box: the target supplies the battlefield, so target must not be null. Grid
@@ -33,22 +33,22 @@ namespace MelneLor
         /// </summary>
         public InspireBox(SkillBoxInfo boxInfo, AI_FightUnit owner, AI_FightUnit target)
         {
-            F719D = boxInfo;
-            F302719D = owner;
-            F301719D = target;
+            BoxInfo = boxInfo;
+            Owner = owner;
+            Target = target;
             base.ownerBattlefield = target.OwnerBattlefield;
         }
 
         /// <summary>
-        /// Grid-mounted box: there is no fixed target, so F301719D stays null and only the grid
+        /// Grid-mounted box: there is no fixed target, so Target stays null and only the grid
         /// coordinates locate the box.
         /// </summary>
         public InspireBox(SkillBoxInfo boxInfo, AI_FightUnit owner, byte gridX, byte gridY, AI_Battlefield battlefield)
         {
-            F719D = boxInfo;
-            F302719D = owner;
-            F303719D = gridX;
-            F304719D = gridY;
+            BoxInfo = boxInfo;
+            Owner = owner;
+            GridX = gridX;
+            GridY = gridY;
 
             base.ownerBattlefield = battlefield;
         }
@@ -66,7 +66,7 @@ namespace MelneLor
         {
             // For a hero box, this value comes from the target rather than the owner. A grid box
             // has no target, so reading it there would fail.
-            get { return F301719D.DataID; }
+            get { return Target.DataID; }
         }
 
         public override ActionRestriction ActionsLimit
@@ -106,7 +106,7 @@ namespace MelneLor
         /// </summary>
         public override AI_Battlefield OwnerBattlefield
         {
-            get { return F302719D.OwnerBattlefield; }
+            get { return Owner.OwnerBattlefield; }
         }
 
         /// <summary>
@@ -124,7 +124,7 @@ namespace MelneLor
 
         public override ArmyFlag Flag
         {
-            get { return F302719D.Flag; }
+            get { return Owner.Flag; }
         }
 
         public override UnitType UnitType
@@ -134,32 +134,32 @@ namespace MelneLor
 
         public override short ModelRange
         {
-            get { return F302719D.ModelRange; }
+            get { return Owner.ModelRange; }
         }
 
         public override int AtkRange
         {
-            get { return F302719D.AtkRange; }
+            get { return Owner.AtkRange; }
         }
 
         public override float FinalSpeed
         {
-            get { return F302719D.FinalSpeed; }
+            get { return Owner.FinalSpeed; }
         }
 
         public override int FinalMaxHP
         {
-            get { return F302719D.FinalMaxHP; }
+            get { return Owner.FinalMaxHP; }
         }
 
         public override int FinalBishaGL
         {
-            get { return F302719D.FinalBishaGL; }
+            get { return Owner.FinalBishaGL; }
         }
 
         public override float FinalNu
         {
-            get { return F302719D.FinalNu; }
+            get { return Owner.FinalNu; }
         }
 
 
@@ -182,12 +182,12 @@ namespace MelneLor
 
         public override Skill[] BishaSkills
         {
-            get { return F302719D.BishaSkills; }
+            get { return Owner.BishaSkills; }
         }
 
         public override Skill[] SkillObjs
         {
-            get { return F302719D.SkillObjs; }
+            get { return Owner.SkillObjs; }
         }
 
         /// <summary>
@@ -202,12 +202,12 @@ namespace MelneLor
 
         public override string[] SkillAtks
         {
-            get { return F302719D.SkillAtks; }
+            get { return Owner.SkillAtks; }
         }
 
         public override short[] SkillLevels
         {
-            get { return F302719D.SkillLevels; }
+            get { return Owner.SkillLevels; }
         }
 
         public override void MountActor(float delay, DrawActorBase actor)
@@ -217,34 +217,34 @@ namespace MelneLor
 
         public override short SuperSkillCountWeight
         {
-            get { return F302719D.SuperSkillCountWeight; }
+            get { return Owner.SuperSkillCountWeight; }
         }
 
         public override int Level
         {
-            get { return F302719D.Level; }
+            get { return Owner.Level; }
         }
 
         public override FightAttr Speed
         {
-            get { return F302719D.Speed; }
+            get { return Owner.Speed; }
         }
 
         public override FightAttr MaxHP
         {
-            get { return F302719D.MaxHP; }
+            get { return Owner.MaxHP; }
         }
 
         public override FightAttr Wugong
         {
-            get { return F302719D.Wugong; }
+            get { return Owner.Wugong; }
         }
 
         public override FightAttr Nu
         {
             get
             {
-                return F302719D.Nu;
+                return Owner.Nu;
             }
         }
 
@@ -252,58 +252,58 @@ namespace MelneLor
         {
             get
             {
-                return F302719D.Wufang;
+                return Owner.Wufang;
             }
         }
 
         public override I_AAttr NengliangHuifu
         {
-            get { return F302719D.NengliangHuifu; }
+            get { return Owner.NengliangHuifu; }
         }
 
         public override I_AAttr HPHuifu
         {
-            get { return F302719D.HPHuifu; }
+            get { return Owner.HPHuifu; }
         }
 
         public override I_AAttr Tipo
         {
-            get { return F302719D.Tipo; }
+            get { return Owner.Tipo; }
         }
 
         public override I_AAttr Tongshuai
         {
-            get { return F302719D.Tongshuai; }
+            get { return Owner.Tongshuai; }
         }
 
         public override I_AAttr Wuli
         {
-            get { return F302719D.Wuli; }
+            get { return Owner.Wuli; }
         }
 
         public override I_AAttr Zhili
         {
-            get { return F302719D.Zhili; }
+            get { return Owner.Zhili; }
         }
 
         public override FightAttr Fagong
         {
-            get { return F302719D.Fagong; }
+            get { return Owner.Fagong; }
         }
 
         public override FightAttr Fafang
         {
-            get { return F302719D.Fafang; }
+            get { return Owner.Fafang; }
         }
 
         public override RateAttr AddFYL
         {
-            get { return F302719D.AddFYL; }
+            get { return Owner.AddFYL; }
         }
 
         public override RateAttr AddBSGL
         {
-            get { return F302719D.AddBSGL; }
+            get { return Owner.AddBSGL; }
         }
 
         public override int ID
@@ -327,9 +327,9 @@ namespace MelneLor
             get {
                 // On a hero the box sits on the target's cell; otherwise it looks up its own grid
                 // coordinates each time the property is read.
-                return F719D.BoxDanwei == BoxDanweiEnum.Hero ?
-                        F301719D.OwnerGrid :
-                        OwnerBattlefield.GridMap.GetCell(F303719D, F304719D);
+                return BoxInfo.BoxDanwei == BoxDanweiEnum.Hero ?
+                        Target.OwnerGrid :
+                        OwnerBattlefield.GridMap.GetCell(GridX, GridY);
             }
         }
 
@@ -338,19 +338,19 @@ namespace MelneLor
             get
             {
                 // Hero box: the target unit is returned as it is, with no army check.
-                if (F719D.BoxDanwei == BoxDanweiEnum.Hero)
+                if (BoxInfo.BoxDanwei == BoxDanweiEnum.Hero)
                 {
-                    return F301719D;
+                    return Target;
                 }
                 else
                 {
                     // Grid box: whatever unit currently stands on the cell is read afresh each
                     // time, so the target follows the cell rather than a fixed unit.
-                    FightGrid grid = OwnerBattlefield.GridMap.GetCell(F303719D, F304719D);
+                    FightGrid grid = OwnerBattlefield.GridMap.GetCell(GridX, GridY);
                     AI_FightUnit aoe = grid.Unit;
                     // A unit of the owner's own army is never treated as a target, so null is
                     // returned for friends.
-                    return aoe == null || aoe.Flag == F302719D.Flag ? null : aoe;
+                    return aoe == null || aoe.Flag == Owner.Flag ? null : aoe;
                 }
             }
             // Setting the target is ignored; it always comes from the cell or the fixed target

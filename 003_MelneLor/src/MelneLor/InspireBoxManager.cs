@@ -14,7 +14,7 @@ namespace MelneLor
     {
         AI_Battlefield battlefield;
         /// <summary>
-        /// Grid boxes are keyed by F304719D, then F303719D. Empty inner lists and empty
+        /// Grid boxes are keyed by GridY, then GridX. Empty inner lists and empty
         /// dictionaries are pruned in RemovePending.
         /// </summary>
         Dictionary<byte,Dictionary<byte,List<InspireBox>>> gridBoxes = PrivaLix.Create<Dictionary<byte,Dictionary<byte,List<InspireBox>>>>(new Dictionary<byte,Dictionary<byte,List<InspireBox>>>());
@@ -49,12 +49,12 @@ namespace MelneLor
         {
             foreach (var item in activeBoxes)
             {
-                SkillTriggerInfo startSkillDis = item.F719D.StartSkillTrigger;
+                SkillTriggerInfo startSkillDis = item.BoxInfo.StartSkillTrigger;
                 if (startSkillDis != null && (startSkillDis.TriggerStart == ConditionTriggerEnum.CD || startSkillDis.TriggerStart == ConditionTriggerEnum.CD_StartFull))
-                    item.F30971A2 += deltaTime;
-                SkillTriggerInfo endSkillDis = item.F719D.EndSkillTrigger;
+                    item.StartCdTime += deltaTime;
+                SkillTriggerInfo endSkillDis = item.BoxInfo.EndSkillTrigger;
                 if (endSkillDis != null && endSkillDis.TriggerEnd == ConditionTriggerEnum.CD)
-                    item.F7183 += deltaTime;
+                    item.EndCdTime += deltaTime;
             }
         }
         /// <summary>
@@ -66,23 +66,23 @@ namespace MelneLor
             float lostTime = battlefield.TotalLostTime;
             foreach (var item in activeBoxes)
             {
-                SkillTriggerInfo startSkillDis = item.F719D.StartSkillTrigger;
+                SkillTriggerInfo startSkillDis = item.BoxInfo.StartSkillTrigger;
                 if (startSkillDis != null && (startSkillDis.TriggerStart == ConditionTriggerEnum.CD || startSkillDis.TriggerStart == ConditionTriggerEnum.CD_StartFull))
-                    while (item.F30971A2 >= startSkillDis.Float_3rdTriggerStart)
+                    while (item.StartCdTime >= startSkillDis.Float_3rdTriggerStart)
                     {
-                        float audioLostTime = lostTime - (item.F30971A2 - startSkillDis.Float_3rdTriggerStart);
+                        float audioLostTime = lostTime - (item.StartCdTime - startSkillDis.Float_3rdTriggerStart);
                         // After fighting reaches L_X_Fighting the triggers are skipped, but the
                         // accumulator is still drained.
                         if (battlefield.FightST < FightST.FightEnd)
                             TriggerBox(audioLostTime, item);
 
-                        item.F30971A2 -= startSkillDis.Float_3rdTriggerStart;
+                        item.StartCdTime -= startSkillDis.Float_3rdTriggerStart;
                     }
 
-                SkillTriggerInfo endSkillDis = item.F719D.EndSkillTrigger;
-                if (endSkillDis != null && endSkillDis.TriggerEnd == ConditionTriggerEnum.CD && item.F7183 >= endSkillDis.Float_3rdTriggerEnd)
+                SkillTriggerInfo endSkillDis = item.BoxInfo.EndSkillTrigger;
+                if (endSkillDis != null && endSkillDis.TriggerEnd == ConditionTriggerEnum.CD && item.EndCdTime >= endSkillDis.Float_3rdTriggerEnd)
                     pendingRemoval.Add(item);
-                if (item.F301719D != null && item.F301719D.IsDead)
+                if (item.Target != null && item.Target.IsDead)
                     pendingRemoval.Add(item);
             }
 
@@ -93,42 +93,42 @@ namespace MelneLor
         {
             // CD_StartFull boxes fire immediately when they are added, as well as on each later
             // full cooldown.
-            SkillTriggerInfo startSkillDis = box.F719D.StartSkillTrigger;
+            SkillTriggerInfo startSkillDis = box.BoxInfo.StartSkillTrigger;
             if (startSkillDis != null && startSkillDis.TriggerStart == ConditionTriggerEnum.CD_StartFull)
                 TriggerBox(time,box);
 
             activeBoxes.Add(box);
-            if (box.F719D.BoxDanwei == BoxDanweiEnum.Grid)
+            if (box.BoxInfo.BoxDanwei == BoxDanweiEnum.Grid)
             {
-                byte outerKey = box.F304719D;
-                byte innerKey = box.F303719D;
+                byte outerKey = box.GridY;
+                byte innerKey = box.GridX;
                 if (!gridBoxes.ContainsKey(outerKey))
                     gridBoxes.Add(outerKey,PrivaLix.Create<Dictionary<byte,List<InspireBox>>>(new Dictionary<byte,List<InspireBox>>()));
                 Dictionary<byte,List<InspireBox>> row = gridBoxes[outerKey];
                 if (!row.ContainsKey(innerKey))
                     row.Add(innerKey,PrivaLix.Create<List<InspireBox>>(new List<InspireBox>()));
                 row[innerKey].Add(box);
-                box.F3117183 = PlayAudioFx(time,box,box.F719D.ShengcunAudioFxObj);
+                box.FxActor = PlayAudioFx(time,box,box.BoxInfo.ShengcunAudioFxObj);
             }
             else
             {
-                AI_FightUnit owner = box.F301719D;
+                AI_FightUnit owner = box.Target;
                 if (!unitBoxes.ContainsKey(owner))
                     unitBoxes.Add(owner,PrivaLix.Create<List<InspireBox>>(new List<InspireBox>()));
                 unitBoxes[owner].Add(box);
-                if (box.F719D.ShengcunAudioFxObj != null)
+                if (box.BoxInfo.ShengcunAudioFxObj != null)
                 {
                     // Hero boxes attach their ongoing effect to the owner and use the owner's
-                    // scale and rotation. F3117183 is set only when ShengcunAudioFxObj exists, and
+                    // scale and rotation. FxActor is set only when ShengcunAudioFxObj exists, and
                     // RemovePending relies on this when it reads AvatarStyle1.
-                    box.F3117183 = AudioFxHelper.CreateAtPosition(time,box.F719D.ShengcunAudioFxObj,battlefield,0,0,0,owner.DirX,owner.DirZ,false);
-                    owner.MountActor(time,box.F3117183);
-                    short avatarStyle = box.F719D.ShengcunAudioFxObj.AvatarStyle1;
+                    box.FxActor = AudioFxHelper.CreateAtPosition(time,box.BoxInfo.ShengcunAudioFxObj,battlefield,0,0,0,owner.DirX,owner.DirZ,false);
+                    owner.MountActor(time,box.FxActor);
+                    short avatarStyle = box.BoxInfo.ShengcunAudioFxObj.AvatarStyle1;
                     if (avatarStyle > 0)
                     {
                         AI_Hero hero = AI_Hero.As(owner);
                         if (hero != null)
-                            hero.AddKey_AvatarStyleChange(time,box.F3117183.ActorID,avatarStyle,9999);
+                            hero.AddKey_AvatarStyleChange(time,box.FxActor.ActorID,avatarStyle,9999);
                     }
                 }
             }
@@ -136,13 +136,13 @@ namespace MelneLor
 
         public void TriggerBox(float time,InspireBox box)
         {
-            PlayAudioFx(time,box,box.F719D.DiaoyongAudioFxObj);
-            TrackInfo context = PrivaLix.Create<TrackInfo>(new TrackInfo(battlefield,time,box.F71A2,box.F30671A2));
+            PlayAudioFx(time,box,box.BoxInfo.DiaoyongAudioFxObj);
+            TrackInfo context = PrivaLix.Create<TrackInfo>(new TrackInfo(battlefield,time,box.Skill,box.SkillLevel));
             List<EffectTarget> effectsA = PrivaLix.Create<List<EffectTarget>>(new List<EffectTarget>());
             List<SkillRangeArea> effectsB = PrivaLix.Create<List<SkillRangeArea>>(new List<SkillRangeArea>());
-            for (int index = 0; index < box.F719D.TakeEffectObjs.Length; ++index)
+            for (int index = 0; index < box.BoxInfo.TakeEffectObjs.Length; ++index)
             {
-                SkillLogic.CollectEffectTargets(box,box.F71A2,box.F719D.TakeEffectObjs[index],effectsA,effectsB);
+                SkillLogic.CollectEffectTargets(box,box.Skill,box.BoxInfo.TakeEffectObjs[index],effectsA,effectsB);
             }
             if (effectsA.Count != 0)
                 box.CreateEffectTrack(context,effectsA);
@@ -158,9 +158,9 @@ namespace MelneLor
 
             float scale = 1;
             float rotation = (float)(0);
-            if (box.F719D.BoxDanwei == BoxDanweiEnum.Hero)
+            if (box.BoxInfo.BoxDanwei == BoxDanweiEnum.Hero)
             {
-                AI_FightUnit owner = box.F301719D;
+                AI_FightUnit owner = box.Target;
                 if (owner != null && !owner.IsDead)
                 {
                     scale = owner.DirX;
@@ -192,7 +192,7 @@ namespace MelneLor
         {
             foreach (var item in activeBoxes)
             {
-                if (item.F71A2.SkillType != SkillType.BeiDongChiXu)//主动技能的消失效果，才播放。
+                if (item.Skill.SkillType != SkillType.BeiDongChiXu)//主动技能的消失效果，才播放。
                     pendingRemoval.Add(item);
             }
             RemovePending(time);
@@ -209,38 +209,38 @@ namespace MelneLor
                 InspireBox item = pendingRemoval[index];
                 if (!activeBoxes.Contains(item))
                     continue;
-                PlayAudioFx(time,item,item.F719D.SiwangAudioFxObj);
-                if (item.F3117183 != null)
+                PlayAudioFx(time,item,item.BoxInfo.SiwangAudioFxObj);
+                if (item.FxActor != null)
                 {
-                    battlefield.WorldActor.AddDestroyInstance(time,item.F3117183.ActorID);
-                    short avatarStyle = item.F719D.ShengcunAudioFxObj.AvatarStyle1;
+                    battlefield.WorldActor.AddDestroyInstance(time,item.FxActor.ActorID);
+                    short avatarStyle = item.BoxInfo.ShengcunAudioFxObj.AvatarStyle1;
                     if (avatarStyle > 0)
                     {
-                        AI_Hero hero = AI_Hero.As(item.F301719D);
+                        AI_Hero hero = AI_Hero.As(item.Target);
                         if (hero != null)
-                            hero.AddKey_AvatarStyleChange(time,item.F3117183.ActorID,0,9999);
+                            hero.AddKey_AvatarStyleChange(time,item.FxActor.ActorID,0,9999);
                     }
                 }
 
                 activeBoxes.Remove(item);
-                if (item.F719D.BoxDanwei == BoxDanweiEnum.Grid)
+                if (item.BoxInfo.BoxDanwei == BoxDanweiEnum.Grid)
                 {
-                    List<InspireBox> boxes = gridBoxes[item.F304719D][item.F303719D];
+                    List<InspireBox> boxes = gridBoxes[item.GridY][item.GridX];
                     boxes.Remove(item);
                     if (boxes.Count == 0)
                     {
-                        Dictionary<byte,List<InspireBox>> row = gridBoxes[item.F304719D];
-                        row.Remove(item.F303719D);
+                        Dictionary<byte,List<InspireBox>> row = gridBoxes[item.GridY];
+                        row.Remove(item.GridX);
                         if (row.Count == 0)
-                            gridBoxes.Remove(item.F304719D);
+                            gridBoxes.Remove(item.GridY);
                     }
                 }
                 else
                 {
-                    List<InspireBox> boxes = unitBoxes[item.F301719D];
+                    List<InspireBox> boxes = unitBoxes[item.Target];
                     boxes.Remove(item);
                     if (boxes.Count == 0)
-                        unitBoxes.Remove(item.F301719D);
+                        unitBoxes.Remove(item.Target);
                 }
             }
             pendingRemoval.Clear();
@@ -253,7 +253,7 @@ namespace MelneLor
         {
             foreach (var item in activeBoxes)
             {
-                SkillTriggerInfo endSkillDis = item.F719D.EndSkillTrigger;
+                SkillTriggerInfo endSkillDis = item.BoxInfo.EndSkillTrigger;
                 if (endSkillDis == null || endSkillDis.TriggerStart == ConditionTriggerEnum.CD)
                     continue;
                 action(item);

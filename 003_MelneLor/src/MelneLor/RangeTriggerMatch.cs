@@ -766,14 +766,14 @@ namespace MelneLor
 			}
 			case RangeTriggerEnum.Onlyme:
 			{
-				// When the caster is an InspireBox, Onlyme matches the unit in its F301719D instead of
+				// When the caster is an InspireBox, Onlyme matches the unit in its Target instead of
 				// the caster itself.
 				InspireBox owner = caster as InspireBox;
 				if (owner == null)
 				{
 					return candidate == caster;
 				}
-				return candidate == owner.F301719D;
+				return candidate == owner.Target;
 			}
 			case RangeTriggerEnum.All:
 				return true;

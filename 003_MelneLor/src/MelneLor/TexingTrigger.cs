@@ -155,7 +155,7 @@ namespace MelneLor
                 // callback would change the collection while it is still being visited.
                 self.EffectBuffManage.ForEachConditionalBuff(delegate(BuffEntry buff)
                 {
-                    SkillTriggerInfo skillTriggerObj = buff.F6562.EndSkillTriggerObj;
+                    SkillTriggerInfo skillTriggerObj = buff.Effect.EndSkillTriggerObj;
 
                     if (CheckEnd(skillTriggerObj, SelfInchargeBlock, EnemyInchargeBlock, self, hero) == true)
                     {
@@ -168,7 +168,7 @@ namespace MelneLor
             // this event is therefore not tested against its end trigger in the same pass.
             FOwner.SkillBoxManage.ForEachNonCdBox(delegate(InspireBox box)
             {
-                SkillTriggerInfo skillTriggerObj = box.F719D.EndSkillTrigger;
+                SkillTriggerInfo skillTriggerObj = box.BoxInfo.EndSkillTrigger;
 
                 if (CheckEnd(skillTriggerObj, SelfInchargeBlock, EnemyInchargeBlock, box, hero) == true)
                 {
@@ -180,7 +180,7 @@ namespace MelneLor
             FOwner.SkillBoxManage.RemovePending(FOwner.TotalLostTime);
             FOwner.SkillBoxManage.ForEachNonCdBox(delegate(InspireBox box)
             {
-                SkillTriggerInfo skillTriggerObj = box.F719D.StartSkillTrigger;
+                SkillTriggerInfo skillTriggerObj = box.BoxInfo.StartSkillTrigger;
 
                 if (CheckStart(skillTriggerObj, SelfInchargeBlock, EnemyInchargeBlock, box, hero) == true)
                 {
@@ -297,7 +297,7 @@ namespace MelneLor
 
                 self.EffectBuffManage.ForEachConditionalBuff(delegate(BuffEntry buff)
                 {
-                    SkillTriggerInfo skillTriggerObj = buff.F6562.EndSkillTriggerObj;
+                    SkillTriggerInfo skillTriggerObj = buff.Effect.EndSkillTriggerObj;
 
                     if (CheckEnd(skillTriggerObj, SelfHitFirst, EnemyHitFirst, self, hero) == true)
                     {
@@ -308,7 +308,7 @@ namespace MelneLor
             }
             FOwner.SkillBoxManage.ForEachNonCdBox(delegate(InspireBox box)
             {
-                SkillTriggerInfo skillTriggerObj = box.F719D.EndSkillTrigger;
+                SkillTriggerInfo skillTriggerObj = box.BoxInfo.EndSkillTrigger;
 
                 if (CheckEnd(skillTriggerObj, SelfHitFirst, EnemyHitFirst, box, hero) == true)
                 {
@@ -318,7 +318,7 @@ namespace MelneLor
             FOwner.SkillBoxManage.RemovePending(FOwner.TotalLostTime);
             FOwner.SkillBoxManage.ForEachNonCdBox(delegate(InspireBox box)
             {
-                SkillTriggerInfo skillTriggerObj = box.F719D.StartSkillTrigger;
+                SkillTriggerInfo skillTriggerObj = box.BoxInfo.StartSkillTrigger;
 
                 if (CheckStart(skillTriggerObj, SelfHitFirst, EnemyHitFirst, box, hero) == true)
                 {
@@ -409,7 +409,7 @@ namespace MelneLor
 
                 self.EffectBuffManage.ForEachConditionalBuff(delegate(BuffEntry buff)
                 {
-                    SkillTriggerInfo skillTriggerObj = buff.F6562.EndSkillTriggerObj;
+                    SkillTriggerInfo skillTriggerObj = buff.Effect.EndSkillTriggerObj;
 
                     if ((SoldiersBelowEnd(self, skillTriggerObj, SoldiersCount) && (CheckEnd(skillTriggerObj, SelfSoldiersLess, EnemySoldiersLess, self, square.Hero) == true)))
                     {
@@ -420,7 +420,7 @@ namespace MelneLor
             }
             FOwner.SkillBoxManage.ForEachNonCdBox(delegate(InspireBox box)
             {
-                SkillTriggerInfo skillTriggerObj = box.F719D.EndSkillTrigger;
+                SkillTriggerInfo skillTriggerObj = box.BoxInfo.EndSkillTrigger;
 
                 // Boxes use no skill record, so only the threshold and the condition check decide.
                 if ((SoldiersBelowEnd(box, skillTriggerObj, SoldiersCount) && (CheckEnd(skillTriggerObj, SelfSoldiersLess, EnemySoldiersLess, box, square.Hero) == true)))
@@ -431,7 +431,7 @@ namespace MelneLor
             FOwner.SkillBoxManage.RemovePending(FOwner.TotalLostTime);
             FOwner.SkillBoxManage.ForEachNonCdBox(delegate(InspireBox box)
             {
-                SkillTriggerInfo skillTriggerObj = box.F719D.StartSkillTrigger;
+                SkillTriggerInfo skillTriggerObj = box.BoxInfo.StartSkillTrigger;
 
                 if (((SoldiersBelowStart(box, skillTriggerObj, SoldiersCount) && (CheckStart1(skillTriggerObj, SelfSoldiersLess, EnemySoldiersLess, box, square.Hero) == true)) ||
                     (SoldiersBelowStart2(box, skillTriggerObj, SoldiersCount) && (CheckStart2(skillTriggerObj, SelfSoldiersLess, EnemySoldiersLess, box, square.Hero) == true))))
@@ -541,7 +541,7 @@ namespace MelneLor
 
                 self.EffectBuffManage.ForEachConditionalBuff(delegate(BuffEntry buff)
                 {
-                    SkillTriggerInfo skillTriggerObj = buff.F6562.EndSkillTriggerObj;
+                    SkillTriggerInfo skillTriggerObj = buff.Effect.EndSkillTriggerObj;
 
                     // Buff end checks pass no skill, so they compare the raw win count against
                     // Int_3rdTriggerEnd.
@@ -556,7 +556,7 @@ namespace MelneLor
 
             FOwner.SkillBoxManage.ForEachNonCdBox(delegate(InspireBox box)
             {
-                SkillTriggerInfo skillTriggerObj = box.F719D.EndSkillTrigger;
+                SkillTriggerInfo skillTriggerObj = box.BoxInfo.EndSkillTrigger;
 
                 if ((LianzhanReachEnd(null, skillTriggerObj, lianzhanID, num) && (CheckEnd(skillTriggerObj, SelfLianZhan, EnemyLianZhan, box, unit) == true)))
                 {
@@ -566,7 +566,7 @@ namespace MelneLor
             FOwner.SkillBoxManage.RemovePending(FOwner.TotalLostTime);
             FOwner.SkillBoxManage.ForEachNonCdBox(delegate(InspireBox box)
             {
-                SkillTriggerInfo skillTriggerObj = box.F719D.StartSkillTrigger;
+                SkillTriggerInfo skillTriggerObj = box.BoxInfo.StartSkillTrigger;
 
                 if ((LianzhanReachStart(null, skillTriggerObj, lianzhanID, num) && (CheckStart1(skillTriggerObj, SelfLianZhan, EnemyLianZhan, box, unit) == true)) ||
                     (LianzhanReachStart2(null, skillTriggerObj, lianzhanID, num) && (CheckStart2(skillTriggerObj, SelfLianZhan, EnemyLianZhan, box, unit) == true)))
@@ -627,7 +627,7 @@ namespace MelneLor
 
                 self.EffectBuffManage.ForEachConditionalBuff(delegate(BuffEntry buff)
                 {
-                    SkillTriggerInfo skillTriggerObj = buff.F6562.EndSkillTriggerObj;
+                    SkillTriggerInfo skillTriggerObj = buff.Effect.EndSkillTriggerObj;
 
                     if (CheckEnd(skillTriggerObj, PowerFull, null, self, hero) == true)
                     {
@@ -639,7 +639,7 @@ namespace MelneLor
             }
             FOwner.SkillBoxManage.ForEachNonCdBox(delegate(InspireBox box)
             {
-                SkillTriggerInfo skillTriggerObj = box.F719D.EndSkillTrigger;
+                SkillTriggerInfo skillTriggerObj = box.BoxInfo.EndSkillTrigger;
 
                 if (CheckEnd(skillTriggerObj, PowerFull, null, box, hero) == true)
                 {
@@ -649,7 +649,7 @@ namespace MelneLor
             FOwner.SkillBoxManage.RemovePending(FOwner.TotalLostTime);
             FOwner.SkillBoxManage.ForEachNonCdBox(delegate(InspireBox box)
             {
-                SkillTriggerInfo skillTriggerObj = box.F719D.StartSkillTrigger;
+                SkillTriggerInfo skillTriggerObj = box.BoxInfo.StartSkillTrigger;
 
                 if (CheckStart(skillTriggerObj, PowerFull, null, box, hero) == true)
                 {
@@ -704,7 +704,7 @@ namespace MelneLor
 
                 self.EffectBuffManage.ForEachConditionalBuff(delegate(BuffEntry buff)
                 {
-                    SkillTriggerInfo skillTriggerObj = buff.F6562.EndSkillTriggerObj;
+                    SkillTriggerInfo skillTriggerObj = buff.Effect.EndSkillTriggerObj;
 
                     if (CheckEnd(skillTriggerObj, SelfYun, EnemyYun, self, hero) == true)
                     {
@@ -715,7 +715,7 @@ namespace MelneLor
             }
             FOwner.SkillBoxManage.ForEachNonCdBox(delegate(InspireBox box)
             {
-                SkillTriggerInfo skillTriggerObj = box.F719D.EndSkillTrigger;
+                SkillTriggerInfo skillTriggerObj = box.BoxInfo.EndSkillTrigger;
 
                 if (CheckEnd(skillTriggerObj, SelfYun, EnemyYun, box, hero) == true)
                 {
@@ -725,7 +725,7 @@ namespace MelneLor
             FOwner.SkillBoxManage.RemovePending(FOwner.TotalLostTime);
             FOwner.SkillBoxManage.ForEachNonCdBox(delegate(InspireBox box)
             {
-                SkillTriggerInfo skillTriggerObj = box.F719D.StartSkillTrigger;
+                SkillTriggerInfo skillTriggerObj = box.BoxInfo.StartSkillTrigger;
 
                 if (CheckStart(skillTriggerObj, SelfYun, EnemyYun, box, hero) == true)
                 {
@@ -798,7 +798,7 @@ namespace MelneLor
 
                 self.EffectBuffManage.ForEachConditionalBuff(delegate(BuffEntry buff)
                 {
-                    SkillTriggerInfo skillTriggerObj = buff.F6562.EndSkillTriggerObj;
+                    SkillTriggerInfo skillTriggerObj = buff.Effect.EndSkillTriggerObj;
                     if (LostHPBelowEnd(skillTriggerObj, num) && (CheckEnd(skillTriggerObj, SelfLostHPFirst, EnemyLostHPFirst, self, hero) == true))
                     {
                         FBuffRemoveList.Add(buff);
@@ -809,7 +809,7 @@ namespace MelneLor
 
             FOwner.SkillBoxManage.ForEachNonCdBox(delegate(InspireBox box)
             {
-                SkillTriggerInfo skillTriggerObj = box.F719D.EndSkillTrigger;
+                SkillTriggerInfo skillTriggerObj = box.BoxInfo.EndSkillTrigger;
                 // Boxes whose end trigger is not a lost-HP condition, or whose end threshold is
                 // not met, return early. This repeats the same test before calling CheckEnd.
                 if ((skillTriggerObj == null) || ((skillTriggerObj.TriggerEnd != ConditionTriggerEnum.SelfLostHPFirst) &&
@@ -822,7 +822,7 @@ namespace MelneLor
             FOwner.SkillBoxManage.RemovePending(FOwner.TotalLostTime);
             FOwner.SkillBoxManage.ForEachNonCdBox(delegate(InspireBox box)
             {
-                SkillTriggerInfo skillTriggerObj = box.F719D.StartSkillTrigger;
+                SkillTriggerInfo skillTriggerObj = box.BoxInfo.StartSkillTrigger;
                 // The early return tests only the first start threshold. A box that would pass
                 // only through Start2 is turned away here.
                 if ((skillTriggerObj == null) || ((skillTriggerObj.TriggerStart != ConditionTriggerEnum.SelfLostHPFirst) &&
@@ -927,7 +927,7 @@ namespace MelneLor
 
                 self.EffectBuffManage.ForEachConditionalBuff(delegate(BuffEntry buff)
                 {
-                    SkillTriggerInfo skillTriggerObj = buff.F6562.EndSkillTriggerObj;
+                    SkillTriggerInfo skillTriggerObj = buff.Effect.EndSkillTriggerObj;
 
                     if (CheckEnd(skillTriggerObj, SelfHeroDie, EnemyHeroDie, self, hero) == true)
                     {
@@ -939,7 +939,7 @@ namespace MelneLor
             }
             FOwner.SkillBoxManage.ForEachNonCdBox(delegate(InspireBox box)
             {
-                SkillTriggerInfo skillTriggerObj = box.F719D.EndSkillTrigger;
+                SkillTriggerInfo skillTriggerObj = box.BoxInfo.EndSkillTrigger;
 
                 if (CheckEnd(skillTriggerObj, SelfHeroDie, EnemyHeroDie, box, hero) == true)
                 {
@@ -949,7 +949,7 @@ namespace MelneLor
             FOwner.SkillBoxManage.RemovePending(FOwner.TotalLostTime);
             FOwner.SkillBoxManage.ForEachNonCdBox(delegate(InspireBox box)
             {
-                SkillTriggerInfo skillTriggerObj = box.F719D.StartSkillTrigger;
+                SkillTriggerInfo skillTriggerObj = box.BoxInfo.StartSkillTrigger;
 
                 if (CheckStart(skillTriggerObj, SelfHeroDie, EnemyHeroDie, box, hero) == true)
                 {
@@ -1006,7 +1006,7 @@ namespace MelneLor
 
                 self.EffectBuffManage.ForEachConditionalBuff(delegate(BuffEntry buff)
                 {
-                    SkillTriggerInfo skillTriggerObj = buff.F6562.EndSkillTriggerObj;
+                    SkillTriggerInfo skillTriggerObj = buff.Effect.EndSkillTriggerObj;
 
                     if (CheckEnd(skillTriggerObj, SelfArmyZero, EnemyArmyZero, self, square.Hero) == true)
                     {
@@ -1018,7 +1018,7 @@ namespace MelneLor
             }
             FOwner.SkillBoxManage.ForEachNonCdBox(delegate(InspireBox box)
             {
-                SkillTriggerInfo skillTriggerObj = box.F719D.EndSkillTrigger;
+                SkillTriggerInfo skillTriggerObj = box.BoxInfo.EndSkillTrigger;
 
                 if (CheckEnd(skillTriggerObj, SelfArmyZero, EnemyArmyZero, box, square.Hero) == true)
                 {
@@ -1029,7 +1029,7 @@ namespace MelneLor
 
             FOwner.SkillBoxManage.ForEachNonCdBox(delegate(InspireBox box)
             {
-                SkillTriggerInfo skillTriggerObj = box.F719D.StartSkillTrigger;
+                SkillTriggerInfo skillTriggerObj = box.BoxInfo.StartSkillTrigger;
 
                 if (CheckStart(skillTriggerObj, SelfArmyZero, EnemyArmyZero, box, square.Hero) == true)
                 {
@@ -1083,7 +1083,7 @@ namespace MelneLor
 
                 self.EffectBuffManage.ForEachConditionalBuff(delegate(BuffEntry buff)
                 {
-                    SkillTriggerInfo skillTriggerObj = buff.F6562.EndSkillTriggerObj;
+                    SkillTriggerInfo skillTriggerObj = buff.Effect.EndSkillTriggerObj;
 
                     if (CheckEnd(skillTriggerObj, SelfKill, EnemyKill, self, attacker) == true)
                     {
@@ -1094,7 +1094,7 @@ namespace MelneLor
             }
             FOwner.SkillBoxManage.ForEachNonCdBox(delegate(InspireBox box)
             {
-                SkillTriggerInfo skillTriggerObj = box.F719D.EndSkillTrigger;
+                SkillTriggerInfo skillTriggerObj = box.BoxInfo.EndSkillTrigger;
 
                 if (CheckEnd(skillTriggerObj, SelfKill, EnemyKill, box, attacker) == true)
                 {
@@ -1104,7 +1104,7 @@ namespace MelneLor
             FOwner.SkillBoxManage.RemovePending(FOwner.TotalLostTime);
             FOwner.SkillBoxManage.ForEachNonCdBox(delegate(InspireBox box)
             {
-                SkillTriggerInfo skillTriggerObj = box.F719D.StartSkillTrigger;
+                SkillTriggerInfo skillTriggerObj = box.BoxInfo.StartSkillTrigger;
                 if (CheckStart(skillTriggerObj, SelfKill, EnemyKill, box, attacker) == true)
                 {
                     FOwner.SkillBoxManage.TriggerBox(FOwner.TotalLostTime, box);
@@ -1158,7 +1158,7 @@ namespace MelneLor
 
                 self.EffectBuffManage.ForEachConditionalBuff(delegate(BuffEntry buff)
                 {
-                    SkillTriggerInfo skillTriggerObj = buff.F6562.EndSkillTriggerObj;
+                    SkillTriggerInfo skillTriggerObj = buff.Effect.EndSkillTriggerObj;
 
                     if (CheckEnd(skillTriggerObj, SelfKillArmy, EnemyKillArmy, self, attacker) == true)
                     {
@@ -1169,7 +1169,7 @@ namespace MelneLor
             }
             FOwner.SkillBoxManage.ForEachNonCdBox(delegate(InspireBox box)
             {
-                SkillTriggerInfo skillTriggerObj = box.F719D.EndSkillTrigger;
+                SkillTriggerInfo skillTriggerObj = box.BoxInfo.EndSkillTrigger;
 
                 if (CheckEnd(skillTriggerObj, SelfKillArmy, EnemyKillArmy, box, attacker) == true)
                 {
@@ -1179,7 +1179,7 @@ namespace MelneLor
             FOwner.SkillBoxManage.RemovePending(FOwner.TotalLostTime);
             FOwner.SkillBoxManage.ForEachNonCdBox(delegate(InspireBox box)
             {
-                SkillTriggerInfo skillTriggerObj = box.F719D.StartSkillTrigger;
+                SkillTriggerInfo skillTriggerObj = box.BoxInfo.StartSkillTrigger;
 
                 if (CheckStart(skillTriggerObj, SelfKillArmy, EnemyKillArmy, box, attacker) == true)
                 {
@@ -1259,7 +1259,7 @@ namespace MelneLor
 
                 self.EffectBuffManage.ForEachConditionalBuff(delegate(BuffEntry buff)
                 {
-                    SkillTriggerInfo skillTriggerObj = buff.F6562.EndSkillTriggerObj;
+                    SkillTriggerInfo skillTriggerObj = buff.Effect.EndSkillTriggerObj;
                     // End checks for buffs and boxes also compare against Float_3rdTriggerStart,
                     // the start threshold. Int_3rdTriggerEnd is not used here.
                     if (HPBelowStart(skillTriggerObj, hpBfb) && CheckEnd(skillTriggerObj, SelfHPLess, EnemyHPLess, self, hero) == true)
@@ -1271,7 +1271,7 @@ namespace MelneLor
             }
             FOwner.SkillBoxManage.ForEachNonCdBox(delegate(InspireBox box)
             {
-                SkillTriggerInfo skillTriggerObj = box.F719D.EndSkillTrigger;
+                SkillTriggerInfo skillTriggerObj = box.BoxInfo.EndSkillTrigger;
 
 
                 if (HPBelowStart(skillTriggerObj, hpBfb) && CheckEnd(skillTriggerObj, SelfHPLess, EnemyHPLess, box, hero) == true)
@@ -1282,7 +1282,7 @@ namespace MelneLor
             FOwner.SkillBoxManage.RemovePending(FOwner.TotalLostTime);
             FOwner.SkillBoxManage.ForEachNonCdBox(delegate(InspireBox box)
             {
-                SkillTriggerInfo skillTriggerObj = box.F719D.StartSkillTrigger;
+                SkillTriggerInfo skillTriggerObj = box.BoxInfo.StartSkillTrigger;
 
                 if (HPBelowStart(skillTriggerObj, hpBfb) && CheckStart(skillTriggerObj, SelfHPLess, EnemyHPLess, box, hero) == true)
                 {
@@ -1338,7 +1338,7 @@ namespace MelneLor
 
                 self.EffectBuffManage.ForEachConditionalBuff(delegate(BuffEntry buff)
                 {
-                    SkillTriggerInfo skillTriggerObj = buff.F6562.EndSkillTriggerObj;
+                    SkillTriggerInfo skillTriggerObj = buff.Effect.EndSkillTriggerObj;
                     if (CheckEnd(skillTriggerObj, SelfSquareKill, EnemySquareKill, self, attacker.Hero) == true)
                     {
                         FBuffRemoveList.Add(buff);
@@ -1349,7 +1349,7 @@ namespace MelneLor
             }
             FOwner.SkillBoxManage.ForEachNonCdBox(delegate(InspireBox box)
             {
-                SkillTriggerInfo skillTriggerObj = box.F719D.EndSkillTrigger;
+                SkillTriggerInfo skillTriggerObj = box.BoxInfo.EndSkillTrigger;
                 if (CheckEnd(skillTriggerObj, SelfSquareKill, EnemySquareKill, box, attacker.Hero) == true)
                 {
                     FOwner.SkillBoxManage.RemoveBox(box);
@@ -1358,7 +1358,7 @@ namespace MelneLor
             FOwner.SkillBoxManage.RemovePending(FOwner.TotalLostTime);
             FOwner.SkillBoxManage.ForEachNonCdBox(delegate(InspireBox box)
             {
-                SkillTriggerInfo skillTriggerObj = box.F719D.StartSkillTrigger;
+                SkillTriggerInfo skillTriggerObj = box.BoxInfo.StartSkillTrigger;
                 if (CheckStart(skillTriggerObj, SelfSquareKill, EnemySquareKill, box, attacker.Hero) == true)
                 {
                     FOwner.SkillBoxManage.TriggerBox(FOwner.TotalLostTime, box);
@@ -1563,7 +1563,7 @@ namespace MelneLor
 
                 self.EffectBuffManage.ForEachConditionalBuff(delegate(BuffEntry buff)
                 {
-                    SkillTriggerInfo skillTriggerObj = buff.F6562.EndSkillTriggerObj;
+                    SkillTriggerInfo skillTriggerObj = buff.Effect.EndSkillTriggerObj;
                     // Buffs whose end trigger is not a release condition, or whose end id list
                     // lacks the released id, return early. Those that pass still go through
                     // ContainsReleasedSkill, which reads the start id list.
@@ -1578,7 +1578,7 @@ namespace MelneLor
             }
             FOwner.SkillBoxManage.ForEachNonCdBox(delegate(InspireBox box)
             {
-                SkillTriggerInfo skillTriggerObj = box.F719D.EndSkillTrigger;
+                SkillTriggerInfo skillTriggerObj = box.BoxInfo.EndSkillTrigger;
                 if (skillTriggerObj == null || (skillTriggerObj.TriggerEnd != ConditionTriggerEnum.SelfReleaseSkill && skillTriggerObj.TriggerEnd != ConditionTriggerEnum.EnemyReleaseSkill || !Array.Exists(skillTriggerObj.IntArray_3rdTriggerEnd, (int element) => element == _skill.id))) return;
 
                 if (ContainsReleasedSkill(skillTriggerObj, _skill) && (CheckEnd(skillTriggerObj, SelfReleaseSkill, EnemyReleaseSkill, box, hero) == true))
@@ -1590,7 +1590,7 @@ namespace MelneLor
             FOwner.SkillBoxManage.RemovePending(FOwner.TotalLostTime);
             FOwner.SkillBoxManage.ForEachNonCdBox(delegate(InspireBox box)
             {
-                SkillTriggerInfo skillTriggerObj = box.F719D.StartSkillTrigger;
+                SkillTriggerInfo skillTriggerObj = box.BoxInfo.StartSkillTrigger;
 
                 // Box start checks use ContainsReleasedSkill alone for the id test. A null
                 // StartSkillTrigger gives false inside it.
@@ -1640,7 +1640,7 @@ namespace MelneLor
                 }
                 self.EffectBuffManage.ForEachConditionalBuff(delegate(BuffEntry buff)
                 {
-                    SkillTriggerInfo skillTriggerObj = buff.F6562.EndSkillTriggerObj;
+                    SkillTriggerInfo skillTriggerObj = buff.Effect.EndSkillTriggerObj;
                     if (CheckEnd(skillTriggerObj, SelfBisha, EnemyBisha, self, hero) == true)
                     {
                         FBuffRemoveList.Add(buff);
@@ -1650,7 +1650,7 @@ namespace MelneLor
             }
             FOwner.SkillBoxManage.ForEachNonCdBox(delegate(InspireBox box)
             {
-                SkillTriggerInfo skillTriggerObj = box.F719D.EndSkillTrigger;
+                SkillTriggerInfo skillTriggerObj = box.BoxInfo.EndSkillTrigger;
                 if (CheckEnd(skillTriggerObj, SelfBisha, EnemyBisha, box, hero) == true)
                 {
                     FOwner.SkillBoxManage.RemoveBox(box);
@@ -1659,7 +1659,7 @@ namespace MelneLor
             FOwner.SkillBoxManage.RemovePending(FOwner.TotalLostTime);
             FOwner.SkillBoxManage.ForEachNonCdBox(delegate(InspireBox box)
             {
-                SkillTriggerInfo skillTriggerObj = box.F719D.StartSkillTrigger;
+                SkillTriggerInfo skillTriggerObj = box.BoxInfo.StartSkillTrigger;
                 if (CheckStart(skillTriggerObj, SelfBisha, EnemyBisha, box, hero) == true)
                 {
                     FOwner.SkillBoxManage.TriggerBox(FOwner.TotalLostTime, box);
@@ -1706,7 +1706,7 @@ namespace MelneLor
                 }
                 self.EffectBuffManage.ForEachConditionalBuff(delegate(BuffEntry buff)
                 {
-                    SkillTriggerInfo skillTriggerObj = buff.F6562.EndSkillTriggerObj;
+                    SkillTriggerInfo skillTriggerObj = buff.Effect.EndSkillTriggerObj;
                     if (CheckEnd(skillTriggerObj, SelfShoudong, EnemyShoudong, self, hero) == true)
                     {
                         FBuffRemoveList.Add(buff);
@@ -1716,7 +1716,7 @@ namespace MelneLor
             }
             FOwner.SkillBoxManage.ForEachNonCdBox(delegate(InspireBox box)
             {
-                SkillTriggerInfo skillTriggerObj = box.F719D.EndSkillTrigger;
+                SkillTriggerInfo skillTriggerObj = box.BoxInfo.EndSkillTrigger;
                 if (CheckEnd(skillTriggerObj, SelfShoudong, EnemyShoudong, box, hero) == true)
                 {
                     FOwner.SkillBoxManage.RemoveBox(box);
@@ -1725,7 +1725,7 @@ namespace MelneLor
             FOwner.SkillBoxManage.RemovePending(FOwner.TotalLostTime);
             FOwner.SkillBoxManage.ForEachNonCdBox(delegate(InspireBox box)
             {
-                SkillTriggerInfo skillTriggerObj = box.F719D.StartSkillTrigger;
+                SkillTriggerInfo skillTriggerObj = box.BoxInfo.StartSkillTrigger;
                 if (CheckStart(skillTriggerObj, SelfShoudong, EnemyShoudong, box, hero) == true)
                 {
                     FOwner.SkillBoxManage.TriggerBox(FOwner.TotalLostTime, box);
@@ -1772,7 +1772,7 @@ namespace MelneLor
                 }
                 self.EffectBuffManage.ForEachConditionalBuff(delegate(BuffEntry buff)
                 {
-                    SkillTriggerInfo skillTriggerObj = buff.F6562.EndSkillTriggerObj;
+                    SkillTriggerInfo skillTriggerObj = buff.Effect.EndSkillTriggerObj;
                     if (CheckEnd(skillTriggerObj, SelfTriggerEffect, EnemyTriggerEffect, self, hero) == true)
                     {
                         FBuffRemoveList.Add(buff);
@@ -1782,7 +1782,7 @@ namespace MelneLor
             }
             FOwner.SkillBoxManage.ForEachNonCdBox(delegate(InspireBox box)
             {
-                SkillTriggerInfo skillTriggerObj = box.F719D.EndSkillTrigger;
+                SkillTriggerInfo skillTriggerObj = box.BoxInfo.EndSkillTrigger;
                 if (CheckEnd(skillTriggerObj, SelfTriggerEffect, EnemyTriggerEffect, box, hero) == true)
                 {
                     FOwner.SkillBoxManage.RemoveBox(box);
@@ -1791,7 +1791,7 @@ namespace MelneLor
             FOwner.SkillBoxManage.RemovePending(FOwner.TotalLostTime);
             FOwner.SkillBoxManage.ForEachNonCdBox(delegate(InspireBox box)
             {
-                SkillTriggerInfo skillTriggerObj = box.F719D.StartSkillTrigger;
+                SkillTriggerInfo skillTriggerObj = box.BoxInfo.StartSkillTrigger;
                 if (CheckStart(skillTriggerObj, SelfTriggerEffect, EnemyTriggerEffect, box, hero) == true)
                 {
                     FOwner.SkillBoxManage.TriggerBox(FOwner.TotalLostTime, box);
