@@ -26,14 +26,14 @@ public class AudioFXCache
     {
         if (!m_Fx.Remove(fx))
             return;
-        m_Battlefield.WorldActor.AddDestroyInstance(m_Battlefield.TotalLostTime, fx.F8159.ActorID);
+        m_Battlefield.WorldActor.AddDestroyInstance(m_Battlefield.TotalLostTime, fx.Actor.ActorID);
     }
 
     public void DropAllFX(AI_Battlefield battlefield)
     {
         for (int i = 0; i < m_Fx.Count; i++)
         {
-            battlefield.WorldActor.AddDestroyInstance(battlefield.TotalLostTime, m_Fx[i].F8159.ActorID);
+            battlefield.WorldActor.AddDestroyInstance(battlefield.TotalLostTime, m_Fx[i].Actor.ActorID);
         }
         m_Fx.Clear();
     }

@@ -50,7 +50,7 @@ public class EffectTrackManage
         {
             tracks[i].Update(time);
         }
-        m_Tracks.RemoveAll(t => !t.P734070);
+        m_Tracks.RemoveAll(t => !t.IsActive);
     }
 
     /// <summary>

@@ -1199,14 +1199,14 @@ namespace MelneLor
 					track = gridTrack;
 					if (boxHit.Grid != null)
 					{
-						gridTrack.F16565D8 = boxHit.Grid;
+						gridTrack.TargetGrid = boxHit.Grid;
 					}
-					track.F144659E = groupBigModels;
+					track.GroupBigModels = groupBigModels;
 					break;
 				}
 				default:
 					track = PrivaLix.Create<FlyTrack>(new FlyTrack());
-					track.F144659E = groupBigModels;
+					track.GroupBigModels = groupBigModels;
 					break;
 				}
 			}
@@ -1221,7 +1221,7 @@ namespace MelneLor
 				{
 					angleTrack.AddListeningGrid(boxHit.Grid);
 				}
-				track.F144659E = groupBigModels;
+				track.GroupBigModels = groupBigModels;
 			}
 			else
 			{
@@ -1231,25 +1231,25 @@ namespace MelneLor
 				{
 					directTrack.AddListeningGrid(boxHit.Grid);
 				}
-				track.F144659E = groupBigModels;
+				track.GroupBigModels = groupBigModels;
 			}
 			if (track != null)
 			{
-				track.F64F9 = this;
-				track.F13964F9 = target;
-				track.F659E = PrivaLix.Create<BoxSkillEffect>(new BoxSkillEffect(box, ownerBattlefield));
-				track.F143659E = false;
-				track.F6599 = hitContext;
-				// Shape, Grid and GridFlyHit ranges set F143659E. All other ranges leave it false.
+				track.Caster = this;
+				track.Target = target;
+				track.Effect = PrivaLix.Create<BoxSkillEffect>(new BoxSkillEffect(box, ownerBattlefield));
+				track.IsPassHit = false;
+				track.Context = hitContext;
+				// Shape, Grid and GridFlyHit ranges set IsPassHit. All other ranges leave it false.
 				if (box.SkillRange.RangeType == RangeTypeEnum.Shape)
 				{
-					track.F143659E = true;
+					track.IsPassHit = true;
 				}
 				if (box.SkillRange.RangeType == RangeTypeEnum.GridFlyHit || box.SkillRange.RangeType == RangeTypeEnum.Grid)
 				{
-					track.F143659E = true;
+					track.IsPassHit = true;
 				}
-				track.F142659E = 0;
+				track.Factor = 0;
 				OwnerBattlefield.EffectTrackManage.MAFD2(OwnerBattlefield, track);
 			}
 		}
@@ -1446,14 +1446,14 @@ namespace MelneLor
 		private void LaunchShapeTrack(List<AI_FightUnit> groupBigModels, HashSet<AI_FightUnit> hitUnits, TrackInfo hitContext, SkillEffect effect, float startX, float startZ, float endX, float endZ)
 		{
 			ShapeTrack track = PrivaLix.Create<ShapeTrack>(new ShapeTrack());
-			track.F144659E = groupBigModels;
+			track.GroupBigModels = groupBigModels;
 			track.includedArmies = hitUnits;
-			track.F64F9 = this;
-			track.F6599 = hitContext;
-			track.F659E = PrivaLix.Create<DirectSkillEffect>(new DirectSkillEffect(effect));
-			track.F143659E = false;
-			// Shape tracks always use F142659E 5.
-			track.F142659E = 5;
+			track.Caster = this;
+			track.Context = hitContext;
+			track.Effect = PrivaLix.Create<DirectSkillEffect>(new DirectSkillEffect(effect));
+			track.IsPassHit = false;
+			// Shape tracks always use Factor 5.
+			track.Factor = 5;
 			track.startX = startX;
 			track.startY = startZ;
 			track.endX = endX;
@@ -1500,14 +1500,14 @@ namespace MelneLor
 					track = gridTrack;
 					if (hit.Grid != null)
 					{
-						gridTrack.F16565D8 = hit.Grid;
+						gridTrack.TargetGrid = hit.Grid;
 					}
-					track.F144659E = groupBigModels;
+					track.GroupBigModels = groupBigModels;
 				}
 				else
 				{
 					track = PrivaLix.Create<FlyTrack>(new FlyTrack());
-					track.F144659E = groupBigModels;
+					track.GroupBigModels = groupBigModels;
 				}
 			}
 			else if (effect.SkillArriveObj != null && effect.SkillArriveObj.ArriveType == SkillArriveInfo.ArriveTypeEnum.Angle)
@@ -1519,7 +1519,7 @@ namespace MelneLor
 				{
 					angleTrack.AddListeningGrid(hit.Grid);
 				}
-				track.F144659E = groupBigModels;
+				track.GroupBigModels = groupBigModels;
 			}
 			else
 			{
@@ -1529,21 +1529,21 @@ namespace MelneLor
 				{
 					directTrack.AddListeningGrid(hit.Grid);
 				}
-				track.F144659E = groupBigModels;
+				track.GroupBigModels = groupBigModels;
 			}
 			if (track != null)
 			{
-				track.F64F9 = this;
-				track.F13964F9 = target;
-				track.F6599 = hitContext;
-				track.F659E = PrivaLix.Create<DirectSkillEffect>(new DirectSkillEffect(effect));
-				track.F143659E = false;
+				track.Caster = this;
+				track.Target = target;
+				track.Context = hitContext;
+				track.Effect = PrivaLix.Create<DirectSkillEffect>(new DirectSkillEffect(effect));
+				track.IsPassHit = false;
 				if (effect.SkillRange.RangeType == RangeTypeEnum.Grid)
 				{
-					track.F143659E = true;
+					track.IsPassHit = true;
 				}
-				// Target hits carry their own Factor value in F142659E.
-				track.F142659E = hit.Factor;
+				// Target hits carry their own Factor.
+				track.Factor = hit.Factor;
 				OwnerBattlefield.EffectTrackManage.MAFD2(OwnerBattlefield, track);
 			}
 		}

@@ -12,7 +12,7 @@ namespace MelneLor
 
 		private AI_Battlefield battlefield;
 
-		public SkillArriveInfo P4036
+		public SkillArriveInfo ArriveInfo
 		{
 			get
 			{
@@ -20,11 +20,7 @@ namespace MelneLor
 			}
 		}
 
-		SkillArriveInfo ISkillEffect.ArriveInfo => P4036;
-
-		SkillRangeInfo ISkillEffect.RangeInfo => P40D4;
-
-		public SkillRangeInfo P40D4
+		public SkillRangeInfo RangeInfo
 		{
 			get
 			{

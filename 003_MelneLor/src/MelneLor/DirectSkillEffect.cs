@@ -11,7 +11,7 @@ namespace MelneLor
 	{
 		private SkillEffect skillEffect;
 
-		public SkillArriveInfo P413A
+		public SkillArriveInfo ArriveInfo
 		{
 			get
 			{
@@ -19,11 +19,7 @@ namespace MelneLor
 			}
 		}
 
-		SkillArriveInfo ISkillEffect.ArriveInfo => P413A;
-
-		SkillRangeInfo ISkillEffect.RangeInfo => P4092;
-
-		public SkillRangeInfo P4092
+		public SkillRangeInfo RangeInfo
 		{
 			get
 			{
@@ -36,7 +32,7 @@ namespace MelneLor
 			this.skillEffect = skillEffect;
 		}
 
-		public SkillEffect MB098()
+		public SkillEffect GetSkillEffect()
 		{
 			return this.skillEffect;
 		}

@@ -18,7 +18,7 @@ namespace MelneLor
 
 		private float directionY;
 
-		public HashSet<AI_FightUnit> F1756586;
+		public HashSet<AI_FightUnit> HitUnits;
 
 		private AudioFxInfo flyAudioFx;
 
@@ -50,7 +50,7 @@ namespace MelneLor
 
 		private FlyTrack.FlyState state;
 
-		public override bool P734070
+		public override bool IsActive
 		{
 			get
 			{
@@ -68,22 +68,22 @@ namespace MelneLor
 		{
 			// Skips targets already recorded in the hit list, so one projectile hits each actor at
 			// most once.
-			if (!this.MAFEF(target))
+			if (!this.TryRecordHit(target))
 			{
 				return;
 			}
-			SkillRangeInfo rangeInfo = this.F659E.RangeInfo;
+			SkillRangeInfo rangeInfo = this.Effect.RangeInfo;
 			// Pass-through hits must also pass the sub-range filter; the direct arrival hit skips
 			// this check.
-			if (isPassHit && !RangeTriggerMatch.IsTarget(this.F64F9, target, false, rangeInfo.SubRange, rangeInfo.IsSelf, rangeInfo._2rdSubRangeIntArray, rangeInfo._2rdSubRangeFloat, rangeInfo.HeroOrArmy, true))
+			if (isPassHit && !RangeTriggerMatch.IsTarget(this.Caster, target, false, rangeInfo.SubRange, rangeInfo.IsSelf, rangeInfo._2rdSubRangeIntArray, rangeInfo._2rdSubRangeFloat, rangeInfo.HeroOrArmy, true))
 			{
 				return;
 			}
-			this.F659E.DoSkillEffect(this.CurrTime, this.F64F9, target, this.F6599.F1466599, this.F6599.F1476599, (isPassHit ? true : this.F143659E), dirX, dirY, this.F6599.F1466599.ArmyDeadType, this.F142659E);
+			this.Effect.DoSkillEffect(this.CurrTime, this.Caster, target, this.Context.Skill, this.Context.Level, (isPassHit ? true : this.IsPassHit), dirX, dirY, this.Context.Skill.ArmyDeadType, this.Factor);
 			// Dead-army audio is requested only when this hit left the target dead.
 			if (target.IsDead)
 			{
-				this.F6599.MAF91(target as AI_Soldier, this.ownerBattlefield.TotalLostTime);
+				this.Context.PlayArmyDeadAudio(target as AI_Soldier, this.ownerBattlefield.TotalLostTime);
 			}
 		}
 
@@ -91,11 +91,11 @@ namespace MelneLor
 		{
 			base.OnJoin(battlefield, time);
 			this.joinTime = this.CurrTime;
-			this.targetX = this.F13964F9.OwnerGrid.X;
-			this.targetY = this.F13964F9.OwnerGrid.Z;
-			this.positionX = this.F64F9.OwnerGrid.X;
-			this.positionY = this.F64F9.OwnerGrid.Z;
-			SkillArriveInfo arriveInfo = this.F659E.ArriveInfo;
+			this.targetX = this.Target.OwnerGrid.X;
+			this.targetY = this.Target.OwnerGrid.Z;
+			this.positionX = this.Caster.OwnerGrid.X;
+			this.positionY = this.Caster.OwnerGrid.Z;
+			SkillArriveInfo arriveInfo = this.Effect.ArriveInfo;
 			this.flyAudioFx = arriveInfo.FeixingwuAudioFxObj;
 			if (this.flyAudioFx == null || this.flyAudioFx.Texiaos.Length == 0 || this.flyAudioFx.Texiaos[0] == null)
 			{
@@ -110,8 +110,8 @@ namespace MelneLor
 			// A fly speed of zero means one unit per second; otherwise the configured speed is
 			// scaled by the same unit.
 			this.flySpeed = (arriveInfo.FlySpeed == 0f ? BaseMap.ColumnSpacing : arriveInfo.FlySpeed * BaseMap.ColumnSpacing);
-			float xx = this.F13964F9.OwnerGrid.X;
-			float yy = this.F13964F9.OwnerGrid.Z;
+			float xx = this.Target.OwnerGrid.X;
+			float yy = this.Target.OwnerGrid.Z;
 			float dirX = xx - this.positionX;
 			float dirY = yy - this.positionY;
 			AIExtension.Normalize(ref dirX, ref dirY);
@@ -119,21 +119,21 @@ namespace MelneLor
 			// direction non-zero.
 			if (dirX == dirY && dirX == 0f)
 			{
-				dirX = this.F64F9.DirX;
-				dirY = this.F64F9.DirZ;
+				dirX = this.Caster.DirX;
+				dirY = this.Caster.DirZ;
 			}
 			// The flying effect is only shown when the flight would last longer than the
 			// configured minimum display time.
 			if (this.flyAudioFx != null && AIExtension.Distance(this.positionX, this.positionY, xx, yy) / this.flySpeed > arriveInfo.FlyXianshiMinTime)
 			{
-				this.F141659E = DrawActorFactory.CreateEffect(this.F64F9.OwnerBattlefield, this.flyAudioFx.ID, 0f, arriveInfo.Gensui, this.positionX, 0f, this.positionY, dirX, dirY, this.CurrTime);
-				this.F141659E.AddActiveInstance(this.CurrTime);
+				this.FlyFxActor = DrawActorFactory.CreateEffect(this.Caster.OwnerBattlefield, this.flyAudioFx.ID, 0f, arriveInfo.Gensui, this.positionX, 0f, this.positionY, dirX, dirY, this.CurrTime);
+				this.FlyFxActor.AddActiveInstance(this.CurrTime);
 			}
 			this.initialDirectionX = dirX;
 			this.initialDirectionY = dirY;
-			if (this.F659E.RangeInfo.RangeType == RangeTypeEnum.ObjFlyHit)
+			if (this.Effect.RangeInfo.RangeType == RangeTypeEnum.ObjFlyHit)
 			{
-				this.hitDetector = PrivaLix.Create<SkillAreaSampler>(new SkillAreaSampler(this.positionX, this.positionY, this.F64F9.OwnerBattlefield.GridMap, this.F13964F9, this.F1756586));
+				this.hitDetector = PrivaLix.Create<SkillAreaSampler>(new SkillAreaSampler(this.positionX, this.positionY, this.Caster.OwnerBattlefield.GridMap, this.Target, this.HitUnits));
 			}
 		}
 
@@ -150,7 +150,7 @@ namespace MelneLor
 				// once.
 				if (this.CurrTime - this.arriveTime >= this.arriveDelay)
 				{
-					this.ApplyEffect(this.F13964F9, this.directionX, this.directionY, false);
+					this.ApplyEffect(this.Target, this.directionX, this.directionY, false);
 					this.effectApplied = true;
 				}
 			}
@@ -171,9 +171,9 @@ namespace MelneLor
 				float yy;
 				// A living target is tracked every frame; once it dies the projectile keeps flying
 				// to its last known position.
-				if (!this.F13964F9.IsDead)
+				if (!this.Target.IsDead)
 				{
-					this.F13964F9.GetWorldPos(this.CurrTime, out xx, out yy);
+					this.Target.GetWorldPos(this.CurrTime, out xx, out yy);
 					this.targetX = xx;
 					this.targetY = yy;
 				}
@@ -207,10 +207,10 @@ namespace MelneLor
 					this.positionX += this.directionX * step;
 					this.positionY += this.directionY * step;
 				}
-				if (this.F141659E != null)
+				if (this.FlyFxActor != null)
 				{
-					this.F141659E.AddToX(MakingUpFunc.Linear, this.CurrTime, startX, this.positionX, deltaTime);
-					this.F141659E.AddToZ(MakingUpFunc.Linear, this.CurrTime, startY, this.positionY, deltaTime);
+					this.FlyFxActor.AddToX(MakingUpFunc.Linear, this.CurrTime, startX, this.positionX, deltaTime);
+					this.FlyFxActor.AddToZ(MakingUpFunc.Linear, this.CurrTime, startY, this.positionY, deltaTime);
 				}
 				this.ReduceTime(deltaTime);
 				if (this.hitDetector != null)
@@ -223,9 +223,9 @@ namespace MelneLor
 				}
 				if (this.arrived)
 				{
-					if (this.F141659E != null)
+					if (this.FlyFxActor != null)
 					{
-						this.ownerBattlefield.WorldActor.AddDestroyInstance(this.CurrTime, this.F141659E.ActorID);
+						this.ownerBattlefield.WorldActor.AddDestroyInstance(this.CurrTime, this.FlyFxActor.ActorID);
 					}
 					// With no arrival delay the effect is applied in the same frame as arrival.
 					if (this.arriveDelay > 0f)
@@ -234,7 +234,7 @@ namespace MelneLor
 					}
 					else
 					{
-						this.ApplyEffect(this.F13964F9, this.directionX, this.directionY, false);
+						this.ApplyEffect(this.Target, this.directionX, this.directionY, false);
 						this.effectApplied = true;
 					}
 				}

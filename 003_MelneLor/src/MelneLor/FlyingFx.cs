@@ -8,11 +8,11 @@ namespace MelneLor
         /// <summary>
         /// The effect's actor on the display timeline.
         /// </summary>
-        public DrawEffect F8159;
+        public DrawEffect Actor;
 
         public FlyingFx(DrawEffect actor)
         {
-            F8159 = actor;
+            Actor = actor;
         }
     }
 }

@@ -27,7 +27,7 @@ namespace MelneLor
 
 		private bool arrived;
 
-		public FightGrid F16565D8;
+		public FightGrid TargetGrid;
 
 		private SkillAreaSampler hitDetector;
 
@@ -39,7 +39,7 @@ namespace MelneLor
 
 		private float endY;
 
-		public bool P4153
+		public bool HasJustArrived
 		{
 			get
 			{
@@ -49,7 +49,7 @@ namespace MelneLor
 			}
 		}
 
-		public override bool P734070
+		public override bool IsActive
 		{
 			get
 			{
@@ -78,48 +78,48 @@ namespace MelneLor
 					this.ApplyEffect(e, true);
 				});
 			}
-			if (this.P4153)
+			if (this.HasJustArrived)
 			{
 				this.arrived = true;
 				// The landing target is looked up at the grid point on arrival, not taken from the
 				// original target.
-				this.F13964F9 = this.F16565D8.NearestUnit(this.CurrTime, this.F64F9.OwnerBattlefield.GridMap);
+				this.Target = this.TargetGrid.NearestUnit(this.CurrTime, this.Caster.OwnerBattlefield.GridMap);
 				// A target already hit in passing does not take the landing effect a second time.
-				if (this.F13964F9 != null && (this.hitDetector == null || !this.hitDetector.Contains(this.F13964F9)))
+				if (this.Target != null && (this.hitDetector == null || !this.hitDetector.Contains(this.Target)))
 				{
 					// Resetting totalDuration ends the projectile right after a successful landing
 					// hit, dropping the arc's extra time.
 					this.totalDuration = this.flyDuration;
-					this.ApplyEffect(this.F13964F9, false);
+					this.ApplyEffect(this.Target, false);
 				}
 			}
 			// The flying effect is returned to the cache once the projectile is no longer active.
-			if (!this.P734070 && this.flyAudioFx != null)
+			if (!this.IsActive && this.flyAudioFx != null)
 			{
-				this.F64F9.OwnerBattlefield.AudioFXCache.M998B(this.flyAudioFx);
+				this.Caster.OwnerBattlefield.AudioFXCache.M998B(this.flyAudioFx);
 				this.flyAudioFx = null;
 			}
 		}
 
 		private void ApplyEffect(AI_FightUnit target, bool isPassHit)
 		{
-			if (target.IsDead || !this.MAFEF(target))
+			if (target.IsDead || !this.TryRecordHit(target))
 			{
 				return;
 			}
 			// Nothing applies after the fight has ended. Pass-through hits ignore actors with the
 			// caster's value of Flag.
-			if (this.F64F9.OwnerBattlefield.FightST >= FightST.FightEnd || (isPassHit && target.Flag == this.F64F9.Flag))
+			if (this.Caster.OwnerBattlefield.FightST >= FightST.FightEnd || (isPassHit && target.Flag == this.Caster.Flag))
 			{
 				return;
 			}
-			SkillRangeInfo rangeInfo = this.F659E.RangeInfo;
-			if (RangeTriggerMatch.IsTarget(this.F64F9, target, false, rangeInfo.SubRange, rangeInfo.IsSelf, rangeInfo._2rdSubRangeIntArray, rangeInfo._2rdSubRangeFloat, rangeInfo.HeroOrArmy, true))
+			SkillRangeInfo rangeInfo = this.Effect.RangeInfo;
+			if (RangeTriggerMatch.IsTarget(this.Caster, target, false, rangeInfo.SubRange, rangeInfo.IsSelf, rangeInfo._2rdSubRangeIntArray, rangeInfo._2rdSubRangeFloat, rangeInfo.HeroOrArmy, true))
 			{
-				this.F659E.DoSkillEffect(this.CurrTime, this.F64F9, target, this.F6599.F1466599, this.F6599.F1476599, (isPassHit ? true : this.F143659E), this.directionX, this.directionY, this.F6599.F1466599.ArmyDeadType, this.F142659E);
+				this.Effect.DoSkillEffect(this.CurrTime, this.Caster, target, this.Context.Skill, this.Context.Level, (isPassHit ? true : this.IsPassHit), this.directionX, this.directionY, this.Context.Skill.ArmyDeadType, this.Factor);
 				if (target.IsDead)
 				{
-					this.F6599.MAF91(target as AI_Soldier, this.ownerBattlefield.TotalLostTime);
+					this.Context.PlayArmyDeadAudio(target as AI_Soldier, this.ownerBattlefield.TotalLostTime);
 				}
 			}
 		}
@@ -128,18 +128,18 @@ namespace MelneLor
 		{
 			base.OnJoin(battlefield, time);
 			this.joinTime = this.CurrTime;
-			SkillArriveInfo arriveInfo = this.F659E.ArriveInfo;
+			SkillArriveInfo arriveInfo = this.Effect.ArriveInfo;
 			AudioFxInfo feixingwuAudioFxObj = arriveInfo.FeixingwuAudioFxObj;
 			TexiaoInfo texiaoInfo = (feixingwuAudioFxObj != null && feixingwuAudioFxObj.Texiaos.Length > 0) ? feixingwuAudioFxObj.Texiaos[0] : null;
-			this.startX = this.F64F9.OwnerGrid.X;
-			this.startY = this.F64F9.OwnerGrid.Z;
-			if (this.F16565D8 == null)
+			this.startX = this.Caster.OwnerGrid.X;
+			this.startY = this.Caster.OwnerGrid.Z;
+			if (this.TargetGrid == null)
 			{
-				this.F16565D8 = this.F13964F9.OwnerGrid;
+				this.TargetGrid = this.Target.OwnerGrid;
 			}
 			// The landing point is shifted on X by the effect's start-to-end offset difference.
-			this.endX = this.F16565D8.X - ((texiaoInfo == null) ? 0f : (texiaoInfo.OffSetX - texiaoInfo.OffSetXEnd));
-			this.endY = this.F16565D8.Z;
+			this.endX = this.TargetGrid.X - ((texiaoInfo == null) ? 0f : (texiaoInfo.OffSetX - texiaoInfo.OffSetXEnd));
+			this.endY = this.TargetGrid.Z;
 			// Random scatter of up to half a unit each way. For example, with a unit of 1 the
 			// range is 0..50, so the offset is from -0.5 to 0.
 			float scatter = BaseMap.ColumnSpacing / 2f;
@@ -159,7 +159,7 @@ namespace MelneLor
 			{
 				float launchTime = this.CurrTime + this.launchDelay;
 				this.flyAudioFx = battlefield.AudioFXCache.M9A2D(feixingwuAudioFxObj.ID, launchTime, this.startX, this.startY, arriveInfo.Gensui, this.directionX, this.directionY);
-				this.F141659E = this.flyAudioFx.F8159;
+				this.FlyFxActor = this.flyAudioFx.Actor;
 				if (arriveInfo.FlyArc > 0f)
 				{
 					// The arc adds 3 / FlySpeed seconds (3 at default speed) to the flight, plus 1 more
@@ -176,18 +176,18 @@ namespace MelneLor
 					}
 					float arcHeight = arriveInfo.FlyArc * arcScale;
 					// The arc aims 0.2 units past the landing point along the flight direction.
-					this.F141659E.AddMountParabolicTrajectory(launchTime, this.startX, this.startY, this.endX + this.directionX * unit * 0.2f, this.endY + this.directionY * unit * 0.2f, arcHeight, heightOffset, flyTime + extraTime);
+					this.FlyFxActor.AddMountParabolicTrajectory(launchTime, this.startX, this.startY, this.endX + this.directionX * unit * 0.2f, this.endY + this.directionY * unit * 0.2f, arcHeight, heightOffset, flyTime + extraTime);
 					this.totalDuration += 1f;
 				}
 				else
 				{
-					this.F141659E.AddToX(MakingUpFunc.Linear, launchTime, this.startX, this.endX, flyTime);
-					this.F141659E.AddToZ(MakingUpFunc.Linear, launchTime, this.startY, this.endY, flyTime);
+					this.FlyFxActor.AddToX(MakingUpFunc.Linear, launchTime, this.startX, this.endX, flyTime);
+					this.FlyFxActor.AddToZ(MakingUpFunc.Linear, launchTime, this.startY, this.endY, flyTime);
 				}
 			}
-			if (this.F659E.RangeInfo.RangeType == RangeTypeEnum.GridFlyHit)
+			if (this.Effect.RangeInfo.RangeType == RangeTypeEnum.GridFlyHit)
 			{
-				this.hitDetector = PrivaLix.Create<SkillAreaSampler>(new SkillAreaSampler(this.startX, this.startY, this.F64F9.OwnerBattlefield.GridMap, null, null));
+				this.hitDetector = PrivaLix.Create<SkillAreaSampler>(new SkillAreaSampler(this.startX, this.startY, this.Caster.OwnerBattlefield.GridMap, null, null));
 			}
 		}
 	}

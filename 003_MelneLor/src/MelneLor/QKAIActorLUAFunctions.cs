@@ -116,8 +116,8 @@ namespace MelneLor {
                 isOwnerMoved = true;
 
             // The flight sound is released once the skill stops being active.
-            if (!P734070 && feixingwuAFX != null) {
-                F64F9.OwnerBattlefield.AudioFXCache.M998B(feixingwuAFX);
+            if (!IsActive && feixingwuAFX != null) {
+                Caster.OwnerBattlefield.AudioFXCache.M998B(feixingwuAFX);
                 feixingwuAFX = null;
             }
         }
@@ -127,21 +127,21 @@ namespace MelneLor {
         /// units of the owner's side are skipped too. This path always passes false.
         /// </summary>
         private void ApplySkillToTarget(AI_FightUnit army, bool checkCamp) {
-            if (army.IsDead || !MAFEF(army)) {
+            if (army.IsDead || !TryRecordHit(army)) {
                 return;
             }
-            if (F64F9.OwnerBattlefield.FightST >= FightST.FightEnd || (checkCamp && army.Flag == F64F9.Flag))
+            if (Caster.OwnerBattlefield.FightST >= FightST.FightEnd || (checkCamp && army.Flag == Caster.Flag))
                 return;
 
-            SkillRangeInfo skillRange = F659E.RangeInfo;
+            SkillRangeInfo skillRange = Effect.RangeInfo;
 
-            if (RangeTriggerMatch.IsTarget(F64F9, army, false, skillRange.SubRange, skillRange.IsSelf, skillRange._2rdSubRangeIntArray, skillRange._2rdSubRangeFloat, skillRange.HeroOrArmy, true)) {
+            if (RangeTriggerMatch.IsTarget(Caster, army, false, skillRange.SubRange, skillRange.IsSelf, skillRange._2rdSubRangeIntArray, skillRange._2rdSubRangeFloat, skillRange.HeroOrArmy, true)) {
                 // The normalized flight direction is passed as the effect's push direction.
-                F659E.DoSkillEffect(CurrTime, F64F9, army, F6599.F1466599, F6599.F1476599, checkCamp || F143659E, xDistance, yDistance, F6599.F1466599.ArmyDeadType, F142659E);
+                Effect.DoSkillEffect(CurrTime, Caster, army, Context.Skill, Context.Level, checkCamp || IsPassHit, xDistance, yDistance, Context.Skill.ArmyDeadType, Factor);
 
                 // A unit that this effect killed is reported with the battlefield's current time.
                 if (army.IsDead) {
-                    F6599.MAF91(army as AI_Soldier, ownerBattlefield.TotalLostTime);
+                    Context.PlayArmyDeadAudio(army as AI_Soldier, ownerBattlefield.TotalLostTime);
                 }
             }
         }
@@ -155,7 +155,7 @@ namespace MelneLor {
         /// <summary>
         /// Active for arriveDeltaTime, the flight time, after the launch delay.
         /// </summary>
-        public override bool P734070 {
+        public override bool IsActive {
             get {
                 return CurrTime - feichuTime - feichuRFSTime < arriveDeltaTime;
             }
@@ -164,7 +164,7 @@ namespace MelneLor {
         public override void OnJoin(AI_Battlefield battlefield, float time) {
             base.OnJoin(battlefield, time);
             feichuTime = CurrTime;
-            SkillArriveInfo skillArriveInfo = F659E.ArriveInfo;
+            SkillArriveInfo skillArriveInfo = Effect.ArriveInfo;
             AudioFxInfo audioFx = skillArriveInfo.FeixingwuAudioFxObj;
 
             float distance = AIExtension.Distance(startX, startY, endX, endY);
@@ -186,13 +186,13 @@ namespace MelneLor {
             if (audioFx != null) {
                 float intendedStartTime = feichuTime + feichuRFSTime;
                 feixingwuAFX = battlefield.AudioFXCache.M9A2D(audioFx.ID, intendedStartTime, startX, startY, skillArriveInfo.Gensui, xDistance, yDistance);
-                F141659E = feixingwuAFX.F8159;
-                F141659E.AddToX(MakingUpFunc.Linear, intendedStartTime, startX, endX, flyDuration);
-                F141659E.AddToZ(MakingUpFunc.Linear, intendedStartTime, startY, endY, flyDuration);
+                FlyFxActor = feixingwuAFX.Actor;
+                FlyFxActor.AddToX(MakingUpFunc.Linear, intendedStartTime, startX, endX, flyDuration);
+                FlyFxActor.AddToZ(MakingUpFunc.Linear, intendedStartTime, startY, endY, flyDuration);
             }
 
             // Passing includedArmies lets hit units be shared with, or preset by, the creator.
-            feixingwuRangeUpdater = PrivaLix.Create<SkillAreaSampler>(new SkillAreaSampler(startX, startY, F64F9.OwnerBattlefield.GridMap, null, includedArmies));
+            feixingwuRangeUpdater = PrivaLix.Create<SkillAreaSampler>(new SkillAreaSampler(startX, startY, Caster.OwnerBattlefield.GridMap, null, includedArmies));
         }
     }
 
@@ -216,40 +216,40 @@ namespace MelneLor {
         public override void Update(float deltaTime) {
             ReduceAllTime();
 
-            if (!P734070 && F64F9.OwnerBattlefield.FightST < FightST.FightEnd) {
+            if (!IsActive && Caster.OwnerBattlefield.FightST < FightST.FightEnd) {
                 //遍历监听的
                 foreach (AI_FightUnit army in listeningArmies) {
-                    if (army.IsDead || !MAFEF(army)) {
+                    if (army.IsDead || !TryRecordHit(army)) {
                         continue;
                     }
                     // Push direction is measured from where the owner stood at join time, not from
                     // where it is now.
                     float deltaX = army.OwnerGrid.X - ownerStartPosX;
                     float deltaY = army.OwnerGrid.Z - ownerStartPosY;
-                    F659E.DoSkillEffect(CurrTime, F64F9, army, F6599.F1466599, F6599.F1476599, F143659E, deltaX, deltaY, F6599.F1466599.ArmyDeadType, F142659E);
+                    Effect.DoSkillEffect(CurrTime, Caster, army, Context.Skill, Context.Level, IsPassHit, deltaX, deltaY, Context.Skill.ArmyDeadType, Factor);
 
                     if (army.IsDead) {
                         // Deaths are reported at the scheduled end time, not the current time.
-                        F6599.MAF91(army as AI_Soldier, startTime + ExistTime);
+                        Context.PlayArmyDeadAudio(army as AI_Soldier, startTime + ExistTime);
                     }
                 }
 
                 foreach (FightGrid grid in listeningGrids) {
                     // A grid cell hits whichever unit occupies it at the moment, after the same
                     // range check used by the projectile skill.
-                    AI_FightUnit army = grid.NearestUnit(CurrTime, F64F9.OwnerBattlefield.GridMap);
-                    if (army == null || !MAFEF(army)) {
+                    AI_FightUnit army = grid.NearestUnit(CurrTime, Caster.OwnerBattlefield.GridMap);
+                    if (army == null || !TryRecordHit(army)) {
                         continue;
                     }
-                    SkillRangeInfo skillRange = F659E.RangeInfo;
-                    if (RangeTriggerMatch.IsTarget(F64F9, army, false, skillRange.SubRange, skillRange.IsSelf,
+                    SkillRangeInfo skillRange = Effect.RangeInfo;
+                    if (RangeTriggerMatch.IsTarget(Caster, army, false, skillRange.SubRange, skillRange.IsSelf,
                         skillRange._2rdSubRangeIntArray, skillRange._2rdSubRangeFloat, skillRange.HeroOrArmy, true)) {
                         float deltaX = grid.X - ownerStartPosX;
                         float deltaY = grid.Z - ownerStartPosY;
-                        F659E.DoSkillEffect(CurrTime, F64F9, army, F6599.F1466599, F6599.F1476599, F143659E, deltaX, deltaY, F6599.F1466599.ArmyDeadType, F142659E);
+                        Effect.DoSkillEffect(CurrTime, Caster, army, Context.Skill, Context.Level, IsPassHit, deltaX, deltaY, Context.Skill.ArmyDeadType, Factor);
 
                         if (army.IsDead) {
-                            F6599.MAF91(army as AI_Soldier, startTime + ExistTime);
+                            Context.PlayArmyDeadAudio(army as AI_Soldier, startTime + ExistTime);
                         }
                     }
                 }
@@ -262,13 +262,13 @@ namespace MelneLor {
             // Read at join, so ExistTime must be set before joining to override the configured
             // arrival time.
             if (ExistTime < 0)
-                ExistTime = F659E.ArriveInfo == null ? 0 : F659E.ArriveInfo.ArriveTime;
+                ExistTime = Effect.ArriveInfo == null ? 0 : Effect.ArriveInfo.ArriveTime;
 
-            if (F13964F9 != null) {
-                listeningArmies.Add(F13964F9);
+            if (Target != null) {
+                listeningArmies.Add(Target);
             }
-            ownerStartPosX = F64F9.OwnerGrid.X;
-            ownerStartPosY = F64F9.OwnerGrid.Z;
+            ownerStartPosX = Caster.OwnerGrid.X;
+            ownerStartPosY = Caster.OwnerGrid.Z;
         }
 
         public void AddListeningArmy(AI_FightUnit army) {
@@ -279,7 +279,7 @@ namespace MelneLor {
             listeningGrids.Add(grid);
         }
 
-        public override bool P734070 {
+        public override bool IsActive {
             get {
                 return CurrTime - startTime < ExistTime;
             }

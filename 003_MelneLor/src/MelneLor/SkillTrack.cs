@@ -9,43 +9,43 @@ namespace MelneLor
 	/// </summary>
 	public abstract class SkillTrack : AI_Object
 	{
-		public AI_FightUnit F64F9;
+		public AI_FightUnit Caster;
 
-		public AI_FightUnit F13964F9;
+		public AI_FightUnit Target;
 
-		public ISkillEffect F659E;
+		public ISkillEffect Effect;
 
-		public DrawActorBase F141659E;
+		public DrawActorBase FlyFxActor;
 
-		public byte F142659E;
+		public byte Factor;
 
-		public bool F143659E;
+		public bool IsPassHit;
 
-		public List<AI_FightUnit> F144659E;
+		public List<AI_FightUnit> GroupBigModels;
 
-		public TrackInfo F6599;
+		public TrackInfo Context;
 
-		public abstract bool P734070
+		public abstract bool IsActive
 		{
 			get;
 		}
 
 		public abstract void Update(float deltaTime);
 
-		public bool MAFEF(AI_FightUnit target)
+		public bool TryRecordHit(AI_FightUnit target)
 		{
 			// With no hit list, or when the target's ModelRange is zero, repeat hits are always
 			// allowed and nothing is recorded.
-			if (this.F144659E == null || target.ModelRange == 0)
+			if (this.GroupBigModels == null || target.ModelRange == 0)
 			{
 				return true;
 			}
-			if (this.F144659E.Contains(target))
+			if (this.GroupBigModels.Contains(target))
 			{
 				return false;
 			}
 			// Records the target, so this check also marks it as hit.
-			this.F144659E.Add(target);
+			this.GroupBigModels.Add(target);
 			return true;
 		}
 	}

@@ -8,9 +8,9 @@ namespace MelneLor
 	/// </summary>
 	public class TrackInfo
 	{
-		public readonly Skill F1466599;
+		public readonly Skill Skill;
 
-		public readonly short F1476599;
+		public readonly short Level;
 
 		private float startTime;
 
@@ -22,19 +22,19 @@ namespace MelneLor
 
 		public TrackInfo(AI_Battlefield battlefield, float startTime, Skill skill, short level)
 		{
-			this.F1466599 = skill;
-			this.F1476599 = level;
+			this.Skill = skill;
+			this.Level = level;
 			this.startTime = startTime;
 			this.battlefield = battlefield;
 		}
 
-		public void MAF91(AI_Soldier army, float time)
+		public void PlayArmyDeadAudio(AI_Soldier army, float time)
 		{
 			if (army == null)
 			{
 				return;
 			}
-			DeadAudioInfo armyDeadAudioObj = this.F1466599.ArmyDeadAudioObj;
+			DeadAudioInfo armyDeadAudioObj = this.Skill.ArmyDeadAudioObj;
 			// Plays only inside the skill's start and end window, after the last play, and below
 			// the maximum play count.
 			if (armyDeadAudioObj == null || time < this.startTime + armyDeadAudioObj.StartTime || time > this.startTime + armyDeadAudioObj.EndTime || time < this.lastPlayTime || this.playCount >= armyDeadAudioObj.MaxPlay)
