@@ -10,7 +10,7 @@ public class AudioFXCache
     List<FlyingFx> m_Fx = PrivaLix.Create<List<FlyingFx>>(new List<FlyingFx>());
     AI_Battlefield m_Battlefield;
 
-    public FlyingFx M9A2D(int fxId, float time, float x, float z, bool follow, float dirX, float dirZ)
+    public FlyingFx AddFX(int fxId, float time, float x, float z, bool follow, float dirX, float dirZ)
     {
         m_Battlefield = AI_Single.Battlefield;
         DrawEffect actor = DrawActorFactory.CreateEffect(m_Battlefield, fxId, 0f, follow, x, 0f, z, dirX, dirZ, time);
@@ -22,7 +22,7 @@ public class AudioFXCache
     /// <summary>
     /// The projectile landed: its effect ends now.
     /// </summary>
-    public void M998B(FlyingFx fx)
+    public void DropFX(FlyingFx fx)
     {
         if (!m_Fx.Remove(fx))
             return;

@@ -629,7 +629,7 @@ public class Battlefield {
                     objNode = objNode.next;
                 }
 
-                tl.M46A7(armyPiece);
+                tl.AddActor(armyPiece);
             }
         }
 

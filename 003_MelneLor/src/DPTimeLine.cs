@@ -2,26 +2,26 @@ using MelneLor;
 
 /// <summary>
 /// The display record of a fight: every actor the simulation creates goes in here in order of its
-/// birth time (FDE76), and the drawing side takes them off the front as its clock reaches them
+/// birth time (BirthTime), and the drawing side takes them off the front as its clock reaches them
 /// (DP_BattlefieldDraw).
 /// </summary>
 public class DPTimeLine
 {
-    public LinkList<DrawActorBase> F3BA5 = PrivaLix.Create<LinkList<DrawActorBase>>(new LinkList<DrawActorBase>());
+    public LinkList<DrawActorBase> Actors = PrivaLix.Create<LinkList<DrawActorBase>>(new LinkList<DrawActorBase>());
 
     float m_FightEndTime = -1f;
 
     /// <summary>
     /// Actors born at the same time keep the order they were added in.
     /// </summary>
-    public void M46A7(DrawActorBase actor)
+    public void AddActor(DrawActorBase actor)
     {
-        LinkList<DrawActorBase>.Node node = F3BA5.Back;
-        while (node != null && node.v.FDE76 > actor.FDE76)
+        LinkList<DrawActorBase>.Node node = Actors.Back;
+        while (node != null && node.v.BirthTime > actor.BirthTime)
         {
             node = node.before;
         }
-        F3BA5.Insert(node == null ? F3BA5.Front : node.next, actor);
+        Actors.Insert(node == null ? Actors.Front : node.next, actor);
     }
 
     /// <summary>
@@ -34,7 +34,7 @@ public class DPTimeLine
 
     public void Reset()
     {
-        F3BA5.Clear();
+        Actors.Clear();
         m_FightEndTime = -1f;
     }
 }

@@ -5,7 +5,7 @@ using MelneLor;
 /// <summary>
 /// Skill projectiles (tracks) in flight. Each step moves them on and drops those that have arrived
 /// and applied their effect. A fight is not over while a track flies or while a hold set by a cast
-/// (MB016) lasts.
+/// (HoldFor) lasts.
 /// </summary>
 public class EffectTrackManage
 {
@@ -26,7 +26,7 @@ public class EffectTrackManage
     /// <summary>
     /// A track joins at the battlefield's current time.
     /// </summary>
-    public void MAFD2(AI_Battlefield battlefield, SkillTrack track)
+    public void AddTrack(AI_Battlefield battlefield, SkillTrack track)
     {
         track.OnJoin(battlefield, battlefield.TotalLostTime);
         m_Tracks.Add(track);
@@ -35,7 +35,7 @@ public class EffectTrackManage
     /// <summary>
     /// Keeps the fight from ending for at least this long.
     /// </summary>
-    public void MB016(float time)
+    public void HoldFor(float time)
     {
         m_HoldTime = Math.Max(m_HoldTime, time);
     }

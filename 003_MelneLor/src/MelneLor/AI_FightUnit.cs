@@ -1022,7 +1022,7 @@ namespace MelneLor
 			if (skillLevel < 1)
 			{
 				Wait(WaitTime);
-				OwnerBattlefield.EffectTrackManage.MB016(0.0001f);
+				OwnerBattlefield.EffectTrackManage.HoldFor(0.0001f);
 				return;
 			}
 			List<EffectTarget> targets;
@@ -1063,7 +1063,7 @@ namespace MelneLor
 				if (!isPassive)
 				{
 					Wait(0.3f);
-					OwnerBattlefield.EffectTrackManage.MB016(0.0001f);
+					OwnerBattlefield.EffectTrackManage.HoldFor(0.0001f);
 				}
 				return;
 			}
@@ -1157,7 +1157,7 @@ namespace MelneLor
 				caster.Shape.ApplyTween(MakingUpFunc.SlowDown, CurrTime, HightBrightness, NormalBrightness, 0.3f);
 				caster.OwnerArmySquare.F6CDE.AddBrightnessTo(MakingUpFunc.SlowDown, CurrTime, HightBrightness, NormalBrightness, 0.3f);
 				caster.SpotlightShape.M5E38(CurrTime);
-				OwnerBattlefield.EffectTrackManage.MB016(MonoEX.Singleton<SData_FightKeyValue>.Single.ShoudongBianliangYanchi);
+				OwnerBattlefield.EffectTrackManage.HoldFor(MonoEX.Singleton<SData_FightKeyValue>.Single.ShoudongBianliangYanchi);
 			}
 			if (caster != null)
 			{
@@ -1250,7 +1250,7 @@ namespace MelneLor
 					track.IsPassHit = true;
 				}
 				track.Factor = 0;
-				OwnerBattlefield.EffectTrackManage.MAFD2(OwnerBattlefield, track);
+				OwnerBattlefield.EffectTrackManage.AddTrack(OwnerBattlefield, track);
 			}
 		}
 
@@ -1458,7 +1458,7 @@ namespace MelneLor
 			track.startY = startZ;
 			track.endX = endX;
 			track.endY = endZ;
-			OwnerBattlefield.EffectTrackManage.MAFD2(OwnerBattlefield, track);
+			OwnerBattlefield.EffectTrackManage.AddTrack(OwnerBattlefield, track);
 		}
 
 		public void CreateEffectTrack(TrackInfo hitContext, List<EffectTarget> targets)
@@ -1544,7 +1544,7 @@ namespace MelneLor
 				}
 				// Target hits carry their own Factor.
 				track.Factor = hit.Factor;
-				OwnerBattlefield.EffectTrackManage.MAFD2(OwnerBattlefield, track);
+				OwnerBattlefield.EffectTrackManage.AddTrack(OwnerBattlefield, track);
 			}
 		}
 

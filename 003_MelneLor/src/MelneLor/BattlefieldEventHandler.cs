@@ -37,12 +37,12 @@ namespace MelneLor
                                     // reaches this switch.
                                     if (battlefield.FightST < FightST.Fight)
                                     {
-                                        MonoEX.SingletonAuto<ManualSkillPreview>.Single.ME494(unit.Hero);
+                                        MonoEX.SingletonAuto<ManualSkillPreview>.Single.Show(unit.Hero);
                                     }
                                 }
                                 else          // 弓兵
                                 {
-                                    MonoEX.SingletonAuto<ManualSkillPreview>.Single.M216E494(unit.Hero);
+                                    MonoEX.SingletonAuto<ManualSkillPreview>.Single.Hide(unit.Hero);
                                 }
                                 break;
                             }

@@ -23,13 +23,13 @@ namespace MelneLor
 			// Uses the running total after this frame's increment, so actors born up to this
 			// moment appear this frame.
 			float lostTime=Single.TotalLostTime;
-			LinkList<DrawActorBase> timeLine	=AI_Single.Battlefield.DPTimeLine.F3BA5;
+			LinkList<DrawActorBase> timeLine	=AI_Single.Battlefield.DPTimeLine.Actors;
 			LinkList<DrawActorBase>.Node	InfoNode		=timeLine.Front;
 			while(InfoNode!=null)
 			{
 				// The timeline is assumed sorted by birth time; the first entry still in the
 				// future stops the scan.
-				if(InfoNode.v.FDE76<=lostTime)
+				if(InfoNode.v.BirthTime<=lostTime)
 				{
 					DrawActorBase	actor		=InfoNode.v;
 					m_CurrBattlefieldShown.OnActorBirth(actor);

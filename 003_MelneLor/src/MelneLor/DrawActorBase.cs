@@ -31,7 +31,7 @@ namespace MelneLor
         /// <summary>
         /// Birth time: DPTimeLine hands the actor to the drawing once its clock reaches it.
         /// </summary>
-        public float FDE76;
+        public float BirthTime;
         protected ResourceCategory actorType;
         public DrawActorBase(int actorID)
         {

@@ -96,7 +96,7 @@ namespace MelneLor
 			// The flying effect is returned to the cache once the projectile is no longer active.
 			if (!this.IsActive && this.flyAudioFx != null)
 			{
-				this.Caster.OwnerBattlefield.AudioFXCache.M998B(this.flyAudioFx);
+				this.Caster.OwnerBattlefield.AudioFXCache.DropFX(this.flyAudioFx);
 				this.flyAudioFx = null;
 			}
 		}
@@ -158,7 +158,7 @@ namespace MelneLor
 			if (feixingwuAudioFxObj != null)
 			{
 				float launchTime = this.CurrTime + this.launchDelay;
-				this.flyAudioFx = battlefield.AudioFXCache.M9A2D(feixingwuAudioFxObj.ID, launchTime, this.startX, this.startY, arriveInfo.Gensui, this.directionX, this.directionY);
+				this.flyAudioFx = battlefield.AudioFXCache.AddFX(feixingwuAudioFxObj.ID, launchTime, this.startX, this.startY, arriveInfo.Gensui, this.directionX, this.directionY);
 				this.FlyFxActor = this.flyAudioFx.Actor;
 				if (arriveInfo.FlyArc > 0f)
 				{

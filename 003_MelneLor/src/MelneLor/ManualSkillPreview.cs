@@ -25,7 +25,7 @@ namespace MelneLor
         /// Tears down the preview only if the given hero is the one being previewed, so a stale
         /// call for another hero does nothing.
         /// </summary>
-        public void M216E494(AI_Hero hero)
+        public void Hide(AI_Hero hero)
         {
             // Active indicators are moved to the stale list first, because RemoveStaleIndicators
             // only despawns what is in that list.
@@ -37,17 +37,17 @@ namespace MelneLor
                 }
                 this.activeIndicators.Clear();
                 this.RemoveStaleIndicators();
-                // Must run before M217E494, because clearing marks reads currentHero's
-                // battlefield, and M217E494 nulls currentHero.
+                // Must run before Reset, because clearing marks reads currentHero's
+                // battlefield, and Reset nulls currentHero.
                 this.ClearTargetSelection();
-                this.M217E494();
+                this.Reset();
             }
         }
 
         /// <summary>
-        /// Resets state without despawning world actors. Call M216E494 first if anything is shown.
+        /// Resets state without despawning world actors. Call Hide first if anything is shown.
         /// </summary>
-        public void M217E494()
+        public void Reset()
         {
             this.currentHero = null;
             if (this.updateCoroutine != null)
@@ -64,13 +64,13 @@ namespace MelneLor
         /// Switching heroes tears down the old hero's preview, then reuses the running loop. The
         /// coroutine is started only once.
         /// </summary>
-        public void ME494(AI_Hero hero)
+        public void Show(AI_Hero hero)
         {
             if (this.currentHero != hero)
             {
                 if (this.currentHero != null)
                 {
-                    this.M216E494(this.currentHero);
+                    this.Hide(this.currentHero);
                 }
                 this.currentHero = hero;
                 if (this.updateCoroutine == null)
@@ -174,7 +174,7 @@ namespace MelneLor
                 }
                 else
                 {
-                    this.M216E494(this.currentHero);
+                    this.Hide(this.currentHero);
                 }
             }
             if (this.activeIndicators.Count > 0)

@@ -117,7 +117,7 @@ namespace MelneLor {
 
             // The flight sound is released once the skill stops being active.
             if (!IsActive && feixingwuAFX != null) {
-                Caster.OwnerBattlefield.AudioFXCache.M998B(feixingwuAFX);
+                Caster.OwnerBattlefield.AudioFXCache.DropFX(feixingwuAFX);
                 feixingwuAFX = null;
             }
         }
@@ -185,7 +185,7 @@ namespace MelneLor {
 
             if (audioFx != null) {
                 float intendedStartTime = feichuTime + feichuRFSTime;
-                feixingwuAFX = battlefield.AudioFXCache.M9A2D(audioFx.ID, intendedStartTime, startX, startY, skillArriveInfo.Gensui, xDistance, yDistance);
+                feixingwuAFX = battlefield.AudioFXCache.AddFX(audioFx.ID, intendedStartTime, startX, startY, skillArriveInfo.Gensui, xDistance, yDistance);
                 FlyFxActor = feixingwuAFX.Actor;
                 FlyFxActor.AddToX(MakingUpFunc.Linear, intendedStartTime, startX, endX, flyDuration);
                 FlyFxActor.AddToZ(MakingUpFunc.Linear, intendedStartTime, startY, endY, flyDuration);

@@ -10,9 +10,9 @@ namespace MelneLor
 		private List<byte> freeSlots = MemoryManage.Create<List<byte>>();
 		public T646E()
 		{
-			this.MBDEE();
+			this.Reset();
 		}
-		public void MBDEE()
+		public void Reset()
 		{
 			this.freeSlots.Clear();
 			for (byte b = 1; b <= 5; b += 1)
@@ -23,7 +23,7 @@ namespace MelneLor
 		/// <summary>
 		/// Returns -1 when all slots are taken.
 		/// </summary>
-		public int M7024953()
+		public int Take()
 		{
 			if (this.freeSlots.Count > 0)
 			{
@@ -33,7 +33,7 @@ namespace MelneLor
 			}
 			return -1;
 		}
-		public void MD4B8(int slot)
+		public void Release(int slot)
 		{
 			// Slots of zero or below, including -1, are ignored; duplicates are not checked, so
 			// releasing twice adds the slot twice.

@@ -9,7 +9,7 @@ namespace MelneLor{
 		private int m_LastStatValue;
 		public TCDDB() {
 		}
-		public void M1357(AI_Battlefield battlefield) {
+		public void SendChanges(AI_Battlefield battlefield) {
 			float tm = battlefield.TotalLostTime;
 			List<ArmySquare> ls = battlefield.m_ArmySquareList;
 			int n = ls.Count;
@@ -23,14 +23,14 @@ namespace MelneLor{
 					}
 				}
 			}
-			// The statistic is also sent only on change. M1358 resets the cache to 0, so after the
+			// The statistic is also sent only on change. Reset resets the cache to 0, so after the
 			// reset any nonzero value is sent again.
 			if (battlefield.FightStatistical.LeftKillSBNum != m_LastStatValue) {
 				m_LastStatValue = battlefield.FightStatistical.LeftKillSBNum;
 				battlefield.WorldActor.AddKillSBCountChange(tm, m_LastStatValue);
 			}
 		}
-		public void M1358() {
+		public void Reset() {
 			m_LastStatValue = 0;
 		}
 	}
