@@ -2,7 +2,7 @@ using MelneLor;
 
 /// <summary>
 /// The display record of a fight: every actor the simulation creates goes in here in order of its
-/// birth time (BirthTime), and the drawing side takes them off the front as its clock reaches them
+/// BirthTime, and the drawing side takes them off the front as its clock reaches them
 /// (DP_BattlefieldDraw).
 /// </summary>
 public class DPTimeLine

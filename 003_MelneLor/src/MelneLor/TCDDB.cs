@@ -23,7 +23,7 @@ namespace MelneLor{
 					}
 				}
 			}
-			// The statistic is also sent only on change. Reset resets the cache to 0, so after the
+			// The statistic is also sent only on change. Reset sets the cache back to 0, so after the
 			// reset any nonzero value is sent again.
 			if (battlefield.FightStatistical.LeftKillSBNum != m_LastStatValue) {
 				m_LastStatValue = battlefield.FightStatistical.LeftKillSBNum;
