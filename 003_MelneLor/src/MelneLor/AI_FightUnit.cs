@@ -1556,7 +1556,7 @@ namespace MelneLor
 				IsJinshenModel = false;
 			}
 			State = HeroST.Moveing;
-			// Soldiers drop any queued skills and move through F2367 without mounts.
+			// Soldiers drop any queued skills and move along an arc (AddArcMoveTo) without mounts.
 			if (UnitType == UnitType.Soldiers)
 			{
 				cachedSkills.Clear();

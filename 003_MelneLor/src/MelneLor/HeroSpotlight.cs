@@ -83,7 +83,7 @@ namespace MelneLor
 
         /// <summary>
         /// This is the reverse of MB960: the start effects are hidden and the end effect is shown.
-        /// It then issues two M65 calls on the first actor, the second carrying time1.
+        /// It then issues two AddPlayTween calls on the first actor, the second carrying time1.
         /// </summary>
         public void M44C5(float time, float time1)
         {

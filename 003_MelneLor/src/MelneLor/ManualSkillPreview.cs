@@ -399,7 +399,7 @@ namespace MelneLor
 
         /// <summary>
         /// Diffs the marked heroes against the units. Marks for units no longer hit are removed.
-        /// New marks and links are added only for units whose UnitType equals F4BAF and which are
+        /// New marks and links are added only for units whose UnitType is Hero and which are
         /// not the current hero.
         /// </summary>
         private void UpdateTargetMarks(List<AI_FightUnit> units)

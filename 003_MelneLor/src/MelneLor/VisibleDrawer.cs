@@ -656,7 +656,7 @@ namespace MelneLor
                                 DPKey_CameraTrack cameraKey = key as DPKey_CameraTrack;
                                 if (cameraKey.IsTrack)
                                 {
-                                    // When tracking succeeds, break skips the M3C78 call below.
+                                    // When tracking succeeds, break skips the FightCameraVisible.Clear call below.
                                     // The key is still marked as called after the switch.
                                     MonoEX.SingletonAuto<DP_Battlefield>.Single.CameraFocusActorID(actor.Data.ActorType, actor.Data.ActorID, true, cameraKey.force);
                                     break;
@@ -670,7 +670,7 @@ namespace MelneLor
                             if (!key.isCalld)
                             {
                                 float cutTime = key.StartTime;
-                                // Cutting applies only when the actor's F3BE7 is set. Only keys
+                                // Cutting applies only when the actor's IsEnabled is set. Only keys
                                 // that started before this key are cut at its start time, and the
                                 // CutKeys key itself is not.
                                 if (actor.Data.IsEnabled)
