@@ -59,7 +59,7 @@ public class AI_Hero : AI_FightUnit
     FightAttr m_Fagong = PrivaLix.Create<FightAttr>(new FightAttr(Attr_Type.FaFang));
     FightAttr m_Fafang = PrivaLix.Create<FightAttr>(new FightAttr(Attr_Type.FaFang));
     /// <summary>
-    /// The hero's command (its table row): it raises its square's soldiers (ArmySquare.MB523). Its body, force
+    /// The hero's command (its table row): it raises its square's soldiers (ArmySquare.CalcAttributes). Its body, force
     /// and intellect come from the row too.
     /// </summary>
     RateAttr m_Tongshuai = PrivaLix.Create<RateAttr>(new RateAttr());
@@ -360,7 +360,7 @@ public class AI_Hero : AI_FightUnit
 
     /// <summary>
     /// The hero's buffs and its manual skill's cooldown run with the fight's time (its square's
-    /// MCBED calls this each step, as it counts its own buffs down).
+    /// HurtCheck calls this each step, as it counts its own buffs down).
     /// </summary>
     public void AddTime(float time)
     {

@@ -1709,10 +1709,10 @@ namespace MelneLor
 
 		private void HandleDeath(AI_FightUnit killer, float time)
 		{
-			// OwnerArmySquare runs M4074 only while F459594 is below 4.
+			// OwnerArmySquare runs ClearModulus only while F459594 is below 4.
 			if ((int)OwnerArmySquare.F459594 < 4)
 			{
-				OwnerArmySquare.M4074();
+				OwnerArmySquare.ClearModulus();
 			}
 			// Followers are released before OnDie so they search for a new target themselves.
 			ReleaseFollower(ref firstFollower);

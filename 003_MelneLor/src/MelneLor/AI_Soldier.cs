@@ -74,7 +74,7 @@ namespace MelneLor {
 
 		public override void OnAttrChanged(){
 			base.OnAttrChanged();
-			OwnerArmySquare.MB523();
+			OwnerArmySquare.CalcAttributes();
 		}
 
 		/// <summary>
@@ -256,10 +256,10 @@ namespace MelneLor {
 			if (OwnerArmySquare.F95D4.IsNewMinimum(OwnerArmySquare.InitUnitCount)){
 				OwnerBattlefield.Event.ArmySoldiersFirstLower(OwnerArmySquare);
 			}
-			// When the dying soldier is the squad's mFlagHeroActor, M4088 picks a new one near this spot.
+			// When the dying soldier is the squad's mFlagHeroActor, AssignFlagHeroActor picks a new one near this spot.
 			// F39971C is then moved onto it, or removed from the world if none is left.
 			if (OwnerArmySquare.mFlagHeroActor == this){
-				OwnerArmySquare.M4088(this.OwnerGrid.X, this.OwnerGrid.Z);
+				OwnerArmySquare.AssignFlagHeroActor(this.OwnerGrid.X, this.OwnerGrid.Z);
 				if (OwnerArmySquare.mFlagHeroActor != null){
 					FightGrid c = OwnerArmySquare.mFlagHeroActor.OwnerGrid;
 					float _;

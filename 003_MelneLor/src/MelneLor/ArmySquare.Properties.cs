@@ -55,13 +55,13 @@ namespace MelneLor
 		public void InitArgs()
 		{
 			this.ME51C();
-			this.MB523();
+			this.CalcAttributes();
 		}
 
 		/// <summary>
 		/// The attributes again, once the hero and the soldiers are in.
 		/// </summary>
-		public void InitInteractInfor() { this.MB523(); }
+		public void InitInteractInfor() { this.CalcAttributes(); }
 
 		/// <summary>
 		/// Without a flag-bearer from the formation, the soldier nearest the commander carries the flag.
@@ -70,24 +70,16 @@ namespace MelneLor
 		{
 			if (this.mFlagHeroActor == null && this.Hero != null && this.Hero.OwnerGrid != null)
 			{
-				this.M4088(this.Hero.OwnerGrid.X, this.Hero.OwnerGrid.Z);
+				this.AssignFlagHeroActor(this.Hero.OwnerGrid.X, this.Hero.OwnerGrid.Z);
 			}
 		}
 
 		/// <summary>
 		/// A square put on the field waits (state F9E15) for the charge (ArmyFunc.ChargeUnit).
 		/// </summary>
-		public void TrigPreSquare(float time) { this.MB517(time); }
+		public void TrigPreSquare(float time) { this.ResetSquare(time); }
 
-		public void ClearModulus() { this.M4074(); }
-
-		public void UnitsIterationNext() { this.MF981(); }
-
-		public void HurtCheck(float time) { this.MCBED(time); }
-
-		public void SetDie(float time) { this.MB517(time); }
-
-		public void CheckHeros() { this.M5752(); }
+		public void SetDie(float time) { this.ResetSquare(time); }
 
 		/// <summary>
 		/// Frees the cells of the hero and the soldiers for the next wave.
@@ -106,7 +98,5 @@ namespace MelneLor
 				}
 			}
 		}
-
-		public static bool IsLeftSameWith(bool isFastCalculation, ZhenfaInfo.ZhenfaTypeEnum zhenType) { return M6E1C(isFastCalculation, zhenType); }
 	}
 }

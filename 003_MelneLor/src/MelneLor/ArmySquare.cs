@@ -8,7 +8,7 @@ namespace MelneLor
 		public float mrhpMod;
 
 		/// <summary>
-		/// Multiplies the soldiers' attributes (MB523).
+		/// Multiplies the soldiers' attributes (CalcAttributes).
 		/// </summary>
 		public float mvelerMod;
 
@@ -158,7 +158,7 @@ namespace MelneLor
 		public void M9E59()
 		{
 			bool isFastCalculation = this.OwnerBattlefield.GetFightParameter().IsFastCalculation;
-			this.F4795D4 = (this.F4695F4 = ArmySquare.M6E1C(isFastCalculation, (this.Flag == ArmyFlag.Attacker) ? this.OwnerBattlefield.LeftZhenType : this.OwnerBattlefield.RightZhenType));
+			this.F4795D4 = (this.F4695F4 = ArmySquare.IsLeftSameWith(isFastCalculation, (this.Flag == ArmyFlag.Attacker) ? this.OwnerBattlefield.LeftZhenType : this.OwnerBattlefield.RightZhenType));
 		}
 
 		public override float WaitTime => this.FE439;
@@ -183,7 +183,7 @@ namespace MelneLor
 			}
 		}
 
-		public void M29BE(int soldierDamage, AI_FightUnit attacker)
+		public void DistributeSoldierDamage(int soldierDamage, AI_FightUnit attacker)
 		{
 			if (soldierDamage == 0)
 			{
@@ -231,7 +231,7 @@ namespace MelneLor
 
 		public override I_AAttr HPHuifu => this.F95B4;
 
-		public void MB523()
+		public void CalcAttributes()
 		{
 			// Without a hero, a default stat of 100 feeds the per-level formulas.
 			var heroStat = this.Hero == null ? 100 : (int)this.Hero.Tongshuai.ToFloat();
@@ -257,7 +257,7 @@ namespace MelneLor
 			this.F3795D4 = (int)((value + this.F95F4.AddV) * (1f + this.F95F4.AddBFB) * 100f);
 		}
 
-		public void M4088(float x, float z)
+		public void AssignFlagHeroActor(float x, float z)
 		{
 			this.mFlagHeroActor = null;
 			float nearest = 1E+08f;
@@ -291,7 +291,7 @@ namespace MelneLor
 
 		public override void OnAttrChanged()
 		{
-			this.MB523();
+			this.CalcAttributes();
 		}
 
 		public override EffectBuffManager EffectBuffManage => this.F529682;
@@ -391,7 +391,7 @@ namespace MelneLor
 
 		public override ActionRestriction ActionsLimit => this.actionHelper;
 
-		public void MCBED(float time)
+		public void HurtCheck(float time)
 		{
 			this.EffectBuffManage.UpdateTimers(time);
 			if (this.Hero != null && !this.Hero.IsDead)
@@ -400,7 +400,7 @@ namespace MelneLor
 			}
 		}
 
-		public void M5752()
+		public void CheckHeros()
 		{
 			foreach (var soldier in this.m_Soldiers)
 			{
@@ -453,7 +453,7 @@ namespace MelneLor
 			}
 		}
 
-		public static bool M6E1C(bool isFastCalculation, ZhenfaInfo.ZhenfaTypeEnum zhenType)
+		public static bool IsLeftSameWith(bool isFastCalculation, ZhenfaInfo.ZhenfaTypeEnum zhenType)
 		{
 			// Zhihui stops the formation only when fast calculation is off. Chongfeng and Zhandou
 			// never stop, and every other type starts stopped.
@@ -464,7 +464,7 @@ namespace MelneLor
 			return zhenType != ZhenfaInfo.ZhenfaTypeEnum.Chongfeng && zhenType != ZhenfaInfo.ZhenfaTypeEnum.Zhandou;
 		}
 
-		public void MF981()
+		public void UnitsIterationNext()
 		{
 			if (this.F459594 < SquareJoinState.F49E15)
 			{
@@ -964,7 +964,7 @@ namespace MelneLor
 			}
 		}
 
-		public void MB517(float time)
+		public void ResetSquare(float time)
 		{
 			this.blockingEnemy = null;
 			this.F459594 = SquareJoinState.F9E15;
@@ -1015,7 +1015,7 @@ namespace MelneLor
 			}
 		}
 
-		public void M4074()
+		public void ClearModulus()
 		{
 			// Front units are those with no live unit of the same formation in the next cell
 			// forward within the same row. Rows are keyed by z, and entries within a row are keyed

@@ -897,7 +897,7 @@ namespace MelneLor
 					}
 					if (soldierDamage > 0)
 					{
-						(target as AI_Hero).OwnerArmySquare.M29BE(soldierDamage, caster);
+						(target as AI_Hero).OwnerArmySquare.DistributeSoldierDamage(soldierDamage, caster);
 					}
 				}
 			}
@@ -929,7 +929,7 @@ namespace MelneLor
 					}
 					if (soldierDamage2 > 0)
 					{
-						(target as AI_Hero).OwnerArmySquare.M29BE(soldierDamage2, caster);
+						(target as AI_Hero).OwnerArmySquare.DistributeSoldierDamage(soldierDamage2, caster);
 					}
 				}
 			}
