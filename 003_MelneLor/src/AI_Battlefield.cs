@@ -488,7 +488,7 @@ public partial class AI_Battlefield
             {
                 var time = (int)item.TimeColor <= (int)TimeStatus.FightEnd ? item.CurrTime : item.Hero.CurrTime;
                 item.Hero.Shape.GetFxDuration(time);
-                item.F6CDE.AddWait(time);
+                item.OverheadPanel.AddWait(time);
             }
             item.ClearUnitGrid();
         }
@@ -525,7 +525,7 @@ public partial class AI_Battlefield
                     // The target 100000 units to the right sends the unit far off the map. It
                     // moves in a straight line along x at 3 grid widths per second.
                     item.Hero.Shape.TimeNeededToMove(tt, x, z, x + 100000, z, speed, out _, out _);
-                    item.F6CDE.AddMoveTo(tt, x, z, x + 100000, z, speed, out _, out _);
+                    item.OverheadPanel.AddMoveTo(tt, x, z, x + 100000, z, speed, out _, out _);
                 }
                 foreach (var item2 in item.m_Soldiers)
                 {
@@ -578,7 +578,7 @@ public partial class AI_Battlefield
             {
                 var time = (int)item.TimeColor <= (int)TimeStatus.FightEnd ? item.CurrTime : item.Hero.CurrTime;
                 item.Hero.Shape.GetFxDuration(time);
-                item.F6CDE.AddWait(time);
+                item.OverheadPanel.AddWait(time);
             }
             item.ClearUnitGrid();
         }

@@ -231,12 +231,12 @@ public class AI_Hero : AI_FightUnit
     public override int DataID { get { return Data.ID; } }
     public override UnitType UnitType { get { return UnitType.Hero; } }
     public override ActionRestriction ActionsLimit { get { return OwnerArmySquare.ActionsLimit; } }
-    public override float WaitTime { get { return OwnerArmySquare.FE439; } }
+    public override float WaitTime { get { return OwnerArmySquare.m_WaitTime; } }
     public override int AtkRange { get { return Data.AtkRange; } }
     public override float FinalSpeed { get { return m_Speed.ToFloat(); } }
     public override int FinalMaxHP { get { return (int)m_MaxHP.ToFloat(); } }
-    public override int FinalBishaGL { get { return OwnerArmySquare.F3795D4; } }
-    public override float FinalNu { get { return OwnerArmySquare.F9616; } }
+    public override int FinalBishaGL { get { return OwnerArmySquare.m_FinalBishaGL; } }
+    public override float FinalNu { get { return OwnerArmySquare.m_FinalNu; } }
     public override Skill[] BishaSkills { get { return m_BishaSkills; } }
     public override Skill[] SkillObjs { get { return m_NormalSkills; } }
     public override Skill JinshenSkill { get { return m_JinshenSkill; } }
@@ -481,7 +481,7 @@ public class AI_Hero : AI_FightUnit
         ArmySquareInfo info = OwnerArmySquare.Soldier_OrigData;
         // A hero not yet on the grid gets its panel at the origin; the panel follows its moves.
         FightGrid cell = OwnerGrid;
-        OwnerArmySquare.F6CDE = DrawActorFactory.CreateOverheadPanel(info.fid, OwnerBattlefield, time, cell != null ? cell.X : 0, cell != null ? cell.Z : 0, Data.ID, info.hxj, info.hjj, info.heroLevel, OwnerArmySquare.Args.ID, ID,
+        OwnerArmySquare.OverheadPanel = DrawActorFactory.CreateOverheadPanel(info.fid, OwnerBattlefield, time, cell != null ? cell.X : 0, cell != null ? cell.Z : 0, Data.ID, info.hxj, info.hjj, info.heroLevel, OwnerArmySquare.Args.ID, ID,
             Flag == ArmyFlag.Attacker, 0, ShoudongIsCD, ShoudongIsPower, false);
     }
 
@@ -492,26 +492,26 @@ public class AI_Hero : AI_FightUnit
 
     /// <summary>
     /// Share of a physical hit the hero's physical defence takes off: it approaches the CTili
-    /// constant as the defence grows, as the square's P5C8E does for its soldiers.
+    /// constant as the defence grows, as the square's FangyuLv does for its soldiers.
     /// </summary>
     public float FangyuLv
     {
         get
         {
             float def = Wufang.ToFloat();
-            return MonoEX.Singleton<SData_FightKeyValue>.Single.CTili * def / (def + MonoEX.Singleton<SData_FightKeyValueMath>.Single.Get(OwnerArmySquare.P7358).NTiliBeishu);
+            return MonoEX.Singleton<SData_FightKeyValue>.Single.CTili * def / (def + MonoEX.Singleton<SData_FightKeyValueMath>.Single.Get(OwnerArmySquare.MajestyLevel).NTiliBeishu);
         }
     }
 
     /// <summary>
-    /// Share of a magic hit the hero's magic defence takes off (the square's PD129).
+    /// Share of a magic hit the hero's magic defence takes off (the square's FashuFangyulv).
     /// </summary>
     public float FashuFangyulv
     {
         get
         {
             float def = Fafang.ToFloat();
-            return MonoEX.Singleton<SData_FightKeyValue>.Single.Cjingshen * def / (def + MonoEX.Singleton<SData_FightKeyValueMath>.Single.Get(OwnerArmySquare.P7358).NJingshenBeishu);
+            return MonoEX.Singleton<SData_FightKeyValue>.Single.Cjingshen * def / (def + MonoEX.Singleton<SData_FightKeyValueMath>.Single.Get(OwnerArmySquare.MajestyLevel).NJingshenBeishu);
         }
     }
 
@@ -671,7 +671,7 @@ public class AI_Hero : AI_FightUnit
         FightGrid next = OwnerBattlefield.GridMap.FindNextCell(ModelRange, EquipSkillHelper.GetDirectionGuideScheme(Data), OwnerGrid, previousGrid, target.OwnerGrid, out needMoveNow, out enemy, out ally);
         if (next != null)
         {
-            MoveKeepingPace(next, Shape, OwnerArmySquare.F409636);
+            MoveKeepingPace(next, Shape, OwnerArmySquare.FlagMounts);
             return;
         }
         if (enemy != null)

@@ -750,7 +750,7 @@ namespace MelneLor
 
 		public void RefreshView(int addedValue)
 		{
-			m_Hero.OwnerArmySquare.F6CDE.AddPowerChange(m_Hero.OwnerBattlefield.TotalLostTime,(float)m_Power /MonoEX.Singleton<SData_FightKeyValue>.Single.NengliangMax, addedValue);
+			m_Hero.OwnerArmySquare.OverheadPanel.AddPowerChange(m_Hero.OwnerBattlefield.TotalLostTime,(float)m_Power /MonoEX.Singleton<SData_FightKeyValue>.Single.NengliangMax, addedValue);
 		}
 
 		public bool IsFull

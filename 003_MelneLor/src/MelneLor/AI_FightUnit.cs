@@ -386,7 +386,7 @@ namespace MelneLor
 					CurrHP = 0;
 					if (UnitType == UnitType.Hero)
 					{
-						OwnerArmySquare.F6CDE.AddHPChange(time, 0, 0f, AI_Hero.As(killer) != null, true, (killer == null) ? 0 : killer.OwnerArmySquare.Hero.DataID);
+						OwnerArmySquare.OverheadPanel.AddHPChange(time, 0, 0f, AI_Hero.As(killer) != null, true, (killer == null) ? 0 : killer.OwnerArmySquare.Hero.DataID);
 					}
 					HandleDeath(killer, time);
 				}
@@ -630,16 +630,16 @@ namespace MelneLor
 			mover.StopGoForward(time);
 			AI_Soldier leader = this as AI_Soldier;
 			// Only the leader of OwnerArmySquare spawns an escort. The escort becomes the only entry in
-			// F409636.
+			// FlagMounts.
 			if (leader != null && OwnerArmySquare.mFlagHeroActor == leader)
 			{
 				float startTime = time;
 				SquareFlogEvInfo escort = DrawActorFactory.CreateFlag(OwnerBattlefield, startTime, (byte)((Flag == ArmyFlag.Attacker) ? 0 : 1));
 				escort.AddActiveInstance(startTime);
 				escort.AddMoveTo(startTime, fromX, fromZ, x, z, 1000f, out float _, out float _);
-				OwnerArmySquare.F39971C = escort;
-				OwnerArmySquare.F409636.Clear();
-				OwnerArmySquare.F409636.Add(escort);
+				OwnerArmySquare.FlagActor = escort;
+				OwnerArmySquare.FlagMounts.Clear();
+				OwnerArmySquare.FlagMounts.Add(escort);
 			}
 		}
 
@@ -1141,7 +1141,7 @@ namespace MelneLor
 					}
 					if (textType != DPKey_PopupText.textType.None && !string.IsNullOrEmpty(skill.Name))
 					{
-						caster.OwnerArmySquare.F6CDE.AddPopupText(CurrTime, skill.Name, textType);
+						caster.OwnerArmySquare.OverheadPanel.AddPopupText(CurrTime, skill.Name, textType);
 					}
 				}
 			}
@@ -1155,7 +1155,7 @@ namespace MelneLor
 			if (skill.IsShouDong && Flag == ArmyFlag.Attacker)
 			{
 				caster.Shape.ApplyTween(MakingUpFunc.SlowDown, CurrTime, HightBrightness, NormalBrightness, 0.3f);
-				caster.OwnerArmySquare.F6CDE.AddBrightnessTo(MakingUpFunc.SlowDown, CurrTime, HightBrightness, NormalBrightness, 0.3f);
+				caster.OwnerArmySquare.OverheadPanel.AddBrightnessTo(MakingUpFunc.SlowDown, CurrTime, HightBrightness, NormalBrightness, 0.3f);
 				caster.SpotlightShape.M5E38(CurrTime);
 				OwnerBattlefield.EffectTrackManage.HoldFor(MonoEX.Singleton<SData_FightKeyValue>.Single.ShoudongBianliangYanchi);
 			}
@@ -1709,8 +1709,8 @@ namespace MelneLor
 
 		private void HandleDeath(AI_FightUnit killer, float time)
 		{
-			// OwnerArmySquare runs ClearModulus only while F459594 is below 4.
-			if ((int)OwnerArmySquare.F459594 < 4)
+			// OwnerArmySquare runs ClearModulus only while JoinState is below 4.
+			if ((int)OwnerArmySquare.JoinState < 4)
 			{
 				OwnerArmySquare.ClearModulus();
 			}

@@ -28,28 +28,28 @@ namespace MelneLor {
 		public override short ModelRange {get{return ArmyInfo.ModelRange;}}
 		public override UnitType UnitType {get{return UnitType.Soldiers;}}
 
-		public override int FinalBishaGL { get { return base.OwnerArmySquare.F3795D4; } }
-		public override int FinalMaxHP { get { return (int)base.OwnerArmySquare.F3695F4; } }
-		public override float FinalNu { get { return (float)base.OwnerArmySquare.F9616; } }
-		public override float FinalSpeed {get{return (float)base.OwnerArmySquare.F359594;}}
+		public override int FinalBishaGL { get { return base.OwnerArmySquare.m_FinalBishaGL; } }
+		public override int FinalMaxHP { get { return (int)base.OwnerArmySquare.m_FinalMaxHP; } }
+		public override float FinalNu { get { return (float)base.OwnerArmySquare.m_FinalNu; } }
+		public override float FinalSpeed {get{return (float)base.OwnerArmySquare.m_FinalSpeed;}}
 		public override ActionRestriction ActionsLimit {get{return base.OwnerArmySquare.ActionsLimit;}}
 		public override short SuperSkillCountWeight { get { return ArmyInfo.SuperSkillCountWeight; } }
-		public override FightAttr Speed { get { return base.OwnerArmySquare.F6CDF; } }
-		public override FightAttr MaxHP { get { return base.OwnerArmySquare.F6CE8; } }
+		public override FightAttr Speed { get { return base.OwnerArmySquare.m_Speed; } }
+		public override FightAttr MaxHP { get { return base.OwnerArmySquare.m_MaxHP; } }
 		public override I_AAttr NengliangHuifu { get { return base.OwnerArmySquare.NengliangHuifu; } }
 		public override I_AAttr HPHuifu { get { return base.OwnerArmySquare.HPHuifu; } }
-		public override FightAttr Wugong { get { return base.OwnerArmySquare.F6CE9; } }
-		public override FightAttr Fagong { get { return base.OwnerArmySquare.F6CE3; } }
-		public override FightAttr Fafang { get { return base.OwnerArmySquare.F6CE2; } }
-		public override float WaitTime { get { return base.OwnerArmySquare.FE439; } }
+		public override FightAttr Wugong { get { return base.OwnerArmySquare.m_Wugong; } }
+		public override FightAttr Fagong { get { return base.OwnerArmySquare.m_Fagong; } }
+		public override FightAttr Fafang { get { return base.OwnerArmySquare.m_Fafang; } }
+		public override float WaitTime { get { return base.OwnerArmySquare.m_WaitTime; } }
 		public override I_AAttr Tipo { get { return base.OwnerArmySquare.Tipo; } }
 		public override I_AAttr Tongshuai { get { return base.OwnerArmySquare.Tongshuai; } }
 		public override I_AAttr Wuli { get { return base.OwnerArmySquare.Wuli; } }
 		public override I_AAttr Zhili { get { return base.OwnerArmySquare.Zhili; } }
-		public override FightAttr Nu { get { return base.OwnerArmySquare.F6CE0; } }
-		public override FightAttr Wufang { get { return base.OwnerArmySquare.F6CE1; } }
-		public override RateAttr AddFYL { get { return base.OwnerArmySquare.F9594; } }
-		public override RateAttr AddBSGL { get { return base.OwnerArmySquare.F95F4; }}
+		public override FightAttr Nu { get { return base.OwnerArmySquare.m_Nu; } }
+		public override FightAttr Wufang { get { return base.OwnerArmySquare.m_Wufang; } }
+		public override RateAttr AddFYL { get { return base.OwnerArmySquare.m_AddFYL; } }
+		public override RateAttr AddBSGL { get { return base.OwnerArmySquare.m_AddBSGL; }}
 		public override int ID {get{return Shape.fxWorldActor.ActorID;}}
 
 		public override EffectBuffManager EffectBuffManage { get { return base.OwnerArmySquare.EffectBuffManage; } }
@@ -93,7 +93,7 @@ namespace MelneLor {
 		}
 
 		void Init() {
-			CurrHP = (int)base.OwnerArmySquare.F3695F4;
+			CurrHP = (int)base.OwnerArmySquare.m_FinalMaxHP;
 			m_ArmyInfo = OwnerArmySquare.Args;
 		}
 
@@ -180,8 +180,8 @@ namespace MelneLor {
 				// (targetHero). When it gives a node, the move goes ahead.
 				FightGrid moveTargetNode = bf.GridMap.FindNextCell(ModelRange, ArmyInfo.DirectionGuideType, OwnerGrid, previousGrid, targetNode, out needMoveNow, out targetHero, out curNextHero);
 				if (moveTargetNode != null){
-					// F409636 is passed only when this soldier is the squad's mFlagHeroActor.
-					MoveKeepingPace(moveTargetNode, Shape, OwnerArmySquare.mFlagHeroActor == this? OwnerArmySquare.F409636:null);
+					// FlagMounts is passed only when this soldier is the squad's mFlagHeroActor.
+					MoveKeepingPace(moveTargetNode, Shape, OwnerArmySquare.mFlagHeroActor == this? OwnerArmySquare.FlagMounts:null);
 					return;
 				}
 				// A blocking unit becomes the new target, and a short 0.1 wait lets the Fighting
@@ -243,7 +243,7 @@ namespace MelneLor {
 
 		/// <summary>
 		/// Each death lowers the squad count once. Two separate events can fire: one when the count
-		/// reaches exactly 0, and one whenever F95D4 accepts the new count.
+		/// reaches exactly 0, and one whenever TriggerRecord accepts the new count.
 		/// </summary>
 		protected override void OnDie(AI_FightUnit killer, float time) {
 			if (killer != null && killer.UnitType == UnitType.Hero){
@@ -253,23 +253,23 @@ namespace MelneLor {
 			if (OwnerArmySquare.InitUnitCount == 0){
 				OwnerBattlefield.Event.ArmyZero(OwnerArmySquare);
 			}
-			if (OwnerArmySquare.F95D4.IsNewMinimum(OwnerArmySquare.InitUnitCount)){
+			if (OwnerArmySquare.TriggerRecord.IsNewMinimum(OwnerArmySquare.InitUnitCount)){
 				OwnerBattlefield.Event.ArmySoldiersFirstLower(OwnerArmySquare);
 			}
 			// When the dying soldier is the squad's mFlagHeroActor, AssignFlagHeroActor picks a new one near this spot.
-			// F39971C is then moved onto it, or removed from the world if none is left.
+			// FlagActor is then moved onto it, or removed from the world if none is left.
 			if (OwnerArmySquare.mFlagHeroActor == this){
 				OwnerArmySquare.AssignFlagHeroActor(this.OwnerGrid.X, this.OwnerGrid.Z);
 				if (OwnerArmySquare.mFlagHeroActor != null){
 					FightGrid c = OwnerArmySquare.mFlagHeroActor.OwnerGrid;
 					float _;
-					OwnerArmySquare.F39971C.AddMoveTo(time, c.X, c.Z, c.X, c.Z, 1000, out _, out _);
+					OwnerArmySquare.FlagActor.AddMoveTo(time, c.X, c.Z, c.X, c.Z, 1000, out _, out _);
 				}
-				else if (OwnerArmySquare.F39971C != null)
-					OwnerBattlefield.WorldActor.AddDestroyInstance(time, OwnerArmySquare.F39971C.ActorID);
+				else if (OwnerArmySquare.FlagActor != null)
+					OwnerBattlefield.WorldActor.AddDestroyInstance(time, OwnerArmySquare.FlagActor.ActorID);
 			}
 			// Runs after the count update, so M29A9 sees the lowered count.
-			if (OwnerArmySquare.F4795D4 && OwnerArmySquare.F459594 == SquareJoinState.F39E15)
+			if (OwnerArmySquare.F4795D4 && OwnerArmySquare.JoinState == SquareJoinState.F39E15)
 			{
 				OwnerArmySquare.M29A9();
 			}

@@ -12,31 +12,31 @@ namespace MelneLor
 		/// </summary>
 		public float mvelerMod;
 
-		public float FE439 = 0.2f;
+		public float m_WaitTime = 0.2f;
 
-		public FightAttr F6CDF = PrivaLix.Create<FightAttr>(new FightAttr(Attr_Type.Speed));
+		public FightAttr m_Speed = PrivaLix.Create<FightAttr>(new FightAttr(Attr_Type.Speed));
 
-		public FightAttr F6CE8 = PrivaLix.Create<FightAttr>(new FightAttr(Attr_Type.MaxQiXue));
+		public FightAttr m_MaxHP = PrivaLix.Create<FightAttr>(new FightAttr(Attr_Type.MaxQiXue));
 
-		public FightAttr F6CE9 = PrivaLix.Create<FightAttr>(new FightAttr(Attr_Type.WuGong));
+		public FightAttr m_Wugong = PrivaLix.Create<FightAttr>(new FightAttr(Attr_Type.WuGong));
 
-		public FightAttr F6CE0 = PrivaLix.Create<FightAttr>(new FightAttr(Attr_Type.NuQi));
+		public FightAttr m_Nu = PrivaLix.Create<FightAttr>(new FightAttr(Attr_Type.NuQi));
 
-		public FightAttr F6CE1 = PrivaLix.Create<FightAttr>(new FightAttr(Attr_Type.WuFang));
+		public FightAttr m_Wufang = PrivaLix.Create<FightAttr>(new FightAttr(Attr_Type.WuFang));
 
-		public FightAttr F6CE2 = PrivaLix.Create<FightAttr>(new FightAttr(Attr_Type.FaFang));
+		public FightAttr m_Fafang = PrivaLix.Create<FightAttr>(new FightAttr(Attr_Type.FaFang));
 
-		public FightAttr F6CE3 = PrivaLix.Create<FightAttr>(new FightAttr(Attr_Type.FaFang));
+		public FightAttr m_Fagong = PrivaLix.Create<FightAttr>(new FightAttr(Attr_Type.FaFang));
 
 		public RateAttr F95B4 = PrivaLix.Create<RateAttr>(new RateAttr());
 
-		public RateAttr F9594 = PrivaLix.Create<RateAttr>(new RateAttr());
+		public RateAttr m_AddFYL = PrivaLix.Create<RateAttr>(new RateAttr());
 
-		public RateAttr F95F4 = PrivaLix.Create<RateAttr>(new RateAttr());
+		public RateAttr m_AddBSGL = PrivaLix.Create<RateAttr>(new RateAttr());
 
-		public SkillTriggerRecord F95D4 = PrivaLix.Create<SkillTriggerRecord>(new SkillTriggerRecord());
+		public SkillTriggerRecord TriggerRecord = PrivaLix.Create<SkillTriggerRecord>(new SkillTriggerRecord());
 
-		public List<DrawActorBase> F409636 = PrivaLix.Create<List<DrawActorBase>>(new List<DrawActorBase>());
+		public List<DrawActorBase> FlagMounts = PrivaLix.Create<List<DrawActorBase>>(new List<DrawActorBase>());
 
 		public List<AI_Soldier> m_Soldiers = PrivaLix.Create<List<AI_Soldier>>();
 
@@ -44,13 +44,13 @@ namespace MelneLor
 
 		public HashSet<AI_FightUnit> m_DefendList = PrivaLix.Create<HashSet<AI_FightUnit>>();
 
-		public int F48973C = -1;
+		public int ShownSoldierCount = -1;
 
 		public ArmySquareInfo Soldier_OrigData;
 
 		public AI_Hero Hero;
 
-		public DrawOverheadPanel F6CDE;
+		public DrawOverheadPanel OverheadPanel;
 
 		private float staminaConst;
 
@@ -60,35 +60,35 @@ namespace MelneLor
 
 		private float spiritFactor;
 
-		public float F973C;
+		public float m_FinalWugong;
 
-		public float F971C;
+		public float m_FinalFagong;
 
-		public float F9636;
+		public float m_FinalFafang;
 
-		public float F9616;
+		public float m_FinalNu;
 
-		public float F9682;
+		public float m_FinalWufang;
 
-		public float F9662;
+		public float m_FinalAddFYL;
 
-		public float F3495B4;
+		public float m_FinalAddBSGL;
 
-		public float F359594;
+		public float m_FinalSpeed;
 
-		public float F3695F4;
+		public float m_FinalMaxHP;
 
-		public int F3795D4;
+		public int m_FinalBishaGL;
 
 		public float F559594 = 999999f;
 
 		public AI_Soldier mFlagHeroActor;
 
-		public SquareFlogEvInfo F39971C;
+		public SquareFlogEvInfo FlagActor;
 
 		public ArmyFlag flag;
 
-		public SquareJoinState F459594;
+		public SquareJoinState JoinState;
 
 		public bool F4695F4;
 
@@ -103,7 +103,7 @@ namespace MelneLor
 
 		public ArmyInfo Args;
 
-		public EffectBuffManager F529682;
+		public EffectBuffManager m_EffectBuffManager;
 
 		private ActionRestriction actionHelper;
 
@@ -132,17 +132,17 @@ namespace MelneLor
 
 		public void ME51C()
 		{
-			this.staminaFactor = MonoEX.Singleton<SData_FightKeyValueMath>.Single.Get(this.P7358).NTiliBeishu;
+			this.staminaFactor = MonoEX.Singleton<SData_FightKeyValueMath>.Single.Get(this.MajestyLevel).NTiliBeishu;
 			this.staminaConst = MonoEX.Singleton<SData_FightKeyValue>.Single.CTili;
-			this.spiritFactor = MonoEX.Singleton<SData_FightKeyValueMath>.Single.Get(this.P7358).NJingshenBeishu;
+			this.spiritFactor = MonoEX.Singleton<SData_FightKeyValueMath>.Single.Get(this.MajestyLevel).NJingshenBeishu;
 			this.spiritConst = MonoEX.Singleton<SData_FightKeyValue>.Single.Cjingshen;
-			this.F6CDF.SetV(this.Args.Speed);
-			this.F529682 = PrivaLix.Create<EffectBuffManager>(new EffectBuffManager(this));
-			this.FE439 = ((this.Flag == ArmyFlag.Attacker) ? MonoEX.Singleton<SData_FightKeyValue>.Single.ArmyWaitTime : MonoEX.Singleton<SData_FightKeyValue>.Single.OtherArmyWaitTime);
+			this.m_Speed.SetV(this.Args.Speed);
+			this.m_EffectBuffManager = PrivaLix.Create<EffectBuffManager>(new EffectBuffManager(this));
+			this.m_WaitTime = ((this.Flag == ArmyFlag.Attacker) ? MonoEX.Singleton<SData_FightKeyValue>.Single.ArmyWaitTime : MonoEX.Singleton<SData_FightKeyValue>.Single.OtherArmyWaitTime);
 			this.M9E59();
 		}
 
-		public short P7358 
+		public short MajestyLevel 
 		{
 			get
 			{
@@ -161,25 +161,25 @@ namespace MelneLor
 			this.F4795D4 = (this.F4695F4 = ArmySquare.IsLeftSameWith(isFastCalculation, (this.Flag == ArmyFlag.Attacker) ? this.OwnerBattlefield.LeftZhenType : this.OwnerBattlefield.RightZhenType));
 		}
 
-		public override float WaitTime => this.FE439;
+		public override float WaitTime => this.m_WaitTime;
 
-		public float P5C8E
+		public float FangyuLv
         {
 			get
 			{
-				// Saturating curve: it approaches staminaConst as F9682 grows. For example, a
-				// constant of 10, a stat of 50 and a factor of 50 give 5, before F9662 is added.
-				var fSudu = this.staminaConst * this.F9682 / (this.F9682 + this.staminaFactor);
-				return fSudu + this.F9662;
+				// Saturating curve: it approaches staminaConst as m_FinalWufang grows. For example, a
+				// constant of 10, a stat of 50 and a factor of 50 give 5, before m_FinalAddFYL is added.
+				var fSudu = this.staminaConst * this.m_FinalWufang / (this.m_FinalWufang + this.staminaFactor);
+				return fSudu + this.m_FinalAddFYL;
 			}
 		}
 
-		public float PD129
+		public float FashuFangyulv
         {
 			get
 			{
-				var fSudu = this.spiritConst * this.F9636 / (this.F9636 + this.spiritFactor);
-				return fSudu + this.F9662;
+				var fSudu = this.spiritConst * this.m_FinalFafang / (this.m_FinalFafang + this.spiritFactor);
+				return fSudu + this.m_FinalAddFYL;
 			}
 		}
 
@@ -235,26 +235,26 @@ namespace MelneLor
 		{
 			// Without a hero, a default stat of 100 feeds the per-level formulas.
 			var heroStat = this.Hero == null ? 100 : (int)this.Hero.Tongshuai.ToFloat();
-			this.F6CE1.SetV((int)(this.Args.CalculationWufang(this.Soldier_OrigData.soldiersLevel, heroStat) * mvelerMod));
-			this.F6CE8.SetV((int)(this.Args.CalculationHP(this.Soldier_OrigData.soldiersLevel, heroStat) * mvelerMod));
-			this.F6CE9.SetV((int)(this.Args.CalculationWugong(this.Soldier_OrigData.soldiersLevel, heroStat) * mvelerMod));
-			this.F6CE2.SetV((int)(this.Args.CalculationFafang(this.Soldier_OrigData.soldiersLevel, heroStat) * mvelerMod));
-			this.F6CE3.SetV((int)(this.Args.CalculationFagong(this.Soldier_OrigData.soldiersLevel, heroStat) * mvelerMod));
-			this.F6CE0.SetV(this.Args.CalculationNu(this.Soldier_OrigData.soldiersLevel, heroStat));
-			this.F973C = this.F6CE9.ToFloat();
-			this.F971C = this.F6CE3.ToFloat();
-			this.F9616 = this.F6CE0.ToFloat();
-			this.F9682 = this.F6CE1.ToFloat();
-			this.F9662 = this.F9594.ToFloat();
-			this.F3495B4 = this.F95F4.ToFloat();
-			this.F3695F4 = this.F6CE8.ToFloat();
-			this.F359594 = this.F6CDF.ToFloat();
-			this.F9636 = this.F6CE2.ToFloat();
-			// The Cnu constant divided by the sum of F9616 and the level value Nnu, with the
+			this.m_Wufang.SetV((int)(this.Args.CalculationWufang(this.Soldier_OrigData.soldiersLevel, heroStat) * mvelerMod));
+			this.m_MaxHP.SetV((int)(this.Args.CalculationHP(this.Soldier_OrigData.soldiersLevel, heroStat) * mvelerMod));
+			this.m_Wugong.SetV((int)(this.Args.CalculationWugong(this.Soldier_OrigData.soldiersLevel, heroStat) * mvelerMod));
+			this.m_Fafang.SetV((int)(this.Args.CalculationFafang(this.Soldier_OrigData.soldiersLevel, heroStat) * mvelerMod));
+			this.m_Fagong.SetV((int)(this.Args.CalculationFagong(this.Soldier_OrigData.soldiersLevel, heroStat) * mvelerMod));
+			this.m_Nu.SetV(this.Args.CalculationNu(this.Soldier_OrigData.soldiersLevel, heroStat));
+			this.m_FinalWugong = this.m_Wugong.ToFloat();
+			this.m_FinalFagong = this.m_Fagong.ToFloat();
+			this.m_FinalNu = this.m_Nu.ToFloat();
+			this.m_FinalWufang = this.m_Wufang.ToFloat();
+			this.m_FinalAddFYL = this.m_AddFYL.ToFloat();
+			this.m_FinalAddBSGL = this.m_AddBSGL.ToFloat();
+			this.m_FinalMaxHP = this.m_MaxHP.ToFloat();
+			this.m_FinalSpeed = this.m_Speed.ToFloat();
+			this.m_FinalFafang = this.m_Fafang.ToFloat();
+			// The Cnu constant divided by the sum of m_FinalNu and the level value Nnu, with the
 			// bonuses then applied and the result scaled by 100 to an integer. For example, 2 /
 			// (10 + 10) = 0.1, which with zero bonuses gives 10.
-			float value = MonoEX.Singleton<SData_FightKeyValue>.Single.Cnu / (this.F9616 + MonoEX.Singleton<SData_FightKeyValueMath>.Single.Get(this.P7358).Nnu);
-			this.F3795D4 = (int)((value + this.F95F4.AddV) * (1f + this.F95F4.AddBFB) * 100f);
+			float value = MonoEX.Singleton<SData_FightKeyValue>.Single.Cnu / (this.m_FinalNu + MonoEX.Singleton<SData_FightKeyValueMath>.Single.Get(this.MajestyLevel).Nnu);
+			this.m_FinalBishaGL = (int)((value + this.m_AddBSGL.AddV) * (1f + this.m_AddBSGL.AddBFB) * 100f);
 		}
 
 		public void AssignFlagHeroActor(float x, float z)
@@ -294,7 +294,7 @@ namespace MelneLor
 			this.CalcAttributes();
 		}
 
-		public override EffectBuffManager EffectBuffManage => this.F529682;
+		public override EffectBuffManager EffectBuffManage => this.m_EffectBuffManager;
 
 		public override void MountActor(float time, DrawActorBase actor)
 		{
@@ -332,13 +332,13 @@ namespace MelneLor
 
 		public override AI_Battlefield OwnerBattlefield => this.ownerBattlefield;
 
-		public override float FinalSpeed => this.F359594;
+		public override float FinalSpeed => this.m_FinalSpeed;
 
-		public override int FinalMaxHP => (int)this.F3695F4;
+		public override int FinalMaxHP => (int)this.m_FinalMaxHP;
 
-		public override int FinalBishaGL => this.F3795D4;
+		public override int FinalBishaGL => this.m_FinalBishaGL;
 
-		public override float FinalNu => this.F9616;
+		public override float FinalNu => this.m_FinalNu;
 
 		public override void PlayHitAction(string action, float dirX, float dirZ)
 		{
@@ -357,23 +357,23 @@ namespace MelneLor
 
 		public override int Level => 1;
 
-		public override FightAttr Speed => this.F6CDF;
+		public override FightAttr Speed => this.m_Speed;
 
-		public override FightAttr MaxHP => this.F6CE8;
+		public override FightAttr MaxHP => this.m_MaxHP;
 
-		public override FightAttr Wugong => this.F6CE9;
+		public override FightAttr Wugong => this.m_Wugong;
 
-		public override FightAttr Fagong => this.F6CE3;
+		public override FightAttr Fagong => this.m_Fagong;
 
-		public override FightAttr Fafang => this.F6CE2;
+		public override FightAttr Fafang => this.m_Fafang;
 
-		public override FightAttr Nu => this.F6CE0;
+		public override FightAttr Nu => this.m_Nu;
 
-		public override FightAttr Wufang => this.F6CE1;
+		public override FightAttr Wufang => this.m_Wufang;
 
-		public override RateAttr AddFYL => this.F9594;
+		public override RateAttr AddFYL => this.m_AddFYL;
 
-		public override RateAttr AddBSGL => this.F95F4;
+		public override RateAttr AddBSGL => this.m_AddBSGL;
 
 		public override I_AAttr Tipo => this.F95B4;
 
@@ -429,11 +429,11 @@ namespace MelneLor
 			// out of the loop so that it can be switched to the fighting state below.
 			while (this.HasNotUsedTime)
 			{
-				if (this.F459594 == SquareJoinState.F19E15)
+				if (this.JoinState == SquareJoinState.F19E15)
 				{
 					break;
 				}
-				switch (this.F459594)
+				switch (this.JoinState)
 				{
 				case SquareJoinState.F9E15:
 				case SquareJoinState.F29E15:
@@ -446,9 +446,9 @@ namespace MelneLor
 					return;
 				}
 			}
-			if (this.F459594 == SquareJoinState.F19E15)
+			if (this.JoinState == SquareJoinState.F19E15)
 			{
-				this.F459594 = SquareJoinState.F39E15;
+				this.JoinState = SquareJoinState.F39E15;
 				this.MB50F(SquareJoinState.F49E15);
 			}
 		}
@@ -466,22 +466,22 @@ namespace MelneLor
 
 		public void UnitsIterationNext()
 		{
-			if (this.F459594 < SquareJoinState.F49E15)
+			if (this.JoinState < SquareJoinState.F49E15)
 			{
 				return;
 			}
-			if (this.F459594 == SquareJoinState.F49E15)
+			if (this.JoinState == SquareJoinState.F49E15)
 			{
 				this.ReduceAllTime();
 			}
-			if (this.F459594 == SquareJoinState.F49E15 || this.F459594 == SquareJoinState.F59E15)
+			if (this.JoinState == SquareJoinState.F49E15 || this.JoinState == SquareJoinState.F59E15)
 			{
 				if (this.Hero != null && !this.Hero.IsDead)
 				{
 					this.Hero.DoAI();
 				}
 			}
-			if (this.F459594 == SquareJoinState.F49E15 || this.F459594 == SquareJoinState.F69E15)
+			if (this.JoinState == SquareJoinState.F49E15 || this.JoinState == SquareJoinState.F69E15)
 			{
 				foreach (var soldier in this.m_Soldiers)
 				{
@@ -495,11 +495,11 @@ namespace MelneLor
 
 		public void M29A9()
 		{
-			if (this.F459594 != SquareJoinState.F39E15 && this.F459594 != SquareJoinState.F59E15 && this.F459594 != SquareJoinState.F69E15)
+			if (this.JoinState != SquareJoinState.F39E15 && this.JoinState != SquareJoinState.F59E15 && this.JoinState != SquareJoinState.F69E15)
 			{
 				return;
 			}
-			this.F459594 = SquareJoinState.F19E15;
+			this.JoinState = SquareJoinState.F19E15;
 		}
 
 		/// <summary>
@@ -511,27 +511,27 @@ namespace MelneLor
 			switch (state)
 			{
 			case SquareJoinState.F59E15:
-				if (this.F459594 != SquareJoinState.F39E15 && this.F459594 != SquareJoinState.F69E15)
+				if (this.JoinState != SquareJoinState.F39E15 && this.JoinState != SquareJoinState.F69E15)
 				{
 					return;
 				}
-				if (this.F459594 == SquareJoinState.F69E15)
+				if (this.JoinState == SquareJoinState.F69E15)
 				{
 					state = SquareJoinState.F49E15;
 				}
 				break;
 			case SquareJoinState.F69E15:
-				if (this.F459594 != SquareJoinState.F39E15 && this.F459594 != SquareJoinState.F59E15)
+				if (this.JoinState != SquareJoinState.F39E15 && this.JoinState != SquareJoinState.F59E15)
 				{
 					return;
 				}
-				if (this.F459594 == SquareJoinState.F59E15)
+				if (this.JoinState == SquareJoinState.F59E15)
 				{
 					state = SquareJoinState.F49E15;
 				}
 				break;
 			case SquareJoinState.F49E15:
-				if (this.F459594 != SquareJoinState.F39E15 && this.F459594 != SquareJoinState.F59E15 && this.F459594 != SquareJoinState.F69E15)
+				if (this.JoinState != SquareJoinState.F39E15 && this.JoinState != SquareJoinState.F59E15 && this.JoinState != SquareJoinState.F69E15)
 				{
 					return;
 				}
@@ -539,8 +539,8 @@ namespace MelneLor
 			}
 			this.MB510();
 			// Units already active in the current state are not re-joined or reset.
-			bool soldiersJoin = (state == SquareJoinState.F69E15 || state == SquareJoinState.F49E15) && this.F459594 != SquareJoinState.F69E15;
-			bool heroJoins = (state == SquareJoinState.F59E15 || state == SquareJoinState.F49E15) && this.F459594 != SquareJoinState.F59E15;
+			bool soldiersJoin = (state == SquareJoinState.F69E15 || state == SquareJoinState.F49E15) && this.JoinState != SquareJoinState.F69E15;
+			bool heroJoins = (state == SquareJoinState.F59E15 || state == SquareJoinState.F49E15) && this.JoinState != SquareJoinState.F59E15;
 			if (soldiersJoin)
 			{
 				foreach (var soldier in this.m_Soldiers)
@@ -553,11 +553,11 @@ namespace MelneLor
 			}
 			if (state == SquareJoinState.F49E15)
 			{
-				// Entering the combined state clears the ready delay, so PCE67 reports this
+				// Entering the combined state clears the ready delay, so IsReady reports this
 				// formation as ready at once.
 				this.readyTime = 0f;
 			}
-			this.F459594 = state;
+			this.JoinState = state;
 			if (heroJoins && this.Hero != null)
 			{
 				this.Hero.ResetTime(this.CurrTime);
@@ -582,7 +582,7 @@ namespace MelneLor
 		{
 			// Stop orders suppress the charge sound only when both the hero and the soldiers are
 			// stopped.
-			this.F459594 = SquareJoinState.F39E15;
+			this.JoinState = SquareJoinState.F39E15;
 			if (!this.F4695F4 || !this.F4795D4)
 			{
 				this.MB50A(true, time);
@@ -592,7 +592,7 @@ namespace MelneLor
 
 		public void MB50A(bool play, float time)
 		{
-			if (this.F459594 != SquareJoinState.F39E15)
+			if (this.JoinState != SquareJoinState.F39E15)
 			{
 				return;
 			}
@@ -647,7 +647,7 @@ namespace MelneLor
 
 		public void MB50B()
 		{
-			if (this.F459594 != SquareJoinState.F39E15) 
+			if (this.JoinState != SquareJoinState.F39E15) 
 			{
 				return;
 			}
@@ -776,13 +776,13 @@ namespace MelneLor
 			{
 				return ArmySquare.AdvanceResult.Continue;
 			}
-			if (square.F459594 != SquareJoinState.F39E15)
+			if (square.JoinState != SquareJoinState.F39E15)
 			{
 				return ArmySquare.AdvanceResult.Stop;
 			}
 			// A ready formation that is still inside its ready delay makes this one wait rather
 			// than stop.
-			if (!square.PCE67)
+			if (!square.IsReady)
 			{
 				return ArmySquare.AdvanceResult.Wait;
 			}
@@ -911,7 +911,7 @@ namespace MelneLor
 						float oldPosY = cell.Z;
 						FightGrid target = gridMap.GetCell((int)(cell.Column + step), (int)cell.Row);
 						moveTime = square.Hero.Shape.TimeNeededToMove(square.CurrTime, oldPosX, oldPosY, target.X + heroOffset, oldPosY, moveSpeed, out square.Hero.DirX, out square.Hero.DirZ);
-						square.F6CDE.AddMoveTo(square.CurrTime, oldPosX, oldPosY, target.X + heroOffset, oldPosY, moveSpeed, out square.DirX, out square.DirZ);
+						square.OverheadPanel.AddMoveTo(square.CurrTime, oldPosX, oldPosY, target.X + heroOffset, oldPosY, moveSpeed, out square.DirX, out square.DirZ);
 						square.Hero.SetOwnerGrid(target, square.CurrTime, moveTime);
 						square.Hero.SetGridObjFast(square.Hero);
 					}
@@ -928,7 +928,7 @@ namespace MelneLor
 							if (square.mFlagHeroActor == soldier)
 							{
 								float ignored;
-								square.F39971C.AddMoveTo(square.CurrTime, oldPosX + soldierOffset, oldPosY, target.X + soldierOffset, oldPosY, moveSpeed, out ignored, out ignored);
+								square.FlagActor.AddMoveTo(square.CurrTime, oldPosX + soldierOffset, oldPosY, target.X + soldierOffset, oldPosY, moveSpeed, out ignored, out ignored);
 							}
 							soldier.SetOwnerGrid(target, square.CurrTime, moveTime);
 							soldier.SetGridObjFast(soldier);
@@ -967,7 +967,7 @@ namespace MelneLor
 		public void ResetSquare(float time)
 		{
 			this.blockingEnemy = null;
-			this.F459594 = SquareJoinState.F9E15;
+			this.JoinState = SquareJoinState.F9E15;
 			foreach (var soldier in this.m_Soldiers)
 			{
 				soldier.Enemy = null;
@@ -1083,7 +1083,7 @@ namespace MelneLor
 
 		public void M4076(float time)
 		{
-			if (this.F459594 != SquareJoinState.F39E15)
+			if (this.JoinState != SquareJoinState.F39E15)
 			{
 				return;
 			}
@@ -1103,7 +1103,7 @@ namespace MelneLor
 			this.readyTime = time;
 		}
 
-		public bool PCE67 => this.readyTime < this.ownerBattlefield.TotalLostTime;
+		public bool IsReady => this.readyTime < this.ownerBattlefield.TotalLostTime;
 
 		public void M406F()
 		{
@@ -1201,7 +1201,7 @@ namespace MelneLor
 		{
 			// Commands are kept until the formation reaches state F39E15 or later. MB511 then
 			// applies them.
-			if (this.F459594 < SquareJoinState.F39E15)
+			if (this.JoinState < SquareJoinState.F39E15)
 			{
 				return;
 			}
@@ -1213,7 +1213,7 @@ namespace MelneLor
 				// Most stop and resume orders first move a ready formation into the combined
 				// state.
 				case CommandEvent.CommandType.RestrictHero:
-					if (this.F459594 == SquareJoinState.F39E15)
+					if (this.JoinState == SquareJoinState.F39E15)
 					{
 						this.MB50F(SquareJoinState.F49E15);
 					}
@@ -1225,7 +1225,7 @@ namespace MelneLor
 					break;
 				case CommandEvent.CommandType.RestrictSoldier:
 				{
-					if (this.F459594 == SquareJoinState.F39E15)
+					if (this.JoinState == SquareJoinState.F39E15)
 					{
 						this.MB50F(SquareJoinState.F49E15);
 					}
@@ -1242,14 +1242,14 @@ namespace MelneLor
 					break;
 				}
 				case CommandEvent.CommandType.ReleaseHero:
-					if (this.F459594 == SquareJoinState.F39E15)
+					if (this.JoinState == SquareJoinState.F39E15)
 					{
 						this.MB50F(SquareJoinState.F49E15);
 					}
 					this.F4695F4 = false;
 					break;
 				case CommandEvent.CommandType.ReleaseSoldier:
-					if (this.F459594 == SquareJoinState.F39E15)
+					if (this.JoinState == SquareJoinState.F39E15)
 					{
 						this.MB50F(SquareJoinState.F49E15);
 					}
@@ -1273,12 +1273,12 @@ namespace MelneLor
 						{
 							// While ready, the formation's own time keeps units in step. Otherwise
 							// each unit uses its own time.
-							soldier.Shape.StopGoForward((this.F459594 == SquareJoinState.F39E15) ? this.CurrTime : soldier.CurrTime);
+							soldier.Shape.StopGoForward((this.JoinState == SquareJoinState.F39E15) ? this.CurrTime : soldier.CurrTime);
 						}
 					}
 					if (this.Hero != null && !this.Hero.IsDead)
 					{
-						this.Hero.Shape.StopGoForward((this.F459594 == SquareJoinState.F39E15) ? this.CurrTime : this.Hero.CurrTime);
+						this.Hero.Shape.StopGoForward((this.JoinState == SquareJoinState.F39E15) ? this.CurrTime : this.Hero.CurrTime);
 					}
 					break;
 				}

@@ -171,7 +171,7 @@ namespace MelneLor
                 // Icon ids are allocated only for effects that have an icon; HideBuffIcon treats
                 // negative ids as having no icon.
                 buff.IconID = this.owner.OwnerBattlefield.NewDPID;
-                this.owner.OwnerArmySquare.F6CDE.AddBuffIcon(time, buff.IconID, buff.Skill.id, buff.Effect.EffectID, buff.Caster != null ? buff.Caster.Flag : ArmyFlag.None);
+                this.owner.OwnerArmySquare.OverheadPanel.AddBuffIcon(time, buff.IconID, buff.Skill.id, buff.Effect.EffectID, buff.Caster != null ? buff.Caster.Flag : ArmyFlag.None);
             }
             // Gaining an immunity removes any existing buffs of the states it covers. Mianyi_All
             // covers all six control states.
@@ -353,7 +353,7 @@ namespace MelneLor
             // Clearing the id to -1 means a second call does nothing.
             if (buff.IconID >= 0)
             {
-                this.owner.OwnerArmySquare.F6CDE.AddBuffIcon(this.owner.OwnerBattlefield.TotalLostTime, buff.IconID, -1, -1, ArmyFlag.None);
+                this.owner.OwnerArmySquare.OverheadPanel.AddBuffIcon(this.owner.OwnerBattlefield.TotalLostTime, buff.IconID, -1, -1, ArmyFlag.None);
                 buff.IconID = -1;
             }
         }

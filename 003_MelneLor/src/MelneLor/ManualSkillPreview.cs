@@ -324,7 +324,7 @@ namespace MelneLor
                     worldActor.AddDestroyInstance(time, mark.Link.ActorID);
                     worldActor.AddDestroyInstance(time, mark.Marker.ActorID);
                     mark.Hero.Shape.SetState(time, false);
-                    mark.Hero.OwnerArmySquare.F6CDE.AddSkillLock(time, false);
+                    mark.Hero.OwnerArmySquare.OverheadPanel.AddSkillLock(time, false);
                 }
                 this.targetSelection = null;
             }
@@ -421,7 +421,7 @@ namespace MelneLor
                         worldActor.AddDestroyInstance(time, mark.Link.ActorID);
                         worldActor.AddDestroyInstance(time, mark.Marker.ActorID);
                         mark.Hero.Shape.SetState(time, false);
-                        mark.Hero.OwnerArmySquare.F6CDE.AddSkillLock(time, false);
+                        mark.Hero.OwnerArmySquare.OverheadPanel.AddSkillLock(time, false);
                         this.targetSelection.Targets.RemoveAt(index);
                         continue;
                     }
@@ -478,7 +478,7 @@ namespace MelneLor
                 item.Link = DrawActorFactory.CreateLine(this.currentHero.ID, this.currentHero.OwnerBattlefield, time, this.currentHero.ID, hero.ID);
                 item.Link.AddSetOwnerHero(time, this.currentHero.ID);
                 item.Hero.Shape.SetState(time, true);
-                item.Hero.OwnerArmySquare.F6CDE.AddSkillLock(time, true);
+                item.Hero.OwnerArmySquare.OverheadPanel.AddSkillLock(time, true);
                 this.targetSelection.Targets.Add(item);
             }
         }

@@ -122,7 +122,7 @@ namespace MelneLor
 			float skillHit = effect.GetSkillHit(level);
 			float hitPercent = effect.GetHitPercent(level);
 			float attack = GetPhysicalAttack(attacker);
-			return (int)Math.Ceiling((skillHit + hitPercent * attack) * (1f - target.P5C8E));
+			return (int)Math.Ceiling((skillHit + hitPercent * attack) * (1f - target.FangyuLv));
 		}
 
 		public static int CalcMagicDamageToArmy(AI_FightUnit attacker, SkillEffect effect, int level, ArmySquare target)
@@ -130,7 +130,7 @@ namespace MelneLor
 			float skillHit = effect.GetSkillHit(level);
 			float hitPercent = effect.GetHitPercent(level);
 			float attack = GetMagicAttack(attacker);
-			return (int)Math.Ceiling((skillHit + hitPercent * attack) * (1f - target.PD129));
+			return (int)Math.Ceiling((skillHit + hitPercent * attack) * (1f - target.FashuFangyulv));
 		}
 
 		public static void CalcArmyPhysicalDamageToHero(ArmySquare attacker, SkillEffect effect, int level, AI_Hero target, out int heroDamage, out int soldierDamage)
@@ -143,7 +143,7 @@ namespace MelneLor
 			}
 			float skillHit = effect.GetSkillHit(level);
 			float hitPercent = effect.GetHitPercent(level);
-			float attack = attacker.F973C;
+			float attack = attacker.m_FinalWugong;
 			// Troop attacks on heroes are further scaled by the attacker's anti-hero multiplier.
 			float damage = (skillHit + hitPercent * attack) * (1f - target.FangyuLv) * (1f - defProportion) * attacker.Args.AtkHeroXueruo;
 			heroDamage = (int)Math.Ceiling(damage);
@@ -184,11 +184,11 @@ namespace MelneLor
 		{
 			float skillHit = effect.GetSkillHit(level);
 			float hitPercent = effect.GetHitPercent(level);
-			float attack = attacker.F973C;
+			float attack = attacker.m_FinalWugong;
 			// A restraint entry against the target's type scales damage by its modulus; without
 			// one the factor is 1.
 			float modulus = (attacker.Args.GetRestraintAttr(target.Args.Type) == null) ? 1f : attacker.Args.GetRestraintAttr(target.Args.Type).Modulus;
-			return (int)Math.Ceiling((skillHit + hitPercent * attack) * (1f - target.P5C8E) * modulus);
+			return (int)Math.Ceiling((skillHit + hitPercent * attack) * (1f - target.FangyuLv) * modulus);
 		}
 
 		public static int CalcArmyMagicDamageToArmy(ArmySquare attacker, SkillEffect effect, int level, ArmySquare target)
@@ -197,7 +197,7 @@ namespace MelneLor
 			float hitPercent = effect.GetHitPercent(level);
 			float attack = GetArmyMagicAttack(attacker);
 			float modulus = (attacker.Args.GetRestraintAttr(target.Args.Type) == null) ? 1f : attacker.Args.GetRestraintAttr(target.Args.Type).Modulus;
-			return (int)Math.Ceiling((skillHit + hitPercent * attack) * (1f - target.PD129) * modulus);
+			return (int)Math.Ceiling((skillHit + hitPercent * attack) * (1f - target.FashuFangyulv) * modulus);
 		}
 
 		/// <summary>
@@ -212,7 +212,7 @@ namespace MelneLor
 				return 0;
 			}
 			// Integer truncation here, not ceiling, so small collisions can cost nothing.
-			int loss = (int)((float)attacker.InitUnitCount * attacker.F973C * (1f - defender.P5C8E) * (float)MonoEX.Singleton<SData_FightKeyValue>.Single.DuizhuangXishu / (float)defender.F3695F4);
+			int loss = (int)((float)attacker.InitUnitCount * attacker.m_FinalWugong * (1f - defender.FangyuLv) * (float)MonoEX.Singleton<SData_FightKeyValue>.Single.DuizhuangXishu / (float)defender.m_FinalMaxHP);
 			return Math.Min(loss, (int)MonoEX.Singleton<SData_FightKeyValue>.Single.DuizhuangMaxNo);
 		}
 
@@ -516,7 +516,7 @@ namespace MelneLor
 			{
 				hero.ShoudongCDFullTime = hero.ShoudongCDStartTime + hero.ShoudongCDTime;
 				float totalLostTime = hero.OwnerBattlefield.TotalLostTime;
-				hero.OwnerArmySquare.F6CDE.AddCD(totalLostTime, 0f, hero.ShoudongCDFullTime - (totalLostTime - hero.ShoudongCDStartTime));
+				hero.OwnerArmySquare.OverheadPanel.AddCD(totalLostTime, 0f, hero.ShoudongCDFullTime - (totalLostTime - hero.ShoudongCDStartTime));
 			}
 		}
 

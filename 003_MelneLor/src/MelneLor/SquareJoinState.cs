@@ -1,7 +1,7 @@
 namespace MelneLor
 {
     /// <summary>
-    /// State of an army square (ArmySquare.F459594).
+    /// State of an army square (ArmySquare.JoinState).
     /// </summary>
     public enum SquareJoinState
     {

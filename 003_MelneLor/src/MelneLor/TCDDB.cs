@@ -16,10 +16,10 @@ namespace MelneLor{
 			for (int i = 0; i < n; i++) {
 				ArmySquare lsItem = ls[i];
 				int num = lsItem.InitUnitCount;
-				if (lsItem.F48973C != num) {
-					lsItem.F48973C = num;
-					if (lsItem.F6CDE != null) {
-						lsItem.F6CDE.AddSoldiersCountChange(tm, num);
+				if (lsItem.ShownSoldierCount != num) {
+					lsItem.ShownSoldierCount = num;
+					if (lsItem.OverheadPanel != null) {
+						lsItem.OverheadPanel.AddSoldiersCountChange(tm, num);
 					}
 				}
 			}

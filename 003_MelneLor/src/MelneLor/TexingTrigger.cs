@@ -331,15 +331,15 @@ namespace MelneLor
         /// <summary>
         /// The threshold is inclusive. For example, with 500 soldiers left and Int_3rdTriggerStart
         /// at 500, the check passes. When a skill is given, it must also not already be reported by
-        /// IsRecorded on unit.OwnerArmySquare.F95D4.
+        /// IsRecorded on unit.OwnerArmySquare.TriggerRecord.
         /// </summary>
         private static bool SoldiersBelowStart(AI_FightUnit unit, SkillTriggerInfo trigger, int soldiers, Skill skill = null)
         {
-            return trigger != null && (soldiers <= trigger.Int_3rdTriggerStart) && (skill == null || unit.OwnerArmySquare.F95D4.IsRecorded(skill) == false);
+            return trigger != null && (soldiers <= trigger.Int_3rdTriggerStart) && (skill == null || unit.OwnerArmySquare.TriggerRecord.IsRecorded(skill) == false);
         }
         private static bool SoldiersBelowStart2(AI_FightUnit unit, SkillTriggerInfo trigger, int soldiers, Skill skill = null)
         {
-            return trigger != null && (soldiers <= trigger.Int_3rdTriggerStart2) && (skill == null || unit.OwnerArmySquare.F95D4.IsRecorded(skill) == false);
+            return trigger != null && (soldiers <= trigger.Int_3rdTriggerStart2) && (skill == null || unit.OwnerArmySquare.TriggerRecord.IsRecorded(skill) == false);
         }
         /// <summary>
         /// Takes only the count and the end threshold. The unit and skill arguments are accepted
@@ -388,7 +388,7 @@ namespace MelneLor
                             // The skill is recorded through Record before it fires. From then on,
                             // SoldiersBelowStart and SoldiersBelowStart2 reject it whenever
                             // IsRecorded reports it.
-                            self.OwnerArmySquare.F95D4.Record(skill);
+                            self.OwnerArmySquare.TriggerRecord.Record(skill);
                             TriggerSkill(self, skill, CheckStart(skill.AddSkillTrigger, SelfSoldiersLess, EnemySoldiersLess, self, square.Hero));
                         }
                     }
@@ -402,7 +402,7 @@ namespace MelneLor
                     if (((SoldiersBelowStart(self, skillTriggerObj, SoldiersCount, shoudongSkill) && (CheckStart1(skillTriggerObj, SelfSoldiersLess, EnemySoldiersLess, self, square.Hero) == true)) ||
                         (SoldiersBelowStart2(self, skillTriggerObj, SoldiersCount, shoudongSkill) && (CheckStart2(skillTriggerObj, SelfSoldiersLess, EnemySoldiersLess, self, square.Hero) == true))))
                     {
-                        self.OwnerArmySquare.F95D4.Record(shoudongSkill);
+                        self.OwnerArmySquare.TriggerRecord.Record(shoudongSkill);
                         TriggerSkill(self, shoudongSkill, false);
                     }
                 }
