@@ -109,13 +109,7 @@ public class LuaRoot
         _Lua.LuaRawGetI(LuaIndexes.LUA_REGISTRYINDEX, classRef);
 
         int status = _Lua.LuaPCall(1, 0, oldTop);
-        if (status != 0)
-        {
-            string err = _Lua.LuaToString(-1);
-            _Lua.LuaSetTop(oldTop - 1);
-            throw new Exception(err);
-        }
-        _Lua.LuaRemove(oldTop);
+        EndCall(status, oldTop);
     }
 
     //函数 实例 (1个参数)
@@ -130,6 +124,15 @@ public class LuaRoot
         PushObject(_Lua, param);
         // Two arguments are passed: the instance as self, then param.
         int status = _Lua.LuaPCall(2, 0, oldTop);
+        EndCall(status, oldTop);
+    }
+
+    /// <summary>
+    /// Removes the traceback handler at oldTop; on a Lua error the stack is put back as it was
+    /// before the function was pushed and the error is thrown.
+    /// </summary>
+    static void EndCall(int status, int oldTop)
+    {
         if (status != 0)
         {
             string err = _Lua.LuaToString(-1);
