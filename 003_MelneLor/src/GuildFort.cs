@@ -448,13 +448,13 @@ public class GuildFort : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Returns true as soon as any listed player's object is strictly closer than StrongholdRange.
-	/// Without PlayersManager or m_info it returns false.
+	/// Returns true as soon as any listed player of the camp campID has its object strictly closer
+	/// than StrongholdRange. Without PlayersManager or m_info it returns false.
 	/// </summary>
 	public bool FindCampPlayer(int campID){
 		if (PlayersManager.Single != null && m_info != null) {
 			for (int i = 0; i < PlayersManager.Single.playersList.Count; i++) {
-				if(PlayersManager.Single.playersList[i] != null && PlayersManager.Single.playersList[i].gObj != null && Vector3.Distance(this.gameObject.transform.position, PlayersManager.Single.playersList[i].gObj.transform.position) < m_info.StrongholdRange){
+				if(PlayersManager.Single.playersList[i] != null && PlayersManager.Single.playersList[i].campID == campID && PlayersManager.Single.playersList[i].gObj != null && Vector3.Distance(this.gameObject.transform.position, PlayersManager.Single.playersList[i].gObj.transform.position) < m_info.StrongholdRange){
 					return true;
 				}
 			}

@@ -75,6 +75,62 @@ public class WorldTests
     }
 
     [Fact]
+    public void PlayersManager_ALairThatGivesSightToItsCampsPlayers_GivesNoneForAnEnemyStandingInIt()
+    {
+        Game.Boot();
+        GameObject scene = new GameObject("guildwar");
+        GuildWarSceneMgr mgr = scene.AddComponent<GuildWarSceneMgr>();
+        PlayersManager players = scene.AddComponent<PlayersManager>();
+        // The places where the stronghold table puts them.
+        foreach (var place in new[] { ("lair_blue", -100f, 0f), ("lair_red", 100f, 0f), ("fort_1", 0f, 50f), ("center", 0f, 0f), ("flag", 0f, 0f) })
+        {
+            GameObject obj = new GameObject(place.Item1);
+            obj.transform.SetParent(scene.transform);
+            obj.transform.position = new Vector3(place.Item2, 0f, place.Item3);
+            obj.AddComponent<GuildFort>();
+        }
+        // The blue lair's fog (fortList index 0); the local player (blue, as CreatePlayer gives it by the UID), out of
+        // sight of the lair; a red player inside the lair's range.
+        GameObject fog = new GameObject("fog");
+        fog.transform.SetParent(scene.transform);
+        players.fogList.Add(fog);
+        ClsPlayer Player(int uid, float x, float z)
+        {
+            GameObject obj = new GameObject("player_" + uid);
+            obj.transform.SetParent(scene.transform);
+            obj.transform.position = new Vector3(x, 0f, z);
+            ClsPlayer player = new ClsPlayer { UID = uid, gObj = obj, campID = (int)ClassCfg.GetCamp(uid) };
+            players.playersList.Add(player);
+            players.playersDict.Add(uid, player);
+            return player;
+        }
+        players.MyUID = 7;
+        players.MyPlayer = Player(7, 300f, 0f);
+        ClsPlayer enemy = Player(40, -100f, 5f);
+        Frames(1);
+        try
+        {
+            mgr.Init();
+            Assert.Equal(GWViewType.CampPlayer, mgr.GetObjFortCpt(1).m_info.ViewType);
+            Assert.Equal((int)EOccupyState.Red, enemy.campID);
+            // Only the enemy stands in the blue lair: it gives the blue player no sight.
+            players.CheckViewPlayer();
+            Assert.True(fog.activeSelf);
+            Assert.False(enemy.IsVisible);
+            // A blue player steps in: now it does, and the enemy beside him shows.
+            Player(8, -100f, -5f);
+            players.CheckViewPlayer();
+            Assert.False(fog.activeSelf);
+            Assert.True(enemy.IsVisible);
+        }
+        finally
+        {
+            UnityEngine.Object.Destroy(scene);
+            Frames(1);
+        }
+    }
+
+    [Fact]
     public void CityMapManager_SwapsToEachQueuedMap_InTurn()
     {
         Game.Boot();
