@@ -308,9 +308,9 @@ namespace MelneLor {
                 fxWA.AddPlayAct(startTime, s[0], false, 0f, -deltaX, -deltaY, 1f / timeX);
                 fxWA.AddPlayAct(startTime + timeX, s[1], false, 0f, -deltaX, -deltaY, 1f / timeY);
                 fxWA.AddPlayAct(startTime + timeX + timeY, s[2], false, 0f, -deltaX, -deltaY, 1f / timeZ);
-                // exceedTime has already been divided down in the loop, so this final stage starts
-                // relative to the last (smallest) bounce time, not the first flight time.
-                fxWA.AddPlayAct(startTime + exceedTime, s[3], false, 0f, -deltaX, -deltaY, 1f);
+                // The final stage follows the third, at the end of the first flight (exceedTime
+                // has been divided down in the loop, so it is not used here).
+                fxWA.AddPlayAct(startTime + timeX + timeY + timeZ, s[3], false, 0f, -deltaX, -deltaY, 1f);
 
                 // Fade-out starts 1 s after the final landing and removal follows 0.3 s later.
                 fxWA.AddAlphaTo(MakingUpFunc.Acceleration, currTime + 1f, 1f, 0f, 0.3f);
