@@ -332,7 +332,9 @@ namespace MelneLor
 
         /// <summary>
         /// Reuses an unclaimed indicator for the same range when one exists, so each frame moves
-        /// actors instead of re-creating them. A new one is spawned only when none matches.
+        /// actors instead of re-creating them. A new one is spawned only when none matches, or when
+        /// the reused one's size changed (it passed to a hero of another ModelRange), since an
+        /// actor's shape is fixed when it is made.
         /// </summary>
         private void ShowRangeIndicator(short sizeSecondary, short sizePrimary, float offsetZ, float offsetX, float angle, SkillRangeInfo range, AI_Hero hero)
         {
@@ -353,6 +355,10 @@ namespace MelneLor
                     {
                         indicator.SizeSecondary = sizeSecondary;
                         indicator.SizePrimary = sizePrimary;
+                        hero.OwnerBattlefield.WorldActor.AddDestroyInstance(timePos, indicator.Actor.ActorID);
+                        indicator.Actor = DrawActorFactory.CreateAttackRange(this.currentHero.ID, hero.OwnerBattlefield, timePos, range.Xingzhuang, (byte) sizePrimary, (byte) sizeSecondary, 0, offsetZ, offsetX, angle);
+                        indicator.Actor.AddSetOwner(timePos, hero.ID);
+                        indicator.Actor.AddSetOwnerHero(timePos, this.currentHero.ID);
                     }
                     if (((hero != indicator.Owner) || (offsetZ != indicator.OffsetZ)) || (offsetX != indicator.OffsetX))
                     {
