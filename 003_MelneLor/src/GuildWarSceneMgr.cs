@@ -615,9 +615,7 @@ public class GuildWarSceneMgr : MonoBehaviour
     {
         for (int i = 0; i < LairList.Count; ++i)
         {
-            // The campID argument is not used in this test; a point inside any Lair radius returns
-            // true.
-            if (Vector3.Distance(point, LairList[i].gameObject.transform.position) <= GetOcRadius(LairList[i].ID))
+            if (campID == LairList[i].CampID && Vector3.Distance(point, LairList[i].gameObject.transform.position) <= GetOcRadius(LairList[i].ID))
             {
                 return true;
             }

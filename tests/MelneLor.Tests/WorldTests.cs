@@ -113,6 +113,9 @@ public class WorldTests
             mgr.Init();
             Assert.Equal(GWViewType.CampPlayer, mgr.GetObjFortCpt(1).m_info.ViewType);
             Assert.Equal((int)EOccupyState.Red, enemy.campID);
+            // The blue lair's ground is in a lair for the blue camp only (NavManager stops a step into the other's).
+            Assert.True(mgr.CheckPointInLair((int)EOccupyState.Blue, new Vector3(-100f, 0f, 0f)));
+            Assert.False(mgr.CheckPointInLair((int)EOccupyState.Red, new Vector3(-100f, 0f, 0f)));
             // Only the enemy stands in the blue lair: it gives the blue player no sight.
             players.CheckViewPlayer();
             Assert.True(fog.activeSelf);
