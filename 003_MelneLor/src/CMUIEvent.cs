@@ -68,9 +68,9 @@ public class CMUIEvent : MonoBehaviour {
         lsInst.LuaGetField(-1, newFunc);
         if (!lsInst.lua_isfunction(-1))
         {
-            // The non-function value is popped before throwing, so the shared Lua stack stays
-            // balanced.
-            lsInst.LuaPop(1);
+            // The non-function value and the Lua object are popped before throwing, so the shared
+            // Lua stack stays balanced.
+            lsInst.LuaPop(2);
             throw MemoryManage.Create<Exception>(new Exception(string.Format("UIEvent.Listener {0}不是函数", newFunc)));
         }
         // LuaRef pops the field and keeps it in the registry, so only the Lua object remains for

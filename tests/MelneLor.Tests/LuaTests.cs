@@ -115,4 +115,28 @@ return tostring(h.HitCount), SoldierType.Qi == SoldierType.IntToEnum(4), Soldier
         }
         Assert.Equal(new object[] { "tip", go }, Lua.DoString("return clicked[1], clicked[2]"));
     }
+
+    [Fact]
+    public void UIEventRebindToANonFunctionThrowsAndLeavesTheStackAsItWas()
+    {
+        wnd_poptip tip = wnd_poptip.Single;
+        Wait.Until(() => tip.Instance != null && tip.Instance.IsVisible, "the pop-tip window");
+        UnityEngine.GameObject go = tip.Instance.GetGameObject();
+        Lua.DoString("tipPanel = { onClick = function(self, g) end } function listenByName(go) CMUIEvent.Go(go, UIEventType.Click):Listener(go, UIEventType.Click, tipPanel, 'onClick') end");
+        LuaFunction listen = Lua.GetFunction("listenByName");
+        int top = Lua.LuaGetTop();
+        try
+        {
+            listen.Invoke(go);
+            // The script reloads with the handler's name no longer a function.
+            Lua.DoString("tipPanel.onClick = 1");
+            Assert.Throws<Exception>(() => CMUIEvent.ReBindAll(go));
+            Assert.Equal(top, Lua.LuaGetTop());
+        }
+        finally
+        {
+            listen.Dispose();
+            UnityEngine.Object.Destroy(go.GetComponent<CMUIEvent>());
+        }
+    }
 }
