@@ -42,9 +42,9 @@ public class SData_UIModelDisplay : Singleton<SData_UIModelDisplay>
 	}
 
 	/// <summary>
-	/// Returns the shared singleton, not necessarily this instance.
+	/// Returns the shared singleton, so Lua reaches it without holding an instance.
 	/// </summary>
-	public SData_UIModelDisplay LuaSingle
+	public static SData_UIModelDisplay LuaSingle
 	{
 		get
 		{

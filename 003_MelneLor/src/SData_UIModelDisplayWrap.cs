@@ -107,20 +107,16 @@ public class SData_UIModelDisplayWrap
     [LuaInterface.MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
     static int get_LuaSingle(System.IntPtr L)
     {
-        object o = null;
-
         try
         {
-            // Unlike the horse table's binding, this getter needs an instance in slot 1.
-            o = LuaInterface.ToLua.ToObject(L, 1);
-            SData_UIModelDisplay obj = (SData_UIModelDisplay)o;
-            SData_UIModelDisplay ret = obj.LuaSingle;
+            // LuaSingle is static, as in the horse table's binding, so no receiver is read from slot 1.
+            SData_UIModelDisplay ret = SData_UIModelDisplay.LuaSingle;
             LuaInterface.ToLua.PushObject(L, ret);
             return 1;
         }
         catch (Exception e)
         {
-            return LuaInterface.LuaDLL.toluaL_exception(L, e, o, "attempt to index LuaSingle on a nil value");
+            return LuaInterface.LuaDLL.toluaL_exception(L, e);
         }
     }
 

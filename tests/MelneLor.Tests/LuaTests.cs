@@ -39,6 +39,16 @@ return tostring(h.HitCount), SoldierType.Qi == SoldierType.IntToEnum(4), Soldier
     }
 
     [Fact]
+    public void UIModelDisplayLuaSingleOnTheClassTableIsTheSharedTable()
+    {
+        // Read on the class table, then on the instance it gives.
+        object[] r = Lua.DoString("return pcall(function() return SData_UIModelDisplay.LuaSingle, SData_UIModelDisplay.LuaSingle.LuaSingle end)");
+        Assert.Equal(true, r[0]);
+        Assert.Same(MonoEX.Singleton<SData_UIModelDisplay>.Single, r[1]);
+        Assert.Same(r[1], r[2]);
+    }
+
+    [Fact]
     public void CreateCMFuncsBindsAScriptsMethodsToANewInstance()
     {
         string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "lua-cm-" + Guid.NewGuid().ToString("N"));
