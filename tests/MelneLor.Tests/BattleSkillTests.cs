@@ -64,4 +64,21 @@ public class BattleSkillTests
         target.DoAI();
         Assert.Equal(5000f, target.MaxHP.ToFloat());
     }
+
+    [Fact]
+    public void BoxThatEndsOnItsCD_IsLeftOutOfTheEventPasses()
+    {
+        AI_Battlefield bf = Battlefield();
+        AI_Hero caster = bf.m_LeftPreList[0].Hero;
+        AI_Hero target = bf.m_RightPreList[0].Hero;
+        Skill strike = Singleton<SData_Skill>.Single.Get(101);
+
+        // The strike's box (10001) ends on its end trigger's CD (trigger 7001: end CD 5 s, start BattleStart),
+        // which the box manager's countdown ends.
+        new BoxSkillEffect(strike.TakeBoxObjs[0], bf).DoSkillEffect(0, caster, target, strike, 1, false, 0, 0, DieEffect.Putong, 0);
+
+        int visited = 0;
+        bf.SkillBoxManage.ForEachNonCdBox(box => visited++);
+        Assert.Equal(0, visited);
+    }
 }

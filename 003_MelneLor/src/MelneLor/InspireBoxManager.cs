@@ -247,14 +247,14 @@ namespace MelneLor
         }
 
         /// <summary>
-        /// Skips boxes that have no end trigger, and boxes whose end trigger's TriggerStart is CD.
+        /// Skips boxes that have no end trigger, and boxes whose end trigger's TriggerEnd is CD.
         /// </summary>
         public void ForEachNonCdBox(Action<InspireBox> action)
         {
             foreach (var item in activeBoxes)
             {
                 SkillTriggerInfo endSkillDis = item.BoxInfo.EndSkillTrigger;
-                if (endSkillDis == null || endSkillDis.TriggerStart == ConditionTriggerEnum.CD)
+                if (endSkillDis == null || endSkillDis.TriggerEnd == ConditionTriggerEnum.CD)
                     continue;
                 action(item);
             }
