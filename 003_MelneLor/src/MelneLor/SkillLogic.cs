@@ -516,7 +516,7 @@ namespace MelneLor
 			{
 				hero.ShoudongCDFullTime = hero.ShoudongCDStartTime + hero.ShoudongCDTime;
 				float totalLostTime = hero.OwnerBattlefield.TotalLostTime;
-				hero.OwnerArmySquare.OverheadPanel.AddCD(totalLostTime, 0f, hero.ShoudongCDFullTime - (totalLostTime - hero.ShoudongCDStartTime));
+				hero.OwnerArmySquare.OverheadPanel.AddCD(totalLostTime, 0f, hero.ShoudongCDFullTime - totalLostTime);
 			}
 		}
 
