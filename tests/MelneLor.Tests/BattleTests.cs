@@ -151,6 +151,27 @@ public class BattleFightTests
     }
 
     [Fact]
+    public void ChargedSquare_IsBlockedOnlyWhileAnEnemyIsAhead()
+    {
+        AI_Battlefield battlefield = Deploy(TwoSmallArmies());
+        var left = battlefield.m_ArmySquareList.Find(s => s.Flag == ArmyFlag.Attacker);
+        battlefield.Charge();
+
+        // Ten steps on, the attacker's front soldier stands right before the defender's: charged again, the
+        // square finds it ahead and turns to fighting.
+        for (int i = 0; i < 10; i++) battlefield.IterationNext();
+        left.MB511(battlefield.TotalLostTime);
+        left.MB50B();
+        Assert.Equal(MelneLor.SquareJoinState.F19E15, left.JoinState);
+
+        // Once the defender is beaten nothing stands ahead, and the square charged again keeps on.
+        for (int i = 0; i < 3000 && battlefield.FightST < FightST.FightEnd; i++) battlefield.IterationNext();
+        left.MB511(battlefield.TotalLostTime);
+        left.MB50B();
+        Assert.Equal(MelneLor.SquareJoinState.F39E15, left.JoinState);
+    }
+
+    [Fact]
     public void LeftOvertimeCondition_EndsTheFightAsAWinWhenItsTimeRunsOut()
     {
         FightParameter param = TwoSmallArmies();

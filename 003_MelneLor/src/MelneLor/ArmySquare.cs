@@ -658,8 +658,6 @@ namespace MelneLor
 			bool blocked = false;
 			ArmyFlag enemyFlag = AIExtension.GetOpponentFlag(this.flag);
 			// The scan stops at the first live front unit that has an enemy within its range.
-			// Because blockingEnemy is never reset in this method, a hit from an earlier call can
-			// still mark the formation as blocked.
 			foreach (var unit in this.m_TargetList) {
 				this.FindEnemyAhead(unit, enemyFlag);
 				if (!unit.IsDead && this.blockingEnemy != null)
@@ -986,6 +984,7 @@ namespace MelneLor
 
 		private void FindEnemyAhead(AI_FightUnit unit, ArmyFlag enemyFlag)
 		{
+			this.blockingEnemy = null;
 			FightGrid cell = unit.OwnerGrid;
 			int x = (int)cell.Column;
 			int z = (int)cell.Row;
