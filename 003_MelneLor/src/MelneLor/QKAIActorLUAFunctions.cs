@@ -197,7 +197,8 @@ namespace MelneLor {
     }
 
     /// <summary>
-    /// Hits watched units and watched grid cells every update for ExistTime, measured from joining.
+    /// Hits watched units and watched grid cells once, on the update at which ExistTime (measured from joining) has
+    /// run out; EffectTrackManage drops the track on that same update.
     /// </summary>
     public class DirectTrack : SkillTrack {
         /// <summary>
