@@ -126,19 +126,16 @@ public class PacketLoader
     // 卸载某一个加载数据
     public void UnLoadPacket(string packetName)
     {
-        // With no holder nothing is removed. Every entry matching the name is released.
-        if (null != mHolder)
+        // Every entry matching the name is removed, and released when there is a holder.
+        for (var i = mPackets.Count - 1; i >= 0; --i)
         {
-            for (var i = mPackets.Count - 1; i >= 0; --i)
+            if (mPackets[i].PackName == packetName)
             {
-                if (mPackets[i].PackName == packetName)
+                if (null != mHolder)
                 {
-                    if (null != mHolder)
-                    {
-                        mPackets[i].UnloadHolder(mHolder);
-                    }
-                    mPackets.RemoveAt(i);
+                    mPackets[i].UnloadHolder(mHolder);
                 }
+                mPackets.RemoveAt(i);
             }
         }
     }

@@ -92,4 +92,15 @@ public class TableTests
             Assert.Equal("snd_hit", reader.GetS(reader.ColumnName2Index("Sound"), 1));
         }
     }
+
+    [Fact]
+    public void PacketLoader_UnLoadPacketDropsThePacketFromALoaderWithoutAHolder()
+    {
+        Game.Boot();
+        PacketLoader loader = PacketLoader.BuildLoader(new System.Collections.Generic.List<string> { "bsv", "no_such_packet" });
+        Wait.Until(() => loader.Ready, "the two packets");
+        Assert.True(loader.HasError);
+        loader.UnLoadPacket("no_such_packet");
+        Assert.False(loader.HasError);
+    }
 }
