@@ -84,10 +84,9 @@ namespace SynNet
 
         private void StartConnecting()
         {
-            // IPAddress.Parse takes only a literal address, so a host name that the constructor
-            // could resolve still throws here; the exception reaches the Connect caller rather
-            // than OnConnected.
-            m_socket.BeginConnect(System.Net.IPAddress.Parse(m_host), 
+            // A host name is resolved again here, as the constructor resolved it, and a literal
+            // address is taken as it is.
+            m_socket.BeginConnect(m_host, 
                                     m_port, 
                                     this.OnConnectedCallback, 
                                     null);
