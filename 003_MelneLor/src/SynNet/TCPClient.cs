@@ -65,7 +65,8 @@ namespace SynNet
         private void StartReceiving()
         {
             // Reported to OnClosed if BeginReceive throws before filling the out parameter, so a
-            // failed start is never passed on as Success.
+            // failed start is never passed on as Success, and if it reports an error at once, as
+            // then no callback follows.
             System.Net.Sockets.SocketError error = System.Net.Sockets.SocketError.SocketError;
             try
             {
@@ -76,6 +77,10 @@ namespace SynNet
                                 out error,
                                 this.OnReceiveCallback,
                                 null);
+                if (error != System.Net.Sockets.SocketError.Success)
+                {
+                    NotifyClosed(error);
+                }
             }catch
             {
                 NotifyClosed(error);
