@@ -411,10 +411,10 @@ public class ServerList
 
         string cversion = QKSDK.SDKInstance.Adapter.Version;
         int intVersion = 0;
-        // The local version has its dots replaced by '0' before the numeric compare, so "1.2.3"
-        // becomes 10203. That number is compared with the server's "ver" attribute as a plain
-        // integer.
-        if (!int.TryParse(cversion.Replace(".", "0"), out intVersion))
+        // The local version's components take two digits each before the numeric compare, so
+        // "1.2.3" becomes 10203 and "1.2.10" 10210. That number is compared with the server's
+        // "ver" attribute as a plain integer.
+        if (!int.TryParse(string.Join("", Array.ConvertAll(cversion.Split('.'), s => s.Length == 1 ? "0" + s : s)), out intVersion))
         {
             CLog.LogErrorFormat("ParseServerConfig 版本更新检测失败,无法解析本地的版本号,Local:{0} ", cversion);
             // Returning here leaves mItems empty, yet the caller still reports success.

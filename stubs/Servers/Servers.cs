@@ -150,7 +150,7 @@ namespace Servers
         {
             path = path.Split('?')[0];
             if (path.StartsWith("/res/")) return Resources.Get(path.Substring(5));
-            string ver = Settings.AppVersion.Replace(".", "0");
+            string ver = int.Parse(string.Join("", Array.ConvertAll(Settings.AppVersion.Split('.'), s => s.Length == 1 ? "0" + s : s))).ToString();
             var sb = new StringBuilder();
             sb.Append("<root>");
             sb.Append("<MaskTag><a p=\"Android\" tag=\"0\"/></MaskTag>");

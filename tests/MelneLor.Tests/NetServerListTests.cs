@@ -86,6 +86,54 @@ namespace MelneLor.Tests
         }
 
         [Fact]
+        public void ServerList_ComparesAClientVersionWithATwoDigitComponent()
+        {
+            Game.Boot();
+            var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            var listener = new System.Net.HttpListener();
+            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            listener.Start();
+            System.Threading.Tasks.Task.Run(() =>
+            {
+                var ctx = listener.GetContext();
+                // For clients before 1.3.0, after 2.0.0, after 1.2.9.
+                byte[] body = System.Text.Encoding.UTF8.GetBytes(@"<root><update><a p="""" url=""http://127.0.0.1/res"" code=""0"" v=""1.2.10"" pv=""5"" appurl=""http://127.0.0.1/app""/></update><servers>
+  <a id=""1"" PointID=""p1"" name=""Before13"" domain=""http://127.0.0.1/e1"" ver=""10300"" comp=""less"" state=""1"" notice=""""/>
+  <a id=""2"" PointID=""p2"" name=""After2"" domain=""http://127.0.0.1/e2"" ver=""20000"" comp=""greater"" state=""1"" notice=""""/>
+  <a id=""3"" PointID=""p3"" name=""After129"" domain=""http://127.0.0.1/e3"" ver=""10209"" comp=""greater"" state=""1"" notice=""""/>
+</servers></root>");
+                ctx.Response.OutputStream.Write(body, 0, body.Length);
+                ctx.Response.Close();
+            });
+            string shipped = QKSDKPlugin.Params["ServerListUrl"], version = QKSDKPlugin.Params["Version"];
+            QKSDKPlugin.Params["ServerListUrl"] = "http://127.0.0.1:" + port + "/serverlist.xml";
+            QKSDKPlugin.Params["Version"] = "1.2.10";
+            bool? result = null;
+            ServerList.Single.AddListener(ok => { result = ok; return false; });
+            try
+            {
+                ServerList.Single.Update();
+                Wait.Until(() => result != null, "the server list");
+                Assert.True(result);
+                Assert.Equal(new[] { "1", "3" }, Array.ConvertAll(ServerList.Single.ServerItemsArray, s => s.ServerId));
+            }
+            finally
+            {
+                QKSDKPlugin.Params["ServerListUrl"] = shipped;
+                QKSDKPlugin.Params["Version"] = version;
+                listener.Stop();
+                // The start's list again, from the stand-in server.
+                result = null;
+                ServerList.Single.AddListener(ok => { result = ok; return false; });
+                ServerList.Single.Update();
+                Wait.Until(() => result != null, "the start's server list");
+            }
+        }
+
+        [Fact]
         public void ServerList_ThatIsNotWellFormed_TellsTheListenersItFailed()
         {
             Game.Boot();
