@@ -65,7 +65,8 @@ namespace SynNet
         private void StartReceiving()
         {
             // Reported to OnClosed if BeginReceive throws before filling the out parameter, so a
-            // failed start is never passed on as Success.
+            // failed start is never passed on as Success, and if it reports an error at once, as
+            // then no callback follows.
             System.Net.Sockets.SocketError error = System.Net.Sockets.SocketError.SocketError;
             try
             {
@@ -76,6 +77,10 @@ namespace SynNet
                                 out error,
                                 this.OnReceiveCallback,
                                 null);
+                if (error != System.Net.Sockets.SocketError.Success)
+                {
+                    NotifyClosed(error);
+                }
             }catch
             {
                 NotifyClosed(error);
@@ -84,10 +89,9 @@ namespace SynNet
 
         private void StartConnecting()
         {
-            // IPAddress.Parse takes only a literal address, so a host name that the constructor
-            // could resolve still throws here; the exception reaches the Connect caller rather
-            // than OnConnected.
-            m_socket.BeginConnect(System.Net.IPAddress.Parse(m_host), 
+            // A host name is resolved again here, as the constructor resolved it, and a literal
+            // address is taken as it is.
+            m_socket.BeginConnect(m_host, 
                                     m_port, 
                                     this.OnConnectedCallback, 
                                     null);
