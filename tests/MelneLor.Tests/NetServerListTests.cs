@@ -25,37 +25,8 @@ namespace MelneLor.Tests
         public void ServerList_ParsesItsXmlIntoItemsStatesAndVersionConfigs()
         {
             Game.Boot();
-            // The server list host: HTTP on this machine, answering the list for any query.
-            var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            var listener = new System.Net.HttpListener();
-            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
-            listener.Start();
-            System.Threading.Tasks.Task.Run(() =>
-            {
-                var ctx = listener.GetContext();
-                byte[] body = System.Text.Encoding.UTF8.GetBytes(ctx.Request.Url.Query.StartsWith("?t=") ? Xml : "");
-                ctx.Response.OutputStream.Write(body, 0, body.Length);
-                ctx.Response.Close();
-            });
-            // The SDK plug-in's parameter, which the player's settings give, pointed at this list (version 1.0.0: 10000).
-            string shipped = QKSDKPlugin.Params["ServerListUrl"];
-            QKSDKPlugin.Params["ServerListUrl"] = "http://127.0.0.1:" + port + "/serverlist.xml";
-            bool? result = null;
-            ServerList.Single.AddListener(ok => { result = ok; return false; });
-            try
-            {
-                ServerList.Single.Update();
-                Wait.Until(() => result != null, "the server list");
-            }
-            finally
-            {
-                QKSDKPlugin.Params["ServerListUrl"] = shipped;
-                listener.Stop();
-            }
-
+            // The client's version is 1.0.0: 10000.
+            bool? result = Load(Xml, "the server list");
             try
             {
                 Assert.True(result);
@@ -76,10 +47,7 @@ namespace MelneLor.Tests
             finally
             {
                 // The start's list again, from the stand-in server: the login enters the server it names.
-                result = null;
-                ServerList.Single.AddListener(ok => { result = ok; return false; });
-                ServerList.Single.Update();
-                Wait.Until(() => result != null, "the start's server list");
+                Load("the start's server list");
                 // The start's list has no channel entries, so no channel keeps the test list's config.
                 Assert.Equal(ServerList.Single.GetVersionConfig("other").ResourceUrl, ServerList.Single.GetVersionConfig("QK2").ResourceUrl);
             }
@@ -89,47 +57,24 @@ namespace MelneLor.Tests
         public void ServerList_ComparesAClientVersionWithATwoDigitComponent()
         {
             Game.Boot();
-            var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            var listener = new System.Net.HttpListener();
-            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
-            listener.Start();
-            System.Threading.Tasks.Task.Run(() =>
+            string version = QKSDKPlugin.Params["Version"];
+            QKSDKPlugin.Params["Version"] = "1.2.10";
+            try
             {
-                var ctx = listener.GetContext();
                 // For clients before 1.3.0, after 2.0.0, after 1.2.9.
-                byte[] body = System.Text.Encoding.UTF8.GetBytes(@"<root><update><a p="""" url=""http://127.0.0.1/res"" code=""0"" v=""1.2.10"" pv=""5"" appurl=""http://127.0.0.1/app""/></update><servers>
+                bool? result = Load(@"<root><update><a p="""" url=""http://127.0.0.1/res"" code=""0"" v=""1.2.10"" pv=""5"" appurl=""http://127.0.0.1/app""/></update><servers>
   <a id=""1"" PointID=""p1"" name=""Before13"" domain=""http://127.0.0.1/e1"" ver=""10300"" comp=""less"" state=""1"" notice=""""/>
   <a id=""2"" PointID=""p2"" name=""After2"" domain=""http://127.0.0.1/e2"" ver=""20000"" comp=""greater"" state=""1"" notice=""""/>
   <a id=""3"" PointID=""p3"" name=""After129"" domain=""http://127.0.0.1/e3"" ver=""10209"" comp=""greater"" state=""1"" notice=""""/>
-</servers></root>");
-                ctx.Response.OutputStream.Write(body, 0, body.Length);
-                ctx.Response.Close();
-            });
-            string shipped = QKSDKPlugin.Params["ServerListUrl"], version = QKSDKPlugin.Params["Version"];
-            QKSDKPlugin.Params["ServerListUrl"] = "http://127.0.0.1:" + port + "/serverlist.xml";
-            QKSDKPlugin.Params["Version"] = "1.2.10";
-            bool? result = null;
-            ServerList.Single.AddListener(ok => { result = ok; return false; });
-            try
-            {
-                ServerList.Single.Update();
-                Wait.Until(() => result != null, "the server list");
+</servers></root>", "the server list");
                 Assert.True(result);
                 Assert.Equal(new[] { "1", "3" }, Array.ConvertAll(ServerList.Single.ServerItemsArray, s => s.ServerId));
             }
             finally
             {
-                QKSDKPlugin.Params["ServerListUrl"] = shipped;
                 QKSDKPlugin.Params["Version"] = version;
-                listener.Stop();
                 // The start's list again, from the stand-in server.
-                result = null;
-                ServerList.Single.AddListener(ok => { result = ok; return false; });
-                ServerList.Single.Update();
-                Wait.Until(() => result != null, "the start's server list");
+                Load("the start's server list");
             }
         }
 
@@ -137,6 +82,18 @@ namespace MelneLor.Tests
         public void ServerList_ThatIsNotWellFormed_TellsTheListenersItFailed()
         {
             Game.Boot();
+            // Boot waits for this answer before it goes on.
+            bool? result = Load("<root><servers>", "the answer for a list that does not parse");
+            Assert.False(result);
+        }
+
+        /// <summary>
+        /// The SDK plug-in's server list parameter, which the player's settings give, pointed at a list host on this
+        /// machine that answers xml to the list's query (and nothing else), then the list loaded; the parameter is put
+        /// back after.
+        /// </summary>
+        static bool? Load(string xml, string what)
+        {
             var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
             probe.Start();
             int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
@@ -147,26 +104,31 @@ namespace MelneLor.Tests
             System.Threading.Tasks.Task.Run(() =>
             {
                 var ctx = listener.GetContext();
-                byte[] body = System.Text.Encoding.UTF8.GetBytes("<root><servers>");
+                byte[] body = System.Text.Encoding.UTF8.GetBytes(ctx.Request.Url.Query.StartsWith("?t=") ? xml : "");
                 ctx.Response.OutputStream.Write(body, 0, body.Length);
                 ctx.Response.Close();
             });
             string shipped = QKSDKPlugin.Params["ServerListUrl"];
             QKSDKPlugin.Params["ServerListUrl"] = "http://127.0.0.1:" + port + "/serverlist.xml";
-            bool? result = null;
-            ServerList.Single.AddListener(ok => { result = ok; return false; });
             try
             {
-                ServerList.Single.Update();
-                // Boot waits for this answer before it goes on.
-                Wait.Until(() => result != null, "the answer for a list that does not parse");
+                return Load(what);
             }
             finally
             {
                 QKSDKPlugin.Params["ServerListUrl"] = shipped;
                 listener.Stop();
             }
-            Assert.False(result);
+        }
+
+        /// <summary>The list at the SDK's parameter, loaded: what ServerList tells its listeners.</summary>
+        static bool? Load(string what)
+        {
+            bool? result = null;
+            ServerList.Single.AddListener(ok => { result = ok; return false; });
+            ServerList.Single.Update();
+            Wait.Until(() => result != null, what);
+            return result;
         }
     }
 }
