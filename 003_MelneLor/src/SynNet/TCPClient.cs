@@ -65,8 +65,8 @@ namespace SynNet
         private void StartReceiving()
         {
             // Reported to OnClosed if BeginReceive throws before filling the out parameter, so a
-            // failed start is never passed on as Success, and if it reports an error at once, as
-            // then no callback follows.
+            // failed start is never passed on as Success; an error it reports at once goes there
+            // too, since no callback follows it.
             System.Net.Sockets.SocketError error = System.Net.Sockets.SocketError.SocketError;
             try
             {
